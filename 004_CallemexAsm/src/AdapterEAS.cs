@@ -1,0 +1,24 @@
+using Callemex.Utils;
+
+namespace Callemex.Asm
+{
+    public class AdapterEAS:IAdapter
+    {
+        public Callemex.Message.MsResult InputAsset(string keyIdArray)
+        {
+            Callemex.Message.MsResult rstResult = new Message.MsResult();
+
+            
+
+            return rstResult;
+        }
+        public Callemex.Message.MsResult InputMove(string keyIdArray)
+        {
+            Callemex.Message.MsResult rstResult = new Message.MsResult();
+
+            
+
+            return rstResult;
+        }
+    }
+}

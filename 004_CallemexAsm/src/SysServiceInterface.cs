@@ -1,0 +1,723 @@
+namespace Callemex.Asm
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.DirectoryServices;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using System.Text;
+    using Callemex.Interface;
+    using Callemex.Message;
+    using Callemex.Utils;
+
+    public class SysServiceInterface : IDefaultSysService
+    {
+        [DllImport("kernel32", CharSet = CharSet.Ansi)]
+        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+        public MsResult ExecuteTask()
+        {
+            MsResult result = new MsResult();
+            MsDict configDomainAddressN = this.getConfigDomainAddressN();
+            string ldapLink = string.Empty;
+            string userLdapLink = string.Empty;
+            string userName = string.Empty;
+            string pwd = string.Empty;
+            if (null != configDomainAddressN)
+            {
+                ldapLink = configDomainAddressN.dicValue;
+                userLdapLink = configDomainAddressN.string1;
+                userName = configDomainAddressN.remark1;
+                pwd = configDomainAddressN.remark2;
+            }
+            configDomainAddressN = null;
+            MsResult lDAPDept = this.GetLDAPDept(ldapLink, userName, pwd);
+            MsResult lDAPUser = this.GetLDAPUser(userLdapLink, userName, pwd);
+            string msg = string.Empty;
+            if (lDAPUser.inum > 0)
+            {
+                msg = msg + "成功同步 " + lDAPUser.pstring + " 条人员数据！";
+            }
+            else
+            {
+                msg = msg + lDAPUser.resultMsg.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+            }
+            if (lDAPDept.inum > 0)
+            {
+                msg = msg + " 成功同步 " + lDAPDept.pstring + " 条部门数据！";
+            }
+            else
+            {
+                msg = msg + " " + lDAPDept.resultMsg.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+            }
+            result.inum = lDAPUser.inum + lDAPDept.inum;
+            result.resultNum = result.inum.ToString();
+            result.resultMsg = msg;
+            lDAPUser = null;
+            lDAPDept = null;
+            pwd = null;
+            ldapLink = null;
+            userLdapLink = null;
+            userName = null;
+            GC.Collect();
+            return result;
+        }
+        private static string escapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+        private string getDeptIdByName(DataTable deptTable, string deptLayerName)
+        {
+            string str = string.Empty;
+            string[] strArray = deptLayerName.Split(new char[] { '|' });
+            string deptName = strArray[strArray.Length - 1];
+            DataRow[] rowArray = deptTable.Select("SYS_A2_20 = '" + escapeSql(deptName) + "'");
+            if ((rowArray != null) && (rowArray.Length > 0))
+            {
+                str = rowArray[0]["SYS_A2_10"].ToString();
+            }
+            else
+            {
+                str = "0";
+            }
+            return str;
+        }
+        private string getNewUserPassword()
+        {
+            string mycode = string.Empty;
+            string str2 = "DEFAULT_PASSWORD";
+            DictionaryInterface intf = new DictionaryInterface();
+            MsDict msDictObject = intf.GetMsDictObject("906005");
+            if (null != msDictObject)
+            {
+                str2 = msDictObject.dicValue;
+            }
+            mycode = EncryptLib.MD5Encrypt(str2, EncryptLib.KeyMD5);
+            return mycode;
+        }
+        private List<MsUser> getOtherSysUserTable()
+        {
+            List<MsUser> list = new List<MsUser>();
+            string configDomainAddress = this.getConfigDomainAddress();
+            DirectoryEntry searchRoot = new DirectoryEntry(configDomainAddress, "LDAP_USER_PLACEHOLDER", "LDAP_PASSWORD_PLACEHOLDER", AuthenticationTypes.None);
+            MsUser item = null;
+            DirectorySearcher searcher2 = new DirectorySearcher();
+            searcher2.SearchRoot = searchRoot;
+            searcher2.Filter = "(uid=*)";
+            searcher2.SearchScope = SearchScope.Subtree;
+            foreach (SearchResult result in searcher2.FindAll())
+            {
+                item = new MsUser();
+                string str3 = result.GetDirectoryEntry().Name.ToString();
+                if (str3.IndexOf('=') > 0)
+                {
+                    str3 = str3.Substring(str3.IndexOf('=') + 1);
+                }
+                item.userLgName = str3;
+                item.userEmail = result.GetDirectoryEntry().Properties["mail"].Value.ToString();
+                try
+                {
+                    item.userName = result.GetDirectoryEntry().Properties["cn"][1].ToString();
+                }
+                catch
+                {
+                    item.userName = result.GetDirectoryEntry().Properties["cn"][0].ToString();
+                }
+                list.Add(item);
+            }
+            item = new MsUser();
+            item.userName = "系统管理员";
+            list.Add(item);
+            return list;
+        }
+        private List<MsDept> getOtherSysDeptTable()
+        {
+            List<MsDept> list = new List<MsDept>();
+            string connString = this.getConnString();
+            using (SqlConnection connection = new SqlConnection(connString))
+            {
+                if (connection.State == ConnectionState.Closed)
+                {
+                    connection.Open();
+                }
+                SqlDataAdapter adapter = new SqlDataAdapter("select * from v_gdzc_Dept", connection);
+                DataSet dataSet = new DataSet();
+                adapter.Fill(dataSet);
+                if (((null == dataSet) || dataSet.Equals(string.Empty)) || (dataSet.Tables.Count <= 0))
+                {
+                    return list;
+                }
+                try
+                {
+                    foreach (DataRow row in dataSet.Tables[0].Rows)
+                    {
+                        MsDept item = new MsDept();
+                        item.deptCode = row["deptNo"].ToString();
+                        item.deptName = row["deptName"].ToString();
+                        list.Add(item);
+                    }
+                }
+                catch
+                {
+                    this.writeStr("读取接口的中间表信息出错！");
+                }
+            }
+            return list;
+        }
+        private void deleteLeaveUsers(string hasAssetUsers, string allUsers)
+        {
+            if (!string.IsNullOrEmpty(hasAssetUsers))
+            {
+                string sqlQuery = "UPDATE SYS_A1 SET SYS_A1_90 = '1' WHERE SYS_A1_10 NOT IN (" + hasAssetUsers + ") AND SYS_A1_10 IN (" + allUsers + ")";
+                DataAccessor.ExecuteNonQuery(sqlQuery);
+            }
+        }
+        private string getHasAssetUsers(string userIds)
+        {
+            string str = string.Empty;
+            if (string.IsNullOrEmpty(userIds))
+            {
+                return str;
+            }
+            string query = "SELECT DISTINCT ASM_A1_110 FROM ASM_A1 WHERE ASM_A1_110 IN (" + userIds + ")";
+            using (IDataReader reader = DataAccessor.ExecuteReader(query))
+            {
+                while (reader.Read())
+                {
+                    str = str + reader["ASM_A1_110"].ToString() + ",";
+                }
+                str = str.TrimEnd(new char[] { ',' });
+            }
+            return str;
+        }
+        private void updateUserDeptInfo(string userId, string deptId)
+        {
+            List<string> list = new List<string>();
+            list.Add(" DELETE FROM SYS_R1 WHERE SYS_R1_10 = '" + escapeSql(userId) + "' ");
+            list.Add(" INSERT INTO SYS_R1(SYS_R1_10,SYS_R1_20,SYS_R1_30) VALUES('" + escapeSql(userId) + "','" + escapeSql(deptId) + "','0')");
+            try
+            {
+                DataAccessor.ExecuteNonQuery(list);
+            }
+            catch
+            {
+            }
+        }
+        private string getDeptCodeByName(DataTable deptTable, string deptName, string parentDeptCode)
+        {
+            string curDeptCode = string.Empty;
+            DataRow[] rowArray = deptTable.Select("SYS_A2_20='" + escapeSql(deptName) + "'");
+            if (rowArray.Length > 0)
+            {
+                curDeptCode = rowArray[0]["SYS_A2_30"].ToString().Trim();
+            }
+            else
+            {
+                curDeptCode = this.getCurDeptCode(parentDeptCode);
+            }
+            return curDeptCode;
+        }
+        private string getCurDeptCode(string parentDeptCode)
+        {
+            string str = string.Empty;
+            string sqlQuery = string.Empty;
+            if (!string.IsNullOrEmpty(parentDeptCode))
+            {
+                sqlQuery = "select max(SYS_A2_30) as code from SYS_A2 where SYS_A2_30 <> '" + escapeSql(parentDeptCode) + "' and SYS_A2_30 like '" + escapeSql(parentDeptCode) + "%'";
+            }
+            else
+            {
+                sqlQuery = "select max(SYS_A2_30) as code from SYS_A2 where len(SYS_A2_30)=4";
+            }
+            using (IDataReader reader = DataAccessor.ExecuteReader(sqlQuery.ToString()))
+            {
+                while (reader.Read())
+                {
+                    string str3 = reader["code"].ToString();
+                    if (string.IsNullOrEmpty(str3))
+                    {
+                        str = parentDeptCode + "0001";
+                    }
+                    else
+                    {
+                        str3 = str3.Substring(parentDeptCode.Length, 4);
+                        if (!string.IsNullOrEmpty(str3))
+                        {
+                            str = parentDeptCode + string.Format("{0:0000}", Convert.ToInt32(str3) + 1);
+                        }
+                    }
+                }
+            }
+            if (string.IsNullOrEmpty(str))
+            {
+                str = str + parentDeptCode + "0001";
+            }
+            return str;
+        }
+        private void addDept(string organId, string deptCode, string deptName)
+        {
+            string str = DataUtils.GetMaxId("sys_a2", "sys_a2_10").ToString();
+            string curDeptCode = deptCode;
+            try
+            {
+                List<string> list = new List<string>();
+                list.Add("insert into sys_a2(sys_a2_10,sys_a2_20,sys_a2_30,SYS_A2_70) values('" + str + "','" + escapeSql(deptName) + "','" + escapeSql(curDeptCode) + "','0')");
+                list.Add("insert into sys_r5(sys_r5_10,sys_r5_20) values('" + escapeSql(organId) + "','" + str + "')");
+                DataAccessor.ExecuteNonQuery(list);
+            }
+            catch
+            {
+                this.writeStr("添加部门信息出错！");
+            }
+        }
+        private string addUser(string organId, MsUser msUser, string deptId, string newUserPwd)
+        {
+            string str = DataUtils.GetMaxId("SYS_A1", "SYS_A1_10").ToString();
+            List<string> list = new List<string>();
+            string str2 = DateTime.Now.ToString("yyyyMMdd");
+            list.Add("insert into SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_50,SYS_A1_60,SYS_A1_80,SYS_A1_90,SYS_A1_180) values('" + str + "','" + escapeSql(msUser.userLgName) + "','" + escapeSql(newUserPwd) + "','" + escapeSql(msUser.userName) + "','" + str2 + "','0','" + str + "','0','" + escapeSql(msUser.userEmail) + "')");
+            list.Add("insert into SYS_R3(SYS_R3_10,SYS_R3_20) values('" + str + "','" + escapeSql(organId) + "')");
+            try
+            {
+                DataAccessor.ExecuteNonQuery(list);                
+            }
+            catch
+            {
+            }
+            return str;
+        }
+        private DataTable getAllUserInfo()
+        {
+            DataTable table = new DataTable();
+            StringBuilder builder = new StringBuilder();
+            builder.Append(" SELECT SYS_A1_10,SYS_A1_20,SYS_A1_40,SYS_A1_90,SYS_A2_10,SYS_A2_20 ");
+            builder.Append(" FROM SYS_A1 lEFT JOIN SYS_R1 ON SYS_A1_10 = SYS_R1_10 ");
+            builder.Append(" lEFT JOIN SYS_A2 ON SYS_A2_10 = SYS_R1_20 ");
+            builder.Append(" WHERE SYS_A1_90 = 0 ");
+            DataSet dataSet = DataAccessor.ExecuteDataSet(builder.ToString());
+            if (((null != dataSet) && !dataSet.Equals(string.Empty)) && (dataSet.Tables.Count > 0))
+            {
+                table = dataSet.Tables[0];
+            }
+            return table;
+        }
+        private DataTable getAllDeptInfo()
+        {
+            DataTable table = new DataTable();
+            StringBuilder builder = new StringBuilder();
+            builder.Append(" SELECT SYS_A2_10,SYS_A2_20,SYS_A2_30,SYS_A2_40 ");
+            builder.Append(" FROM SYS_A2 lEFT JOIN SYS_R5 ON SYS_A2_10 = SYS_R5_20 ");
+            builder.Append(" lEFT JOIN SYS_A4 ON SYS_A4_10 = SYS_R5_10 ");
+            builder.Append(" WHERE SYS_A2_70 = 0 ");
+            DataSet dataSet = DataAccessor.ExecuteDataSet(builder.ToString());
+            if (((null != dataSet) && !dataSet.Equals(string.Empty)) && (dataSet.Tables.Count > 0))
+            {
+                table = dataSet.Tables[0];
+            }
+            return table;
+        }
+        private string getAssetIdsByUserId(string userId)
+        {
+            string assetIds = string.Empty;
+            if (string.IsNullOrEmpty(userId))
+            { return assetIds; }
+            string query = "SELECT ASM_A1_10 FROM ASM_A1 WHERE ASM_A1_110 = '" + escapeSql(userId) + "'";
+            using (IDataReader reader = DataAccessor.ExecuteReader(query))
+            {
+                while (reader.Read())
+                {
+                    assetIds = assetIds + reader["ASM_A1_10"].ToString() + ",";
+                }
+                assetIds = assetIds.TrimEnd(new char[] { ',' });
+            }
+            return assetIds;
+        }
+        private string getOrganId()
+        {
+            string str = "1";
+            string str2 = "select SYS_A4_10 from SYS_A4";
+            using (IDataReader reader = DataAccessor.ExecuteReader(str2.ToString()))
+            {
+                while (reader.Read())
+                {
+                    str = reader["SYS_A4_10"].ToString();
+                }
+            }
+            return str;
+        }
+        private string getConnString()
+        {
+            string str = string.Empty;
+            try
+            {
+                str = new ConnectionInfo().GetInterfaceConnectionString();
+            }
+            catch
+            {
+            }
+            return str;
+        }
+        private void writeStr(string msg)
+        {
+            StreamWriter writer = new StreamWriter(@"c:\test.txt", true);
+            writer.WriteLine(msg);
+            writer.Close();
+        }
+        private string getConfigDomainAddress()
+        {
+            string dict = string.Empty;
+            DictionaryInterface intf = new DictionaryInterface();
+            MsDict dictObject = intf.GetDictObject("120001");
+            if (null != dictObject)
+            {
+                dict = dictObject.dicValue;
+            }
+            return dict;
+        }
+
+        private MsDict getConfigDomainAddressN()
+        {
+            string dict = string.Empty;
+            DictionaryInterface intf = new DictionaryInterface();
+            MsDict dictObject = intf.GetDictObject("120001");            
+            return dictObject;
+        }
+
+
+        private MsResult GetLDAPDept(string ldapLink, string userName, string pwd)
+        {
+            MsResult result = new MsResult();
+            DirectoryEntry entry = new DirectoryEntry(ldapLink, userName, pwd, AuthenticationTypes.None);
+            DirectorySearcher searcher = new DirectorySearcher();
+            searcher.SearchRoot = entry;
+            List<MsDept> list = new List<MsDept>();
+            MsDept item = null;
+            StringBuilder builder = new StringBuilder();
+            SearchResult result3 = null;
+            try
+            {
+                searcher.Filter = "(objectClass=sydevia-company)";
+                searcher.SearchScope = SearchScope.Subtree;
+                writeStr(" 查所有部门数量            " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                int total = searcher.FindAll().Count;
+                SearchResultCollection results = searcher.FindAll();
+                writeStr(" 开始获取部门 " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                for (int i = 0; i < total; i++)
+                {
+                    result3 = results[i];
+                    item = new MsDept();
+                    item.deptCode = result3.GetDirectoryEntry().Properties["description"].Value.ToString().Trim();
+                    item.string2 = result3.GetDirectoryEntry().Properties["uid"].Value.ToString().Trim();
+                    try
+                    {
+                        item.deptName = result3.GetDirectoryEntry().Properties["cn"][0].ToString().Trim();//cn 机构层级名称
+                    }
+                    catch
+                    {
+                        item.deptName = string.Empty;
+                    }
+                    try
+                    {
+                        item.string3 = result3.GetDirectoryEntry().Properties["upcode"].Value.ToString().Trim();
+                    }
+                    catch
+                    {
+                        item.string3 = string.Empty;
+                    }
+                    list.Add(item);
+                }
+                entry.Close();
+                entry.Dispose();
+                searcher.Dispose();
+                results.Dispose();
+
+                entry = null;
+                searcher = null;
+                results = null;
+                writeStr(" 部门list组装完成           " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                int num2 = DataAccessor.ExecuteNonQuery("DELETE FROM OUT_A2");
+                if (num2 >= 0)
+                {
+                    int maxId = DataUtils.GetMaxId("OUT_A2", "OUT_A2_10");
+                    List<string> list2 = new List<string>();
+                    for (int i = 0; i < list.Count; i++)
+                    {
+                        maxId++;
+                        builder.Append(" insert into OUT_A2(OUT_A2_10,OUT_A2_20,OUT_A2_60,OUT_A2_70,OUT_A2_80,OUT_A2_110,OUT_A2_120,OUT_A2_130)");
+                        builder.Append(" values('" + maxId + "','" + escapeSql(list[i].deptName) + "','" + maxId + "','0','" + escapeSql(list[i].deptCode) + "', ");
+                        builder.Append(" '" + escapeSql(list[i].string2) + "','" + escapeSql(list[i].string3) + "','" + escapeSql(list[i].string4) + "') ");
+                        list2.Add(builder.ToString());
+                        builder.Clear();
+                    }
+                    writeStr(" 插入部门SQL拼装完成   " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                    num2 = DataAccessor.ExecuteNonQuery(list2);
+                    writeStr(" 部门插入成功               " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                    builder.Append(" update sys_a2 set sys_a2_110=out_a2_110,sys_a2_120=out_a2_120 from out_a2 where sys_a2_80=out_a2_80 ");
+                    num2 = DataAccessor.ExecuteNonQuery(builder.ToString());
+                    builder.Clear();
+                    writeStr(" 根据机构编码更新LDAP部门编号到资产系统    " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                }
+                if (num2 > 0)
+                {
+                    List<MsLog> logList = new List<MsLog>();
+                    MsLog item2 = new MsLog();
+                    item2.logOperaType = "907001";
+                    item2.functionCode = "908012";
+                    item2.detail = "LDAP部门同步";
+                    item2.logDesc = "自动从LDAP获取部门成功！";
+                    logList.Add(item2);
+                    SysLogInterface intf = new SysLogInterface();
+                    if (logList != null && logList.Count > 0)
+                    {
+                        intf.AddOperateLog(logList);
+                    }
+                    logList = null;
+                    item2 = null;
+                    intf = null;
+                    result.pstring = list.Count.ToString();
+                    result.inum = 1;
+                    result.resultNum = "1";
+                    result.resultMsg = "部门保存成功！";
+                }
+                else
+                {
+                    result.resultNum = "-1";
+                    result.resultMsg = "部门保存失败！";
+                }
+                
+            }
+            catch (Exception exception)
+            {
+                List<MsLog> list2 = new List<MsLog>();
+                MsLog item2 = new MsLog();
+                item2.logOperaType = "907002";
+                item2.functionCode = "908012";
+                item2.detail = "LDAP部门同步发生异常";
+                item2.logDesc = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+                list2.Add(item2);
+                SysLogInterface intf = new SysLogInterface();
+                if (list2 != null && list2.Count > 0)
+                {
+                    intf.AddOperateLog(list2);
+                }
+                list2 = null;
+                item2 = null;
+                intf = null;
+                result.resultNum = "-990";
+                result.resultMsg = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+            }
+            finally
+            {
+                item = null;
+                list = null;
+                builder = null;
+                result3 = null;
+            }
+            return result;
+        }
+
+        private MsResult GetLDAPUser(string ldapLink, string userName, string pwd)
+        {
+            MsResult result = new MsResult();
+            DirectoryEntry entry = new DirectoryEntry(ldapLink, userName, pwd, AuthenticationTypes.None);
+            DirectorySearcher searcher = new DirectorySearcher();
+            searcher.SearchRoot = entry;
+            List<MsUser> list = new List<MsUser>();
+            MsUser item = null;
+            SearchResult result3 = null;
+            StringBuilder builder = new StringBuilder();
+
+            try
+            {
+                searcher.Filter = "(objectClass=sydevia-person)";
+                searcher.PropertiesToLoad.Add("cn");
+                searcher.PropertiesToLoad.Add("subCompany");
+                searcher.PropertiesToLoad.Add("uid");
+                searcher.PropertiesToLoad.Add("groupReserve1");
+                searcher.PropertiesToLoad.Add("company");
+                searcher.ServerTimeLimit = TimeSpan.FromSeconds(86400);
+                searcher.ClientTimeout = TimeSpan.FromSeconds(86400);
+                searcher.SearchScope = SearchScope.Subtree;
+                writeStr(" 查所有人员总数量         " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                int total = searcher.FindAll().Count;
+                SearchResultCollection srcl = searcher.FindAll();
+                writeStr(" 成功获取用户            " + total + "条    " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                for (int i = 0; i < total; i++)
+                {
+                    result3 = srcl[i];
+                    string str = string.Empty;
+                    try
+                    {
+                        str = result3.GetDirectoryEntry().Properties["subCompany"][0].ToString().Trim();
+                    }
+                    catch
+                    {
+                        str = string.Empty;
+                    }
+                    if (string.IsNullOrEmpty(str))
+                    {
+                        str = "0";
+                    }
+                    bool flag = false;
+                    try
+                    {
+                        Convert.ToInt64(str);
+                        flag = true;
+                    }
+                    catch
+                    {
+                        flag = false;
+                        continue;
+                    }
+                    if (!flag)
+                    {
+                        continue;
+                    }
+                    item = new MsUser();
+                    item.userLgName = result3.GetDirectoryEntry().Properties["uid"].Value.ToString().Trim();
+                    try
+                    {
+                        item.userName = result3.GetDirectoryEntry().Properties["cn"][0].ToString().Trim().Replace(" ", "");
+                    }
+                    catch
+                    {
+                        item.userName = string.Empty;
+                    }
+                    try
+                    {
+                        item.string1 = result3.GetDirectoryEntry().Properties["groupReserve1"][0].ToString().Trim();
+                    }
+                    catch
+                    {
+                        item.string1 = string.Empty;
+                    }
+                    try
+                    {
+                        item.string2 = str;
+                    }
+                    catch
+                    {
+                        item.string2 = string.Empty;
+                    }
+                    try
+                    {
+                        item.string3 = result3.GetDirectoryEntry().Properties["company"][0].ToString().Trim();
+                    }
+                    catch
+                    {
+                        item.string3 = string.Empty;
+                    }
+                    list.Add(item);
+                }
+                entry.Close();
+                entry.Dispose();
+                searcher.Dispose();
+                srcl.Dispose();
+
+
+                entry = null;
+                searcher = null;
+                srcl = null;
+                writeStr(" 用户list 拼装完成          " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                
+                int num4 = DataAccessor.ExecuteNonQuery("DELETE FROM OUT_A1");
+                if (num4 >= 0)
+                {
+                    int maxId = DataUtils.GetMaxId("OUT_A1", "OUT_A1_10");
+                    List<string> list2 = new List<string>();
+                    for (int i = 0; i < list.Count; i++)
+                    {
+                        maxId++;
+                        builder.Append(" insert into OUT_A1(OUT_A1_10,OUT_A1_20,OUT_A1_30,OUT_A1_40,OUT_A1_50,OUT_A1_80,");
+                        builder.Append(" OUT_A1_90,OUT_A1_120,OUT_A1_200,OUT_A1_210,OUT_A1_220,OUT_A1_240)");
+                        builder.Append(" values('" + maxId + "','" + escapeSql(list[i].userLgName) + "','DEFAULT_PWD_HASH','" + escapeSql(list[i].userName) + "', ");
+                        builder.Append(" '','" + maxId + "','0', '910001','" + escapeSql(list[i].string1) + "',");
+                        builder.Append(" '" + escapeSql(list[i].string2) + "','" + escapeSql(list[i].string3) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "') ");
+                        list2.Add(builder.ToString());
+                        builder.Clear();
+                    }
+                    writeStr(" 插入人员SQL拼装完成   " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
+                    num4 = DataAccessor.ExecuteNonQuery(list2);
+                    list2.Clear();
+                    list2 = null;
+
+                    list.Clear();
+                }
+
+                if (num4 > 0)
+                {
+                    result.pstring = total.ToString();
+                    result.inum = 1;
+                    result.resultNum = "1";
+                    result.resultMsg = "人员保存成功！";
+
+                    List<MsLog> list3 = new List<MsLog>();
+                    MsLog item2 = new MsLog();
+                    item2.logOperaType = "907001";
+                    item2.functionCode = "908011";
+                    item2.detail = "LDAP人员同步";
+                    item2.logDesc = "自动从LDAP获取人员" + total + "条！";
+                    list3.Add(item2);
+                    SysLogInterface intf = new SysLogInterface();
+                    if (list3 != null && list3.Count > 0)
+                    {
+                        intf.AddOperateLog(list3);
+                    }
+                    list3 = null;
+                    item2 = null;
+                    intf = null;
+                }
+                else
+                {
+                    result.resultNum = "-1";
+                    result.resultMsg = "人员保存失败！";
+                }
+                writeStr(" 人员全部插入成功                " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));               
+            }
+            catch (Exception exception)
+            {
+                List<MsLog> list2 = new List<MsLog>();
+                MsLog item2 = new MsLog();
+                item2.logOperaType = "907002";
+                item2.functionCode = "908011";
+                item2.detail = "LDAP人员同步发生异常";
+                item2.logDesc = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+                list2.Add(item2);
+                SysLogInterface intf = new SysLogInterface();
+                if (list2 != null && list2.Count > 0)
+                {
+                    intf.AddOperateLog(list2);
+                }
+                list2 = null;
+                item2 = null;
+                intf = null;
+                result.resultNum = "-990";
+                result.resultMsg = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+            }
+            finally
+            {
+                builder = null;
+                list = null;
+                item = null;
+                result3 = null;
+            }
+            return result;
+        }
+
+        public void IniWriteValue(string Section, string Key, string Value, string filepath)
+        {
+            WritePrivateProfileString(Section, Key, Value, filepath);
+        }
+
+        public string IniReadValue(string Section, string Key, string filepath)
+        {
+            StringBuilder temp = new StringBuilder(255);
+            int i = GetPrivateProfileString(Section, Key, "", temp, 255, filepath);
+            return temp.ToString();
+        }
+
+        [DllImport("kernel32")]
+        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+    }
+}

@@ -1,0 +1,361 @@
+namespace Callemex.Asm.Message
+{
+    using Callemex.Entity.Message;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Message record for asset change history. Fields are numbered rather than named, and several
+    /// numbers have a paired Name field stored separately.
+    /// </summary>
+    public class MsAlterHistory : MsAssetBase
+    {
+        private string _str10;
+        private string _str100;
+        private string _str110;
+        private string _str120;
+        private string _str130;
+        /// <summary>
+        /// Paired with str130 but set on its own, so the two can disagree or one can be empty while
+        /// the other is not.
+        /// </summary>
+        private string _str130Name;
+        private string _str140;
+        private string _str140Name;
+        private string _str150;
+        private string _str150Name;
+        private string _str160;
+        private string _str170;
+        private string _str180;
+        private string _str190;
+        private string _str20;
+        private string _str200;
+        private string _str30;
+        private string _str30Name;
+        private string _str40;
+        private string _str40Name;
+        private string _str50;
+        private string _str60;
+        private string _str70;
+        private string _str80;
+        private string _str80Name;
+        private string _str90;
+
+        /// <summary>
+        /// Reads as an empty string when unset, as every field in this class does.
+        /// </summary>
+        public string str10
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str10) ? this._str10 : "");
+            }
+            set
+            {
+                this._str10 = value;
+            }
+        }
+
+        public string str100
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str100) ? this._str100 : "");
+            }
+            set
+            {
+                this._str100 = value;
+            }
+        }
+
+        public string str110
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str110) ? this._str110 : "");
+            }
+            set
+            {
+                this._str110 = value;
+            }
+        }
+
+        public string str120
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str120) ? this._str120 : "");
+            }
+            set
+            {
+                this._str120 = value;
+            }
+        }
+
+        public string str130
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str130) ? this._str130 : "");
+            }
+            set
+            {
+                this._str130 = value;
+            }
+        }
+
+        /// <summary>
+        /// Like the other Name fields, this is never filled from its numbered partner here.
+        /// </summary>
+        public string str130Name
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str130Name) ? this._str130Name : "");
+            }
+            set
+            {
+                this._str130Name = value;
+            }
+        }
+
+        public string str140
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str140) ? this._str140 : "");
+            }
+            set
+            {
+                this._str140 = value;
+            }
+        }
+
+        public string str140Name
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str140Name) ? this._str140Name : "");
+            }
+            set
+            {
+                this._str140Name = value;
+            }
+        }
+
+        public string str150
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str150) ? this._str150 : "");
+            }
+            set
+            {
+                this._str150 = value;
+            }
+        }
+
+        public string str150Name
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str150Name) ? this._str150Name : "");
+            }
+            set
+            {
+                this._str150Name = value;
+            }
+        }
+
+        public string str160
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str160) ? this._str160 : "");
+            }
+            set
+            {
+                this._str160 = value;
+            }
+        }
+
+        public string str170
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str170) ? this._str170 : "");
+            }
+            set
+            {
+                this._str170 = value;
+            }
+        }
+
+        public string str180
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str180) ? this._str180 : "");
+            }
+            set
+            {
+                this._str180 = value;
+            }
+        }
+
+        public string str190
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str190) ? this._str190 : "");
+            }
+            set
+            {
+                this._str190 = value;
+            }
+        }
+
+        public string str20
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str20) ? this._str20 : "");
+            }
+            set
+            {
+                this._str20 = value;
+            }
+        }
+
+        public string str200
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str200) ? this._str200 : "");
+            }
+            set
+            {
+                this._str200 = value;
+            }
+        }
+
+        public string str30
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str30) ? this._str30 : "");
+            }
+            set
+            {
+                this._str30 = value;
+            }
+        }
+
+        public string str30Name
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str30Name) ? this._str30Name : "");
+            }
+            set
+            {
+                this._str30Name = value;
+            }
+        }
+
+        public string str40
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str40) ? this._str40 : "");
+            }
+            set
+            {
+                this._str40 = value;
+            }
+        }
+
+        public string str40Name
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str40Name) ? this._str40Name : "");
+            }
+            set
+            {
+                this._str40Name = value;
+            }
+        }
+
+        public string str50
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str50) ? this._str50 : "");
+            }
+            set
+            {
+                this._str50 = value;
+            }
+        }
+
+        public string str60
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str60) ? this._str60 : "");
+            }
+            set
+            {
+                this._str60 = value;
+            }
+        }
+
+        public string str70
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str70) ? this._str70 : "");
+            }
+            set
+            {
+                this._str70 = value;
+            }
+        }
+
+        public string str80
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str80) ? this._str80 : "");
+            }
+            set
+            {
+                this._str80 = value;
+            }
+        }
+
+        public string str80Name
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str80Name) ? this._str80Name : "");
+            }
+            set
+            {
+                this._str80Name = value;
+            }
+        }
+
+        public string str90
+        {
+            get
+            {
+                return (!string.IsNullOrEmpty(this._str90) ? this._str90 : "");
+            }
+            set
+            {
+                this._str90 = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,761 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using FastReport;
+using Callemex.Asm.Message;
+using Callemex.Asm.WinForm.move;
+using Callemex.Asm.WinForm.Properties;
+using Callemex.Common.WinForm;
+using Callemex.Interface;
+using Callemex.Message;
+using Callemex.SysLogin.WinForm;
+using Callemex.UserControlPager;
+using Callemex.Utils;
+
+namespace Callemex.Asm.WinForm
+{
+    public partial class eam_move_edit : Form
+    {
+        private String _assetIds;
+        private String _beforeassetIds;
+        private String _operType;
+        private Hashtable htIds = new Hashtable();
+        private string strQueryClause = string.Empty;
+        private String _attachType = "006009";
+
+        private String _strOrderId;
+        private Hashtable cjIds = new Hashtable();
+
+
+        public eam_move_edit()
+        {
+            InitializeComponent();
+        }
+
+        public delegate void ReturnListid();
+        public event ReturnListid rl;
+
+        public eam_move_edit(string orderId, string assetIds, string operType)
+        {
+            InitializeComponent();
+            _assetIds = assetIds;
+            _operType = operType;
+            _strOrderId = orderId;
+            _beforeassetIds = assetIds;
+            dataGridView1.AutoGenerateColumns = false;
+            initializePage();
+            if (orderId != "")
+            {
+                btnReport.Visible = true;
+                addBtn.Visible = false;
+                delBtn.Visible = false;
+                txtacccode.Visible = false;
+                label1.Visible = false;
+                
+            }
+            if (operType == "8")
+            {
+                btnReport.Visible = false;
+                addBtn.Visible = false;
+                delBtn.Visible = false;
+                txtacccode.Visible = false;
+                label1.Visible = false;
+
+            }
+            BindGridView();
+        }
+
+        private void eam_move_edit_Load(object sender, EventArgs e)
+        {
+            if (dataGridView1.Rows.Count > 0)
+            {
+                dataGridView1.Rows[0].Selected = false;
+
+            }
+            
+
+            SetControlStyle ctr = new SetControlStyle();
+            ctr.SetGridViewStyle(ref dataGridView1);
+
+            txtacccode.Focus();
+
+            this.KeyPreview = true;
+            this.KeyDown += new KeyEventHandler(eam_move_edit_KeyDown);
+        }
+
+        void eam_move_edit_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+            {
+                if (txtacccode.Focused)
+                {
+                    txtacccode.Select(0, txtacccode.Text.Length);
+                    txtacccode.Focus();
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// 扫描枪事件
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void txtacccode_KeyPress(object sender, KeyPressEventArgs e)
+        {
+
+            if (e.KeyChar == 13)
+            {
+                AssetBLL bll = new AssetBLL();
+                MsQuery msq = new MsQuery();
+                msq.queryText += " ASM_A1_20='" + txtacccode.Text.Replace("'", "''") + "'  and ASM_A1_90=1 ";
+                DataSet dt = bll.GetAssetList(msq);
+                String iid = "";
+                String state = "";
+                try
+                {
+                   iid= dt.Tables[0].Rows[0]["assetId"].ToString();
+                   state = dt.Tables[0].Rows[0]["status"].ToString();
+                }
+                catch { }
+                if (iid != "" && state == "001002")
+                {
+                    string asset_ID = dt.Tables[0].Rows[0]["assetId"].ToString();
+                    string asset_Code = dt.Tables[0].Rows[0]["assetCode"].ToString();
+                    string asset_stuut = dt.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string asset_stuut_num = dt.Tables[0].Rows[0]["dic3"].ToString();
+                    string vali_day = dt.Tables[0].Rows[0]["quantity"].ToString();
+                    if (cjIds.Contains(asset_ID) == false)
+                    {
+                        cjIds.Add(asset_ID, asset_ID + "," + asset_Code + "," + asset_stuut + "," + asset_stuut_num + "," + vali_day + "," + state);
+                    }
+                    MsQuery msqq = new MsQuery();
+                    if (this._beforeassetIds == "")
+                    {
+                        this._assetIds = this.GetSelectedIdByCj();
+                    }
+                    else
+                    {
+                        this._assetIds = this.GetSelectedIdByCj() + "," + this._beforeassetIds;
+                    }
+                    msqq.queryText += " ASM_A1_10 in (" + this._assetIds + ") and ASM_A1_90=1";
+                    dataGridView1.DataSource = null;
+                    this.dataGridView1.Rows.Clear();
+                    this.BindGridView(msqq);
+                }
+
+
+
+               
+            }
+        }
+
+        /// <summary>
+        /// 扫描枪获取selectId
+        /// </summary>
+        /// <returns></returns>
+        private String GetSelectedIdByCj()
+        {
+            string selectId = string.Empty;
+            StringBuilder sb = new StringBuilder();
+            if (cjIds != null && cjIds.Count > 0)
+            {
+                foreach (DictionaryEntry de in cjIds)
+                {
+                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? de.Key.ToString() : "," + de.Key.ToString());
+                }
+                selectId = sb.ToString().Trim(',');
+            }
+            return selectId;
+        }
+
+
+        private void pbSelUser_Click(object sender, EventArgs e)
+        {
+            string gridTypes = "0";
+            sys_range_select gus = new sys_range_select(gridTypes, txtUserName.Text, hid_txtUserId.Text.Trim());
+            if (gus.ShowDialog() == DialogResult.OK)
+            {
+                string[] selIds = gus.SelectIds.Split(',');
+                string[] selNames = gus.SelectNames.Split(',');
+                //验证选择用户个数
+                if (selIds.Length > 1)
+                {
+                    MessageBox.Show("接收人员只能选一人，请重新选择！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else
+                {
+                    hid_txtUserId.Text = gus.SelectIds;
+                    txtUserName.Text = gus.SelectNames;
+                    if (!string.IsNullOrEmpty(hid_txtUserId.Text.Trim()))
+                    {
+                        List<MsDept> lstDept = new List<MsDept>();
+                        lstDept = new SysCommonInterface().GetDeptInfoByUserIds(hid_txtUserId.Text.Trim());
+                        if (lstDept != null && lstDept.Count > 0)
+                        {
+                            hid_txtDeptId.Text = lstDept[0].deptId;
+                            txtDeptName.Text = lstDept[0].deptName;
+                        }
+                    }
+
+
+
+                }
+                this.pbSelDept.Focus();
+            }
+        }
+
+
+        private void pbSelDept_Click(object sender, EventArgs e)
+        {
+            string gridTypes = "1";
+            sys_range_select gus = new sys_range_select(gridTypes, txtDeptName.Text, hid_txtDeptId.Text.Trim());
+            if (gus.ShowDialog() == DialogResult.OK)
+            {
+                string[] selIds = gus.SelectIds.Split(',');
+                string[] selNames = gus.SelectNames.Split(',');
+                //验证选择部门个数
+                if (selIds.Length > 1)
+                {
+                    MessageBox.Show("接收部门只能选一个，请重新选择！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else
+                {
+                    hid_txtDeptId.Text = gus.SelectIds;
+                    txtDeptName.Text = gus.SelectNames.Trim();
+                }
+
+
+            }
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            Save("1");
+        }
+
+        private void btnConfirm_Click(object sender, EventArgs e)
+        {
+            Save("2");
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) { return; }
+            //获取系统工作区大小,不包含任务栏
+            Rectangle rect = new Rectangle();
+            rect = Screen.GetWorkingArea(this);
+            AssetBLL bll = new AssetBLL();
+            System.Windows.Forms.DataGridViewColumn column = dataGridView1.Columns[e.ColumnIndex];
+            string assetCode = string.Empty;
+            string assetId = string.Empty;
+            string assetName = string.Empty;
+            assetId = dataGridView1.Rows[e.RowIndex].Cells["assetId"].Value.ToString();
+            assetName = dataGridView1.Rows[e.RowIndex].Cells["assetCode"].Value.ToString();
+            if (column is DataGridViewLinkColumn)
+            {
+                assetCode = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                //弹出资产详细框
+                eam_mgtframe_view info = null;
+                info = new eam_mgtframe_view(assetId);
+                if (null != info)
+                {
+                    info.Height = (int)(rect.Height * 0.8);
+                    info.Width = (int)(rect.Width * 0.65);
+                    info.ShowDialog();
+                }
+            }
+            else if (column is DataGridViewCheckBoxColumn)
+            {
+                DataGridViewCheckBoxCell ck = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                String val = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
+                if (val.Equals("True") && !htIds.Contains(assetId))
+                {
+                    htIds.Add(assetId, assetId + "," + assetName);
+                }
+                else if (val.Equals("False") && htIds.Contains(assetId))
+                {
+                    htIds.Remove(assetId);
+                }
+            }
+        }
+
+        private void dataGridView1_MouseMove(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void linkAttach_Click(object sender, EventArgs e)
+        {
+            if (String.IsNullOrEmpty(_strOrderId))
+            {
+                MessageBox.Show("保存单据后才能上传附件！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            attach_info_list info = new attach_info_list(_attachType, _strOrderId);
+            if (null != info)
+            {
+
+                info.ShowDialog();
+            }
+            ShowAttach(_strOrderId, _attachType);
+
+        }
+
+
+        private void ShowAttach(String assetId, String attachType)
+        {
+            flowLayoutPanel1.Controls.Clear();
+            MsAttach msa = new MsAttach();
+            //begin填入条件
+            msa.queryText = "$$attachType$$='" + attachType + "' AND $$actRecId$$=" + assetId;
+            //end填入条件
+            //执行查询方法
+            AttachInterface bill = new AttachInterface();
+            List<MsAttach> list = bill.GetAttaches(msa);
+            if (list != null && list.Count > 0)
+            {
+                LinkLabel linkLab = null;
+                foreach (MsAttach item in list)
+                {
+                    //文件名亦是控件名称
+                    linkLab = new LinkLabel();
+                    linkLab.Name = item.fileName + "_" + item.recId;
+                    linkLab.Text = item.fileName;
+                    linkLab.Tag = item;
+                    linkLab.LinkClicked += new LinkLabelLinkClickedEventHandler(attachLink_LinkClicked);
+                    flowLayoutPanel1.Controls.Add(linkLab);
+                    linkLab = null;
+                }
+            }
+
+        }
+
+        private void attachLink_LinkClicked(object sender, EventArgs e)
+        {
+            try
+            {
+                LinkLabel l = (LinkLabel)sender;
+                MsAttach msAttach = (MsAttach)l.Tag;
+                string filePath = getUpLoadPath(msAttach);
+                //判断文件是否存在
+                if (System.IO.File.Exists(filePath))
+                {
+                    int bg = msAttach.folderPath.LastIndexOf("/") + 1;
+                    int ls = msAttach.folderPath.Length;
+                    string fileName = msAttach.folderPath.Substring(bg, ls - bg);
+                    string newfileName = fileName.Replace(fileName.Substring(0, fileName.LastIndexOf(".")), msAttach.fileName);
+
+                    //附件下载
+                    SaveFileDialog _saveFileDialog = new SaveFileDialog();
+                    string fileType = fileName.Substring(fileName.LastIndexOf(".") + 1);
+                    _saveFileDialog.Title = "保存";
+                    _saveFileDialog.Filter = fileType + "|*." + fileType; //过滤文本的类型                
+                    _saveFileDialog.FileName = newfileName;            //获取或设置文件对话框中显示的默认文件名  
+                    if (_saveFileDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        try
+                        {
+                            string userFilePath = _saveFileDialog.FileName;
+                            //如果有同名的文件，则删除
+                            if (System.IO.File.Exists(userFilePath))
+                            {
+                                System.IO.File.Delete(userFilePath);
+                            }
+                            System.IO.File.Copy(filePath, userFilePath);
+                        }
+                        catch (Exception oe)
+                        {
+                            MessageBox.Show(oe.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+
+        }
+
+        /// <summary>
+        /// 附件所在的完整路径
+        /// </summary>
+        private string getUpLoadPath(MsAttach msAttach)
+        {
+            string sysroot = Callemex.Utils.Common.SysRootPath();
+            string folderPath = msAttach.folderPath;
+            string fileName = msAttach.fileName;
+            string uploadPath = sysroot + folderPath;
+            return uploadPath;
+        }
+
+        /// <summary>
+        /// 编辑时需要度参数信息
+        /// </summary>
+        private void initializePage()
+        {
+            if (!string.IsNullOrEmpty(_strOrderId))
+            {
+                InitEditInfo();
+                return;
+            }
+            ClearFiled();
+        }
+
+        /// <summary>
+        /// 调拔单信息
+        /// </summary>
+        private void InitEditInfo()
+        {
+            try
+            {
+                MoveBLL bll = new MoveBLL();
+                MsQuery msQuery = new MsQuery();
+                msQuery.queryText = "$$moveId$$ in (" + _strOrderId + ")";
+                List<MsMove> lstApp = bll.GetMoveObject(msQuery);
+                if (lstApp != null && lstApp.Count > 0)
+                {
+                    MsMove msApp = lstApp[0];
+                    _strOrderId = msApp.flitRecId;
+                    txtUserName.Text = msApp.receUserName;
+                    hid_txtUserId.Text = msApp.receUserId;
+                    txtDeptName.Text = msApp.receDeptName;
+                    hid_txtDeptId.Text = msApp.receDeptId;
+                    txtAddress.Text = msApp.string130.Replace("''", "'");
+                    txtMeno.Text = msApp.flitMemo.Replace("''", "'");
+                    ShowAttach(_strOrderId, _attachType);
+                }
+
+                //资源释放
+                bll = null;
+                msQuery = null;
+                lstApp = null;
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 清空控件
+        /// </summary>
+        private void ClearFiled()
+        {
+            _strOrderId = string.Empty;
+            txtUserName.Text = string.Empty;
+            hid_txtUserId.Text = string.Empty;
+            txtDeptName.Text = string.Empty;
+            hid_txtDeptId.Text = string.Empty;
+            txtAddress.Text = string.Empty;
+            txtMeno.Text = string.Empty;
+        }
+
+        private void BindGridView()
+        {
+            try
+            {
+                if (!string.IsNullOrEmpty(_strOrderId))
+                {
+                    MoveBLL bll = new MoveBLL();
+                    StringBuilder sb = new StringBuilder();
+                    DataTable dtRel = bll.GetRelationInfoByFlitIds(_strOrderId);
+                    if (dtRel != null && dtRel.Rows.Count > 0)
+                    {
+                        for (int i = 0; i < dtRel.Rows.Count; i++)
+                        {
+                            string selid = string.IsNullOrEmpty(sb.ToString()) ? dtRel.Rows[i]["assetsId"].ToString() : "," + dtRel.Rows[i]["assetsId"].ToString();
+                            sb.Append(selid);
+                        }
+                        _assetIds = sb.ToString();
+                    }
+
+                    bll = null;
+                    sb = null;
+                    dtRel = null;
+
+                }
+
+                AssetBLL assetbll = new AssetBLL();
+                pager1.PageCurrent = 1;
+                pager1.PageSize = 10;
+                pager1.Bind();
+                MsQuery msQuery = GetQueryClause();
+                string tableName = assetbll.GetAssetListSQL(msQuery);
+                string PrimaryKey = "*";
+                string QueryFieldName = "assetId";
+                string QueryCondition = "";
+                BindAccessGrid(tableName, PrimaryKey, QueryFieldName, QueryCondition);
+
+                assetbll = null;
+                msQuery = null;
+                htIds.Clear();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void BindGridView(MsQuery msQuery)
+        {
+            try
+            {
+                AssetBLL assetbll = new AssetBLL();
+                pager1.PageCurrent = 1;
+                pager1.PageSize = 20;
+                pager1.Bind();
+                string tableName = assetbll.GetAssetListSQL(msQuery);
+                string PrimaryKey = "*";
+                string QueryFieldName = "assetId";
+                string QueryCondition = "";
+                BindAccessGrid(tableName, PrimaryKey, QueryFieldName, QueryCondition);
+                htIds.Clear();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 调拔单记录
+        /// </summary>
+        private void Save(string btnType)
+        {
+            try
+            {
+                MessageBoxButtons messButton = MessageBoxButtons.OKCancel;
+                DialogResult dr = MessageBox.Show("是否确认调拨?", "提示", messButton);
+                if (dr != DialogResult.OK)
+                {
+                    return;
+                }
+                if (string.IsNullOrEmpty(hid_txtDeptId.Text.Trim()))
+                {
+                    MessageBox.Show("请选择接收部门！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+
+                if (this.dataGridView1.Rows.Count == 0)
+                {
+                    MessageBox.Show("请添加资产！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+
+                MsMove applay = new MsMove();
+                applay.flitRecId = _strOrderId;
+                applay.receUserId = string.IsNullOrEmpty(hid_txtUserId.Text.Trim()) ? "0" : hid_txtUserId.Text.Trim();
+                applay.receDeptId = hid_txtDeptId.Text.Trim();
+                applay.flitDt = DateTime.Now.ToString();
+                applay.string130 = txtAddress.Text.Trim().Replace("'", "''");
+                applay.flitMemo = txtMeno.Text.Trim().Replace("'", "''");
+                applay.isCheck = btnType;
+                MsMoveRel rel = new MsMoveRel();
+                rel.assetIds = _assetIds;
+                applay.flitRel = rel;
+                MsResult mess = new MsResult();
+                MoveBLL assetbill = new MoveBLL();
+                string operType = _operType;
+                mess = assetbill.SaveFlitInfo(applay, operType);
+                if (mess.inum > 0)
+                {
+                    _strOrderId = mess.resultNum;
+                }
+                MessageBox.Show(mess.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (mess.resultBool)
+                {
+                    btnReport.Visible = true;
+                    addBtn.Visible = false;
+                    delBtn.Visible = false;
+                    txtacccode.Visible = false;
+                    label1.Visible = false;
+                    if (btnType == "1") btnSave.Enabled = false;
+                    if (btnType == "2") btnConfirm.Enabled = false;
+                }
+
+                if (rl != null) rl();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private int pager1_EventPaging(EventPagingArg e)
+        {
+            AssetBLL assetbill = new AssetBLL();
+            MsQuery msQuery = GetQueryClause();
+            string tableName = assetbill.GetAssetListSQL(msQuery);
+            string PrimaryKey = "*";
+            string QueryFieldName = "assetId";
+            string QueryCondition = "";
+            return BindAccessGrid(tableName, PrimaryKey, QueryFieldName, QueryCondition);
+        }
+
+
+
+        /// <summary>
+        /// 显示已选中的记录
+        /// </summary>
+        /// <returns></returns>
+        private MsQuery GetQueryClause()
+        {
+
+            MsQuery msQuery = new MsQuery();
+            if (this._assetIds != "")
+            {
+                msQuery.queryText = " ASM_A1_10 in (" + this._assetIds + ")";
+            }
+            else
+            {
+                msQuery.queryText = " ASM_A1_10 in (0)";
+            }
+            msQuery.tableName = "ASM_A1";
+            //权限范围标志
+            msQuery.rangType = "028001";//调拔单范围
+
+            return msQuery;
+        }
+
+        protected int BindAccessGrid(string strTableName, string strQueryField,
+          string strPk, string strQueryCondition)
+        {
+            PageParams pageParams = new PageParams();
+            pageParams.PageSize = pager1.PageSize;
+            //begin初始赋值
+            pageParams.PageIndex = pager1.PageCurrent;
+            pageParams.TableName = strTableName;
+            pageParams.QueryFieldName = strQueryField;
+            pageParams.QueryCondition = strQueryCondition;
+            //end初始赋值
+            pageParams.PrimaryKey = strPk;
+            PageDataBLL objMainFormDataBLL = new PageDataBLL();
+            //执行分页查询方法
+            DataSet objDataSet = objMainFormDataBLL.QueryDataTable(pageParams);
+            DataTable objDataTable = objDataSet.Tables[0];
+            //对表格进行绑定以便在表格中显示内容
+            pager1.bindingSource.DataSource = objDataTable;
+            pager1.bindingNavigator.BindingSource = pager1.bindingSource;
+            //将数据源进行绑定
+            dataGridView1.DataSource = pager1.bindingSource;
+            //返回记录总数
+            return objMainFormDataBLL.GetTotalCount(pageParams);
+        }
+
+
+        private string GetSelectedId()
+        {
+            string selectId = string.Empty;
+            StringBuilder sb = new StringBuilder();
+            if (htIds != null && htIds.Count > 0)
+            {
+                foreach (DictionaryEntry de in htIds)
+                {
+                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? de.Key.ToString() : "," + de.Key.ToString());
+                }
+                selectId = sb.ToString().Trim(',');
+            }
+            return selectId;
+        }
+
+
+        private void addBtn_Click(object sender, EventArgs e)
+        {
+            this.dataGridView1.ClearSelection();
+            eam_move_selectList list = null;
+            list = new eam_move_selectList(_assetIds);
+            if (list.ShowDialog() == DialogResult.OK)
+            {
+                String selectIds = list.SelectIds;
+                String[] aStr = selectIds.Split(',');
+                if (aStr.Length > 0)
+                {
+                    _assetIds = string.Join(",", aStr) + "," + _assetIds;
+                    _assetIds = _assetIds.Trim(',');
+                    for (int i = 0; i < aStr.Length; i++)
+                    {
+                        if (!cjIds.Contains(aStr[i]))
+                        {
+                            cjIds.Add(aStr[i], aStr[i]);
+                        }
+                    }
+                    this.BindGridView();
+                }
+            }
+            list.Dispose();
+        }
+
+        private void delBtn_Click(object sender, EventArgs e)
+        {
+            string id = this.GetSelectedId();
+            string[] selId = id.Split(',');
+            string[] assId = this._assetIds.Split(',');
+            string[] befassId = this._beforeassetIds.Split(',');
+            ArrayList arl1 = new ArrayList(assId);
+            ArrayList arl2 = new ArrayList(befassId);
+            for (int i = 0; i < selId.Length; i++)
+            {
+                for (int j = 0; j < assId.Length; j++)
+                {
+                    if (selId[i] == assId[j])
+                    {
+                        arl1.Remove(selId[i]);
+                        cjIds.Remove(selId[i]);
+                        htIds.Remove(selId[i]);
+                        arl2.Remove(selId[i]);
+                    }
+                }
+            }
+            this._beforeassetIds = string.Join(",", (string[])arl2.ToArray(typeof(string)));
+            this._assetIds = (this.GetSelectedIdByCj() + "," + this._beforeassetIds).Trim(',');
+            this.BindGridView();
+        }
+
+        private void btnReport_Click(object sender, EventArgs e)
+        {
+            string moveId = _strOrderId;
+            string assetids = _assetIds;
+            if (!String.IsNullOrEmpty(moveId) && !string.IsNullOrEmpty(assetids))
+                ViewReportMove(moveId);
+        }
+
+
+        private void ViewReportMove(string moveId)
+        {
+            if (string.IsNullOrEmpty(moveId)) return;
+            Report report = new Report();
+            DataSet ds = new DataSet();
+            MoveBLL bll = new MoveBLL();
+            ds = bll.GetMoveReport(moveId);
+            string sysroot = Callemex.Utils.Common.SysRootPath();
+            string path = sysroot + "report\\moveReport.frx";
+            //加载报表
+            report.Load(path);
+            //注册报表中的数据源   主表-move  子表-asset
+            report.RegisterData(ds.Tables["move"], "move");
+            report.RegisterData(ds.Tables["asset"], "asset");
+            report.GetDataSource("move").Enabled = true;
+            report.GetDataSource("asset").Enabled = true;
+            report.Dictionary.UpdateRelations();
+            //将主子表绑定到报表对象的相应Band
+            DataBand band1 = report.FindObject("Data1") as DataBand;
+            band1.DataSource = report.GetDataSource("move");
+            DataBand band2 = report.FindObject("Data2") as DataBand;
+            band2.DataSource = report.GetDataSource("asset");
+
+            report.Show();
+            report.Dispose();
+        }
+
+    }
+}

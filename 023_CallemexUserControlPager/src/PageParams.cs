@@ -1,0 +1,4 @@
+namespace Callemex.UserControlPager
+{
+    public delegate int EventPagingHandler(EventPagingArg e);
+}

@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace Callemex.Utils
+{
+    public interface ISessionUtils
+    {
+        Hashtable GroupDictHashTable();
+    }
+}
