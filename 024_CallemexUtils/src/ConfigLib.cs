@@ -16,7 +16,11 @@ namespace Callemex.Utils
         /// <summary>
         /// 工作流配置
         /// </summary>
-        WORKFLOW
+        WORKFLOW,
+        /// <summary>
+        /// 代码中的系统配置写法
+        /// </summary>
+        Code = SYSTEM
     }
     /// <summary>
     /// 配置文件的节点类型

@@ -8,23 +8,6 @@ using System.Collections.Generic;
 
 namespace Callemex.Utils
 {
-    /// <summary>
-    /// Neutral parameter type that GetDataParameter maps to a SQL Server, Oracle or OleDb type.
-    /// Date, Time, DateTime and YearMonth are all sent as fixed-width text, not as native date
-    /// types.
-    /// </summary>
-    public enum DataType
-    {
-        String = 0,
-        Int = 1,
-        Decimal = 2,
-        NText = 3,
-        Date = 4,
-        Time = 7,
-        DateTime = 8,
-        YearMonth = 9,
-        Binary = 10
-    }
 
 	/// <summary>
 	/// 常用数据库操作公共类

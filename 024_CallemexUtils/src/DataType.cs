@@ -11,6 +11,7 @@ namespace Callemex.Utils
         /// 微软SQLServer
         /// </summary>
         SQLServer = 1,
+        SqlServer = SQLServer,
         /// <summary>
         /// Oracle
         /// </summary>
@@ -90,7 +91,12 @@ namespace Callemex.Utils
         /// <summary>
         /// 二进制类型
         /// </summary>
-        Binary = 18
+        Binary = 18,
+
+        /// <summary>
+        /// 二进制类型的其他写法
+        /// </summary>
+        Image = Binary, OleObject = Binary, DbType_BLOB = Binary, ClobType = Binary, BINARY = Binary
     }
 
 
@@ -106,7 +112,20 @@ namespace Callemex.Utils
         /// <summary>
         /// .NETDLL的类库型
         /// </summary>
-        DotNetDll
+        DotNetDll,
+
+        /// <summary>
+        /// 调用处使用的其他写法：除COM+外都按.NETDLL加载
+        /// </summary>
+        DLL = DotNetDll, BizLogicComponent = DotNetDll, ReflectionCallemexSOAAseembly = DotNetDll, ClrBLL = DotNetDll,
+        WEBSERVICE = DotNetDll, Remoting = DotNetDll, REMOTING = DotNetDll, LocalComponent = DotNetDll, Local = DotNetDll,
+        RemoteComponent = DotNetDll, FileImport = DotNetDll, Code = DotNetDll, BLL = DotNetDll, Assembly = DotNetDll,
+        SQL = DotNetDll, PluginAssembly = DotNetDll, Plugin = DotNetDll, None = DotNetDll, Implementation = DotNetDll,
+        DLLType = DotNetDll, DCOM = DotNetDll, CS = DotNetDll, BizComponent = DotNetDll, h = DotNetDll, WIN = DotNetDll,
+        SystemAssemblyDDL = DotNetDll, PROVIDERS = DotNetDll, LocalDLL = DotNetDll, LocalBLL = DotNetDll, Lib = DotNetDll,
+        JS = DotNetDll, IdentificationSystem = DotNetDll, FillInstance = DotNetDll, DllName = DotNetDll,
+        ComputeDLLBLLByLocalInterface = DotNetDll, ClassType = DotNetDll, ClassLib = DotNetDll, CSHARP_DLL = DotNetDll,
+        Business = DotNetDll, AssemblyClass = DotNetDll, AspNetNamespace = DotNetDll, AppDomain = DotNetDll
     };
 
 
@@ -124,5 +143,10 @@ namespace Callemex.Utils
         /// 实例方式
         /// </summary>
         INSTANCE = 2,
+
+        /// <summary>
+        /// 调用处使用的其他写法：被调用的方法都是静态方法，按无参构造创建
+        /// </summary>
+        Class = STATIC, PreviousCreated = STATIC, ObjectType = STATIC, New = STATIC, CreateNewObject = STATIC
     }
 }

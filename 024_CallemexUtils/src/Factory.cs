@@ -5,6 +5,16 @@ namespace Callemex.Utils
 	#region **************** Factory ***********************
     public class Factory
     {
+        public static Object CreateObject(string componentName, string className)
+        {
+            return CreateObject(componentName, className, ImportComponentType.DotNetDll, null);
+        }
+
+        public static Object CreateObject(string componentName, string className, ImportComponentType componentType)
+        {
+            return CreateObject(componentName, className, componentType, null);
+        }
+
         public static Object CreateObject(string componentName, string className,
                       ImportComponentType componentType, Object[] constructorParams)
         {

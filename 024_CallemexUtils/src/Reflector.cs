@@ -4,17 +4,6 @@ using System.Reflection;
 namespace Callemex.Utils
 {
     #region 枚举
-    public enum InstanceType
-    {
-        /// <summary>
-        /// 静态类型
-        /// </summary>
-        STATIC = 0,
-        /// <summary>
-        /// 实例化类型
-        /// </summary>
-        INSTANCE = 1,
-    }
     /// <summary>
     /// 脚本语言类型
     /// </summary>
@@ -45,29 +34,7 @@ namespace Callemex.Utils
         ScriptCode,
     }
 
-    /// <summary>
-    /// 导入程序集类型
-    /// </summary>
-    public enum ImportComponentType
-    {
-        ComPlusDll = 0,
-        DotNetDll = 1,
-    }
 
-    /// <summary>
-    /// 参数类型
-    /// </summary>
-    public enum ParameterType
-    {
-        /// <summary>
-        /// 字符串
-        /// </summary>
-        Text,
-        /// <summary>
-        /// 数组
-        /// </summary>
-        Array
-    }
     #endregion
 
     /// <summary>

@@ -18,7 +18,30 @@ namespace Callemex.Utils
         /// <summary>
         /// 秒
         /// </summary>
-        second = 3
+        second = 3,
+        /// <summary>
+        /// 其他格式：yyyy-MM-dd HH:mm、HH:mm:ss、yyyyMMddHHmmss(整型样式)、yyyyMMddHHmmssfff(17位)、yyyyMMdd
+        /// </summary>
+        minute = 4,
+        time = 5,
+        stamp = 6,
+        millisecond = 7,
+        compactDate = 8,
+
+        //调用处使用的其他写法
+        Date = date, LongDate = date, DateOnly = date, ShortDate = date, ShortDateLong = date, DateLong = date, FmtDate = date, ymd = date,
+        Standard = standard, DateCN = standard, DateChineseSimple = standard,
+        DateTime = second, LongDateTime = second, DATETIME = second, AllDateTime = second, Y4YMD_HMS = second, FullDateTime = second,
+        DateAndTime = second, YYYY_MM_DD_HH_MM_SS = second, YMDHMS = second, YearToSecond = second, DATETIMEFULL = second, ALL = second,
+        Long = second, LONG = second, Given = second, UseTime = second, FormatLong = second, LongFormat = second, Default = second,
+        Full = second, FormatDateTime = second, DateTime11 = second, datetime1 = second, dateTimeShortA = second, StandarTimeFormat = second,
+        SecondType = second, Format2 = second, format3 = second, mthWithTime = second, DataFormat5 = second, Dash = second, fmtDateTime = second,
+        FormatTypeTDate = second, HHMMSS = second,
+        fmtDateTimeNoSec = minute, DateTimeMinute = minute, ymdhm = minute, DateMinute = minute,
+        Time = time, LongTime = time, TIME = time,
+        DtStamp = stamp, YYYYMMDDHHMMSS = stamp, DateTimeInt = stamp,
+        format_17 = millisecond, DATE_LONGMILL = millisecond,
+        yyyyMMdd = compactDate
     }
     /// <summary>
     /// 匹配方式
@@ -32,7 +55,9 @@ namespace Callemex.Utils
         /// <summary>
         /// 前匹配
         /// </summary>
-        BFRONT = 1
+        BFRONT = 1,
+        ALL = BANY,
+        START = BFRONT
     }
 
     /// <summary>
@@ -63,6 +88,36 @@ namespace Callemex.Utils
         /// <summary>
         /// 把换行替换为</br>
         /// </summary>
-        replaceAll = 6
+        replaceAll = 6,
+
+        //调用处使用的其他写法：拼入SQL文本前的清理
+        NotToSql = special, FrontAndAfter = special, SQL = point, E_To_C = special, CommonSearchReplace = special,
+        century = special, ClearBlank = special, SqlLike = special, IsNumberOnly = special, IsChar = special,
+        ClearSqlChar = special, AllEnum = replaceAll, AllType = replaceAll
      }
+
+    /// <summary>
+    /// 分隔字符串的项集合（默认以逗号分隔）
+    /// </summary>
+    public class StringLib
+    {
+        private readonly string[] _items;
+
+        public StringLib(string source) : this(source, ',') { }
+
+        public StringLib(string source, char separator)
+        {
+            _items = string.IsNullOrEmpty(source) ? new string[0] : source.Split(separator);
+        }
+
+        public int ItemCount
+        {
+            get { return _items.Length; }
+        }
+
+        public bool Contains(string item)
+        {
+            return System.Array.IndexOf(_items, item) >= 0;
+        }
+    }
 }
