@@ -1,0 +1,28 @@
+using System;
+using Callemex.Utils;
+using Xunit;
+
+namespace Callemex.Tests
+{
+    public class UtilsTests
+    {
+        [Fact]
+        public void DateLibFormatsTheCallersFormatNames()
+        {
+            Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$", DateLib.GetSysCurDateTime());
+            Assert.Matches(@"^\d{4}-\d\d-\d\d$", DateLib.GetSysCurDateTime(FormatType.LongDate));
+            Assert.Matches(@"^\d{14}$", DateLib.GetSysCurDateTime(FormatType.DateTimeInt));
+            Assert.Matches(@"^\d{17}$", DateLib.GetSysCurDateTime(FormatType.format_17));
+            Assert.Equal("2024-03-05", DateLib.FormatDate("2024/3/5 10:20", "yyyy-MM-dd"));
+            Assert.Equal("", DateLib.FormatDate("not a date", "yyyy-MM-dd"));
+        }
+
+        [Fact]
+        public void ClearSpecialCharKeepsTextForTheCallersReplaceNames()
+        {
+            Assert.Equal("O''Brien", Common.ClearSpecialChar(" O'Brien\r\n", ReplaceType.NotToSql));
+            Assert.Equal(" O''Brien ", Common.ClearSpecialChar(" O'Brien ", ReplaceType.SQL));
+            Assert.Equal("ab＃", Common.ClearSpecialChar("a,b#", ReplaceType.AllEnum));
+        }
+    }
+}
