@@ -2,8 +2,9 @@
  * Stands in for the handheld barcode terminal (NLS PT850 running "uEasyFile Server") and its vendor DLLs, which
  * 001 DEV_RAPI and 011 Callemex.DEV_RAPI call: NlsRapi.dll and Rapi.dll (NLS_* over COM1), IEasyUSBPipe.dll (USB
  * pipe) and uEasyFileClient.dll (file client over the pipe, USB or COM). This one source is built as
- * bin/libNlsRapi.so, bin/libRapi.so, bin/libIEasyUSBPipe.so and bin/libuEasyFileClient.so; each answers only for
- * the functions its DLL's callers import. 001's Callemex.CeCtrl.RAPI (Windows CE) also goes through it.
+ * bin/libNlsRapi.so, bin/libRapi.so, bin/libIEasyUSBPipe.so and bin/libuEasyFileClient.so; each holds all of the
+ * functions and each DLL's callers use their own. 001's Callemex.CeCtrl.RAPI (Windows CE) goes through the
+ * uEasyFileClient ones, so the ActiveSync rapi.dll (lower case) is never loaded and no librapi.so is built.
  *
  * The terminal's files live in a local folder: $CALLEMEX_TERMINAL_DIR, or else "terminal" beside this library
  * (<repo>/bin/terminal). The terminal counts as connected while that folder exists. A device path such as

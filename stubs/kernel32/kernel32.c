@@ -4,7 +4,8 @@
  * 007 SetSqlPasswordSQL, 011). Built as bin/libkernel32.so, which Mono finds for "kernel32".
  * The declarations use the default CharSet (Ansi), so Mono passes UTF-8 char* strings and the StringBuilder as a
  * char buffer; the returned length counts bytes. Backslashes in the file path become slashes; section and key
- * match case-insensitively, as on Windows; a missing file, section or key gives the default value.
+ * match case-insensitively, as on Windows; a missing file, section or key gives the default value. Only the
+ * section+key form the callers use is read (no NULL section/key listings).
  */
 #include <ctype.h>
 #include <stdio.h>
