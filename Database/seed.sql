@@ -1,0 +1,165 @@
+-- Callemex seed data (SQLite), run after schema.sql.
+-- Holds: one organisation, the administrator, the administrator role and its menu rights, the menus that name
+-- each screen, the functions (pages) behind them, and the dictionary rows the screens read by fixed code.
+-- No licence rows: nothing here names a licence medium (904002), system key (944002/944003) or licence content.
+
+-- Organisation 1.
+INSERT INTO SYS_A4 (SYS_A4_10, SYS_A4_20, SYS_A4_30, SYS_A4_40, SYS_A4_60, SYS_A4_70) VALUES (1, '本单位', '0001', '0001', 1, '0');
+
+-- Administrator. Login name "admin" is user type 1 and is checked against SYS_A6 (UserASE.VerifyUserLoginInfo):
+-- SYS_A6_30 = EncryptLib.MD5Encrypt("admin", EncryptLib.KeyMD5), i.e. DES-CBC with key = IV = "CHANGEME",
+-- upper-case hex. SYS_A6_40 = organisation, SYS_A6_60 = '0' (enabled).
+INSERT INTO SYS_A6 (SYS_A6_10, SYS_A6_20, SYS_A6_30, SYS_A6_40, SYS_A6_60) VALUES (1, 'admin', 'B6EDC97DAC4B318A', 1, '0');
+
+-- Administrator role: UserASE.GetAdminRoleId reads PUR_A1_60 = '2' (role type) and PUR_A1_70 = '0' (in effect).
+INSERT INTO PUR_A1 (PUR_A1_10, PUR_A1_20, PUR_A1_30, PUR_A1_40, PUR_A1_50, PUR_A1_60, PUR_A1_70, PUR_A1_9990, PUR_A1_9994, PUR_A1_9995)
+  VALUES (1, '系统管理员', '系统管理员角色', '', '', '2', '0', 1, 1, '2024-01-01 00:00:00');
+
+-- Menus (PUR_B1): _20 caption, _30 layer code (6 characters a level), _40 order, _50 effect '0', _60 show '0',
+-- _80 '0', _90 LEAF ('1' opens a screen), _100 purview sign, _110 MENUPATH: for a leaf the full class name of the
+-- WinForms form it opens (the assembly is bin/<namespace>.dll), _130 icon, _140 '0', _150 the ORG_D1 function id.
+-- ORG_D1 (functions): _20 layer code, _30 page path = the same form class name, _40 name, _70 '051001' shown,
+-- _80 order, _90 '0' not deleted.
+
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1, '资产登记', '000010', 1, '0', '0', '资产登记', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (101, '000010000010', 'Callemex.Asm.WinForm.eam_mgt_list', '资产信息维护', '资产信息维护', '', '051001', '101', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (101, '资产信息维护', '000010000010', 1, '0', '0', '资产信息维护', '0', '1', '1', 'Callemex.Asm.WinForm.eam_mgt_list', '0', '', '0', 101);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (102, '000010000020', 'Callemex.Asm.WinForm.asm_assetCategory_edit', '资产分类维护', '资产分类维护', '', '051001', '102', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (102, '资产分类维护', '000010000020', 2, '0', '0', '资产分类维护', '0', '1', '1', 'Callemex.Asm.WinForm.asm_assetCategory_edit', '0', '', '0', 102);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (103, '000010000030', 'Callemex.Asm.WinForm.asm_assetFiled_list', '元数据管理', '元数据管理', '', '051001', '103', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (103, '元数据管理', '000010000030', 3, '0', '0', '元数据管理', '0', '1', '1', 'Callemex.Asm.WinForm.asm_assetFiled_list', '0', '', '0', 103);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (2, '资产领用', '000020', 2, '0', '0', '资产领用', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (201, '000020000010', 'Callemex.Asm.WinForm.eam_apply_list', '领用资产登记', '领用资产登记', '', '051001', '201', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (201, '领用资产登记', '000020000010', 1, '0', '0', '领用资产登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_apply_list', '0', '', '0', 201);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (202, '000020000020', 'Callemex.Asm.WinForm.eam_apply_deal', '领用处理', '领用处理', '', '051001', '202', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (202, '领用处理', '000020000020', 2, '0', '0', '领用处理', '0', '1', '1', 'Callemex.Asm.WinForm.eam_apply_deal', '0', '', '0', 202);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (203, '000020000030', 'Callemex.Asm.WinForm.eam_apply_detail', '资产领用明细查询', '资产领用明细查询', '', '051001', '203', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (203, '资产领用明细查询', '000020000030', 3, '0', '0', '资产领用明细查询', '0', '1', '1', 'Callemex.Asm.WinForm.eam_apply_detail', '0', '', '0', 203);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (3, '资产退库', '000030', 3, '0', '0', '资产退库', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (301, '000030000010', 'Callemex.Asm.WinForm.eam_revert_list', '退库资产登记', '退库资产登记', '', '051001', '301', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (301, '退库资产登记', '000030000010', 1, '0', '0', '退库资产登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_revert_list', '0', '', '0', 301);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (302, '000030000020', 'Callemex.Asm.WinForm.eam_revert_deal', '退库处理', '退库处理', '', '051001', '302', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (302, '退库处理', '000030000020', 2, '0', '0', '退库处理', '0', '1', '1', 'Callemex.Asm.WinForm.eam_revert_deal', '0', '', '0', 302);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (303, '000030000030', 'Callemex.Asm.WinForm.eam_revert_detail', '资产退库明细查询', '资产退库明细查询', '', '051001', '303', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (303, '资产退库明细查询', '000030000030', 3, '0', '0', '资产退库明细查询', '0', '1', '1', 'Callemex.Asm.WinForm.eam_revert_detail', '0', '', '0', 303);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (4, '资产借用', '000040', 4, '0', '0', '资产借用', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (401, '000040000010', 'Callemex.Asm.WinForm.eam_borrow_list', '日常管理登记', '日常管理登记', '', '051001', '401', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (401, '日常管理登记', '000040000010', 1, '0', '0', '日常管理登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_borrow_list', '0', '', '0', 401);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (402, '000040000020', 'Callemex.Asm.WinForm.eam_borrowret_list', '借用归还登记', '借用归还登记', '', '051001', '402', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (402, '借用归还登记', '000040000020', 2, '0', '0', '借用归还登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_borrowret_list', '0', '', '0', 402);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (403, '000040000030', 'Callemex.Asm.WinForm.eam_borrow_detail', '单据明细查询', '单据明细查询', '', '051001', '403', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (403, '单据明细查询', '000040000030', 3, '0', '0', '单据明细查询', '0', '1', '1', 'Callemex.Asm.WinForm.eam_borrow_detail', '0', '', '0', 403);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (5, '资产调拨', '000050', 5, '0', '0', '资产调拨', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (501, '000050000010', 'Callemex.Asm.WinForm.eam_move_list', '调拔资产登记', '调拔资产登记', '', '051001', '501', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (501, '调拔资产登记', '000050000010', 1, '0', '0', '调拔资产登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_move_list', '0', '', '0', 501);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (502, '000050000020', 'Callemex.Asm.WinForm.eam_move_deal', '调拔处理', '调拔处理', '', '051001', '502', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (502, '调拔处理', '000050000020', 2, '0', '0', '调拔处理', '0', '1', '1', 'Callemex.Asm.WinForm.eam_move_deal', '0', '', '0', 502);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (503, '000050000030', 'Callemex.Asm.WinForm.eam_move_detail', '资产调拔明细查询', '资产调拔明细查询', '', '051001', '503', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (503, '资产调拔明细查询', '000050000030', 3, '0', '0', '资产调拔明细查询', '0', '1', '1', 'Callemex.Asm.WinForm.eam_move_detail', '0', '', '0', 503);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (6, '资产维修', '000060', 6, '0', '0', '资产维修', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (601, '000060000010', 'Callemex.Asm.WinForm.eam_repair_list', '维修资产登记', '维修资产登记', '', '051001', '601', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (601, '维修资产登记', '000060000010', 1, '0', '0', '维修资产登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_repair_list', '0', '', '0', 601);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (602, '000060000020', 'Callemex.Asm.WinForm.eam_repair_deal', '维修完成登记', '维修完成登记', '', '051001', '602', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (602, '维修完成登记', '000060000020', 2, '0', '0', '维修完成登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_repair_deal', '0', '', '0', 602);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (603, '000060000030', 'Callemex.Asm.WinForm.eam_repair_detail', '资产维修明细查询', '资产维修明细查询', '', '051001', '603', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (603, '资产维修明细查询', '000060000030', 3, '0', '0', '资产维修明细查询', '0', '1', '1', 'Callemex.Asm.WinForm.eam_repair_detail', '0', '', '0', 603);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (7, '资产处置', '000070', 7, '0', '0', '资产处置', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (701, '000070000010', 'Callemex.Asm.WinForm.eam_scrap_list', '处置资产登记', '处置资产登记', '', '051001', '701', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (701, '处置资产登记', '000070000010', 1, '0', '0', '处置资产登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_scrap_list', '0', '', '0', 701);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (702, '000070000020', 'Callemex.Asm.WinForm.eam_scrap_deal', '处置处理', '处置处理', '', '051001', '702', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (702, '处置处理', '000070000020', 2, '0', '0', '处置处理', '0', '1', '1', 'Callemex.Asm.WinForm.eam_scrap_deal', '0', '', '0', 702);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (703, '000070000030', 'Callemex.Asm.WinForm.eam_scrap_detail', '资产处置明细查询', '资产处置明细查询', '', '051001', '703', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (703, '资产处置明细查询', '000070000030', 3, '0', '0', '资产处置明细查询', '0', '1', '1', 'Callemex.Asm.WinForm.eam_scrap_detail', '0', '', '0', 703);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (704, '000070000040', 'Callemex.Asm.WinForm.eam_mgtscrap_list', '处置资产查询', '处置资产查询', '', '051001', '704', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (704, '处置资产查询', '000070000040', 4, '0', '0', '处置资产查询', '0', '1', '1', 'Callemex.Asm.WinForm.eam_mgtscrap_list', '0', '', '0', 704);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (8, '资产盘点', '000080', 8, '0', '0', '资产盘点', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (801, '000080000010', 'Callemex.Asm.WinForm.eam_stock_list', '盘点资产登记', '盘点资产登记', '', '051001', '801', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (801, '盘点资产登记', '000080000010', 1, '0', '0', '盘点资产登记', '0', '1', '1', 'Callemex.Asm.WinForm.eam_stock_list', '0', '', '0', 801);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (802, '000080000020', 'Callemex.Asm.WinForm.eam_stockdetail_list', '盘点批次明细', '盘点批次明细', '', '051001', '802', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (802, '盘点批次明细', '000080000020', 2, '0', '0', '盘点批次明细', '0', '1', '1', 'Callemex.Asm.WinForm.eam_stockdetail_list', '0', '', '0', 802);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (9, '数据导入', '000090', 9, '0', '0', '数据导入', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (901, '000090000010', 'Callemex.Asm.WinForm.asm_transindex_list', '资产数据导入', '资产数据导入', '', '051001', '901', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (901, '资产数据导入', '000090000010', 1, '0', '0', '资产数据导入', '0', '1', '1', 'Callemex.Asm.WinForm.asm_transindex_list', '0', '', '0', 901);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (10, '低值易耗品', '000100', 10, '0', '0', '低值易耗品', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1001, '000100000010', 'Callemex.Lvc.WinForm.lowvaluesin_edit', '物品入库登记', '物品入库登记', '', '051001', '1001', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1001, '物品入库登记', '000100000010', 1, '0', '0', '物品入库登记', '0', '1', '1', 'Callemex.Lvc.WinForm.lowvaluesin_edit', '0', '', '0', 1001);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1002, '000100000020', 'Callemex.Lvc.WinForm.lvc_transindex_list', '物品数据导入', '物品数据导入', '', '051001', '1002', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1002, '物品数据导入', '000100000020', 2, '0', '0', '物品数据导入', '0', '1', '1', 'Callemex.Lvc.WinForm.lvc_transindex_list', '0', '', '0', 1002);
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (11, '系统管理', '000110', 11, '0', '0', '系统管理', '0', '0', '1', '', '0', '', '0', NULL);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1101, '000110000010', 'Callemex.SysRight.WinForm.sys_role_list', '角色权限管理', '角色权限管理', '', '051001', '1101', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1101, '角色权限管理', '000110000010', 1, '0', '0', '角色权限管理', '0', '1', '1', 'Callemex.SysRight.WinForm.sys_role_list', '0', '', '0', 1101);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1102, '000110000020', 'Callemex.SysRight.WinForm.sys_function_list', '功能定义', '功能定义', '', '051001', '1102', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1102, '功能定义', '000110000020', 2, '0', '0', '功能定义', '0', '1', '1', 'Callemex.SysRight.WinForm.sys_function_list', '0', '', '0', 1102);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1103, '000110000030', 'Callemex.Common.WinForm.sys_dbbackup_edit', '数据库备份说明', '数据库备份说明', '', '051001', '1103', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1103, '数据库备份说明', '000110000030', 3, '0', '0', '数据库备份说明', '0', '1', '1', 'Callemex.Common.WinForm.sys_dbbackup_edit', '0', '', '0', 1103);
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1104, '000110000040', 'Callemex.Asm.WinForm.clear_ASM', '资产管理数据初始化', '资产管理数据初始化', '', '051001', '1104', '0');
+INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1104, '资产管理数据初始化', '000110000040', 4, '0', '0', '资产管理数据初始化', '0', '1', '1', 'Callemex.Asm.WinForm.clear_ASM', '0', '', '0', 1104);
+
+-- Rights: the administrator role (PUR_R2_10) on every menu (PUR_R2_20); '0' = no data-range limit.
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 101, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 102, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 103, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 2, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 201, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 202, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 203, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 3, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 301, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 302, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 303, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 4, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 401, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 402, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 403, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 5, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 501, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 502, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 503, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 6, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 601, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 602, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 603, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 7, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 701, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 702, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 703, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 704, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 8, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 801, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 802, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 9, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 901, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 10, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1001, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1002, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 11, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1101, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1102, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1103, '', '', '', 1, 1, '2024-01-01 00:00:00');
+INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1104, '', '', '', 1, 1, '2024-01-01 00:00:00');
+
+-- Dictionary items (BAS_A1) the code reads by fixed code: _20 class code, _30 item code, _40 name, _50 value,
+-- _60 status ('0' in use; lists skip '1'), _70 order, _160 string1 (assembly file), _170 string2 (class).
+INSERT INTO BAS_A1 (BAS_A1_10, BAS_A1_20, BAS_A1_30, BAS_A1_40, BAS_A1_50, BAS_A1_60, BAS_A1_70, BAS_A1_160, BAS_A1_170) VALUES
+  (1, '040', '040099', '资产Excel导入组件', '', '0', '99', 'Callemex.Asm.dll', 'Callemex.Asm.ExcelStandard'),
+  (2, '040', '040107', '物品Excel导入组件程序集', 'Callemex.Lvc.dll', '0', '107', '', ''),
+  (3, '040', '040108', '物品Excel导入组件类', 'Callemex.Lvc.ExcelStandard', '0', '108', '', ''),
+  (4, '040', '040011', '删除部门前检查资产', '1', '0', '11', 'Callemex.Asm.dll', 'Callemex.Asm.CheckDept'),
+  (5, '040', '040012', '删除人员前检查资产', '1', '0', '12', 'Callemex.Asm.dll', 'Callemex.Asm.CheckUser'),
+  (6, '040', '040101', '数据库名称', 'Architecture', '0', '101', '', ''),
+  (7, '040', '040102', '数据库备份路径', 'Backup/', '0', '102', '', ''),
+  (8, '040', '040103', '增量备份', '0', '0', '103', '', ''),
+  (9, '906', '906003', '密码有效天数', '0', '0', '3', '', ''),
+  (10, '906', '906005', '新用户初始密码', 'kkkkkk', '0', '5', '', ''),
+  (11, '001', '001001', '在库', '', '0', '1', '', ''),
+  (12, '001', '001002', '在用', '', '0', '2', '', ''),
+  (13, '001', '001003', '借用', '', '0', '3', '', ''),
+  (14, '001', '001004', '维修', '', '0', '4', '', ''),
+  (15, '001', '001005', '已处置', '', '0', '5', '', ''),
+  (16, '001', '001006', '待处置', '', '0', '6', '', ''),
+  (17, '012', '012001', '未完成', '', '0', '1', '', ''),
+  (18, '012', '012002', '已清除', '', '0', '2', '', ''),
+  (19, '012', '012003', '已完成', '', '0', '3', '', ''),
+  (20, '051', '051001', '是', '', '0', '1', '', ''),
+  (21, '051', '051000', '否', '', '0', '2', '', '');
