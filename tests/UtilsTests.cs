@@ -18,6 +18,13 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void ConnectionInfoReadsTheAccessSettingsFromTheIni()
+        {
+            Assert.Equal("3", new ConnectionInfo().GetDataBaseTypeNumber());
+            Assert.Contains(@"Data Source=bin\Architecture.mdb;", new ConnectionInfo().GetConnectionString());
+        }
+
+        [Fact]
         public void ClearSpecialCharKeepsTextForTheCallersReplaceNames()
         {
             Assert.Equal("O''Brien", Common.ClearSpecialChar(" O'Brien\r\n", ReplaceType.NotToSql));
