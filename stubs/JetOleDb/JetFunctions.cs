@@ -136,7 +136,7 @@ namespace System.Data.OleDb
     internal class JetCStrFunction : JetFunction { protected override object Call(object[] a) => IsNull(a[0]) ? DBNull.Value : (object)Text(a[0]); }
 
     [SqliteFunction(Name = "len", Arguments = 1, FuncType = FunctionType.Scalar)]
-    internal class JetLenFunction : JetFunction { protected override object Call(object[] a) => IsNull(a[0]) ? DBNull.Value : (object)(long)Text(a[0]).Length; }
+    internal class JetLenFunction : JetFunction { protected override object Call(object[] a) => IsNull(a[0]) ? DBNull.Value : (object)(long)(a[0] is byte[] b ? b.Length : Text(a[0]).Length); }
 
     [SqliteFunction(Name = "jet_left", Arguments = 2, FuncType = FunctionType.Scalar)]
     internal class JetLeftFunction : JetFunction
