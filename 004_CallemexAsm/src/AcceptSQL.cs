@@ -331,7 +331,7 @@ LEFT JOIN BAS_A1 S ON S.BAS_A1_30=BUY_C1_80
                                     AssetBLL assetBll = new AssetBLL();
                                     if (result2 > 0)
                                     {
-                                        MsAsset asset = assetBll.GetAssetObject(userId + "", eGetAstOper.AstCode);
+                                        MsAsset asset = assetBll.GetAssetObject(userId + "", eGetAstOper.TABLE);
                                         List<MsLog> logs = AssembleAddAssetLog(asset);
                                         SysLogInterface logInterface = new SysLogInterface();
                                         if(null!=logs && logs.Count>0)

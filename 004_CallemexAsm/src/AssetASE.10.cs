@@ -107,8 +107,7 @@ namespace Callemex.Asm
 
 
             //获取附加信息
-            if (enOperType == eGetAstOper.geAstOperView ||
-                enOperType == eGetAstOper.geAstOperEdit)
+            if (enOperType == eGetAstOper.ALL)
                 setAssetObjExtraInfo(ref result);
 
             return result;

@@ -735,7 +735,7 @@ namespace Callemex.Asm
                 for (int i = 0; i < assetId.Length; i++)
                 {
                     MsAsset msTempAst = null;
-                    msTempAst = GetAssetObject(assetId[i], eGetAstOper.historyGet);
+                    msTempAst = GetAssetObject(assetId[i], eGetAstOper.TABLE);
                     List<MsLog> lisLog = AssembleEditAssetLog(msTempAst, msAst);
                     SysLogInterface syslog = new SysLogInterface();
                     if (lisLog != null && lisLog.Count > 0)

@@ -424,7 +424,7 @@ namespace Callemex.Asm
             MsAsset msAssetOld = null;
             if (!string.IsNullOrEmpty(msAst.assetId))
             {
-                msAssetOld = this.GetAssetObject(astId, eGetAstOper.initial);
+                msAssetOld = this.GetAssetObject(astId, eGetAstOper.TABLE);
             }
 
             string chName = msAst.assetName.Trim();

@@ -297,7 +297,7 @@ namespace Callemex.Asm
                         temSign = "主资产";
                         temSId = temMId;
                     }
-                    temMsAsset = GetAssetObject(temSId, eGetAstOper.withNone);
+                    temMsAsset = GetAssetObject(temSId, eGetAstOper.TABLE);
                     {
                         newRow["assetId"] = temSId;
                         newRow["assetCode"] = temMsAsset != null ? temMsAsset.assetCode : "";
@@ -652,7 +652,7 @@ namespace Callemex.Asm
             string order = msDict != null ? msDict.order : "0";
             string dictOrder = "";
             string dictTypeCode = msDict != null ? msDict.dicTypeCode : "";
-            if (enFlowDirect == eFlowDirect.foword)
+            if (enFlowDirect == eFlowDirect.NORMAL)
                 dictOrder = (int.Parse(order) + 1).ToString();
             else
                 dictOrder = (int.Parse(order) - 1).ToString();

@@ -73,7 +73,7 @@ namespace Callemex.Asm
 
             msAsset = getTempAssetObject(assetId);
 
-            if (enOperType == eGetAstOper.forUpdate || enOperType == eGetAstOper.forView)
+            if (enOperType == eGetAstOper.ALL)
                 setAssetObjExtraInfo(ref msAsset);
 
             return msAsset;

@@ -332,7 +332,7 @@ namespace Callemex.Asm
             MsAsset assetObj = null;
             if (!string.IsNullOrEmpty(msAst.assetId))
             {
-                assetObj = GetAssetObject(assetId, eGetAstOper.getAssetInfo);
+                assetObj = GetAssetObject(assetId, eGetAstOper.TABLE);
             }
 
             string assetStrName = msAst.assetName.Trim();

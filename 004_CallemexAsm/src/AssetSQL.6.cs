@@ -449,7 +449,7 @@ namespace Callemex.Asm
             MsAsset oldAstMeg = null;
             if (!string.IsNullOrEmpty(msAst.assetId))
             {
-                oldAstMeg = GetAssetObject(astId, eGetAstOper.ForUpdate);
+                oldAstMeg = GetAssetObject(astId, eGetAstOper.TABLE);
             }
 
             //资产名称为空时取类型名称

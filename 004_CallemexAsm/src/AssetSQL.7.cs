@@ -248,7 +248,7 @@ namespace Callemex.Asm
                         expandSign = "主资产";
                         sbId = mAstId;
                     }
-                    assets = this.GetAssetObject(sbId, eGetAstOper.None);
+                    assets = this.GetAssetObject(sbId, eGetAstOper.TABLE);
                     temp["assetId"] = sbId;
                     temp["assetCode"] = (null != assets) ? assets.assetCode : "";
                     temp["assetName"] = (null != assets) ? assets.assetName : "";
@@ -571,7 +571,7 @@ namespace Callemex.Asm
             string curOrder = null != dictObj ? dictObj.order : "0";
             string nextOrder = "";
             string dictKeyCode = null != dictObj ? dictObj.dicTypeCode : "";
-            if (enFlowDirect == eFlowDirect.Next)
+            if (enFlowDirect == eFlowDirect.NORMAL)
                 nextOrder = (int.Parse(curOrder) + 1).ToString();
             else
                 nextOrder = (int.Parse(curOrder) - 1).ToString();

@@ -760,7 +760,7 @@ namespace Callemex.Asm
             //获取资产信息对象，制零字段
             msAsset = getAssetObject(assetId);
 
-            if ((enOperType == eGetAstOper.Copy) || (enOperType == eGetAstOper.View))
+            if (enOperType == eGetAstOper.ALL)
                 setAssetObjExtraInfo(ref msAsset);
 
             return msAsset;

@@ -1,6 +1,4 @@
 using Callemex.Message;
-using Callemex.Serialization;
-using Callemex.Global;
 
 
 namespace Callemex.Asm.Message

@@ -1,6 +1,5 @@
 namespace Callemex.Asm.Message
 {
-    using Callemex.Entity.Message;
     using System.Runtime.CompilerServices;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Callemex.Common.Extension;
 
 namespace Callemex.Asm.Message
 {

@@ -1,4 +1,3 @@
-using Callemex.Asm.Common;
 using System.Collections.Generic;
 
 namespace Callemex.Asm.Message

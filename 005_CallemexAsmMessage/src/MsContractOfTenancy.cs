@@ -1,7 +1,5 @@
 namespace Callemex.Asm.Message
 {
-    using Callemex.Asm.Message.Rcar;
-    using Callemex.Entity.Message;
     using System.Runtime.CompilerServices;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Callemex.Asm.Common;
 
 namespace Callemex.Asm.Message
 {
