@@ -296,14 +296,14 @@ namespace Callemex.SysOrgan
             LoginUser userInfo = null;
 
             //BS模式从Session获取登录用户，否则取通用登录用户
-            string FrameType = Common.FrameType;
+            string FrameType = Callemex.Utils.Common.FrameType;
             if (FrameType.Equals("BS"))
             {
                 userInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
             }
             else
             {
-                userInfo = Common.MsLoginUser;
+                userInfo = Callemex.Utils.Common.MsLoginUser;
             }
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
 

@@ -240,7 +240,7 @@ namespace Callemex.SysOrgan
             // uses mid() for the desktop database. Both take the first 8 characters of the given
             // department's level code as a prefix. For example, "000100020003" gives "00010002%",
             // which matches every department under that two-level ancestor.
-            if (Common.FrameType == "BS")
+            if (Callemex.Utils.Common.FrameType == "BS")
             {
                 strSQL.Append(" SELECT SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_40, SYS_A2_50, SYS_A2_60, SYS_A2_70,")
                       .Append(" SYS_A2_80, SYS_A2_90, SYS_A2_100, SYS_A2_110, SYS_A2_120, SYS_A2_130, SYS_A2_140, ")
@@ -278,7 +278,7 @@ namespace Callemex.SysOrgan
             // GetDistrictDeptTableById. The BS branch reads the V_UDP view and returns department,
             // position and organisation columns. The other branch returns only USERID and
             // USERNAME, so callers must not depend on the extra columns.
-            if (Common.FrameType == "BS")
+            if (Callemex.Utils.Common.FrameType == "BS")
             {
                 strSQL.Append(" SELECT USERID,USERNAME,DEPTID,DEPTNAME,POSTIONID,POSTIONNAME,ORGID,ORGNAME FROM V_UDP WHERE DEPTID IN ")
                       .Append(" (SELECT SYS_A2_10 FROM SYS_A2 WHERE SYS_A2_30 like ")

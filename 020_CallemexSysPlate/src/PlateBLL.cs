@@ -487,6 +487,23 @@ namespace Callemex.SysPlate
             return saveResult;
         }
 
+        /// <summary>
+        /// 根据条件获取样式列表（样式即个人快捷菜单 PSN_A1，由首页模块 Callemex.SysLogin.dll 的 HomePage 读取）
+        /// </summary>
+        public List<MsStyleSet> GetMsStyleSetList(MsQuery msquery)
+        {
+            object homePage = Factory.CreateObject("Callemex.SysLogin.dll", "Callemex.SysLogin.HomePage");
+            return (List<MsStyleSet>)homePage.GetType().GetMethod("GetStyleList").Invoke(homePage, new object[] { msquery });
+        }
+
+        /// <summary>
+        /// 获取样式列表
+        /// </summary>
+        public List<MsStyleSet> GetMsStyleSetList()
+        {
+            return GetMsStyleSetList(new MsQuery());
+        }
+
         #endregion
     }
 }

@@ -27,7 +27,7 @@ namespace Callemex.SysRight
             MsResult msResult = new MsResult();
             try
             {
-                LoginUser lu = Common.MsLoginUser;
+                LoginUser lu = Callemex.Utils.Common.MsLoginUser;
                 List<string> sqlArr = new List<string>();
 
                 StringBuilder sbSql = new StringBuilder();

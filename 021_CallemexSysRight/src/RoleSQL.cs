@@ -25,7 +25,7 @@ namespace Callemex.SysRight
 
             try
             {
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
                 List<string> listsql = new List<string>();
                 StringBuilder strsql = new StringBuilder();

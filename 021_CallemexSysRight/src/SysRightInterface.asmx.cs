@@ -7,8 +7,6 @@ using System.Web.Configuration;
 using System.Web.Security;
 
 using Callemex.Utils;
-using Callemex.SysRight.Entity;
-using Callemex.Message.Entity;
 
 
 namespace Callemex.SysRight

@@ -975,7 +975,7 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public string GetDataPrvForAsset(string menuId, string userId, string rangType, string rangeStep)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             string returnStr = string.Empty;
             DataSet ds = new DataSet();
             //user所拥有的role的字符串
@@ -1024,7 +1024,7 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public string GetDataPrvForAsset(string menuId, string userId, string rangType, string rangeStep, string tableName)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             string returnStr = string.Empty;
             DataSet ds = new DataSet();
             //user所拥有的role的字符串

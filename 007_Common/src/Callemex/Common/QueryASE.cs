@@ -4,6 +4,7 @@ using System.Text;
 using System.Data;
 using Callemex.Message;
 using Callemex.Utils;
+using Callemex.Interface;
 
 namespace Callemex.Common
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using Callemex.Message;
 using Callemex.Utils;
+using Callemex.Interface;
  
 
 namespace Callemex.Common

@@ -6,6 +6,7 @@ using System.Data;
 using System.Globalization;
 
 using Callemex.Utils;
+using Callemex.Interface;
 using Callemex.Message;
 
 namespace Callemex.Common

@@ -6,7 +6,7 @@ using System.Web.SessionState;
 using Callemex.Message;
 using Callemex.Utils;
 
-namespace Callemex.Common
+namespace Callemex.Interface
 {
     /// <summary>
     /// 功能：SESSION中常用扩展方法

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using Callemex.Message;
 using Callemex.Utils;
+using Callemex.Interface;
 
 namespace Callemex.Common
 {
@@ -18,7 +19,7 @@ namespace Callemex.Common
        public MsResult Add(MsTemplate msTemplate)
        {
            MsResult ms = new MsResult();
-           Callemex.Message.LoginUser loginUser = Common.MsLoginUser;
+           Callemex.Message.LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
            string[] arrSysField = SessionExt.GetSysFieldSQL("INP_A2"); 
             //INP_A2 ( 模板表
             //INP_A2_10  模板ＩＤ
@@ -74,7 +75,7 @@ namespace Callemex.Common
            StringBuilder sqlBuilder = new StringBuilder();
            try
            {
-               Callemex.Message.LoginUser loginUser = Common.MsLoginUser;
+               Callemex.Message.LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                string time = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.Standard);
                sqlBuilder.Append("UPDATE INP_A2 SET ");
                sqlBuilder.Append("INP_A2_20='" + SqlText(msTemplate.tempName) + "',");

@@ -4,6 +4,7 @@ using System.Text;
 using System.Data;
 using System.Collections.Generic;
 using Callemex.Utils;
+using Callemex.Interface;
 using Callemex.Message;
 
 namespace Callemex.Common
