@@ -309,7 +309,7 @@ namespace Callemex.SysOrgan
         {
             List<Callemex.Message.MsDept> MsDepts = new List<Callemex.Message.MsDept>();
       
-            LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            LoginUser loginUser = Callemex.Utils.Common.GetLoginUser();
 
             try
             {
@@ -426,7 +426,7 @@ namespace Callemex.SysOrgan
         {
             List<Callemex.Message.MsDept> MsDepts = new List<Callemex.Message.MsDept>();
 
-            LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            LoginUser loginUser = Callemex.Utils.Common.GetLoginUser();
 
             string dataWhere = string.Empty;
             if (!string.IsNullOrEmpty(pageUrl))

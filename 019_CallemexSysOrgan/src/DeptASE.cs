@@ -221,7 +221,7 @@ namespace Callemex.SysOrgan
             
 
             Callemex.Interface.SysRightInterface syssri = new Callemex.Interface.SysRightInterface();
-            Callemex.Message.LoginUser logInfo = (Callemex.Message.LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
+            Callemex.Message.LoginUser logInfo = Callemex.Utils.Common.GetLoginUser();
             string filter = string.Empty;
             if (!string.IsNullOrEmpty(logInfo.DeptId))
             {
@@ -500,7 +500,7 @@ namespace Callemex.SysOrgan
 
             //根据是否配置数据权限来选择返回的权限的部门
             Callemex.Interface.SysRightInterface syssri = new Callemex.Interface.SysRightInterface();
-            Callemex.Message.LoginUser logInfo = (Callemex.Message.LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
+            Callemex.Message.LoginUser logInfo = Callemex.Utils.Common.GetLoginUser();
             string filter = string.Empty;
             if (!string.IsNullOrEmpty(logInfo.DeptId))
             {
@@ -719,7 +719,7 @@ namespace Callemex.SysOrgan
             }
 
             Callemex.Interface.SysRightInterface syssri = new Callemex.Interface.SysRightInterface();
-            Callemex.Message.LoginUser logInfo = (Callemex.Message.LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
+            Callemex.Message.LoginUser logInfo = Callemex.Utils.Common.GetLoginUser();
             string filter = string.Empty;
             if (!string.IsNullOrEmpty(logInfo.DeptId))
             {

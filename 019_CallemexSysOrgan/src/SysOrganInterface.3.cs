@@ -29,7 +29,7 @@ namespace Callemex.SysOrgan
             Hashtable ht = new Hashtable();                //存储所有满足条件部分编码
 
 
-            LoginUser userInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            LoginUser userInfo = Callemex.Utils.Common.GetLoginUser();
 
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             builder.Append(" SELECT SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_40, SYS_A2_50, SYS_A2_60, SYS_A2_70, SYS_A2_80, ");
@@ -132,7 +132,7 @@ namespace Callemex.SysOrgan
             Hashtable ht = new Hashtable();                //存储所有满足条件部分编码
 
 
-            LoginUser userInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            LoginUser userInfo = Callemex.Utils.Common.GetLoginUser();
 
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             builder.Append(" SELECT SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_40, SYS_A2_50, SYS_A2_60, SYS_A2_70, SYS_A2_80, ");

@@ -404,9 +404,8 @@ namespace Callemex.SysOrgan
         {
             string result = string.Empty;
             Hashtable htable = new Hashtable();
-            // The logged-in user is read from the "LogUserInfo" session entry. It is only used
-            // when isctrlUser is set, and then that entry must hold a LoginUser.
-            LoginUser userInfo = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
+            // The logged-in user is only used when isctrlUser is set.
+            LoginUser userInfo = Callemex.Utils.Common.GetLoginUser();
 
             if (string.IsNullOrEmpty(deptId)) return null;
 

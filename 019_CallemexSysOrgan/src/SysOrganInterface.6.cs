@@ -16,7 +16,7 @@ namespace Callemex.SysOrgan
         public List<Callemex.Message.MsDept> GetFistSubDeptInfoByIDInLevel(string id, string level, string deptName, string pageUrl)
         {
             List<Callemex.Message.MsDept> entitys = new List<MsDept>();
-            Callemex.Message.LoginUser logUser = (Callemex.Message.LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            Callemex.Message.LoginUser logUser = Callemex.Utils.Common.GetLoginUser();
 
             try
             {
@@ -181,7 +181,7 @@ namespace Callemex.SysOrgan
         public List<Callemex.Message.MsDept> GetFistSubDeptInfoByIDInLevel(string id, string level, string deptName, string pageUrl, string hidDeptId)
         {
             List<Callemex.Message.MsDept> entitys = new List<MsDept>();
-            Callemex.Message.LoginUser logUser = (Callemex.Message.LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            Callemex.Message.LoginUser logUser = Callemex.Utils.Common.GetLoginUser();
 
             try
             {
@@ -466,7 +466,7 @@ namespace Callemex.SysOrgan
                 string inSql = string.Empty;
                 string sqlDeptStr = string.Empty;
                 SysRightInterface sys = new SysRightInterface();
-                Callemex.Message.LoginUser logUser = (Callemex.Message.LoginUser)HttpContext.Current.Session["LogUserInfo"];
+                Callemex.Message.LoginUser logUser = Callemex.Utils.Common.GetLoginUser();
                 if (!string.IsNullOrEmpty(logUser.DeptId))
                 {
                     sqlDeptStr = sys.SysMenuDataRight(logUser, msquery.menuId, "1");

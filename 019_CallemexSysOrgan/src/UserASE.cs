@@ -344,7 +344,7 @@ namespace Callemex.SysOrgan
 
             //获取数据权限信息
             SysRightInterface srInter = new SysRightInterface();
-            LoginUser lgUser = (LoginUser)(System.Web.HttpContext.Current.Session["LogUserInfo"]);
+            LoginUser lgUser = Callemex.Utils.Common.GetLoginUser();
             string strRight = string.Empty;
             if (!string.IsNullOrEmpty(lgUser.DeptId))
             {
@@ -1274,7 +1274,7 @@ namespace Callemex.SysOrgan
 
             //获取数据权限信息
             SysRightInterface srInter = new SysRightInterface();
-            LoginUser lgUser = (LoginUser)(System.Web.HttpContext.Current.Session["LogUserInfo"]);
+            LoginUser lgUser = Callemex.Utils.Common.GetLoginUser();
             string strRight = string.Empty;
             if (!string.IsNullOrEmpty(lgUser.DeptId))
             {
@@ -1366,7 +1366,7 @@ namespace Callemex.SysOrgan
 
             //获取数据权限信息
             SysRightInterface srInter = new SysRightInterface();
-            LoginUser lgUser = (LoginUser)(System.Web.HttpContext.Current.Session["LogUserInfo"]);
+            LoginUser lgUser = Callemex.Utils.Common.GetLoginUser();
             string strRight = string.Empty;
             if (!string.IsNullOrEmpty(lgUser.DeptId))
             {

@@ -180,9 +180,8 @@ namespace Callemex.SysPlate
                 return lstResult;
             }
             List<string> lstCmdText = new List<string>();
-            // The organisation comes from the session user, not from the record. The session must
-            // hold a LoginUser under "LogUserInfo", or this line throws.
-            LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            // The organisation comes from the login user, not from the record.
+            LoginUser loginUser = Callemex.Utils.Common.GetLoginUser();
             string organId = loginUser.OrganId;
             // Clearing the flag on every layout of the organisation and then setting it on one
             // record keeps a single default per organisation. Both statements go in one batch and
@@ -313,9 +312,8 @@ namespace Callemex.SysPlate
         public bool CopySysLayOutToUser(MsLayOut msLayOut, LoginUser loginUser)
         {
             if (null == msLayOut) return false;
-            // A null user falls back to the session user, so this overload also needs an HTTP
-            // context with "LogUserInfo" set.
-            if (null == loginUser) loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            // A null user falls back to the login user.
+            if (null == loginUser) loginUser = Callemex.Utils.Common.GetLoginUser();
             bool blnRs = copySysLayOut(msLayOut, loginUser);
             return blnRs;
         }
@@ -508,7 +506,7 @@ namespace Callemex.SysPlate
                 lstRet.Add("操作失败:缺少必要参数!");
                 return lstRet;
             }
-            LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            LoginUser loginUser = Callemex.Utils.Common.GetLoginUser();
             string sysSign = msLayOut.sysSign;
             if (sysSign == "1")
                 lstRet = saveSysLayOut(msLayOut, loginUser);
