@@ -59,7 +59,7 @@ namespace Callemex.UserControlPager
 
             string _commandText = "SELECT * FROM (SELECT TOP " + param.PageSize + " * FROM (  "
                 + "SELECT TOP " + recordCountOfFront + " * FROM " + param.TableName
-                + "  WHERE  1=1  " + param.QueryCondition
+                + "  WHERE  1=1  " + param.QueryCondition + " ORDER BY " + param.PrimaryKey + " DESC"
                 + " ) A ORDER BY " + param.PrimaryKey + " ASC " 
                 + " ) B   "
                 + "ORDER BY " + param.PrimaryKey + " DESC";
