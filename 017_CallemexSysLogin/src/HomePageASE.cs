@@ -10,6 +10,7 @@ using Callemex.Interface;
 
 namespace Callemex.SysLogin
 {
+    using Common = Callemex.Utils.Common;
     /// <summary>
     /// 主页操作类，供外部层调用
     /// </summary>

@@ -10,6 +10,7 @@ using System.Web;
 using System.Data;
 namespace Callemex.SysLogin
 {
+    using Common = Callemex.Utils.Common;
     public class HomePageSQL : IHomePage
     {
         #region  个人收藏夹

@@ -16,6 +16,7 @@ using Callemex.SysRight;
 
 namespace Callemex.SysLogin
 {
+    using Common = Callemex.Utils.Common;
     public class SysAuthenty
     {
         /// <summary>
@@ -165,7 +166,7 @@ namespace Callemex.SysLogin
             LoginUser oLoginUserIns = new LoginUser(oLoginUser.OuterXml);
 
             //查询用户所属菜单
-            string sOperMenuIds = new SysRightInterface().GetOperMenuIdsByUserId(oLoginUserIns.UserId, oLoginUserIns.UserType, oLoginUserIns.OrganId);
+            string sOperMenuIds = new Callemex.Interface.SysRightInterface().GetOperMenuIdsByUserId(oLoginUserIns.UserId, oLoginUserIns.UserType, oLoginUserIns.OrganId);
             oLoginUserIns.OperMenuIds = sOperMenuIds;
 
             if (Common.FrameType == "BS")

@@ -8,6 +8,7 @@ using Callemex.Message;
 using Callemex.Utils;
 namespace Callemex.SysLogin
 {
+    using Common = Callemex.Utils.Common;
     /// <summary>
     /// 授权业务逻辑层
     /// </summary>
