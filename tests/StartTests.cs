@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Callemex.Message;
+using Callemex.SysLogin;
+using Callemex.Utils;
+using Xunit;
+
+namespace Callemex.Tests
+{
+    /// <summary>The start (018 Callemex.exe): login form over SysAuthenty with the licence check in force, and behind
+    /// the check the main window with the seeded module menus opening their screens in tabs.</summary>
+    public class StartTests
+    {
+        public StartTests()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "callemex-start-" + Guid.NewGuid().ToString("N") + ".mdb");
+            File.Copy(Common.GetBinFolderPath().Replace('\\', '/') + "Architecture.mdb", db);
+            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
+            Common.MsLoginUser = null;
+        }
+
+        private static string LoginXml(string name, string password)
+        {
+            return "<LOGININFO><LOGINNAME>" + name + "</LOGINNAME><PASSWORD>" + password + "</PASSWORD><EPASS></EPASS>"
+                + "<PREVALIDATE>0</PREVALIDATE><LASTVALIDATE>0</LASTVALIDATE></LOGININFO>";
+        }
+
+        /// <summary>Types into the login form and presses its button; returns the message it shows.</summary>
+        private static string Login(LoginForm form, string name, string password)
+        {
+            form.Show();
+            form.Controls.Find("txtLoginName", true)[0].Text = name;
+            form.Controls.Find("txtPassword", true)[0].Text = password;
+            ((Button)form.Controls.Find("btnLogin", true)[0]).PerformClick();
+            return form.Controls.Find("lblMessage", true)[0].Text;
+        }
+
+        private static IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) yield return (T)c;
+                foreach (T inner in All<T>(c)) yield return inner;
+            }
+        }
+
+        private static IEnumerable<TreeNode> Leaves(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => n.Tag != null ? new[] { n } : Leaves(n.Nodes));
+        }
+
+        [Fact]
+        public void EmptyUserNameIsAnsweredBeforeAnyCall()
+        {
+            using (var form = new LoginForm())
+            {
+                Assert.Equal("请输入用户名！", Login(form, " ", "admin"));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void AdministratorLoginEndsInTheLicenceRefusal()
+        {
+            using (var form = new LoginForm())
+            {
+                Assert.Equal("密钥文件不存在！", Login(form, "admin", "admin"));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Null(Common.MsLoginUser);
+            }
+        }
+
+        [Fact]
+        public void PasswordCheckBehindTheLicenceRefusesAWrongPasswordAndKnowsTheAdministrator()
+        {
+            var wrong = new XmlDocument();
+            wrong.LoadXml(LoginValidate.AuthenticateLogin(LoginXml("admin", "wrong")));
+            Assert.Equal("-997", wrong.SelectSingleNode("//LOGINCODE").InnerText);
+
+            var right = new XmlDocument();
+            right.LoadXml(LoginValidate.AuthenticateLogin(LoginXml("admin", "admin")));
+            Assert.Equal("1", right.SelectSingleNode("//LOGINCODE").InnerText);
+            Assert.Equal("1", new LoginUser(right.SelectSingleNode("//LOGINUSER").OuterXml).UserType);
+        }
+
+        [Fact]
+        public void MainWindowListsTheSeededModulesAndOpensEveryScreenInATab()
+        {
+            // As SysAuthenty.writeSession does after a successful login (LoginValidate's LOGINUSER, then the menu ids).
+            var result = new XmlDocument();
+            result.LoadXml(LoginValidate.AuthenticateLogin(LoginXml("admin", "admin")));
+            var user = new LoginUser(result.SelectSingleNode("//LOGINUSER").OuterXml);
+            user.OperMenuIds = new Callemex.Interface.SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId);
+            Common.MsLoginUser = user;
+
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var modules = All<BSE.Windows.Forms.XPanderPanel>(main).ToList();
+                Assert.Equal(new[] { "资产登记", "资产领用", "资产退库", "资产借用", "资产调拨", "资产维修", "资产处置", "资产盘点", "数据导入", "低值易耗品", "系统管理" },
+                    modules.Select(m => m.Text));
+
+                TabControl tabs = All<TabControl>(main).Single();
+                Assert.Equal("导航", tabs.TabPages[0].Text);
+                var leaves = modules.SelectMany(m => Leaves(All<TreeView>(m).Single().Nodes)).ToList();
+                foreach (TreeNode leaf in leaves)
+                {
+                    main.OpenForm(leaf.Name, (string)leaf.Tag);
+                    Assert.Equal((string)leaf.Tag, tabs.SelectedTab.Controls.Cast<Control>().Single().GetType().FullName, StringComparer.OrdinalIgnoreCase);
+                }
+                Assert.Equal(31, leaves.Count);
+            }
+        }
+    }
+}
