@@ -68,9 +68,9 @@ namespace Callemex.Common.WinForm
             MsResult msResult = bll.SaveBakDescription(msBackup);
             msBackup = null;
             bll = null;
-            // A positive inum counts as success and shows an information icon; zero or less shows
-            // a warning. Both show the message text from the result.
-            if (msResult.inum > 0)
+            // A positive resultNum (what SaveBakDescription sets) counts as success and shows an
+            // information icon; zero or less shows a warning. Both show the message text from the result.
+            if (Convert.ToInt32(msResult.resultNum) > 0)
             {
                 MessageBox.Show(msResult.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }

@@ -800,7 +800,7 @@ namespace Callemex.SysRight.WinForm
 
         private void initializeAddNew()
         {
-            LoginUser User = Common.MsLoginUser;
+            LoginUser User = Callemex.Utils.Common.MsLoginUser;
             //上级功能
             this.ddlUpfunction.DataSource = null;
             SystemRightBLL bllSystemRight = new SystemRightBLL();

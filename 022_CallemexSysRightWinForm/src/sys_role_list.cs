@@ -74,7 +74,7 @@ namespace Callemex.SysRight.WinForm
 
         private void createSubNodes(ref TreeNode oRoot)
         {
-            LoginUser loginUserInfo = Common.MsLoginUser;
+            LoginUser loginUserInfo = Callemex.Utils.Common.MsLoginUser;
 
             string userType = loginUserInfo.UserType;
             string roleType = "";
@@ -216,7 +216,7 @@ namespace Callemex.SysRight.WinForm
             RoleBLL roleBLL = new RoleBLL();
             // A true result means the name is already taken, and it blocks the save. The current
             // _RoleId is passed along with the organ id.
-            bool isCheckRoleName = roleBLL.CheckRoleNameExist(txtRoleName.Text, _RoleId, Common.MsLoginUser.OrganId);
+            bool isCheckRoleName = roleBLL.CheckRoleNameExist(txtRoleName.Text, _RoleId, Callemex.Utils.Common.MsLoginUser.OrganId);
             if (!isCheckRoleName)
             {
                 MsResult mr = saveRole();
@@ -243,7 +243,7 @@ namespace Callemex.SysRight.WinForm
         {
             //如果角色名称存在则提示，不能保存
             RoleBLL roleBLL = new RoleBLL();
-            bool isCheckRoleName = roleBLL.CheckRoleNameExist(txtRoleName.Text, _RoleId, Common.MsLoginUser.OrganId);
+            bool isCheckRoleName = roleBLL.CheckRoleNameExist(txtRoleName.Text, _RoleId, Callemex.Utils.Common.MsLoginUser.OrganId);
             if (!isCheckRoleName)
             {
                 MsResult mr = saveRole();
@@ -312,7 +312,7 @@ namespace Callemex.SysRight.WinForm
             sbRight.Append("<USERSIGN>").Append(_SelectSign).Append("</USERSIGN>");
             sbRight.Append("<USERRANGEID>").Append(_SelectRoleIds).Append("</USERRANGEID>");
             sbRight.Append("<USERRANGENAME>").Append(_SelectRoleNames).Append("</USERRANGENAME>");
-            sbRight.Append("<ROLETYPE>").Append(Common.MsLoginUser.UserType).Append("</ROLETYPE>");
+            sbRight.Append("<ROLETYPE>").Append(Callemex.Utils.Common.MsLoginUser.UserType).Append("</ROLETYPE>");
             sbRight.Append("<EFFECT></EFFECT>");
             sbRight.Append(SessionExt.GetSysFieldXML());
 
@@ -467,7 +467,7 @@ namespace Callemex.SysRight.WinForm
 
         private void createPurViewMenus()
         {
-            LoginUser loginUserInfo = Common.MsLoginUser;
+            LoginUser loginUserInfo = Callemex.Utils.Common.MsLoginUser;
             MenuBLL menuBLL = new MenuBLL();
             string menuXML = menuBLL.GetPurViewMenusXML(loginUserInfo);
             // Only enterprise users (UserType "0") get the menu list pruned to the entries they
