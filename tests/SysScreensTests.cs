@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Callemex.Common.WinForm;
+using Callemex.Interface;
+using Callemex.Message;
+using Callemex.SysRight.WinForm;
+using Callemex.Utils;
+using Xunit;
+
+namespace Callemex.Tests
+{
+    /// <summary>System screens (022 roles and functions, 008 backup record and attachments) through the real forms,
+    /// behind the licence check, on a scratch copy of the database.</summary>
+    public class SysScreensTests
+    {
+        public SysScreensTests()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "callemex-sys-" + Guid.NewGuid().ToString("N") + ".mdb");
+            File.Copy(Common.GetBinFolderPath().Replace('\\', '/') + "Architecture.mdb", db);
+            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
+            // As SysAuthenty.writeSession sets it after a successful login of the seed's administrator.
+            LoginUser user = new LoginUser("<LOGINUSER><USERID>1</USERID><LOGINNAME>admin</LOGINNAME><USERNAME>admin</USERNAME><USERTYPE>1</USERTYPE><ORGANID>1</ORGANID></LOGINUSER>");
+            user.OperMenuIds = new SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId);
+            Common.MsLoginUser = user;
+        }
+
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>Runs a form's event handler; answers OK to each message box it shows and returns their texts with their kind.</summary>
+        private static List<string> Click(object form, string handler, object arg = null)
+        {
+            var shown = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        Type t = f.GetType();
+                        shown.Add(t.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) + "|" +
+                                  t.GetField("alert_type", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.DialogResult = DialogResult.OK;
+                        break;
+                    }
+            };
+            timer.Start();
+            try { form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { null, arg ?? EventArgs.Empty }); }
+            finally { timer.Dispose(); }
+            return shown;
+        }
+
+        private static string Scalar(string sql)
+        {
+            return Convert.ToString(DataAccessor.ExecuteScalar(sql));
+        }
+
+        [Fact]
+        public void RoleScreenAddsTicksEditsAndDeletesARole()
+        {
+            using (var form = new sys_role_list())
+            {
+                form.Show();
+                Get<TextBox>(form, "txtRoleName").Text = "测试角色";
+                Panel rights = Get<SplitContainer>(form, "splitContainer2").Panel2;
+                rights.Controls.OfType<CheckBox>().Single(c => c.Name.EndsWith("_1101_1")).Checked = true;
+                Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "BtnSave_Click"));
+                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_R2 WHERE PUR_R2_20='1101' AND PUR_R2_10=(SELECT PUR_A1_10 FROM PUR_A1 WHERE PUR_A1_20='测试角色')"));
+
+                TreeNode node = Get<TreeView>(form, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "测试角色");
+                Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(node));
+                Assert.True(rights.Controls.OfType<CheckBox>().Single(c => c.Name.EndsWith("_1101_1")).Checked);
+                Get<TextBox>(form, "txtRoleName").Text = "测试角色二";
+                Click(form, "BtnSave_Click");
+                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_A1 WHERE PUR_A1_20='测试角色二'"));
+                Assert.Equal("0", Scalar("SELECT COUNT(*) FROM PUR_A1 WHERE PUR_A1_20='测试角色'"));
+
+                Assert.Equal("删除角色成功！|Information", Click(form, "BtnDelete_Click").Last());
+                Assert.Equal("0", Scalar("SELECT COUNT(*) FROM PUR_A1 WHERE PUR_A1_20='测试角色二'"));
+            }
+        }
+
+        [Fact]
+        public void RoleScreenRefusesAnEmptyOrTakenName()
+        {
+            using (var form = new sys_role_list())
+            {
+                string before = Scalar("SELECT COUNT(*) FROM PUR_A1");
+                Assert.Equal(new[] { "请输入角色名称！|Warning" }, Click(form, "BtnSave_Click"));
+                Get<TextBox>(form, "txtRoleName").Text = "系统管理员";
+                Assert.Equal(new[] { "角色已经存在！|Warning" }, Click(form, "BtnSave_Click"));
+                Assert.Equal(before, Scalar("SELECT COUNT(*) FROM PUR_A1"));
+            }
+        }
+
+        [Fact]
+        public void FunctionScreenAddsEditsAndDeletesAFunction()
+        {
+            using (var form = new sys_function_list())
+            {
+                form.Show();
+                Get<TextBox>(form, "txtFunctionName").Text = "测试功能";
+                Get<TextBox>(form, "txtShowOrder").Text = "9";
+                Get<RadioButton>(form, "rdYesShow").Checked = true;
+                Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "BtnSave_Click"));
+                Assert.Equal("051001", Scalar("SELECT ORG_D1_70 FROM ORG_D1 WHERE ORG_D1_40='测试功能' AND ORG_D1_90='0'"));
+
+                TreeNode node = Get<TreeView>(form, "treeView1").Nodes.Cast<TreeNode>().Single(n => n.Text == "测试功能");
+                Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(node));
+                Assert.Equal("9", Get<TextBox>(form, "txtShowOrder").Text);
+                Get<TextBox>(form, "txtFunctionName").Text = "测试功能二";
+                Get<RadioButton>(form, "rdNotShow").Checked = true;
+                Assert.Equal(new[] { "更新成功！|Information" }, Click(form, "BtnSave_Click"));
+                Assert.Equal("051000", Scalar("SELECT ORG_D1_70 FROM ORG_D1 WHERE ORG_D1_40='测试功能二'"));
+
+                node = Get<TreeView>(form, "treeView1").Nodes.Cast<TreeNode>().Single(n => n.Text == "测试功能二");
+                Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(node));
+                Assert.Equal("删除成功！|Information", Click(form, "BtnDelete_Click").Last());
+                Assert.Equal("1", Scalar("SELECT ORG_D1_90 FROM ORG_D1 WHERE ORG_D1_40='测试功能二'"));
+            }
+        }
+
+        [Fact]
+        public void FunctionScreenRefusesAnEmptyName()
+        {
+            using (var form = new sys_function_list())
+            {
+                string before = Scalar("SELECT COUNT(*) FROM ORG_D1");
+                Assert.Equal(new[] { "请填写功能名称！|Warning" }, Click(form, "BtnSave_Click"));
+                Assert.Equal(before, Scalar("SELECT COUNT(*) FROM ORG_D1"));
+            }
+        }
+
+        [Fact]
+        public void BackupRecordShowsTheBackupAndSavesItsMemo()
+        {
+            DataAccessor.ExecuteNonQuery("INSERT INTO BAS_D1 (BAS_D1_10, BAS_D1_20, BAS_D1_30, BAS_D1_40, BAS_D1_50) VALUES (7, '2024-01-02 03:04:05', 'bk7.mdb', 'Backup/', 1)");
+            using (var form = new sys_dbbackup_edit("7"))
+            {
+                form.Show();
+                Assert.Equal("bk7.mdb", Get<TextBox>(form, "txtFileName").Text);
+                Get<TextBox>(form, "txtMemo").Text = "月末备份";
+                Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "btnSave_Click"));
+                Assert.Equal("月末备份", Scalar("SELECT BAS_D1_80 FROM BAS_D1 WHERE BAS_D1_10=7"));
+            }
+        }
+
+        [Fact]
+        public void BackupRecordOpenedWithoutABackupWarnsOnSave()
+        {
+            using (var form = new sys_dbbackup_edit())
+            {
+                Assert.Equal(new[] { "保存失败！|Warning" }, Click(form, "btnSave_Click"));
+            }
+        }
+
+        [Fact]
+        public void AttachmentListUploadsAndDeletesAFile()
+        {
+            string source = Path.Combine(Path.GetTempPath(), "发票.txt");
+            File.WriteAllText(source, "x");
+            using (var form = new attach_info_list("006013", "42"))
+            {
+                form.GetType().GetMethod("UploadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { source });
+                ListView list = Get<ListView>(form, "listAttach");
+                Assert.Equal("发票", list.Items.Cast<ListViewItem>().Single().Text);
+                string stored = Common.SysRootPath() + Scalar("SELECT ATT_B1_40 FROM ATT_B1 WHERE ATT_B1_20='006013' AND ATT_B1_30=42");
+                Assert.True(File.Exists(stored));
+
+                list.Items[0].Selected = true;
+                Assert.Empty(Click(form, "btnDelete_Click"));
+                Assert.Empty(list.Items);
+                Assert.False(File.Exists(stored));
+            }
+        }
+    }
+}
