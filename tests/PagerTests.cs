@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using Callemex.UserControlPager;
 using Callemex.Utils;
@@ -9,13 +8,10 @@ using Xunit;
 namespace Callemex.Tests
 {
     /// <summary>023: PageDataBLL (through the Factory's PageDataASE) and the Pager control, on a scratch database.</summary>
-    public class PagerTests
+    public class PagerTests : ScratchDatabase
     {
-        private static void ScratchTableOf25Rows()
+        public PagerTests()
         {
-            string db = Path.Combine(Path.GetTempPath(), "callemex-pager-" + Guid.NewGuid().ToString("N") + ".mdb");
-            File.Copy(Common.GetBinFolderPath().Replace('\\', '/') + "Architecture.mdb", db);
-            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
             DataAccessor.ExecuteNonQuery("CREATE TABLE PAGE_T (ID INTEGER PRIMARY KEY, NAME VARCHAR(20))");
             for (int i = 1; i <= 25; i++)
             {
@@ -33,7 +29,6 @@ namespace Callemex.Tests
         [Fact]
         public void PagesTwentyFiveRowsByTenNewestFirst()
         {
-            ScratchTableOf25Rows();
             var bll = new PageDataBLL();
             Func<int, int[]> page = index =>
             {
@@ -50,7 +45,6 @@ namespace Callemex.Tests
         [Fact]
         public void PagerBindShowsTheCurrentPageAndCountsPages()
         {
-            ScratchTableOf25Rows();
             var pager = new Pager { PageSize = 10, PageCurrent = 3 };
             pager.EventPaging += e =>   // as the list screens' handlers do
             {

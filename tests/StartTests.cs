@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -13,13 +12,10 @@ namespace Callemex.Tests
 {
     /// <summary>The start (018 Callemex.exe): login form over SysAuthenty with the licence check in force, and behind
     /// the check the main window with the seeded module menus opening their screens in tabs.</summary>
-    public class StartTests
+    public class StartTests : ScratchDatabase
     {
         public StartTests()
         {
-            string db = Path.Combine(Path.GetTempPath(), "callemex-start-" + Guid.NewGuid().ToString("N") + ".mdb");
-            File.Copy(Common.GetBinFolderPath().Replace('\\', '/') + "Architecture.mdb", db);
-            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
             Common.MsLoginUser = null;
         }
 
