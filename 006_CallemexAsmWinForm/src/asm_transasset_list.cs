@@ -1,4 +1,3 @@
-using Callemex.Asm.BLL;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -17,7 +17,6 @@ using System.Xml.Linq;
 using Callemex.Common;
 using Callemex.UserControlPager;
 using Callemex.Asm.Message;
-using Callemex.Utility;
 
 
 namespace Callemex.Asm.WinForm

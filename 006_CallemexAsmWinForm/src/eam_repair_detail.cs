@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows;
 
 using Callemex.Utils;
-using Callemex.Utils.View;
 using Callemex.Interface;
 using Callemex.Message;
 using Callemex.SysLogin.WinForm;

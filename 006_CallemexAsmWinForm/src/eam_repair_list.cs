@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Callemex.SysDictionary.DLL;
 using Callemex.SysDictionary.WinForm;
 using Callemex.Message;
 using Callemex.Asm.Message;
@@ -14,7 +13,6 @@ using Callemex.UserControlPager;
 using Callemex.Common;
 using Callemex.SysLogin;
 using Callemex.SysLogin.WinForm;
-using Callemex.Asm.Common;
 
 namespace Callemex.Asm.WinForm
 {

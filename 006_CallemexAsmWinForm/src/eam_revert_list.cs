@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using Callemex.Asm.BLL;
 using System.Collections;
 using Callemex.Message;
 using Callemex.Common.WinForm;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using Callemex.WinFormFrame;
 using Callemex.Utils;
 using Callemex.SysDictionary.WinForm;
 using Callemex.Asm.Message;

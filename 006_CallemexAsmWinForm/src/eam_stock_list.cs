@@ -9,7 +9,6 @@ using System.Drawing;
 using Callemex.Message;
 using Callemex.Utils;
 using Callemex.SysLogin.WinForm;
-using Callemex.AsmMessage;
 using Callemex.Interface;
 using Callemex.UserControlPager;
 using System.Data.SqlClient;

@@ -8,7 +8,6 @@ using Callemex.Message;
 using Callemex.Asm.Message;
 using Callemex.UserControlPager;
 using Callemex.SysLogin.WinForm;
-using Callemex.Asm.WinForm.barCode;
 using System.Collections;
 
 namespace Callemex.Asm.WinForm.borrow

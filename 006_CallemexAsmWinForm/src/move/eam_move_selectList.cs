@@ -8,12 +8,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Callemex.Message;
-using Callemex.Asm.Model;
 using Callemex.Utils;
 using Callemex.UserControlPager;
 using Callemex.Asm.Message;
-using Callemex.Interface.Model.PblGlTccDataModel;
-using Callemex.Interface.Model.PblGlTccInterfaceModel.PblGlTccInterfaceDataModel;
 using Callemex.Interface;
 
 namespace Callemex.Asm.WinForm.move

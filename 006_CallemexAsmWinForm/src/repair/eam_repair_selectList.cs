@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
-using Callemex.Common.Func;
 using System.Data.OleDb;
 using Callemex.UserControlPager;
 using Callemex.Message;

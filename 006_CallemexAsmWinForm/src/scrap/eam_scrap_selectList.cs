@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Callemex.Message;
-using Callemex.Common.WinForm.Framework;
 using Callemex.Asm.Message;
 using System.Collections;
 using System.Data.SqlClient;
