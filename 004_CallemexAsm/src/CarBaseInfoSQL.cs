@@ -19,6 +19,7 @@ using Callemex.Asm.Message;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     /// <summary>
     /// 车辆基础资料
     /// </summary>

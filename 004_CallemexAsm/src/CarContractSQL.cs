@@ -9,6 +9,7 @@ using System.Text;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     public class CarContractSQL:ICarContract
     {
         #region 执行出租合同接口

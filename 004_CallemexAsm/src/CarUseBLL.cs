@@ -1,7 +1,6 @@
 using System.Data;
 using Callemex.Utils;
 using Callemex.Message;
-using DevExpress.Web.ASPxGridView;
 using Callemex.Asm.Message;
 
 namespace Callemex.Asm

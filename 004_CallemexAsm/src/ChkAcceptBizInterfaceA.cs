@@ -13,7 +13,7 @@ namespace Callemex.Asm
     /// </summary>
     public class ChkAcceptBizInterfaceA : BizInterface
     {
-        public override System.Xml.Linq.XElement DoBeforeNode(string workFlowId)
+        public System.Xml.Linq.XElement DoBeforeNode(string workFlowId)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(" SELECT ASM_B21_20 AS DEPTID FROM ASM_B21 ");
@@ -36,12 +36,12 @@ namespace Callemex.Asm
             return null;
         }
 
-        public override XElement DoAfterNode(string workFlowId)
+        public XElement DoAfterNode(string workFlowId)
         {
             return null;
         }
 
-        public override XElement UndoNode(string workFlowId)
+        public XElement UndoNode(string workFlowId)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(" UPDATE ASM_B21 SET ASM_B21_80='121001' ");
@@ -50,7 +50,7 @@ namespace Callemex.Asm
             return null;
         }
 
-        public override XElement DoException(string workFlowId)
+        public XElement DoException(string workFlowId)
         {
             return null;
         }

@@ -13,6 +13,7 @@ using System.Globalization;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     public class DataImportSQL : IDataImport
     {
         /// <summary>

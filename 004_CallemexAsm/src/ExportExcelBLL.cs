@@ -5,7 +5,6 @@ using Callemex.Asm;
 using Callemex.Asm.Message;
 using Callemex.Message;
 using Callemex.Utils;
-using Callemex.Utils.Exceptions;
 
 namespace Callemex.Asm {
     /// <summary>

@@ -4,7 +4,6 @@ using Callemex.Utils;
 using System.Collections.Generic;
 using Callemex.Message;
 using System.Text;
-using DevExpress.Web.ASPxGridView;
 using Callemex.Asm.Message;
 
 namespace Callemex.Asm

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using Callemex.Message;
-using Callemex.Common.Logical;
 using Callemex.Asm.Message;
 using System.Data.SqlClient;
-using Callemex.Common.Data;
 namespace Callemex.Asm
 {
     /// <summary>

@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
 using Callemex.Message;
-using Callemex.Common.Logical;
 using Callemex.Asm.Message;
 using System.Windows.Forms;
-using Callemex.Asm.DataProvider;
 using System.Data.Odbc;
-using Excel = Microsoft.Office.Interop.Excel;
-using Callemex.Asm.Logical;
 
 namespace Callemex.Asm
 {

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using Callemex.Message;
-using Callemex.Common.Logical;
 using Callemex.Asm.Message;
-using Callemex.Common.Helper;
 namespace Callemex.Asm
 {
    public interface IStock

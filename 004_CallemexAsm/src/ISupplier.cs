@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using Callemex.Message;
 using Callemex.Asm.Message;
-using Callemex.Common.Logical;
 
 namespace Callemex.Asm
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Callemex.Common.Logical;
 using Callemex.Asm.Message;
-using Callemex.Asm.DataProvider;
 using Callemex.Message;
 
 namespace Callemex.Asm

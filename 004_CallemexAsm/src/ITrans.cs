@@ -2,12 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using Callemex.Message;
-using Callemex.Common.Logical;
 using Callemex.Asm.Message;
 using System.Windows.Forms;
-using Callemex.Asm.DataProvider;
 using System.Data.Odbc;
-using Excel = Microsoft.Office.Interop.Excel;
 namespace Callemex.Asm
 {
    public interface ITrans

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Callemex.Asm.Message;
-using Callemex.Common.Logical;
 using Callemex.Message;
 using System.Data;
 

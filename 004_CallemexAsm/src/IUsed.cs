@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Callemex.Message;
-using Callemex.Common.Logical;
 using Callemex.Asm.Message;
 
 namespace Callemex.Asm

@@ -1,6 +1,4 @@
 using Callemex.Message;
-using Callemex.Asm.Logical;
-using Callemex.Common.Utils;
 namespace Callemex.Asm
 {
     /// <summary>

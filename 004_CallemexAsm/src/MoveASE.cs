@@ -10,6 +10,7 @@ using System.Xml.Linq;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     public class MoveASE:IMove
     {
         /// <summary>

@@ -11,6 +11,7 @@ using Callemex.Interface;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     public class RepairASE : IRepair
     {
         #region 获取字符串方式的资产名称
@@ -25,7 +26,7 @@ namespace Callemex.Asm
             string sResult = "";
             if (string.IsNullOrEmpty(assetIds)) return sResult;
             string separatorChar = " ";
-            if (enSeparator == Message.eSeparator.comma)
+            if (enSeparator == Message.eSeparator.COMMA)
                 separatorChar = ",";
             string sqlStr = "SELECT ASM_A1_50 AS ASTNAME FROM ASM_A1 WHERE ASM_A1_10 IN (" + assetIds + ")";
             string assetName = "";

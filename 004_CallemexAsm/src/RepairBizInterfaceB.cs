@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using Callemex.Asm.Message;
-using Callemex.Common.Message;
 using System.Web;
 using Callemex.Message;
 using Callemex.Utils;

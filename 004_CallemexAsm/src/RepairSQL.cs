@@ -33,7 +33,7 @@ namespace Callemex.Asm
                 return strReturn;
 
             string strSeparator = " ";
-            if (enSeparator == eSeparator.Comma)
+            if (enSeparator == eSeparator.COMMA)
                 strSeparator = ",";
 
             //查询语句

@@ -9,6 +9,7 @@ using System.Data;
 using System.Globalization;
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     /// <summary>
     /// 信息维护—处置管理—处置单 业务处理类
     /// 功能描述：处置单新增、维护等操作 

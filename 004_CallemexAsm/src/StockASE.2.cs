@@ -9,6 +9,7 @@ using Callemex.Interface;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     /// <summary>
     /// 盘点操作类
     /// </summary>

@@ -13,6 +13,7 @@ using System.Globalization;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     public partial class StockASE : IStock
     {
         public void OutAstsExcel(ref StringBuilder sb, DataSet dSet)

@@ -81,7 +81,7 @@ namespace Callemex.Asm
                     //先把资产主表信息读出来 然后初始化盘点资产信息表sql
                     //临时数据表插入资产信息
                     StringBuilder strTmp = new StringBuilder();
-                    string[] sysFiledSql = SessionExt.GetSysFieldSQL(new string[] { "ASM_C4" });
+                    string[] sysFiledSql = SessionExt.GetSysFieldSQL("ASM_C4");
                     strTmp.Append("INSERT INTO ASM_C4 (ASM_C4_10,ASM_C4_20,ASM_C4_30,ASM_C4_40,ASM_C4_50,");
                     strTmp.Append(" ASM_C4_60,ASM_C4_70,ASM_C4_80,ASM_C4_90,ASM_C4_100,");
                     strTmp.Append(" ASM_C4_110,ASM_C4_120,ASM_C4_130,ASM_C4_140,ASM_C4_150,");
@@ -293,7 +293,7 @@ namespace Callemex.Asm
                 string temp = "DELETE FROM ASM_C2 WHERE ASM_C2_10='" + (stockRecId ?? "").Replace("'", "''") + "'";
                 lstSql.Add(temp);
 
-                string[] sysFiledSql = SessionExt.GetSysFieldSQL(new string[] { "ASM_C2" });
+                string[] sysFiledSql = SessionExt.GetSysFieldSQL("ASM_C2");
                 if (lstModAst != null && lstModAst.Count > 0)
                 {
                     int listCount = lstModAst.Count;

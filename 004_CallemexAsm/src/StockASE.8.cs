@@ -13,7 +13,7 @@ namespace Callemex.Asm
     /// <summary>
     /// 资产盘点
     /// </summary>
-    public class StockASE : IStock
+    public partial class StockASE : IStock
     {
 
         /// <summary>

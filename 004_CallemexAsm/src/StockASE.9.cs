@@ -10,6 +10,7 @@ using Callemex.Asm.Message;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     public partial class StockASE : IStock
     {
         #region 字段

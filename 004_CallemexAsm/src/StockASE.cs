@@ -10,7 +10,8 @@ using Callemex.Utils;
 
 namespace Callemex.Asm
 {
-    public class StockASE : IStock
+    using Common = Callemex.Utils.Common;
+    public partial class StockASE : IStock
     {
         #region 我的库存盘点
         /// <summary>

@@ -12,12 +12,12 @@ namespace Callemex.Asm
     /// </summary>
     public class StockBizInterfaceB : BizInterface
     {
-        public override XElement DoBeforeNode(string workFlowId)
+        public XElement DoBeforeNode(string workFlowId)
         {
             return null;
         }
 
-        public override XElement DoAfterNode(string workFlowId)
+        public XElement DoAfterNode(string workFlowId)
         {
             return null;
         }
@@ -26,7 +26,7 @@ namespace Callemex.Asm
         /// Every outcome returns null, including a database error, which the catch swallows so undo
         /// never fails the workflow.
         /// </summary>
-        public override XElement UndoNode(string workFlowId)
+        public XElement UndoNode(string workFlowId)
         {
             try
             {
@@ -52,7 +52,7 @@ namespace Callemex.Asm
             }
         }
 
-        public override XElement DoException(string workFlowId)
+        public XElement DoException(string workFlowId)
         {
             return null;
         }

@@ -18,7 +18,6 @@ namespace Callemex.Asm
     {
        
         #region 设置时用于存储查询结果数据的变量
-        private static string excelValue;
 
          //字段合并用的函数
         private List<DictLib> getFieldsDict()

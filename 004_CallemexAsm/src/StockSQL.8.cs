@@ -13,8 +13,6 @@ namespace Callemex.Asm
     using Callemex.Utils;
     using Callemex.Message;
     using System.Web.UI.WebControls;
-    using DevExpress.Web.ASPxEditors;
-    using DevExpress.Web.ASPxGridView;
     using Callemex.Asm.Message;
     #endregion
 
@@ -332,6 +330,12 @@ namespace Callemex.Asm
         public DataTable GetStockAstSumCountT(MsQuery msQuery)
         {
             return null;
+        }
+
+        public DataSet GetGirdSumAndCount(string baseSql)
+        {
+            string sqlGirdTotal = string.Format("select sum(YPCOUNTS),sum(YPCOUNTS*ORIWORTH) from ({0}) t", baseSql);
+            return DataAccessor.ExecuteDataSet(sqlGirdTotal);
         }
 
         #region 辅助

@@ -16,6 +16,7 @@ using Callemex.Interface;
 
 namespace Callemex.Asm
 {
+    using Common = Callemex.Utils.Common;
     public class TransASE : ITrans
     {
         #region ITrans 成员

@@ -522,7 +522,7 @@ namespace Callemex.Asm
             {
                 // Server.MapPath works only inside an HTTP request; outside one it throws and the
                 // path is built from the system root instead.
-                wl_physicalname = new Page().Server.MapPath("../inputfile/" + wl_Judge);
+                wl_physicalname = new System.Web.UI.Page().Server.MapPath("../inputfile/" + wl_Judge);
             }
             catch
             {

@@ -1467,5 +1467,12 @@ namespace Callemex.Asm
         }
 
         #endregion
+
+        public DataSet GetGirdSumAndCount(string baseSql)
+        {
+            string sql = string.Format("select sum(astcount),sum(astcount*oriworth) from ({0}) t", baseSql);
+            return DataAccessor.ExecuteDataSet(sql);
+        }
+
     }
 }
