@@ -15,7 +15,7 @@ namespace Callemex.Asm.WinForm
         {
             InitializeComponent();
             //完善FastReport汉化包
-            string sPath = Common.SysRootPath();
+            string sPath = Callemex.Utils.Common.SysRootPath();
             // The root path is joined by plain concatenation, so SysRootPath must end with a path
             // separator, both here and for every .frx path below.
             sPath = sPath + "bin\\Localization\\Chinese (Simplified).frl";
@@ -40,7 +40,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet != null && vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
                     Report report = new FastReport.Report();
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\applyReport.frx";
                     report.Load(sFrx);
                     // These names must match the data source names the .frx uses. GetDataSource
@@ -91,7 +91,7 @@ namespace Callemex.Asm.WinForm
                 vDataSet = vApplyBLL.GetApplyDetailReportForDesign();
                 if (vDataSet != null && vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\applyDetailReport.frx";
                     report.Load(sFrx);
                     // Each table is registered under its own TableName, so the DataSet must hold a
@@ -125,7 +125,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet != null && vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
                     Report report = new FastReport.Report();
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\revertReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet.Tables["revert"], "revert");
@@ -167,7 +167,7 @@ namespace Callemex.Asm.WinForm
                 // Tables[0], and the catch shows the exception text instead of the hint.
                 if (vDataSet != null && vDataSet.Tables[0].Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\revertDetailReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet);
@@ -198,7 +198,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet != null && vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
                     Report report = new FastReport.Report();
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\borrowReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet.Tables["borrow"], "borrow");
@@ -239,7 +239,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet.Tables.Count == 2 && vDataSet.Tables[0].Rows.Count > 0)
                 {
                     Report report = new FastReport.Report();
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\borrowReturnReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet.Tables["borReturn"], "borReturn");
@@ -280,7 +280,7 @@ namespace Callemex.Asm.WinForm
                 // the hint.
                 if (vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\borrowDetailReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet);
@@ -313,7 +313,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
                     Report report = new FastReport.Report();
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\moveReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet.Tables["move"], "move");
@@ -352,7 +352,7 @@ namespace Callemex.Asm.WinForm
                 vDataSet = vMoveBLL.GetMoveDetailReportForDesign();
                 if (vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\moveDetailReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet);
@@ -383,7 +383,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
                     Report report = new FastReport.Report();
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\repairReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet.Tables["repair"], "repair");
@@ -423,7 +423,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
 
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\repairDetailReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet);
@@ -454,7 +454,7 @@ namespace Callemex.Asm.WinForm
                 if (vDataSet != null && vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
                     Report report = new FastReport.Report();
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\scrapReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet.Tables["scrap"], "scrap");
@@ -493,7 +493,7 @@ namespace Callemex.Asm.WinForm
                 vDataSet = vScrapBLL.GetScrapDetailReportForDesign();
                 if (vDataSet.Tables.Count > 0 && vDataSet.Tables[0].Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\scrapDetailReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataSet);
@@ -524,7 +524,7 @@ namespace Callemex.Asm.WinForm
                 DataTable vDataTable = vAssetBLL.GetDeptDataTable("3");
                 if (vDataTable.Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\deptReport.frx";
                     report.Load(sFrx);
                     // The .frx must refer to its source by the name data, or GetDataSource on the
@@ -563,7 +563,7 @@ namespace Callemex.Asm.WinForm
                 DataTable vDataTable = vAssetBLL.GetAssetDataTable(vMsQuery);
                 if (vDataTable.Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\deptCategoryReport.frx";
                     report.Load(sFrx);
                     report.RegisterData(vDataTable, "data");
@@ -598,7 +598,7 @@ namespace Callemex.Asm.WinForm
                 dt = bll.GetStockAstListForReport(vMsQuery);
                 if (dt.Rows.Count > 0)
                 {
-                    string spath = Common.SysRootPath();
+                    string spath = Callemex.Utils.Common.SysRootPath();
                     string sFrx = spath + "report\\stockReport.frx";
                     report.Load(sFrx);
                     // As with the other single-table reports, the .frx must name its source data.

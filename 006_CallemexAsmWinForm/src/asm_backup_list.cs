@@ -97,7 +97,7 @@ namespace Callemex.Asm.WinForm
             AstTypeBLL bLL = new AstTypeBLL();
 
             MsQuery query = new MsQuery();
-            query.queryText = "DIC_B1_60 IN ('str10','str11','str12','str13','str14','str15','str16','str17','str18','str19') and DIC_B1_20='ASM_A1'";
+            query.queryText = " AND DIC_B1_60 IN ('str10','str11','str12','str13','str14','str15','str16','str17','str18','str19') and DIC_B1_20='ASM_A1'";
             DataTable info = bLL.GetAllTableInfo(query);
             this.dataGridView1.DataSource = info.DefaultView;
         }

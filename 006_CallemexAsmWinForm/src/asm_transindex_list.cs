@@ -260,7 +260,7 @@ namespace Callemex.Asm.WinForm
         private string getUpLoadPath(DictionaryBLL dictionaryBLL)
         {
             // The root is joined by plain concatenation, so it must end with a path separator.
-            string systemRoot = Common.SysRootPath();
+            string systemRoot = Callemex.Utils.Common.SysRootPath();
 
             // getErrorFilePath must use this same folder to find the error files.
             folderName = "inputfile\\";
@@ -498,7 +498,7 @@ namespace Callemex.Asm.WinForm
         /// <param name="errorFileName"></param>
         private string getErrorFilePath(string errorFileName)
         {
-            string systemRoot = Common.SysRootPath();
+            string systemRoot = Callemex.Utils.Common.SysRootPath();
             string folerName = "inputfile\\";
             string errorFilePath = string.Empty;
             string uploadFilepath = systemRoot + folerName + errorFileName;

@@ -20,7 +20,7 @@ namespace Callemex.Asm.WinForm
         public eam_borrow_detail()
         {
             //语言包-系统主语言-简体中文
-            string resourceFile = Common.SysRootPath() + @"bin\Localization\" + @"Chinese (Simplified).frl";
+            string resourceFile = Callemex.Utils.Common.SysRootPath() + @"bin\Localization\" + @"Chinese (Simplified).frl";
             FastReport.Utils.Res.LoadLocale(resourceFile);
             InitializeComponent();
             dataGridViewBorrow.AutoGenerateColumns = false;
@@ -738,7 +738,7 @@ namespace Callemex.Asm.WinForm
             {
                 ds = cmBLL.GetBorrowDetailReport(assetId, borrowId);
             }
-            string temPath = Common.SysRootPath();
+            string temPath = Callemex.Utils.Common.SysRootPath();
             string temString = temPath + @"report\borrowDetailReport.frx";
             report.Load(temString);
             report.RegisterData(ds);
@@ -760,7 +760,7 @@ namespace Callemex.Asm.WinForm
             {
                 ds = rBLL.GetRepairDetailReport(assetId, repairId);
             }
-            string temPath = Common.SysRootPath();
+            string temPath = Callemex.Utils.Common.SysRootPath();
             string temString = temPath + @"report\repairDetailReport.frx";
             report.Load(temString);
             report.RegisterData(ds);
@@ -782,7 +782,7 @@ namespace Callemex.Asm.WinForm
             {
                 ds = sBLL.GetScrapDetailReport(assetId, scrapId);
             }
-            string temPath = Common.SysRootPath();
+            string temPath = Callemex.Utils.Common.SysRootPath();
             string temString = temPath + @"report\scrapDetailReport.frx";
             report.Load(temString);
             report.RegisterData(ds);
@@ -805,7 +805,7 @@ namespace Callemex.Asm.WinForm
             {
                 ds = mBLL.GetMoveDetailReport(assetId, moveId);
             }
-            string temPath = Common.SysRootPath();
+            string temPath = Callemex.Utils.Common.SysRootPath();
             string temString = temPath + @"report\moveDetailReport.frx";
             report.Load(temString);
             report.RegisterData(ds);
@@ -827,7 +827,7 @@ namespace Callemex.Asm.WinForm
             {
                 ds = cmBLL.GetApplyDetailReport(assetId, applyId);
             }
-            string temPath = Common.SysRootPath();
+            string temPath = Callemex.Utils.Common.SysRootPath();
             string temString = temPath + @"report\applyDetailReport.frx";
             report.Load(temString);
             report.RegisterData(ds);
@@ -848,7 +848,7 @@ namespace Callemex.Asm.WinForm
             {
                 ds = cmBLL.GetRevertDetailReport(assetId, revertId);
             }
-            string temPath = Common.SysRootPath();
+            string temPath = Callemex.Utils.Common.SysRootPath();
             string temString = temPath + @"report\revertDetailReport.frx";
             report.Load(temString);
             report.RegisterData(ds);

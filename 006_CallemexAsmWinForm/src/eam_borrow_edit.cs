@@ -338,7 +338,7 @@ namespace Callemex.Asm.WinForm
             if (e.KeyChar == 13)
             {
 
-                Callemex.Asm.WinForm.AssetBLL assetbll = new AssetBLL();
+                Callemex.Asm.AssetBLL assetbll = new AssetBLL();
                 MsQuery query = new MsQuery();
                 query.queryText = query.queryText + " ASM_A1_20='" + this.txtacccode.Text.Replace("'", "''") + "' and ASM_A1_90=1 ";
                 System.Data.DataSet dt = assetbll.GetAssetList(query);

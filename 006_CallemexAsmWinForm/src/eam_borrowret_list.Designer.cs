@@ -418,6 +418,7 @@ namespace Callemex.Asm.WinForm
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "借用归还登记";
             this.Load += new System.EventHandler(this.eam_borrowret_list_Load_1);
+            this.Load += new System.EventHandler(this.eam_borrowret_list_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

@@ -30,7 +30,7 @@ namespace Callemex.Asm.WinForm
             // The localization file is loaded before any report is created, so report previews
             // opened from this form use the Simplified Chinese resources; the path is resolved
             // from the system root.
-            string local = Common.SysRootPath() + "bin\\Localization\\Chinese (Simplified).frl";
+            string local = Callemex.Utils.Common.SysRootPath() + "bin\\Localization\\Chinese (Simplified).frl";
 
             FastReport.Utils.Res.LoadLocale(local); //指定FASTREPORT中文语言设置的相对路径
 

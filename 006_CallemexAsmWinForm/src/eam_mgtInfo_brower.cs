@@ -36,7 +36,7 @@ namespace Callemex.Asm.WinForm
                 if (!string.IsNullOrEmpty(_assetId))
                 {
                     AssetBLL at = new AssetBLL();
-                    MsAsset msAst = at.GetAssetObject(_assetId, eGetAstOper.eCodeOper);
+                    MsAsset msAst = at.GetAssetObject(_assetId, eGetAstOper.ALL);
                     if (null != msAst)
                     {
                         // initControl has already filled the combo boxes, which initEdit needs so

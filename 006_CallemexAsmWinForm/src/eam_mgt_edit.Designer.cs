@@ -907,6 +907,7 @@ namespace Callemex.Asm.WinForm
             this.txtOriginalValue.TabIndex = 93;
             this.txtOriginalValue.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtOriginalValue_KeyDown);
             this.txtOriginalValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtOriginalValue_KeyPress);
+            this.txtOriginalValue.TextChanged += new System.EventHandler(this.txtOriginalValue_TextChanged);
             // 
             // lbl_assetOriWorth
             // 

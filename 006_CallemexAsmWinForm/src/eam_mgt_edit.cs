@@ -177,7 +177,7 @@ namespace Callemex.Asm.WinForm
                 if (!string.IsNullOrEmpty(strAssetId))
                 {
                     //根据编辑资产id的状态 初始化数据 
-                    MsAsset msAst = assetBLL.GetAssetObject(strAssetId, eGetAstOper.query);
+                    MsAsset msAst = assetBLL.GetAssetObject(strAssetId, eGetAstOper.ALL);
                     if (null != msAst)
                     {
                         initEdit(msAst, assetBLL);

@@ -809,8 +809,8 @@ namespace Callemex.Asm.WinForm
                         }
                         else
                         {
-                            eam_buildsign_edit frm = null;
-                            frm = new eam_buildsign_edit(event_value[0], htParams["operType"].ToString());//序号 和 操作状态
+                            eam_expand_edit frm = null;
+                            frm = new eam_expand_edit(event_value[0], htParams["operType"].ToString());//序号 和 操作状态
 
                             if (null != frm)
                             {

@@ -209,7 +209,7 @@ namespace Callemex.Asm.WinForm
 
         private string getUpLoadPath(MsAttach msAttach)
         {
-            string str = Common.SysRootPath();
+            string str = Callemex.Utils.Common.SysRootPath();
             string folderPath = msAttach.folderPath;
             string fileName = msAttach.fileName;
             return (str + folderPath);
@@ -732,6 +732,7 @@ namespace Callemex.Asm.WinForm
             this.txtOriginalValue.TabIndex = 0x5d;
             this.txtOriginalValue.KeyDown += new KeyEventHandler(this.txtOriginalValue_KeyDown);
             this.txtOriginalValue.KeyPress += new KeyPressEventHandler(this.txtOriginalValue_KeyPress);
+            this.txtOriginalValue.TextChanged += new EventHandler(this.txtOriginalValue_TextChanged);
             this.lbl_assetOriWorth.AutoSize = true;
             this.lbl_assetOriWorth.Location = new System.Drawing.Point(0x22, 0x7b);
             this.lbl_assetOriWorth.Name = "lbl_assetOriWorth";

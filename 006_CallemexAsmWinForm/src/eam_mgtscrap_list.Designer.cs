@@ -132,6 +132,7 @@ namespace Callemex.Asm.WinForm
             this.dataGridView1.GridColor = System.Drawing.SystemColors.GradientActiveCaption;
             this.dataGridView1.Location = new System.Drawing.Point(9, 38);
             this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
             this.dataGridView1.RowTemplate.Height = 23;
             this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.dataGridView1.Size = new System.Drawing.Size(1000, 457);
@@ -160,6 +161,7 @@ namespace Callemex.Asm.WinForm
             this.chkAll.TabIndex = 34;
             this.chkAll.Text = "全部全选";
             this.chkAll.UseVisualStyleBackColor = true;
+            this.chkAll.CheckedChanged += new System.EventHandler(this.chkAll_CheckedChanged);
             // 
             // chkAllPage
             // 
@@ -170,6 +172,7 @@ namespace Callemex.Asm.WinForm
             this.chkAllPage.TabIndex = 31;
             this.chkAllPage.Text = "单页全选";
             this.chkAllPage.UseVisualStyleBackColor = true;
+            this.chkAllPage.CheckedChanged += new System.EventHandler(this.chkAllPage_CheckedChanged);
             // 
             // btnRefresh
             // 

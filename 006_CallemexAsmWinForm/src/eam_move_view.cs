@@ -249,7 +249,7 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private string getUpLoadPath(MsAttach msAttach)
         {
-            string sysRootPath = Common.SysRootPath();
+            string sysRootPath = Callemex.Utils.Common.SysRootPath();
             string folderPath = msAttach.folderPath;
             string fileName = msAttach.fileName;
             // No separator is inserted, so folderPath must carry its own leading separator.

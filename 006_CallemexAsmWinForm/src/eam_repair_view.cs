@@ -231,7 +231,7 @@ namespace Callemex.Asm.WinForm
         }
         private string getUpLoadPath(MsAttach msAttach)
         {
-            string sysPath = Common.SysRootPath();
+            string sysPath = Callemex.Utils.Common.SysRootPath();
             string folderPath = msAttach.folderPath;
             string fileName = msAttach.fileName;
             // Plain concatenation with no separator added, so folderPath must carry any separator

@@ -222,7 +222,7 @@ namespace Callemex.Asm.WinForm
             {
                 this.dataGridView1.Rows[0].Selected = false;
             }
-            Callemex.Asm.WinForm.SetControlStyle oSCS = new SetControlStyle();
+            Callemex.Asm.SetControlStyle oSCS = new SetControlStyle();
             oSCS.SetGridViewStyle(ref dataGridView1);
         }
 

@@ -216,7 +216,7 @@ namespace Callemex.Asm.WinForm
 
         private string getUpLoadPath(MsAttach msAttach)
         {
-            string defalutPath = Common.SysRootPath();
+            string defalutPath = Callemex.Utils.Common.SysRootPath();
             string folderPath = msAttach.folderPath;
             string fileName = msAttach.fileName;
             // Plain concatenation, so the separator between the root and folderPath must come from
