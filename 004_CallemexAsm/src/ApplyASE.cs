@@ -139,7 +139,7 @@ namespace Callemex.Asm
                 WorkFlowInterface workFlowInterface = new WorkFlowInterface();
                 string catoryCode = "041013";
                 string strFlowType = workFlowInterface.WorkFlowTypeValue(catoryCode).pstring;
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string sqlRightString = sysRightInterface.SysMenuDataRight(loginUser, msQuery.menuId, "1");
                 string sqlQuery = msQuery.queryText;
                 if (!string.IsNullOrEmpty(sqlQuery))
@@ -335,7 +335,7 @@ namespace Callemex.Asm
                     sqlQuery = sqlQuery.Replace("$$retDt$$", "ASM_B10_30");
                     sqlQuery = sqlQuery.Replace("$$retState$$", "ASM_B10_70");//状态在专用参数里拼放
                 }
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append(" SELECT distinct ASM_B10.*,A.SYS_A2_20 AS retDeptName,B.SYS_A1_40 AS retUserName,");
                 strSql.Append(" C.SYS_A2_20 AS capDeptName, D.BAS_A1_40 AS returnState,M.SYS_A1_40 AS modifyPerson,");
@@ -709,7 +709,7 @@ namespace Callemex.Asm
             MsResult msResult = new MsResult();
             try
             {
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
@@ -843,7 +843,7 @@ namespace Callemex.Asm
             {
                 AssetBLL asmLL = new AssetBLL();
                 string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 StringBuilder strInsert = new StringBuilder();
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
@@ -1157,7 +1157,7 @@ namespace Callemex.Asm
                         model.string290 = sdr["ASM_B2_290"].ToString();
                         model.string300 = sdr["ASM_B2_300"].ToString();
 
-                        LoginUser loginUser = Common.MsLoginUser;
+                        LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                         string catoryCode = "041007";
                         Interface.WorkFlowInterface workFlowInterface = new WorkFlowInterface();
                         List<MsWorkFlow> listMsWorkFlow = new List<MsWorkFlow>();
@@ -1206,7 +1206,7 @@ namespace Callemex.Asm
             try
             {
                 List<string> listSql = new List<string>();
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
                 StringBuilder strBarrowUpdate = new StringBuilder();
                 if (null != msDrawInfo)
@@ -1324,7 +1324,7 @@ namespace Callemex.Asm
             
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
             try
             {
@@ -1455,7 +1455,7 @@ namespace Callemex.Asm
 
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
             try
             {
@@ -1540,7 +1540,7 @@ namespace Callemex.Asm
             {
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
 
                 if (null != msRevert)
@@ -1753,7 +1753,7 @@ namespace Callemex.Asm
         {
             try
             {
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string sqlQuery = msQuery.queryText;
                 if (!string.IsNullOrEmpty(sqlQuery))
                 {
@@ -2668,7 +2668,7 @@ namespace Callemex.Asm
                     sqlQuery = sqlQuery.Replace("$$retDt$$", "ASM_B10_30");
                     sqlQuery = sqlQuery.Replace("$$retState$$", "ASM_B10_70");
                 }
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append(" (SELECT distinct ASM_B10.*,A.SYS_A2_20 AS retDeptName,B.SYS_A1_40 AS retUserName,");
                 strSql.Append(" C.SYS_A2_20 AS capDeptName, D.BAS_A1_40 AS returnState,M.SYS_A1_40 AS modifyPerson,");
@@ -2703,7 +2703,7 @@ namespace Callemex.Asm
             {
                 string strSQL = string.Empty;
 
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string sqlQuery = msQuery.queryText;
                 if (!string.IsNullOrEmpty(sqlQuery))
                 {

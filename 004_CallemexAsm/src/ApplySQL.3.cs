@@ -7,7 +7,6 @@ using System.Globalization;
 using Callemex.Utils;
 using Callemex.Message;
 using Callemex.Asm.Message;
-using Callemex.Common.Message;
 using System.Web;
 using DevExpress.Web.ASPxGridView;
 using Callemex.SysDictionary;

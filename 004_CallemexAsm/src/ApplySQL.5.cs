@@ -467,7 +467,7 @@ namespace Callemex.Asm
                     queryText = queryText.Replace("$$retDt$$", "ASM_B10_30");
                     queryText = queryText.Replace("$$retState$$", "ASM_B10_70");
                 }
-                LoginUser user = Common.MsLoginUser;
+                LoginUser user = Callemex.Utils.Common.MsLoginUser;
 
                 #region  SQL
                 StringBuilder sbSQL = new StringBuilder();
@@ -506,7 +506,7 @@ namespace Callemex.Asm
             try
             {
                 string strRet = string.Empty;
-                LoginUser user = Common.MsLoginUser;
+                LoginUser user = Callemex.Utils.Common.MsLoginUser;
                 string queryText = msQuery.queryText;
                 if (!string.IsNullOrEmpty(queryText))
                 {

@@ -36,7 +36,7 @@ namespace Callemex.Asm
             DataSet queryds = new DataSet();
 
             //当前用户信息
-            LoginUser user = Common.MsLoginUser;
+            LoginUser user = Callemex.Utils.Common.MsLoginUser;
 
             //资产正式表或是临时表多表联查
             string whereSql = " 1=1 ";
@@ -317,7 +317,7 @@ namespace Callemex.Asm
             #endregion
 
             //当前用户信息
-            LoginUser user = Common.MsLoginUser;
+            LoginUser user = Callemex.Utils.Common.MsLoginUser;
             //菜单查询权限
             string menuRight = ri.SysMenuDataRight(user, msQuery.menuId, "1");
             WorkFlowInterface wi = new WorkFlowInterface();

@@ -314,16 +314,6 @@ namespace Callemex.Asm
         }
 
         /// <summary>
-        /// 转义SQL字符串常量中的单引号
-        /// </summary>
-        /// <param name="value">字符串值</param>
-        /// <returns></returns>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// 校验SQL数值常量
         /// </summary>
         /// <param name="value">数值字符串</param>

@@ -5,12 +5,9 @@ using System.Text;
 using Callemex.Message;
 using System.Data;
 using Callemex.Utils;
-using Callemex.Message.Model;
 using System.Xml.Linq;
 using Callemex.Interface;
 using Callemex.Asm.Message;
-using Callemex.SysDictionary.Message;
-using Callemex.SysLogin.Message;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxEditors;
 namespace Callemex.Asm

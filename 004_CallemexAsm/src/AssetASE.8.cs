@@ -6,7 +6,6 @@ using Callemex.Asm.Message;
 using Callemex.Message;
 using Callemex.Interface;
 using System.Xml.Serialization;
-using System.Linq.Dynamic;
 using Callemex.Utils;
 using System.Collections;
 using System.Web;
@@ -995,7 +994,7 @@ namespace Callemex.Asm
                 return resultBean;
             }
 
-            LoginUser sysUser = Common.MsLoginUser;
+            LoginUser sysUser = Callemex.Utils.Common.MsLoginUser;
 
             // An empty assetId means a new asset: the code is checked for uniqueness first. A
             // non-empty assetId updates the existing draft without that check.

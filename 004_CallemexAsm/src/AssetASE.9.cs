@@ -536,7 +536,7 @@ namespace Callemex.Asm
             SysRightInterface sysRightI = new SysRightInterface();
             WorkFlowInterface wfI = new WorkFlowInterface();
             DataSet ds = new DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //数据权限条件
             string strWhere = " 1=1 ";

@@ -83,7 +83,7 @@ namespace Callemex.Asm
         {
             ISysRight rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询过滤条件
             string strWhere = " 1=1 ";
@@ -160,7 +160,7 @@ namespace Callemex.Asm
         {
             ISysRight rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询过滤条件
             string strWhere = " 1=1 ";
@@ -237,7 +237,7 @@ namespace Callemex.Asm
         {
             StringBuilder builder = new StringBuilder();
             ISysRight rightInterface = new SysRightInterface();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询过滤条件
             string strWhere = " 1=1 ";
@@ -340,7 +340,7 @@ namespace Callemex.Asm
         {
             ISysRight rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询条件
             string strWhere = " 1=1 ";
@@ -387,7 +387,7 @@ namespace Callemex.Asm
         {
             IWorkFlow workFlowInterface = new WorkFlowInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             string strWhere = " 1=1 ";
             StringBuilder builder0 = new StringBuilder();
@@ -617,7 +617,7 @@ namespace Callemex.Asm
                 msResult.resultMsg = "操作失败:缺少必要参数!";
                 return msResult;
             }
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             if (string.IsNullOrEmpty(msAst.assetId))
             {
                 if (checkCode(msAst))
@@ -654,7 +654,7 @@ namespace Callemex.Asm
                         msResult.resultMsg = "操作失败:缺少必要参数!";
                         return msResult;
                     }
-                    LoginUser loginUser = Common.MsLoginUser;
+                    LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
                     List<string> cmdSqlList = new List<string>();
                     StringBuilder builder = new StringBuilder();

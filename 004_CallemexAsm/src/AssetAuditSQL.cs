@@ -7,7 +7,6 @@ using Callemex.SysDictionary;
 using Callemex.Interface;
 using Callemex.Utils;
 using System.Data;
-using Callemex.Interface.Asm;
 
 namespace Callemex.Asm
 {

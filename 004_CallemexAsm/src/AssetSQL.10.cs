@@ -9,8 +9,6 @@ using Callemex.Asm.Message;
 using Callemex.Utils;
 using System.Web;
 using System.Web.UI;
-using Callemex.SysDictionary.Message;
-using Callemex.Common.Message;
 using System.Linq;
 using Callemex.Common;
 namespace Callemex.Asm

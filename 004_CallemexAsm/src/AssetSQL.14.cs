@@ -4,7 +4,6 @@ using Callemex.Utils;
 using System.Collections.Generic;
 using Callemex.Message;
 using Callemex.Asm.Message;
-using Callemex.SysDictionary.Message;
 using System.Text;
 using Callemex.SysDictionary;
 using Callemex.Common;

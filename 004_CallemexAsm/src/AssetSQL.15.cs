@@ -513,5 +513,14 @@ namespace Callemex.Asm
         #endregion
 
         private static string excelValue = string.Empty;
+
+        /// <summary>
+        /// 列表合计：数量与原值（SQL Server 的派生表需要别名）
+        /// </summary>
+        public System.Data.DataSet GetGirdSumAndCount(string baseSql)
+        {
+            string sql = string.Format("select sum(quantity),sum(quantity*assetOriWorth) from ({0}) t", baseSql);
+            return DataAccessor.ExecuteDataSet(sql);
+        }
     }
 }

@@ -35,10 +35,6 @@ namespace Callemex.Asm
             return string.Join(",", lstIds.ToArray());
         }
 
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         //导出Execl
         public void OutAstsExcel(ref StringBuilder sb, DataSet dSet)
         {

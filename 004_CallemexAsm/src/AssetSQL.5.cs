@@ -6,7 +6,6 @@ using Callemex.Utils;
 using System.Data;
 using Callemex.Message;
 using Callemex.Asm.Message;
-using Callemex.SysLogin.Service;
 using Callemex.Interface;
 using System.Data.OleDb;
 

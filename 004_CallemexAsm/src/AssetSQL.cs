@@ -10,7 +10,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Callemex.Common.Util;
 using System.DirectoryServices;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxClasses;

@@ -784,7 +784,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private MsResult addnewAstType(MsAssetType msAstType)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             MsResult msResult = new MsResult();
 
             try

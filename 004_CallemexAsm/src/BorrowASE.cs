@@ -323,7 +323,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private MsResult saveBorrow(MsBorrow msBor)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             MsResult retResult = new MsResult();
 
             try
@@ -528,7 +528,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private MsResult saveRetInfo(MsRet msRet)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             MsResult retResult = new MsResult();
             try
             {
@@ -952,7 +952,7 @@ namespace Callemex.Asm
             {
                 List<string> sqlList = new List<string>();
                 StringBuilder sqlBuilder = new StringBuilder();
-                LoginUser loginUser = Common.MsLoginUser;
+                LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.DtStamp);
                 if (null != msBor)
                 {
@@ -1108,7 +1108,7 @@ namespace Callemex.Asm
                     msBorrow.modifyUserName = read["modifyUserName"].ToString();
                     msBorrow.modifyDate = read["ASM_B3_270"].ToString();
                     //工作流处理
-                    LoginUser loginUser = Common.MsLoginUser;
+                    LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                     string wfFuncId = "041003";
                     WorkFlowInterface wf = new WorkFlowInterface();
                     List<MsWorkFlow> msWorkFlowList = new List<MsWorkFlow>();//显示可以进行审批的流程（已审批和符合条件过滤的流程）
@@ -1151,7 +1151,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult ConfirmBorrow(DataTable dtBorRelation)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             MsResult returnDT = new MsResult();
             List<string> strSql = new List<string>();
             StringBuilder sqlBuilder = new StringBuilder();
