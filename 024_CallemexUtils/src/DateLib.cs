@@ -7,6 +7,24 @@ namespace Callemex.Utils
     /// </summary>
     public class DateLib
     {
+        private readonly string _date;
+
+        /// <summary>
+        /// 包装一个日期文本，由 ToString(FormatType) 按格式输出
+        /// </summary>
+        public DateLib(string sDate)
+        {
+            _date = sDate;
+        }
+
+        /// <summary>
+        /// 按指定格式输出所包装的日期，不是日期时返回空串
+        /// </summary>
+        public string ToString(FormatType formatType)
+        {
+            return FormatDate(_date, GetFormatString(formatType));
+        }
+
         /// <summary>
         /// 系统当前时间，格式yyyy-MM-dd HH:mm:ss
         /// </summary>

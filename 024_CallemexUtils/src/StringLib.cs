@@ -93,7 +93,7 @@ namespace Callemex.Utils
         //调用处使用的其他写法：拼入SQL文本前的清理
         NotToSql = special, FrontAndAfter = special, SQL = point, E_To_C = special, CommonSearchReplace = special,
         century = special, ClearBlank = special, SqlLike = special, IsNumberOnly = special, IsChar = special,
-        ClearSqlChar = special, AllEnum = replaceAll, AllType = replaceAll
+        ClearSqlChar = special, number = special, AllEnum = replaceAll, AllType = replaceAll
      }
 
     /// <summary>
