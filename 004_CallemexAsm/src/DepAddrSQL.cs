@@ -530,7 +530,7 @@ namespace Callemex.Asm
                 {
                     updateSameLevelOrderNo(upAddrId, maxAddrId.ToString(), orderCode);
                 }
-                string[] sysField = Callemex.Interface.SessionExt.GetSysFieldSQL("DIC_A5");
+                string[] sysField = SessionExt.GetSysFieldSQL("DIC_A5");
                 sbSql.Append("INSERT INTO DIC_A5 (DIC_A5_10,DIC_A5_20,DIC_A5_30,DIC_A5_40,DIC_A5_50,DIC_A5_60,DIC_A5_70,DIC_A5_80,DIC_A5_120,DIC_A5_130,DIC_A5_140,DIC_A5_150,DIC_A5_170,"
                     + sysField[0] + " )");
                 sbSql.Append(" VALUES (  ");

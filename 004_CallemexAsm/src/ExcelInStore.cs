@@ -595,7 +595,7 @@ namespace Callemex.Asm
 
 
                 StringBuilder strSQL = new StringBuilder();
-                string[] strField20 = Callemex.Common.SessionExt.GetSysFieldSQL("INP_A1");
+                string[] strField20 = SessionExt.GetSysFieldSQL("INP_A1");
                 strSQL.Append("INSERT INTO INP_A1");
                 strSQL.Append("(INP_A1_10,INP_A1_20,INP_A1_30,INP_A1_40,INP_A1_50,INP_A1_60,INP_A1_70,INP_A1_80,");
                 strSQL.Append(" INP_A1_90,INP_A1_100,INP_A1_110,INP_A1_120,INP_A1_130,INP_A1_140,");

@@ -1137,7 +1137,7 @@ namespace Callemex.Asm
                 StringBuilder insertSQL = new StringBuilder();
 
                 //4.组合sql 语句
-                string[] sysStr = (string[])Callemex.Common.SessionExt.GetSysFieldSQL("INP_A1");
+                string[] sysStr = (string[])Callemex.Interface.SessionExt.GetSysFieldSQL("INP_A1");
                 insertSQL.Append("INSERT INTO INP_A1");
                 insertSQL.Append("(INP_A1_10,INP_A1_20,INP_A1_30,INP_A1_40,INP_A1_50,INP_A1_60,INP_A1_70,INP_A1_80,");
                 insertSQL.Append(" INP_A1_90,INP_A1_100,INP_A1_110,INP_A1_120,INP_A1_130,INP_A1_140,");

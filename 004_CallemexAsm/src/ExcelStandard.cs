@@ -1564,7 +1564,7 @@ namespace Callemex.Asm
 
                 //做更新前准备
                 StringBuilder strSql = new StringBuilder();
-                string[] fileds = Callemex.Common.SessionExt.GetSysFieldSQL("INP_A1");
+                string[] fileds = SessionExt.GetSysFieldSQL("INP_A1");
 
                 strSql.Append("INSERT INTO INP_A1");
                 strSql.Append("(INP_A1_10,INP_A1_20,INP_A1_30,INP_A1_40,INP_A1_50,INP_A1_60,INP_A1_70,INP_A1_80,");

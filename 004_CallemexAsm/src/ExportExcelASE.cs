@@ -357,10 +357,10 @@ namespace Callemex.Asm
             strSql.Append(" DELETE INP_A2 WHERE INP_A2_10=").Append(sqlNumber(tempID));
             sqlStringList.Add(strSql.ToString());
             strSql.Remove(0, strSql.ToString().Length);
-            SqlConnection myConnection = new SqlConnection(DataAccessor.ConnectionString);
+            IDbConnection myConnection = DataAccessor.GetDbConnection();
             myConnection.Open();
-            SqlTransaction myTrans = myConnection.BeginTransaction();
-            SqlCommand myCommand = new SqlCommand();
+            IDbTransaction myTrans = myConnection.BeginTransaction();
+            IDbCommand myCommand = myConnection.CreateCommand();
             myCommand.Transaction = myTrans;
             try
             {
@@ -442,10 +442,10 @@ namespace Callemex.Asm
                 sqlStringList.Add(strSql.ToString());
                 strSql.Remove(0, strSql.ToString().Length);
             }
-            SqlConnection myConnection = new SqlConnection(DataAccessor.ConnectionString);
+            IDbConnection myConnection = DataAccessor.GetDbConnection();
             myConnection.Open();
-            SqlTransaction myTrans = myConnection.BeginTransaction();
-            SqlCommand myCommand = new SqlCommand();
+            IDbTransaction myTrans = myConnection.BeginTransaction();
+            IDbCommand myCommand = myConnection.CreateCommand();
             myCommand.Transaction = myTrans;
             try
             {
