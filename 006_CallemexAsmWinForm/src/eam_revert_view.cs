@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using Callemex.WinFormFrame;
 using Callemex.Utils;
 using Callemex.SysDictionary.WinForm;
 using Callemex.Asm.Message;
@@ -217,7 +216,7 @@ namespace Callemex.Asm.WinForm
 
         private string getUpLoadPath(MsAttach msAttach)
         {
-            string defalutPath = Common.SysRootPath();
+            string defalutPath = Callemex.Utils.Common.SysRootPath();
             string folderPath = msAttach.folderPath;
             string fileName = msAttach.fileName;
             // Plain concatenation, so the separator between the root and folderPath must come from
