@@ -16,7 +16,7 @@ namespace Callemex.Tests
     {
         public StartTests()
         {
-            Common.MsLoginUser = null;
+            Callemex.Utils.Common.MsLoginUser = null;
         }
 
         private static string LoginXml(string name, string password)
@@ -66,7 +66,7 @@ namespace Callemex.Tests
             {
                 Assert.Equal("密钥文件不存在！", Login(form, "admin", "admin"));
                 Assert.Equal(DialogResult.None, form.DialogResult);
-                Assert.Null(Common.MsLoginUser);
+                Assert.Null(Callemex.Utils.Common.MsLoginUser);
             }
         }
 
@@ -91,7 +91,7 @@ namespace Callemex.Tests
             result.LoadXml(LoginValidate.AuthenticateLogin(LoginXml("admin", "admin")));
             var user = new LoginUser(result.SelectSingleNode("//LOGINUSER").OuterXml);
             user.OperMenuIds = new Callemex.Interface.SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId);
-            Common.MsLoginUser = user;
+            Callemex.Utils.Common.MsLoginUser = user;
 
             using (var main = new MainForm())
             {
