@@ -8,6 +8,8 @@ using Xunit;
 
 namespace Callemex.Tests
 {
+    using Common = Callemex.Utils.Common;
+
     /// <summary>023: PageDataBLL (through the Factory's PageDataASE) and the Pager control, on a scratch database.</summary>
     public class PagerTests
     {

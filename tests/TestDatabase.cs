@@ -5,6 +5,8 @@ using Callemex.Utils;
 
 namespace Callemex.Tests
 {
+    using Common = Callemex.Utils.Common;
+
     /// <summary>
     /// A scratch copy of bin/Architecture.mdb that DataAccessor works on while a test class runs, and the seeded
     /// administrator signed in as a successful login signs in (behind the licence check).

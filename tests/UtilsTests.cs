@@ -4,6 +4,8 @@ using Xunit;
 
 namespace Callemex.Tests
 {
+    using Common = Callemex.Utils.Common;
+
     public class UtilsTests
     {
         [Fact]
