@@ -27,9 +27,9 @@ namespace Callemex.Tests
         [Fact]
         public void ClearSpecialCharKeepsTextForTheCallersReplaceNames()
         {
-            Assert.Equal("O''Brien", Common.ClearSpecialChar(" O'Brien\r\n", ReplaceType.NotToSql));
-            Assert.Equal(" O''Brien ", Common.ClearSpecialChar(" O'Brien ", ReplaceType.SQL));
-            Assert.Equal("ab＃", Common.ClearSpecialChar("a,b#", ReplaceType.AllEnum));
+            Assert.Equal("O''Brien", Callemex.Utils.Common.ClearSpecialChar(" O'Brien\r\n", ReplaceType.NotToSql));
+            Assert.Equal(" O''Brien ", Callemex.Utils.Common.ClearSpecialChar(" O'Brien ", ReplaceType.SQL));
+            Assert.Equal("ab＃", Callemex.Utils.Common.ClearSpecialChar("a,b#", ReplaceType.AllEnum));
         }
     }
 }

@@ -7,11 +7,12 @@ using System.Web.Configuration;
 using System.Web.Security;
 
 using Callemex.Utils;
+using Callemex.SysRight;
 
 
-namespace Callemex.SysRight
+namespace Callemex.Interface
 {
-    public class SysRightInterface
+    public partial class SysRightInterface
     {
 
         /// <summary>

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Callemex.Common;
+using Callemex.CommonCrypt;
+using Callemex.Interface;
+using Callemex.Message;
+using Callemex.SysRight;
+using Callemex.Utils;
+using Xunit;
+
+namespace Callemex.Tests
+{
+    /// <summary>The system parts (002, 007, 009, 010, 016, 019, 020, 021) on a scratch copy of bin/Architecture.mdb, behind the licence check.</summary>
+    [Collection("Database")]
+    public class SystemTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "system-" + Guid.NewGuid().ToString("N"));
+
+        public SystemTests()
+        {
+            Directory.CreateDirectory(dir);
+            string db = Path.Combine(dir, "Architecture.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Architecture.mdb"), db);
+            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";Persist Security Info=False;User Id=admin;Jet OLEDB:Database Password=;";
+            // As a successful login does (SysAuthenty.writeSession): the login user from the password check.
+            SysCommonInterface sci = new SysCommonInterface();
+            List<string> login = sci.VerifyUserLoginInfo("admin", "admin", "");
+            Assert.Equal("1", login[0]);
+            Callemex.Utils.Common.MsLoginUser = new LoginUser(sci.GetLoginUserSessionInfo(login[2], login[3]));
+        }
+
+        public void Dispose()
+        {
+            Callemex.Utils.Common.MsLoginUser = null;
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void LicenceCheckRefusesWithoutDongleOrLicenceFile()
+        {
+            MsResult result = new CryptLockBLL().ReadCryptKeyFile();
+            Assert.NotEqual("1", result.resultNum);
+            Assert.NotEqual("2", result.resultNum);
+            Assert.False(new CommonCryptInterface().ValidateIsCommon().resultBool);
+        }
+
+        [Fact]
+        public void DictionaryLooksUpAndBindsComboBox()
+        {
+            DictionaryInterface dict = new DictionaryInterface();
+            Assert.Equal("在库", dict.GetDictObject("001001").dicName);
+            Assert.Equal("在用", dict.GetNameByCode("001002"));
+            ComboBox cmb = new ComboBox { BindingContext = new BindingContext() };
+            dict.BindComboBox(ref cmb, "001");
+            Assert.Equal(6, cmb.Items.Count);
+        }
+
+        [Fact]
+        public void OperationLogIsWrittenAndListed()
+        {
+            MsLog log = new MsLog { logOperaType = "907001", loginName = "admin", detail = "system test" };
+            MsResult added = new SysLogInterface().AddOperateLog(log);
+            Assert.True(added.resultNum == "1", added.resultMsg);
+            List<MsLog> logs = new SysLogBLL().GetMsLogs(new MsLog { logOperaType = "907001" });
+            Assert.Contains(logs, l => l.detail == "system test");
+        }
+
+        [Fact]
+        public void MenuListOfTheAdministrator()
+        {
+            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            string menus = new MenuBLL().GetUserMenusByUserId(user.UserId, user.UserType, user.OrganId);
+            Assert.Contains("<", menus);
+            Assert.NotEqual("", new SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId));
+        }
+
+        [Fact]
+        public void DatabaseBackupCopiesTheDatabaseAndRestoreKeepsToTheBackupFolder()
+        {
+            // The backup folder (dictionary 040102) points into the scratch folder.
+            IDataParameter folder = DataAccessor.GetDataParameter("folder", Callemex.Utils.DataType.String);
+            folder.Value = dir + "/";
+            DataAccessor.ExecuteNonQuery("UPDATE BAS_A1 SET BAS_A1_50=? WHERE BAS_A1_30='040102'", new IDataParameter[] { folder });
+            DbbackupBLL backup = new DbbackupBLL();
+            MsResult result = backup.BackupDb();
+            Assert.True(result.inum == 1, result.resultMsg);
+            MsBackup made = backup.GetDbBackupInfo()[0];
+            Assert.True(File.Exists(made.bkPaths + made.bkfname));
+            made.bkPaths = Path.GetTempPath();
+            Assert.Equal(-1, backup.RestoreDb(made).inum);
+        }
+        [Fact]
+        public void CodeNumberingOfAnUndefinedCodeGivesNoCode()
+        {
+            CommonCodeInterface codes = new CommonCodeInterface();
+            Assert.Equal("", codes.ParseCode(codes.CreateCode("052009")));
+        }
+
+        [Fact]
+        public void AttachmentIsSavedListedAndDeleted()
+        {
+            MsAttach attach = new MsAttach { attachType = "ASM_A1", actRecId = "7", folderPath = "Attach/", fileName = "a.txt", keyWord = "k", attachDesc = "d" };
+            Assert.Equal("1", new AttachBLL().SaveAttachData(attach).resultNum);
+            List<MsAttach> list = new AttachInterface().GetAttaches(new MsAttach { attachType = "ASM_A1", actRecId = "7" });
+            Assert.Single(list);
+            Assert.Equal("a.txt", new AttachInterface().GetAttachObject(list[0].recId).fileName);
+        }
+
+        [Fact]
+        public void QueryTemplateAndItsSavedConditions()
+        {
+            TemplatesBLL templates = new TemplatesBLL();
+            MsResult added = templates.Add(new MsTemplate { tempName = "mine", tempType = "asset" });
+            Assert.True(added.resultNum != "-990", added.resultMsg);
+            MsTemplate made = templates.GetTemplateByType("asset")[0];
+            Assert.Equal("mine", made.tempName);
+            QueryBLL queries = new QueryBLL();
+            Assert.False(queries.ValidateRepeatName(new MsTemplate { tempName = "mine", tempType = "asset" }).resultBool);
+            queries.Add(new List<MsCommonQuery> { new MsCommonQuery { templateId = made.tempId, controlName = "txtAssetCode", controlValue = "A001" } });
+            Assert.Single(queries.GetQueryByTemplateId(made.tempId));
+        }
+
+        [Fact]
+        public void OrganisationDepartmentIsAddedAndLookedUp()
+        {
+            MsResult added = new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "财务部", upDeptId = "0" });
+            Assert.True(added.resultNum != "-990", added.resultMsg);
+            SysCommonInterface sci = new SysCommonInterface();
+            MsDept dept = sci.GetDeptInfoByDeptName("财务部")[0];
+            Assert.Equal("财务部", sci.GetDeptInfoById(dept.deptId).deptName);
+            Assert.Empty(sci.GetAllPositionInfo());
+            Assert.Empty(sci.GetAllClassInfo());
+        }
+
+        [Fact]
+        public void RoleIsAddedWithItsRightsAndListed()
+        {
+            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            RoleBLL roles = new RoleBLL();
+            MsResult added = roles.AddNew(new MsRole("<ROLE><ROLEID></ROLEID><ROLENAME>仓管</ROLENAME><ROLEDESC></ROLEDESC><USERSIGN>9</USERSIGN><USERRANGEID></USERRANGEID>"
+                + "<ROLETYPE>" + user.UserType + "</ROLETYPE><EFFECT></EFFECT>" + SessionExt.GetSysFieldXML() + "<PURVIEW><MOD>1</MOD><OPER></OPER></PURVIEW></ROLE>"));
+            Assert.True(added.resultNum != "-990", added.resultMsg);
+            Assert.Contains("仓管", roles.GetRoles(user.OrganId, user.UserType, user.UserId));
+            Assert.True(roles.CheckRoleNameExist("仓管", "", user.OrganId));
+        }
+
+        [Fact]
+        public void HomePageLayoutOfAUserWithoutOneIsNone()
+        {
+            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            SysPlateInterface plates = new SysPlateInterface();
+            Assert.Null(plates.GetUserLayOut(user.UserId));
+            Assert.Null(plates.GetLayOutFromSys(user.OrganId, user.UserId));
+        }
+
+        [Fact]
+        public void DeviceRegistrationOfAnUnknownMachineIsRefused()
+        {
+            Assert.False(new RegisterBLL().ValidateIsRegister("00-11-22-33-44-55").resultBool);
+        }
+    }
+}
