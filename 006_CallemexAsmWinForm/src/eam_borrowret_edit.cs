@@ -81,7 +81,7 @@ namespace Callemex.Asm.WinForm
             }
             MsRet ret = new MsRet();
             ret.borRecId = _borrowId;
-            ret.retUserId = Common.MsLoginUser.UserId;
+            ret.retUserId = Callemex.Utils.Common.MsLoginUser.UserId;
             ret.retDt = dtpReturn.Text;
             ret.retMemo = txtMemo.Text.Trim();
             ret.retRel = new MsBorrowRel();

@@ -2,7 +2,8 @@
 // library is not available). Only the members the screens call. A report file (.frx) is read as XML: its bands
 // (elements ending in "Band") hold TextObjects whose Text may name "[source.column]"; a DataBand repeats for each row
 // of its DataSource (set in code or by its DataSource attribute), a DataBand inside another one takes the child rows
-// of the relation between their tables. Show() renders the bands as text lines in a plain preview window (Print
+// of the relation between their tables; a DataBand without TextObjects prints a header of its columns and each row's
+// values. Show() renders the bands as text lines in a plain preview window (Print
 // prints them); Design() opens the file's XML in a plain editor window with the registered sources and their columns.
 using System;
 using System.Collections.Generic;
@@ -103,9 +104,11 @@ namespace FastReport
             IEnumerable<DataRow> rows = src.Table.Rows.Cast<DataRow>();
             DataRelation rel = parent == null ? null : Dictionary.Relations.Find(r => r.ParentTable == parent.Table && r.ChildTable == src.Table);
             if (rel != null) rows = parent.GetChildRows(rel);
+            bool plain = !band.Elements("TextObject").Any();
+            if (plain) lines.Add(string.Join(" | ", src.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
             foreach (DataRow row in rows)
             {
-                lines.AddRange(Texts(band, row));
+                lines.AddRange(plain ? new[] { string.Join(" | ", row.ItemArray.Select(Convert.ToString)) } : Texts(band, row));
                 foreach (XElement child in band.Elements()) PrepareBand(child, row, lines);
             }
         }
