@@ -30,7 +30,7 @@ namespace Callemex.Asm
             //连接本dll后需要调用的class的名称
             string nameSpace = "Callemex.Asm.Adapter";
 
-            this.processor = (IAdapter)AdapterFactory.CreateObject(dllName, nameSpace, getDictValue(type));
+            this.processor = (IAdapter)AdapterFactory.CreateObject(dllName, nameSpace, getDictValue(type), ImportComponentType.DotNetDll, null);
 		}
         #endregion
 

@@ -6,7 +6,7 @@ namespace Callemex.Asm
     {
         public Callemex.Message.MsResult InputAsset(string keyIdArray)
         {
-            Callemex.Message.MsResult rstResult = new Message.MsResult();
+            Callemex.Message.MsResult rstResult = new Callemex.Message.MsResult();
 
             
 
@@ -14,7 +14,7 @@ namespace Callemex.Asm
         }
         public Callemex.Message.MsResult InputMove(string keyIdArray)
         {
-            Callemex.Message.MsResult rstResult = new Message.MsResult();
+            Callemex.Message.MsResult rstResult = new Callemex.Message.MsResult();
 
             
 

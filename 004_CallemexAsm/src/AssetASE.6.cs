@@ -429,7 +429,7 @@ namespace Callemex.Asm
             {
                 AstTypeBLL bll = new AstTypeBLL();
                 MsAssetType msAstType = null;
-                msAstType = bll.GetAstTypeObject(msAst.assetTypeNum);
+                msAstType = bll.GetAstTypeObject(msAst.assetTypeNum, false);
                 chName = null != msAstType ? msAstType.chineseName : "";
             }
             sbSql.Append("update ASM_A1 set ");

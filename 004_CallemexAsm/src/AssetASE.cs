@@ -81,7 +81,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetAssetList(string operType, MsQuery msAstQuery)
         {
-            ISysRight rightInterface = new SysRightInterface();
+            SysRightInterface rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
@@ -158,7 +158,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetAssetList(string operType, MsQuery msAstQuery,bool isRight)
         {
-            ISysRight rightInterface = new SysRightInterface();
+            SysRightInterface rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
@@ -236,7 +236,7 @@ namespace Callemex.Asm
         public string GetAllAssetId(string operType, MsQuery msAstQuery)
         {
             StringBuilder builder = new StringBuilder();
-            ISysRight rightInterface = new SysRightInterface();
+            SysRightInterface rightInterface = new SysRightInterface();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询过滤条件
@@ -338,7 +338,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetAssetSum(string operType, MsQuery msAstQuery)
         {
-            ISysRight rightInterface = new SysRightInterface();
+            SysRightInterface rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
@@ -385,7 +385,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetAuditInfoList(string auditStatus)
         {
-            IWorkFlow workFlowInterface = new WorkFlowInterface();
+            WorkFlowInterface workFlowInterface = new WorkFlowInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
@@ -421,7 +421,7 @@ namespace Callemex.Asm
         public DataSet GetAssetDynamicFieldInfo(string fieldStr, MsQuery msAstQuery)
         {
             DataSet assetDS = new DataSet();
-            IWorkFlow workFlowInterface = new WorkFlowInterface();
+            WorkFlowInterface workFlowInterface = new WorkFlowInterface();
             DataSet dsAsset = new DataSet();
             string strWhere = " 1=1 AND ASM_A1_70=0 ";//0资产状态是正常的，就可以统计出来
 

@@ -92,6 +92,10 @@ namespace Callemex.Asm.Message
         public string str250 { get { return !string.IsNullOrEmpty(_str250) ? _str250 : ""; } set { _str250 = value; } }
         public string str260 { get { return !string.IsNullOrEmpty(_str260) ? _str260 : ""; } set { _str260 = value; } }
         public string str270 { get { return !string.IsNullOrEmpty(_str270) ? _str270 : ""; } set { _str270 = value; } }
+        private string _str280;
+        public string str280 { get { return !string.IsNullOrEmpty(_str280) ? _str280 : ""; } set { _str280 = value; } }
+        private string _str290;
+        public string str290 { get { return !string.IsNullOrEmpty(_str290) ? _str290 : ""; } set { _str290 = value; } }
         public string str50Name { get { return !string.IsNullOrEmpty(_str50Name) ? _str50Name : ""; } set { _str50Name = value; } }
         public string str30Name { get { return !string.IsNullOrEmpty(_str30Name) ? _str30Name : ""; } set { _str30Name = value; } }
         public string str300 { get { return !string.IsNullOrEmpty(_str300) ? _str300 : ""; } set { _str300 = value; } }
