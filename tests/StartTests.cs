@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Callemex.Message;
@@ -105,12 +106,33 @@ namespace Callemex.Tests
                 TabControl tabs = All<TabControl>(main).Single();
                 Assert.Equal("导航", tabs.TabPages[0].Text);
                 var leaves = modules.SelectMany(m => Leaves(All<TreeView>(m).Single().Nodes)).ToList();
-                foreach (TreeNode leaf in leaves)
-                {
-                    main.OpenForm(leaf.Name, (string)leaf.Tag);
-                    Assert.Equal((string)leaf.Tag, tabs.SelectedTab.Controls.Cast<Control>().Single().GetType().FullName, StringComparer.OrdinalIgnoreCase);
-                }
                 Assert.Equal(31, leaves.Count);
+                var messages = new List<string>();
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    // A screen that fails while it opens says so in a message box: note its text and close it.
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        {
+                            messages.Add("" + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                            box.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    timer.Start();
+                    foreach (TreeNode leaf in leaves)
+                    {
+                        int before = messages.Count;
+                        try { main.OpenForm(leaf.Name, (string)leaf.Tag); }
+                        catch (Exception ex) { messages.Add(ex.GetBaseException().Message); }
+                        if (messages.Count > before) { messages[before] = leaf.Tag + ": " + messages[before]; continue; }
+                        Control screen = tabs.SelectedTab.Controls.Cast<Control>().Single();
+                        Assert.Equal((string)leaf.Tag, screen.GetType().FullName, StringComparer.OrdinalIgnoreCase);
+                        PropertyInfo menuId = screen.GetType().GetProperty("menuId");
+                        if (menuId != null) Assert.Equal(leaf.Name, menuId.GetValue(screen));
+                    }
+                }
+                Assert.True(messages.Count == 0, string.Join("\n", messages));
             }
         }
     }

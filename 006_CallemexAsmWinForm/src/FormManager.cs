@@ -43,8 +43,9 @@ namespace Callemex.Asm.WinForm
                     // Registering before the tab is created; the tab page key and caption are both
                     // the title, which the lookups below rely on.
                     forms.Add(frm.Text, frm);
-                    // The MDI parent is set before the form is placed on the tab page.
-                    frm.MdiParent = mainForm;
+                    // The form is made a child window before it is placed on the tab page (Mono refuses to move an MDI
+                    // child out of its MDI client, so it is not made one).
+                    frm.TopLevel = false;
                     Tabcon.TabPages.Add(frm.Text, frm.Text);
                     // 装载Form
                     frm.Parent = Tabcon.TabPages[frm.Text];
