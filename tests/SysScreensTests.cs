@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Callemex.Common.WinForm;
-using Callemex.Interface;
 using Callemex.Message;
 using Callemex.SysRight.WinForm;
 using Callemex.Utils;
@@ -15,26 +14,16 @@ namespace Callemex.Tests
 {
     /// <summary>System screens (022 roles and functions, 008 backup record and attachments) through the real forms,
     /// behind the licence check, on a scratch copy of the database.</summary>
-    public class SysScreensTests
+    public class SysScreensTests : ScratchDatabase
     {
-        public SysScreensTests()
-        {
-            string db = Path.Combine(Path.GetTempPath(), "callemex-sys-" + Guid.NewGuid().ToString("N") + ".mdb");
-            File.Copy(Common.GetBinFolderPath().Replace('\\', '/') + "Architecture.mdb", db);
-            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
-            // As SysAuthenty.writeSession sets it after a successful login of the seed's administrator.
-            LoginUser user = new LoginUser("<LOGINUSER><USERID>1</USERID><LOGINNAME>admin</LOGINNAME><USERNAME>admin</USERNAME><USERTYPE>1</USERTYPE><ORGANID>1</ORGANID></LOGINUSER>");
-            user.OperMenuIds = new SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId);
-            Common.MsLoginUser = user;
-        }
-
         private static T Get<T>(object form, string field)
         {
             return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        /// <summary>Runs a form's event handler; answers OK to each message box it shows and returns their texts with their kind.</summary>
-        private static List<string> Click(object form, string handler, object arg = null)
+        /// <summary>Runs a form's event handler; answers OK to each message box it shows and returns their texts with their
+        /// kind; hands any other dialog it opens to <paramref name="dialog"/>.</summary>
+        private static List<string> Click(object form, string handler, object arg = null, Action<Form> dialog = null)
         {
             var shown = new List<string>();
             var timer = new Timer { Interval = 50 };
@@ -47,6 +36,11 @@ namespace Callemex.Tests
                         shown.Add(t.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) + "|" +
                                   t.GetField("alert_type", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         f.DialogResult = DialogResult.OK;
+                        break;
+                    }
+                    else if (f.Modal && dialog != null)
+                    {
+                        dialog(f);
                         break;
                     }
             };
@@ -69,13 +63,13 @@ namespace Callemex.Tests
                 form.Show();
                 Get<TextBox>(form, "txtRoleName").Text = "测试角色";
                 Panel rights = Get<SplitContainer>(form, "splitContainer2").Panel2;
-                rights.Controls.OfType<CheckBox>().Single(c => c.Name.EndsWith("_1101_1")).Checked = true;
+                rights.Controls.OfType<CheckBox>().Single(c => c.Name == "chk_mod_11_0").Checked = true;   // the seed's system module
                 Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "BtnSave_Click"));
-                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_R2 WHERE PUR_R2_20='1101' AND PUR_R2_10=(SELECT PUR_A1_10 FROM PUR_A1 WHERE PUR_A1_20='测试角色')"));
+                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_R3 WHERE PUR_R3_20='11' AND PUR_R3_10=(SELECT PUR_A1_10 FROM PUR_A1 WHERE PUR_A1_20='测试角色')"));
 
                 TreeNode node = Get<TreeView>(form, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "测试角色");
                 Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(node));
-                Assert.True(rights.Controls.OfType<CheckBox>().Single(c => c.Name.EndsWith("_1101_1")).Checked);
+                Assert.True(rights.Controls.OfType<CheckBox>().Single(c => c.Name == "chk_mod_11_0").Checked);
                 Get<TextBox>(form, "txtRoleName").Text = "测试角色二";
                 Click(form, "BtnSave_Click");
                 Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_A1 WHERE PUR_A1_20='测试角色二'"));
@@ -108,8 +102,18 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtFunctionName").Text = "测试功能";
                 Get<TextBox>(form, "txtShowOrder").Text = "9";
                 Get<RadioButton>(form, "rdYesShow").Checked = true;
+                DictLib picked = null;
+                Click(form, "pictureBox1_Click", null, picker =>   // the category-code picker: take its first code
+                {
+                    ListBox codes = picker.Controls.OfType<ListBox>().Single();
+                    picked = (DictLib)codes.Items[0];
+                    codes.SelectedIndex = 0;
+                    picker.Controls.OfType<Button>().First().PerformClick();
+                });
+                Assert.Equal(picked.dictText, Get<TextBox>(form, "txtCateCode1").Text);
                 Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "BtnSave_Click"));
                 Assert.Equal("051001", Scalar("SELECT ORG_D1_70 FROM ORG_D1 WHERE ORG_D1_40='测试功能' AND ORG_D1_90='0'"));
+                Assert.Equal(picked.dictValue, Scalar("SELECT ORG_D1_120 FROM ORG_D1 WHERE ORG_D1_40='测试功能'"));
 
                 TreeNode node = Get<TreeView>(form, "treeView1").Nodes.Cast<TreeNode>().Single(n => n.Text == "测试功能");
                 Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(node));
@@ -167,6 +171,7 @@ namespace Callemex.Tests
             File.WriteAllText(source, "x");
             using (var form = new attach_info_list("006013", "42"))
             {
+                form.Show();
                 form.GetType().GetMethod("UploadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { source });
                 ListView list = Get<ListView>(form, "listAttach");
                 Assert.Equal("发票", list.Items.Cast<ListViewItem>().Single().Text);
@@ -177,6 +182,8 @@ namespace Callemex.Tests
                 Assert.Empty(Click(form, "btnDelete_Click"));
                 Assert.Empty(list.Items);
                 Assert.False(File.Exists(stored));
+                Directory.Delete(Path.GetDirectoryName(stored));   // the attachment folders the upload made (empty again)
+                Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(stored)));
             }
         }
     }
