@@ -47,7 +47,7 @@ namespace System.Data.OleDb
                     i = e < 0 ? s.Length : e + 1;
                 }
                 else if (char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '$')
-                    while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '$'
+                    while (i < s.Length && !(char.IsDigit(c) && char.IsLetter(s[i])) && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '$'
                            || (s[i] == '.' && char.IsDigit(c) && i + 1 < s.Length && char.IsDigit(s[i + 1])))) i++;
                 else if (i < s.Length && "<>!|".IndexOf(c) >= 0 && "=>|".IndexOf(s[i]) >= 0) i++;
                 list.Add(s.Substring(start, i - start));
