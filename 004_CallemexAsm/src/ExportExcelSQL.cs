@@ -7,6 +7,7 @@ using Callemex.Utils;
 using System.Data.SqlClient;
 using Callemex.Message;
 using Callemex.Common;
+using Callemex.Interface;
 using Callemex.Asm.Message;
 
 namespace Callemex.Asm

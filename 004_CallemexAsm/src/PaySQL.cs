@@ -6,6 +6,7 @@ using System.Text;
 using Callemex.Asm.Message;
 using Callemex.Message;
 using Callemex.Common;
+using Callemex.Interface;
 using Callemex.Utils;
 using System.Web;
 

@@ -36,7 +36,7 @@ namespace Callemex.Utils
         Long = second, LONG = second, Given = second, UseTime = second, FormatLong = second, LongFormat = second, Default = second,
         Full = second, FormatDateTime = second, DateTime11 = second, datetime1 = second, dateTimeShortA = second, StandarTimeFormat = second,
         SecondType = second, Format2 = second, format3 = second, mthWithTime = second, DataFormat5 = second, Dash = second, fmtDateTime = second,
-        FormatTypeTDate = second, HHMMSS = second,
+        FormatTypeTDate = second, HHMMSS = second, SysLongDateTime = second,
         fmtDateTimeNoSec = minute, DateTimeMinute = minute, ymdhm = minute, DateMinute = minute,
         Time = time, LongTime = time, TIME = time,
         DtStamp = stamp, YYYYMMDDHHMMSS = stamp, DateTimeInt = stamp,
