@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Callemex.Asm;
+using Callemex.Asm.Message;
+using Callemex.Message;
+using Callemex.Utils;
+using Xunit;
+
+namespace Callemex.Tests
+{
+    /// <summary>The asset jobs of 004's C-Z facades (transfer, repair, disposal, stock-take, Excel import), run on the
+    /// ASE classes the Factory loads for DBTYPE=3, behind the licence check, on a scratch copy of the database.</summary>
+    public class AsmBTests : IDisposable
+    {
+        readonly ScratchDatabase db = new ScratchDatabase();
+
+        public AsmBTests()
+        {
+            // Two departments with a user each, and three assets in use in department 1.
+            DataAccessor.ExecuteNonQuery(new List<string> {
+                "INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20) VALUES (1, '财务部')",
+                "INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20) VALUES (2, '工程部')",
+                "INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_40, SYS_A1_60) VALUES (11, '张三', 1)",
+                "INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_40, SYS_A1_60) VALUES (12, '李四', 2)" });
+            for (int i = 1; i <= 3; i++)
+            {
+                DataAccessor.ExecuteNonQuery("INSERT INTO ASM_A1 (ASM_A1_10, ASM_A1_20, ASM_A1_50, ASM_A1_70, ASM_A1_90, ASM_A1_100,"
+                    + " ASM_A1_110, ASM_A1_120, ASM_A1_270, ASM_A1_330, ASM_A1_370, ASM_A1_800) VALUES (" + i + ", 'ZC000" + i
+                    + "', '电脑" + i + "', '0', 1, 1, 11, '001002', 5000, '051000', '051000', 0)");
+            }
+        }
+
+        public void Dispose()
+        {
+            db.Dispose();
+        }
+
+        private static string Value(string sql)
+        {
+            return Convert.ToString(DataAccessor.ExecuteScalar(sql));
+        }
+
+        [Fact]
+        public void TransferConfirmedMovesTheAssetsToTheReceivingDepartment()
+        {
+            var move = new MsMove { receDeptId = "2", receUserId = "12", flitDt = DateTime.Now.ToString(), string130 = "二楼",
+                flitMemo = "调拨", isCheck = "2", flitRel = new MsMoveRel { assetIds = "1,2" } };
+            MsResult saved = new MoveBLL().SaveFlitInfo(move, "");
+
+            Assert.True(saved.resultBool, saved.resultMsg);
+            Assert.Equal("2", Value("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=2"));
+            Assert.Equal("12", Value("SELECT ASM_A1_110 FROM ASM_A1 WHERE ASM_A1_10=1"));
+            Assert.Equal("1", Value("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=3"));
+            Assert.Equal("2", Value("SELECT COUNT(*) FROM ASM_R4 WHERE ASM_R4_20=" + saved.resultNum));
+        }
+
+        [Fact]
+        public void RepairRegisteredThenCompletedFreesTheAsset()
+        {
+            var bll = new RepairBLL();
+            var reg = new MsRepairReg { regUserId = "11", regDeptId = "1", regDt = DateTime.Now.ToString(), regCharge = "300",
+                companyName = "维修公司", compUserName = "王五", compAddress = "", compContactWay = "", string180 = "屏幕坏",
+                string190 = "", string210 = "", regDesc = "", isCheck = "2", repRel = new MsRepairRel { assetIds = "3" } };
+            MsResult saved = bll.SaveRepairRegInfo(reg);
+            Assert.True(saved.resultBool, saved.resultMsg);
+            string underRepair = Value("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=3");
+
+            MsResult done = bll.SetRepairComplete(saved.resultNum);
+
+            Assert.Equal("1", done.resultNum);
+            Assert.NotEqual("001002", underRepair);
+            Assert.Equal("001002", Value("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=3"));
+        }
+
+        [Fact]
+        public void DisposalConfirmedTakesTheAssetOutOfUse()
+        {
+            var scrap = new MsScrap { scrapUserId = "11", scrapDeptId = "1", scrapDt = DateTime.Now.ToString(), scrapType = "",
+                scrapReason = "损坏", scrapMemo = "", recordFileName = "", scrapCheck = "2", scrapRel = new MsScrapRel { assetIds = "2" } };
+            MsResult saved = new ScrapBLL().SaveScrapInfo(scrap, "");
+
+            Assert.True(saved.resultBool, saved.resultMsg);
+            Assert.NotEqual("001002", Value("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=2"));
+            Assert.Equal("001002", Value("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=1"));
+        }
+
+        [Fact]
+        public void StockTakePlanFreezeCountFinish()
+        {
+            var bll = new StockBLL();
+            MsResult plan = bll.SaveStockInfo(new MsStock { stockUserId = "11", stockMemo = "年度盘点", assetIds = "1,2" });
+            Assert.True(plan.inum > 0, plan.resultMsg);
+            string batchId = plan.resultNum;
+            var query = new MsQuery { queryText = "ASM_A1.ASM_A1_10 IN (1,2)" };
+            MsResult listed = bll.SaveAssetListByType(plan.inum, "0", query);
+            Assert.True(listed.resultNum != "-990", listed.resultMsg);
+            Assert.Equal("2", Value("SELECT COUNT(*) FROM ASM_C4 WHERE ASM_C4_10=" + batchId));
+
+            bll.FrozenAssetForStock("1,2", true);
+            Assert.Equal("051001", Value("SELECT ASM_A1_330 FROM ASM_A1 WHERE ASM_A1_10=1"));
+
+            MsResult count = bll.DoHandStock(batchId, "1");
+            Assert.Equal("1", count.resultNum);
+            Assert.Equal("009002", Value("SELECT ASM_R8_30 FROM ASM_R8 WHERE ASM_R8_20=" + batchId + " AND ASM_R8_10=1"));
+            Assert.Equal("009001", Value("SELECT ASM_R8_30 FROM ASM_R8 WHERE ASM_R8_20=" + batchId + " AND ASM_R8_10=2"));
+
+            bll.UpdateStockBatch(new MsStock { batchId = batchId, batchNumer = "1" });
+            Assert.Equal("051000", Value("SELECT ASM_A1_330 FROM ASM_A1 WHERE ASM_A1_10=2"));
+            Assert.NotEqual("", Value("SELECT ASM_B8_70 FROM ASM_B8 WHERE ASM_B8_10=" + batchId));
+        }
+
+        [Fact]
+        public void ExcelImportStagesTheSheetThroughThePluginNamedIn040099()
+        {
+            var sheet = new DataTable();
+            sheet.Columns.Add("资产名称");
+            sheet.Columns.Add("数量");
+            sheet.Rows.Add("打印机", "1");
+            sheet.Rows.Add("投影仪", "2");
+            var dict = new List<MsAssetDict> {
+                new MsAssetDict { importChineseName = "资产名称", columnType = "文本", tempTableColumnName = "TMP_A2_50" },
+                new MsAssetDict { importChineseName = "数量", columnType = "数值", tempTableColumnName = "TMP_A2_90" } };
+
+            MsResult result = new TransBLL().SaveExcelData(new MsTrans(), sheet, dict, "import.xls", "");
+
+            Assert.True(result.resultBool, result.resultMsg);
+            Assert.Equal("2", Value("SELECT COUNT(*) FROM TMP_A2"));
+        }
+    }
+}
