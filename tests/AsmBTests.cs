@@ -114,18 +114,24 @@ namespace Callemex.Tests
         public void ExcelImportStagesTheSheetThroughThePluginNamedIn040099()
         {
             var sheet = new DataTable();
+            sheet.Columns.Add("资产编号");
             sheet.Columns.Add("资产名称");
-            sheet.Columns.Add("数量");
-            sheet.Rows.Add("打印机", "1");
-            sheet.Rows.Add("投影仪", "2");
+            sheet.Rows.Add("ZC0001", "打印机");
+            sheet.Rows.Add("ZC0101", "投影仪");
             var dict = new List<MsAssetDict> {
-                new MsAssetDict { importChineseName = "资产名称", columnType = "文本", tempTableColumnName = "TMP_A2_50" },
-                new MsAssetDict { importChineseName = "数量", columnType = "数值", tempTableColumnName = "TMP_A2_90" } };
+                new MsAssetDict { importChineseName = "资产编号", columnType = "文本", tempTableColumnName = "TMP_A2_20" },
+                new MsAssetDict { importChineseName = "资产名称", columnType = "文本", tempTableColumnName = "TMP_A2_50" } };
+            var bll = new TransBLL();
 
-            MsResult result = new TransBLL().SaveExcelData(new MsTrans(), sheet, dict, "import.xls", "");
+            MsResult result = bll.SaveExcelData(new MsTrans(), sheet, dict, "import.xls", "");
 
+            // The rejected row (its code is taken) goes to the error workbook (NPOI), read back through OLE DB.
+            string errors = Callemex.Utils.Common.SysRootPath() + "inputfile\\import.xls_error.xls";
+            DataTable rejected = bll.GetExcelToDS(errors, "Sheet1$", ".xls").Tables[0];
+            System.IO.File.Delete(errors.Replace('\\', '/'));
+            Assert.Equal("ZC0001", rejected.Rows[0]["资产编号"].ToString());
             Assert.True(result.resultBool, result.resultMsg);
-            Assert.Equal("2", Value("SELECT COUNT(*) FROM TMP_A2"));
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM TMP_A2"));
         }
     }
 }
