@@ -13,10 +13,16 @@ namespace Callemex.Tests
     /// ASE classes the Factory loads for DBTYPE=3, behind the licence check, on a scratch copy of the database.</summary>
     public class AsmBTests : IDisposable
     {
-        readonly ScratchDatabase db = new ScratchDatabase();
+        readonly string shipped = DataAccessor.ConnectionString;
+        readonly string db = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "callemex-asmb-" + Guid.NewGuid().ToString("N") + ".mdb");
 
         public AsmBTests()
         {
+            System.IO.File.Copy(Callemex.Utils.Common.GetBinFolderPath() + "Architecture.mdb", db);
+            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
+            // As a successful login sets it (SysAuthenty.writeSession), for the seeded administrator.
+            Callemex.Utils.Common.MsLoginUser = new LoginUser("<LOGINUSER><USERID>1</USERID><LOGINNAME>admin</LOGINNAME>"
+                + "<USERNAME>admin</USERNAME><USERTYPE>1</USERTYPE><ORGANID>1</ORGANID><ORGANNAME>本单位</ORGANNAME></LOGINUSER>");
             // Two departments with a user each, and three assets in use in department 1.
             DataAccessor.ExecuteNonQuery(new List<string> {
                 "INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20) VALUES (1, '财务部')",
@@ -33,7 +39,9 @@ namespace Callemex.Tests
 
         public void Dispose()
         {
-            db.Dispose();
+            DataAccessor.ConnectionString = shipped;
+            Callemex.Utils.Common.MsLoginUser = null;
+            System.IO.File.Delete(db);
         }
 
         private static string Value(string sql)
