@@ -5,12 +5,9 @@ using System.Text;
 using Callemex.Message;
 using System.Data;
 using Callemex.Utils;
-using Callemex.Message.Model;
 using System.Xml.Linq;
 using Callemex.Interface;
 using Callemex.Asm.Message;
-using Callemex.SysDictionary.Message;
-using Callemex.SysLogin.Message;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxEditors;
 namespace Callemex.Asm
@@ -432,7 +429,7 @@ namespace Callemex.Asm
             {
                 AstTypeBLL bll = new AstTypeBLL();
                 MsAssetType msAstType = null;
-                msAstType = bll.GetAstTypeObject(msAst.assetTypeNum);
+                msAstType = bll.GetAstTypeObject(msAst.assetTypeNum, false);
                 chName = null != msAstType ? msAstType.chineseName : "";
             }
             sbSql.Append("update ASM_A1 set ");

@@ -81,9 +81,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetAssetList(string operType, MsQuery msAstQuery)
         {
-            ISysRight rightInterface = new SysRightInterface();
+            SysRightInterface rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询过滤条件
             string strWhere = " 1=1 ";
@@ -158,9 +158,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetAssetList(string operType, MsQuery msAstQuery,bool isRight)
         {
-            ISysRight rightInterface = new SysRightInterface();
+            SysRightInterface rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询过滤条件
             string strWhere = " 1=1 ";
@@ -236,8 +236,8 @@ namespace Callemex.Asm
         public string GetAllAssetId(string operType, MsQuery msAstQuery)
         {
             StringBuilder builder = new StringBuilder();
-            ISysRight rightInterface = new SysRightInterface();
-            LoginUser loginUser = Common.MsLoginUser;
+            SysRightInterface rightInterface = new SysRightInterface();
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询过滤条件
             string strWhere = " 1=1 ";
@@ -338,9 +338,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetAssetSum(string operType, MsQuery msAstQuery)
         {
-            ISysRight rightInterface = new SysRightInterface();
+            SysRightInterface rightInterface = new SysRightInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             //资产查询条件
             string strWhere = " 1=1 ";
@@ -385,9 +385,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetAuditInfoList(string auditStatus)
         {
-            IWorkFlow workFlowInterface = new WorkFlowInterface();
+            WorkFlowInterface workFlowInterface = new WorkFlowInterface();
             System.Data.DataSet dsAsset = new System.Data.DataSet();
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             string strWhere = " 1=1 ";
             StringBuilder builder0 = new StringBuilder();
@@ -421,7 +421,7 @@ namespace Callemex.Asm
         public DataSet GetAssetDynamicFieldInfo(string fieldStr, MsQuery msAstQuery)
         {
             DataSet assetDS = new DataSet();
-            IWorkFlow workFlowInterface = new WorkFlowInterface();
+            WorkFlowInterface workFlowInterface = new WorkFlowInterface();
             DataSet dsAsset = new DataSet();
             string strWhere = " 1=1 AND ASM_A1_70=0 ";//0资产状态是正常的，就可以统计出来
 
@@ -617,7 +617,7 @@ namespace Callemex.Asm
                 msResult.resultMsg = "操作失败:缺少必要参数!";
                 return msResult;
             }
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             if (string.IsNullOrEmpty(msAst.assetId))
             {
                 if (checkCode(msAst))
@@ -654,7 +654,7 @@ namespace Callemex.Asm
                         msResult.resultMsg = "操作失败:缺少必要参数!";
                         return msResult;
                     }
-                    LoginUser loginUser = Common.MsLoginUser;
+                    LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
                     List<string> cmdSqlList = new List<string>();
                     StringBuilder builder = new StringBuilder();
