@@ -13,7 +13,7 @@ namespace Callemex.Tests
     /// </summary>
     public class ScratchDatabase : IDisposable
     {
-        static readonly string Shipped = DataAccessor.ConnectionString;
+        static readonly string Shipped = new ConnectionInfo().GetConnectionString();
         readonly string path = Path.Combine(Path.GetTempPath(), "callemex-" + Guid.NewGuid().ToString("N") + ".mdb");
 
         public ScratchDatabase()
