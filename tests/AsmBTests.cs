@@ -138,8 +138,8 @@ namespace Callemex.Tests
             DataTable rejected = bll.GetExcelToDS(errors, "Sheet1$", ".xls").Tables[0];
             System.IO.File.Delete(errors.Replace('\\', '/'));
             Assert.Equal("ZC0001", rejected.Rows[0]["资产编号"].ToString());
-            Assert.True(result.resultBool, result.resultMsg);
-            Assert.Equal("1", Value("SELECT COUNT(*) FROM TMP_A2"));
+            Assert.Equal("导入成功1条，导入失败1条，请查看出错数据！", result.resultMsg);
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_20='ZC0101'"));
         }
     }
 }

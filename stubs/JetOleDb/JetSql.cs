@@ -3,7 +3,8 @@
 // Left/Right/Mid -> jet_left/jet_right/substr, the part or type argument of convert/datediff/dateadd
 // -> a text literal, #date# -> 'yyyy-MM-dd HH:mm:ss', dbo. dropped, a + b -> jet_add(a, b) (joins text, adds
 // numbers), & -> ||, select-list aliases used inside the same select list (Jet allows it) -> their expression,
-// DELETE t -> DELETE FROM t, and a T-SQL batch gets ; between its statements.
+// DELETE t -> DELETE FROM t, UPDATE a, b SET a.x = b.y -> UPDATE a SET x = b.y FROM b, and a T-SQL batch gets ;
+// between its statements.
 // The functions named here are registered by JetFunctions.cs; [names], @name and ? are SQLite's own.
 using System;
 using System.Collections.Generic;
@@ -28,7 +29,29 @@ namespace System.Data.OleDb
             List<string> tokens = Tokenize(sql ?? "");
             positional = tokens.Contains("?");
             int i = 0;
-            return Level(Group(tokens, ref i), true);
+            List<object> root = Group(tokens, ref i);
+            UpdateForms(root);
+            return Level(root, true);
+        }
+
+        // The UPDATE forms SQLite lacks: Jet's "UPDATE a, b SET a.x = b.y WHERE ..." and T-SQL's "UPDATE a SET a.x = ..."
+        // become "UPDATE a SET x = b.y FROM b WHERE ...".
+        static void UpdateForms(List<object> g)
+        {
+            string[] ends = { "where", "from", "update", "insert", "delete", "select", ";" };
+            for (int k = 0; k + 2 < g.Count; k++)
+            {
+                if (!Word(g[k]).Equals("update", StringComparison.OrdinalIgnoreCase)) continue;
+                string target = Word(g[k + 1]);
+                var joined = new List<object>();
+                while (k + 3 < g.Count && Word(g[k + 2]) == ",") { joined.AddRange(g.GetRange(k + 2, 2)); g.RemoveRange(k + 2, 2); }
+                int i = k + 2;
+                if (i >= g.Count || !Word(g[i]).Equals("set", StringComparison.OrdinalIgnoreCase)) continue;
+                for (i++; i < g.Count && !ends.Contains(Word(g[i]).ToLowerInvariant()); i++)
+                    if (Word(g[i]).Equals(target, StringComparison.OrdinalIgnoreCase) && i + 3 < g.Count && Word(g[i + 1]) == "." && Word(g[i + 3]) == "=")
+                        g.RemoveRange(i, 2);
+                if (joined.Count > 0) { joined[0] = "FROM"; g.InsertRange(i, joined); }
+            }
         }
 
         static List<string> Tokenize(string s)
