@@ -126,7 +126,7 @@ namespace Callemex.Tests
         [Fact]
         public void OrganisationDepartmentIsAddedAndLookedUp()
         {
-            MsResult added = new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "财务部", upDeptId = "0" });
+            MsResult added = new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "财务部", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() });
             Assert.True(added.resultNum != "-990", added.resultMsg);
             SysCommonInterface sci = new SysCommonInterface();
             MsDept dept = sci.GetDeptInfoByDeptName("财务部")[0];
