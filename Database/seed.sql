@@ -163,3 +163,12 @@ INSERT INTO BAS_A1 (BAS_A1_10, BAS_A1_20, BAS_A1_30, BAS_A1_40, BAS_A1_50, BAS_A
   (19, '012', '012003', '已完成', '', '0', '3', '', ''),
   (20, '051', '051001', '是', '', '0', '1', '', ''),
   (21, '051', '051000', '否', '', '0', '2', '', '');
+
+-- Code numbering (CommonCodeASE.CreateCode): DIC_D1 defines a code by type (_20, read when _100 = '051001'), DIC_D2
+-- holds its parts in order (_130): _30 '054001' plain part, _40 '055003' the constant _230 or '055002' a running
+-- number (_50 '056030' never reset) of _60 digits filled (_80 '059001' on the left) with _90; _220 keeps the last code.
+-- One code: the requisition number (052009, ApplyASE), LY0001, LY0002, ...
+INSERT INTO DIC_D1 (DIC_D1_10, DIC_D1_20, DIC_D1_30, DIC_D1_100) VALUES (1, '052009', '领用单号', '051001');
+INSERT INTO DIC_D2 (DIC_D2_10, DIC_D2_20, DIC_D2_30, DIC_D2_40, DIC_D2_50, DIC_D2_60, DIC_D2_80, DIC_D2_90, DIC_D2_130, DIC_D2_230) VALUES
+  (1, 1, '054001', '055003', '', '', '', '', '1', 'LY'),
+  (2, 1, '054001', '055002', '056030', '4', '059001', '0', '2', '');
