@@ -13,31 +13,11 @@ using Xunit;
 
 namespace Callemex.Tests
 {
+    using Common = Callemex.Utils.Common;
+
     /// <summary>The system parts (002, 007, 009, 010, 016, 019, 020, 021) on a scratch copy of bin/Architecture.mdb, behind the licence check.</summary>
-    [Collection("Database")]
-    public class SystemTests : IDisposable
+    public class SystemTests : ScratchDatabase
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "system-" + Guid.NewGuid().ToString("N"));
-
-        public SystemTests()
-        {
-            Directory.CreateDirectory(dir);
-            string db = Path.Combine(dir, "Architecture.mdb");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Architecture.mdb"), db);
-            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";Persist Security Info=False;User Id=admin;Jet OLEDB:Database Password=;";
-            // As a successful login does (SysAuthenty.writeSession): the login user from the password check.
-            SysCommonInterface sci = new SysCommonInterface();
-            List<string> login = sci.VerifyUserLoginInfo("admin", "admin", "");
-            Assert.Equal("1", login[0]);
-            Callemex.Utils.Common.MsLoginUser = new LoginUser(sci.GetLoginUserSessionInfo(login[2], login[3]));
-        }
-
-        public void Dispose()
-        {
-            Callemex.Utils.Common.MsLoginUser = null;
-            Directory.Delete(dir, true);
-        }
-
         [Fact]
         public void LicenceCheckRefusesWithoutDongleOrLicenceFile()
         {
@@ -71,32 +51,38 @@ namespace Callemex.Tests
         [Fact]
         public void MenuListOfTheAdministrator()
         {
-            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            LoginUser user = Common.MsLoginUser;
             string menus = new MenuBLL().GetUserMenusByUserId(user.UserId, user.UserType, user.OrganId);
             Assert.Contains("<", menus);
             Assert.NotEqual("", new SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId));
         }
 
         [Fact]
-        public void DatabaseBackupCopiesTheDatabaseAndRestoreKeepsToTheBackupFolder()
+        public void DatabaseIsBackedUpAndRestoredFromTheBackupFolder()
         {
-            // The backup folder (dictionary 040102) points into the scratch folder.
+            // The backup folder (dictionary 040102) is a scratch folder; the database is the scratch copy DataAccessor uses.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName + "/";
             IDataParameter folder = DataAccessor.GetDataParameter("folder", Callemex.Utils.DataType.String);
-            folder.Value = dir + "/";
+            folder.Value = dir;
             DataAccessor.ExecuteNonQuery("UPDATE BAS_A1 SET BAS_A1_50=? WHERE BAS_A1_30='040102'", new IDataParameter[] { folder });
             DbbackupBLL backup = new DbbackupBLL();
             MsResult result = backup.BackupDb();
             Assert.True(result.inum == 1, result.resultMsg);
             MsBackup made = backup.GetDbBackupInfo()[0];
             Assert.True(File.Exists(made.bkPaths + made.bkfname));
-            made.bkPaths = Path.GetTempPath();
-            Assert.Equal(-1, backup.RestoreDb(made).inum);
+            Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = Path.GetTempPath(), bkfname = made.bkfname }).inum);
+            Assert.Equal(1, backup.RestoreDb(made).inum);
+            Assert.Empty(backup.GetDbBackupInfo()); // the copy predates its own record
+            Directory.Delete(dir, true);
         }
+
         [Fact]
-        public void CodeNumberingOfAnUndefinedCodeGivesNoCode()
+        public void CodeNumberingCountsOnFromTheLastCode()
         {
             CommonCodeInterface codes = new CommonCodeInterface();
-            Assert.Equal("", codes.ParseCode(codes.CreateCode("052009")));
+            Assert.Equal("LY0001", codes.ParseCode(codes.CreateCode("052009")));
+            Assert.Equal("LY0002", codes.ParseCode(codes.CreateCode("052009")));
+            Assert.Equal("", codes.ParseCode(codes.CreateCode("052010")));
         }
 
         [Fact]
@@ -131,6 +117,8 @@ namespace Callemex.Tests
             SysCommonInterface sci = new SysCommonInterface();
             MsDept dept = sci.GetDeptInfoByDeptName("财务部")[0];
             Assert.Equal("财务部", sci.GetDeptInfoById(dept.deptId).deptName);
+            Assert.True(sci.AddNew(new MsUser { userLgName = "zhang", userName = "张三", relDeptId = dept.deptId, relOrganId = "1" }).resultNum != "-990");
+            Assert.Equal("张三", Assert.Single(sci.GetAllUserInfoByParentDeptId(dept.deptId)).userName);
             Assert.Empty(sci.GetAllPositionInfo());
             Assert.Empty(sci.GetAllClassInfo());
         }
@@ -138,7 +126,7 @@ namespace Callemex.Tests
         [Fact]
         public void RoleIsAddedWithItsRightsAndListed()
         {
-            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            LoginUser user = Common.MsLoginUser;
             RoleBLL roles = new RoleBLL();
             MsResult added = roles.AddNew(new MsRole("<ROLE><ROLEID></ROLEID><ROLENAME>仓管</ROLENAME><ROLEDESC></ROLEDESC><USERSIGN>9</USERSIGN><USERRANGEID></USERRANGEID>"
                 + "<ROLETYPE>" + user.UserType + "</ROLETYPE><EFFECT></EFFECT>" + SessionExt.GetSysFieldXML() + "<PURVIEW><MOD>1</MOD><OPER></OPER></PURVIEW></ROLE>"));
@@ -150,7 +138,7 @@ namespace Callemex.Tests
         [Fact]
         public void HomePageLayoutOfAUserWithoutOneIsNone()
         {
-            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            LoginUser user = Common.MsLoginUser;
             SysPlateInterface plates = new SysPlateInterface();
             Assert.Null(plates.GetUserLayOut(user.UserId));
             Assert.Null(plates.GetLayOutFromSys(user.OrganId, user.UserId));
