@@ -7,6 +7,7 @@ using Callemex.Common;
 using Callemex.CommonCrypt;
 using Callemex.Interface;
 using Callemex.Message;
+using Callemex.SysPlate;
 using Callemex.SysRight;
 using Callemex.Utils;
 using Xunit;
@@ -136,18 +137,27 @@ namespace Callemex.Tests
         }
 
         [Fact]
-        public void HomePageLayoutOfAUserWithoutOneIsNone()
+        public void HomePagePlateOfTheOrganisationLayoutIsCopiedToTheUser()
         {
             LoginUser user = Common.MsLoginUser;
-            SysPlateInterface plates = new SysPlateInterface();
-            Assert.Null(plates.GetUserLayOut(user.UserId));
-            Assert.Null(plates.GetLayOutFromSys(user.OrganId, user.UserId));
+            PlateBLL plates = new PlateBLL();
+            string plateId = plates.SavePlate(new MsPlate { plateTitle = "待办", organId = user.OrganId });
+            SysPlateInterface sys = new SysPlateInterface();
+            Assert.Null(sys.GetUserLayOut(user.UserId));
+            List<string> saved = plates.SaveLayOut(new MsLayOut { sysSign = "1", defSign = "1", oneCellWidth = "100", oneSelPlate = new List<MsPlate> { plates.GetPlateObject(plateId) } });
+            Assert.True(saved[0] != "-1", saved[1]);
+            Assert.Equal("待办", Assert.Single(sys.CopySysLayOutToUser(user.OrganId, user).oneSelPlate).plateTitle);
+            Assert.Equal("待办", Assert.Single(sys.GetUserLayOut(user.UserId).oneSelPlate).plateTitle);
         }
 
         [Fact]
-        public void DeviceRegistrationOfAnUnknownMachineIsRefused()
+        public void DeviceIsRegisteredAndRecognised()
         {
-            Assert.False(new RegisterBLL().ValidateIsRegister("00-11-22-33-44-55").resultBool);
+            RegisterBLL register = new RegisterBLL();
+            Assert.False(new AppRegister().ValidateIsRegister("00-11-22-33-44-55").resultBool);
+            MsResult saved = register.SaveRegister(new MsRegister { str20 = "00-11-22-33-44-55", str40 = "PDA" });
+            Assert.True(saved.resultBool, saved.resultMsg);
+            Assert.True(new AppRegister().ValidateIsRegister("00-11-22-33-44-55").resultBool);
         }
     }
 }
