@@ -1,8 +1,12 @@
 // Stands in for the workflow module Callemex.WorkFlow (WorkFlowEngineBLL, WorkFlowManageBLL, WorkFlowOpinionBLL),
-// which is not in the repository: only the members 002's WorkFlowInterface calls. No workflow engine and no flow
-// definitions exist here, so no business type has an approval flow: WorkFlowTypeValue answers "0" (callers take the
-// approval-flow branch only for "2"), lists of flows/opinions are empty, and requests that need the engine are refused
-// with a message. Compiled into Callemex.Interface.
+// which is not in the repository: only the members 002's WorkFlowInterface calls. Compiled into Callemex.Interface.
+// Why a stand-in: everything these members answer lives in the engine's own flow definitions, instances, nodes and
+// opinions, held in tables that neither the code nor Database/schema.sql names; the only trace of them here is the
+// business-type code callers pass (041xxx), whose dictionary rows carry a name and a link, not a flow type. Writing
+// the engine would outgrow all its callers. So no business type has an approval flow: WorkFlowTypeValue answers "0"
+// (callers take the approval-flow branch only for "2"), HasWorkFlow says no, lists of flows/opinions are empty,
+// UpdateWorkFlowOperate has no flow to update, and requests that need the engine are refused with a message.
+// GetAuditFlowId and ShowMsWorkFlowById work for real on the list they are given.
 using System.Collections.Generic;
 using Callemex.Message;
 
