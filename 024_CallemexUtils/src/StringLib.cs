@@ -36,7 +36,7 @@ namespace Callemex.Utils
         Long = second, LONG = second, Given = second, UseTime = second, FormatLong = second, LongFormat = second, Default = second,
         Full = second, FormatDateTime = second, DateTime11 = second, datetime1 = second, dateTimeShortA = second, StandarTimeFormat = second,
         SecondType = second, Format2 = second, format3 = second, mthWithTime = second, DataFormat5 = second, Dash = second, fmtDateTime = second,
-        FormatTypeTDate = second, HHMMSS = second,
+        FormatTypeTDate = second, HHMMSS = second, SysLongDateTime = second,
         fmtDateTimeNoSec = minute, DateTimeMinute = minute, ymdhm = minute, DateMinute = minute,
         Time = time, LongTime = time, TIME = time,
         DtStamp = stamp, YYYYMMDDHHMMSS = stamp, DateTimeInt = stamp,
@@ -93,7 +93,7 @@ namespace Callemex.Utils
         //调用处使用的其他写法：拼入SQL文本前的清理
         NotToSql = special, FrontAndAfter = special, SQL = point, E_To_C = special, CommonSearchReplace = special,
         century = special, ClearBlank = special, SqlLike = special, IsNumberOnly = special, IsChar = special,
-        ClearSqlChar = special, AllEnum = replaceAll, AllType = replaceAll
+        ClearSqlChar = special, number = special, AllEnum = replaceAll, AllType = replaceAll
      }
 
     /// <summary>
