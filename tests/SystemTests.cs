@@ -7,37 +7,18 @@ using Callemex.Common;
 using Callemex.CommonCrypt;
 using Callemex.Interface;
 using Callemex.Message;
+using Callemex.SysPlate;
 using Callemex.SysRight;
 using Callemex.Utils;
 using Xunit;
 
 namespace Callemex.Tests
 {
+    using Common = Callemex.Utils.Common;
+
     /// <summary>The system parts (002, 007, 009, 010, 016, 019, 020, 021) on a scratch copy of bin/Architecture.mdb, behind the licence check.</summary>
-    [Collection("Database")]
-    public class SystemTests : IDisposable
+    public class SystemTests : ScratchDatabase
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "system-" + Guid.NewGuid().ToString("N"));
-
-        public SystemTests()
-        {
-            Directory.CreateDirectory(dir);
-            string db = Path.Combine(dir, "Architecture.mdb");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Architecture.mdb"), db);
-            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";Persist Security Info=False;User Id=admin;Jet OLEDB:Database Password=;";
-            // As a successful login does (SysAuthenty.writeSession): the login user from the password check.
-            SysCommonInterface sci = new SysCommonInterface();
-            List<string> login = sci.VerifyUserLoginInfo("admin", "admin", "");
-            Assert.Equal("1", login[0]);
-            Callemex.Utils.Common.MsLoginUser = new LoginUser(sci.GetLoginUserSessionInfo(login[2], login[3]));
-        }
-
-        public void Dispose()
-        {
-            Callemex.Utils.Common.MsLoginUser = null;
-            Directory.Delete(dir, true);
-        }
-
         [Fact]
         public void LicenceCheckRefusesWithoutDongleOrLicenceFile()
         {
@@ -71,32 +52,38 @@ namespace Callemex.Tests
         [Fact]
         public void MenuListOfTheAdministrator()
         {
-            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            LoginUser user = Common.MsLoginUser;
             string menus = new MenuBLL().GetUserMenusByUserId(user.UserId, user.UserType, user.OrganId);
             Assert.Contains("<", menus);
             Assert.NotEqual("", new SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId));
         }
 
         [Fact]
-        public void DatabaseBackupCopiesTheDatabaseAndRestoreKeepsToTheBackupFolder()
+        public void DatabaseIsBackedUpAndRestoredFromTheBackupFolder()
         {
-            // The backup folder (dictionary 040102) points into the scratch folder.
+            // The backup folder (dictionary 040102) is a scratch folder; the database is the scratch copy DataAccessor uses.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName + "/";
             IDataParameter folder = DataAccessor.GetDataParameter("folder", Callemex.Utils.DataType.String);
-            folder.Value = dir + "/";
+            folder.Value = dir;
             DataAccessor.ExecuteNonQuery("UPDATE BAS_A1 SET BAS_A1_50=? WHERE BAS_A1_30='040102'", new IDataParameter[] { folder });
             DbbackupBLL backup = new DbbackupBLL();
             MsResult result = backup.BackupDb();
             Assert.True(result.inum == 1, result.resultMsg);
             MsBackup made = backup.GetDbBackupInfo()[0];
             Assert.True(File.Exists(made.bkPaths + made.bkfname));
-            made.bkPaths = Path.GetTempPath();
-            Assert.Equal(-1, backup.RestoreDb(made).inum);
+            Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = Path.GetTempPath(), bkfname = made.bkfname }).inum);
+            Assert.Equal(1, backup.RestoreDb(made).inum);
+            Assert.Empty(backup.GetDbBackupInfo()); // the copy predates its own record
+            Directory.Delete(dir, true);
         }
+
         [Fact]
-        public void CodeNumberingOfAnUndefinedCodeGivesNoCode()
+        public void CodeNumberingCountsOnFromTheLastCode()
         {
             CommonCodeInterface codes = new CommonCodeInterface();
-            Assert.Equal("", codes.ParseCode(codes.CreateCode("052009")));
+            Assert.Equal("LY0001", codes.ParseCode(codes.CreateCode("052009")));
+            Assert.Equal("LY0002", codes.ParseCode(codes.CreateCode("052009")));
+            Assert.Equal("", codes.ParseCode(codes.CreateCode("052010")));
         }
 
         [Fact]
@@ -126,11 +113,13 @@ namespace Callemex.Tests
         [Fact]
         public void OrganisationDepartmentIsAddedAndLookedUp()
         {
-            MsResult added = new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "财务部", upDeptId = "0" });
+            MsResult added = new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "财务部", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() });
             Assert.True(added.resultNum != "-990", added.resultMsg);
             SysCommonInterface sci = new SysCommonInterface();
             MsDept dept = sci.GetDeptInfoByDeptName("财务部")[0];
             Assert.Equal("财务部", sci.GetDeptInfoById(dept.deptId).deptName);
+            Assert.True(sci.AddNew(new MsUser { userLgName = "zhang", userName = "张三", relDeptId = dept.deptId, relOrganId = "1" }).resultNum != "-990");
+            Assert.Equal("张三", Assert.Single(sci.GetAllUserInfoByParentDeptId(dept.deptId)).userName);
             Assert.Empty(sci.GetAllPositionInfo());
             Assert.Empty(sci.GetAllClassInfo());
         }
@@ -138,7 +127,7 @@ namespace Callemex.Tests
         [Fact]
         public void RoleIsAddedWithItsRightsAndListed()
         {
-            LoginUser user = Callemex.Utils.Common.MsLoginUser;
+            LoginUser user = Common.MsLoginUser;
             RoleBLL roles = new RoleBLL();
             MsResult added = roles.AddNew(new MsRole("<ROLE><ROLEID></ROLEID><ROLENAME>仓管</ROLENAME><ROLEDESC></ROLEDESC><USERSIGN>9</USERSIGN><USERRANGEID></USERRANGEID>"
                 + "<ROLETYPE>" + user.UserType + "</ROLETYPE><EFFECT></EFFECT>" + SessionExt.GetSysFieldXML() + "<PURVIEW><MOD>1</MOD><OPER></OPER></PURVIEW></ROLE>"));
@@ -148,18 +137,27 @@ namespace Callemex.Tests
         }
 
         [Fact]
-        public void HomePageLayoutOfAUserWithoutOneIsNone()
+        public void HomePagePlateOfTheOrganisationLayoutIsCopiedToTheUser()
         {
-            LoginUser user = Callemex.Utils.Common.MsLoginUser;
-            SysPlateInterface plates = new SysPlateInterface();
-            Assert.Null(plates.GetUserLayOut(user.UserId));
-            Assert.Null(plates.GetLayOutFromSys(user.OrganId, user.UserId));
+            LoginUser user = Common.MsLoginUser;
+            PlateBLL plates = new PlateBLL();
+            string plateId = plates.SavePlate(new MsPlate { plateTitle = "待办", organId = user.OrganId });
+            SysPlateInterface sys = new SysPlateInterface();
+            Assert.Null(sys.GetUserLayOut(user.UserId));
+            List<string> saved = plates.SaveLayOut(new MsLayOut { sysSign = "1", defSign = "1", oneCellWidth = "100", oneSelPlate = new List<MsPlate> { plates.GetPlateObject(plateId) } });
+            Assert.True(saved[0] != "-1", saved[1]);
+            Assert.Equal("待办", Assert.Single(sys.CopySysLayOutToUser(user.OrganId, user).oneSelPlate).plateTitle);
+            Assert.Equal("待办", Assert.Single(sys.GetUserLayOut(user.UserId).oneSelPlate).plateTitle);
         }
 
         [Fact]
-        public void DeviceRegistrationOfAnUnknownMachineIsRefused()
+        public void DeviceIsRegisteredAndRecognised()
         {
-            Assert.False(new RegisterBLL().ValidateIsRegister("00-11-22-33-44-55").resultBool);
+            RegisterBLL register = new RegisterBLL();
+            Assert.False(new AppRegister().ValidateIsRegister("00-11-22-33-44-55").resultBool);
+            MsResult saved = register.SaveRegister(new MsRegister { str20 = "00-11-22-33-44-55", str40 = "PDA" });
+            Assert.True(saved.resultBool, saved.resultMsg);
+            Assert.True(new AppRegister().ValidateIsRegister("00-11-22-33-44-55").resultBool);
         }
     }
 }
