@@ -1,0 +1,170 @@
+using System;
+using System.Data;
+using Callemex.Asm;
+using Callemex.Asm.Message;
+using Callemex.Message;
+using Callemex.Utils;
+using Xunit;
+
+namespace Callemex.Tests
+{
+    /// <summary>Asset business layer (004 A*/B*, DBTYPE=3: the *ASE classes) through the BLL facades the screens call,
+    /// behind the licence check (MsLoginUser set as a successful login sets it), on a scratch copy of the database.</summary>
+    public class AsmTests : IDisposable
+    {
+        readonly ScratchDatabase db = new ScratchDatabase();
+
+        public AsmTests()
+        {
+            // A department and a user for the cards (the seed holds neither).
+            DataAccessor.ExecuteNonQuery("INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_70) VALUES (1, '办公室', '0001', '0')");
+            DataAccessor.ExecuteNonQuery("INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_20, SYS_A1_40) VALUES (1, 'zhang', '张三')");
+        }
+
+        public void Dispose() { db.Dispose(); }
+
+        private static MsAsset NewAsset(string code, string quantity)
+        {
+            MsAsset a = new MsAsset();
+            a.assetCode = code; a.assetName = "笔记本电脑"; a.quantity = quantity; a.assetOriWorth = "5000";
+            a.status = "001001"; a.useDeptId = "1"; a.useUserId = "1"; a.adminDeptId = "1";
+            return a;
+        }
+
+        private static string Save(AssetBLL bll, MsAsset a)
+        {
+            MsResult r = bll.SaveAsset(a, "");
+            Assert.True(Convert.ToInt32(r.resultNum) > 0, r.resultMsg);
+            return r.resultNum;
+        }
+
+        private static string Status(string id)
+        {
+            return DataAccessor.ExecuteScalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id).ToString();
+        }
+
+        [Fact]
+        public void AssetAddEditAndDelete()
+        {
+            AssetBLL bll = new AssetBLL();
+            string id = Save(bll, NewAsset("ZC0001", "1"));
+            MsAsset a = bll.GetAssetObject(id, eGetAstOper.ALL);
+            Assert.Equal("笔记本电脑", a.assetName);
+            Assert.Equal("办公室", a.useDeptName);
+
+            a.assetName = "台式电脑";
+            Assert.Equal("1", bll.SaveAsset(a, "").resultNum);
+            Assert.Equal("台式电脑", bll.GetAssetObject(id, eGetAstOper.TABLE).assetName);
+
+            Assert.Equal("-999", bll.SaveAsset(NewAsset("ZC0001", "1"), "").resultNum);   // the code is taken
+            Assert.Equal("1", bll.DeleteAsset(id).resultNum);
+            Assert.Equal("1", DataAccessor.ExecuteScalar("SELECT ASM_A1_70 FROM ASM_A1 WHERE ASM_A1_10=" + id).ToString());
+        }
+
+        [Fact]
+        public void AssetSplitMakesOneCardPerUnit()
+        {
+            AssetBLL bll = new AssetBLL();
+            // An asset-code rule (052005) for the new cards: a four-digit unique sequence (the seed holds none).
+            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_D1 (DIC_D1_10, DIC_D1_20, DIC_D1_100) VALUES (1, '052005', '051001')");
+            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_D2 (DIC_D2_10, DIC_D2_20, DIC_D2_30, DIC_D2_40, DIC_D2_50, DIC_D2_60, DIC_D2_90, DIC_D2_130) VALUES (1, 1, '054001', '055002', '056030', '4', '0', 1)");
+            string id = Save(bll, NewAsset("ZC0002", "3"));
+            MsResult r = bll.SplitAsset(id);
+            Assert.True(r.resultNum == "1", r.resultMsg);
+            Assert.Equal(3, Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_50='笔记本电脑' AND ASM_A1_90=1")));
+        }
+
+        [Fact]
+        public void AssetBatchModifyChangesEverySelectedCard()
+        {
+            AssetBLL bll = new AssetBLL();
+            string ids = Save(bll, NewAsset("ZC0003", "1")) + "," + Save(bll, NewAsset("ZC0004", "1"));
+            MsAsset change = new MsAsset();
+            change.standard = "T480"; change.category = "0"; change.useDeptId = "0"; change.useUserId = "0"; change.assetOriWorth = "0";
+            MsResult r = bll.SaveModifyBatchAsset(change, ids);
+            Assert.True(Convert.ToInt32(r.resultNum) > 0, r.resultMsg);
+            Assert.Equal(2, Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_210='T480'")));
+        }
+
+        [Fact]
+        public void RequisitionConfirmedPutsTheAssetInUseAndInItsHistory()
+        {
+            string id = Save(new AssetBLL(), NewAsset("ZC0005", "1"));
+            MsDraw draw = new MsDraw();
+            draw.drawDeptId = "1"; draw.drawUserId = "1"; draw.drawDt = DateTime.Now.ToString(); draw.isCheck = "1";
+            draw.drawRel = new MsDrawRel();
+            draw.drawRel.assetIds = id;
+            ApplyBLL apply = new ApplyBLL();
+            MsResult saved = apply.SaveDrawInfo(draw);
+            Assert.True(saved.resultBool, saved.resultMsg);
+
+            MsResult confirmed = apply.ConfirmApply(apply.GetRelationInfoByApplyIds(saved.resultNum));
+            Assert.True(confirmed.resultNum == "1", confirmed.resultMsg);
+            Assert.Equal("001002", Status(id));
+            Assert.Equal("领用", new AssetBLL().GetAssetHistoryInfo(id).Tables[0].Rows[0]["operateType"]);
+        }
+
+        [Fact]
+        public void ReturnToStorePutsTheAssetBackInStore()
+        {
+            string id = Save(new AssetBLL(), NewAsset("ZC0006", "1"));
+            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_120='001002' WHERE ASM_A1_10=" + id);
+            MsRevert revert = new MsRevert();
+            revert.retDeptId = "1"; revert.retUserId = "1"; revert.retDt = DateTime.Now.ToString(); revert.isCheck = "2";
+            revert.assetIds = id;
+            MsResult r = new ApplyBLL().SaveRevertInfo(revert);
+            Assert.True(r.resultBool, r.resultMsg);
+            Assert.Equal("001001", Status(id));
+        }
+
+        [Fact]
+        public void BorrowAndGiveBack()
+        {
+            string id = Save(new AssetBLL(), NewAsset("ZC0007", "1"));
+            MsBorrow borrow = new MsBorrow();
+            borrow.borDeptId = "1"; borrow.borUserId = "1"; borrow.int200 = "1"; borrow.borDt = DateTime.Now.ToString(); borrow.isCheck = "2";
+            borrow.borRel = new MsBorrowRel();
+            borrow.borRel.assetIds = id;
+            BorrowBLL bll = new BorrowBLL();
+            MsResult r = bll.SaveBorrowInfo(borrow);
+            Assert.True(r.resultBool, r.resultMsg);
+            Assert.Equal("001003", Status(id));
+
+            MsRet ret = new MsRet();
+            ret.borRecId = r.resultNum; ret.retUserId = "1"; ret.retDt = DateTime.Now.ToString();
+            ret.retRel = new MsBorrowRel();
+            ret.retRel.assetIds = id;
+            MsResult back = bll.SaveRetInfo(ret);
+            Assert.True(Convert.ToInt32(back.resultNum) > 0, back.resultMsg);
+            Assert.Equal("001001", Status(id));
+        }
+
+        [Fact]
+        public void CategoriesNestUnderTheirParent()
+        {
+            AstTypeBLL bll = new AstTypeBLL();
+            MsAssetType top = new MsAssetType();
+            top.chineseName = "电子设备"; top.orderNo = "1"; top.upTypeId = "";
+            MsResult r = bll.SaveAstType(top);
+            Assert.True(Convert.ToInt32(r.resultNum) > 0, r.resultMsg);
+            string topId = DataAccessor.ExecuteScalar("SELECT DIC_A4_10 FROM DIC_A4 WHERE DIC_A4_40='电子设备'").ToString();
+
+            MsAssetType sub = new MsAssetType();
+            sub.chineseName = "计算机"; sub.orderNo = "1"; sub.upTypeId = topId;
+            Assert.True(Convert.ToInt32(bll.SaveAstType(sub).resultNum) > 0);
+            Assert.Equal("计算机", Assert.Single(bll.GetSubAstTypesList(topId, "")).chineseName);
+            Assert.True(bll.CheckAstTypeNameExistInSameLevel("计算机", topId));
+        }
+
+        [Fact]
+        public void NumberingContinuesFromTheHighestCodeOfThePrefix()
+        {
+            AssetBLL bll = new AssetBLL();
+            Save(bll, NewAsset("ZC20240003", "1"));
+            Save(bll, NewAsset("ZC20240012", "1"));
+            AsmCustomizeBLL numbering = new AsmCustomizeBLL();
+            Assert.Equal(12, numbering.GetMaxValueByDateTime("ZC2024"));
+            Assert.Equal(0, numbering.GetMaxValueByDateTime("ZC2025"));
+        }
+    }
+}
