@@ -157,6 +157,18 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void PlacesUnderAPlaceAreFoundByItsLayerCode()
+        {
+            // Places (DIC_A5: id, layer code, name, deleted flag) as the place dictionary holds them.
+            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_A5 (DIC_A5_10, DIC_A5_20, DIC_A5_40, DIC_A5_60) VALUES (1, '0001', '一号楼', 0)");
+            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_A5 (DIC_A5_10, DIC_A5_20, DIC_A5_40, DIC_A5_60) VALUES (2, '00010001', '101室', 0)");
+            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_A5 (DIC_A5_10, DIC_A5_20, DIC_A5_40, DIC_A5_60) VALUES (3, '0002', '二号楼', 0)");
+            AstTypeBLL bll = new AstTypeBLL();
+            Assert.Equal("1,一号楼,0001|2,101室,00010001", bll.GetSubAddressById("1", ""));
+            Assert.Equal("", bll.GetSubAddressById("1", "二号"));   // a name found only outside the place
+        }
+
+        [Fact]
         public void NumberingContinuesFromTheHighestCodeOfThePrefix()
         {
             AssetBLL bll = new AssetBLL();
