@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using Callemex.Asm;
 using Callemex.Asm.Message;
 using Callemex.Message;
@@ -8,20 +9,32 @@ using Xunit;
 
 namespace Callemex.Tests
 {
+    using Common = Callemex.Utils.Common;
+
     /// <summary>Asset business layer (004 A*/B*, DBTYPE=3: the *ASE classes) through the BLL facades the screens call,
     /// behind the licence check (MsLoginUser set as a successful login sets it), on a scratch copy of the database.</summary>
     public class AsmTests : IDisposable
     {
-        readonly ScratchDatabase db = new ScratchDatabase();
+        readonly string shipped = DataAccessor.ConnectionString;
+        readonly string db = Path.Combine(Path.GetTempPath(), "callemex-asm-" + Guid.NewGuid().ToString("N") + ".mdb");
 
         public AsmTests()
         {
+            File.Copy(Common.GetBinFolderPath() + "Architecture.mdb", db);
+            DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
+            Common.MsLoginUser = new LoginUser("<LOGINUSER><USERID>1</USERID><LOGINNAME>admin</LOGINNAME><USERNAME>admin</USERNAME>"
+                + "<USERTYPE>1</USERTYPE><DEPTID>1</DEPTID><ORGANID>1</ORGANID><ORGANNAME>本单位</ORGANNAME></LOGINUSER>");
             // A department and a user for the cards (the seed holds neither).
             DataAccessor.ExecuteNonQuery("INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_70) VALUES (1, '办公室', '0001', '0')");
             DataAccessor.ExecuteNonQuery("INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_20, SYS_A1_40) VALUES (1, 'zhang', '张三')");
         }
 
-        public void Dispose() { db.Dispose(); }
+        public void Dispose()
+        {
+            DataAccessor.ConnectionString = shipped;
+            Common.MsLoginUser = null;
+            File.Delete(db);
+        }
 
         private static MsAsset NewAsset(string code, string quantity)
         {
