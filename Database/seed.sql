@@ -172,3 +172,7 @@ INSERT INTO DIC_D1 (DIC_D1_10, DIC_D1_20, DIC_D1_30, DIC_D1_100) VALUES (1, '052
 INSERT INTO DIC_D2 (DIC_D2_10, DIC_D2_20, DIC_D2_30, DIC_D2_40, DIC_D2_50, DIC_D2_60, DIC_D2_80, DIC_D2_90, DIC_D2_130, DIC_D2_230) VALUES
   (1, 1, '054001', '055003', '', '', '', '', '1', 'LY'),
   (2, 1, '054001', '055002', '056030', '4', '059001', '0', '2', '');
+-- The asset code (052005, AssetASE for a card saved without a code and for split cards): a four-digit running number.
+INSERT INTO DIC_D1 (DIC_D1_10, DIC_D1_20, DIC_D1_30, DIC_D1_100) VALUES (2, '052005', '资产编号', '051001');
+INSERT INTO DIC_D2 (DIC_D2_10, DIC_D2_20, DIC_D2_30, DIC_D2_40, DIC_D2_50, DIC_D2_60, DIC_D2_80, DIC_D2_90, DIC_D2_130, DIC_D2_230) VALUES
+  (3, 2, '054001', '055002', '056030', '4', '059001', '0', '1', '');

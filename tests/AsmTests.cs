@@ -78,9 +78,6 @@ namespace Callemex.Tests
         public void AssetSplitMakesOneCardPerUnit()
         {
             AssetBLL bll = new AssetBLL();
-            // An asset-code rule (052005) for the new cards: a four-digit unique sequence (the seed holds none).
-            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_D1 (DIC_D1_10, DIC_D1_20, DIC_D1_100) VALUES (1, '052005', '051001')");
-            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_D2 (DIC_D2_10, DIC_D2_20, DIC_D2_30, DIC_D2_40, DIC_D2_50, DIC_D2_60, DIC_D2_80, DIC_D2_90, DIC_D2_130) VALUES (1, 1, '054001', '055002', '056030', '4', '059001', '0', 1)");
             string id = Save(bll, NewAsset("ZC0002", "3"));
             Assert.Equal("保存成功！", bll.SplitAsset(id).resultMsg);
             Assert.Equal(3, Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_70='0' AND ASM_A1_90=1")));
