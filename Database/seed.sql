@@ -97,6 +97,21 @@ INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B
 INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1104, '000110000040', 'Callemex.Asm.WinForm.clear_ASM', '资产管理数据初始化', '资产管理数据初始化', '', '051001', '1104', '0');
 INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1104, '资产管理数据初始化', '000110000040', 4, '0', '0', '资产管理数据初始化', '0', '1', '1', 'Callemex.Asm.WinForm.clear_ASM', '0', '', '0', 1104);
 
+-- Function modules (ORG_D1): the 6-character roots the function tree (sys_function_list) starts from, one a menu module;
+-- no page (_30 ''), shown ('051001'), ordered (_80) as the menus.
+INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES
+  (1, '000010', '', '资产登记', '资产登记', '', '051001', '1', '0'),
+  (2, '000020', '', '资产领用', '资产领用', '', '051001', '2', '0'),
+  (3, '000030', '', '资产退库', '资产退库', '', '051001', '3', '0'),
+  (4, '000040', '', '资产借用', '资产借用', '', '051001', '4', '0'),
+  (5, '000050', '', '资产调拨', '资产调拨', '', '051001', '5', '0'),
+  (6, '000060', '', '资产维修', '资产维修', '', '051001', '6', '0'),
+  (7, '000070', '', '资产处置', '资产处置', '', '051001', '7', '0'),
+  (8, '000080', '', '资产盘点', '资产盘点', '', '051001', '8', '0'),
+  (9, '000090', '', '数据导入', '数据导入', '', '051001', '9', '0'),
+  (10, '000100', '', '低值易耗品', '低值易耗品', '', '051001', '10', '0'),
+  (11, '000110', '', '系统管理', '系统管理', '', '051001', '11', '0');
+
 -- Rights: the administrator role (PUR_R2_10) on every menu (PUR_R2_20); '0' = no data-range limit.
 INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1, '', '', '', 1, 1, '2024-01-01 00:00:00');
 INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 101, '', '', '', 1, 1, '2024-01-01 00:00:00');
