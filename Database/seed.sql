@@ -237,6 +237,16 @@ INSERT INTO BAS_A1 (BAS_A1_10, BAS_A1_20, BAS_A1_30, BAS_A1_40, BAS_A1_50, BAS_A
   (59, '109', '109002', '已处置', '', '0', '2', '', ''),
   (60, '109', '109003', '审核中', '', '0', '3', '', '');
 
+-- One department and one user besides the administrator, for the pickers and lists: SYS_A2 (_20 name, _30 layer code,
+-- 4 characters a level, _50 '-1' top level, _60 order, _70 '0' in effect, _100 full name the import matches), SYS_R5 ties it
+-- to organisation 1; SYS_A1 (_20 login name, _30 the password code the code gives new users, _40 name, _80 order, _90 '0'
+-- in effect), SYS_R1 (user, department, '0') and SYS_R3 (user, organisation) as V_UDP and the user picker join them.
+INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_50, SYS_A2_60, SYS_A2_70, SYS_A2_100) VALUES (1, '办公室', '0001', '-1', 1, '0', '办公室');
+INSERT INTO SYS_R5 (SYS_R5_10, SYS_R5_20) VALUES (1, 1);
+INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_80, SYS_A1_90) VALUES (2, 'liming', 'B002C1B0A649F1DD', '李明', 1, '0');
+INSERT INTO SYS_R1 (SYS_R1_10, SYS_R1_20, SYS_R1_30) VALUES (2, 1, '0');
+INSERT INTO SYS_R3 (SYS_R3_10, SYS_R3_20) VALUES (2, 1);
+
 -- Code numbering (CommonCodeASE.CreateCode): DIC_D1 defines a code by type (_20, read when _100 = '051001'), DIC_D2
 -- holds its parts in order (_130): _30 '054001' plain part, _40 '055003' the constant _230 or '055002' a running
 -- number (_50 '056030' never reset) of _60 digits filled (_80 '059001' on the left) with _90; _220 keeps the last code.

@@ -23,9 +23,8 @@ namespace Callemex.Tests
             // As a successful login sets it (SysAuthenty.writeSession), for the seeded administrator.
             Callemex.Utils.Common.MsLoginUser = new LoginUser("<LOGINUSER><USERID>1</USERID><LOGINNAME>admin</LOGINNAME>"
                 + "<USERNAME>admin</USERNAME><USERTYPE>1</USERTYPE><ORGANID>1</ORGANID><ORGANNAME>本单位</ORGANNAME></LOGINUSER>");
-            // Two departments with a user each, and three assets in use in department 1.
+            // A second department beside the seeded one (1), a user in each, and three assets in use in department 1.
             DataAccessor.ExecuteNonQuery(new List<string> {
-                "INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20) VALUES (1, '财务部')",
                 "INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20) VALUES (2, '工程部')",
                 "INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_40, SYS_A1_60) VALUES (11, '张三', 1)",
                 "INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_40, SYS_A1_60) VALUES (12, '李四', 2)" });

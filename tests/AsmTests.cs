@@ -24,8 +24,7 @@ namespace Callemex.Tests
             DataAccessor.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db + ";";
             Common.MsLoginUser = new LoginUser("<LOGINUSER><USERID>1</USERID><LOGINNAME>admin</LOGINNAME><USERNAME>admin</USERNAME>"
                 + "<USERTYPE>1</USERTYPE><DEPTID>1</DEPTID><ORGANID>1</ORGANID><ORGANNAME>本单位</ORGANNAME></LOGINUSER>");
-            // A department and a user for the cards (the seed holds neither).
-            DataAccessor.ExecuteNonQuery("INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_70) VALUES (1, '办公室', '0001', '0')");
+            // A user for the cards, in the seeded department 1 (办公室).
             DataAccessor.ExecuteNonQuery("INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_20, SYS_A1_40) VALUES (1, 'zhang', '张三')");
         }
 
