@@ -4,35 +4,6 @@ using System.Reflection;
 namespace Callemex.Utils
 {
     #region 枚举
-    /// <summary>
-    /// 脚本语言类型
-    /// </summary>
-    public enum ScriptLanguageType
-    {
-        /// <summary>
-        /// JAVA脚本
-        /// </summary>
-        JavaScript,
-        /// <summary>
-        /// VB脚本
-        /// </summary>
-        VBScript,
-        /// <summary>
-        /// C#代码
-        /// </summary>
-        CSharpCode,
-    }
-    public enum ScriptExpressionType
-    {
-        /// <summary>
-        /// 表达式
-        /// </summary>
-        Expression,
-        /// <summary>
-        /// 脚本
-        /// </summary>
-        ScriptCode,
-    }
 
 
     #endregion

@@ -13,7 +13,17 @@ namespace Callemex.Utils
         /// <summary>
         /// VB脚本
         /// </summary>
-        VBCode = 2
+        VBCode = 2,
+
+        /// <summary>
+        /// JAVA脚本
+        /// </summary>
+        JavaScript = 3,
+
+        /// <summary>
+        /// VB脚本
+        /// </summary>
+        VBScript = 4
     }
 
     /// <summary>
@@ -29,6 +39,11 @@ namespace Callemex.Utils
         /// <summary>
         /// VB脚本表达式
         /// </summary>
-        ScriptCode = 2
+        ScriptCode = 2,
+
+        /// <summary>
+        /// 表达式
+        /// </summary>
+        Expression = 3
     }
 }
