@@ -8,7 +8,7 @@ namespace Callemex.Asm.WinForm
 {
     /// <summary>
     /// 盘点批次维护: starts a stock-take batch for the selected assets (ASM_C3, its lines in ASM_C4), freezes the
-    /// assets while they are counted, and opens the batch's detail list.
+    /// assets while they are counted.
     /// </summary>
     public class eam_stock_edit : Form
     {
@@ -86,8 +86,6 @@ namespace Callemex.Asm.WinForm
                 rl();
             }
             this.DialogResult = DialogResult.OK;
-            eam_stockdetail_list detail = new eam_stockdetail_list(_operType, _batchId);
-            detail.ShowDialog();
         }
     }
 }
