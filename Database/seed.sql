@@ -97,6 +97,21 @@ INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B
 INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1104, '000110000040', 'Callemex.Asm.WinForm.clear_ASM', '资产管理数据初始化', '资产管理数据初始化', '', '051001', '1104', '0');
 INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1104, '资产管理数据初始化', '000110000040', 4, '0', '0', '资产管理数据初始化', '0', '1', '1', 'Callemex.Asm.WinForm.clear_ASM', '0', '', '0', 1104);
 
+-- Menu parameters (PUR_B2): _20 the menu, _30 name, _40 value; the main window hands a leaf's parameters to the screen
+-- it opens as HomeForm.pageParams "name=value&...". operType picks the status clause of the list screens (1 all but
+-- disposed, 2 in store, 3 in use, 4 in use or in store, 6 the order's statuses, 7 not in repair or disposed); on
+-- eam_mgtscrap_list 6 is the disposed assets. clearquery=1: a menu opening clears the last query.
+INSERT INTO PUR_B2 (PUR_B2_10, PUR_B2_20, PUR_B2_30, PUR_B2_40, PUR_B2_50) VALUES
+  (1, 101, 'operType', '1', '状态条件'), (2, 101, 'clearquery', '1', '清除查询条件'),
+  (3, 201, 'operType', '2', '状态条件'), (4, 201, 'clearquery', '1', '清除查询条件'),
+  (5, 301, 'operType', '3', '状态条件'), (6, 301, 'clearquery', '1', '清除查询条件'),
+  (7, 401, 'operType', '1', '状态条件'), (8, 401, 'clearquery', '1', '清除查询条件'),
+  (9, 501, 'operType', '4', '状态条件'), (10, 501, 'clearquery', '1', '清除查询条件'),
+  (11, 601, 'operType', '6', '状态条件'), (12, 601, 'clearquery', '1', '清除查询条件'),
+  (13, 701, 'operType', '7', '状态条件'), (14, 701, 'clearquery', '1', '清除查询条件'),
+  (15, 704, 'operType', '6', '状态条件'), (16, 704, 'clearquery', '1', '清除查询条件'),
+  (17, 801, 'operType', '6', '状态条件'), (18, 801, 'clearquery', '1', '清除查询条件');
+
 -- Function modules (ORG_D1): the 6-character roots the function tree (sys_function_list) starts from, one a menu module;
 -- no page (_30 ''), shown ('051001'), ordered (_80) as the menus.
 INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES

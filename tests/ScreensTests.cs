@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Callemex.Asm;
 using Callemex.Asm.WinForm;
 using Callemex.Interface;
 using Callemex.Message;
@@ -17,21 +18,12 @@ namespace Callemex.Tests
     using Common = Callemex.Utils.Common;
 
     /// <summary>Asset screens (006) through the real forms, behind the licence check, on a scratch copy of the database.</summary>
-    public class ScreensTests : IDisposable
+    public class ScreensTests : ScratchDatabase
     {
-        private readonly ScratchDatabase db = new ScratchDatabase();
-
         public ScreensTests()
         {
-            // As the main window sets it from the menu row that opens a list screen.
+            // As the main window sets it from the parameter rows (PUR_B2) of the menu that opens the asset register.
             HomeForm.pageParams = "operType=1&clearquery=1";
-            // Dictionary rows the asset screens read that the seed does not hold yet.
-            DataAccessor.ExecuteNonQuery("INSERT INTO BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_50,BAS_A1_60,BAS_A1_70) VALUES (901,'020','020001','购置','','0','1')");
-        }
-
-        public void Dispose()
-        {
-            db.Dispose();
         }
 
         private static T Get<T>(object form, string field)
@@ -54,7 +46,8 @@ namespace Callemex.Tests
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
                 if (text == null && onModal != null) onModal(f);
-                f.DialogResult = DialogResult.OK;
+                bool yesNo = text != null && f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f).ToString().StartsWith("YesNo");
+                f.DialogResult = yesNo ? DialogResult.Yes : DialogResult.OK;
             };
             timer.Start();
             try { action(); }
@@ -83,7 +76,7 @@ namespace Callemex.Tests
         }
 
         /// <summary>Adds an asset through the asset edit form; returns the message boxes it showed.</summary>
-        private static List<string> AddAsset(string code, string name)
+        private static List<string> AddAsset(string code, string name, string quantity = "1")
         {
             var shown = new List<string>();
             using (var form = Open(() => new eam_mgt_edit("", "", ""), shown))
@@ -92,6 +85,7 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtAssetName").Text = name;
                 Get<TextBox>(form, "txtCategory").Text = "办公设备";
                 Get<ComboBox>(form, "cbAddType").SelectedIndex = 1;
+                Get<TextBox>(form, "txtQuantity").Text = quantity;
                 shown.AddRange(Click(form, "btnSave_Click"));
             }
             return shown;
@@ -100,6 +94,138 @@ namespace Callemex.Tests
         private static string AssetId(string code)
         {
             return Scalar("SELECT ASM_A1_10 FROM ASM_A1 WHERE ASM_A1_20='" + code + "'");
+        }
+
+        /// <summary>The asset register from its menu, with the assets whose code starts with code ticked.</summary>
+        private static eam_mgt_list Register(string code)
+        {
+            eam_mgt_list list = Open(() => new eam_mgt_list());
+            Get<TextBox>(list, "txtAssetCode").Text = code;
+            Click(list, "btnSearch1_Click");
+            Get<CheckBox>(list, "chkAllPage").Checked = true;
+            return list;
+        }
+
+        private static List<string> ClickCell(eam_mgt_list list, string column, Action<Form> onModal = null)
+        {
+            DataGridView grid = Get<DataGridView>(list, "dataGridView1");
+            return Click(list, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(grid.Columns[column].Index, 0), onModal);
+        }
+
+        [Fact]
+        public void MainWindowHandsTheMenuParametersToTheScreen()
+        {
+            HomeForm.pageParams = "";
+            Callemex.MainForm main = null;
+            Run(() => { main = new Callemex.MainForm(); main.OpenForm("704", "Callemex.Asm.WinForm.eam_mgtscrap_list"); });
+            Assert.Equal("operType=6&clearquery=1", HomeForm.pageParams);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void RegisterQueryListsTheAssetsOfTheCode()
+        {
+            AddAsset("ZC-Q-1", "查询甲");
+            AddAsset("ZC-R-1", "查询乙");
+            using (eam_mgt_list list = Register("ZC-Q"))
+            {
+                DataGridView grid = Get<DataGridView>(list, "dataGridView1");
+                Assert.Equal(new[] { "ZC-Q-1" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["assetCode"].Value.ToString()));
+            }
+        }
+
+        [Fact]
+        public void RegisterEditsAnAssetFromItsRow()
+        {
+            AddAsset("ZC-E-1", "旧名");
+            using (eam_mgt_list list = Register("ZC-E-1"))
+            {
+                ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Click(f, "btnSave_Click"); });
+            }
+            Assert.Equal("新名", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'"));
+        }
+
+        [Fact]
+        public void RegisterModifiesTheTickedAssetsTogether()
+        {
+            AddAsset("ZC-M-1", "批改甲");
+            AddAsset("ZC-M-2", "批改乙");
+            using (eam_mgt_list list = Register("ZC-M"))
+            {
+                Click(list, "btnModifyBatch_Click", null, f => { Get<TextBox>(f, "txtStandard").Text = "X-9"; Click(f, "btnSave_Click"); });
+            }
+            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_210='X-9'"));
+        }
+
+        [Fact]
+        public void RegisterDeletesTheTickedAssets()
+        {
+            AddAsset("ZC-D-1", "删甲");
+            AddAsset("ZC-D-2", "删乙");
+            using (eam_mgt_list list = Register("ZC-D"))
+            {
+                Assert.Equal(new[] { "确定要删除选中的2条记录？", "批量删除成功！" }, Click(list, "btnDeleteBatch_Click"));
+            }
+            Assert.Equal("1", Scalar("SELECT MIN(ASM_A1_70) FROM ASM_A1 WHERE ASM_A1_20 LIKE 'ZC-D-%'"));
+        }
+
+        [Fact]
+        public void RegisterRefusesBatchActionsWhenNothingIsTicked()
+        {
+            using (eam_mgt_list list = Open(() => new eam_mgt_list()))
+            {
+                Assert.Equal(new[] { "请勾选要删除的记录！", "请勾选要修改的记录！", "请勾选要解冻的资产！", "请勾选要导出的资产！", "请勾选要打印条码的资产！" },
+                    new[] { "btnDeleteBatch_Click", "btnModifyBatch_Click", "btnUnFrozen_Click", "btnExportExcel_Click", "btnPrint_Click" }.SelectMany(h => Click(list, h)));
+            }
+        }
+
+        [Fact]
+        public void RegisterSplitsAnAssetOfSeveralPieces()
+        {
+            AddAsset("ZC-S-1", "拆分件", "3");
+            using (eam_mgt_list list = Register("ZC-S-1"))
+            {
+                ClickCell(list, "split");
+            }
+            Assert.Equal("3", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_20 LIKE 'ZC-S-1%' AND ASM_A1_90=1"));
+        }
+
+        [Fact]
+        public void RegisterUnfreezesAFrozenAsset()
+        {
+            AddAsset("ZC-F-1", "冻结件");
+            new AssetBLL().FrozenAssetForStock(AssetId("ZC-F-1"), true);
+            using (eam_mgt_list list = Register("ZC-F-1"))
+            {
+                Click(list, "btnUnFrozen_Click");
+            }
+            Assert.Equal("051000", Scalar("SELECT ASM_A1_330 FROM ASM_A1 WHERE ASM_A1_20='ZC-F-1'"));
+        }
+
+        [Fact]
+        public void RegisterExportsTheTickedAssetsToExcel()
+        {
+            AddAsset("ZC-X-1", "导出件");
+            string file = Path.Combine(Path.GetTempPath(), "callemex-export-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (eam_mgt_list list = Register("ZC-X-1"))
+            {
+                Click(list, "btnExportExcel_Click", null, f => { Get<TextBox>(f, "txtPath").Text = file; Click(f, "btnExport_Click"); });
+            }
+            DataTable sheet = NPOIHelper.RenderDataTableFromExcel(file, ".xls", 0, 0);
+            File.Delete(file);
+            Assert.Equal("导出件", sheet.Rows[0]["资产名称"]);
+        }
+
+        [Fact]
+        public void RegisterPrintsALabelForEachTickedAsset()
+        {
+            AddAsset("ZC-P-1", "标签件");
+            List<string[]> labels = null;
+            using (eam_mgt_list list = Register("ZC-P-1"))
+            {
+                Click(list, "btnPrint_Click", null, f => labels = ((eam_print_list)f).labels);
+            }
+            Assert.Contains("ZC-P-1", labels.Single());
         }
 
         [Fact]

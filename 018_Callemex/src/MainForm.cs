@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using Callemex.Asm.WinForm;
 using Callemex.Message;
 using Callemex.SysLogin;
+using Callemex.SysLogin.WinForm;
 using Callemex.SysRight;
 
 namespace Callemex
@@ -77,12 +78,14 @@ namespace Callemex
         }
 
         /// <summary>
-        /// 打开菜单指定的窗体（类全名，程序集为 bin 下的 命名空间.dll），设置其 menuId，以页签显示
+        /// 打开菜单指定的窗体（类全名，程序集为 bin 下的 命名空间.dll），设置其 menuId 与菜单参数，以页签显示
         /// </summary>
         public void OpenForm(string menuId, string className)
         {
             string assemblyFile = Callemex.Utils.Common.GetBinFolderPath() + className.Substring(0, className.LastIndexOf('.')) + ".dll";
             Type formType = Assembly.LoadFrom(assemblyFile).GetType(className, true, true);
+            // 菜单参数（PUR_B2：参数名=参数值，以 & 相连），列表窗体启动时从 HomeForm.pageParams 读取
+            HomeForm.pageParams = string.Join("&", new MenuBLL().GetParamentListByMenuId(menuId).ConvertAll(p => p.paramentName + "=" + p.paramentValue).ToArray());
             Form form = (Form)Activator.CreateInstance(formType);
             PropertyInfo menuIdProperty = formType.GetProperty("menuId");
             if (menuIdProperty != null)
