@@ -182,12 +182,12 @@ namespace Callemex.Tests
         [Fact]
         public void RegisterSplitsAnAssetOfSeveralPieces()
         {
-            AddAsset("ZC-S-1", "拆分件", "3");
-            using (eam_mgt_list list = Register("ZC-S-1"))
+            AddAsset("ZCS1", "拆分件", "3"); // a code with '-' is a sub-signed asset, which is not split
+            using (eam_mgt_list list = Register("ZCS1"))
             {
                 ClickCell(list, "split");
             }
-            Assert.Equal("3", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_20 LIKE 'ZC-S-1%' AND ASM_A1_90=1"));
+            Assert.Equal("3", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_50='拆分件' AND ASM_A1_90=1 AND ASM_A1_70='0'"));
         }
 
         [Fact]

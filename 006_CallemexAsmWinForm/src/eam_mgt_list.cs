@@ -362,7 +362,7 @@ namespace Callemex.Asm.WinForm
 
                 if (dvc is DataGridViewLinkColumn)
                 {
-                    lblValue = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();  //查看
+                    lblValue = (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ?? ((DataGridViewLinkColumn)dvc).Text).ToString();  //查看（Mono 的链接格不给出列文字）
 
                     int strIndex = strAssetCode.IndexOf('-');
                     int strTemp = 0;
