@@ -38,6 +38,7 @@ namespace Callemex.Tests
             var shown = new List<string>();
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 50 };
+            Exception failure = null;
             timer.Tick += (s, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && !seen.Contains(o));
@@ -45,13 +46,15 @@ namespace Callemex.Tests
                 seen.Add(f);
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                if (text == null && onModal != null) onModal(f);
+                try { if (text == null && onModal != null) onModal(f); }
+                catch (Exception ex) { failure = failure ?? ex; }
                 bool yesNo = text != null && f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f).ToString().StartsWith("YesNo");
                 f.DialogResult = yesNo ? DialogResult.Yes : DialogResult.OK;
             };
             timer.Start();
             try { action(); }
             finally { timer.Dispose(); }
+            if (failure != null) throw failure;
             return shown;
         }
 
@@ -76,7 +79,7 @@ namespace Callemex.Tests
         }
 
         /// <summary>Adds an asset through the asset edit form; returns the message boxes it showed.</summary>
-        private static List<string> AddAsset(string code, string name, string quantity = "1")
+        private static List<string> AddAsset(string code, string name, string quantity = "1", string dept = "")
         {
             var shown = new List<string>();
             using (var form = Open(() => new eam_mgt_edit("", "", ""), shown))
@@ -86,6 +89,7 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtCategory").Text = "办公设备";
                 Get<ComboBox>(form, "cbAddType").SelectedIndex = 1;
                 Get<TextBox>(form, "txtQuantity").Text = quantity;
+                Get<TextBox>(form, "txtDeptName").Text = dept;
                 shown.AddRange(Click(form, "btnSave_Click"));
             }
             return shown;
@@ -106,7 +110,7 @@ namespace Callemex.Tests
             return list;
         }
 
-        private static List<string> ClickCell(eam_mgt_list list, string column, Action<Form> onModal = null)
+        private static List<string> ClickCell(Form list, string column, Action<Form> onModal = null)
         {
             DataGridView grid = Get<DataGridView>(list, "dataGridView1");
             return Click(list, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(grid.Columns[column].Index, 0), onModal);
@@ -226,6 +230,88 @@ namespace Callemex.Tests
                 Click(list, "btnPrint_Click", null, f => labels = ((eam_print_list)f).labels);
             }
             Assert.Contains("ZC-P-1", labels.Single());
+        }
+
+        [Fact]
+        public void CategoryEditAddsACategoryAndWantsItsName()
+        {
+            using (var form = Open(() => new asm_assetCategory_edit()))
+            {
+                Click(form, "btnAdd_Click");
+                Get<TextBox>(form, "txtOrder").Text = "9";
+                Assert.Equal(new[] { "请输入类别名称！" }, Click(form, "btnSaveAdd_Click"));
+                Get<TextBox>(form, "txtTypeName").Text = "测试分类";
+                Click(form, "btnSaveAdd_Click");
+            }
+            Assert.Equal("9", Scalar("SELECT DIC_A4_60 FROM DIC_A4 WHERE DIC_A4_40='测试分类'"));
+        }
+
+        [Fact]
+        public void FieldListTurnsAFieldOffTheListAndTheFieldEditRenamesIt()
+        {
+            string id = "4";
+            using (var form = Open(() => new asm_assetFiled_list()))
+            {
+                string first = Get<DataGridView>(form, "dataGridView1").Rows[0].Cells["id"].Value.ToString();
+                ClickCell(form, "IndicateList");
+                Assert.Equal("0", Scalar("SELECT DIC_B1_120 FROM DIC_B1 WHERE DIC_B1_10=" + first));
+            }
+            using (var edit = Open(() => new asm_assetFiled_edit(id))) // a field with an import order (an empty one breaks the update's SQL)
+            {
+                Get<TextBox>(edit, "txt50").Text = "资产序号";
+                Click(edit, "btnSave_Click");
+            }
+            Assert.Equal("资产序号", Scalar("SELECT DIC_B1_50 FROM DIC_B1 WHERE DIC_B1_10=" + id));
+        }
+
+        [Fact]
+        public void SpareFieldsAreNamedFromTheirList()
+        {
+            using (var form = Open(() => new asm_backup_list()))
+            {
+                Assert.Equal(10, Get<DataGridView>(form, "dataGridView1").Rows.Count);
+                ClickCell(form, "udp", f => { Get<TextBox>(f, "txtChineseName").Text = "颜色"; Click(f, "btnSave_Click"); });
+            }
+            Assert.Equal("颜色", Scalar("SELECT DIC_B1_40 FROM DIC_B1 WHERE DIC_B1_60='str10'"));
+        }
+
+        [Fact]
+        public void ExcelImportMapsTheColumnsSavesTheTemplateAndImports()
+        {
+            var sheet = new DataTable();
+            foreach (string c in new[] { "资产编号", "资产名称", "数量" }) sheet.Columns.Add(c);
+            sheet.Rows.Add("DR001", "导入桌", "1");
+            string file = Path.Combine(Path.GetTempPath(), "assets.xls");
+            NPOIHelper.ExportDataTableToExcel(sheet, file, file, "Sheet1", "1");
+            var shown = new List<string>();
+            using (var form = Open(() => new asm_transindex_list()))
+            {
+                Get<OpenFileDialog>(form, "ofd").FileName = file;
+                Get<TextBox>(form, "txtUploadPath").Text = file;
+                shown.InsertRange(0, Click(form, "btnUpload_Click", null, f =>
+                {
+                    foreach (DataGridViewRow row in Get<DataGridView>(f, "dataGridView1").Rows)
+                    {
+                        var cell = (DataGridViewComboBoxCell)row.Cells["importDateFieldName"];
+                        cell.Value = cell.Items.Cast<DictLib>().Where(d => d.dictText == (string)row.Cells["assetOldFiledName"].Value).Select(d => d.dictValue).DefaultIfEmpty("0,0,0,0,0").First();
+                    }
+                    shown.AddRange(Click(f, "btnSaveTemplate_Click", null, t => { Get<TextBox>(t, "txtTemplateTitle").Text = "四列"; shown.AddRange(Click(t, "btnSaveTemplate_Click")); }));
+                    shown.AddRange(Click(f, "btnNewImport_Click"));
+                }));
+            }
+            File.Delete(file);
+            Assert.Equal(new[] { "导入资产字段核对", "保存成功！", "保存模板", "全部导入成功，共1条资产！" }, shown);
+            Assert.Equal("导入桌", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='DR001'"));
+        }
+
+        [Fact]
+        public void ReportDesignOpensTheDesignerOnTheDepartmentReport()
+        {
+            AddAsset("ZC-B-1", "报表件", "1", "办公室");
+            using (var form = Open(() => new ReportSign()))
+            {
+                Assert.EndsWith("deptReport.frx", Click(form, "linkDeptReport_LinkClicked", new LinkLabelLinkClickedEventArgs(new LinkLabel.Link())).Single());
+            }
         }
 
         [Fact]

@@ -290,7 +290,7 @@ namespace Callemex.Asm.WinForm
             int i = 0;
 
             //去除路径
-            i = fileName.LastIndexOf("\\");
+            i = fileName.LastIndexOf(Path.DirectorySeparatorChar);
             fileName = fileName.Substring(i + 1);
 
             //去除后缀
