@@ -273,7 +273,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         private bool addnewAstType(MsLvcCategory msAstType)
         {
-            LoginUser curUser = Common.MsLoginUser;
+            LoginUser curUser = Callemex.Utils.Common.MsLoginUser;
 
             bool blnHaveSave = false;
 

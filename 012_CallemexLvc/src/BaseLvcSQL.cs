@@ -225,7 +225,7 @@ namespace Callemex.Lvc
         /// </summary>
         private bool addnewAstType(MsLvcCategory msAstType)
         {
-            LoginUser u = Common.MsLoginUser;
+            LoginUser u = Callemex.Utils.Common.MsLoginUser;
             bool isSucc = false;
             StringBuilder sb = new StringBuilder();
             int astTypeId = 0;

@@ -4,7 +4,6 @@ using Callemex.Lvc.Message;
 
 using System.Data;
 using Callemex.Message;
-using Callemex.Asm.Message;
 
 namespace Callemex.Lvc
 {

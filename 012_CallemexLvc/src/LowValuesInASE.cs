@@ -52,7 +52,7 @@ namespace Callemex.Lvc
 
         public MsResult ConfirmInput(string strInputIds)
         {
-            LoginUser account = Common.MsLoginUser;
+            LoginUser account = Callemex.Utils.Common.MsLoginUser;
             string todayDate = DateTime.Now.ToString("yyyy-MM-dd");//得到当前系统时间 
             MsResult result = new MsResult();
             StringBuilder sbSql = new StringBuilder();
@@ -285,7 +285,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         private MsResult AddInput(MsInput msInput,string type)
         {
-            LoginUser account = Common.MsLoginUser;
+            LoginUser account = Callemex.Utils.Common.MsLoginUser;
             MsResult result = new MsResult();
             StringBuilder sbSql = new StringBuilder();
             List<string> cmds = new List<string>();
@@ -422,7 +422,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         private MsResult UpdateInput(MsInput msInput,string type)
         {
-            LoginUser account = Common.MsLoginUser;
+            LoginUser account = Callemex.Utils.Common.MsLoginUser;
             string todayDate = DateTime.Now.ToString("yyyy-MM-dd");//得到当前系统时间 
             MsResult result = new MsResult();
             StringBuilder sbSql = new StringBuilder();

@@ -47,7 +47,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult ConfirmInput(string strInputIds)
         {
-            LoginUser lu = Common.MsLoginUser;
+            LoginUser lu = Callemex.Utils.Common.MsLoginUser;
             string strDate = DateTime.Now.ToString("yyyy-MM-dd");
             MsResult masg = new MsResult();
             StringBuilder strSql = new StringBuilder();

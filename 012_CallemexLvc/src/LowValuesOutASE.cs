@@ -255,7 +255,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         private MsResult AddOutput(MsOutput msOutput, string type)
         {
-            LoginUser entLoginUser = Common.MsLoginUser;
+            LoginUser entLoginUser = Callemex.Utils.Common.MsLoginUser;
             MsResult msResult = new MsResult();
             StringBuilder strSql = new StringBuilder();
             List<string> listSql = new List<string>();
@@ -411,7 +411,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         private MsResult UpdateOutput(MsOutput msOutput, string type)
         {
-            LoginUser entLoginUser = Common.MsLoginUser;
+            LoginUser entLoginUser = Callemex.Utils.Common.MsLoginUser;
             //获取确认日期
             string confimDate = DateTime.Now.ToString("yyyy-MM-dd");
             MsResult msResult = new MsResult();
@@ -593,7 +593,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult ConfirmOutnput(string strOutputIds)
         {
-            LoginUser entLoginUser = Common.MsLoginUser;
+            LoginUser entLoginUser = Callemex.Utils.Common.MsLoginUser;
             //获取确认日期
             string confimDate = DateTime.Now.ToString("yyyy-MM-dd");
             MsResult msResult = new MsResult();

@@ -238,7 +238,7 @@ namespace Callemex.Lvc
 
         private MsResult AddOutput(MsOutput msOutput)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             MsResult rel = new MsResult();
             StringBuilder strbSQL = new StringBuilder();
             List<string> listSQL = new List<string>();
@@ -386,7 +386,7 @@ namespace Callemex.Lvc
 
         private MsResult UpdateOutput(MsOutput msOutput)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             string strdate = System.DateTime.Now.ToString("yyyy-MM-dd");
             MsResult rel = new MsResult();
             StringBuilder strbSQL = new StringBuilder();
@@ -601,7 +601,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult ConfirmOutnput(string strOutputIds)
         {
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             string strdate = System.DateTime.Now.ToString("yyyy-MM-dd");
             MsResult rel = new MsResult();
             StringBuilder strbSQL = new StringBuilder();

@@ -106,7 +106,7 @@ namespace Callemex.Lvc
                 res.resultMsg = "操作失败:缺少必要参数!";
                 return res;
             }
-            LoginUser loginUser = Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             // 保存物品到数据库
             if (string.IsNullOrEmpty(msAst.assetId))
             {
@@ -134,7 +134,7 @@ namespace Callemex.Lvc
             // 如果是修改操作，则先获取原来的对象，便于后续日志数据的添加
             if (!string.IsNullOrEmpty(msAst.assetId))
             {
-                oldAssetObj = GetAssetObject(assetId, eGetAstOper.Normal);
+                oldAssetObj = GetAssetObject(assetId, eGetAstOper.TABLE);
             }
 
             string assetName = msAst.assetName.Trim();
@@ -1050,7 +1050,7 @@ namespace Callemex.Lvc
 
                         // 获取登录用户的信息
                         StringBuilder sql = new StringBuilder();
-                        LoginUser loginUser = Common.MsLoginUser;
+                        LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                         string[] arrSql = SessionExt.GetSysFieldSQL("LOG_A1");
 
                         int logId = DataUtils.GetMaxId("LOG_A1", "LOG_A1_10");
@@ -1133,7 +1133,7 @@ namespace Callemex.Lvc
             try
             {
                 // 获取当前登录用户的ID
-                LoginUser userLogin = Common.MsLoginUser;
+                LoginUser userLogin = Callemex.Utils.Common.MsLoginUser;
                 if (string.IsNullOrEmpty(assetIds))
                 {
                     return false;

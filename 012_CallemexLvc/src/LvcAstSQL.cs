@@ -141,7 +141,7 @@ namespace Callemex.Lvc
             MsLvc msLvcOld = null;
             if (!string.IsNullOrEmpty(msAst.assetId))
             {
-                msLvcOld=GetAssetObject(assetId,eGetAstOper.interfaceOperation);
+                msLvcOld=GetAssetObject(assetId,eGetAstOper.TABLE);
             }
             string assetName = msAst.assetName.Trim();
             //标准名称为空，设为物品类型名称

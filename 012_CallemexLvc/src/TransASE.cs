@@ -82,7 +82,7 @@ namespace Callemex.Lvc
             MsResult msResult = new MsResult();
             List<string> strList = new List<string>();
 
-            LoginUser MsLoginUser = Common.MsLoginUser;
+            LoginUser MsLoginUser = Callemex.Utils.Common.MsLoginUser;
             StringBuilder build = new StringBuilder();
             string[] strSysField = SessionExt.GetSysFieldSQL("INP_A2");
             msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.yyyyMMdd);
@@ -177,7 +177,7 @@ namespace Callemex.Lvc
             MsResult msResult = new MsResult();
             List<string> strList = new List<string>();
 
-            LoginUser MsLoginUser = Common.MsLoginUser;
+            LoginUser MsLoginUser = Callemex.Utils.Common.MsLoginUser;
             StringBuilder build = new StringBuilder();
             string[] strSysField = SessionExt.GetSysFieldSQL("INP_A2");
             // The new key is taken before any insert, so two saves at the same time can pick the
@@ -399,7 +399,7 @@ namespace Callemex.Lvc
             }
             try
             {
-                LoginUser MsLoginUser = Common.MsLoginUser;
+                LoginUser MsLoginUser = Callemex.Utils.Common.MsLoginUser;
                 int importId = DataUtils.GetMaxId("INPLVC_A1", "INP_A1_10");
                 msTrans.fileState = "405001";
                 // Any value other than "026001" is stored as "026002".

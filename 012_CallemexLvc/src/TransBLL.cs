@@ -219,7 +219,7 @@ namespace Callemex.Lvc
                 }
                 catch
                 {
-                    fileServerPath = Common.SysRootPath() + "inputfile\\" + fileUrl;
+                    fileServerPath = Callemex.Utils.Common.SysRootPath() + "inputfile\\" + fileUrl;
                 }
                 fName = fileServerPath;
                 int i = fileServerPath.LastIndexOf("\\");

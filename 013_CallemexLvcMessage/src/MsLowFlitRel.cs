@@ -1,4 +1,3 @@
-using Callemex.Message.BaseMessage;
 
 namespace Callemex.Lvc.Message
 {

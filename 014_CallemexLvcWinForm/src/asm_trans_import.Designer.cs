@@ -1,3 +1,5 @@
+using Callemex.Utils;
+
 namespace Callemex.Lvc.WinForm
 {
     partial class asm_trans_import

@@ -50,7 +50,7 @@ namespace Callemex.Lvc.WinForm
 
             // This runs after LoadPage, so the handler and department always show the logged-in
             // user, even on a loaded entry.
-            LoginUser userInfo = Common.MsLoginUser;
+            LoginUser userInfo = Callemex.Utils.Common.MsLoginUser;
             this.txtUser.Text = userInfo.UserName;
             this.txtUserId.Text = userInfo.UserId;
             this.txtDept.Text = userInfo.DeptName;

@@ -8,9 +8,9 @@ using Callemex.Utils;
 using Callemex.Message;
 using Callemex.Common.WinForm;
 using Callemex.Interface;
-using Callemex.SysDictionary.WinForm.View;
 using Callemex.SysLogin;
 using Callemex.Lvc.Message;
+using Callemex.Asm.WinForm;
 
 namespace Callemex.Lvc.WinForm
 {
@@ -48,7 +48,7 @@ namespace Callemex.Lvc.WinForm
         {
             LvcAstBLL lvcBLL = new LvcAstBLL();
             MsLvc mlvc = new MsLvc();
-            mlvc = lvcBLL.GetAssetObject(mId, eGetAstOper.ById);
+            mlvc = lvcBLL.GetAssetObject(mId, eGetAstOper.ALL);
             if (mlvc != null)
             {
                 txtWPBH.Text = mlvc.assetCode;

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using Callemex.Asm.Message;
 using Callemex.Lvc.Message;
+using Callemex.Asm.WinForm;
 using Callemex.Message;
 using Callemex.UserControlPager;
 using Callemex.Utils;
@@ -350,7 +351,7 @@ namespace Callemex.Lvc.WinForm
             // Error files are looked for in the same "inputfile" folder that getUpLoadPath saves
             // uploads into. An empty string is returned when the file is missing, and callers test
             // for that.
-            string strPath = Common.SysRootPath();
+            string strPath = Callemex.Utils.Common.SysRootPath();
             string strFolderName = "inputfile\\";
             string strErrorFullName = string.Empty;
             string strTragetPath = strPath + strFolderName + errorFileName;
@@ -450,7 +451,7 @@ namespace Callemex.Lvc.WinForm
         /// <returns>返回上传路径</returns>
         private string getUpLoadPath(DictionaryBLL dictionaryBLL)
         {
-            string strPath = Common.SysRootPath();
+            string strPath = Callemex.Utils.Common.SysRootPath();
             // Must stay the same folder name that getErrorFilePath uses, or error files would not
             // be found.
             folderName = "inputfile\\";
