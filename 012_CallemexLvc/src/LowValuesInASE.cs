@@ -575,6 +575,7 @@ namespace Callemex.Lvc
                         msInput.str60 = reader["lvc_b2_60"].ToString();
                         msInput.str70 = reader["lvc_b2_70"].ToString();
                         msInput.str80 = reader["lvc_b2_80"].ToString();
+                        msInput.str110 = reader["lvc_b2_110"].ToString();
                         msInput.str130 = reader["lvc_b2_130"].ToString();
                         msInput.str140 = reader["lvc_b2_140"].ToString();
                         msInput.baseMeno1 = reader["confimRen"].ToString();

@@ -705,9 +705,9 @@ namespace Callemex.Lvc.WinForm
                 {
                     MsResult bllresult = bll.SaveInput(mInput, type);
                     MessageBox.Show(bllresult.resultMsg);
-                    // A resultNum of "-1" or "999" keeps the form open. Any other value closes it
+                    // A resultNum of "-1" or "-999" keeps the form open. Any other value closes it
                     // with DialogResult.OK.
-                    if (bllresult.resultNum != "-1" && bllresult.resultNum != "999")
+                    if (bllresult.resultNum != "-1" && bllresult.resultNum != "-999")
                     {
                         DialogResult = DialogResult.OK;
                         this.Hide();
@@ -718,7 +718,7 @@ namespace Callemex.Lvc.WinForm
             {
                 MsResult bllresult = bll.SaveInput(mInput, type);
                 MessageBox.Show(bllresult.resultMsg);
-                if (bllresult.resultNum != "-1" && bllresult.resultNum != "999")
+                if (bllresult.resultNum != "-1" && bllresult.resultNum != "-999")
                 {
                     DialogResult = DialogResult.OK;
                     this.Hide();
