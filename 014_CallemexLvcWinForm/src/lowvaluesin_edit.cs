@@ -33,6 +33,13 @@ namespace Callemex.Lvc.WinForm
         List<MsLvc> list = new List<MsLvc>();
 
         /// <summary>
+        /// 菜单打开：新的入库单
+        /// </summary>
+        public lowvaluesin_edit() : this(string.Empty, string.Empty)
+        {
+        }
+
+        /// <summary>
         /// mid loads an existing entry when non-empty; sel makes the form read-only when non-empty.
         /// </summary>
         public lowvaluesin_edit(string mid,string sel)
