@@ -1,4 +1,4 @@
-using Callemex.Utils;
+using Callemex.Asm.WinForm;
 
 namespace Callemex.Lvc.WinForm
 {

@@ -7,6 +7,7 @@ using Callemex.Message;
 using Callemex.Utils;
 using Callemex.SysLogin;
 using Callemex.Interface;
+using Callemex.Asm.WinForm;
 
 namespace Callemex.Lvc.WinForm
 {
