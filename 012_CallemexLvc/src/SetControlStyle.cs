@@ -79,7 +79,7 @@ namespace Callemex.Lvc
                 // Shows a 1-based number in view order, e.g. row index 4 is drawn as "5"; drawn
                 // only when row headers are visible.
                 TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(),
-                    e.InheritedRowStyle.Font, rect, e.InheritedRowStyle.ForeColor,
+                    e.InheritedRowStyle.Font ?? gridview.Font, rect, e.InheritedRowStyle.ForeColor,
                     TextFormatFlags.VerticalCenter);
             }
 
