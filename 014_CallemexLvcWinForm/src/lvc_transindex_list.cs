@@ -473,9 +473,9 @@ namespace Callemex.Lvc.WinForm
         {
             string fileName = ofd.FileName;
             int i = 0;
-            // Keeps only the part after the last backslash; "FULL" keeps the extension and any
+            // Keeps only the part after the last directory separator; "FULL" keeps the extension and any
             // other value strips it.
-            i = fileName.LastIndexOf("\\");
+            i = fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             fileName = fileName.Substring(i + 1);
             if (sType.ToUpper() != "FULL")
             {

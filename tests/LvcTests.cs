@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Callemex.Lvc.Message;
+using Callemex.Lvc.WinForm;
+using Callemex.Message;
+using Callemex.Utils;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace Callemex.Tests
+{
+    /// <summary>Low-value consumables (012/013/014) through the real forms and BLLs, behind the licence check, on a
+    /// scratch copy of the database holding one category, one warehouse, a unit, a receipt type and the import fields.</summary>
+    public class LvcTests : IDisposable
+    {
+        readonly ScratchDatabase db = new ScratchDatabase();
+
+        public LvcTests()
+        {
+            DataAccessor.ExecuteNonQuery(new List<string> {
+                "INSERT INTO BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_60,BAS_A1_70) VALUES (901,'015','015001','个','0','1')",
+                "INSERT INTO BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_60,BAS_A1_70) VALUES (902,'411','411001','采购入库','0','1')",
+                "INSERT INTO LVC_A4 (LVC_A4_10,LVC_A4_20,LVC_A4_40,LVC_A4_60,LVC_A4_110) VALUES (1,'0001','办公用品','1','0')",
+                "INSERT INTO LVC_A5 (LVC_A5_10,LVC_A5_20,LVC_A5_40,LVC_A5_60,LVC_A5_170) VALUES (1,'0001','一号库','0','1')",
+                "INSERT INTO DIC_B1 (DIC_B1_10,DIC_B1_20,DIC_B1_30,DIC_B1_70,DIC_B1_140,DIC_B1_150,DIC_B1_160,DIC_B1_180) VALUES (1,'LVC_A1','LVC_A1_30','string','物品名称','1','1','TMP_A2_50')",
+                "INSERT INTO DIC_B1 (DIC_B1_10,DIC_B1_20,DIC_B1_30,DIC_B1_70,DIC_B1_140,DIC_B1_150,DIC_B1_160,DIC_B1_180) VALUES (2,'LVC_A1','LVC_A1_80','string','条码','1','2','TMP_A2_590')" });
+        }
+
+        public void Dispose()
+        {
+            db.Dispose();
+        }
+
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+        }
+
+        private static void Call(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Runs a form's handler while a timer answers OK to each message box (their texts are returned) and
+        /// hands every other dialog that opens to <paramref name="dialog"/>.</summary>
+        private static List<string> Click(object form, string handler, Action<Form> dialog = null)
+        {
+            var shown = new List<string>();
+            var seen = new HashSet<Form>();
+            Exception failed = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f != form && f.Modal && seen.Add(f) && dialog != null)
+                    {
+                        // Posted, so that the timer keeps answering the dialogs this one opens; a failure closes it.
+                        f.BeginInvoke(new Action(() => { try { dialog(f); } catch (Exception ex) { failed = ex; f.DialogResult = DialogResult.Cancel; } }));
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try { Call(form, handler); }
+            finally { timer.Dispose(); }
+            if (failed != null) throw failed;
+            return shown;
+        }
+
+        private static string Scalar(string sql)
+        {
+            return Convert.ToString(DataAccessor.ExecuteScalar(sql));
+        }
+
+        [Fact]
+        public void ItemIsAddedThenEditedThroughTheItemForm()
+        {
+            using (var form = new lvc_mgt_edit("", ""))
+            {
+                form.Show();
+                Get<TextBox>(form, "txtWPMC").Text = "签字笔";
+                Get<TextBox>(form, "txtWPFLBH").Text = "1";
+                Get<TextBox>(form, "txtTM").Text = "6901";
+                Get<ComboBox>(form, "comDW").SelectedValue = "015001";
+                Click(form, "btnSave_Click");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            string id = Scalar("SELECT LVC_A1_10 FROM LVC_A1 WHERE LVC_A1_30='签字笔' AND LVC_A1_80='6901' AND LVC_A1_300='015001' AND LVC_A1_130='0'");
+            Assert.NotEqual("", id);
+
+            using (var form = new lvc_mgt_edit(id, ""))
+            {
+                form.Show();
+                Assert.Equal("办公用品", Get<TextBox>(form, "txtWPFLMC").Text);
+                Get<TextBox>(form, "txtWPMC").Text = "中性笔";
+                Click(form, "btnSave_Click");
+            }
+            Assert.Equal("中性笔", Scalar("SELECT LVC_A1_30 FROM LVC_A1 WHERE LVC_A1_10=" + id));
+            Assert.Equal("1", Scalar("SELECT COUNT(*) FROM LVC_A1"));
+        }
+
+        [Fact]
+        public void ItemWithATakenBarcodeIsRefused()
+        {
+            DataAccessor.ExecuteNonQuery("INSERT INTO LVC_A1 (LVC_A1_10,LVC_A1_30,LVC_A1_70,LVC_A1_80,LVC_A1_130) VALUES (7,'订书机',1,'6902','0')");
+            using (var form = new lvc_mgt_edit("", ""))
+            {
+                Get<TextBox>(form, "txtWPMC").Text = "订书钉";
+                Get<TextBox>(form, "txtWPFLBH").Text = "1";
+                Get<TextBox>(form, "txtTM").Text = "6902";
+                Assert.Equal(new[] { "条码6902在物品管理系统已存在!" }, Click(form, "btnSave_Click"));
+            }
+            Assert.Equal("1", Scalar("SELECT COUNT(*) FROM LVC_A1"));
+        }
+
+        [Fact]
+        public void ReceiptIsSavedAsDraftThenConfirmedWithItsHandlingDate()
+        {
+            DataAccessor.ExecuteNonQuery("INSERT INTO LVC_A1 (LVC_A1_10,LVC_A1_20,LVC_A1_30,LVC_A1_70,LVC_A1_90,LVC_A1_100,LVC_A1_110,LVC_A1_130) VALUES (7,'W7','订书机',1,0,100,'051000','0')");
+            string mid;
+            using (var form = new lowvaluesin_edit())
+            {
+                form.Show();
+                Get<ComboBox>(form, "comType").SelectedValue = "411001";
+                Get<TextBox>(form, "txtAddressId").Text = "1";
+                // The seeded administrator belongs to no department: one is picked, as through pbSelDept.
+                Get<TextBox>(form, "txtDeptId").Text = "1";
+                Get<DateTimePicker>(form, "dateJB").Value = new DateTime(2024, 3, 5);
+                form.BindGridView("7");
+                MsLvc line = Get<List<MsLvc>>(form, "list").Single();
+                line.string11 = "5";
+                line.string12 = "2";
+                line.string13 = "10";
+                Click(form, "btnSave_Click");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            mid = Scalar("SELECT LVC_B2_10 FROM LVC_B2 WHERE LVC_B2_80='407001' AND LVC_B2_230=1");
+            Assert.Equal("5", Scalar("SELECT LVC_R2_30 FROM LVC_R2 WHERE LVC_R2_10=7 AND LVC_R2_20=" + mid));
+
+            using (var form = new lowvaluesin_edit(mid, ""))
+            {
+                form.Show();
+                Assert.Equal(new DateTime(2024, 3, 5), Get<DateTimePicker>(form, "dateJB").Value.Date);
+                Assert.Equal("订书机", Get<List<MsLvc>>(form, "list").Single().assetName);
+                Get<TextBox>(form, "txtDeptId").Text = "1";
+                Click(form, "btnConfirm_Click");
+            }
+            Assert.Equal("407002", Scalar("SELECT LVC_B2_80 FROM LVC_B2 WHERE LVC_B2_10=" + mid));
+            Assert.Equal("5", new Callemex.Lvc.LvcAstBLL().GetStore("1", "7").Tables[0].Rows[0]["instock"].ToString());
+        }
+
+        [Fact]
+        public void ExcelSheetIsImportedThroughTheMappingAndTemplateDialogs()
+        {
+            string sheet = Path.Combine(Path.GetTempPath(), "lvc-" + Guid.NewGuid().ToString("N") + ".xls");
+            var book = new HSSFWorkbook();
+            ISheet s = book.CreateSheet("Sheet1");
+            string[][] rows = { new[] { "物品名称", "条码" }, new[] { "文件夹", "A1" }, new[] { "回形针", "A2" } };
+            for (int i = 0; i < rows.Length; i++)
+                for (int j = 0; j < 2; j++)
+                    (s.GetRow(i) ?? s.CreateRow(i)).CreateCell(j).SetCellValue(rows[i][j]);
+            using (var fs = File.Create(sheet)) book.Write(fs);
+
+            using (var form = new lvc_transindex_list())
+            {
+                form.Show();
+                Get<TextBox>(form, "txtUploadPath").Text = sheet;
+                Get<OpenFileDialog>(form, "ofd").FileName = sheet;
+                var messages = Click(form, "btnUpload_Click", dialog =>
+                {
+                    if (dialog is asm_template_save)
+                    {
+                        Get<TextBox>(dialog, "txtTemplateTitle").Text = "物品模板";
+                        Call(dialog, "btnSaveTemplate_Click");
+                    }
+                    else if (dialog is asm_trans_import)
+                    {
+                        // Each field takes the Excel column of the same header, then the mapping is saved as a template.
+                        foreach (DataGridViewRow row in Get<DataGridView>(dialog, "dataGridView1").Rows)
+                        {
+                            var cell = (DataGridViewComboBoxCell)row.Cells["importDateFieldName"];
+                            cell.Value = ((List<DictLib>)cell.DataSource).Single(d => d.dictText == (string)row.Cells["assetOldFiledName"].Value).dictValue;
+                        }
+                        Call(dialog, "btnSaveTemplate_Click");
+                        Call(dialog, "btnNewImport_Click");
+                    }
+                });
+                Assert.Contains("导入成功！", messages);
+            }
+            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM LVC_A1 WHERE LVC_A1_130='0' AND ((LVC_A1_30='文件夹' AND LVC_A1_80='A1') OR (LVC_A1_30='回形针' AND LVC_A1_80='A2'))"));
+            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
+            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM INPLVC_R2 WHERE INP_R2_10=(SELECT INP_A2_10 FROM INPLVC_A2 WHERE INP_A2_20='物品模板')"));
+        }
+    }
+}
