@@ -3,7 +3,7 @@
 // Left/Right/Mid -> jet_left/jet_right/substr, the part or type argument of convert/datediff/dateadd
 // -> a text literal, #date# -> 'yyyy-MM-dd HH:mm:ss', dbo. dropped, a + b -> jet_add(a, b) (joins text, adds
 // numbers), & -> ||, select-list aliases used inside the same select list (Jet allows it) -> their expression,
-// DELETE t -> DELETE FROM t, UPDATE a, b SET a.x = b.y -> UPDATE a SET x = b.y FROM b, and a T-SQL batch gets ;
+// DELETE t and TRUNCATE TABLE t -> DELETE FROM t, UPDATE a, b SET a.x = b.y -> UPDATE a SET x = b.y FROM b, and a T-SQL batch gets ;
 // between its statements.
 // The functions named here are registered by JetFunctions.cs; [names], @name and ? are SQLite's own.
 using System;
@@ -131,6 +131,7 @@ namespace System.Data.OleDb
                 if (lower == "select" && statement == "insert") statement = "insert select";
                 if (root && statement == null && (lower == "select" || lower == "insert" || lower == "update" || lower == "delete")) statement = lower;
                 if (lower == "delete" && Word(k + 1 < g.Count ? g[k + 1] : null) == "*") k++; // Jet: DELETE * FROM t
+                if (lower == "truncate" && Word(k + 1 < g.Count ? g[k + 1] : null).ToLowerInvariant() == "table") { lower = "delete"; k++; }
                 if (lower == "delete" && Word(k + 1 < g.Count ? g[k + 1] : null).ToLowerInvariant() != "from") units.Add(new Unit("DELETE FROM", 'x'));
                 else if (o is List<object> sub) units.Add(new Unit("(" + Level(sub) + ")", 'o'));
                 else if ((lower == "dbo" || lower == "[dbo]") && Word(k + 1 < g.Count ? g[k + 1] : null) == ".") k++;
