@@ -81,7 +81,7 @@ namespace Callemex.Asm
                 rectangle.Inflate(-15, 0);
                 // Numbers are 1-based and follow the row's current position, so the number for a
                 // given record changes after a sort.
-                TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, rectangle, e.InheritedRowStyle.ForeColor, TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? dataGridView.Font, rectangle, e.InheritedRowStyle.ForeColor, TextFormatFlags.VerticalCenter);
             }
         }
 
