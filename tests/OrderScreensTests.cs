@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Callemex.Asm.WinForm;
@@ -21,7 +22,9 @@ namespace Callemex.Tests
         private static object Helper(string name, Type[] generic, params object[] args)
         {
             MethodInfo m = typeof(ScreensTests).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static);
-            try { return (generic == null ? m : m.MakeGenericMethod(generic)).Invoke(null, args); }
+            object[] all = new object[m.GetParameters().Length];
+            for (int i = 0; i < all.Length; i++) all[i] = i < args.Length ? args[i] : Type.Missing;
+            try { return (generic == null ? m : m.MakeGenericMethod(generic)).Invoke(null, all); }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
@@ -29,9 +32,18 @@ namespace Callemex.Tests
 
         private static T Open<T>(Func<T> create) where T : Form { return (T)Helper("Open", new[] { typeof(T) }, create, null); }
 
-        private static List<string> Click(object form, string handler, Action<Form> onModal = null)
+        private static List<string> Click(object form, string handler, Action<Form> onModal = null, object arg = null)
         {
-            return (List<string>)Helper("Click", null, form, handler, null, onModal);
+            return (List<string>)Helper("Click", null, form, handler, arg, onModal);
+        }
+
+        /// <summary>Clicks the cell of the first row in a column of the form's grid, as the user does to tick a row or
+        /// follow a link; returns the message boxes and windows it opened.</summary>
+        private static List<string> Cell(Form form, string column, Action<Form> onModal = null)
+        {
+            DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+            if (grid.Columns[column] is DataGridViewCheckBoxColumn) grid.Rows[0].Cells[column].Value = true;
+            return Click(form, "dataGridView1_CellContentClick", onModal, new DataGridViewCellEventArgs(grid.Columns[column].Index, 0));
         }
 
         private static string Scalar(string sql) { return (string)Helper("Scalar", null, sql); }
@@ -44,11 +56,26 @@ namespace Callemex.Tests
         }
 
         /// <summary>Clicks a report button; returns the text of the preview window it opens.</summary>
-        private static string Report(object form, string handler)
+        private static string Report(Form form, string handlerOrColumn)
         {
             string text = null;
-            Click(form, handler, f => text = f.Controls.Find("txtPreview", true)[0].Text);
+            Action<Form> read = f => text = f.Controls.Find("txtPreview", true)[0].Text;
+            if (handlerOrColumn.EndsWith("_Click")) Click(form, handlerOrColumn, read); else Cell(form, handlerOrColumn, read);
             return text;
+        }
+
+        /// <summary>Fills the edit form's departments (their hidden id boxes) with department 1 and confirms the order;
+        /// returns the messages it showed.</summary>
+        private static List<string> Confirm(Form form, params string[] depts)
+        {
+            foreach (string d in depts) Get<TextBox>(form, d).Text = "1";
+            return Click(form, "btnConfirm_Click");
+        }
+
+        /// <summary>Issues the asset to department 1 through the requisition form.</summary>
+        private static void Issue(string id)
+        {
+            using (var form = Open(() => new eam_apply_edit("", id, "1"))) Confirm(form, "hid_txtDeptId");
         }
 
         [Fact]
@@ -63,6 +90,103 @@ namespace Callemex.Tests
                 Assert.Contains("ZC-O-01", Report(form, "btnReport_Click"));
             }
             Assert.Equal("1", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+        }
+    
+        [Fact]
+        public void ReturnToStoreTakesTheIssuedAssetBack()
+        {
+            string id = Asset("ZC-O-02");
+            Issue(id);
+            using (var form = Open(() => new eam_revert_edit("", id, "1")))
+            {
+                Assert.Equal(new[] { "是否确认退库?", "退库成功！" }, Confirm(form, "hid_txtDeptId"));
+                Assert.Contains("ZC-O-02", Report(form, "btnReport_Click"));
+            }
+            Assert.Equal("", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+        }
+
+        [Fact]
+        public void BorrowLendsTheAssetAndGiveBackReturnsIt()
+        {
+            string id = Asset("ZC-O-03");
+            string order;
+            using (var form = Open(() => new eam_borrow_edit("", id, "1")))
+            {
+                Assert.Equal(new[] { "是否确认借用?", "保存成功！" }, Confirm(form, "hid_txtDeptId", "hid_txtJingBanDept"));
+                order = Get<string>(form, "_strOrderId");
+            }
+            Assert.Equal("001003", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            using (var form = Open(() => new eam_borrowret_edit(order, "", "1")))
+            {
+                Get<DataGridView>(form, "dataGridView1").Rows[0].Cells["isSelected"].Value = true;
+                Assert.Equal(new[] { "保存成功！" }, Click(form, "btnSave_Click"));
+            }
+            Assert.Equal("001001", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+        }
+
+        [Fact]
+        public void TransferMovesTheAssetToTheReceivingDepartment()
+        {
+            string id = Asset("ZC-O-04");
+            using (var form = Open(() => new eam_move_edit("", id, "1")))
+            {
+                Assert.Equal(new[] { "是否确认调拨?", "保存成功！" }, Confirm(form, "hid_txtDeptId"));
+                Assert.Contains("ZC-O-04", Report(form, "btnReport_Click"));
+            }
+            Assert.Equal("1", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+        }
+
+        [Fact]
+        public void RepairRegistersTheAssetAndTheDealCompletesIt()
+        {
+            string id = Asset("ZC-O-05");
+            using (var form = Open(() => new eam_repair_edit("", id, "1")))
+            {
+                Assert.Equal(new[] { "是否确认维修?", "保存成功！" }, Confirm(form, "hid_txtDeptId"));
+                Assert.Contains("ZC-O-05", Report(form, "btnReport_Click"));
+            }
+            Assert.Equal("001004", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            using (var deal = Open(() => new eam_repair_deal()))
+            {
+                Assert.Equal(new[] { "设置成功！" }, Cell(deal, "repairFinish"));
+            }
+            Assert.Equal("001001", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+        }
+
+        [Fact]
+        public void DisposalIsListedEditedDealtViewedAndReported()
+        {
+            string id = Asset("ZC-O-06");
+            using (var list = Open(() => new eam_scrap_list()))
+            {
+                Assert.Equal(new[] { "请先勾选要处置的资产！" }, Click(list, "btnScrap_Click"));
+                Assert.Equal(new[] { "处置维护" }, Cell(list, "isSelected").Concat(Click(list, "btnScrap_Click")));
+            }
+            using (var form = Open(() => new eam_scrap_edit("", id, "1")))
+            {
+                Assert.Equal(new[] { "是否确认处置?", "请选择处置方式！" }, Confirm(form, "hid_txtDeptId"));
+                Get<ComboBox>(form, "cmbScrapType").SelectedIndex = 1;
+                Assert.Equal(new[] { "是否确认处置?", "保存成功！" }, Click(form, "btnSave_Click"));
+            }
+            using (var deal = Open(() => new eam_scrap_deal()))
+            {
+                Assert.Equal(new[] { "请先勾选要确认的单据！" }, Click(deal, "btnConfirm_Click"));
+                Cell(deal, "isSelected");
+                Assert.Equal(new[] { "确认后单据将不可修改，是否确认？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
+                Assert.Equal(new[] { "处置信息查看" }, Cell(deal, "scrapCode"));
+                Assert.Equal(new[] { "y" }, Cell(deal, "printReport"));
+            }
+            Assert.Equal("001005", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            using (var detail = Open(() => new eam_scrap_detail()))
+            {
+                Assert.Equal(new[] { "请先勾选资产记录！" }, Click(detail, "btnReport_Click"));
+                Cell(detail, "isSelected");
+                Assert.Contains("ZC-O-06", Report(detail, "btnReport_Click"));
+            }
+            using (var disposed = Open(() => new eam_mgtscrap_list()))
+            {
+                Assert.Equal(1, Get<DataGridView>(disposed, "dataGridView1").Rows.Count);
+            }
         }
     }
 }
