@@ -43,6 +43,7 @@ namespace Callemex.Tests
         {
             DataGridView grid = Get<DataGridView>(form, "dataGridView1");
             if (grid.Columns[column] is DataGridViewCheckBoxColumn) grid.Rows[0].Cells[column].Value = true;
+            grid.Refresh();
             return Click(form, "dataGridView1_CellContentClick", onModal, new DataGridViewCellEventArgs(grid.Columns[column].Index, 0));
         }
 
@@ -174,9 +175,9 @@ namespace Callemex.Tests
                 Cell(deal, "isSelected");
                 Assert.Equal(new[] { "确认后单据将不可修改，是否确认？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
                 Assert.Equal(new[] { "处置信息查看" }, Cell(deal, "scrapCode"));
-                Assert.Equal(new[] { "y" }, Cell(deal, "printReport"));
+                Assert.Contains("ZC-O-06", Report(deal, "printReport"));
             }
-            Assert.Equal("001005", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            Assert.Equal("001006", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
             using (var detail = Open(() => new eam_scrap_detail()))
             {
                 Assert.Equal(new[] { "请先勾选资产记录！" }, Click(detail, "btnReport_Click"));

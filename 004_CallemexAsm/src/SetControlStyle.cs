@@ -40,12 +40,6 @@ namespace Callemex.Asm
                 gridview.Rows[0].Selected = false;
                 for (int i = 0; i < gridview.Rows.Count; i++)
                 {
-                    // Mono leaves a link cell empty where its column shows the column's text; .NET gives that text as the value.
-                    foreach (DataGridViewColumn c in gridview.Columns)
-                    {
-                        DataGridViewLinkColumn link = c as DataGridViewLinkColumn;
-                        if (link != null && link.UseColumnTextForLinkValue) gridview.Rows[i].Cells[c.Index].Value = link.Text;
-                    }
                     // Colours by position, not by data: rows 0, 2, 4 get AliceBlue and rows 1, 3,
                     // 5 get White.
                     if (i % 2 == 0)
@@ -79,6 +73,12 @@ namespace Callemex.Asm
         private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView dataGridView = (DataGridView)sender;
+            // Mono leaves a link cell empty where its column shows the column's text; .NET gives that text as the value.
+            foreach (DataGridViewCell cell in dataGridView.Rows[e.RowIndex].Cells)
+            {
+                DataGridViewLinkColumn link = cell.OwningColumn as DataGridViewLinkColumn;
+                if (link != null && link.UseColumnTextForLinkValue && cell.Value == null) cell.Value = link.Text;
+            }
             if (dataGridView.RowHeadersVisible)
             {
                 Rectangle rectangle = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, e.RowBounds.Width, e.RowBounds.Height);

@@ -3,7 +3,8 @@
 // (elements ending in "Band") hold TextObjects whose Text may name "[source.column]"; a DataBand repeats for each row
 // of its DataSource (set in code or by its DataSource attribute), a DataBand inside another one takes the child rows
 // of the relation between their tables; a DataBand without TextObjects prints a header of its columns and each row's
-// values. Show() renders the bands as text lines in a plain preview window (Print
+// values. A data source the file's Dictionary lists as a TableDataSource with Enabled="true" is enabled when its
+// table is registered. Show() renders the bands as text lines in a plain preview window (Print
 // prints them); Design() opens the file's XML in a plain editor window with the registered sources and their columns.
 using System;
 using System.Collections.Generic;
@@ -51,6 +52,7 @@ namespace FastReport
         private string fileName;
         private XDocument doc;
         private readonly Dictionary<string, DataBand> bands = new Dictionary<string, DataBand>();
+        private List<string> enabled = new List<string>();
         public Dictionary Dictionary = new Dictionary();
 
         public void Load(string fileName)
@@ -58,6 +60,7 @@ namespace FastReport
             this.fileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
             doc = XDocument.Load(this.fileName);
             bands.Clear();
+            enabled = doc.Descendants("TableDataSource").Where(e => (string)e.Attribute("Enabled") == "true").Select(e => (string)e.Attribute("Name")).ToList();
             foreach (XElement e in doc.Descendants("DataBand"))
                 bands[(string)e.Attribute("Name") ?? ""] = new DataBand { Name = (string)e.Attribute("Name"), Element = e };
         }
@@ -71,7 +74,7 @@ namespace FastReport
         public void RegisterData(DataTable data, string name)
         {
             Dictionary.DataSources.RemoveAll(s => s.Name == name);
-            Dictionary.DataSources.Add(new DataSourceBase { Name = name, Table = data });
+            Dictionary.DataSources.Add(new DataSourceBase { Name = name, Table = data, Enabled = enabled.Contains(name) });
         }
 
         public DataSourceBase GetDataSource(string alias)
