@@ -189,5 +189,26 @@ namespace Callemex.Tests
                 Assert.Equal(1, Get<DataGridView>(disposed, "dataGridView1").Rows.Count);
             }
         }
+    
+        [Fact]
+        public void StockTakeStartsABatchFromTheListAndTakesTheAssetByHand()
+        {
+            string id = Asset("ZC-O-07");
+            HomeForm.pageParams = "operType=2&clearquery=1";
+            using (var list = Open(() => new eam_stock_list()))
+            {
+                Cell(list, "isSelected");
+                Click(list, "btnStock_Click", f => { Get<TextBox>(f, "txtBatchNumber").Text = "PD-O-1"; Click(f, "btnSave_Click"); });
+            }
+            string batch = Scalar("SELECT MAX(ASM_R8_20) FROM ASM_R8 WHERE ASM_R8_10=" + id);
+            using (var detail = Application.OpenForms.OfType<eam_stockdetail_list>().Single())
+            {
+                Assert.Equal(new[] { "请勾选要手工盘点的资产！" }, Click(detail, "btnHandStock_Click"));
+                Cell(detail, "isSelected");
+                Assert.Equal(new[] { "手工盘点成功！" }, Click(detail, "btnHandStock_Click"));
+                Assert.Equal(new[] { "盘点资产历史信息查看" }, Cell(detail, "assetCode"));
+            }
+            Assert.Equal("009002", Scalar("SELECT ASM_R8_30 FROM ASM_R8 WHERE ASM_R8_20=" + batch));
+        }
     }
 }

@@ -7,8 +7,8 @@ using Callemex.Message;
 namespace Callemex.Asm.WinForm
 {
     /// <summary>
-    /// 盘点批次维护: starts a stock-take batch for the selected assets (ASM_C3, its lines in ASM_C4), freezes the
-    /// assets while they are counted.
+    /// 盘点批次维护: starts a stock-take batch (ASM_C3) with a stock-take list for the selected assets (ASM_B8, ASM_R8, its
+    /// lines in ASM_C4), freezes the assets while they are counted.
     /// </summary>
     public class eam_stock_edit : Form
     {
@@ -74,13 +74,21 @@ namespace Callemex.Asm.WinForm
                 MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            _batchId = result.resultNum;
-            result = bll.UpdNewStockAssets(_batchId, _assetIds);
+            // The stock-take list (ASM_B8, its assets in ASM_R8) whose id the lines (ASM_C4) and the detail list use.
+            stock.assetIds = _assetIds;
+            stock.stockUserId = Callemex.Utils.Common.MsLoginUser.UserId;
+            result = bll.SaveStockInfo(stock);
+            if (result.inum > 0)
+            {
+                _batchId = result.resultNum;
+                result = bll.UpdNewStockAssets(_batchId, _assetIds);
+            }
             if (result.resultBool)
             {
                 bll.FrozenAssetForStock(_assetIds, true);
             }
             MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+
             if (rl != null)
             {
                 rl();
