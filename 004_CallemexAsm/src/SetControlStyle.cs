@@ -73,6 +73,12 @@ namespace Callemex.Asm
         private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView dataGridView = (DataGridView)sender;
+            // Mono leaves a link cell empty where its column shows the column's text; .NET gives that text as the value.
+            foreach (DataGridViewCell cell in dataGridView.Rows[e.RowIndex].Cells)
+            {
+                DataGridViewLinkColumn link = cell.OwningColumn as DataGridViewLinkColumn;
+                if (link != null && link.UseColumnTextForLinkValue && cell.Value == null) cell.Value = link.Text;
+            }
             if (dataGridView.RowHeadersVisible)
             {
                 Rectangle rectangle = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, e.RowBounds.Width, e.RowBounds.Height);
@@ -81,7 +87,7 @@ namespace Callemex.Asm
                 rectangle.Inflate(-15, 0);
                 // Numbers are 1-based and follow the row's current position, so the number for a
                 // given record changes after a sort.
-                TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, rectangle, e.InheritedRowStyle.ForeColor, TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? dataGridView.Font, rectangle, e.InheritedRowStyle.ForeColor, TextFormatFlags.VerticalCenter);
             }
         }
 
