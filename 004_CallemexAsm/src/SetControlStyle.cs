@@ -73,6 +73,12 @@ namespace Callemex.Asm
         private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView dataGridView = (DataGridView)sender;
+            // Mono leaves a link cell empty where its column shows the column's text; .NET gives that text as the value.
+            foreach (DataGridViewCell cell in dataGridView.Rows[e.RowIndex].Cells)
+            {
+                DataGridViewLinkColumn link = cell.OwningColumn as DataGridViewLinkColumn;
+                if (link != null && link.UseColumnTextForLinkValue && cell.Value == null) cell.Value = link.Text;
+            }
             if (dataGridView.RowHeadersVisible)
             {
                 Rectangle rectangle = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, e.RowBounds.Width, e.RowBounds.Height);

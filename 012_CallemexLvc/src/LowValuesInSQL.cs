@@ -47,7 +47,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult ConfirmInput(string strInputIds)
         {
-            LoginUser lu = Common.MsLoginUser;
+            LoginUser lu = Callemex.Utils.Common.MsLoginUser;
             string strDate = DateTime.Now.ToString("yyyy-MM-dd");
             MsResult masg = new MsResult();
             StringBuilder strSql = new StringBuilder();
@@ -392,6 +392,7 @@ namespace Callemex.Lvc
                         msInput.str60 = dr["lvc_b2_60"].ToString();
                         msInput.str70 = dr["lvc_b2_70"].ToString();
                         msInput.str80 = dr["lvc_b2_80"].ToString();
+                        msInput.str110 = dr["lvc_b2_110"].ToString();
                         msInput.str130 = dr["lvc_b2_130"].ToString();
                         msInput.str140 = dr["lvc_b2_140"].ToString();
                         msInput.baseMeno1 = dr["confimRen"].ToString();

@@ -1,3 +1,5 @@
+using Callemex.Asm.WinForm;
+
 namespace Callemex.Lvc.WinForm
 {
     partial class asm_trans_import

@@ -33,6 +33,13 @@ namespace Callemex.Lvc.WinForm
         List<MsLvc> list = new List<MsLvc>();
 
         /// <summary>
+        /// 菜单打开：新的入库单
+        /// </summary>
+        public lowvaluesin_edit() : this(string.Empty, string.Empty)
+        {
+        }
+
+        /// <summary>
         /// mid loads an existing entry when non-empty; sel makes the form read-only when non-empty.
         /// </summary>
         public lowvaluesin_edit(string mid,string sel)
@@ -50,7 +57,7 @@ namespace Callemex.Lvc.WinForm
 
             // This runs after LoadPage, so the handler and department always show the logged-in
             // user, even on a loaded entry.
-            LoginUser userInfo = Common.MsLoginUser;
+            LoginUser userInfo = Callemex.Utils.Common.MsLoginUser;
             this.txtUser.Text = userInfo.UserName;
             this.txtUserId.Text = userInfo.UserId;
             this.txtDept.Text = userInfo.DeptName;
@@ -705,9 +712,9 @@ namespace Callemex.Lvc.WinForm
                 {
                     MsResult bllresult = bll.SaveInput(mInput, type);
                     MessageBox.Show(bllresult.resultMsg);
-                    // A resultNum of "-1" or "999" keeps the form open. Any other value closes it
+                    // A resultNum of "-1" or "-999" keeps the form open. Any other value closes it
                     // with DialogResult.OK.
-                    if (bllresult.resultNum != "-1" && bllresult.resultNum != "999")
+                    if (bllresult.resultNum != "-1" && bllresult.resultNum != "-999")
                     {
                         DialogResult = DialogResult.OK;
                         this.Hide();
@@ -718,7 +725,7 @@ namespace Callemex.Lvc.WinForm
             {
                 MsResult bllresult = bll.SaveInput(mInput, type);
                 MessageBox.Show(bllresult.resultMsg);
-                if (bllresult.resultNum != "-1" && bllresult.resultNum != "999")
+                if (bllresult.resultNum != "-1" && bllresult.resultNum != "-999")
                 {
                     DialogResult = DialogResult.OK;
                     this.Hide();
