@@ -7,11 +7,12 @@ using Callemex.Asm.WinForm;
 using Callemex.SysLogin.WinForm;
 using Callemex.Utils;
 using Xunit;
+using static Callemex.Tests.FormDriver;
 
 namespace Callemex.Tests
 {
     /// <summary>Order screens of 006 (requisition, return, borrow, transfer, repair, disposal, stock-take) through the
-    /// real forms, behind the licence check, on a scratch database. Uses the form helpers of ScreensTests.</summary>
+    /// real forms, behind the licence check, on a scratch database.</summary>
     public class OrderScreensTests : ScratchDatabase
     {
         public OrderScreensTests()
@@ -19,22 +20,9 @@ namespace Callemex.Tests
             HomeForm.pageParams = "operType=1&clearquery=1";
         }
 
-        private static object Helper(string name, Type[] generic, params object[] args)
-        {
-            MethodInfo m = typeof(ScreensTests).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static);
-            object[] all = new object[m.GetParameters().Length];
-            for (int i = 0; i < all.Length; i++) all[i] = i < args.Length ? args[i] : Type.Missing;
-            try { return (generic == null ? m : m.MakeGenericMethod(generic)).Invoke(null, all); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        private static T Get<T>(object form, string field) { return (T)Helper("Get", new[] { typeof(T) }, form, field); }
-
-        private static T Open<T>(Func<T> create) where T : Form { return (T)Helper("Open", new[] { typeof(T) }, create, null); }
-
         private static List<string> Click(object form, string handler, Action<Form> onModal = null, object arg = null)
         {
-            return (List<string>)Helper("Click", null, form, handler, arg, onModal);
+            return FormDriver.Click(form, handler, arg, onModal);
         }
 
         /// <summary>Clicks the cell of the first row in a column of the form's grid, as the user does to tick a row or
@@ -47,13 +35,11 @@ namespace Callemex.Tests
             return Click(form, "dataGridView1_CellContentClick", onModal, new DataGridViewCellEventArgs(grid.Columns[column].Index, 0));
         }
 
-        private static string Scalar(string sql) { return (string)Helper("Scalar", null, sql); }
-
         /// <summary>Adds an asset through the asset edit form and returns its id.</summary>
         private static string Asset(string code)
         {
-            Helper("AddAsset", null, code, "资产" + code);
-            return (string)Helper("AssetId", null, code);
+            AddAsset(code, "资产" + code);
+            return AssetId(code);
         }
 
         /// <summary>Clicks a report button; returns the text of the preview window it opens.</summary>
