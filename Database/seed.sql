@@ -264,7 +264,7 @@ INSERT INTO SYS_R3 (SYS_R3_10, SYS_R3_20) VALUES (2, 1);
 
 -- Asset field metadata (DIC_B1) that AssetASE builds the asset lists, card, export and import from: _20 table, _30 column,
 -- _40/_50 first/current Chinese title, _60 the name the column is selected AS (the grids' DataPropertyName, the $$name$$
--- of query text), _70 type (string/number/date), _80 the AS name of the joined name column; flags '1': _90 add/edit page,
+-- of query text), _70 type (string/number/date) of the imported cell, _80 the AS name of the joined name column; flags '1': _90 add/edit page,
 -- _100 view page, _110 Excel export, _120 list, _150 import, _260 label, _270 stock-take export, _280 printed card,
 -- _330 edit page caption; _130 order, _140 import column title, _160 import order, _170/_180 the TMP_A2 column the import
 -- fills (a name column TMP_A2_20xx for a looked-up value); _190 '1' joins _200 (alias _230) on _210 = the column for _220.
@@ -276,12 +276,12 @@ INSERT INTO DIC_B1 (DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B
   (3, 'ASM_A1', 'ASM_A1_30', '原资产编号', '原资产编号', 'assetOriCode', 'string', '', '1', '1', '1', '0', '13', '', '0', '', '', '', '0', '', '', '', '', '0', '100', '0', '1', '0', '1'),
   (4, 'ASM_A1', 'ASM_A1_50', '资产名称', '资产名称', 'assetName', 'string', '', '1', '1', '1', '1', '14', '资产名称', '1', '12', 'TMP_A2', 'TMP_A2_50', '0', '', '', '', '', '1', '120', '1', '1', '1', '1'),
   (5, 'ASM_A1', 'ASM_A1_60', '资产类别', '资产类别', 'assetType', 'string', 'assetTypeName', '1', '1', '1', '1', '15', '资产类别', '1', '13', 'TMP_A2', 'TMP_A2_2006', '1', 'BAS_A1', 'BAS_A1_30', 'BAS_A1_40', 'A60', '1', '80', '1', '1', '1', '1'),
-  (6, 'ASM_A1', 'ASM_A1_80', '资产分类', '资产分类', 'category', 'number', 'categoryName', '1', '1', '1', '1', '16', '资产分类', '1', '14', 'TMP_A2', 'TMP_A2_2000', '1', 'DIC_A4', 'DIC_A4_10', 'DIC_A4_40', 'A80', '1', '100', '1', '1', '1', '1'),
+  (6, 'ASM_A1', 'ASM_A1_80', '资产分类', '资产分类', 'category', 'string', 'categoryName', '1', '1', '1', '1', '16', '资产分类', '1', '14', 'TMP_A2', 'TMP_A2_2000', '1', 'DIC_A4', 'DIC_A4_10', 'DIC_A4_40', 'A80', '1', '100', '1', '1', '1', '1'),
   (7, 'ASM_A1', 'ASM_A1_90', '数量', '数量', 'quantity', 'number', '', '1', '1', '1', '1', '17', '数量', '1', '15', 'TMP_A2', 'TMP_A2_90', '0', '', '', '', '', '1', '60', '1', '1', '1', '1'),
-  (8, 'ASM_A1', 'ASM_A1_100', '使用部门', '使用部门', 'useDeptId', 'number', 'useDeptName', '1', '1', '1', '1', '18', '使用部门', '1', '16', 'TMP_A2', 'TMP_A2_2001', '1', 'V_DEPT', 'DEPTID', 'DEPTNAME', 'A100', '1', '100', '1', '1', '1', '1'),
-  (9, 'ASM_A1', 'ASM_A1_110', '使用人', '使用人', 'useUserId', 'number', 'useUserName', '1', '1', '1', '1', '19', '使用人', '1', '17', 'TMP_A2', 'TMP_A2_2002', '1', 'V_USER', 'USERID', 'USERNAME', 'A110', '1', '80', '1', '1', '1', '1'),
+  (8, 'ASM_A1', 'ASM_A1_100', '使用部门', '使用部门', 'useDeptId', 'string', 'useDeptName', '1', '1', '1', '1', '18', '使用部门', '1', '16', 'TMP_A2', 'TMP_A2_2001', '1', 'V_DEPT', 'DEPTID', 'DEPTNAME', 'A100', '1', '100', '1', '1', '1', '1'),
+  (9, 'ASM_A1', 'ASM_A1_110', '使用人', '使用人', 'useUserId', 'string', 'useUserName', '1', '1', '1', '1', '19', '使用人', '1', '17', 'TMP_A2', 'TMP_A2_2002', '1', 'V_USER', 'USERID', 'USERNAME', 'A110', '1', '80', '1', '1', '1', '1'),
   (10, 'ASM_A1', 'ASM_A1_120', '资产状态', '资产状态', 'status', 'string', 'statusName', '1', '1', '1', '1', '20', '资产状态', '1', '18', 'TMP_A2', 'TMP_A2_2007', '1', 'BAS_A1', 'BAS_A1_30', 'BAS_A1_40', 'A120', '1', '60', '1', '1', '1', '1'),
-  (11, 'ASM_A1', 'ASM_A1_160', '管理部门', '管理部门', 'adminDeptId', 'number', 'adminDeptName', '1', '1', '1', '0', '21', '管理部门', '1', '19', 'TMP_A2', 'TMP_A2_2003', '1', 'V_DEPT', 'DEPTID', 'DEPTNAME', 'A160', '0', '100', '0', '1', '0', '1'),
+  (11, 'ASM_A1', 'ASM_A1_160', '管理部门', '管理部门', 'adminDeptId', 'string', 'adminDeptName', '1', '1', '1', '0', '21', '管理部门', '1', '19', 'TMP_A2', 'TMP_A2_2003', '1', 'V_DEPT', 'DEPTID', 'DEPTNAME', 'A160', '0', '100', '0', '1', '0', '1'),
   (12, 'ASM_A1', 'ASM_A1_170', '增加方式', '增加方式', 'addMode', 'string', 'addModeName', '1', '1', '1', '1', '22', '增加方式', '1', '20', 'TMP_A2', 'TMP_A2_2008', '1', 'BAS_A1', 'BAS_A1_30', 'BAS_A1_40', 'A170', '1', '80', '0', '1', '0', '1'),
   (13, 'ASM_A1', 'ASM_A1_210', '规格型号', '规格型号', 'standard', 'string', '', '1', '1', '1', '1', '23', '规格型号', '1', '21', 'TMP_A2', 'TMP_A2_210', '0', '', '', '', '', '1', '100', '1', '1', '1', '1'),
   (14, 'ASM_A1', 'ASM_A1_250', '计量单位', '计量单位', 'measureUnit', 'string', 'measureUnitName', '1', '1', '1', '1', '24', '计量单位', '1', '22', 'TMP_A2', 'TMP_A2_2010', '1', 'BAS_A1', 'BAS_A1_30', 'BAS_A1_40', 'A250', '1', '60', '0', '1', '0', '1'),

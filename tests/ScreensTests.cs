@@ -206,8 +206,8 @@ namespace Callemex.Tests
         public void ExcelImportMapsTheColumnsSavesTheTemplateAndImports()
         {
             var sheet = new DataTable();
-            foreach (string c in new[] { "资产编号", "资产名称", "数量" }) sheet.Columns.Add(c);
-            sheet.Rows.Add("DR001", "导入桌", "1");
+            foreach (string c in new[] { "资产编号", "资产名称", "数量", "资产分类" }) sheet.Columns.Add(c);
+            sheet.Rows.Add("DR001", "导入桌", "1", "办公设备");
             string file = Path.Combine(Path.GetTempPath(), "assets.xls");
             NPOIHelper.ExportDataTableToExcel(sheet, file, file, "Sheet1", "1");
             var shown = new List<string>();
@@ -229,6 +229,7 @@ namespace Callemex.Tests
             File.Delete(file);
             Assert.Equal(new[] { "导入资产字段核对", "保存成功！", "保存模板", "全部导入成功，共1条资产！" }, shown);
             Assert.Equal("导入桌", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='DR001'"));
+            Assert.Equal("办公设备", Scalar("SELECT DIC_A4_40 FROM ASM_A1, DIC_A4 WHERE ASM_A1_80=DIC_A4_10 AND ASM_A1_20='DR001'"));
         }
 
         [Fact]
