@@ -80,6 +80,19 @@ namespace Callemex.Tests
         }
     
         [Fact]
+        public void AssetCardHistoryListsTheRequisition()
+        {
+            string id = Asset("ZC-O-08");
+            Issue(id);
+            using (var card = Open(() => new eam_mgtframe_view(id)))
+            {
+                var history = card.Controls.OfType<TabControl>().Single().TabPages[1].Controls.OfType<eam_history_brower>().Single();
+                DataGridViewRow row = Get<DataGridView>(history, "dataGridView1").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new object[] { "ZC-O-08", "领用" }, new[] { row.Cells["assetCode"].Value, row.Cells["operateType"].Value });
+            }
+        }
+
+        [Fact]
         public void ReturnToStoreTakesTheIssuedAssetBack()
         {
             string id = Asset("ZC-O-02");
