@@ -79,7 +79,7 @@ namespace Callemex.Asm.WinForm
             base.ClientSize = new Size(0x2e5, 0x175);
             base.Controls.Add(this.dataGridView1);
             base.Name = "asm_backup_list";
-            this.Text = "元数据管理";
+            this.Text = "备用字段管理"; // its own title: the main window keys its tabs by title, and the field list (asm_assetFiled_list) is 元数据管理
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             base.ResumeLayout(false);
         }
