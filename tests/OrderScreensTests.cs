@@ -190,6 +190,35 @@ namespace Callemex.Tests
         }
     
         [Fact]
+        public void DealViewAndDetailScreensShowTheOrders()
+        {
+            string issued = Asset("ZC-O-09"), moved = Asset("ZC-O-10"), repaired = Asset("ZC-O-11");
+            Issue(issued);
+            using (var form = Open(() => new eam_revert_edit("", issued, "1"))) Confirm(form, "hid_txtDeptId");
+            using (var form = Open(() => new eam_move_edit("", moved, "1"))) Confirm(form, "hid_txtDeptId");
+            using (var form = Open(() => new eam_repair_edit("", repaired, "1"))) Confirm(form, "hid_txtDeptId");
+            foreach (var (deal, code, detail, asset) in new (Func<Form>, string, Func<Form>, string)[] {
+                (() => new eam_apply_deal(), "applyCode", () => new eam_apply_detail(), "ZC-O-09"),
+                (() => new eam_revert_deal(), "revertCode", () => new eam_revert_detail(), "ZC-O-09"),
+                (() => new eam_move_deal(), "moveCode", () => new eam_move_detail(), "ZC-O-10"),
+                (() => new eam_repair_deal(), "repairCode", () => new eam_repair_detail(), "ZC-O-11") })
+            {
+                using (Form form = Open(deal))
+                {
+                    object viewed = null;
+                    Cell(form, code, f => viewed = Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["assetCode"].Value);
+                    Assert.Equal(asset, viewed);
+                    Assert.Contains(asset, Report(form, "printReport"));
+                }
+                using (Form form = Open(detail))
+                {
+                    Cell(form, "isSelected");
+                    Assert.Contains(asset, Report(form, "btnReport_Click"));
+                }
+            }
+        }
+
+        [Fact]
         public void StockTakeStartsABatchFromTheListAndTakesTheAssetByHand()
         {
             string id = Asset("ZC-O-07");
