@@ -59,11 +59,11 @@ namespace Callemex.Lvc.WinForm
                     // failed save still overwrites _templateId.
                     _templateId = result.resultNum;
                     MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    // Convert.ToInt32 throws if resultNum is not numeric; the dialog only hides on
+                    // Convert.ToInt32 throws if resultNum is not numeric; the dialog only closes on
                     // a positive id and otherwise stays open for another try.
                     if (Convert.ToInt32(result.resultNum) > 0)
                     {
-                        this.Hide();
+                        this.Close();
                     }
                 }
                 else
@@ -146,7 +146,7 @@ namespace Callemex.Lvc.WinForm
 
             if (Convert.ToInt32(result.resultNum) > 0)
             {
-                this.Hide();
+                this.Close();
             }
         }
 
@@ -172,8 +172,9 @@ namespace Callemex.Lvc.WinForm
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Hiding rather than closing keeps the form and _templateId readable by the caller.
-            this.Hide();
+            // Closing ends the caller's ShowDialog without disposing the form, so _templateId stays readable (hiding
+            // ended it too, but Mono then leaves the calling form disabled).
+            this.Close();
         }
 
     }
