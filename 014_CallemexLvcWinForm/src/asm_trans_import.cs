@@ -136,7 +136,7 @@ namespace Callemex.Lvc.WinForm
                 dataGridView1.Rows[i].Cells["FiledType"].Value = _columnTypeFormat;
                 dataGridView1.Rows[i].Cells["columnName"].Value = ds.Tables[0].Rows[i]["columnName"].ToString();
                 dataGridView1.Rows[i].Cells["tempColumnName"].Value = ds.Tables[0].Rows[i]["tempTableColumnName"].ToString();
-                BindDataForComboBoxColumn(_columnTypeFormat, _tempTableColumnName, _AssetDictId, i);
+                BindDataForComboBoxColumn(_columnType, _tempTableColumnName, _AssetDictId, i);
             }
             #endregion
         }
@@ -173,8 +173,8 @@ namespace Callemex.Lvc.WinForm
                     _dictLibImportData = new DictLib();
                     _strLabel = dtImportData.Columns[j].ColumnName;
                     // Each item value packs five comma-separated parts: Excel header, field type
-                    // label, temp table column, dictionary id, Excel column index. Example:
-                    // "xuhao,数字,6,abc,0". The header name comes first, so a header that itself
+                    // (string/date/number, as the BLL checks it), temp table column, dictionary id,
+                    // Excel column index. Example: "xuhao,number,6,abc,0". The header name comes first, so a header that itself
                     // contains a comma shifts every later part when the value is split.
                     _strDefault = _strLabel + "," + _columnType + "," + _columnName + "," + _assetDictId + "," + j;
                     _dictLibImportData.dictText = _strLabel;
@@ -279,7 +279,7 @@ namespace Callemex.Lvc.WinForm
                     // keeps only four parts. The import handlers read indexes 0 to 3 of it.
                     var lastIndexOf = colSelectedValue.LastIndexOf(",");
                     // Matched rows are joined with "|" in grid row order, for example
-                    // "xuhao,数字,6,abc|addressName,日期,0,def". If no row is matched, the result is
+                    // "xuhao,number,6,abc|addressName,date,0,def". If no row is matched, the result is
                     // the empty string.
                     selectedStr += string.IsNullOrEmpty(selectedStr) ? colSelectedValue.Substring(0, lastIndexOf) : "|" + colSelectedValue.Substring(0, lastIndexOf);
                 }
