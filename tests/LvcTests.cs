@@ -15,27 +15,9 @@ using Xunit;
 namespace Callemex.Tests
 {
     /// <summary>Low-value consumables (012/013/014) through the real forms and BLLs, behind the licence check, on a
-    /// scratch copy of the database holding one category, one warehouse, a unit, a receipt type and the import fields.</summary>
-    public class LvcTests : IDisposable
+    /// scratch copy of the database with the seed's category, warehouse, unit, receipt type and item import fields.</summary>
+    public class LvcTests : ScratchDatabase
     {
-        readonly ScratchDatabase db = new ScratchDatabase();
-
-        public LvcTests()
-        {
-            DataAccessor.ExecuteNonQuery(new List<string> {
-                "INSERT INTO BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_60,BAS_A1_70) VALUES (901,'015','015001','个','0','1')",
-                "INSERT INTO BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_60,BAS_A1_70) VALUES (902,'411','411001','采购入库','0','1')",
-                "INSERT INTO LVC_A4 (LVC_A4_10,LVC_A4_20,LVC_A4_40,LVC_A4_60,LVC_A4_110) VALUES (1,'0001','办公用品','1','0')",
-                "INSERT INTO LVC_A5 (LVC_A5_10,LVC_A5_20,LVC_A5_40,LVC_A5_60,LVC_A5_170) VALUES (1,'0001','一号库','0','1')",
-                "INSERT INTO DIC_B1 (DIC_B1_10,DIC_B1_20,DIC_B1_30,DIC_B1_70,DIC_B1_140,DIC_B1_150,DIC_B1_160,DIC_B1_180) VALUES (1,'LVC_A1','LVC_A1_30','string','物品名称','1','1','TMP_A2_50')",
-                "INSERT INTO DIC_B1 (DIC_B1_10,DIC_B1_20,DIC_B1_30,DIC_B1_70,DIC_B1_140,DIC_B1_150,DIC_B1_160,DIC_B1_180) VALUES (2,'LVC_A1','LVC_A1_80','string','条码','1','2','TMP_A2_590')" });
-        }
-
-        public void Dispose()
-        {
-            db.Dispose();
-        }
-
         private static T Get<T>(object form, string field)
         {
             return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
@@ -69,8 +51,9 @@ namespace Callemex.Tests
                 {
                     if (f != form && f.Modal && seen.Add(f) && dialog != null)
                     {
-                        // Posted, so that the timer keeps answering the dialogs this one opens; a failure closes it.
-                        f.BeginInvoke(new Action(() => { try { dialog(f); } catch (Exception ex) { failed = ex; f.DialogResult = DialogResult.Cancel; } }));
+                        // Posted, so that the timer keeps answering the dialogs this one opens; a failure, or a dialog
+                        // left open after its handler (a refused save), closes it instead of hanging the test.
+                        f.BeginInvoke(new Action(() => { try { dialog(f); if (f.Visible && f.DialogResult == DialogResult.None) throw new InvalidOperationException(f.GetType().Name + " stayed open: " + string.Join(" / ", shown)); } catch (Exception ex) { failed = failed ?? ex; f.DialogResult = DialogResult.Cancel; } }));
                         return;
                     }
                 }
@@ -170,9 +153,10 @@ namespace Callemex.Tests
             string sheet = Path.Combine(Path.GetTempPath(), "lvc-" + Guid.NewGuid().ToString("N") + ".xls");
             var book = new HSSFWorkbook();
             ISheet s = book.CreateSheet("Sheet1");
-            string[][] rows = { new[] { "物品名称", "条码" }, new[] { "文件夹", "A1" }, new[] { "回形针", "A2" } };
+            // The second item's upper stock limit is no number: that row goes to the error file, the first is imported.
+            string[][] rows = { new[] { "物品名称", "条码", "库存上限", "单位" }, new[] { "文件夹", "A1", "20", "台" }, new[] { "回形针", "A2", "十", "台" } };
             for (int i = 0; i < rows.Length; i++)
-                for (int j = 0; j < 2; j++)
+                for (int j = 0; j < rows[0].Length; j++)
                     (s.GetRow(i) ?? s.CreateRow(i)).CreateCell(j).SetCellValue(rows[i][j]);
             using (var fs = File.Create(sheet)) book.Write(fs);
 
@@ -194,7 +178,8 @@ namespace Callemex.Tests
                         foreach (DataGridViewRow row in Get<DataGridView>(dialog, "dataGridView1").Rows)
                         {
                             var cell = (DataGridViewComboBoxCell)row.Cells["importDateFieldName"];
-                            cell.Value = ((List<DictLib>)cell.DataSource).Single(d => d.dictText == (string)row.Cells["assetOldFiledName"].Value).dictValue;
+                            var same = ((List<DictLib>)cell.DataSource).SingleOrDefault(d => d.dictText == (string)row.Cells["assetOldFiledName"].Value);
+                            if (same != null) cell.Value = same.dictValue;
                         }
                         Call(dialog, "btnSaveTemplate_Click");
                         Call(dialog, "btnNewImport_Click");
@@ -202,9 +187,9 @@ namespace Callemex.Tests
                 });
                 Assert.Contains("导入成功！", messages);
             }
-            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM LVC_A1 WHERE LVC_A1_130='0' AND ((LVC_A1_30='文件夹' AND LVC_A1_80='A1') OR (LVC_A1_30='回形针' AND LVC_A1_80='A2'))"));
-            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
-            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM INPLVC_R2 WHERE INP_R2_10=(SELECT INP_A2_10 FROM INPLVC_A2 WHERE INP_A2_20='物品模板')"));
+            Assert.Equal("文件夹 A1 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_130='0'"));
+            Assert.Equal("1", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
+            Assert.Equal("4", Scalar("SELECT COUNT(*) FROM INPLVC_R2 WHERE INP_R2_10=(SELECT INP_A2_10 FROM INPLVC_A2 WHERE INP_A2_20='物品模板')"));
         }
     }
 }
