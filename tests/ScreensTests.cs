@@ -5,101 +5,240 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Callemex.Asm;
 using Callemex.Asm.WinForm;
 using Callemex.Interface;
 using Callemex.Message;
 using Callemex.SysLogin.WinForm;
 using Callemex.Utils;
 using Xunit;
+using static Callemex.Tests.FormDriver;
 
 namespace Callemex.Tests
 {
     using Common = Callemex.Utils.Common;
 
     /// <summary>Asset screens (006) through the real forms, behind the licence check, on a scratch copy of the database.</summary>
-    public class ScreensTests : IDisposable
+    public class ScreensTests : ScratchDatabase
     {
-        private readonly ScratchDatabase db = new ScratchDatabase();
-
         public ScreensTests()
         {
-            // As the main window sets it from the menu row that opens a list screen.
+            // As the main window sets it from the parameter rows (PUR_B2) of the menu that opens the asset register.
             HomeForm.pageParams = "operType=1&clearquery=1";
-            // Dictionary rows the asset screens read that the seed does not hold yet.
-            DataAccessor.ExecuteNonQuery("INSERT INTO BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_50,BAS_A1_60,BAS_A1_70) VALUES (901,'020','020001','购置','','0','1')");
         }
 
-        public void Dispose()
+        /// <summary>The asset register from its menu, with the assets whose code starts with code ticked.</summary>
+        private static eam_mgt_list Register(string code)
         {
-            db.Dispose();
+            eam_mgt_list list = Open(() => new eam_mgt_list());
+            Get<TextBox>(list, "txtAssetCode").Text = code;
+            Click(list, "btnSearch1_Click");
+            Get<CheckBox>(list, "chkAllPage").Checked = true;
+            return list;
         }
 
-        private static T Get<T>(object form, string field)
+        private static List<string> ClickCell(Form list, string column, Action<Form> onModal = null)
         {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+            DataGridView grid = Get<DataGridView>(list, "dataGridView1");
+            return Click(list, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(grid.Columns[column].Index, 0), onModal);
         }
 
-        /// <summary>Runs an action; each modal window it opens is shown to onModal (when given), then closed with OK.
-        /// Returns the message-box texts and the other windows' titles, in order.</summary>
-        private static List<string> Run(Action action, Action<Form> onModal = null)
+        [Fact]
+        public void MainWindowHandsTheMenuParametersToTheScreen()
         {
-            var shown = new List<string>();
-            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            HomeForm.pageParams = "";
+            Callemex.MainForm main = null;
+            Run(() => { main = new Callemex.MainForm(); main.OpenForm("704", "Callemex.Asm.WinForm.eam_mgtscrap_list"); });
+            Assert.Equal("operType=6&clearquery=1", HomeForm.pageParams);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void RegisterQueryListsTheAssetsOfTheCode()
+        {
+            AddAsset("ZC-Q-1", "查询甲");
+            AddAsset("ZC-R-1", "查询乙");
+            using (eam_mgt_list list = Register("ZC-Q"))
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && !seen.Contains(o));
-                if (f == null) return;
-                seen.Add(f);
-                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                if (text == null && onModal != null) onModal(f);
-                f.DialogResult = DialogResult.OK;
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return shown;
-        }
-
-        private static List<string> Click(object form, string handler, object arg = null, Action<Form> onModal = null)
-        {
-            MethodInfo m = form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            return Run(() => m.Invoke(form, new[] { null, arg ?? EventArgs.Empty }), onModal);
-        }
-
-        /// <summary>Creates and shows a form; the message boxes it shows on the way are answered and returned in shown.</summary>
-        private static T Open<T>(Func<T> create, List<string> shown = null) where T : Form
-        {
-            T form = null;
-            List<string> texts = Run(() => { form = create(); form.Show(); });
-            if (shown != null) shown.AddRange(texts);
-            return form;
-        }
-
-        private static string Scalar(string sql)
-        {
-            return Convert.ToString(DataAccessor.ExecuteScalar(sql));
-        }
-
-        /// <summary>Adds an asset through the asset edit form; returns the message boxes it showed.</summary>
-        private static List<string> AddAsset(string code, string name)
-        {
-            var shown = new List<string>();
-            using (var form = Open(() => new eam_mgt_edit("", "", ""), shown))
-            {
-                Get<TextBox>(form, "txtAssetCode").Text = code;
-                Get<TextBox>(form, "txtAssetName").Text = name;
-                Get<TextBox>(form, "txtCategory").Text = "办公设备";
-                Get<ComboBox>(form, "cbAddType").SelectedIndex = 1;
-                shown.AddRange(Click(form, "btnSave_Click"));
+                DataGridView grid = Get<DataGridView>(list, "dataGridView1");
+                Assert.Equal(new[] { "ZC-Q-1" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["assetCode"].Value.ToString()));
             }
-            return shown;
         }
 
-        private static string AssetId(string code)
+        [Fact]
+        public void RegisterEditsAnAssetFromItsRow()
         {
-            return Scalar("SELECT ASM_A1_10 FROM ASM_A1 WHERE ASM_A1_20='" + code + "'");
+            AddAsset("ZC-E-1", "旧名");
+            using (eam_mgt_list list = Register("ZC-E-1"))
+            {
+                ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Click(f, "btnSave_Click"); });
+            }
+            Assert.Equal("新名", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'"));
+        }
+
+        [Fact]
+        public void RegisterModifiesTheTickedAssetsTogether()
+        {
+            AddAsset("ZC-M-1", "批改甲");
+            AddAsset("ZC-M-2", "批改乙");
+            using (eam_mgt_list list = Register("ZC-M"))
+            {
+                Click(list, "btnModifyBatch_Click", null, f => { Get<TextBox>(f, "txtStandard").Text = "X-9"; Click(f, "btnSave_Click"); });
+            }
+            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_210='X-9'"));
+        }
+
+        [Fact]
+        public void RegisterDeletesTheTickedAssets()
+        {
+            AddAsset("ZC-D-1", "删甲");
+            AddAsset("ZC-D-2", "删乙");
+            using (eam_mgt_list list = Register("ZC-D"))
+            {
+                Assert.Equal(new[] { "确定要删除选中的2条记录？", "批量删除成功！" }, Click(list, "btnDeleteBatch_Click"));
+            }
+            Assert.Equal("1", Scalar("SELECT MIN(ASM_A1_70) FROM ASM_A1 WHERE ASM_A1_20 LIKE 'ZC-D-%'"));
+        }
+
+        [Fact]
+        public void RegisterRefusesBatchActionsWhenNothingIsTicked()
+        {
+            using (eam_mgt_list list = Open(() => new eam_mgt_list()))
+            {
+                Assert.Equal(new[] { "请勾选要删除的记录！", "请勾选要修改的记录！", "请勾选要解冻的资产！", "请勾选要导出的资产！", "请勾选要打印条码的资产！" },
+                    new[] { "btnDeleteBatch_Click", "btnModifyBatch_Click", "btnUnFrozen_Click", "btnExportExcel_Click", "btnPrint_Click" }.SelectMany(h => Click(list, h)));
+            }
+        }
+
+        [Fact]
+        public void RegisterSplitsAnAssetOfSeveralPieces()
+        {
+            AddAsset("ZCS1", "拆分件", "3"); // a code with '-' is a sub-signed asset, which is not split
+            using (eam_mgt_list list = Register("ZCS1"))
+            {
+                ClickCell(list, "split");
+            }
+            Assert.Equal("3", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_50='拆分件' AND ASM_A1_90=1 AND ASM_A1_70='0'"));
+        }
+
+        [Fact]
+        public void RegisterUnfreezesAFrozenAsset()
+        {
+            AddAsset("ZC-F-1", "冻结件");
+            new AssetBLL().FrozenAssetForStock(AssetId("ZC-F-1"), true);
+            using (eam_mgt_list list = Register("ZC-F-1"))
+            {
+                Click(list, "btnUnFrozen_Click");
+            }
+            Assert.Equal("051000", Scalar("SELECT ASM_A1_330 FROM ASM_A1 WHERE ASM_A1_20='ZC-F-1'"));
+        }
+
+        [Fact]
+        public void RegisterExportsTheTickedAssetsToExcel()
+        {
+            AddAsset("ZC-X-1", "导出件");
+            string file = Path.Combine(Path.GetTempPath(), "callemex-export-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (eam_mgt_list list = Register("ZC-X-1"))
+            {
+                Click(list, "btnExportExcel_Click", null, f => { Get<TextBox>(f, "txtPath").Text = file; Click(f, "btnExport_Click"); });
+            }
+            DataTable sheet = NPOIHelper.RenderDataTableFromExcel(file, ".xls", 0, 0);
+            File.Delete(file);
+            Assert.Equal("导出件", sheet.Rows[0]["资产名称"]);
+        }
+
+        [Fact]
+        public void RegisterPrintsALabelForEachTickedAsset()
+        {
+            AddAsset("ZC-P-1", "标签件");
+            List<string[]> labels = null;
+            using (eam_mgt_list list = Register("ZC-P-1"))
+            {
+                Click(list, "btnPrint_Click", null, f => labels = ((eam_print_list)f).labels);
+            }
+            Assert.Contains("ZC-P-1", labels.Single());
+        }
+
+        [Fact]
+        public void CategoryEditAddsACategoryAndWantsItsName()
+        {
+            using (var form = Open(() => new asm_assetCategory_edit()))
+            {
+                Click(form, "btnAdd_Click");
+                Get<TextBox>(form, "txtOrder").Text = "9";
+                Assert.Equal(new[] { "请输入类别名称！" }, Click(form, "btnSaveAdd_Click"));
+                Get<TextBox>(form, "txtTypeName").Text = "测试分类";
+                Click(form, "btnSaveAdd_Click");
+            }
+            Assert.Equal("9", Scalar("SELECT DIC_A4_60 FROM DIC_A4 WHERE DIC_A4_40='测试分类'"));
+        }
+
+        [Fact]
+        public void FieldListTurnsAFieldOffTheListAndTheFieldEditRenamesIt()
+        {
+            string id = "4";
+            using (var form = Open(() => new asm_assetFiled_list()))
+            {
+                string first = Get<DataGridView>(form, "dataGridView1").Rows[0].Cells["id"].Value.ToString();
+                ClickCell(form, "IndicateList");
+                Assert.Equal("0", Scalar("SELECT DIC_B1_120 FROM DIC_B1 WHERE DIC_B1_10=" + first));
+            }
+            using (var edit = Open(() => new asm_assetFiled_edit(id))) // a field with an import order (an empty one breaks the update's SQL)
+            {
+                Get<TextBox>(edit, "txt50").Text = "资产序号";
+                Click(edit, "btnSave_Click");
+            }
+            Assert.Equal("资产序号", Scalar("SELECT DIC_B1_50 FROM DIC_B1 WHERE DIC_B1_10=" + id));
+        }
+
+        [Fact]
+        public void SpareFieldsAreNamedFromTheirList()
+        {
+            using (var form = Open(() => new asm_backup_list()))
+            {
+                Assert.Equal(10, Get<DataGridView>(form, "dataGridView1").Rows.Count);
+                ClickCell(form, "udp", f => { Get<TextBox>(f, "txtChineseName").Text = "颜色"; Click(f, "btnSave_Click"); });
+            }
+            Assert.Equal("颜色", Scalar("SELECT DIC_B1_40 FROM DIC_B1 WHERE DIC_B1_60='str10'"));
+        }
+
+        [Fact]
+        public void ExcelImportMapsTheColumnsSavesTheTemplateAndImports()
+        {
+            var sheet = new DataTable();
+            foreach (string c in new[] { "资产编号", "资产名称", "数量" }) sheet.Columns.Add(c);
+            sheet.Rows.Add("DR001", "导入桌", "1");
+            string file = Path.Combine(Path.GetTempPath(), "assets.xls");
+            NPOIHelper.ExportDataTableToExcel(sheet, file, file, "Sheet1", "1");
+            var shown = new List<string>();
+            using (var form = Open(() => new asm_transindex_list()))
+            {
+                Get<OpenFileDialog>(form, "ofd").FileName = file;
+                Get<TextBox>(form, "txtUploadPath").Text = file;
+                shown.InsertRange(0, Click(form, "btnUpload_Click", null, f =>
+                {
+                    foreach (DataGridViewRow row in Get<DataGridView>(f, "dataGridView1").Rows)
+                    {
+                        var cell = (DataGridViewComboBoxCell)row.Cells["importDateFieldName"];
+                        cell.Value = cell.Items.Cast<DictLib>().Where(d => d.dictText == (string)row.Cells["assetOldFiledName"].Value).Select(d => d.dictValue).DefaultIfEmpty("0,0,0,0,0").First();
+                    }
+                    shown.AddRange(Click(f, "btnSaveTemplate_Click", null, t => { Get<TextBox>(t, "txtTemplateTitle").Text = "四列"; shown.AddRange(Click(t, "btnSaveTemplate_Click")); }));
+                    shown.AddRange(Click(f, "btnNewImport_Click"));
+                }));
+            }
+            File.Delete(file);
+            Assert.Equal(new[] { "导入资产字段核对", "保存成功！", "保存模板", "全部导入成功，共1条资产！" }, shown);
+            Assert.Equal("导入桌", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='DR001'"));
+        }
+
+        [Fact]
+        public void ReportDesignOpensTheDesignerOnTheDepartmentReport()
+        {
+            AddAsset("ZC-B-1", "报表件", "1", "办公室");
+            using (var form = Open(() => new ReportSign()))
+            {
+                Assert.EndsWith("deptReport.frx", Click(form, "linkDeptReport_LinkClicked", new LinkLabelLinkClickedEventArgs(new LinkLabel.Link())).Single());
+            }
         }
 
         [Fact]
