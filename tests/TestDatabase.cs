@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Callemex.Message;
 using Callemex.Utils;
 
@@ -26,6 +28,9 @@ namespace Callemex.Tests
 
         public void Dispose()
         {
+            // Windows a test left open are closed here: left to the finalizers, Mono's GDI+ may crash at exit.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
             DataAccessor.ConnectionString = Shipped;
             Common.MsLoginUser = null;
             File.Delete(path);
