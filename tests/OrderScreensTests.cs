@@ -219,6 +219,31 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void EachOrderFormAddsTheAssetTickedInItsPicker()
+        {
+            string issued = Asset("ZC-O-12"), free = Asset("ZC-O-13");
+            Issue(issued);
+            foreach (var (edit, code) in new (Func<Form>, string)[] {
+                (() => new eam_apply_edit("", "", "1"), free), (() => new eam_revert_edit("", "", "1"), issued),
+                (() => new eam_borrow_edit("", "", "1"), free), (() => new eam_move_edit("", "", "1"), issued),
+                (() => new eam_repair_edit("", "", "1"), free), (() => new eam_scrap_edit("", "", "1"), free) })
+            {
+                using (Form form = Open(edit))
+                {
+                    Click(form, "addBtn_Click", picker =>
+                    {
+                        DataGridView grid = Get<DataGridView>(picker, "dataGridView1");
+                        DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => code == Convert.ToString(r.Cells["assetId"].Value));
+                        row.Cells["isSelected"].Value = true;
+                        Click(picker, "dataGridView1_CellContentClick", null, new DataGridViewCellEventArgs(grid.Columns["isSelected"].Index, row.Index));
+                        Click(picker, "button1_Click");
+                    });
+                    Assert.Equal(new[] { code }, Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["assetId"].Value)));
+                }
+            }
+        }
+
+        [Fact]
         public void StockTakeStartsABatchFromTheListAndTakesTheAssetByHand()
         {
             string id = Asset("ZC-O-07");
