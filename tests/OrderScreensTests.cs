@@ -244,6 +244,29 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void GiveBackListReturnsTheLoanAndItsViewShowsAndReportsTheReturn()
+        {
+            string id = Asset("ZC-O-14");
+            using (var form = Open(() => new eam_borrow_edit("", id, "1"))) Confirm(form, "hid_txtDeptId", "hid_txtJingBanDept");
+            using (var list = Open(() => new eam_borrowret_list()))
+            {
+                Cell(list, "edit", f => { Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["isSelected"].Value = true; Click(f, "btnSave_Click"); });
+                Assert.Equal("001001", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+                Assert.Equal(new[] { "所借资产已全部归还！" }, Cell(list, "edit"));
+                object returned = null;
+                string report = null;
+                Cell(list, "returnNum", view =>
+                {
+                    Cell(view, "edit");
+                    returned = Get<DataGridView>(view, "dataGridView2").Rows[0].Cells["assetCode"].Value;
+                    report = Report(view, "printReport");
+                });
+                Assert.Equal("ZC-O-14", returned);
+                Assert.Contains("ZC-O-14", report);
+            }
+        }
+
+        [Fact]
         public void StockTakeStartsABatchFromTheListAndTakesTheAssetByHand()
         {
             string id = Asset("ZC-O-07");
