@@ -31,6 +31,10 @@ namespace Callemex.Tests
             // Windows a test left open are closed here: left to the finalizers, Mono's GDI+ may crash at exit.
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
+            // Fonts are freed by finalizers; libgdiplus is not safe to use from two threads, so they run here while
+            // nothing else draws.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             DataAccessor.ConnectionString = Shipped;
             Common.MsLoginUser = null;
             File.Delete(path);
