@@ -1,6 +1,7 @@
 using System.Data;
 using Callemex.Utils;
 using Callemex.Message;
+using DevExpress.Web.ASPxGridView;
 using Callemex.Asm.Message;
 
 namespace Callemex.Asm

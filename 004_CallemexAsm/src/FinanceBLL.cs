@@ -4,6 +4,7 @@ using Callemex.Utils;
 using System.Collections.Generic;
 using Callemex.Message;
 using System.Text;
+using DevExpress.Web.ASPxGridView;
 using Callemex.Asm.Message;
 
 namespace Callemex.Asm

@@ -13,6 +13,8 @@ namespace Callemex.Asm
     using Callemex.Utils;
     using Callemex.Message;
     using System.Web.UI.WebControls;
+    using DevExpress.Web.ASPxEditors;
+    using DevExpress.Web.ASPxGridView;
     using Callemex.Asm.Message;
     #endregion
 

@@ -4,6 +4,8 @@ using System.Data;
 using System.Web;
 using System.Text;
 using System.Linq;
+using DevExpress.Web.ASPxGridView.Rendering;
+using DevExpress.Web.ASPxGridView;
 using Callemex.Utils;
 using Callemex.Interface;
 using Callemex.Message;

@@ -392,7 +392,6 @@ namespace Callemex.Lvc
                         msInput.str60 = dr["lvc_b2_60"].ToString();
                         msInput.str70 = dr["lvc_b2_70"].ToString();
                         msInput.str80 = dr["lvc_b2_80"].ToString();
-                        msInput.str110 = dr["lvc_b2_110"].ToString();
                         msInput.str130 = dr["lvc_b2_130"].ToString();
                         msInput.str140 = dr["lvc_b2_140"].ToString();
                         msInput.baseMeno1 = dr["confimRen"].ToString();

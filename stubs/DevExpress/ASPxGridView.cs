@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 
 namespace DevExpress.Web.ASPxClasses
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { False }
 }
 
 namespace DevExpress.Web.ASPxEditors { }
