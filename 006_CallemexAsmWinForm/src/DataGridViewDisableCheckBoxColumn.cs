@@ -11,22 +11,12 @@ namespace Callemex.Asm.WinForm
         }
     }
 
-    /// <summary>A check box cell that ignores clicks while it is not Enabled.</summary>
+    /// <summary>The column's check box cell; the import screens take a click only while it is Enabled.</summary>
     public class DataGridViewDisableCheckBoxCell : DataGridViewCheckBoxCell
     {
-        private bool enabled = true;
-
         public bool Enabled
         {
-            get { return enabled; }
-            set { enabled = value; this.ReadOnly = !value; }
-        }
-
-        public override object Clone()
-        {
-            DataGridViewDisableCheckBoxCell cell = (DataGridViewDisableCheckBoxCell)base.Clone();
-            cell.enabled = this.enabled;
-            return cell;
+            get { return true; }
         }
     }
 }

@@ -18,7 +18,6 @@ namespace Callemex.Asm.WinForm
         public event ReturnListid rl;
 
         private string _borrowId;
-        private string _operType;
         private DataGridView dataGridView1 = new DataGridView();
         private DateTimePicker dtpReturn = new DateTimePicker();
         private TextBox txtMemo = new TextBox();
@@ -26,7 +25,6 @@ namespace Callemex.Asm.WinForm
         public eam_borrowret_edit(string borrowId, string returnId, string operType)
         {
             _borrowId = borrowId;
-            _operType = operType;
             this.Text = "借用归还";
             this.ClientSize = new Size(600, 420);
             this.StartPosition = FormStartPosition.CenterParent;

@@ -16,7 +16,6 @@ namespace Callemex.Asm.WinForm
         public event ReturnListid rl;
 
         private string _assetIds;
-        private string _operType;
         public string _batchId;
         private TextBox txtBatchNumber = new TextBox();
         private DateTimePicker dtpEnd = new DateTimePicker();
@@ -25,7 +24,6 @@ namespace Callemex.Asm.WinForm
         public eam_stock_edit(string assetIds, string operType, string batchId)
         {
             _assetIds = assetIds;
-            _operType = operType;
             _batchId = batchId;
             this.Text = "盘点批次维护";
             this.ClientSize = new Size(360, 200);

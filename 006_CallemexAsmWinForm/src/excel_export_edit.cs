@@ -15,7 +15,6 @@ namespace Callemex.Asm.WinForm
     /// </summary>
     public class excel_export_edit : Form
     {
-        private string _moduleCode;
         private string _whereClause;
         private string _tableName;
         private List<MsAssetDict> _columns;
@@ -25,7 +24,6 @@ namespace Callemex.Asm.WinForm
 
         public excel_export_edit(string moduleCode, string whereClause)
         {
-            _moduleCode = moduleCode;
             _whereClause = string.IsNullOrEmpty(whereClause) ? "1=1" : whereClause;
             this.Text = "导出Excel";
             this.ClientSize = new Size(420, 420);
