@@ -8,9 +8,9 @@ using System.Windows.Forms;
 
 namespace BSE.Windows.Forms
 {
-    public enum ColorScheme { Professional, Custom }
-    public enum PanelStyle { Default, Office2007 }
-    public enum CaptionStyle { Normal, Flat }
+    public enum ColorScheme { Custom }
+    public enum PanelStyle { Office2007 }
+    public enum CaptionStyle { Normal }
 
     public class PanelColors { }
 
@@ -63,7 +63,7 @@ namespace BSE.Windows.Forms
             base.OnPaint(e);
             var caption = new Rectangle(0, 0, Width, captionHeight);
             if (caption.Width <= 0 || caption.Height <= 0) return;
-            CustomPanelColors c = ColorScheme == ColorScheme.Custom ? Colors : null;
+            CustomPanelColors c = Colors;
             Color begin = c != null && !c.CaptionGradientBegin.IsEmpty ? c.CaptionGradientBegin : SystemColors.ActiveCaption;
             Color end = c != null && !c.CaptionGradientEnd.IsEmpty ? c.CaptionGradientEnd : SystemColors.GradientActiveCaption;
             Color text = c != null && !c.CaptionText.IsEmpty ? c.CaptionText : SystemColors.ActiveCaptionText;

@@ -1,5 +1,5 @@
 // Stands in for the built-in functions of Access/Jet SQL (and the T-SQL ones the code sends on it) that SQLite
-// lacks: CStr, Format, Len, Left, Right, Now, Date, getdate, CHARINDEX, CONVERT, DATEDIFF, DATEADD, and the + that
+// lacks: CStr, Format, Len, Left, Right, getdate, CHARINDEX, CONVERT, DATEDIFF, DATEADD, and the + that
 // joins text. Registered on every SqliteConnection that OleDbConnection opens; JetSql.cs writes the calls.
 // Dates are text 'yyyy-MM-dd HH:mm:ss'.
 using System;
@@ -166,14 +166,8 @@ namespace System.Data.OleDb
     [SqliteFunction(Name = "format", Arguments = 2, FuncType = FunctionType.Scalar)]
     internal class JetFormatFunction : JetFunction { protected override object Call(object[] a) => Format(a[0], a[1]); }
 
-    [SqliteFunction(Name = "now", Arguments = 0, FuncType = FunctionType.Scalar)]
-    internal class JetNowFunction : JetFunction { protected override object Call(object[] a) => DateText(DateTime.Now); }
-
     [SqliteFunction(Name = "getdate", Arguments = 0, FuncType = FunctionType.Scalar)]
     internal class JetGetDateFunction : JetFunction { protected override object Call(object[] a) => DateText(DateTime.Now); }
-
-    [SqliteFunction(Name = "date", Arguments = 0, FuncType = FunctionType.Scalar)]
-    internal class JetDateFunction : JetFunction { protected override object Call(object[] a) => DateTime.Today.ToString("yyyy-MM-dd", Inv); }
 
     [SqliteFunction(Name = "datediff", Arguments = 3, FuncType = FunctionType.Scalar)]
     internal class JetDateDiffFunction : JetFunction { protected override object Call(object[] a) => DateDiff(Text(a[0]), a[1], a[2]); }

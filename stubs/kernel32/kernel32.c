@@ -5,7 +5,7 @@
  * The declarations use the default CharSet (Ansi), so Mono passes UTF-8 char* strings and the StringBuilder as a
  * char buffer; the returned length counts bytes. Backslashes in the file path become slashes; section and key
  * match case-insensitively, as on Windows; a missing file, section or key gives the default value. Only the
- * section+key form the callers use is read (no NULL section/key listings).
+ * section+key form the callers use is read and written (no NULL section, key or value).
  */
 #include <ctype.h>
 #include <stdio.h>
@@ -70,7 +70,7 @@ static int find(const char *text, const char *section, const char *key, const ch
         }
         if (!in) continue;
         *sec_end = nl;
-        if (*s == ';' || !key) continue;
+        if (*s == ';') continue;
         const char *eq = memchr(s, '=', e - s), *ks = s, *ke = eq ? eq : e;
         trim(&ks, &ke);
         if (eq && same(ks, ke, key)) {
@@ -91,8 +91,8 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     char *buf = slurp(file, &text);
     int n;
     if (size <= 0) { free(buf); return 0; }
-    if (!(section && key && find(text, section, key, &sec_end, &line, &line_end, &val, &val_end))) {
-        val = def ? def : "", val_end = val + strlen(val);
+    if (!find(text, section, key, &sec_end, &line, &line_end, &val, &val_end)) {
+        val = def, val_end = val + strlen(val);
         while (val_end > val && val_end[-1] == ' ') val_end--;
     }
     n = val_end - val < size - 1 ? (int)(val_end - val) : size - 1;
@@ -102,44 +102,25 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     return n;
 }
 
-/* Sets key=val in [section], adding the key or the section when missing; a NULL val removes the key and a NULL
-   key removes the whole section, as on Windows. Returns nonzero on success. */
+/* Sets key=val in [section], adding the key or the section when missing. Returns nonzero on success. */
 long WritePrivateProfileString(const char *section, const char *key, const char *val, const char *file)
 {
     const char *text, *sec_end, *line = NULL, *line_end = NULL, *v, *ve, *cut, *resume;
-    char *buf, *fp;
-    const char *eol;
+    char *buf = slurp(file, &text), *fp;
+    const char *eol = strstr(text, "\r\n") ? "\r\n" : "\n";
     FILE *f;
-    if (!section || !file) return 0;
-    buf = slurp(file, &text);
-    eol = strstr(text, "\r\n") ? "\r\n" : "\n";
-    int found = find(text, section, key, &sec_end, &line, &line_end, &v, &ve);
-    if (!key) {                 /* drop the section: from its header to its last line */
-        if (!sec_end) { free(buf); return 1; }
-        const char *p = text, *hdr = NULL, *nl;
-        for (; p < sec_end; p = nl) {
-            nl = strchr(p, '\n'); nl = nl ? nl + 1 : p + strlen(p);
-            const char *s = p, *e = nl; trim(&s, &e);
-            if (s < e && *s == '[') hdr = p;
-        }
-        cut = hdr, resume = sec_end;
-    } else if (found) {
+    if (find(text, section, key, &sec_end, &line, &line_end, &v, &ve))
         cut = line, resume = line_end;
-    } else if (!val) {
-        free(buf); return 1;
-    } else if (sec_end) {
-        cut = resume = sec_end;
-    } else {
-        cut = resume = text + strlen(text);
-    }
+    else
+        cut = resume = sec_end ? sec_end : text + strlen(text);
     fp = fix_path(file);
     f = fopen(fp, "wb");
     free(fp);
     if (!f) { free(buf); return 0; }
     fwrite(buf, 1, cut - buf, f);
     if (cut > text && cut[-1] != '\n') fputs(eol, f);
-    if (key && !sec_end) fprintf(f, "[%s]%s", section, eol);
-    if (key && val) fprintf(f, "%s=%s%s", key, val, eol);
+    if (!sec_end) fprintf(f, "[%s]%s", section, eol);
+    fprintf(f, "%s=%s%s", key, val, eol);
     fputs(resume, f);
     fclose(f);
     free(buf);

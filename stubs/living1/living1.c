@@ -11,12 +11,4 @@ int LIV_close(int handle) { return NO_DEVICE; }
 int LIV_passwd(int handle, int type, unsigned char *passwd) { return NO_DEVICE; }
 int LIV_read(int handle, int block, unsigned char *buffer) { return NO_DEVICE; }
 int LIV_write(int handle, int block, unsigned char *buffer) { return NO_DEVICE; }
-int LIV_encrypt(int handle, unsigned char *plaintext, unsigned char *ciphertext) { return NO_DEVICE; }
-int LIV_decrypt(int handle, unsigned char *ciphertext, unsigned char *plaintext) { return NO_DEVICE; }
-int LIV_set_passwd(int handle, int type, unsigned char *newpasswd, int retries) { return NO_DEVICE; }
-int LIV_change_passwd(int handle, int type, unsigned char *oldpasswd, unsigned char *newpasswd) { return NO_DEVICE; }
-int LIV_hmac(int handle, unsigned char *text, int textlen, unsigned char *digest) { return NO_DEVICE; }
-/* Declared by 010 but never called; answers like the rest. */
-int LIV_hmac_software(unsigned char *text, int textlen, unsigned char *key, unsigned char *digest) { return NO_DEVICE; }
-int LIV_update(int handle, unsigned char *buffer) { return NO_DEVICE; }
 int LIV_get_hardware_info(int handle, unsigned char *buffer) { return NO_DEVICE; }
