@@ -1,13 +1,11 @@
+// Stands in for the ActiveSync RAPI wrapper (Windows CE device) that 001 WinCE calls; only the members WinCE uses.
+// Compiled into 001 DEV_RAPI. It reaches the terminal stand-in (stubs/device, uEasyFileClient.dll), so the device's
+// files are the same local folder. Failures throw, as RAPI does.
 using System;
 using System.Runtime.InteropServices;
 
 namespace Callemex.CeCtrl
 {
-    /// <summary>
-    /// Stands in for the ActiveSync RAPI wrapper (Windows CE device) that WinCE calls; only the members WinCE uses.
-    /// It reaches the terminal stand-in (stubs/device, uEasyFileClient.dll), so the device's files are the same
-    /// local folder. Failures throw, as RAPI does.
-    /// </summary>
     public class RAPI : IDisposable
     {
         [DllImport("uEasyFileClient.dll")]
