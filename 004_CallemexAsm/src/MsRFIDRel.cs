@@ -8,10 +8,11 @@ namespace Callemex.Asm
     [Serializable]
     public class MsRFIDRel
     {
-        public string str10 { get; set; }
-        public string str20 { get; set; }
-        public string str30 { get; set; }
-        public string str40 { get; set; }
-        public string str50 { get; set; }
+        private string _str10, _str20, _str30, _str40, _str50;
+        public string str10 { get { return _str10 ?? ""; } set { _str10 = value; } }
+        public string str20 { get { return _str20 ?? ""; } set { _str20 = value; } }
+        public string str30 { get { return _str30 ?? ""; } set { _str30 = value; } }
+        public string str40 { get { return _str40 ?? ""; } set { _str40 = value; } }
+        public string str50 { get { return _str50 ?? ""; } set { _str50 = value; } }
     }
 }
