@@ -80,10 +80,7 @@ namespace DEV_RAPI
                         // USB needs a device path without the "NLS:\" prefix, e.g. "NLS:\a.txt"
                         // becomes "\a.txt".
                         string LocalFilePathdd = strLocalFilePath.Substring(5);
-                        // The return value is ignored, so bResult becomes true whenever no
-                        // exception is thrown.
-                        NLSUSB.UpFromDevice(LocalFilePathdd, strNlsPath, 1, false);
-                        bResult = true;
+                        bResult = NLSUSB.UpFromDevice(LocalFilePathdd, strNlsPath, 1, false);
                     }
                     catch
                     {
@@ -114,8 +111,7 @@ namespace DEV_RAPI
                         // In a download the prefix is stripped from the target path, so strNlsPath
                         // must also start with 5 prefix characters.
                         string LocalFilePathdd = strNlsPath.Substring(5);
-                        NLSUSB.DownToDevice(strLocalFilePath, LocalFilePathdd, 1);
-                        bResult = true;
+                        bResult = NLSUSB.DownToDevice(strLocalFilePath, LocalFilePathdd, 1);
                     }
                     catch
                     {

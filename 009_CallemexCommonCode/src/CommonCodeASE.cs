@@ -113,10 +113,10 @@ namespace Callemex.CommonCode
 
              MsCodeRule msQuery = new MsCodeRule();
              msQuery.codeId = codeId.ToString();
-             msCodeRuleList = GetCodeRuleList(msQuery);
 
              for (int i = 0; i < codetotal; i++)
              {
+                 msCodeRuleList = GetCodeRuleList(msQuery);
                  tempResultCode = GetResultCode(msCodeRuleList, bizId);
                  tempCodeList.Add(tempResultCode);
              }

@@ -1554,11 +1554,11 @@ namespace Callemex.SysOrgan
             String whereClause = " 1=1 ";
             if (sMatchType == "1")
             {
-                whereClause = whereClause + " and sys_a2_20 like '" + (queryName ?? "").Replace("'", "''") + "%'";
+                whereClause = whereClause + " and sys_a1_20 like '" + (queryName ?? "").Replace("'", "''") + "%'";
             }
             else 
             {
-                whereClause = whereClause + " and sys_a2_20 like '%" + (queryName ?? "").Replace("'", "''") + "%'";
+                whereClause = whereClause + " and sys_a1_20 like '%" + (queryName ?? "").Replace("'", "''") + "%'";
 
             }
 
