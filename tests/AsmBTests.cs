@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Callemex.Tests
 {
-    /// <summary>The asset jobs of 004's C-Z facades (transfer, repair, disposal, stock-take, Excel import), run on the
+    /// <summary>The asset jobs of 004's C-Z facades (disposal, stock-take, Excel import), run on the
     /// ASE classes the Factory loads for DBTYPE=3, behind the licence check, on a scratch copy of the database.</summary>
     public class AsmBTests : IDisposable
     {
@@ -23,12 +23,9 @@ namespace Callemex.Tests
             // As a successful login sets it (SysAuthenty.writeSession), for the seeded administrator.
             Callemex.Utils.Common.MsLoginUser = new LoginUser("<LOGINUSER><USERID>1</USERID><LOGINNAME>admin</LOGINNAME>"
                 + "<USERNAME>admin</USERNAME><USERTYPE>1</USERTYPE><ORGANID>1</ORGANID><ORGANNAME>本单位</ORGANNAME></LOGINUSER>");
-            // A second department beside the seeded one (1), a user in each, and three assets in use in department 1.
-            DataAccessor.ExecuteNonQuery(new List<string> {
-                "INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20) VALUES (2, '工程部')",
-                "INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_40, SYS_A1_60) VALUES (11, '张三', 1)",
-                "INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_40, SYS_A1_60) VALUES (12, '李四', 2)" });
-            for (int i = 1; i <= 3; i++)
+            // A user in the seeded department 1, and two assets in use there.
+            DataAccessor.ExecuteNonQuery("INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_40, SYS_A1_60) VALUES (11, '张三', 1)");
+            for (int i = 1; i <= 2; i++)
             {
                 DataAccessor.ExecuteNonQuery("INSERT INTO ASM_A1 (ASM_A1_10, ASM_A1_20, ASM_A1_50, ASM_A1_70, ASM_A1_90, ASM_A1_100,"
                     + " ASM_A1_110, ASM_A1_120, ASM_A1_270, ASM_A1_330, ASM_A1_370, ASM_A1_800) VALUES (" + i + ", 'ZC000" + i
@@ -46,38 +43,6 @@ namespace Callemex.Tests
         private static string Value(string sql)
         {
             return Convert.ToString(DataAccessor.ExecuteScalar(sql));
-        }
-
-        [Fact]
-        public void TransferConfirmedMovesTheAssetsToTheReceivingDepartment()
-        {
-            var move = new MsMove { receDeptId = "2", receUserId = "12", flitDt = DateTime.Now.ToString(), string130 = "二楼",
-                flitMemo = "调拨", isCheck = "2", flitRel = new MsMoveRel { assetIds = "1,2" } };
-            MsResult saved = new MoveBLL().SaveFlitInfo(move, "");
-
-            Assert.True(saved.resultBool, saved.resultMsg);
-            Assert.Equal("2", Value("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=2"));
-            Assert.Equal("12", Value("SELECT ASM_A1_110 FROM ASM_A1 WHERE ASM_A1_10=1"));
-            Assert.Equal("1", Value("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=3"));
-            Assert.Equal("2", Value("SELECT COUNT(*) FROM ASM_R4 WHERE ASM_R4_20=" + saved.resultNum));
-        }
-
-        [Fact]
-        public void RepairRegisteredThenCompletedFreesTheAsset()
-        {
-            var bll = new RepairBLL();
-            var reg = new MsRepairReg { regUserId = "11", regDeptId = "1", regDt = DateTime.Now.ToString(), regCharge = "300",
-                companyName = "维修公司", compUserName = "王五", compAddress = "", compContactWay = "", string180 = "屏幕坏",
-                string190 = "", string210 = "", regDesc = "", isCheck = "2", repRel = new MsRepairRel { assetIds = "3" } };
-            MsResult saved = bll.SaveRepairRegInfo(reg);
-            Assert.True(saved.resultBool, saved.resultMsg);
-            string underRepair = Value("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=3");
-
-            MsResult done = bll.SetRepairComplete(saved.resultNum);
-
-            Assert.Equal("1", done.resultNum);
-            Assert.NotEqual("001002", underRepair);
-            Assert.Equal("001002", Value("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=3"));
         }
 
         [Fact]

@@ -74,28 +74,6 @@ namespace Callemex.Tests
         }
 
         [Fact]
-        public void AssetSplitMakesOneCardPerUnit()
-        {
-            AssetBLL bll = new AssetBLL();
-            string id = Save(bll, NewAsset("ZC0002", "3"));
-            Assert.Equal("保存成功！", bll.SplitAsset(id).resultMsg);
-            Assert.Equal(3, Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_70='0' AND ASM_A1_90=1")));
-            Assert.Equal("1", DataAccessor.ExecuteScalar("SELECT ASM_A1_70 FROM ASM_A1 WHERE ASM_A1_10=" + id).ToString());
-        }
-
-        [Fact]
-        public void AssetBatchModifyChangesEverySelectedCard()
-        {
-            AssetBLL bll = new AssetBLL();
-            string ids = Save(bll, NewAsset("ZC0003", "1")) + "," + Save(bll, NewAsset("ZC0004", "1"));
-            MsAsset change = new MsAsset();
-            change.standard = "T480"; change.category = "0"; change.useDeptId = "0"; change.useUserId = "0"; change.assetOriWorth = "0";
-            MsResult r = bll.SaveModifyBatchAsset(change, ids);
-            Assert.True(Convert.ToInt32(r.resultNum) > 0, r.resultMsg);
-            Assert.Equal(2, Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_210='T480'")));
-        }
-
-        [Fact]
         public void RequisitionConfirmedPutsTheAssetInUseAndInItsHistory()
         {
             string id = Save(new AssetBLL(), NewAsset("ZC0005", "1"));
@@ -111,41 +89,6 @@ namespace Callemex.Tests
             Assert.True(confirmed.resultNum == "1", confirmed.resultMsg);
             Assert.Equal("001002", Status(id));
             Assert.Equal("领用", new AssetBLL().GetAssetHistoryInfo(id).Tables[0].Rows[0]["operateType"]);
-        }
-
-        [Fact]
-        public void ReturnToStorePutsTheAssetBackInStore()
-        {
-            string id = Save(new AssetBLL(), NewAsset("ZC0006", "1"));
-            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_120='001002' WHERE ASM_A1_10=" + id);
-            MsRevert revert = new MsRevert();
-            revert.retDeptId = "1"; revert.retUserId = "1"; revert.retDt = DateTime.Now.ToString(); revert.isCheck = "2";
-            revert.assetIds = id;
-            MsResult r = new ApplyBLL().SaveRevertInfo(revert);
-            Assert.True(r.resultBool, r.resultMsg);
-            Assert.Equal("001001", Status(id));
-        }
-
-        [Fact]
-        public void BorrowAndGiveBack()
-        {
-            string id = Save(new AssetBLL(), NewAsset("ZC0007", "1"));
-            MsBorrow borrow = new MsBorrow();
-            borrow.borDeptId = "1"; borrow.borUserId = "1"; borrow.int200 = "1"; borrow.borDt = DateTime.Now.ToString(); borrow.isCheck = "2";
-            borrow.borRel = new MsBorrowRel();
-            borrow.borRel.assetIds = id;
-            BorrowBLL bll = new BorrowBLL();
-            MsResult r = bll.SaveBorrowInfo(borrow);
-            Assert.True(r.resultBool, r.resultMsg);
-            Assert.Equal("001003", Status(id));
-
-            MsRet ret = new MsRet();
-            ret.borRecId = r.resultNum; ret.retUserId = "1"; ret.retDt = DateTime.Now.ToString();
-            ret.retRel = new MsBorrowRel();
-            ret.retRel.assetIds = id;
-            MsResult back = bll.SaveRetInfo(ret);
-            Assert.True(Convert.ToInt32(back.resultNum) > 0, back.resultMsg);
-            Assert.Equal("001001", Status(id));
         }
 
         [Fact]

@@ -274,7 +274,13 @@ namespace Callemex.Tests
             using (var list = Open(() => new eam_stock_list()))
             {
                 Cell(list, "isSelected");
-                Click(list, "btnStock_Click", f => { Get<TextBox>(f, "txtBatchNumber").Text = "PD-O-1"; Click(f, "btnSave_Click"); });
+                Click(list, "btnStock_Click", f =>
+                {
+                    Get<TextBox>(f, "txtBatchNumber").Text = "";
+                    Assert.Equal(new[] { "盘点批次号不能为空！" }, Click(f, "btnSave_Click"));
+                    Get<TextBox>(f, "txtBatchNumber").Text = "PD-O-1";
+                    Assert.Equal(new[] { "增加盘点资产成功！" }, Click(f, "btnSave_Click"));
+                });
             }
             string batch = Scalar("SELECT MAX(ASM_R8_20) FROM ASM_R8 WHERE ASM_R8_10=" + id);
             using (var detail = Application.OpenForms.OfType<eam_stockdetail_list>().Single())

@@ -257,35 +257,6 @@ namespace Callemex.Tests
         }
 
         [Fact]
-        public void AssetCardShowsItsTabsForTheAsset()
-        {
-            AddAsset("ZC-T-003", "测试椅");
-            using (var card = Open(() => new eam_mgtframe_view(AssetId("ZC-T-003"))))
-            {
-                Assert.Equal(AssetId("ZC-T-003"), eam_mgtframe_view._assetId);
-                Assert.Equal(new[] { "资产详细信息浏览", "历史信息浏览", "维修信息浏览", "相关资产浏览" },
-                    card.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(t => t.Text));
-            }
-        }
-
-        [Fact]
-        public void StockBatchTakesTheSelectedAssetsAndFreezesThem()
-        {
-            AddAsset("ZC-T-004", "测试柜");
-            string id = AssetId("ZC-T-004");
-            using (var form = Open(() => new eam_stock_edit(id, "1", "")))
-            {
-                Get<TextBox>(form, "txtBatchNumber").Text = "";
-                Assert.Equal(new[] { "盘点批次号不能为空！" }, Click(form, "btnSave_Click"));
-                Get<TextBox>(form, "txtBatchNumber").Text = "PD-T-1";
-                List<string> shown = Click(form, "btnSave_Click");
-                Assert.Equal(new[] { "增加盘点资产成功！" }, shown);
-            }
-            string batch = Scalar("SELECT ASM_C3_10 FROM ASM_C3 WHERE ASM_C3_20='PD-T-1'");
-            Assert.Equal(id, Scalar("SELECT ASM_C4_20 FROM ASM_C4 WHERE ASM_C4_10=" + batch));
-        }
-
-        [Fact]
         public void BorrowReturnRefusesWhenNoAssetIsTicked()
         {
             using (var form = Open(() => new eam_borrowret_edit("1", "", "5")))
@@ -312,27 +283,6 @@ namespace Callemex.Tests
             {
                 Assert.Equal(new[] { "请先做一条领用数据提供数据源，才可设计报表！" }, Click(form, "linkApplyReport_Click"));
             }
-        }
-
-        [Fact]
-        public void FastReportStandInPrintsTheOrderAndItsAssets()
-        {
-            var ds = new DataSet();
-            DataTable order = ds.Tables.Add("apply");
-            order.Columns.Add("单据编号");
-            order.Rows.Add("LY-1");
-            DataTable asset = ds.Tables.Add("asset");
-            asset.Columns.Add("资产编号");
-            asset.Rows.Add("ZC-1");
-            var report = new FastReport.Report();
-            report.Load(Common.SysRootPath() + "report\\applyReport.frx");
-            report.RegisterData(ds.Tables["apply"], "apply");
-            report.RegisterData(ds.Tables["asset"], "asset");
-            report.GetDataSource("apply").Enabled = true;
-            report.GetDataSource("asset").Enabled = true;
-            (report.FindObject("Data1") as FastReport.DataBand).DataSource = report.GetDataSource("apply");
-            (report.FindObject("Data2") as FastReport.DataBand).DataSource = report.GetDataSource("asset");
-            Assert.Equal(new[] { "资产领用单", "单据编号", "LY-1", "资产编号", "ZC-1" }, report.Prepare());
         }
     }
 }

@@ -54,7 +54,7 @@ namespace Callemex.Tests
         {
             LoginUser user = Common.MsLoginUser;
             string menus = new MenuBLL().GetUserMenusByUserId(user.UserId, user.UserType, user.OrganId);
-            Assert.Contains("<", menus);
+            Assert.Contains("<NAME><![CDATA[资产登记]]></NAME>", menus);
             Assert.NotEqual("", new SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId));
         }
 
@@ -94,6 +94,8 @@ namespace Callemex.Tests
             List<MsAttach> list = new AttachInterface().GetAttaches(new MsAttach { attachType = "ASM_A1", actRecId = "7" });
             Assert.Single(list);
             Assert.Equal("a.txt", new AttachInterface().GetAttachObject(list[0].recId).fileName);
+            Assert.Equal("1", new AttachBLL().DeleteAttach(list[0].recId).resultNum);
+            Assert.Null(new AttachInterface().GetAttachObject(list[0].recId));
         }
 
         [Fact]

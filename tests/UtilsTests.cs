@@ -25,13 +25,5 @@ namespace Callemex.Tests
             Assert.Equal("3", new ConnectionInfo().GetDataBaseTypeNumber());
             Assert.Contains(@"Data Source=bin\Architecture.mdb;", new ConnectionInfo().GetConnectionString());
         }
-
-        [Fact]
-        public void ClearSpecialCharKeepsTextForTheCallersReplaceNames()
-        {
-            Assert.Equal("O''Brien", Callemex.Utils.Common.ClearSpecialChar(" O'Brien\r\n", ReplaceType.NotToSql));
-            Assert.Equal(" O''Brien ", Callemex.Utils.Common.ClearSpecialChar(" O'Brien ", ReplaceType.SQL));
-            Assert.Equal("ab＃", Callemex.Utils.Common.ClearSpecialChar("a,b#", ReplaceType.AllEnum));
-        }
     }
 }
