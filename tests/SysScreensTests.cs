@@ -66,8 +66,14 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtRoleName").Text = "测试角色";
                 Panel rights = Get<SplitContainer>(form, "splitContainer2").Panel2;
                 rights.Controls.OfType<CheckBox>().Single(c => c.Name == "chk_mod_11_0").Checked = true;   // the seed's system module
+                rights.Controls.OfType<CheckBox>().Single(c => c.Name == "chk_oper_1_0").Checked = true;   // 资产登记 ticks its own menus only
+                Assert.True(rights.Controls.OfType<CheckBox>().Single(c => c.Name == "chk_oper_1_101_1").Checked);
+                Assert.DoesNotContain(rights.Controls.OfType<CheckBox>(), c => c.Name.StartsWith("chk_oper_10_") && c.Checked);   // 低值易耗品
                 Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "BtnSave_Click"));
-                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_R3 WHERE PUR_R3_20='11' AND PUR_R3_10=(SELECT PUR_A1_10 FROM PUR_A1 WHERE PUR_A1_20='测试角色')"));
+                string roleId = Scalar("SELECT PUR_A1_10 FROM PUR_A1 WHERE PUR_A1_20='测试角色'");
+                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_R3 WHERE PUR_R3_20='11' AND PUR_R3_10=" + roleId));
+                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM PUR_R2 WHERE PUR_R2_20=101 AND PUR_R2_10=" + roleId));
+                Assert.Equal("0", Scalar("SELECT COUNT(*) FROM PUR_R2 WHERE PUR_R2_20=1001 AND PUR_R2_10=" + roleId));
 
                 TreeNode node = Get<TreeView>(form, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "测试角色");
                 Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(node));
@@ -79,6 +85,7 @@ namespace Callemex.Tests
 
                 Assert.Equal("删除角色成功！|Information", Click(form, "BtnDelete_Click").Last());
                 Assert.Equal("0", Scalar("SELECT COUNT(*) FROM PUR_A1 WHERE PUR_A1_20='测试角色二'"));
+                Assert.Equal("0", Scalar("SELECT COUNT(*) FROM PUR_R3 WHERE PUR_R3_10=" + roleId));   // the next role takes its id
             }
         }
 
@@ -124,6 +131,11 @@ namespace Callemex.Tests
                 Get<RadioButton>(form, "rdNotShow").Checked = true;
                 Assert.Equal(new[] { "更新成功！|Information" }, Click(form, "BtnSave_Click"));
                 Assert.Equal("051000", Scalar("SELECT ORG_D1_70 FROM ORG_D1 WHERE ORG_D1_40='测试功能二'"));
+                Get<TextBox>(form, "txtFunctionName").Text = "测试功能三";   // the form is back to a new entry
+                Get<TextBox>(form, "txtShowOrder").Text = "10";
+                Get<RadioButton>(form, "rdYesShow").Checked = true;
+                Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "BtnSave_Click"));
+                Assert.Equal("2", Scalar("SELECT COUNT(*) FROM ORG_D1 WHERE ORG_D1_40 IN ('测试功能二', '测试功能三')"));
 
                 node = Get<TreeView>(form, "treeView1").Nodes.Cast<TreeNode>().Single(n => n.Text == "测试功能二");
                 Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(node));
@@ -151,9 +163,9 @@ namespace Callemex.Tests
             {
                 form.Show();
                 Assert.Equal("bk7.mdb", Get<TextBox>(form, "txtFileName").Text);
-                Get<TextBox>(form, "txtMemo").Text = "月末备份";
+                Get<TextBox>(form, "txtMemo").Text = "it's 月末备份";
                 Assert.Equal(new[] { "保存成功！|Information" }, Click(form, "btnSave_Click"));
-                Assert.Equal("月末备份", Scalar("SELECT BAS_D1_80 FROM BAS_D1 WHERE BAS_D1_10=7"));
+                Assert.Equal("it's 月末备份", Scalar("SELECT BAS_D1_80 FROM BAS_D1 WHERE BAS_D1_10=7"));
             }
         }
 

@@ -62,8 +62,8 @@ namespace Callemex.Common.WinForm
         {
             MsBackup msBackup = new MsBackup();
             msBackup.bkId = _bkId;
-            // Trims the memo and doubles every single quote before saving, so it's becomes it''s.
-            msBackup.memo = txtMemo.Text.Trim().Replace("'", "''");
+            // The memo is saved trimmed; SaveBakDescription doubles its single quotes in the SQL.
+            msBackup.memo = txtMemo.Text.Trim();
             DbbackupBLL bll = new DbbackupBLL();
             MsResult msResult = bll.SaveBakDescription(msBackup);
             msBackup = null;

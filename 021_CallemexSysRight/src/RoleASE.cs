@@ -331,11 +331,12 @@ namespace Callemex.SysRight
             try
             {
                 string sRoleId = toSqlNumber(msRole.RoleId);
-                // Only PUR_A1 and PUR_R2 rows are removed. A positive total across both statements
-                // counts as success.
+                // The role's PUR_A1, PUR_R2 and PUR_R3 rows are removed (the next role takes the same
+                // id). A positive total across the statements counts as success.
                 int nResult = DataAccessor.ExecuteNonQuery(new List<string>() {
                                         " DELETE FROM PUR_A1 WHERE PUR_A1_10="+sRoleId+" ",
-                                        " DELETE FROM PUR_R2 WHERE PUR_R2_10="+sRoleId+" "});
+                                        " DELETE FROM PUR_R2 WHERE PUR_R2_10="+sRoleId+" ",
+                                        " DELETE FROM PUR_R3 WHERE PUR_R3_10="+sRoleId+" "});
                 if (nResult > 0)
                 {
                     msResult.resultBool = true;

@@ -693,7 +693,6 @@ namespace Callemex.SysRight.WinForm
                 if (Convert.ToInt32(msresult.resultNum) > 0)
                 {
                     MessageBox.Show(msresult.resultMsg, "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                    // _FunId is left as it was here; BtnSaveNew clears it before reloading.
                     InitTreeView();
                     initializeAddNew();
                 }
@@ -801,11 +800,14 @@ namespace Callemex.SysRight.WinForm
         private void initializeAddNew()
         {
             LoginUser User = Callemex.Utils.Common.MsLoginUser;
+            // A new entry has no id, even when the rebuilt tree has selected a node.
+            _FunId = string.Empty;
+            _UpFunId = string.Empty;
             //上级功能
             this.ddlUpfunction.DataSource = null;
             SystemRightBLL bllSystemRight = new SystemRightBLL();
-            // The current _FunId is passed along with the fixed organisation id, so the parent
-            // list is rebuilt from the current selection.
+            // The empty _FunId is passed along with the fixed organisation id, so the parent list
+            // holds every function.
             List<MsFunction> msList = bllSystemRight.GetAllFunctionForDDL(_OrganId, _FunId);
             List<DictLib> fundictModellist = new List<DictLib>();
             DictLib dictModel = new DictLib();

@@ -826,8 +826,8 @@ namespace Callemex.SysRight.WinForm
 
         /// <summary>
         /// Applies the checkbox prefix rule to combo boxes. It drops the last two characters of the
-        /// name. The selected index is then copied to every other combo box whose name contains
-        /// that prefix, except names containing "_B" or "_C".
+        /// name. The selected index is then copied to every other combo box whose name starts with
+        /// that prefix and "_", except names containing "_B" or "_C".
         /// </summary>
         private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -843,7 +843,7 @@ namespace Callemex.SysRight.WinForm
                     compareName = cBoxitem.Name;
                     if (compareName != comboName)
                     {
-                        if (compareName.Contains(comboName))
+                        if (compareName.StartsWith(comboName + "_"))
                         {
                             if (!compareName.Contains("_B") && !compareName.Contains("_C"))
                             {
@@ -858,11 +858,12 @@ namespace Callemex.SysRight.WinForm
 
         /// <summary>
         /// Cascades a tick down the generated tree by name. Dropping the trailing "_x" leaf sign
-        /// gives a prefix, and every other checkbox whose name contains that prefix takes this
-        /// box's state. For example, "chk_oper_3_0" becomes "chk_oper_3", which matches
-        /// "chk_oper_3_12_0" and "chk_oper_3_12_7_1". Each change raises this handler again for the
-        /// child, so the cascade runs through every level. A box already in the same state raises
-        /// nothing, which ends it. This relies on every leaf sign being one character.
+        /// gives a prefix, and every checkbox whose name starts with that prefix and "_" (the box's
+        /// own children) takes this box's state. For example, "chk_oper_3_0" becomes "chk_oper_3",
+        /// which matches "chk_oper_3_12_0" and "chk_oper_3_12_7_1" but not "chk_oper_30_0". Each
+        /// change raises this handler again for the child, so the cascade runs through every level.
+        /// A box already in the same state raises nothing, which ends it. This relies on every leaf
+        /// sign being one character.
         /// </summary>
         private void checkBox_CheckedChanged(object sender, EventArgs e)
         {
@@ -878,7 +879,7 @@ namespace Callemex.SysRight.WinForm
                     compareName = cBoxitem.Name;
                     if (compareName != cbxName)
                     {
-                        if (compareName.Contains(cbxName))
+                        if (compareName.StartsWith(cbxName + "_"))
                         {
                             cBoxitem.Checked = cbx.Checked;
                         }
