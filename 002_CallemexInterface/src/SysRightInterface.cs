@@ -7,11 +7,11 @@ namespace Callemex.Interface
     /// <summary>
     /// 描 述: 系统权限插件类
     /// </summary>
-    public partial class SysRightInterface
+    public class SysRightInterface
     {
         /// <summary>
-        /// Most checks go through this back end; the menu methods (the other half of this class, in 021's
-        /// SysRightInterface.asmx.cs) create their own MenuBLL per call instead.
+        /// Most checks go through this back end; the menu methods below create their own SysRight
+        /// object or MenuBLL per call instead.
         /// </summary>
         SystemRightBLL commonRightBLL = new SystemRightBLL();
 
@@ -145,6 +145,57 @@ namespace Callemex.Interface
         public string SysUserDataRightByPageUrl(LoginUser loginUser, string pageUrl, string sequence, string tableName)
         {
             return commonRightBLL.SysUserDataRightByPageUrl(loginUser, pageUrl, sequence, tableName);
+        }
+
+        /// <summary>
+        ///  根据职位查询授权的菜单编码字符串，以逗号分隔
+        /// </summary>
+        /// <param name="sUserId">用户Id</param>
+        /// <param name="sUserType">用户类型 020001 企业020002 农户</param> 
+        /// <returns>菜单编码,所拥有权限的菜单编码字符串</returns>
+        public string GetOperMenuIdsByUserId(string sUserId, string sUserType, string sOrganId)
+        {
+            Callemex.SysRight.SysRightInterface sysRightInterface = new SysRight.SysRightInterface();
+            return sysRightInterface.GetOperMenuIdsByUserId(sUserId,sUserType,sOrganId);
+           
+        }
+
+        /// <summary>
+        /// 根据职位查询授权的菜单的详细信息的XML
+        /// </summary>
+        /// <param name="sUserId">用户Id</param>
+        /// <param name="sUserType">用户类型 020001 企业020002 农户</param>     
+        /// <returns>返回菜单详细信息的XML</returns>
+        public string GetUserPurviewMenuXML(string sUserId, string sUserType, string sOrganId)
+        {
+            Callemex.SysRight.SysRightInterface sysRightInterface = new SysRight.SysRightInterface();
+            return sysRightInterface.GetUserPurviewMenuXML(sUserId, sUserType, sOrganId);
+        }
+
+        /// <summary>
+        /// 根据菜单编码查询菜单拥有的操作按钮的权限  
+        /// </summary>
+        /// <param name="sModMenuId">模块菜单编码</param>
+        /// <param name="sUserId">用户Id</param>
+        /// <param name="sUserType">用户类型 020001 企业020002 农户</param>      
+        /// <returns>菜单的操作按钮，按“,”分离权限操作码</returns> 
+        public string GetPurviewMenuByModMenuId(string sModMenuId, string sUserId, string sUserType, string sOrganId)
+        {
+            Callemex.SysRight.SysRightInterface sysRightInterface = new SysRight.SysRightInterface();
+            return sysRightInterface.GetPurviewMenuByModMenuId(sModMenuId,sUserId,sUserType,sOrganId);
+        }
+
+        /// <summary>
+        /// 根据菜单编码查询菜单拥有的操作按钮的权限  
+        /// </summary>
+        /// <param name="sModMenuId">模块菜单编码</param>
+        /// <param name="sUserId">用户Id</param>
+        /// <param name="sUserType">用户类型 020001 企业020002 农户</param>      
+        /// <returns>菜单的操作按钮，按“,”分离权限操作码</returns>
+        public string GetCSPurviewMenuByModMenuId(string sModMenuId, string sUserId, string sUserType, string sOrganId)
+        {
+            MenuBLL menuBLL = new MenuBLL();
+            return menuBLL.GetCSPurviewMenuByModMenuId(sModMenuId, sUserId, sUserType, sOrganId);
         }
 
         /// <summary>

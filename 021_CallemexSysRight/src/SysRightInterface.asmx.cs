@@ -7,12 +7,11 @@ using System.Web.Configuration;
 using System.Web.Security;
 
 using Callemex.Utils;
-using Callemex.SysRight;
 
 
-namespace Callemex.Interface
+namespace Callemex.SysRight
 {
-    public partial class SysRightInterface
+    public class SysRightInterface
     {
 
         /// <summary>
