@@ -33,6 +33,12 @@ namespace Callemex.Asm.WinForm
             {
                 // Window titles are the keys of both the list and the tab pages, so a second
                 // window with an open title selects the existing tab and closes the new instance.
+                // A form that closed itself (disposed) first gives up its entry and its page.
+                if (forms.ContainsKey(frm.Text) && forms[frm.Text].IsDisposed)
+                {
+                    forms.Remove(frm.Text);
+                    Tabcon.TabPages.RemoveByKey(frm.Text);
+                }
                 if (forms.ContainsKey(frm.Text))
                 {
                     Tabcon.SelectTab(Tabcon.TabPages[frm.Text]);

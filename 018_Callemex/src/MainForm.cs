@@ -21,7 +21,6 @@ namespace Callemex
         public MainForm()
         {
             Text = "资产管理系统";
-            IsMdiContainer = true;
             Size = new Size(1280, 800);
             WindowState = FormWindowState.Maximized;
 
@@ -54,7 +53,6 @@ namespace Callemex
             Controls.Add(menuPanel);
             content.BringToFront();
             formManager.Parent = content;
-            formManager.MainForm = this;
             formManager.Add(new Form { Text = "导航" });
         }
 

@@ -1612,7 +1612,7 @@ namespace Callemex.SysRight
         {
             List<MsMenuInformation> menuInfoList = new List<MsMenuInformation>();
 
-            if (string.IsNullOrEmpty(menuId)) return null;
+            if (string.IsNullOrEmpty(menuId)) return menuInfoList;
 
             StringBuilder sqlTextSB = new StringBuilder();
             sqlTextSB.Append(" SELECT PUR_B1_10 AS str10,PUR_B1_20 AS str20,PUR_B1_30 AS str30,PUR_B1_130 AS str130 ");
