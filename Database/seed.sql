@@ -94,8 +94,6 @@ INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D
 INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1101, '角色权限管理', '000110000010', 1, '0', '0', '角色权限管理', '0', '1', '1', 'Callemex.SysRight.WinForm.sys_role_list', '0', '', '0', 1101);
 INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1102, '000110000020', 'Callemex.SysRight.WinForm.sys_function_list', '功能定义', '功能定义', '', '051001', '1102', '0');
 INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1102, '功能定义', '000110000020', 2, '0', '0', '功能定义', '0', '1', '1', 'Callemex.SysRight.WinForm.sys_function_list', '0', '', '0', 1102);
-INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1103, '000110000030', 'Callemex.Common.WinForm.sys_dbbackup_edit', '数据库备份说明', '数据库备份说明', '', '051001', '1103', '0');
-INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1103, '数据库备份说明', '000110000030', 3, '0', '0', '数据库备份说明', '0', '1', '1', 'Callemex.Common.WinForm.sys_dbbackup_edit', '0', '', '0', 1103);
 INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1104, '000110000040', 'Callemex.Asm.WinForm.clear_ASM', '资产管理数据初始化', '资产管理数据初始化', '', '051001', '1104', '0');
 INSERT INTO PUR_B1 (PUR_B1_10, PUR_B1_20, PUR_B1_30, PUR_B1_40, PUR_B1_50, PUR_B1_60, PUR_B1_70, PUR_B1_80, PUR_B1_90, PUR_B1_100, PUR_B1_110, PUR_B1_120, PUR_B1_130, PUR_B1_140, PUR_B1_150) VALUES (1104, '资产管理数据初始化', '000110000040', 4, '0', '0', '资产管理数据初始化', '0', '1', '1', 'Callemex.Asm.WinForm.clear_ASM', '0', '', '0', 1104);
 INSERT INTO ORG_D1 (ORG_D1_10, ORG_D1_20, ORG_D1_30, ORG_D1_40, ORG_D1_50, ORG_D1_60, ORG_D1_70, ORG_D1_80, ORG_D1_90) VALUES (1105, '000110000050', 'Callemex.Asm.WinForm.ReportSign', '报表设计', '报表设计', '', '051001', '1105', '0');
@@ -173,7 +171,6 @@ INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R
 INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 11, '', '', '', 1, 1, '2024-01-01 00:00:00');
 INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1101, '', '', '', 1, 1, '2024-01-01 00:00:00');
 INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1102, '', '', '', 1, 1, '2024-01-01 00:00:00');
-INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1103, '', '', '', 1, 1, '2024-01-01 00:00:00');
 INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1104, '', '', '', 1, 1, '2024-01-01 00:00:00');
 INSERT INTO PUR_R2 (PUR_R2_10, PUR_R2_20, PUR_R2_30, PUR_R2_40, PUR_R2_50, PUR_R2_9990, PUR_R2_9994, PUR_R2_9995) VALUES (1, 1105, '', '', '', 1, 1, '2024-01-01 00:00:00');
 
@@ -260,13 +257,19 @@ INSERT INTO BAS_A1 (BAS_A1_10, BAS_A1_20, BAS_A1_30, BAS_A1_40, BAS_A1_50, BAS_A
 
 -- One department and one user besides the administrator, for the pickers and lists: SYS_A2 (_20 name, _30 layer code,
 -- 4 characters a level, _50 '-1' top level, _60 order, _70 '0' in effect, _100 full name the import matches), SYS_R5 ties it
--- to organisation 1; SYS_A1 (_20 login name, _30 the password code the code gives new users, _40 name, _80 order, _90 '0'
--- in effect), SYS_R1 (user, department, '0') and SYS_R3 (user, organisation) as V_UDP and the user picker join them.
+-- to organisation 1; SYS_A1 (_20 login name, _30 the password code UserASE gives new users and ResumeDefaultPwd restores,
+-- of dictionary 906005's 'kkkkkk'; _40 name, _80 order, _90 '0' in effect), SYS_R1 (user, department, '0') and SYS_R3
+-- (user, organisation) as V_UDP and the user picker join them.
 INSERT INTO SYS_A2 (SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_50, SYS_A2_60, SYS_A2_70, SYS_A2_100) VALUES (1, '办公室', '0001', '-1', 1, '0', '办公室');
 INSERT INTO SYS_R5 (SYS_R5_10, SYS_R5_20) VALUES (1, 1);
-INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_80, SYS_A1_90) VALUES (2, 'liming', 'B002C1B0A649F1DD', '李明', 1, '0');
+INSERT INTO SYS_A1 (SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_80, SYS_A1_90) VALUES (2, 'liming', '708E64578B5E9327', '李明', 1, '0');
 INSERT INTO SYS_R1 (SYS_R1_10, SYS_R1_20, SYS_R1_30) VALUES (2, 1, '0');
 INSERT INTO SYS_R3 (SYS_R3_10, SYS_R3_20) VALUES (2, 1);
+-- Two positions for the role range picker (按职位): SYS_A3 (_20 name, _30 code, _50 order, _60 '0' in effect), SYS_R6 ties
+-- each to organisation 1; SYS_R2 (user, position, '0') puts liming in 资产管理员, which the login reads as his POSID.
+INSERT INTO SYS_A3 (SYS_A3_10, SYS_A3_20, SYS_A3_30, SYS_A3_50, SYS_A3_60) VALUES (1, '资产管理员', '01', 1, '0'), (2, '职员', '02', 2, '0');
+INSERT INTO SYS_R6 (SYS_R6_10, SYS_R6_20) VALUES (1, 1), (1, 2);
+INSERT INTO SYS_R2 (SYS_R2_10, SYS_R2_20, SYS_R2_30) VALUES (2, 1, '0');
 
 -- Asset field metadata (DIC_B1) that AssetASE builds the asset lists, card, export and import from: _20 table, _30 column,
 -- _40/_50 first/current Chinese title, _60 the name the column is selected AS (the grids' DataPropertyName, the $$name$$

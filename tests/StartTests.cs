@@ -38,6 +38,17 @@ namespace Callemex.Tests
             return form.Controls.Find("lblMessage", true)[0].Text;
         }
 
+        /// <summary>Signs a user in as SysAuthenty.writeSession does after LoginValidate accepts the password.</summary>
+        private static LoginUser SignIn(string name, string password)
+        {
+            var result = new XmlDocument();
+            result.LoadXml(LoginValidate.AuthenticateLogin(LoginXml(name, password)));
+            Assert.Equal("1", result.SelectSingleNode("//LOGINCODE").InnerText);
+            var user = new LoginUser(result.SelectSingleNode("//LOGINUSER").OuterXml);
+            user.OperMenuIds = new Callemex.Interface.SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId);
+            return Callemex.Utils.Common.MsLoginUser = user;
+        }
+
         private static IEnumerable<T> All<T>(Control parent) where T : Control
         {
             foreach (Control c in parent.Controls)
@@ -89,13 +100,7 @@ namespace Callemex.Tests
         [Fact]
         public void MainWindowListsTheSeededModulesAndOpensEveryScreenInATab()
         {
-            // As SysAuthenty.writeSession does after a successful login (LoginValidate's LOGINUSER, then the menu ids).
-            var result = new XmlDocument();
-            result.LoadXml(LoginValidate.AuthenticateLogin(LoginXml("admin", "admin")));
-            var user = new LoginUser(result.SelectSingleNode("//LOGINUSER").OuterXml);
-            user.OperMenuIds = new Callemex.Interface.SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId);
-            Callemex.Utils.Common.MsLoginUser = user;
-
+            SignIn("admin", "admin");
             using (var main = new MainForm())
             {
                 main.Show();
@@ -106,7 +111,7 @@ namespace Callemex.Tests
                 TabControl tabs = All<TabControl>(main).Single();
                 Assert.Equal("导航", tabs.TabPages[0].Text);
                 var leaves = modules.SelectMany(m => Leaves(All<TreeView>(m).Single().Nodes)).ToList();
-                Assert.Equal(33, leaves.Count);
+                Assert.Equal(32, leaves.Count);
                 var messages = new List<string>();
                 using (var timer = new Timer { Interval = 50 })
                 {
@@ -133,6 +138,54 @@ namespace Callemex.Tests
                     }
                 }
                 Assert.True(messages.Count == 0, string.Join("\n", messages));
+
+                // A screen closed by its own button opens again in a new tab.
+                Form closed = (Form)tabs.SelectedTab.Controls[0];
+                closed.Close();
+                main.OpenForm(leaves.Last().Name, (string)leaves.Last().Tag);
+                Assert.False(((Form)tabs.SelectedTab.Controls.Cast<Control>().Single()).IsDisposed);
+                Assert.Equal(leaves.Count + 1, tabs.TabPages.Count);
+            }
+        }
+
+        [Fact]
+        public void AUserSeesNoMenusUntilARoleIsGivenToTheirPositionThenExactlyItsMenus()
+        {
+            SignIn("liming", "kkkkkk");   // the seeded user, in position 资产管理员, with no role yet
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Assert.Empty(All<BSE.Windows.Forms.XPanderPanel>(main));
+                Assert.Equal(new[] { "导航" }, All<TabControl>(main).Single().TabPages.Cast<TabPage>().Select(p => p.Text));
+            }
+
+            SignIn("admin", "admin");
+            using (var roles = new Callemex.SysRight.WinForm.sys_role_list())
+            {
+                roles.Show();
+                FormDriver.Get<TextBox>(roles, "txtRoleName").Text = "资产管理";
+                FormDriver.Get<SplitContainer>(roles, "splitContainer2").Panel2.Controls.OfType<CheckBox>().Single(c => c.Name == "chk_oper_10_0").Checked = true;
+                FormDriver.Click(roles, "linkLabel1_Click", null, picker =>   // 角色范围: the positions of the organisation
+                {
+                    ListBox positions = FormDriver.Get<ListBox>(picker, "lsbUnSelect");
+                    Assert.Equal(new[] { "资产管理员", "职员" }, positions.Items.Cast<string>());
+                    positions.SelectedIndex = 0;
+                    FormDriver.Click(picker, "BtnSelect_Click");
+                    FormDriver.Click(picker, "BtnSave_Click");
+                });
+                Assert.Equal(new[] { "资产管理员" }, FormDriver.Get<ListBox>(roles, "listRoleUser").Items.Cast<string>());
+                Assert.Equal(new[] { "保存成功！" }, FormDriver.Click(roles, "BtnSave_Click"));
+            }
+
+            SignIn("liming", "kkkkkk");
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var modules = All<BSE.Windows.Forms.XPanderPanel>(main).ToList();
+                Assert.Equal(new[] { "低值易耗品" }, modules.Select(m => m.Text));
+                string[] given = FormDriver.Scalar("SELECT GROUP_CONCAT(PUR_B1_10) FROM PUR_B1 WHERE PUR_B1_90='1' AND PUR_B1_10 IN "
+                    + "(SELECT PUR_R2_20 FROM PUR_R2 WHERE PUR_R2_10=(SELECT PUR_A1_10 FROM PUR_A1 WHERE PUR_A1_20='资产管理'))").Split(',');
+                Assert.Equal(given.OrderBy(id => id), Leaves(All<TreeView>(modules[0]).Single().Nodes).Select(n => n.Name).OrderBy(id => id));
             }
         }
     }

@@ -55,26 +55,38 @@ namespace Callemex.Tests
             LoginUser user = Common.MsLoginUser;
             string menus = new MenuBLL().GetUserMenusByUserId(user.UserId, user.UserType, user.OrganId);
             Assert.Contains("<", menus);
-            Assert.NotEqual("", new SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId));
+            Assert.NotEqual("", new Callemex.Interface.SysRightInterface().GetOperMenuIdsByUserId(user.UserId, user.UserType, user.OrganId));
         }
 
         [Fact]
         public void DatabaseIsBackedUpAndRestoredFromTheBackupFolder()
         {
-            // The backup folder (dictionary 040102) is a scratch folder; the database is the scratch copy DataAccessor uses.
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName + "/";
-            IDataParameter folder = DataAccessor.GetDataParameter("folder", Callemex.Utils.DataType.String);
-            folder.Value = dir;
-            DataAccessor.ExecuteNonQuery("UPDATE BAS_A1 SET BAS_A1_50=? WHERE BAS_A1_30='040102'", new IDataParameter[] { folder });
-            DbbackupBLL backup = new DbbackupBLL();
-            MsResult result = backup.BackupDb();
-            Assert.True(result.inum == 1, result.resultMsg);
-            MsBackup made = backup.GetDbBackupInfo()[0];
-            Assert.True(File.Exists(made.bkPaths + made.bkfname));
-            Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = Path.GetTempPath(), bkfname = made.bkfname }).inum);
-            Assert.Equal(1, backup.RestoreDb(made).inum);
-            Assert.Empty(backup.GetDbBackupInfo()); // the copy predates its own record
-            Directory.Delete(dir, true);
+            // DbbackupASE copies the program's database, bin/Architecture.mdb, into the seeded folder Backup/ (which the
+            // build makes) and back: the test works on them as the program does, started from the root (the runner starts
+            // in bin/), and puts the database's bytes back afterwards.
+            string live = Common.GetBinFolderPath() + "Architecture.mdb", start = Environment.CurrentDirectory;
+            byte[] shipped = File.ReadAllBytes(live);
+            Environment.CurrentDirectory = Common.SysRootPath();
+            DataAccessor.ConnectionString = new ConnectionInfo().GetConnectionString();
+            MsBackup made = null;
+            try
+            {
+                DbbackupBLL backup = new DbbackupBLL();
+                MsResult result = backup.BackupDb();
+                Assert.True(result.inum == 1, result.resultMsg);
+                made = backup.GetDbBackupInfo()[0];
+                Assert.Equal("Backup/", made.bkPaths);
+                Assert.True(File.Exists(made.bkPaths + made.bkfname));
+                Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = Path.GetTempPath(), bkfname = made.bkfname }).inum);
+                Assert.Equal(1, backup.RestoreDb(made).inum);
+                Assert.Empty(backup.GetDbBackupInfo()); // the copy predates its own record
+            }
+            finally
+            {
+                File.WriteAllBytes(live, shipped);
+                if (made != null) File.Delete(made.bkPaths + made.bkfname);
+                Environment.CurrentDirectory = start;
+            }
         }
 
         [Fact]
@@ -120,7 +132,7 @@ namespace Callemex.Tests
             Assert.Equal("财务部", sci.GetDeptInfoById(dept.deptId).deptName);
             Assert.True(sci.AddNew(new MsUser { userLgName = "zhang", userName = "张三", relDeptId = dept.deptId, relOrganId = "1" }).resultNum != "-990");
             Assert.Equal("张三", Assert.Single(sci.GetAllUserInfoByParentDeptId(dept.deptId)).userName);
-            Assert.Empty(sci.GetAllPositionInfo());
+            Assert.Equal(new[] { "资产管理员", "职员" }, sci.GetAllPositionInfo().ConvertAll(p => p.posName));
             Assert.Empty(sci.GetAllClassInfo());
         }
 

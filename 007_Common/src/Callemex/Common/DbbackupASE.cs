@@ -29,7 +29,7 @@ namespace Callemex.Common
             try
             {
                 string rootpath = Callemex.Utils.Common.SysRootPath();//项目启动路径
-                string srcpaths = DbPath(rootpath);//数据库源地址
+                string srcpaths = rootpath + "bin\\Architecture.mdb";//数据库源地址
 
                 // The name is dbName plus a timestamp to the millisecond. backuppaths is joined by
                 // plain concatenation, so it must end with a path separator.
@@ -156,7 +156,7 @@ namespace Callemex.Common
             try
             {
                 string rootPath = Callemex.Utils.Common.SysRootPath();//项目启动路径
-                string srcPath = DbPath(rootPath);//数据库目的地址
+                string srcPath = rootPath + "bin\\Architecture.mdb";//数据库目的地址
                 string backPath = dbBackup.bkPaths + dbBackup.bkfname;//备份文件地址
                 if (!IsInBackupFolder(GetBkpaths(), dbBackup.bkPaths, dbBackup.bkfname))
                 {
@@ -287,12 +287,6 @@ namespace Callemex.Common
         {
             long number;
             return long.TryParse(value, out number) ? number.ToString(System.Globalization.CultureInfo.InvariantCulture) : "NULL";
-        }
-
-        //数据库文件: the Data Source of the connection in use (bin\Architecture.mdb in the config), a relative one taken from the root
-        private static string DbPath(string rootPath)
-        {
-            return Path.Combine(rootPath, new DbConnectionStringBuilder { ConnectionString = DataAccessor.ConnectionString }["Data Source"].ToString());
         }
 
         //备份文件须位于备份路径下
