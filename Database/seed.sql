@@ -329,15 +329,28 @@ INSERT INTO DIC_D1 (DIC_D1_10, DIC_D1_20, DIC_D1_30, DIC_D1_100) VALUES (2, '052
 INSERT INTO DIC_D2 (DIC_D2_10, DIC_D2_20, DIC_D2_30, DIC_D2_40, DIC_D2_50, DIC_D2_60, DIC_D2_80, DIC_D2_90, DIC_D2_130, DIC_D2_230) VALUES
   (3, 2, '054001', '055002', '056030', '4', '059001', '0', '1', '');
 
--- Low-value consumables: the receipt type (411, the receipt form's type list), one item category (LVC_A4: _20 layer
--- code, 4 characters a level, _40 name, _60 order, _110 '0' in effect), one warehouse (LVC_A5: _20 code, _40 name, _60 '0'
--- in effect, _170 order), and the item fields the item import offers (DIC_B1 for LVC_A1, as above: _70 type, _140 import
--- column title, _160 import order, _180 the TMP_A2 column that the import copies into LVC_A1, a name column TMP_A2_20xx
--- for a looked-up value: 2000 category, 2002 unit).
+-- Low-value consumables: the receipt type (411, the receipt form's type list), the item import's states (405: 405001
+-- imported, 405002 cleared, 405003 finished, as TransASE writes them) and kinds (026, read by the asset import list too:
+-- 026001 全新导入, 026002 增量导入), one item category (LVC_A4: _20 layer code, 4 characters a level, _40 name, _60 order,
+-- _110 '0' in effect), one warehouse (LVC_A5: _20 code, _40 name, _60 '0' in effect, _170 order), two suppliers for the
+-- supplier picker (LVC_A2: _20 name, _110 '0' in effect), the receipt number (code rule 052108, LowValuesInASE: RK0001,
+-- RK0002, ..., built as the 052009 rule; SQLite gives its ids, after the code rules above), and the item fields the item
+-- import offers (DIC_B1 for LVC_A1, as above: _70 type, _140 import column title, _160 import order, _180 the TMP_A2
+-- column that the import copies into LVC_A1, a name column TMP_A2_20xx for a looked-up value: 2000 category, 2002 unit).
 INSERT INTO BAS_A1 (BAS_A1_10, BAS_A1_20, BAS_A1_30, BAS_A1_40, BAS_A1_50, BAS_A1_60, BAS_A1_70, BAS_A1_160, BAS_A1_170) VALUES
-  (61, '411', '411001', '采购入库', '', '0', '1', '', '');
+  (61, '411', '411001', '采购入库', '', '0', '1', '', ''),
+  (62, '405', '405001', '未完成', '', '0', '1', '', ''),
+  (63, '405', '405002', '已清除', '', '0', '2', '', ''),
+  (64, '405', '405003', '已完成', '', '0', '3', '', ''),
+  (65, '026', '026001', '全新导入', '', '0', '1', '', ''),
+  (66, '026', '026002', '增量导入', '', '0', '2', '', '');
 INSERT INTO LVC_A4 (LVC_A4_10, LVC_A4_20, LVC_A4_40, LVC_A4_60, LVC_A4_110) VALUES (1, '0001', '办公用品', '1', '0');
 INSERT INTO LVC_A5 (LVC_A5_10, LVC_A5_20, LVC_A5_40, LVC_A5_60, LVC_A5_170) VALUES (1, '0001', '一号库', '0', '1');
+INSERT INTO LVC_A2 (LVC_A2_10, LVC_A2_20, LVC_A2_110) VALUES (1, '文具批发部', '0'), (2, '办公用品商行', '0');
+INSERT INTO DIC_D1 (DIC_D1_20, DIC_D1_30, DIC_D1_100) VALUES ('052108', '物品入库单号', '051001');
+INSERT INTO DIC_D2 (DIC_D2_20, DIC_D2_30, DIC_D2_40, DIC_D2_50, DIC_D2_60, DIC_D2_80, DIC_D2_90, DIC_D2_130, DIC_D2_230)
+  SELECT DIC_D1_10, '054001', '055003', '', '', '', '', '1', 'RK' FROM DIC_D1 WHERE DIC_D1_20 = '052108' UNION ALL
+  SELECT DIC_D1_10, '054001', '055002', '056030', '4', '059001', '0', '2', '' FROM DIC_D1 WHERE DIC_D1_20 = '052108';
 INSERT INTO DIC_B1 (DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_70, DIC_B1_140, DIC_B1_150, DIC_B1_160, DIC_B1_170, DIC_B1_180) VALUES
   (39, 'LVC_A1', 'LVC_A1_30', '物品名称', '物品名称', 'string', '物品名称', '1', '1', 'TMP_A2', 'TMP_A2_50'),
   (40, 'LVC_A1', 'LVC_A1_70', '物品分类', '物品分类', 'string', '物品分类', '1', '2', 'TMP_A2', 'TMP_A2_2000'),

@@ -78,18 +78,20 @@ namespace Callemex.Tests
                 form.Show();
                 Get<TextBox>(form, "txtWPMC").Text = "签字笔";
                 Get<TextBox>(form, "txtWPFLBH").Text = "1";
-                Get<TextBox>(form, "txtTM").Text = "6901";
+                // The barcode is text: its leading zero stays.
+                Get<TextBox>(form, "txtTM").Text = "06901";
                 Get<ComboBox>(form, "comDW").SelectedValue = "015001";
                 Click(form, "btnSave_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            string id = Scalar("SELECT LVC_A1_10 FROM LVC_A1 WHERE LVC_A1_30='签字笔' AND LVC_A1_80='6901' AND LVC_A1_300='015001' AND LVC_A1_130='0'");
+            string id = Scalar("SELECT LVC_A1_10 FROM LVC_A1 WHERE LVC_A1_30='签字笔' AND LVC_A1_80='06901' AND LVC_A1_300='015001' AND LVC_A1_130='0'");
             Assert.NotEqual("", id);
 
             using (var form = new lvc_mgt_edit(id, ""))
             {
                 form.Show();
                 Assert.Equal("办公用品", Get<TextBox>(form, "txtWPFLMC").Text);
+                Assert.Equal("06901", Get<TextBox>(form, "txtTM").Text);
                 Get<TextBox>(form, "txtWPMC").Text = "中性笔";
                 Click(form, "btnSave_Click");
             }
@@ -116,13 +118,21 @@ namespace Callemex.Tests
         {
             DataAccessor.ExecuteNonQuery("INSERT INTO LVC_A1 (LVC_A1_10,LVC_A1_20,LVC_A1_30,LVC_A1_70,LVC_A1_90,LVC_A1_100,LVC_A1_110,LVC_A1_130) VALUES (7,'W7','订书机',1,0,100,'051000','0')");
             string mid;
+            // Signed in as the login signs the administrator in, who belongs to no department: one is picked.
+            Callemex.Utils.Common.MsLoginUser = new LoginUser(new Callemex.Interface.SysCommonInterface().GetLoginUserSessionInfo("1", "1"));
             using (var form = new lowvaluesin_edit())
             {
                 form.Show();
                 Get<ComboBox>(form, "comType").SelectedValue = "411001";
                 Get<TextBox>(form, "txtAddressId").Text = "1";
-                // The seeded administrator belongs to no department: one is picked, as through pbSelDept.
-                Get<TextBox>(form, "txtDeptId").Text = "1";
+                Click(form, "pbSelDept_Click", picker =>
+                {
+                    Get<ListBox>(picker, "lsbUnSelect").SelectedIndex = 0;
+                    Call(picker, "BtnSelect_Click");
+                    Call(picker, "BtnSave_Click");
+                });
+                Assert.Equal("办公室 1", Get<TextBox>(form, "txtDept").Text + " " + Get<TextBox>(form, "txtDeptId").Text);
+                Click(form, "pbSelProvider_Click", picker => picker.Controls.OfType<Button>().First(b => b.Text == "确 定").PerformClick());
                 Get<DateTimePicker>(form, "dateJB").Value = new DateTime(2024, 3, 5);
                 form.BindGridView("7");
                 MsLvc line = Get<List<MsLvc>>(form, "list").Single();
@@ -132,7 +142,8 @@ namespace Callemex.Tests
                 Click(form, "btnSave_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            mid = Scalar("SELECT LVC_B2_10 FROM LVC_B2 WHERE LVC_B2_80='407001' AND LVC_B2_230=1");
+            // The receipt is numbered by code rule 052108, with the supplier picked first in name order.
+            mid = Scalar("SELECT LVC_B2_10 FROM LVC_B2 WHERE LVC_B2_80='407001' AND LVC_B2_230=1 AND LVC_B2_60='RK0001' AND LVC_B2_90=2");
             Assert.Equal("5", Scalar("SELECT LVC_R2_30 FROM LVC_R2 WHERE LVC_R2_10=7 AND LVC_R2_20=" + mid));
 
             using (var form = new lowvaluesin_edit(mid, ""))
@@ -140,11 +151,39 @@ namespace Callemex.Tests
                 form.Show();
                 Assert.Equal(new DateTime(2024, 3, 5), Get<DateTimePicker>(form, "dateJB").Value.Date);
                 Assert.Equal("订书机", Get<List<MsLvc>>(form, "list").Single().assetName);
+                Assert.Equal("办公用品商行", Get<TextBox>(form, "txtProvider").Text);
                 Get<TextBox>(form, "txtDeptId").Text = "1";
                 Click(form, "btnConfirm_Click");
             }
             Assert.Equal("407002", Scalar("SELECT LVC_B2_80 FROM LVC_B2 WHERE LVC_B2_10=" + mid));
             Assert.Equal("5", new Callemex.Lvc.LvcAstBLL().GetStore("1", "7").Tables[0].Rows[0]["instock"].ToString());
+        }
+
+        [Fact]
+        public void TemplateDownloadSavesASheetHeadedWithTheItemImportColumns()
+        {
+            string saved = Path.Combine(Path.GetTempPath(), "lvc-" + Guid.NewGuid().ToString("N") + ".xls");
+            string cwd = Environment.CurrentDirectory;
+            // The template is opened from the working directory: the repository root, where the README starts the program.
+            Environment.CurrentDirectory = Path.Combine(Callemex.Utils.Common.GetBinFolderPath(), "..");
+            try
+            {
+                using (var form = new lvc_transindex_list())
+                {
+                    form.Show();
+                    Assert.Empty(Click(form, "butLoad_Click", dialog =>
+                    {
+                        dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "物品数据导入模板").Text = saved;
+                        dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                    }));
+                }
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+            var titles = DataAccessor.ExecuteDataSet("SELECT DIC_B1_140 FROM DIC_B1 WHERE DIC_B1_20='LVC_A1' AND DIC_B1_150='1' ORDER BY DIC_B1_160").Tables[0];
+            using (var fs = File.OpenRead(saved))
+                Assert.Equal(titles.Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()),
+                    new HSSFWorkbook(fs).GetSheetAt(0).GetRow(0).Cells.Select(c => c.StringCellValue));
+            File.Delete(saved);
         }
 
         [Fact]
@@ -154,7 +193,7 @@ namespace Callemex.Tests
             var book = new HSSFWorkbook();
             ISheet s = book.CreateSheet("Sheet1");
             // The second item's upper stock limit is no number: that row goes to the error file, the first is imported.
-            string[][] rows = { new[] { "物品名称", "条码", "库存上限", "单位" }, new[] { "文件夹", "A1", "20", "台" }, new[] { "回形针", "A2", "十", "台" } };
+            string[][] rows = { new[] { "物品名称", "条码", "库存上限", "单位" }, new[] { "文件夹", "07001", "20", "台" }, new[] { "回形针", "A2", "十", "台" } };
             for (int i = 0; i < rows.Length; i++)
                 for (int j = 0; j < rows[0].Length; j++)
                     (s.GetRow(i) ?? s.CreateRow(i)).CreateCell(j).SetCellValue(rows[i][j]);
@@ -185,9 +224,13 @@ namespace Callemex.Tests
                         Call(dialog, "btnNewImport_Click");
                     }
                 });
-                Assert.Contains("导入成功！", messages);
+                // The answer is what the batch records; the batch list shows it with its kind and state.
+                Assert.Contains("导入成功1条，导入失败1条，请查看出错数据！", messages);
+                DataGridViewRow batch = Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal("全新导入 未完成 导入成功1条，导入失败1条，请查看出错数据！", string.Join(" ",
+                    new[] { "importWayName", "fileStateName", "str90" }.Select(c => batch.Cells[c].Value)));
             }
-            Assert.Equal("文件夹 A1 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_130='0'"));
+            Assert.Equal("文件夹 07001 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_130='0'"));
             Assert.Equal("1", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
             Assert.Equal("4", Scalar("SELECT COUNT(*) FROM INPLVC_R2 WHERE INP_R2_10=(SELECT INP_A2_10 FROM INPLVC_A2 WHERE INP_A2_20='物品模板')"));
         }

@@ -988,7 +988,7 @@ namespace Callemex.Lvc
                             msTrans.str90 = "全部导入成功，共" + tempResSTr[0] + "条物品！";
                         }
                         UpdateTransMeno(msTrans);
-                        result = assetTransList[1].ToString();
+                        result = msTrans.str90;
                     }
                 }
                 else
@@ -1052,7 +1052,7 @@ namespace Callemex.Lvc
                             msTrans.str90 = "全部导入成功，共" + tempResSTr[0] + "条物品！";
                         }
                         UpdateTransMeno(msTrans);
-                        result = assetTransList[1].ToString();
+                        result = msTrans.str90;
                     }
                 }
             }

@@ -2163,7 +2163,7 @@ namespace Callemex.SysOrgan
                     sbXml.Append("<ORGANID>").Append(organId).Append("</ORGANID>");
                     sbXml.Append("<ORGANNAME><![CDATA[").Append(organName).Append("]]></ORGANNAME>");
                     sbXml.Append("<DEPTID>").Append(deptId).Append("</DEPTID>");
-                    sbXml.Append("<DEPTNAME><![CDATA[").Append(deptName).Append(" ]]></DEPTNAME>");
+                    sbXml.Append("<DEPTNAME><![CDATA[").Append(deptName).Append("]]></DEPTNAME>");
                     sbXml.Append("<POSID>").Append(posId).Append("</POSID>");
                     sbXml.Append("<POSNAME><![CDATA[").Append(posName).Append("]]></POSNAME>");
                     sbXml.Append("<CLASSID>").Append(classId).Append("</CLASSID>");
