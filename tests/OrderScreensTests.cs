@@ -25,14 +25,14 @@ namespace Callemex.Tests
             return FormDriver.Click(form, handler, arg, onModal);
         }
 
-        /// <summary>Clicks the cell of the first row in a column of the form's grid, as the user does to tick a row or
-        /// follow a link; returns the message boxes and windows it opened.</summary>
-        private static List<string> Cell(Form form, string column, Action<Form> onModal = null)
+        /// <summary>Clicks the cell of a row (the first unless told) in a column of the form's grid, as the user does to
+        /// tick a row or follow a link; returns the message boxes and windows it opened.</summary>
+        private static List<string> Cell(Form form, string column, Action<Form> onModal = null, int row = 0)
         {
             DataGridView grid = Get<DataGridView>(form, "dataGridView1");
-            if (grid.Columns[column] is DataGridViewCheckBoxColumn) grid.Rows[0].Cells[column].Value = true;
+            if (grid.Columns[column] is DataGridViewCheckBoxColumn) grid.Rows[row].Cells[column].Value = true;
             grid.Refresh();
-            return Click(form, "dataGridView1_CellContentClick", onModal, new DataGridViewCellEventArgs(grid.Columns[column].Index, 0));
+            return Click(form, "dataGridView1_CellContentClick", onModal, new DataGridViewCellEventArgs(grid.Columns[column].Index, row));
         }
 
         /// <summary>Adds an asset through the asset edit form and returns its id.</summary>
@@ -267,24 +267,32 @@ namespace Callemex.Tests
         }
 
         [Fact]
-        public void StockTakeStartsABatchFromTheListAndTakesTheAssetByHand()
+        public void StockTakeFromTheMenuListDeletesAScannedLineAndTakesTheOtherByHand()
         {
             string id = Asset("ZC-O-07");
-            HomeForm.pageParams = "operType=2&clearquery=1";
+            Asset("ZC-O-08");
+            HomeForm.pageParams = "operType=6&clearquery=1";
             using (var list = Open(() => new eam_stock_list()))
             {
                 Cell(list, "isSelected");
+                Cell(list, "isSelected", null, 1);
                 Click(list, "btnStock_Click", f => { Get<TextBox>(f, "txtBatchNumber").Text = "PD-O-1"; Click(f, "btnSave_Click"); });
             }
             string batch = Scalar("SELECT MAX(ASM_R8_20) FROM ASM_R8 WHERE ASM_R8_10=" + id);
+            // The detail list opens as the business list (operType 1), whose 删除 takes the lines not yet taken.
             using (var detail = Application.OpenForms.OfType<eam_stockdetail_list>().Single())
             {
+                Assert.Equal(new[] { "请勾选要删除的资产！" }, Click(detail, "btnDelete_Click"));
+                Get<TextBox>(detail, "txtacccode").Text = "ZC-O-08";
+                Click(detail, "txtacccode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Assert.Equal(new[] { "确定要删除所选资产?", "删除成功！" }, Click(detail, "btnDelete_Click"));
+                Assert.Equal(new[] { "ZC-O-07" }, Get<DataGridView>(detail, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["assetCode"].Value)));
                 Assert.Equal(new[] { "请勾选要手工盘点的资产！" }, Click(detail, "btnHandStock_Click"));
                 Cell(detail, "isSelected");
                 Assert.Equal(new[] { "手工盘点成功！" }, Click(detail, "btnHandStock_Click"));
                 Assert.Equal(new[] { "盘点资产历史信息查看" }, Cell(detail, "assetCode"));
             }
-            Assert.Equal("009002", Scalar("SELECT ASM_R8_30 FROM ASM_R8 WHERE ASM_R8_20=" + batch));
+            Assert.Equal("009002", Scalar("SELECT group_concat(ASM_R8_30) FROM ASM_R8 WHERE ASM_R8_20=" + batch));
         }
     }
 }

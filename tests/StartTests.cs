@@ -106,7 +106,7 @@ namespace Callemex.Tests
                 TabControl tabs = All<TabControl>(main).Single();
                 Assert.Equal("导航", tabs.TabPages[0].Text);
                 var leaves = modules.SelectMany(m => Leaves(All<TreeView>(m).Single().Nodes)).ToList();
-                Assert.Equal(33, leaves.Count);
+                Assert.Equal(32, leaves.Count);
                 var messages = new List<string>();
                 using (var timer = new Timer { Interval = 50 })
                 {
