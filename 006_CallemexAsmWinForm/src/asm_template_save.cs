@@ -86,9 +86,9 @@ namespace Callemex.Asm.WinForm
                     MessageBox.Show(msgen.resultMsg,"提示",MessageBoxButtons.OK, MessageBoxIcon.Information);
                     if (Convert.ToInt32(msgen.resultNum) > 0)//保存成功
                     {
-                        // Hide keeps the form undisposed, so the public _templateId stays readable
-                        // after the dialog closes.
-                        this.Hide();
+                        // Closing a dialog leaves it undisposed, so the public _templateId stays readable
+                        // after the dialog closes (hiding did too, but Mono then leaves the calling form disabled).
+                        this.Close();
                     }
                 }
                 else
@@ -171,7 +171,7 @@ namespace Callemex.Asm.WinForm
             MessageBox.Show(msgen.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             if (Convert.ToInt32(msgen.resultNum) > 0)//保存成功
             {
-                this.Hide();
+                this.Close();
             }
         }
 
@@ -204,7 +204,7 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         /// <summary>

@@ -249,7 +249,7 @@ namespace Callemex.Asm.WinForm.apply
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // SelectIds and DialogResult are left as they were.
-            this.Hide();
+            this.Close();
         }
     }
 }

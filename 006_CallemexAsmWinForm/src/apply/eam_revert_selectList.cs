@@ -305,7 +305,7 @@ namespace Callemex.Asm.WinForm.apply
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
 

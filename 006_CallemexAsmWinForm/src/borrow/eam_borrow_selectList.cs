@@ -290,7 +290,7 @@ namespace Callemex.Asm.WinForm.borrow
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // SelectIds keeps whatever the last confirm stored.
-            this.Hide();
+            this.Close();
         }
     }
 }

@@ -331,7 +331,7 @@ namespace Callemex.Asm.WinForm.move
         private void btnCancel_Click(object sender, EventArgs e)
         {
 
-            this.Hide();
+            this.Close();
         }
     }
 }

@@ -292,7 +292,7 @@ namespace Callemex.Asm.WinForm.repair
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         private void eam_repair_selectList_Load(object sender, EventArgs e)

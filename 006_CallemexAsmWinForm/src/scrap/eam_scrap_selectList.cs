@@ -282,7 +282,7 @@ namespace Callemex.Asm.WinForm.scrap
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Cancel leaves SelectIds as it was.
-            this.Hide();
+            this.Close();
         }
     }
 }

@@ -379,7 +379,7 @@ namespace Callemex.SysLogin.WinForm
         #region 事件
         private void BtnClose_Click(object sender, EventArgs e)
         {
-            Hide();
+            Close();
         }
 
         /// <summary>
