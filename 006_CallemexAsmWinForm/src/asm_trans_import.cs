@@ -226,7 +226,10 @@ namespace Callemex.Asm.WinForm
             int dataGridViewRowCount = dataGridView1.RowCount;
             for (int i = 0; i < dataGridViewRowCount; i++)
             {
-                var dataGridViewComboBoxCellValue = Convert.ToString(((DataGridViewComboBoxCell)(dataGridView1.Rows[i].Cells["importDateFieldName"])).Value);
+                DataGridViewComboBoxCell comboBoxCell = (DataGridViewComboBoxCell)(dataGridView1.Rows[i].Cells["importDateFieldName"]);
+                var dataGridViewComboBoxCellValue = Convert.ToString(comboBoxCell.Value);
+                // Under Mono a cell the user picks holds its item's text, not the item's value.
+                foreach (DictLib item in comboBoxCell.Items) if (item.dictText == dataGridViewComboBoxCellValue) dataGridViewComboBoxCellValue = item.dictValue;
                 if (!string.IsNullOrEmpty(dataGridViewComboBoxCellValue) && !dataGridViewComboBoxCellValue.Equals("0,0,0,0,0"))
                 {
                     int index = dataGridViewComboBoxCellValue.LastIndexOf(",");

@@ -64,6 +64,8 @@ namespace Callemex.Asm.WinForm
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
                 string name = Convert.ToString(row.Cells["field"].Value);
+                // Under Mono a cell the user picks holds its item's text, not the item's value.
+                foreach (DictLib item in ((DataGridViewComboBoxCell)row.Cells["field"]).Items) if (item.dictText == name) name = item.dictValue;
                 string op = Convert.ToString(row.Cells["oper"].Value);
                 if (row.IsNewRow || string.IsNullOrEmpty(name) || string.IsNullOrEmpty(op))
                 {

@@ -272,7 +272,10 @@ namespace Callemex.Lvc.WinForm
                 // This relies on every row having a non-null combo value.
                 // BindDataForComboBoxColumn sets that value only when the Excel sheet has at least
                 // one data row.
-                string colSelectedValue = ((DataGridViewComboBoxCell)this.dataGridView1.Rows[i].Cells["importDateFieldName"]).Value.ToString();
+                DataGridViewComboBoxCell comboBoxCell = (DataGridViewComboBoxCell)this.dataGridView1.Rows[i].Cells["importDateFieldName"];
+                string colSelectedValue = comboBoxCell.Value.ToString();
+                // Under Mono a cell the user picks holds its item's text, not the item's value.
+                foreach (DictLib item in comboBoxCell.Items) if (item.dictText == colSelectedValue) colSelectedValue = item.dictValue;
                 if (!string.IsNullOrEmpty(colSelectedValue) && !colSelectedValue.Equals("0,0,0,0,0"))
                 {
                     // The last part (the Excel column index) is cut off, so each joined entry
@@ -295,9 +298,8 @@ namespace Callemex.Lvc.WinForm
         {
             string seletedValue = GetDataGridvViewComboBoxSelectedValue();
             asm_template_save atempSave = null;
-            // The "请选择" entry has an empty value, not "0", so it takes the first branch and passes
-            // an empty id and its own display text.
-            if (this.comboBox1.SelectedValue != null && !this.comboBox1.SelectedValue.ToString().Equals("0"))
+            // The "请选择" entry has an empty value: it opens the dialog with an empty id and name.
+            if (this.comboBox1.SelectedValue != null && !this.comboBox1.SelectedValue.ToString().Equals(string.Empty))
             {
                 atempSave = new asm_template_save(this.comboBox1.SelectedValue.ToString(), ((DictLib)this.comboBox1.SelectedItem).dictText.ToString(), "090009", seletedValue);
             }
