@@ -147,7 +147,8 @@ namespace Callemex.Asm.WinForm
                     this.hid_txtDeptId.Text = borrowModel.borDeptId;
                     if (!string.IsNullOrEmpty(borrowModel.string110.Trim()))
                     {
-                        dtpPreReturnTime.Text = borrowModel.string110;
+                        // Mono parses a picker's Text only in the picker's own format ("  " here).
+                        dtpPreReturnTime.Value = Convert.ToDateTime(borrowModel.string110);
                     }
                     txtJingBanRen.Text = borrowModel.handlingPersonName;
                     this.hid_txtJingBanRen.Text = borrowModel.int190;

@@ -170,6 +170,7 @@ namespace Callemex.Asm.WinForm
             AssetBLL assetBLL = new AssetBLL();
             initControl();
 
+            dtpBuyDate.Format = DateTimePickerFormat.Custom;
             dtpBuyDate.CustomFormat = "  ";						
 				
             try
@@ -210,7 +211,11 @@ namespace Callemex.Asm.WinForm
             this.txtAssetCode.Text = msAst.assetCode;
             this.txtOldAstCode.Text = msAst.assetOriCode.Replace("''", "'");
             this.txtAssetName.Text = msAst.assetName.Replace("''", "'");
-            this.dtpBuyDate.Text = msAst.insDt;
+            // Mono parses a picker's Text only in the picker's own format; a stored empty date leaves the picker blank.
+            if (!string.IsNullOrEmpty(msAst.insDt))
+            {
+                this.dtpBuyDate.Value = Convert.ToDateTime(msAst.insDt);
+            }
             this.cbAssetType.SelectedValue = msAst.assetTypeNum;
             this.txtCategory.Text = msAst.categoryName;
             this.strCategory = msAst.category;
