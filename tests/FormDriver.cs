@@ -49,6 +49,20 @@ namespace Callemex.Tests
             return Run(() => m.Invoke(form, new[] { null, arg ?? EventArgs.Empty }), onModal);
         }
 
+        /// <summary>Picks the item shown as text in a grid's combo cell as a user does, through the grid's editing control
+        /// (under Mono the cell then holds the item's text, not its value).</summary>
+        internal static void Pick(DataGridViewCell cell, string text)
+        {
+            DataGridView grid = cell.DataGridView;
+            grid.CurrentCell = cell;
+            // Mono ends a grid's first edit as soon as it has made the editing control; the user's next click edits.
+            grid.BeginEdit(false);
+            if (grid.EditingControl == null) grid.BeginEdit(false);
+            var box = (ComboBox)grid.EditingControl;
+            box.SelectedIndex = box.FindStringExact(text);
+            grid.EndEdit();
+        }
+
         /// <summary>Creates and shows a form; the message boxes it shows on the way are answered and returned in shown.</summary>
         internal static T Open<T>(Func<T> create, List<string> shown = null) where T : Form
         {

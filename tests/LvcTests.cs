@@ -169,6 +169,7 @@ namespace Callemex.Tests
                 {
                     if (dialog is asm_template_save)
                     {
+                        Assert.Equal("", Get<TextBox>(dialog, "txtTemplateTitle").Text); // no template chosen yet
                         Get<TextBox>(dialog, "txtTemplateTitle").Text = "物品模板";
                         Call(dialog, "btnSaveTemplate_Click");
                     }
@@ -176,11 +177,8 @@ namespace Callemex.Tests
                     {
                         // Each field takes the Excel column of the same header, then the mapping is saved as a template.
                         foreach (DataGridViewRow row in Get<DataGridView>(dialog, "dataGridView1").Rows)
-                        {
-                            var cell = (DataGridViewComboBoxCell)row.Cells["importDateFieldName"];
-                            var same = ((List<DictLib>)cell.DataSource).SingleOrDefault(d => d.dictText == (string)row.Cells["assetOldFiledName"].Value);
-                            if (same != null) cell.Value = same.dictValue;
-                        }
+                            if (rows[0].Contains((string)row.Cells["assetOldFiledName"].Value))
+                                FormDriver.Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
                         Call(dialog, "btnSaveTemplate_Click");
                         Call(dialog, "btnNewImport_Click");
                     }

@@ -69,11 +69,47 @@ namespace Callemex.Tests
         public void RegisterEditsAnAssetFromItsRow()
         {
             AddAsset("ZC-E-1", "旧名");
+            // Purchase date, type, spec, brand, value, unit and location, as a save or an import stores them.
+            const string kept = "SELECT ASM_A1_290 || '|' || ASM_A1_60 || '|' || ASM_A1_210 || '|' || ASM_A1_520 || '|' || CAST(ASM_A1_270 AS INTEGER)"
+                + " || '|' || ASM_A1_250 || '|' || ASM_A1_580 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'";
+            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_290='2026-12-01', ASM_A1_60='003002', ASM_A1_210='E7450', ASM_A1_520='Dell',"
+                + " ASM_A1_270=800, ASM_A1_250='015001', ASM_A1_580='三楼' WHERE ASM_A1_20='ZC-E-1'");
             using (eam_mgt_list list = Register("ZC-E-1"))
             {
                 ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Click(f, "btnSave_Click"); });
             }
             Assert.Equal("新名", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'"));
+            Assert.Equal("2026-12-01|003002|E7450|Dell|800|015001|三楼", Scalar(kept));
+        }
+
+        [Fact]
+        public void AssetEditKeepsAnEmptyPurchaseDateEmpty()
+        {
+            AddAsset("ZC-E-2", "无日期");
+            using (eam_mgt_list list = Register("ZC-E-2"))
+            {
+                ClickCell(list, "edit", f => Click(f, "btnSave_Click"));
+            }
+            Assert.Equal("", Scalar("SELECT ASM_A1_290 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-2'"));
+        }
+
+        [Fact]
+        public void AdvancedQueryFindsAnAssetByName()
+        {
+            AddAsset("ZC-G-1", "戴尔电脑");
+            AddAsset("ZC-G-2", "联想电脑");
+            using (eam_mgt_list list = Open(() => new eam_mgt_list()))
+            {
+                Click(list, "btnQuery_Click", null, f =>
+                {
+                    DataGridViewRow row = Get<DataGridView>(f, "dataGridView1").Rows[0];
+                    Pick(row.Cells["field"], "资产名称");
+                    Pick(row.Cells["oper"], "包含");
+                    row.Cells["value"].Value = "戴尔";
+                    Click(f, "btnOk_Click");
+                });
+                Assert.Equal(new[] { "ZC-G-1" }, Get<DataGridView>(list, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["assetCode"].Value.ToString()));
+            }
         }
 
         [Fact]
@@ -218,10 +254,8 @@ namespace Callemex.Tests
                 shown.InsertRange(0, Click(form, "btnUpload_Click", null, f =>
                 {
                     foreach (DataGridViewRow row in Get<DataGridView>(f, "dataGridView1").Rows)
-                    {
-                        var cell = (DataGridViewComboBoxCell)row.Cells["importDateFieldName"];
-                        cell.Value = cell.Items.Cast<DictLib>().Where(d => d.dictText == (string)row.Cells["assetOldFiledName"].Value).Select(d => d.dictValue).DefaultIfEmpty("0,0,0,0,0").First();
-                    }
+                        if (sheet.Columns.Contains((string)row.Cells["assetOldFiledName"].Value))
+                            Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
                     shown.AddRange(Click(f, "btnSaveTemplate_Click", null, t => { Get<TextBox>(t, "txtTemplateTitle").Text = "四列"; shown.AddRange(Click(t, "btnSaveTemplate_Click")); }));
                     shown.AddRange(Click(f, "btnNewImport_Click"));
                 }));

@@ -96,6 +96,18 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void RoleRangePickerCancelledLeavesTheRoleScreenUsable()
+        {
+            using (var form = new sys_role_list())
+            {
+                form.Show();
+                Click(form, "linkLabel1_Click", null, picker => picker.GetType().GetMethod("BtnClose_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(picker, new object[] { null, EventArgs.Empty }));
+                Assert.True(form.Enabled);
+            }
+        }
+
+        [Fact]
         public void FunctionScreenAddsEditsAndDeletesAFunction()
         {
             using (var form = new sys_function_list())
