@@ -100,6 +100,8 @@ namespace Callemex.Tests
             AddAsset("ZC-G-2", "联想电脑");
             using (eam_mgt_list list = Open(() => new eam_mgt_list()))
             {
+                Click(list, "btnQuery_Click", null, f => Click(f, "btnOk_Click")); // no condition: every asset
+                Assert.Equal(2, Get<DataGridView>(list, "dataGridView1").Rows.Count);
                 Click(list, "btnQuery_Click", null, f =>
                 {
                     DataGridViewRow row = Get<DataGridView>(f, "dataGridView1").Rows[0];

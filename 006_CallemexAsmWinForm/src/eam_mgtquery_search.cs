@@ -65,7 +65,7 @@ namespace Callemex.Asm.WinForm
             {
                 string name = Convert.ToString(row.Cells["field"].Value);
                 // Under Mono a cell the user picks holds its item's text, not the item's value.
-                foreach (DictLib item in ((DataGridViewComboBoxCell)row.Cells["field"]).Items) if (item.dictText == name) name = item.dictValue;
+                foreach (DictLib item in (List<DictLib>)field.DataSource) if (item.dictText == name) name = item.dictValue;
                 string op = Convert.ToString(row.Cells["oper"].Value);
                 if (row.IsNewRow || string.IsNullOrEmpty(name) || string.IsNullOrEmpty(op))
                 {
