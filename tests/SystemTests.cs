@@ -83,7 +83,7 @@ namespace Callemex.Tests
             CommonCodeInterface codes = new CommonCodeInterface();
             Assert.Equal("LY0001", codes.ParseCode(codes.CreateCode("052009")));
             Assert.Equal("LY0002", codes.ParseCode(codes.CreateCode("052009")));
-            Assert.Equal("", codes.ParseCode(codes.CreateCode("052010")));
+            Assert.Equal("TK0001", codes.ParseCode(codes.CreateCode("052010")));
         }
 
         [Fact]
