@@ -1311,7 +1311,7 @@ namespace Callemex.Asm
             strSql.Append(" SELECT distinct ");
             strSql.Append(" B.ASM_B4_90 as 调拨单编号,B1.BAS_A1_40 as 调拨状态,");
             strSql.Append(" U.SYS_A1_40 as 接收方人员,D3.SYS_A2_20 as 接收方部门,");
-            strSql.Append(" B.ASM_B4_60 as 登记时间,B.ASM_B4_40 as 接收方存放地点,");
+            strSql.Append(" B.ASM_B4_60 as 登记时间,B.ASM_B4_130 as 接收方存放地点,");
             strSql.Append(" B.ASM_B4_70 as 调拨备注,S1.SYS_A1_40 as 修改人员 ,");
             strSql.Append(" B.ASM_B4_240 as 修改时间,B2.SYS_A1_40 as 录入人员,");
             strSql.Append(" B.ASM_B4_9995 as 创建时间, C2.SYS_A2_20 as 所属部门,B.ASM_B4_10 AS id ");
@@ -1424,7 +1424,7 @@ namespace Callemex.Asm
             strSql.Append(" SELECT distinct  top 1 ");
             strSql.Append(" B.ASM_B4_90 as 调拨单编号,B1.BAS_A1_40 as 调拨状态,");
             strSql.Append(" U.SYS_A1_40 as 接收方人员,D3.SYS_A2_20 as 接收方部门,");
-            strSql.Append(" B.ASM_B4_60 as 登记时间,B.ASM_B4_40 as 接收方存放地点,");
+            strSql.Append(" B.ASM_B4_60 as 登记时间,B.ASM_B4_130 as 接收方存放地点,");
             strSql.Append(" B.ASM_B4_70 as 调拨备注,S1.SYS_A1_40 as 修改人员 ,");
             strSql.Append(" B.ASM_B4_240 as 修改时间,B2.SYS_A1_40 as 录入人员,");
             strSql.Append(" B.ASM_B4_9995 as 创建时间, C2.SYS_A2_20 as 所属部门,B.ASM_B4_10 AS id ");
