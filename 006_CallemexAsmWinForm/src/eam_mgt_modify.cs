@@ -1240,7 +1240,7 @@ namespace Callemex.Asm.WinForm
             msAst.status = this.cbState.SelectedValue.ToString();
             if ((msAst.status == "001001") || (msAst.status == ""))
             {
-                if (((!string.IsNullOrEmpty(this.strUserId) && !string.IsNullOrEmpty(this.strDeptId)) || (!this.strUserId.Equals("0") && !this.strDeptId.Equals("0"))))
+                if (((!string.IsNullOrEmpty(this.strUserId) && !string.IsNullOrEmpty(this.strDeptId)) || (!msAst.useUserId.Equals("0") && !msAst.useDeptId.Equals("0"))))
                 {
                     msAst.status = "001002";
                 }
