@@ -456,7 +456,7 @@ namespace Callemex.Asm.WinForm
             // 
             // signTime
             // 
-            this.signTime.DataPropertyName = "APPLYDATE";
+            this.signTime.DataPropertyName = "signDate";
             this.signTime.HeaderText = "登记时间";
             this.signTime.Name = "signTime";
             // 
@@ -468,7 +468,7 @@ namespace Callemex.Asm.WinForm
             // 
             // memo
             // 
-            this.memo.DataPropertyName = "drawMemo";
+            this.memo.DataPropertyName = "applyMemo";
             this.memo.HeaderText = "领用备注";
             this.memo.Name = "memo";
             // 
