@@ -2088,7 +2088,7 @@ namespace Callemex.Asm
             sbSql.Append(" LEFT JOIN ASM_A1 A ON R.ASM_R5_10=A.ASM_A1_10)");
             sbSql.Append(" LEFT JOIN SYS_A2 S2 ON B.ASM_B5_80 = S2.SYS_A2_10) ");
             sbSql.Append(" LEFT JOIN SYS_A1 S1 ON B.ASM_B5_50 = S1.SYS_A1_10) ");
-            sbSql.Append(" LEFT JOIN BAS_A1 C ON B.ASM_B5_170 = C.BAS_A1_30) ");
+            sbSql.Append(" LEFT JOIN BAS_A1 C ON B.ASM_B5_130 = C.BAS_A1_30) ");
             sbSql.Append(" LEFT JOIN DIC_A4 D ON A.ASM_A1_80 = D.DIC_A4_10)");
             sbSql.Append(" LEFT JOIN SYS_A2 SA2 ON SA2.SYS_A2_10=A.ASM_A1_100 )");
             sbSql.Append(" LEFT JOIN SYS_A1 SA1 ON SA1.SYS_A1_10=A.ASM_A1_110 ) ");
