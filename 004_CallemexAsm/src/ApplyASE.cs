@@ -1466,7 +1466,7 @@ namespace Callemex.Asm
                         //修改资产领用人、领用部门
                         strSql.Append(" UPDATE ASM_A1 SET ASM_A1_120='001001', ");
                         strSql.Append(" ASM_A1_100=NULL, ");
-                        strSql.Append(" ASM_A1_110=NULL,ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='105000' ");
+                        strSql.Append(" ASM_A1_110=NULL,ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='051000' ");
                         strSql.Append(" WHERE ASM_A1_10 =" + dtRevertRelation.Rows[i]["assetsId"].ToString() + " ");
                         listSql.Add(strSql.ToString());
                         strSql.Remove(0, strSql.Length);
