@@ -95,14 +95,29 @@ namespace Callemex.Tests
         [Fact]
         public void ReturnToStoreTakesTheIssuedAssetBack()
         {
-            string id = Asset("ZC-O-02");
+            string id = Asset("ZC-O-02"), saved = Asset("ZC-O-15");
             Issue(id);
+            Issue(saved);
+            using (var form = Open(() => new eam_revert_edit("", saved, "1")))
+            {
+                Get<TextBox>(form, "hid_txtDeptId").Text = "1";
+                Click(form, "btnSave_Click");
+            }
+            using (var deal = Open(() => new eam_revert_deal()))
+            {
+                Cell(deal, "isSelected");
+                Assert.Equal(new[] { "确认后单据将不可修改，是否确定操作？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
+            }
             using (var form = Open(() => new eam_revert_edit("", id, "1")))
             {
                 Assert.Equal(new[] { "是否确认退库?", "退库成功！" }, Confirm(form, "hid_txtDeptId"));
                 Assert.Contains("ZC-O-02", Report(form, "btnReport_Click"));
             }
-            Assert.Equal("", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            foreach (string asset in new[] { id, saved })
+            {
+                Assert.Equal("", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + asset));
+                Assert.Equal("051000", Scalar("SELECT ASM_A1_370 FROM ASM_A1 WHERE ASM_A1_10=" + asset));
+            }
         }
 
         [Fact]
@@ -130,8 +145,11 @@ namespace Callemex.Tests
             string id = Asset("ZC-O-04");
             using (var form = Open(() => new eam_move_edit("", id, "1")))
             {
+                Get<TextBox>(form, "txtAddress").Text = "三楼";
                 Assert.Equal(new[] { "是否确认调拨?", "保存成功！" }, Confirm(form, "hid_txtDeptId"));
-                Assert.Contains("ZC-O-04", Report(form, "btnReport_Click"));
+                string report = Report(form, "btnReport_Click");
+                Assert.Contains("ZC-O-04", report);
+                Assert.Contains("| 三楼 |", report.Split('\n').Single(line => line.StartsWith("DB0001"))); // the order's receiving place
             }
             Assert.Equal("1", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
         }
@@ -173,6 +191,7 @@ namespace Callemex.Tests
                 Assert.Equal(new[] { "请先勾选要确认的单据！" }, Click(deal, "btnConfirm_Click"));
                 Cell(deal, "isSelected");
                 Assert.Equal(new[] { "确认后单据将不可修改，是否确认？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
+                Assert.Equal("CZ0001", Get<DataGridView>(deal, "dataGridView1").Rows[0].Cells["scrapCode"].Value);
                 Assert.Equal(new[] { "处置信息查看" }, Cell(deal, "scrapCode"));
                 Assert.Contains("ZC-O-06", Report(deal, "printReport"));
             }
@@ -180,6 +199,7 @@ namespace Callemex.Tests
             using (var detail = Open(() => new eam_scrap_detail()))
             {
                 Assert.Equal(new[] { "请先勾选资产记录！" }, Click(detail, "btnReport_Click"));
+                Assert.Equal("已处置", Get<DataGridView>(detail, "dataGridView1").Rows[0].Cells["state"].Value);
                 Cell(detail, "isSelected");
                 Assert.Contains("ZC-O-06", Report(detail, "btnReport_Click"));
             }
@@ -193,18 +213,24 @@ namespace Callemex.Tests
         public void DealViewAndDetailScreensShowTheOrders()
         {
             string issued = Asset("ZC-O-09"), moved = Asset("ZC-O-10"), repaired = Asset("ZC-O-11");
-            Issue(issued);
+            AddAsset("", "自动编号"); // numbered by rule 052005, whose last code the save keeps in the rows of rule 1
+            using (var form = Open(() => new eam_apply_edit("", issued, "1")))
+            {
+                Get<TextBox>(form, "txtMeno").Text = "领用备注";
+                Confirm(form, "hid_txtDeptId");
+            }
             using (var form = Open(() => new eam_revert_edit("", issued, "1"))) Confirm(form, "hid_txtDeptId");
             using (var form = Open(() => new eam_move_edit("", moved, "1"))) Confirm(form, "hid_txtDeptId");
             using (var form = Open(() => new eam_repair_edit("", repaired, "1"))) Confirm(form, "hid_txtDeptId");
-            foreach (var (deal, code, detail, asset) in new (Func<Form>, string, Func<Form>, string)[] {
-                (() => new eam_apply_deal(), "applyCode", () => new eam_apply_detail(), "ZC-O-09"),
-                (() => new eam_revert_deal(), "revertCode", () => new eam_revert_detail(), "ZC-O-09"),
-                (() => new eam_move_deal(), "moveCode", () => new eam_move_detail(), "ZC-O-10"),
-                (() => new eam_repair_deal(), "repairCode", () => new eam_repair_detail(), "ZC-O-11") })
+            foreach (var (deal, code, number, detail, asset, memo) in new (Func<Form>, string, string, Func<Form>, string, string)[] {
+                (() => new eam_apply_deal(), "applyCode", "LY0001", () => new eam_apply_detail(), "ZC-O-09", "领用备注"),
+                (() => new eam_revert_deal(), "revertCode", "TK0001", () => new eam_revert_detail(), "ZC-O-09", ""),
+                (() => new eam_move_deal(), "moveCode", "DB0001", () => new eam_move_detail(), "ZC-O-10", ""),
+                (() => new eam_repair_deal(), "repairCode", "WX0001", () => new eam_repair_detail(), "ZC-O-11", "") })
             {
                 using (Form form = Open(deal))
                 {
+                    Assert.Equal(number, Get<DataGridView>(form, "dataGridView1").Rows[0].Cells[code].Value); // the link that opens the view
                     object viewed = null;
                     Cell(form, code, f => viewed = Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["assetCode"].Value);
                     Assert.Equal(asset, viewed);
@@ -212,6 +238,9 @@ namespace Callemex.Tests
                 }
                 using (Form form = Open(detail))
                 {
+                    DataGridViewRow row = Get<DataGridView>(form, "dataGridView1").Rows[0];
+                    Assert.NotEqual("", Convert.ToString(row.Cells["signTime"].Value));
+                    Assert.Equal(memo, Convert.ToString(row.Cells["memo"].Value));
                     Cell(form, "isSelected");
                     Assert.Contains(asset, Report(form, "btnReport_Click"));
                 }
@@ -253,6 +282,7 @@ namespace Callemex.Tests
                 Cell(list, "edit", f => { Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["isSelected"].Value = true; Click(f, "btnSave_Click"); });
                 Assert.Equal("001001", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
                 Assert.Equal(new[] { "所借资产已全部归还！" }, Cell(list, "edit"));
+                Assert.Equal("JY0001", Get<DataGridView>(list, "dataGridView1").Rows[0].Cells["applyCode"].Value);
                 object returned = null;
                 string report = null;
                 Cell(list, "returnNum", view =>

@@ -71,9 +71,14 @@ namespace Callemex.Tests
             AddAsset("ZC-E-1", "旧名");
             using (eam_mgt_list list = Register("ZC-E-1"))
             {
-                ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Click(f, "btnSave_Click"); });
+                ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Get<TextBox>(f, "txtProvider").Text = "SupplierX"; Click(f, "btnSave_Click"); });
             }
             Assert.Equal("新名", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'"));
+            using (var card = Open(() => new eam_mgtframe_view(AssetId("ZC-E-1"))))
+            {
+                var info = card.Controls.OfType<TabControl>().Single().TabPages[0].Controls.OfType<eam_mgtInfo_brower>().Single();
+                Assert.Equal("SupplierX", Get<TextBox>(info, "txtProvider").Text);
+            }
         }
 
         [Fact]
@@ -85,7 +90,7 @@ namespace Callemex.Tests
             {
                 Click(list, "btnModifyBatch_Click", null, f => { Get<TextBox>(f, "txtStandard").Text = "X-9"; Click(f, "btnSave_Click"); });
             }
-            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_210='X-9'"));
+            Assert.Equal("2", Scalar("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_210='X-9' AND ASM_A1_120='001001'")); // no user picked: still in store
         }
 
         [Fact]
@@ -176,19 +181,19 @@ namespace Callemex.Tests
         [Fact]
         public void FieldListTurnsAFieldOffTheListAndTheFieldEditRenamesIt()
         {
-            string id = "4";
+            string id = "23"; // a field that is not imported
             using (var form = Open(() => new asm_assetFiled_list()))
             {
                 string first = Get<DataGridView>(form, "dataGridView1").Rows[0].Cells["id"].Value.ToString();
                 ClickCell(form, "IndicateList");
                 Assert.Equal("0", Scalar("SELECT DIC_B1_120 FROM DIC_B1 WHERE DIC_B1_10=" + first));
             }
-            using (var edit = Open(() => new asm_assetFiled_edit(id))) // a field with an import order (an empty one breaks the update's SQL)
+            using (var edit = Open(() => new asm_assetFiled_edit(id)))
             {
-                Get<TextBox>(edit, "txt50").Text = "资产序号";
-                Click(edit, "btnSave_Click");
+                Get<TextBox>(edit, "txt50").Text = "供货单位";
+                Assert.Equal(new[] { "保存成功！" }, Click(edit, "btnSave_Click"));
             }
-            Assert.Equal("资产序号", Scalar("SELECT DIC_B1_50 FROM DIC_B1 WHERE DIC_B1_10=" + id));
+            Assert.Equal("供货单位", Scalar("SELECT DIC_B1_50 FROM DIC_B1 WHERE DIC_B1_10=" + id));
         }
 
         [Fact]
