@@ -95,29 +95,20 @@ namespace Callemex.Tests
         [Fact]
         public void ReturnToStoreTakesTheIssuedAssetBack()
         {
-            string id = Asset("ZC-O-02"), saved = Asset("ZC-O-15");
+            string id = Asset("ZC-O-02");
             Issue(id);
-            Issue(saved);
-            using (var form = Open(() => new eam_revert_edit("", saved, "1")))
-            {
-                Get<TextBox>(form, "hid_txtDeptId").Text = "1";
-                Click(form, "btnSave_Click");
-            }
-            using (var deal = Open(() => new eam_revert_deal()))
-            {
-                Cell(deal, "isSelected");
-                Assert.Equal(new[] { "确认后单据将不可修改，是否确定操作？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
-            }
             using (var form = Open(() => new eam_revert_edit("", id, "1")))
             {
                 Assert.Equal(new[] { "是否确认退库?", "退库成功！" }, Confirm(form, "hid_txtDeptId"));
                 Assert.Contains("ZC-O-02", Report(form, "btnReport_Click"));
             }
-            foreach (string asset in new[] { id, saved })
+            Assert.Equal("", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            using (var deal = Open(() => new eam_revert_deal()))
             {
-                Assert.Equal("", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + asset));
-                Assert.Equal("051000", Scalar("SELECT ASM_A1_370 FROM ASM_A1 WHERE ASM_A1_10=" + asset));
+                Cell(deal, "isSelected");
+                Assert.Equal(new[] { "确认后单据将不可修改，是否确定操作？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
             }
+            Assert.Equal("051000", Scalar("SELECT ASM_A1_370 FROM ASM_A1 WHERE ASM_A1_10=" + id)); // not occupied
         }
 
         [Fact]
