@@ -159,8 +159,10 @@ namespace Callemex.Tests
             Assert.Equal("5", new Callemex.Lvc.LvcAstBLL().GetStore("1", "7").Tables[0].Rows[0]["instock"].ToString());
         }
 
-        [Fact]
-        public void TemplateDownloadSavesASheetHeadedWithTheItemImportColumns()
+        [Theory]
+        [InlineData(typeof(lvc_transindex_list), "butLoad_Click", "物品数据导入模板", "LVC_A1")]
+        [InlineData(typeof(Callemex.Asm.WinForm.asm_transindex_list), "button1_Click", "资产数据导入模板", "ASM_A1")]
+        public void TemplateDownloadSavesASheetHeadedWithTheImportColumns(Type screen, string handler, string name, string table)
         {
             string saved = Path.Combine(Path.GetTempPath(), "lvc-" + Guid.NewGuid().ToString("N") + ".xls");
             string cwd = Environment.CurrentDirectory;
@@ -168,18 +170,18 @@ namespace Callemex.Tests
             Environment.CurrentDirectory = Path.Combine(Callemex.Utils.Common.GetBinFolderPath(), "..");
             try
             {
-                using (var form = new lvc_transindex_list())
+                using (var form = (Form)Activator.CreateInstance(screen))
                 {
                     form.Show();
-                    Assert.Empty(Click(form, "butLoad_Click", dialog =>
+                    Assert.Empty(Click(form, handler, dialog =>
                     {
-                        dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "物品数据导入模板").Text = saved;
+                        dialog.Controls.OfType<ComboBox>().Single(c => c.Text == name).Text = saved;
                         dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
                     }));
                 }
             }
             finally { Environment.CurrentDirectory = cwd; }
-            var titles = DataAccessor.ExecuteDataSet("SELECT DIC_B1_140 FROM DIC_B1 WHERE DIC_B1_20='LVC_A1' AND DIC_B1_150='1' ORDER BY DIC_B1_160").Tables[0];
+            var titles = DataAccessor.ExecuteDataSet("SELECT DIC_B1_140 FROM DIC_B1 WHERE DIC_B1_20='" + table + "' AND DIC_B1_150='1' ORDER BY DIC_B1_160").Tables[0];
             using (var fs = File.OpenRead(saved))
                 Assert.Equal(titles.Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()),
                     new HSSFWorkbook(fs).GetSheetAt(0).GetRow(0).Cells.Select(c => c.StringCellValue));
