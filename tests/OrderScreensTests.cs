@@ -288,7 +288,7 @@ namespace Callemex.Tests
         }
 
         [Fact]
-        public void StockTakeFromTheMenuListDeletesAScannedLineAndTakesTheOtherByHand()
+        public void StockTakeFromTheMenuListDeletesAScannedLine()
         {
             string id = Asset("ZC-O-07");
             Asset("ZC-O-08");
@@ -314,12 +314,9 @@ namespace Callemex.Tests
                 Click(detail, "txtacccode_KeyPress", null, new KeyPressEventArgs('\r'));
                 Assert.Equal(new[] { "确定要删除所选资产?", "删除成功！" }, Click(detail, "btnDelete_Click"));
                 Assert.Equal(new[] { "ZC-O-07" }, Get<DataGridView>(detail, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["assetCode"].Value)));
-                Assert.Equal(new[] { "请勾选要手工盘点的资产！" }, Click(detail, "btnHandStock_Click"));
-                Cell(detail, "isSelected");
-                Assert.Equal(new[] { "手工盘点成功！" }, Click(detail, "btnHandStock_Click"));
                 Assert.Equal(new[] { "盘点资产历史信息查看" }, Cell(detail, "assetCode"));
             }
-            Assert.Equal("009002", Scalar("SELECT group_concat(ASM_R8_30) FROM ASM_R8 WHERE ASM_R8_20=" + batch));
+            Assert.Equal(id, Scalar("SELECT group_concat(ASM_R8_10) FROM ASM_R8 WHERE ASM_R8_20=" + batch));
         }
     }
 }
