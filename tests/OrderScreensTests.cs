@@ -244,6 +244,33 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void OrderListsRebindWithFewerRowsThanTheRowLastClicked()
+        {
+            string[] ids = Enumerable.Range(15, 6).Select(n => Asset("ZC-O-" + n)).ToArray();
+            Issue(ids[0]);
+            Issue(ids[1]);
+            // Each list is left with fewer rows, by the order it saves (the asset leaves its status) or by a query.
+            foreach (var (operType, list, rebind) in new (string, Func<Form>, Func<Form, List<string>>)[] {
+                ("2", () => new eam_apply_list(), f => Click(f, "btnApply_Click", o => Confirm(o, "hid_txtDeptId"))),
+                ("3", () => new eam_revert_list(), f => Click(f, "btnRevert_Click", o => Confirm(o, "hid_txtDeptId"))),
+                ("6", () => new eam_repair_list(), f => Click(f, "btnRepair_Click", o => Confirm(o, "hid_txtDeptId"))),
+                ("1", () => new eam_borrow_list(), f => { Get<TextBox>(f, "txtAssetCode").Text = "ZC-O-20"; return Click(f, "btnSearch1_Click"); }) })
+            {
+                HomeForm.pageParams = "operType=" + operType + "&clearquery=1";
+                using (Form form = Open(list))
+                {
+                    DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+                    int rows = grid.Rows.Count;
+                    grid.CurrentCell = grid.Rows[rows - 1].Cells["assetCode"];
+                    Cell(form, "isSelected");
+                    Assert.DoesNotContain(rebind(form), s => s.Contains("out of the range"));
+                    Assert.InRange(grid.Rows.Count, 1, rows - 1);
+                    grid.CurrentCell = grid.Rows[0].Cells["assetCode"];
+                }
+            }
+        }
+
+        [Fact]
         public void GiveBackListReturnsTheLoanAndItsViewShowsAndReportsTheReturn()
         {
             string id = Asset("ZC-O-14");

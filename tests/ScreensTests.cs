@@ -58,10 +58,15 @@ namespace Callemex.Tests
         {
             AddAsset("ZC-Q-1", "查询甲");
             AddAsset("ZC-R-1", "查询乙");
-            using (eam_mgt_list list = Register("ZC-Q"))
+            using (eam_mgt_list list = Open(() => new eam_mgt_list()))
             {
+                // The row last clicked lies past the rows the query returns: the rebound grid and a click on a row go on.
                 DataGridView grid = Get<DataGridView>(list, "dataGridView1");
+                grid.CurrentCell = grid.Rows[1].Cells["assetName"];
+                Get<TextBox>(list, "txtAssetCode").Text = "ZC-Q";
+                Assert.Empty(Click(list, "btnSearch1_Click"));
                 Assert.Equal(new[] { "ZC-Q-1" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["assetCode"].Value.ToString()));
+                grid.CurrentCell = grid.Rows[0].Cells["assetName"];
             }
         }
 

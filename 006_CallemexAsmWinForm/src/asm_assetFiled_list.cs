@@ -75,6 +75,7 @@ namespace Callemex.Asm.WinForm
 
             DataTable dt = dtBatch.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt; //绑定绑定源（即分页已经查询返回的结果）
 
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;  //绑定导航工具栏

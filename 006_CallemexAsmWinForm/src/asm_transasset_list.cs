@@ -243,6 +243,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL pdbll = new PageDataBLL();
             DataSet ds = pdbll.QueryDataTable(pp);
             DataTable dt = ds.Tables[0];
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             // The totals use only the batch's table expression, not the page parameters, so they

@@ -95,6 +95,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL pdBLL = new PageDataBLL();
             DataSet ds = pdBLL.QueryDataTable(oPageParam);
             DataTable dt = ds.Tables[0];
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

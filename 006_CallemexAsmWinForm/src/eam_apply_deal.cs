@@ -219,6 +219,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds1 = myBll.QueryDataTable(myPageParams);
             DataTable ds = ds1.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = ds;
           
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;

@@ -502,6 +502,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = bll.QueryDataTable(pageParams);
             DataTable dtTemp = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dtTemp;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             this.dataGridView1.DataSource = pager1.bindingSource;

@@ -583,6 +583,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = objPageDataBLL.QueryDataTable(objPageInfo);
             System.Data.DataTable dt = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

@@ -404,6 +404,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL dataCommand = new PageDataBLL();
             DataSet ds = dataCommand.QueryDataTable(pParams);
             DataTable dtSource = ds.Tables[0];
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dtSource;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             this.dataGridView1.DataSource = pager1.bindingSource;

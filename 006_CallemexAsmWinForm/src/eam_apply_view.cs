@@ -409,6 +409,7 @@ namespace Callemex.Asm.WinForm
             DataTable dataTable = dataSet.Tables[0];
             // The grid and the pager's navigator share one bindingSource, so both show the same
             // page.
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dataTable;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

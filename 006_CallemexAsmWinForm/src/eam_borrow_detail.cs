@@ -1878,6 +1878,7 @@ namespace Callemex.Asm.WinForm
             //得到返回的DataTable
             DataTable dt = pset.Tables[0];
             //绑定BindingSource控件到DataTable
+            pager1.bindingSource.Position = 0; // every grid bound so far resets with the source (Mono keeps a row past the new ones)
             pager1.bindingSource.DataSource = dt;
             //将BindingSource控件的数据集绑定到BindingNavigator控件
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;

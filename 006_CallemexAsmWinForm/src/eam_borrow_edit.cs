@@ -851,6 +851,7 @@ namespace Callemex.Asm.WinForm
             DataSet dsRecord = objPage.QueryDataTable(_PageParams);
             //将数据返回控件做数据绑定
             DataTable dtRecord = dsRecord.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dtRecord;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -852,6 +852,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL clPageAccess = new PageDataBLL();
             DataSet ds = clPageAccess.QueryDataTable(clPageParams);
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = ds.Tables[0];//绑定数据到BindingSource
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;//将BindingSource赋值为控件
 

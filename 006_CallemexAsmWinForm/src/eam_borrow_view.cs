@@ -393,6 +393,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = pageBll.QueryDataTable(pageParam);
 
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
 
             // The navigator and the grid share one binding source, so both always show the same

@@ -433,6 +433,7 @@ namespace Callemex.Asm.WinForm
             DataTable odt = setPageData.Tables[0];
 
             /* 将PageGrid的数据源设置为查询结果 */
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = odt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             this.dataGridView1.DataSource = pager1.bindingSource;

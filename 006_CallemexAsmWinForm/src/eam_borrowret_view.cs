@@ -325,6 +325,7 @@ namespace Callemex.Asm.WinForm
 
             // The grid is bound through the pager's binding source so that the navigator and the
             // grid show the same rows.
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;
@@ -352,6 +353,7 @@ namespace Callemex.Asm.WinForm
 
             DataTable dt = ds.Tables[0];
 
+            dataGridView2.DataSource = null;
             pager2.bindingSource.DataSource = dt;
             pager2.bindingNavigator.BindingSource = pager2.bindingSource;
             dataGridView2.DataSource = pager2.bindingSource;

@@ -477,6 +477,7 @@ namespace Callemex.Asm.WinForm
 
             DataTable accessReportTable = accessReportSet.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = accessReportTable;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = pager1.bindingSource;

@@ -1159,6 +1159,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL bll = new PageDataBLL();
             DataSet ds = bll.QueryDataTable(pageParams);
             DataTable dt = ds.Tables[0];
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

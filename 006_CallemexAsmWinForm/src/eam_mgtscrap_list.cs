@@ -719,6 +719,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = qd.QueryDataTable(pageParams);
 
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -666,6 +666,7 @@ namespace Callemex.Asm.WinForm
             Callemex.UserControlPager.PageDataBLL pmd = new Callemex.UserControlPager.PageDataBLL();
             DataSet ds = pmd.QueryDataTable(pp);
             DataTable dt = ds.Tables[0];
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

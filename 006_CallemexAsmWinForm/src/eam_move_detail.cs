@@ -386,6 +386,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL ofPage = new PageDataBLL();
             DataSet ds = ofPage.QueryDataTable(oParams);
             DataTable dtTemp = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dtTemp;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -644,6 +644,7 @@ namespace Callemex.Asm.WinForm
             DataSet objDataSet = objMainFormDataBLL.QueryDataTable(pageParams);
             DataTable objDataTable = objDataSet.Tables[0];
             //对表格进行绑定以便在表格中显示内容
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = objDataTable;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             //将数据源进行绑定

@@ -282,6 +282,7 @@ namespace Callemex.Asm.WinForm
             Callemex.UserControlPager.PageDataBLL bll = new Callemex.UserControlPager.PageDataBLL();
             DataSet ds = bll.QueryDataTable(pp);
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             dataGridView1.DataSource = this.pager1.bindingSource;

@@ -359,6 +359,7 @@ namespace Callemex.Asm.WinForm
             // The first table of the result is taken as the page data.
             DataTable dt = ds.Tables[0];
 
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -463,6 +463,7 @@ namespace Callemex.Asm.WinForm
             DataSet dataSet = pageBLL.QueryDataTable(pageParams);
             DataTable dt = dataSet.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;

@@ -751,6 +751,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = pageDataBLL.QueryDataTable(pageParams);
             DataTable dt = ds.Tables[0];
 
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             dataGridView1.DataSource = this.pager1.bindingSource;

@@ -556,6 +556,7 @@ namespace Callemex.Asm.WinForm
             // Only the first table of the paged result is shown. The return value is the total row
             // count across all pages, which the pager uses.
             DataTable data = result.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = data;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

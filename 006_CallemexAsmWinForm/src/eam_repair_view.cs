@@ -327,6 +327,7 @@ namespace Callemex.Asm.WinForm
             // Only the current page is fetched, from PageSize and PageCurrent.
             DataSet _dsData = pageDataBLL.QueryDataTable(pPageParams);//获取当页数据集
             DataTable dtData = _dsData.Tables[0];
+            dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dtData;    //绑定分页数据集
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;  //绑定分页控件
             dataGridView1.DataSource = this.pager1.bindingSource;//绑定列表

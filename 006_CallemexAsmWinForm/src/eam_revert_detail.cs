@@ -429,6 +429,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL pdBLL = new PageDataBLL();
             DataSet ds = pdBLL.QueryDataTable(pp);//统一返回的ds
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

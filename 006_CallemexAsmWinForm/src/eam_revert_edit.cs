@@ -254,6 +254,7 @@ namespace  Callemex.Asm.WinForm
             PageDataBLL pageDataBLL = new PageDataBLL();
             DataSet ds = pageDataBLL.QueryDataTable(pageParams);
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

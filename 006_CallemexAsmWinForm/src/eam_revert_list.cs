@@ -625,6 +625,7 @@ namespace Callemex.Asm.WinForm
             DataSet dataSet = pageBill.QueryDataTable(pageparams);
 
             DataTable dataTable = dataSet.Tables[0];
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dataTable;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             

@@ -326,6 +326,7 @@ namespace Callemex.Asm.WinForm
             Callemex.UserControlPager.PageDataBLL pagerBll = new Callemex.UserControlPager.PageDataBLL();
             DataSet myDataSet = pagerBll.QueryDataTable(param); 
             DataTable dt = myDataSet.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -408,6 +408,7 @@ namespace Callemex.Asm.WinForm {
             DataSet da = pageData.QueryDataTable(needPageParams);
             DataTable dt = da.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

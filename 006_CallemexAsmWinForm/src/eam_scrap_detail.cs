@@ -426,6 +426,7 @@ namespace Callemex.Asm.WinForm
             PageDataBLL bll = new PageDataBLL();
             DataSet ds = bll.QueryDataTable(param);
             DataTable dataSource = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dataSource;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -757,6 +757,7 @@ namespace Callemex.Asm.WinForm
 
             //将分页数据集绑定到datagridview控件
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

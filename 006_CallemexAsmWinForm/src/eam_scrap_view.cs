@@ -1009,6 +1009,7 @@ namespace Callemex.Asm.WinForm
             DataTable dtAccessList = ds.Tables[0];
             // The table goes through the pager's binding source, and the grid binds to that same
             // source.
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dtAccessList;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             //设置GridView数据源

@@ -395,6 +395,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = pageBLL.QueryDataTable(pageParams);
             DataTable gridSource = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = gridSource;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

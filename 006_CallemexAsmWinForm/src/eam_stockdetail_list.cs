@@ -173,6 +173,7 @@ namespace Callemex.Asm.WinForm
             DataTable dt = ds.Tables[0];
 
             //绑定到CompPage组件
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             //给导航控件赋值
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;

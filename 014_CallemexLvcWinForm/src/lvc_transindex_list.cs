@@ -137,6 +137,7 @@ namespace Callemex.Lvc.WinForm
 
             // The pager's BindingSource is the grid's data source, so the navigator and the grid
             // always show the same page.
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;//给分页控件BINDINGSOURCE绑定数据源
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;//给分页控件BINDINGSOURCE绑定的数据源赋给分页控件
             dataGridView1.DataSource = pager1.bindingSource;//用绑定的数据源给GRIDVIEW绑定数据源

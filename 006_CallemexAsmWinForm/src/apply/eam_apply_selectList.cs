@@ -178,6 +178,7 @@ namespace Callemex.Asm.WinForm.apply
             DataSet ds = oPage.QueryDataTable(oPageParams);
             DataTable tb = ds.Tables[0];
 
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = tb;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

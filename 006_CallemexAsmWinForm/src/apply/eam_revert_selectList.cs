@@ -221,6 +221,7 @@ namespace Callemex.Asm.WinForm.apply
             DataSet ds = pbll.QueryDataTable(param);
             DataTable table = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = table;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
 

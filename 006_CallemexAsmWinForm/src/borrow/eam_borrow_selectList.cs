@@ -207,6 +207,7 @@ namespace Callemex.Asm.WinForm.borrow
             DataSet ds = pageBLL.QueryDataTable(pageparams);
             DataTable data = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = data;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             this.dataGridView1.DataSource = pager1.bindingSource;

@@ -239,6 +239,7 @@ namespace Callemex.Asm.WinForm.move
 
             DataTable table = ds.Tables[0];
 
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = table;
 
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;

@@ -128,6 +128,7 @@ namespace Callemex.Asm.WinForm.repair
             DataSet ds = pageDataBLL.QueryDataTable(pageParams);
             DataTable data = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = data;//绑定文件目录信息，准备绑定到控件上。
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

@@ -203,6 +203,7 @@ namespace Callemex.Asm.WinForm.scrap
             PageDataBLL ap = new PageDataBLL();
             DataSet ds = ap.QueryDataTable(pp);
             DataTable table = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = table;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;
