@@ -125,6 +125,9 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtDeptId").Text = "1";
                 Get<DateTimePicker>(form, "dateJB").Value = new DateTime(2024, 3, 5);
                 form.BindGridView("7");
+                DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+                grid.Refresh();
+                Assert.Equal("删除", grid.Rows[0].Cells["del"].FormattedValue);
                 MsLvc line = Get<List<MsLvc>>(form, "list").Single();
                 line.string11 = "5";
                 line.string12 = "2";

@@ -201,7 +201,9 @@ namespace Callemex.Tests
         {
             using (var form = Open(() => new asm_backup_list()))
             {
-                Assert.Equal(10, Get<DataGridView>(form, "dataGridView1").Rows.Count);
+                DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+                grid.Refresh();
+                Assert.Equal(Enumerable.Repeat("修改", 10), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["udp"].FormattedValue));
                 ClickCell(form, "udp", f => { Get<TextBox>(f, "txtChineseName").Text = "颜色"; Click(f, "btnSave_Click"); });
             }
             Assert.Equal("颜色", Scalar("SELECT DIC_B1_40 FROM DIC_B1 WHERE DIC_B1_60='str10'"));

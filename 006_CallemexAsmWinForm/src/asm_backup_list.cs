@@ -69,6 +69,7 @@ namespace Callemex.Asm.WinForm
             this.udp.HeaderText = " ";
             this.udp.Name = "udp";
             this.udp.Text = "修改";
+            this.udp.UseColumnTextForLinkValue = true;
             this.udp.Width = 50;
             this.DIC_B1_10.DataPropertyName = "DIC_B1_10";
             this.DIC_B1_10.HeaderText = "DIC_B1_10";
@@ -91,6 +92,7 @@ namespace Callemex.Asm.WinForm
             // DataPropertyName.
             this.dataGridView1.AutoGenerateColumns = false;
             this.BindGridView();
+            new SetControlStyle().SetGridViewStyle(ref this.dataGridView1);
         }
         private void BindGridView()
         {

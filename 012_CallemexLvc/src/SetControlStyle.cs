@@ -70,6 +70,12 @@ namespace Callemex.Lvc
         private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView gridview = (DataGridView)sender;
+            // Mono leaves a link cell empty where its column shows the column's text; .NET gives that text as the value.
+            foreach (DataGridViewCell cell in gridview.Rows[e.RowIndex].Cells)
+            {
+                DataGridViewLinkColumn link = cell.OwningColumn as DataGridViewLinkColumn;
+                if (link != null && link.UseColumnTextForLinkValue && cell.Value == null) cell.Value = link.Text;
+            }
             if (gridview.RowHeadersVisible)
             {
                 Rectangle rect = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, e.RowBounds.Width, e.RowBounds.Height);

@@ -824,6 +824,8 @@ namespace Callemex.Lvc.WinForm
         private void lowvaluesin_edit_Load(object sender, EventArgs e)
         {
             this.Activate();
+            SetControlStyle setControlStyle = new SetControlStyle();
+            setControlStyle.SetGridViewStyle(ref dataGridView1);
 
             //全局捕捉Enter事件
             this.KeyPreview = true;
