@@ -346,7 +346,6 @@ namespace Callemex.Asm.WinForm
             // cmbUnit
             // 
             this.cmbUnit.FormattingEnabled = true;
-            this.cmbUnit.ItemHeight = 12;
             this.cmbUnit.Location = new System.Drawing.Point(360, 112);
             this.cmbUnit.Name = "cmbUnit";
             this.cmbUnit.Size = new System.Drawing.Size(171, 20);
