@@ -244,16 +244,18 @@ namespace Callemex.Tests
         }
 
         [Fact]
-        public void OrderListsRebindWithFewerRowsThanTheRowLastClicked()
+        public void OrderListsRebindWithFewerRowsThanTheRowLastClickedAndDisposeTheirOrderForms()
         {
             string[] ids = Enumerable.Range(15, 6).Select(n => Asset("ZC-O-" + n)).ToArray();
             Issue(ids[0]);
             Issue(ids[1]);
             // Each list is left with fewer rows, by the order it saves (the asset leaves its status) or by a query.
+            var orders = new List<Form>();
+            Action<Form> order = o => { orders.Add(o); Confirm(o, "hid_txtDeptId"); };
             foreach (var (operType, list, rebind) in new (string, Func<Form>, Func<Form, List<string>>)[] {
-                ("2", () => new eam_apply_list(), f => Click(f, "btnApply_Click", o => Confirm(o, "hid_txtDeptId"))),
-                ("3", () => new eam_revert_list(), f => Click(f, "btnRevert_Click", o => Confirm(o, "hid_txtDeptId"))),
-                ("6", () => new eam_repair_list(), f => Click(f, "btnRepair_Click", o => Confirm(o, "hid_txtDeptId"))),
+                ("2", () => new eam_apply_list(), f => Click(f, "btnApply_Click", order)),
+                ("3", () => new eam_revert_list(), f => Click(f, "btnRevert_Click", order)),
+                ("6", () => new eam_repair_list(), f => Click(f, "btnRepair_Click", order)),
                 ("1", () => new eam_borrow_list(), f => { Get<TextBox>(f, "txtAssetCode").Text = "ZC-O-20"; return Click(f, "btnSearch1_Click"); }) })
             {
                 HomeForm.pageParams = "operType=" + operType + "&clearquery=1";
@@ -268,6 +270,9 @@ namespace Callemex.Tests
                     grid.CurrentCell = grid.Rows[0].Cells["assetCode"];
                 }
             }
+            // The order forms are disposed after use: left to the finalizer, each message box they own lays them out on the
+            // finalizer thread, which under Mono can end the program.
+            Assert.Equal(3, orders.Count(f => f.IsDisposed));
         }
 
         [Fact]

@@ -118,6 +118,7 @@ namespace Callemex.Asm.WinForm
                     // The grid reloads only when the editor returns OK.
                     BindGridView();
                 }
+                asm_backup_edit.Dispose();
             }
         }
     }

@@ -60,6 +60,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = personalSelDialog.SelectNames;
                 pbSelDept.Focus();
             }
+            personalSelDialog.Dispose();
         }
         //领用部门：选择部门
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -75,6 +76,7 @@ namespace Callemex.Asm.WinForm
                 this.cmbState.Focus(); //设置cmb获得焦点；
 
             }
+            personalSelDialog.Dispose();
         }
 
 
@@ -274,6 +276,7 @@ namespace Callemex.Asm.WinForm
                             if (null == dialog) return;
                             dialog.Height = (int)(rect.Height * 0.8);
                             dialog.ShowDialog();
+                            dialog.Dispose();
                             BindGridView();
                         }
                     }
@@ -283,6 +286,7 @@ namespace Callemex.Asm.WinForm
                         if (null != dialog)
                         {
                             dialog.ShowDialog();
+                            dialog.Dispose();
                         }
                     }
                     else if (currOperValue.Equals("报表"))
@@ -296,6 +300,7 @@ namespace Callemex.Asm.WinForm
                         if (null == dialog) return;
                         dialog.Height = (int)(rect.Height * 0.8);
                         dialog.ShowDialog();
+                        dialog.Dispose();
                     }
                 }
                 else if (currColumn is DataGridViewCheckBoxColumn)//单击列为CheckBox列

@@ -63,6 +63,7 @@ namespace Callemex.Asm.WinForm
 
                 pbSelAstType.Focus();
             }
+            f.Dispose();
         }
 
         /// <summary>
@@ -83,6 +84,7 @@ namespace Callemex.Asm.WinForm
                 hid_txtDeptId.Text = f.SelectIds;
                 txtDeptName.Text = f.SelectNames.Trim();
             }
+            f.Dispose();
         }
         /// <summary>
         /// 资产类别选择
@@ -100,6 +102,7 @@ namespace Callemex.Asm.WinForm
                     this.hid_txtAstType.Text = dlg.selectCode;
                     this.txtAssetType.Text = dlg.selectName;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -250,6 +253,7 @@ namespace Callemex.Asm.WinForm
                             dlg.Height = (int)(rect.Height * 0.8);
                             dlg.Width = (int)(rect.Width * 0.65);
                             dlg.ShowDialog();
+                            dlg.Dispose();
                         }
                     }
                     else if (dgvColumn is DataGridViewCheckBoxColumn)

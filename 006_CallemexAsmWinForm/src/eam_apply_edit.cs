@@ -91,6 +91,7 @@ namespace Callemex.Asm.WinForm
                 //将指针移到下一个输入框
                 this.pbSelDept.Focus();
             }
+            objSysUserSelect.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -115,6 +116,7 @@ namespace Callemex.Asm.WinForm
                 //将指针移到下一个输入框
                 this.txtYongtu.Focus();
             }
+            objSysUserSelect.Dispose();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -234,6 +236,7 @@ namespace Callemex.Asm.WinForm
                     dlg.Height = (int)(rect.Height * 0.8);
                     dlg.Width = (int)(rect.Width * 0.65);
                     dlg.ShowDialog();
+                    dlg.Dispose();
                 }
             }
             else if (dgvColumn is DataGridViewCheckBoxColumn)
@@ -263,6 +266,7 @@ namespace Callemex.Asm.WinForm
             if (null != attachlist)
             {
                 attachlist.ShowDialog();
+                attachlist.Dispose();
             }
             ShowAttach(this._strOrderId, this._attachType);
 
@@ -328,6 +332,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sfd.Dispose();
                     #endregion
                 }
 

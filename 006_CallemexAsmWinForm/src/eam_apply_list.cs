@@ -212,6 +212,7 @@ namespace Callemex.Asm.WinForm
                         eam_mgtframe_view.Height = (int)(rect.Height * 0.8);
                         eam_mgtframe_view.Width = (int)(rect.Width * 0.65);
                         eam_mgtframe_view.ShowDialog();
+                        eam_mgtframe_view.Dispose();
                     }
                 }
                 else if (dgc is DataGridViewCheckBoxColumn)//领用页面选择资产并加入HashTable列表供save获取
@@ -275,6 +276,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = eam_mgtquery_search.strClause;
                         BindGridView();
                     }
+                    eam_mgtquery_search.Dispose();
                 }
             }
         }
@@ -306,6 +308,7 @@ namespace Callemex.Asm.WinForm
                         Rectangle rect = Screen.GetWorkingArea(this);
                         formEAM_MgtEdit.Height = (int)(rect.Height * 0.8);
                         formEAM_MgtEdit.ShowDialog();
+                        formEAM_MgtEdit.Dispose();
                     }
                     BindGridView();
                 }

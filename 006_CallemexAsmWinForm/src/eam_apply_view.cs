@@ -260,6 +260,7 @@ namespace Callemex.Asm.WinForm
                             System.Windows.Forms.MessageBox.Show(ex1.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
+                    saveFileDialog1.Dispose();
                 }
 
             }
@@ -341,6 +342,7 @@ namespace Callemex.Asm.WinForm
                 assetFrm.Height = Convert.ToInt32(rect.Height * 0.8);
                 assetFrm.Width = Convert.ToInt32(rect.Width * 0.65);
                 assetFrm.ShowDialog();
+                assetFrm.Dispose();
             }
 
 

@@ -129,6 +129,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = userSelect.SelectNames;
                 pbSelAstType.Focus();
             }
+            userSelect.Dispose();
         }
         /// <summary>
         /// 部门选择
@@ -152,6 +153,7 @@ namespace Callemex.Asm.WinForm
                 txtDeptName.Text = deptselect.SelectNames.Trim();
 
             }
+            deptselect.Dispose();
         }
 
         #region 资产类型
@@ -171,6 +173,7 @@ namespace Callemex.Asm.WinForm
                     hid_txtAstType.Text = arrForm.selectCode;
                     txtAssetType.Text = arrForm.selectName;
                 }
+                arrForm.Dispose();
             }
         }
         #endregion
@@ -247,6 +250,7 @@ namespace Callemex.Asm.WinForm
                         mgtframe.Height = (int)(tScreenRect.Height * 0.8);
                         mgtframe.Width = (int)(tScreenRect.Width * 0.65);
                         mgtframe.ShowDialog();
+                        mgtframe.Dispose();
                     }
                 }
                 else if (dc.Name == "BORROWCODEB")
@@ -256,6 +260,7 @@ namespace Callemex.Asm.WinForm
                     if (null != borrowview)
                     {
                         borrowview.ShowDialog();
+                        borrowview.Dispose();
                     }
 
                 }
@@ -304,6 +309,7 @@ namespace Callemex.Asm.WinForm
                         mgtframe.Height = (int)(tScreenRect.Height * 0.8);
                         mgtframe.Width = (int)(tScreenRect.Width * 0.65);
                         mgtframe.ShowDialog();
+                        mgtframe.Dispose();
                     }
                 }
                 else if (dc.Name == "BORROWCODE")
@@ -313,6 +319,7 @@ namespace Callemex.Asm.WinForm
                     if (null != borrowview)
                     {
                         borrowview.ShowDialog();
+                        borrowview.Dispose();
                     }
 
                 }
@@ -362,6 +369,7 @@ namespace Callemex.Asm.WinForm
                         mgtframe.Height = (int)(tScreenRect.Height * 0.8);
                         mgtframe.Width = (int)(tScreenRect.Width * 0.65);
                         mgtframe.ShowDialog();
+                        mgtframe.Dispose();
                     }
                 }
                 else if (dc.Name == "FILTCODE")
@@ -371,6 +379,7 @@ namespace Callemex.Asm.WinForm
                     if (null != moveview)
                     {
                         moveview.ShowDialog();
+                        moveview.Dispose();
                     }
 
                 }
@@ -420,6 +429,7 @@ namespace Callemex.Asm.WinForm
                         mgtframe.Height = (int)(tScreenRect.Height * 0.8);
                         mgtframe.Width = (int)(tScreenRect.Width * 0.65);
                         mgtframe.ShowDialog();
+                        mgtframe.Dispose();
                     }
                 }
                 if (dc.Name == "dataGridViewTextBoxColumn10")
@@ -429,6 +439,7 @@ namespace Callemex.Asm.WinForm
                     if (null != repairview)
                     {
                         repairview.ShowDialog();
+                        repairview.Dispose();
                     }
 
                 }
@@ -478,6 +489,7 @@ namespace Callemex.Asm.WinForm
                         mgtframe.Height = (int)(tScreenRect.Height * 0.8);
                         mgtframe.Width = (int)(tScreenRect.Width * 0.65);
                         mgtframe.ShowDialog();
+                        mgtframe.Dispose();
                     }
                 }
                 else if (dc.Name == "SCRAPCODE")
@@ -487,6 +499,7 @@ namespace Callemex.Asm.WinForm
                     if (null != scrapview)
                     {
                         scrapview.ShowDialog();
+                        scrapview.Dispose();
                     }
 
                 }
@@ -538,6 +551,7 @@ namespace Callemex.Asm.WinForm
                             mgtframe.Height = (int)(tScreenRect.Height * 0.8);
                             mgtframe.Width = (int)(tScreenRect.Width * 0.65);
                             mgtframe.ShowDialog();
+                            mgtframe.Dispose();
                         }
                     }
                     else if (dc.Name == "APPLYCODE")
@@ -547,6 +561,7 @@ namespace Callemex.Asm.WinForm
                         if (null != applyview)
                         {
                             applyview.ShowDialog();
+                            applyview.Dispose();
                         }
 
                     }
@@ -605,6 +620,7 @@ namespace Callemex.Asm.WinForm
                             mgtframe.Height = (int)(tScreenRect.Height * 0.8);
                             mgtframe.Width = (int)(tScreenRect.Width * 0.65);
                             mgtframe.ShowDialog();
+                            mgtframe.Dispose();
                         }
                     }
                     //退库单编号
@@ -616,6 +632,7 @@ namespace Callemex.Asm.WinForm
                         {
                             revertview.Height = (int)(tScreenRect.Height * 0.8);
                             revertview.ShowDialog();
+                            revertview.Dispose();
                         }
 
                     }

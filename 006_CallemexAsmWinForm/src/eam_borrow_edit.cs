@@ -469,6 +469,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelDept.Focus();
             }
+            userForm.Dispose();
         }
 
         /// <summary>
@@ -495,6 +496,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.txtJingBanRen.Focus();
             }
+            deptForm.Dispose();
         }
 
         /// <summary>
@@ -531,6 +533,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelJingBanDept.Focus();
             }
+            userForm.Dispose();
         }
 
         /// <summary>
@@ -556,6 +559,7 @@ namespace Callemex.Asm.WinForm
                     this.txtJingBanDept.Text = deptForm.SelectNames.Trim();
                 }
             }
+            deptForm.Dispose();
         }
 
         /// <summary>
@@ -599,6 +603,7 @@ namespace Callemex.Asm.WinForm
                     form.Height = (int)(screenArea.Height * (0.8));
                     form.Width = (int)(screenArea.Width * (0.65));
                     form.ShowDialog();
+                    form.Dispose();
                 }
             }
             
@@ -685,6 +690,7 @@ namespace Callemex.Asm.WinForm
             if (null != fal)
             {
                 fal.ShowDialog();
+                fal.Dispose();
             }
             //刷新附件列表
             ShowAttach(_strOrderId, _attachType);
@@ -757,6 +763,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sfd.Dispose();
                 }
             }
             catch (Exception err)

@@ -139,6 +139,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = formMgtquerysearch.strClause;
                         BindGridView();
                     }
+                    formMgtquerysearch.Dispose();
                 }
             }
         }
@@ -180,6 +181,7 @@ namespace Callemex.Asm.WinForm
                 rec = System.Windows.Forms.Screen.GetWorkingArea(this);
                 formapplyedit.Height = (int)(rec.Height * 0.8);
                 formapplyedit.ShowDialog();
+                formapplyedit.Dispose();
             }
             BindGridView();
             ClearSelection();
@@ -223,6 +225,7 @@ namespace Callemex.Asm.WinForm
                 rec = System.Windows.Forms.Screen.GetWorkingArea(this);
                 formReVertEdit.Height = (int)(rec.Height * 0.8);
                 formReVertEdit.ShowDialog();
+                formReVertEdit.Dispose();
             }
             BindGridView();
             ClearSelection();
@@ -267,6 +270,7 @@ namespace Callemex.Asm.WinForm
                 rec = System.Windows.Forms.Screen.GetWorkingArea(this);
                 formBorrowEdit.Height = (int)(rec.Height * 0.8);
                 formBorrowEdit.ShowDialog();
+                formBorrowEdit.Dispose();
             }
             BindGridView();
             ClearSelection();
@@ -348,6 +352,7 @@ namespace Callemex.Asm.WinForm
                     formMgtFrameView.Height = (int)(rec.Height * 0.8);
                     formMgtFrameView.Width = (int)(rec.Width * 0.65);
                     formMgtFrameView.ShowDialog();
+                    formMgtFrameView.Dispose();
                 }
             }
             else if (col is DataGridViewCheckBoxColumn)
@@ -1091,6 +1096,7 @@ namespace Callemex.Asm.WinForm
                 Rectangle rec = Screen.GetWorkingArea(this);
                 formMoveEdit.Height = (int)(rec.Height * 0.8);
                 formMoveEdit.ShowDialog();
+                formMoveEdit.Dispose();
             }
             BindGridView();
             ClearSelection();
@@ -1129,6 +1135,7 @@ namespace Callemex.Asm.WinForm
                 Rectangle rec = Screen.GetWorkingArea(this);
                 formRepairEdit.Height = (int)(rec.Height * 0.8);
                 formRepairEdit.ShowDialog();
+                formRepairEdit.Dispose();
             }
             BindGridView();
             ClearSelection();
@@ -1168,6 +1175,7 @@ namespace Callemex.Asm.WinForm
                 Rectangle rec = Screen.GetWorkingArea(this);
                 formScrapEdit.Height = (int)(rec.Height * 0.8);
                 formScrapEdit.ShowDialog();
+                formScrapEdit.Dispose();
             }
             BindGridView();
             ClearSelection();
@@ -1186,6 +1194,7 @@ namespace Callemex.Asm.WinForm
                 txt_hidUserId.Text = form.SelectIds;
                 txtUserName.Text = form.SelectNames;
             }
+            form.Dispose();
         }
 
         /// <summary>
@@ -1201,6 +1210,7 @@ namespace Callemex.Asm.WinForm
                     txt_hidCategory.Text = form.selectCode;
                     txtCategory.Text = form.selectName;
                 }
+                form.Dispose();
             }
         }
 
@@ -1218,6 +1228,7 @@ namespace Callemex.Asm.WinForm
                 txt_hidDeptId.Text = form.SelectIds;
                 txtDeptName.Text = form.SelectNames.Trim();
             }
+            form.Dispose();
         }
 
         /// <summary>

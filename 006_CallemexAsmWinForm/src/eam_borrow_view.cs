@@ -264,6 +264,7 @@ namespace Callemex.Asm.WinForm
                         }
 
                     }
+                    sfdDialog.Dispose();
 
                 }
 
@@ -333,6 +334,7 @@ namespace Callemex.Asm.WinForm
                         eamView.Height = (int)(rect.Height * 0.8);
                         eamView.Width = (int)(rect.Width * 0.65);
                         eamView.ShowDialog();
+                        eamView.Dispose();
                     }
                 }
             }

@@ -90,6 +90,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = f.SelectNames;
                 pbSelDept.Focus();
             }
+            f.Dispose();
 
         }
         #endregion
@@ -106,6 +107,7 @@ namespace Callemex.Asm.WinForm
                 txtDeptName.Text = f.SelectNames.Trim();
                 cmbState.Focus();
             }
+            f.Dispose();
         }
         #endregion
 
@@ -173,6 +175,7 @@ namespace Callemex.Asm.WinForm
                                     // gives an 832 px form.
                                     f.Height = (int)(rect.Height * 0.8);
                                     f.ShowDialog();
+                                    f.Dispose();
                                     BindGridView();
                                 }
                             }
@@ -187,6 +190,7 @@ namespace Callemex.Asm.WinForm
                         attach_info_list f = new attach_info_list( this._attachType, pkVal );
                         if ( null != f ) {
                             f.ShowDialog();
+                            f.Dispose();
                         }
                     }
                     else if ( col.HeaderText.Equals( "已归还次数" ) ) {
@@ -195,6 +199,7 @@ namespace Callemex.Asm.WinForm
                         if ( null != f ) {
                             f.Height = (int)(rect.Height * 0.8);
                             f.ShowDialog();
+                            f.Dispose();
                             BindGridView();
                         }
                     } else {
@@ -205,6 +210,7 @@ namespace Callemex.Asm.WinForm
                         if (null != f) {
                             f.Height = (int)(rect.Height * 0.8);
                             f.ShowDialog();
+                            f.Dispose();
                         }
                     }
                 }

@@ -246,6 +246,7 @@ namespace Callemex.Asm.WinForm
                     asset.Height = (int)(rect.Height * 0.80);
                     asset.Width = (int)(rect.Width * 0.65);
                     asset.ShowDialog();
+                    asset.Dispose();
                 }
             }
         }

@@ -319,6 +319,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sFileDialog.Dispose();
                 }
             }
             catch (Exception ex)

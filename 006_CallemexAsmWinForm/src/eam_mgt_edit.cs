@@ -500,6 +500,7 @@ namespace Callemex.Asm.WinForm
                         }
                     }
                 }
+                eas.Dispose();
             }
         }
         /// <summary>
@@ -559,6 +560,7 @@ namespace Callemex.Asm.WinForm
                             System.Windows.Forms.MessageBox.Show(ee.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sfd.Dispose();
                 }
             }
             catch (Exception er)
@@ -586,6 +588,7 @@ namespace Callemex.Asm.WinForm
                 if (null != ali)
                 {
                     ali.ShowDialog();
+                    ali.Dispose();
                 }
                 ShowAttach(strAssetId, "006013");//上传完之后再次加载附件
             }
@@ -938,6 +941,7 @@ namespace Callemex.Asm.WinForm
                     strCategory = msc.selectCode;
                     this.txtCategory.Text = msc.selectName;
                 }
+                msc.Dispose();
             }
         }
         /// <summary>
@@ -979,6 +983,7 @@ namespace Callemex.Asm.WinForm
                 }
                 pbSelDept.Focus();
             }
+            dialog.Dispose();
         }
         /// <summary>
         /// 选择部门的事件；
@@ -1009,6 +1014,7 @@ namespace Callemex.Asm.WinForm
                 }
                 txtAddress.Focus();
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -1184,6 +1190,7 @@ namespace Callemex.Asm.WinForm
                     this.txtMDeptName.Text = dialog.SelectNames.Trim();
                 }
             }
+            dialog.Dispose();
         }
     }
 }

@@ -326,6 +326,7 @@ namespace Callemex.Asm.WinForm
             if (null != frm)
             {
                 frm.ShowDialog();
+                frm.Dispose();
             }
 
             //修改完之后刷新Gride,显示修改资产
@@ -388,6 +389,7 @@ namespace Callemex.Asm.WinForm
                             {
                                 medt.Height = (int)(ScreenArea.Height * 0.8);
                                 medt.ShowDialog();
+                                medt.Dispose();
                             }
                         }
                         else
@@ -477,6 +479,7 @@ namespace Callemex.Asm.WinForm
                             medt.Height = (int)(ScreenArea.Height * 0.8);
                             medt.Width = (int)(ScreenArea.Width * 0.65);
                             medt.ShowDialog();
+                            medt.Dispose();
                         }
 
                     }
@@ -654,6 +657,7 @@ namespace Callemex.Asm.WinForm
             {
                 frm.Height = (int)(ScreenArea.Height * 0.8);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -767,6 +771,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = frm.strClause;
                         BindGridView();
                     }
+                    frm.Dispose();
                 }
             }
         }
@@ -818,6 +823,7 @@ namespace Callemex.Asm.WinForm
                                 ScreenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
                                 frm.Height = (int)(ScreenArea.Height * 0.8);
                                 frm.ShowDialog();
+                                frm.Dispose();
 
                                 //刷新
                                 BindGridView();
@@ -849,6 +855,7 @@ namespace Callemex.Asm.WinForm
                 if (null != frm)
                 {
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
                 frm = null;
 
@@ -1320,6 +1327,7 @@ namespace Callemex.Asm.WinForm
                     txt_hidCategory.Text = frm.selectCode;
                     txtCategory.Text = frm.selectName;
                 }
+                frm.Dispose();
             }
         }
 
@@ -1388,6 +1396,7 @@ namespace Callemex.Asm.WinForm
                     if (null != medt)
                     {
                         medt.ShowDialog();
+                        medt.Dispose();
                     }
                     
                     BindGridView();

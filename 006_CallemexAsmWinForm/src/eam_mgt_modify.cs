@@ -164,6 +164,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(str, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
+                    dialog1.Dispose();
                 }
             }
             catch (Exception exception2)
@@ -1150,6 +1151,7 @@ namespace Callemex.Asm.WinForm
                     }
                 }
             }
+            date.Dispose();
         }
 
         private void linkAttach_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -1164,6 +1166,7 @@ namespace Callemex.Asm.WinForm
                 if (null != list)
                 {
                     list.ShowDialog();
+                    list.Dispose();
                 }
                 this.ShowAttach(this.strAssetId, "006013");
             }
@@ -1312,6 +1315,7 @@ namespace Callemex.Asm.WinForm
                 this.strCategory = select.selectCode;
                 this.txtCategory.Text = select.selectName;
             }
+            select.Dispose();
         }
 
         private void pbSelUser_Click(object sender, EventArgs e)
@@ -1342,6 +1346,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelDept.Focus();
             }
+            select.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -1363,6 +1368,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.txtAddress.Focus();
             }
+            select.Dispose();
         }
 
         private void pbSelManageDept_Click(object sender, EventArgs e)
@@ -1383,6 +1389,7 @@ namespace Callemex.Asm.WinForm
                     this.txtMDeptName.Text = select.SelectNames.Trim();
                 }
             }
+            select.Dispose();
         }
 
         private void initPageLabelInfo()

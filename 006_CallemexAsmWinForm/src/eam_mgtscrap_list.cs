@@ -300,6 +300,7 @@ namespace Callemex.Asm.WinForm
             if (null != moduleEdit)
             {
                 moduleEdit.ShowDialog();
+                moduleEdit.Dispose();
             }
             BindGridView();
         }
@@ -346,6 +347,7 @@ namespace Callemex.Asm.WinForm
                     // for a width of 1920.
                     moduleView.Width = (int)(ca.Width * 0.65);
                     moduleView.ShowDialog();
+                    moduleView.Dispose();
                 }
 
             }
@@ -396,6 +398,7 @@ namespace Callemex.Asm.WinForm
             {
                 moduleEdit.Height = (int)(ca.Height * 0.8);
                 moduleEdit.ShowDialog();
+                moduleEdit.Dispose();
             }
         }
 
@@ -525,6 +528,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = searchEdit.strClause;
                         BindGridView();
                     }
+                    searchEdit.Dispose();
                 }
             }
            

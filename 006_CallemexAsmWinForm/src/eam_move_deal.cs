@@ -316,6 +316,7 @@ namespace Callemex.Asm.WinForm
                 this.txtUserName.Text = frmSel.SelectNames;
                 pbSelDept.Focus();
             }
+            frmSel.Dispose();
         }
 
         //部门
@@ -329,6 +330,7 @@ namespace Callemex.Asm.WinForm
                 this.txtDeptName.Text = frmSel.SelectNames.Trim();
                 this.cmbState.Focus();
             }
+            frmSel.Dispose();
         }
         #endregion
 
@@ -538,6 +540,7 @@ namespace Callemex.Asm.WinForm
                             {
                                 frm.Height = (int)(rect.Height * 0.8);
                                 frm.ShowDialog();
+                                frm.Dispose();
 
                                 //重新绑定
                                 this.BindGridView();
@@ -550,6 +553,7 @@ namespace Callemex.Asm.WinForm
                             if (frm != null)
                             {
                                 frm.ShowDialog();
+                                frm.Dispose();
                             }
                         }
                         else if (linkvalue.Equals("报表"))
@@ -565,6 +569,7 @@ namespace Callemex.Asm.WinForm
                             {
                                 frm.Height = (int)(rect.Height * 0.8);
                                 frm.ShowDialog();
+                                frm.Dispose();
                             }
                         }
                     }

@@ -47,6 +47,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = rangeSelect.SelectNames;
                 pbSelAstType.Focus();//解决报错问题
             }
+            rangeSelect.Dispose();
         }
         #region 选择部门
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -60,6 +61,7 @@ namespace Callemex.Asm.WinForm
                 hid_txtDeptId.Text = rangeSelect.SelectIds;
                 txtDeptName.Text = rangeSelect.SelectNames.Trim();
             }
+            rangeSelect.Dispose();
         }
         #endregion 选择部门
         #region 选择类别
@@ -70,6 +72,7 @@ namespace Callemex.Asm.WinForm
                     hid_txtAstType.Text = dicSelect.selectCode;
                     txtAssetType.Text = dicSelect.selectName;
                 }
+                dicSelect.Dispose();
             }
         }
         #endregion 选择类别
@@ -174,6 +177,7 @@ namespace Callemex.Asm.WinForm
                     eam_mgtframe_view.Height = (int)(rectangle.Height * 0.8);
                     eam_mgtframe_view.Width = (int)(rectangle.Width * 0.65);
                     eam_mgtframe_view.ShowDialog();
+                    eam_mgtframe_view.Dispose();
                 }
             } else if (dataGridViewColumn is DataGridViewCheckBoxColumn) {
                 //多选

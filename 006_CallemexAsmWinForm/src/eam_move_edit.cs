@@ -207,6 +207,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelDept.Focus();
             }
+            gus.Dispose();
         }
 
 
@@ -231,6 +232,7 @@ namespace Callemex.Asm.WinForm
 
 
             }
+            gus.Dispose();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -272,6 +274,7 @@ namespace Callemex.Asm.WinForm
                     info.Height = (int)(rect.Height * 0.8);
                     info.Width = (int)(rect.Width * 0.65);
                     info.ShowDialog();
+                    info.Dispose();
                 }
             }
             else if (column is DataGridViewCheckBoxColumn)
@@ -305,6 +308,7 @@ namespace Callemex.Asm.WinForm
             {
 
                 info.ShowDialog();
+                info.Dispose();
             }
             ShowAttach(_strOrderId, _attachType);
 
@@ -377,6 +381,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(oe.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    _saveFileDialog.Dispose();
                 }
             }
             catch (Exception ex)

@@ -133,6 +133,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = frmQuery.strClause;
                         this.BindGridView();
                     }
+                    frmQuery.Dispose();
                 }
             }
         }
@@ -169,6 +170,7 @@ namespace Callemex.Asm.WinForm
                             r = Screen.GetWorkingArea(this);
                             frm.Height = Convert.ToInt32(r.Height * .8);
                             frm.ShowDialog();
+                            frm.Dispose();
                         }
                         //调拔后重新绑定资产
                         this.BindGridView();
@@ -228,6 +230,7 @@ namespace Callemex.Asm.WinForm
                         // its width. For example, 1920x1040 gives 1248x832.
                         frm.Width = Convert.ToInt32(r.Width * .65);
                         frm.ShowDialog();
+                        frm.Dispose();
                     }
                 }
                 //列选择事件

@@ -234,6 +234,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sfd.Dispose();
                 }
             }
             catch (Exception ex)
@@ -298,6 +299,7 @@ namespace Callemex.Asm.WinForm
                         mgtFrameForm.Width = (int)(currentScreen.Width * 0.65);
 
                         mgtFrameForm.ShowDialog();
+                        mgtFrameForm.Dispose();
                     }
                 }
             }

@@ -282,6 +282,7 @@ namespace Callemex.Asm.WinForm
                 pbSelDept.Focus();
 
             }
+            checkFrm.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -297,6 +298,7 @@ namespace Callemex.Asm.WinForm
 
                 cmbState.Focus();
             }
+            checkFrm.Dispose();
         }
 
         private void btnQuery_Click(object sender, EventArgs e)
@@ -484,6 +486,7 @@ namespace Callemex.Asm.WinForm
                             // 1040 px gives 832 px.
                             DepWin.Height = (int)(rect.Height * 0.8);
                             DepWin.ShowDialog();
+                            DepWin.Dispose();
                             this.BindGridView();
                         }
                     }
@@ -493,6 +496,7 @@ namespace Callemex.Asm.WinForm
                         if (null != DepWin)
                         {
                             DepWin.ShowDialog();
+                            DepWin.Dispose();
                         }
                     }
                     else if (columnName.Equals("报表"))
@@ -517,6 +521,7 @@ namespace Callemex.Asm.WinForm
                         {
                             DepWin.Height = (int)(rect.Height * 0.8);
                             DepWin.ShowDialog();
+                            DepWin.Dispose();
                         }
                     }
                 }

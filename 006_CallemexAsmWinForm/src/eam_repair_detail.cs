@@ -61,6 +61,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = uiStyle.SelectNames;
                 pbSelAstType.Focus();
             }
+            uiStyle.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -80,6 +81,7 @@ namespace Callemex.Asm.WinForm
                 hid_txtDeptId.Text = uiStyle.SelectIds;
                 txtDeptName.Text = uiStyle.SelectNames.Trim();
             }
+            uiStyle.Dispose();
         }
 
         private void pbSelAstType_Click(object sender, EventArgs e)
@@ -92,6 +94,7 @@ namespace Callemex.Asm.WinForm
                 hid_txtAstType.Text = dicTypeSelect.selectCode;
                 txtAssetType.Text = dicTypeSelect.selectName;
             }
+            dicTypeSelect.Dispose();
         }
 
         private void dataGridView1_MouseMove(object sender, MouseEventArgs e)
@@ -229,6 +232,7 @@ namespace Callemex.Asm.WinForm
                 mgtframe_view.Width = (int)(rect.Width * 0.65);
 
                 mgtframe_view.ShowDialog();
+                mgtframe_view.Dispose();
             }
             else if (dataColumn is DataGridViewCheckBoxColumn)
             {

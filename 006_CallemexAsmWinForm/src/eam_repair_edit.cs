@@ -191,6 +191,7 @@ namespace Callemex.Asm.WinForm
                 }
                 pbSelDept.Focus();
             }
+            sys_range_select_win.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -213,6 +214,7 @@ namespace Callemex.Asm.WinForm
                 }
 
             }
+            sys_range_select_win.Dispose();
         }
 
         private void txtCharge_KeyPress(object sender, KeyPressEventArgs e)
@@ -277,6 +279,7 @@ namespace Callemex.Asm.WinForm
                         frm.Height = (int)(deskTop.Height * 0.8);
                         frm.Width = (int)(deskTop.Width * 0.65);
                         frm.ShowDialog();
+                        frm.Dispose();
                     }
                 }
                 else if (dgvc is DataGridViewCheckBoxColumn)
@@ -359,6 +362,7 @@ namespace Callemex.Asm.WinForm
                 if (null != frmAttach)
                 {
                     frmAttach.ShowDialog();
+                    frmAttach.Dispose();
                 }
 
                 //回显附件
@@ -444,6 +448,7 @@ namespace Callemex.Asm.WinForm
                         }
 
                     }
+                    sfd.Dispose();
                 }
 
             }

@@ -132,6 +132,7 @@ namespace Callemex.Asm.WinForm
                     strQueryClause = frmSearch.strClause;
                     BindGridView();
                 }
+                frmSearch.Dispose();
             }            
         }
 
@@ -171,6 +172,7 @@ namespace Callemex.Asm.WinForm
                                 r = Screen.GetWorkingArea(this);
                                 frmEdit.Height = Convert.ToInt32(r.Height * 0.8);
                                 frmEdit.ShowDialog();
+                                frmEdit.Dispose();
                             }
                             BindGridView();
                         }
@@ -232,6 +234,7 @@ namespace Callemex.Asm.WinForm
                 ContractEdit.Height = Convert.ToInt32(screen.Height * 0.8);
                 ContractEdit.Width = Convert.ToInt32(screen.Width * 0.65);
                 ContractEdit.ShowDialog();
+                ContractEdit.Dispose();
             }
             else if (dgvColumn is DataGridViewCheckBoxColumn)
             {

@@ -222,6 +222,7 @@ namespace Callemex.Asm.WinForm
                             return;
                         }
                     }
+                    saveFileDlg.Dispose();
                 }
             }
             catch (Exception ex)
@@ -277,6 +278,7 @@ namespace Callemex.Asm.WinForm
                         propForm.Height = (int)(bounds.Height * 0.8);
                         propForm.Width = (int)(bounds.Width * 0.650);
                         propForm.ShowDialog();//显示窗体 
+                        propForm.Dispose();
                     }
                 }
             }

@@ -89,6 +89,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = ransel.SelectNames;
                 pbSelDept.Focus();
             }
+            ransel.Dispose();
         }
 
         //***********************************************************************
@@ -108,6 +109,7 @@ namespace Callemex.Asm.WinForm
                 txtDeptName.Text = ransel.SelectNames.Trim();
                 cmbState.Focus();
             }
+            ransel.Dispose();
         }
 
         private void btnQuery_Click(object sender, EventArgs e)
@@ -265,6 +267,7 @@ namespace Callemex.Asm.WinForm
                             editForm.rl += new eam_revert_edit.ReturnListid(this.BindGridView);
                             editForm.Height = (int)(workingArea.Height * 0.8);
                             editForm.ShowDialog();
+                            editForm.Dispose();
                             BindGridView();
                         }
                     }
@@ -272,6 +275,7 @@ namespace Callemex.Asm.WinForm
                     {
                         attach_info_list attachForm = new attach_info_list(_attachType, retId);
                         attachForm.ShowDialog();
+                        attachForm.Dispose();
                     }
                     else if (lnkValue.Equals("报表"))
                     {
@@ -282,6 +286,7 @@ namespace Callemex.Asm.WinForm
                         eam_revert_view viewForm = new eam_revert_view(retId);
                         viewForm.Height = (int)(workingArea.Height * 0.8);
                         viewForm.ShowDialog();
+                        viewForm.Dispose();
                     }
                 }
                 else if (dgvColumn is DataGridViewCheckBoxColumn)

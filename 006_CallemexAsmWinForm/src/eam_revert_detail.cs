@@ -49,6 +49,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = frm.SelectNames;
                 pbSelAstType.Focus();
             }
+            frm.Dispose();
         }
 
         //选择经办部门
@@ -63,6 +64,7 @@ namespace Callemex.Asm.WinForm
                 hid_txtDeptId.Text = frm.SelectIds;
                 txtDeptName.Text = frm.SelectNames.Trim();
             }
+            frm.Dispose();
         }
 
         //选择资产类型
@@ -76,6 +78,7 @@ namespace Callemex.Asm.WinForm
                     this.hid_txtAstType.Text = frm.selectCode;
                     this.txtAssetType.Text = frm.selectName;
                 }
+                frm.Dispose();
             }
         }
 
@@ -195,6 +198,7 @@ namespace Callemex.Asm.WinForm
                         frm.Height = (int)(rectangle.Height * 0.8);
                         frm.Width = (int)(rectangle.Width * 0.65);
                         frm.ShowDialog();
+                        frm.Dispose();
                     }
                 }
                 //选择

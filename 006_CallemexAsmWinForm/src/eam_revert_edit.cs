@@ -348,6 +348,7 @@ namespace  Callemex.Asm.WinForm
             if (null != attachList)
             {
                 attachList.ShowDialog();
+                attachList.Dispose();
             }
             //上传附件后显示附件
             ShowAttach(_strOrderId, _attachType);
@@ -416,6 +417,7 @@ namespace  Callemex.Asm.WinForm
                             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    saveFile.Dispose();
                 }
             }
             catch (Exception ex)
@@ -470,6 +472,7 @@ namespace  Callemex.Asm.WinForm
                 }
                 pbSelDept.Focus();
             }
+            sysRange.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -491,6 +494,7 @@ namespace  Callemex.Asm.WinForm
                     txtDeptName.Text = sysRange.SelectNames.Trim();
                 }
             }
+            sysRange.Dispose();
         }
 
         private void pbRevertDept_Click(object sender, EventArgs e)
@@ -512,6 +516,7 @@ namespace  Callemex.Asm.WinForm
                     txtRevertDept.Text = sysRange.SelectNames.Trim();
                 }
             }
+            sysRange.Dispose();
         }
         #endregion
 
@@ -540,6 +545,7 @@ namespace  Callemex.Asm.WinForm
                         _frm.Height = (int)(r1.Height * 0.8);
                         _frm.Width = (int)(r1.Width * 0.65);
                         _frm.ShowDialog();
+                        _frm.Dispose();
                     }
                 }
                 else if (dataGridViewColumn is DataGridViewCheckBoxColumn)

@@ -261,6 +261,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = form.strClause;
                         BindGridView();
                     }
+                    form.Dispose();
                 }
             }
         }
@@ -297,6 +298,7 @@ namespace Callemex.Asm.WinForm
                         {
                             revert_edit.Height = (int)(h.Height * 0.8);
                             revert_edit.ShowDialog();
+                            revert_edit.Dispose();
                         }
 
                         BindGridView();
@@ -363,6 +365,7 @@ namespace Callemex.Asm.WinForm
                     eam_allot_view.Width = (int)(h.Width * 0.65);
 
                     eam_allot_view.ShowDialog();
+                    eam_allot_view.Dispose();
                 }
             }
             else if (dataGridViewClumn is DataGridViewCheckBoxColumn)

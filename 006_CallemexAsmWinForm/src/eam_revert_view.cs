@@ -206,6 +206,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
+                    saveFileDialog1.Dispose();
                 }
             }
             catch (System.Exception ex)
@@ -265,6 +266,7 @@ namespace Callemex.Asm.WinForm
                     frm.Height = (int)(rect.Height * 0.8);
                     frm.Width = (int)(rect.Width * 0.65);
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
         }

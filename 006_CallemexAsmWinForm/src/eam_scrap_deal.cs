@@ -188,6 +188,7 @@ namespace Callemex.Asm.WinForm {
                 txtUserName.Text = rs.SelectNames;
                 pbSelDept.Focus();
             }
+            rs.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e) {
@@ -203,6 +204,7 @@ namespace Callemex.Asm.WinForm {
                 txtDeptName.Text = rs.SelectNames.Trim();
                 cmbState.Focus();
             }
+            rs.Dispose();
         }
 
         //查询设备处置单	
@@ -320,6 +322,7 @@ namespace Callemex.Asm.WinForm {
                             if (null != eScrapEdit) {
                                 eScrapEdit.Height = (int)(workingArea.Height * 0.8);
                                 eScrapEdit.ShowDialog();
+                                eScrapEdit.Dispose();
                                 this.BindGridView();
                             }
                         }
@@ -327,6 +330,7 @@ namespace Callemex.Asm.WinForm {
                         attach_info_list AInfoList = new attach_info_list(_attachType,scrapId);
                         if (null != AInfoList) {
                             AInfoList.ShowDialog();
+                            AInfoList.Dispose();
                         }
                     } else if (show.Equals("报表")) {
                         ViewReport(scrapId);
@@ -336,6 +340,7 @@ namespace Callemex.Asm.WinForm {
                         if (null != eScrapEdit) {
                             eScrapEdit.Height = (int)(workingArea.Height * 0.8);
                             eScrapEdit.ShowDialog();
+                            eScrapEdit.Dispose();
                         }
                     }
                 } else if (dataGridViewColumn is DataGridViewCheckBoxColumn) {

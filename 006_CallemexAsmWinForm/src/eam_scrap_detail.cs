@@ -52,6 +52,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = user.SelectNames;
                 pbSelAstType.Focus();
             }
+            user.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -66,6 +67,7 @@ namespace Callemex.Asm.WinForm
                 hid_txtDeptId.Text = dept.SelectIds;
                 txtDeptName.Text = dept.SelectNames.Trim();
             }
+            dept.Dispose();
         }
 
         private void pbSelAstType_Click(object sender, EventArgs e)
@@ -78,6 +80,7 @@ namespace Callemex.Asm.WinForm
                     hid_txtAstType.Text = f.selectCode;
                     txtAssetType.Text = f.selectName;
                 }
+                f.Dispose();
             }
         }
 
@@ -201,6 +204,7 @@ namespace Callemex.Asm.WinForm
                         fr.Height = (int)(r.Height * 0.8);
                         fr.Width = (int)(r.Width * 0.65);
                         fr.ShowDialog();
+                        fr.Dispose();
                     }
                 }
                 else if (column is DataGridViewCheckBoxColumn)

@@ -212,6 +212,7 @@ namespace Callemex.Asm.WinForm
                 }
                 pbSelDept.Focus();
             }
+            objFrm.Dispose();
         }
         #endregion
 
@@ -237,6 +238,7 @@ namespace Callemex.Asm.WinForm
                 hid_txtDeptId.Text = objFrm.SelectIds;
                 txtDeptName.Text = objFrm.SelectNames.Trim();
             }
+            objFrm.Dispose();
         }
         #endregion
 
@@ -295,6 +297,7 @@ namespace Callemex.Asm.WinForm
                     assetAsset.Height = (int)(r.Height * 0.8);
                     assetAsset.Width = (int)(r.Width * 0.65);
                     assetAsset.ShowDialog();
+                    assetAsset.Dispose();
                 }
 
             }
@@ -337,6 +340,7 @@ namespace Callemex.Asm.WinForm
                 if (null != listForm)
                 {
                     listForm.ShowDialog();
+                    listForm.Dispose();
                 }
                 ShowAttach(this._strOrderId, this._attachType);
 
@@ -417,6 +421,7 @@ namespace Callemex.Asm.WinForm
                         MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
+                sfd.Dispose();
             }
             catch (Exception ex)
             {

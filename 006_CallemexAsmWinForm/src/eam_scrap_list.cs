@@ -749,6 +749,7 @@ namespace Callemex.Asm.WinForm
                         this.strQueryClause = queryForm.strClause;
                         BindGridView();
                     }
+                    queryForm.Dispose();
                 }
             }
         }
@@ -793,6 +794,7 @@ namespace Callemex.Asm.WinForm
                             r = Screen.GetWorkingArea(this);
                             scrapForm.Height = (int)(r.Height * 0.80);
                             scrapForm.ShowDialog();
+                            scrapForm.Dispose();
                         }
                         BindGridView();
                     }
@@ -856,6 +858,7 @@ namespace Callemex.Asm.WinForm
                         mgtView.Height = (int)(r.Height * 0.80);
                         mgtView.Width = (int)(r.Width * 0.65);
                         mgtView.ShowDialog();
+                        mgtView.Dispose();
                     }
                 }
                 else if (column is DataGridViewCheckBoxColumn)

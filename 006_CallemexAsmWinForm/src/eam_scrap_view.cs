@@ -876,6 +876,7 @@ namespace Callemex.Asm.WinForm
                             return;
                         }
                     }
+                    saveFileDialog.Dispose();
                 }
             }
             catch (Exception ex)
@@ -946,6 +947,7 @@ namespace Callemex.Asm.WinForm
                         asset_frm_view.Height = (int)(rect.Height * 0.8);
                         asset_frm_view.Width = (int)(rect.Width * 0.65);
                         asset_frm_view.ShowDialog();
+                        asset_frm_view.Dispose();
                     }
                 }
             }

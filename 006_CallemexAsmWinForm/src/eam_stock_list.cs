@@ -225,6 +225,7 @@ namespace Callemex.Asm.WinForm
                     if (null != frm)
                     {
                         if (frm.ShowDialog() == DialogResult.OK) new eam_stockdetail_list(htParams["operType"].ToString(), frm._batchId).Show();
+                        frm.Dispose();
                     }
                 }
                 else
@@ -279,6 +280,7 @@ namespace Callemex.Asm.WinForm
                         frm.Height = (int)(rect.Height * 0.8);
                         frm.Width = (int)(rect.Width * 0.65);
                         frm.ShowDialog();
+                        frm.Dispose();
 
                     }
                     //刷新列表
@@ -376,6 +378,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = frm.strClause;
                         BindGridView();
                     }
+                    frm.Dispose();
                 }
             }
         }
@@ -751,6 +754,7 @@ namespace Callemex.Asm.WinForm
                     this.txt_hidCategory.Text = frm.selectCode;
                     this.txtCategory.Text = frm.selectName;
                 }
+                frm.Dispose();
             }
         }
 
@@ -763,6 +767,7 @@ namespace Callemex.Asm.WinForm
                 this.txt_hidUserId.Text = frm.SelectIds;
                 this.txtUserName.Text = frm.SelectNames;
             }
+            frm.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -776,6 +781,7 @@ namespace Callemex.Asm.WinForm
                 this.txt_hidDeptId.Text = frm.SelectIds;
                 this.txtDeptName.Text = frm.SelectNames.Trim();
             }
+            frm.Dispose();
         }
 
         private void btnSearch1_Click(object sender, EventArgs e)

@@ -498,6 +498,7 @@ namespace Callemex.Asm.WinForm
                 {
                     excelForm.Height = (int)(rect.Height * 0.8);
                     excelForm.ShowDialog();
+                    excelForm.Dispose();
                 }
                 #endregion
                 //取消选中值
@@ -561,6 +562,7 @@ namespace Callemex.Asm.WinForm
                             Rectangle rect = new Rectangle();
                             rect = Screen.GetWorkingArea(this);
                             eamMove.ShowDialog();
+                            eamMove.Dispose();
                         }
                     }
                 }
@@ -670,6 +672,7 @@ namespace Callemex.Asm.WinForm
                                 Rectangle rect = new Rectangle();
                                 rect = Screen.GetWorkingArea(this);
                                 eamScrap.ShowDialog();
+                                eamScrap.Dispose();
                             }
                         }
                     }
@@ -923,6 +926,7 @@ namespace Callemex.Asm.WinForm
                                 eamMgtFrame.Height = (int)(rect.Height * 0.8);
                                 eamMgtFrame.Width = (int)(rect.Width * 0.65);
                                 eamMgtFrame.ShowDialog();
+                                eamMgtFrame.Dispose();
                             }
 
                         }
@@ -935,6 +939,7 @@ namespace Callemex.Asm.WinForm
                                 eamStock.Height = (int)(rect.Height * 0.5);
                                 eamStock.Width = (int)(rect.Width * 0.6);
                                 eamStock.ShowDialog();
+                                eamStock.Dispose();
                             }
                         }
                     }

@@ -67,6 +67,7 @@ namespace Callemex.Common.WinForm
             {
                 UploadFile(ofd.FileName);
             }
+            ofd.Dispose();
         }
 
         /// <summary>

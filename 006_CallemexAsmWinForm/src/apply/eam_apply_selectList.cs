@@ -75,6 +75,7 @@ namespace Callemex.Asm.WinForm.apply
                     f.Height = (int)(rect.Height * 0.8); ;
                     f.Width = (int)(rect.Width * 0.65);
                     f.ShowDialog();
+                    f.Dispose();
                 }
             }
             else if (dgvc is DataGridViewCheckBoxColumn)

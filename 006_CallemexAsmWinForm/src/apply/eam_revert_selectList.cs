@@ -102,6 +102,7 @@ namespace Callemex.Asm.WinForm.apply
                     mid.Height = (int)(scnRect.Height * 0.8);
                     mid.Width = (int)(scnRect.Width * 0.65);
                     mid.ShowDialog();
+                    mid.Dispose();
                 }
             }
             else if (dc is DataGridViewCheckBoxColumn)

@@ -100,6 +100,7 @@ namespace Callemex.Asm.WinForm.borrow
                         assetView.Height = (int)(rectFormSize.Height * 0.8);
                         assetView.Width = (int)(rectFormSize.Width * 0.65);
                         assetView.ShowDialog();
+                        assetView.Dispose();
                     }
                 }
                 else if (column is DataGridViewCheckBoxColumn)

@@ -100,6 +100,7 @@ namespace Callemex.Asm.WinForm.move
                     m_view.Height = (int)(rect.Height * 0.8);
                     m_view.Width = (int)(rect.Width * 0.65);
                     m_view.ShowDialog();
+                    m_view.Dispose();
                 }
             }
             else if (col is DataGridViewCheckBoxColumn)

@@ -200,6 +200,7 @@ namespace Callemex.Asm.WinForm.repair
                 newForm.Height = (int)(rect.Height * 0.8);
                 newForm.Width = (int)(rect.Width * 0.65);
                 newForm.ShowDialog();
+                newForm.Dispose();
 
             }
             else if (column is DataGridViewCheckBoxColumn)//复选框中产生的事件

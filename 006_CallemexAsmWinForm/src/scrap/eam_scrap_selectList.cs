@@ -82,6 +82,7 @@ namespace Callemex.Asm.WinForm.scrap
                 eam_asset_view.Height = (int)(rect.Height * 0.8);
                 eam_asset_view.Width = (int)(rect.Width * 0.65);
                 eam_asset_view.ShowDialog();
+                eam_asset_view.Dispose();
             }
             #endregion
             else if (column is DataGridViewCheckBoxColumn)//选中、取消选择
