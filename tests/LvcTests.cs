@@ -135,6 +135,9 @@ namespace Callemex.Tests
                 Click(form, "pbSelProvider_Click", picker => picker.Controls.OfType<Button>().First(b => b.Text == "确 定").PerformClick());
                 Get<DateTimePicker>(form, "dateJB").Value = new DateTime(2024, 3, 5);
                 form.BindGridView("7");
+                DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+                grid.Refresh();
+                Assert.Equal("删除", grid.Rows[0].Cells["del"].FormattedValue);
                 MsLvc line = Get<List<MsLvc>>(form, "list").Single();
                 line.string11 = "5";
                 line.string12 = "2";

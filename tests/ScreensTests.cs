@@ -58,10 +58,15 @@ namespace Callemex.Tests
         {
             AddAsset("ZC-Q-1", "查询甲");
             AddAsset("ZC-R-1", "查询乙");
-            using (eam_mgt_list list = Register("ZC-Q"))
+            using (eam_mgt_list list = Open(() => new eam_mgt_list()))
             {
+                // The row last clicked lies past the rows the query returns: the rebound grid and a click on a row go on.
                 DataGridView grid = Get<DataGridView>(list, "dataGridView1");
+                grid.CurrentCell = grid.Rows[1].Cells["assetName"];
+                Get<TextBox>(list, "txtAssetCode").Text = "ZC-Q";
+                Assert.Empty(Click(list, "btnSearch1_Click"));
                 Assert.Equal(new[] { "ZC-Q-1" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["assetCode"].Value.ToString()));
+                grid.CurrentCell = grid.Rows[0].Cells["assetName"];
             }
         }
 
@@ -239,7 +244,9 @@ namespace Callemex.Tests
         {
             using (var form = Open(() => new asm_backup_list()))
             {
-                Assert.Equal(10, Get<DataGridView>(form, "dataGridView1").Rows.Count);
+                DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+                grid.Refresh();
+                Assert.Equal(Enumerable.Repeat("修改", 10), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["udp"].FormattedValue));
                 ClickCell(form, "udp", f => { Get<TextBox>(f, "txtChineseName").Text = "颜色"; Click(f, "btnSave_Click"); });
             }
             Assert.Equal("颜色", Scalar("SELECT DIC_B1_40 FROM DIC_B1 WHERE DIC_B1_60='str10'"));

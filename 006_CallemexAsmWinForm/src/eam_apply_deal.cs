@@ -60,6 +60,7 @@ namespace Callemex.Asm.WinForm
                 txtUserName.Text = personalSelDialog.SelectNames;
                 pbSelDept.Focus();
             }
+            personalSelDialog.Dispose();
         }
         //领用部门：选择部门
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -75,6 +76,7 @@ namespace Callemex.Asm.WinForm
                 this.cmbState.Focus(); //设置cmb获得焦点；
 
             }
+            personalSelDialog.Dispose();
         }
 
 
@@ -219,6 +221,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds1 = myBll.QueryDataTable(myPageParams);
             DataTable ds = ds1.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = ds;
           
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
@@ -273,6 +276,7 @@ namespace Callemex.Asm.WinForm
                             if (null == dialog) return;
                             dialog.Height = (int)(rect.Height * 0.8);
                             dialog.ShowDialog();
+                            dialog.Dispose();
                             BindGridView();
                         }
                     }
@@ -282,6 +286,7 @@ namespace Callemex.Asm.WinForm
                         if (null != dialog)
                         {
                             dialog.ShowDialog();
+                            dialog.Dispose();
                         }
                     }
                     else if (currOperValue.Equals("报表"))
@@ -295,6 +300,7 @@ namespace Callemex.Asm.WinForm
                         if (null == dialog) return;
                         dialog.Height = (int)(rect.Height * 0.8);
                         dialog.ShowDialog();
+                        dialog.Dispose();
                     }
                 }
                 else if (currColumn is DataGridViewCheckBoxColumn)//单击列为CheckBox列

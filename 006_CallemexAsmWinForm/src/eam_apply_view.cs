@@ -260,6 +260,7 @@ namespace Callemex.Asm.WinForm
                             System.Windows.Forms.MessageBox.Show(ex1.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
+                    saveFileDialog1.Dispose();
                 }
 
             }
@@ -341,6 +342,7 @@ namespace Callemex.Asm.WinForm
                 assetFrm.Height = Convert.ToInt32(rect.Height * 0.8);
                 assetFrm.Width = Convert.ToInt32(rect.Width * 0.65);
                 assetFrm.ShowDialog();
+                assetFrm.Dispose();
             }
 
 
@@ -409,6 +411,7 @@ namespace Callemex.Asm.WinForm
             DataTable dataTable = dataSet.Tables[0];
             // The grid and the pager's navigator share one bindingSource, so both show the same
             // page.
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dataTable;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -470,6 +470,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelDept.Focus();
             }
+            userForm.Dispose();
         }
 
         /// <summary>
@@ -496,6 +497,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.txtJingBanRen.Focus();
             }
+            deptForm.Dispose();
         }
 
         /// <summary>
@@ -532,6 +534,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelJingBanDept.Focus();
             }
+            userForm.Dispose();
         }
 
         /// <summary>
@@ -557,6 +560,7 @@ namespace Callemex.Asm.WinForm
                     this.txtJingBanDept.Text = deptForm.SelectNames.Trim();
                 }
             }
+            deptForm.Dispose();
         }
 
         /// <summary>
@@ -600,6 +604,7 @@ namespace Callemex.Asm.WinForm
                     form.Height = (int)(screenArea.Height * (0.8));
                     form.Width = (int)(screenArea.Width * (0.65));
                     form.ShowDialog();
+                    form.Dispose();
                 }
             }
             
@@ -686,6 +691,7 @@ namespace Callemex.Asm.WinForm
             if (null != fal)
             {
                 fal.ShowDialog();
+                fal.Dispose();
             }
             //刷新附件列表
             ShowAttach(_strOrderId, _attachType);
@@ -758,6 +764,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sfd.Dispose();
                 }
             }
             catch (Exception err)
@@ -852,6 +859,7 @@ namespace Callemex.Asm.WinForm
             DataSet dsRecord = objPage.QueryDataTable(_PageParams);
             //将数据返回控件做数据绑定
             DataTable dtRecord = dsRecord.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dtRecord;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

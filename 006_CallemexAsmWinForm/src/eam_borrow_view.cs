@@ -264,6 +264,7 @@ namespace Callemex.Asm.WinForm
                         }
 
                     }
+                    sfdDialog.Dispose();
 
                 }
 
@@ -333,6 +334,7 @@ namespace Callemex.Asm.WinForm
                         eamView.Height = (int)(rect.Height * 0.8);
                         eamView.Width = (int)(rect.Width * 0.65);
                         eamView.ShowDialog();
+                        eamView.Dispose();
                     }
                 }
             }
@@ -393,6 +395,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = pageBll.QueryDataTable(pageParam);
 
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
 
             // The navigator and the grid share one binding source, so both always show the same

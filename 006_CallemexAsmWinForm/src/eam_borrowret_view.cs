@@ -246,6 +246,7 @@ namespace Callemex.Asm.WinForm
                     asset.Height = (int)(rect.Height * 0.80);
                     asset.Width = (int)(rect.Width * 0.65);
                     asset.ShowDialog();
+                    asset.Dispose();
                 }
             }
         }
@@ -325,6 +326,7 @@ namespace Callemex.Asm.WinForm
 
             // The grid is bound through the pager's binding source so that the navigator and the
             // grid show the same rows.
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;
@@ -352,6 +354,7 @@ namespace Callemex.Asm.WinForm
 
             DataTable dt = ds.Tables[0];
 
+            dataGridView2.DataSource = null;
             pager2.bindingSource.DataSource = dt;
             pager2.bindingNavigator.BindingSource = pager2.bindingSource;
             dataGridView2.DataSource = pager2.bindingSource;

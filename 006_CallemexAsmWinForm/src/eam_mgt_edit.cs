@@ -505,6 +505,7 @@ namespace Callemex.Asm.WinForm
                         }
                     }
                 }
+                eas.Dispose();
             }
         }
         /// <summary>
@@ -564,6 +565,7 @@ namespace Callemex.Asm.WinForm
                             System.Windows.Forms.MessageBox.Show(ee.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sfd.Dispose();
                 }
             }
             catch (Exception er)
@@ -591,6 +593,7 @@ namespace Callemex.Asm.WinForm
                 if (null != ali)
                 {
                     ali.ShowDialog();
+                    ali.Dispose();
                 }
                 ShowAttach(strAssetId, "006013");//上传完之后再次加载附件
             }
@@ -943,6 +946,7 @@ namespace Callemex.Asm.WinForm
                     strCategory = msc.selectCode;
                     this.txtCategory.Text = msc.selectName;
                 }
+                msc.Dispose();
             }
         }
         /// <summary>
@@ -984,6 +988,7 @@ namespace Callemex.Asm.WinForm
                 }
                 pbSelDept.Focus();
             }
+            dialog.Dispose();
         }
         /// <summary>
         /// 选择部门的事件；
@@ -1014,6 +1019,7 @@ namespace Callemex.Asm.WinForm
                 }
                 txtAddress.Focus();
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -1189,6 +1195,7 @@ namespace Callemex.Asm.WinForm
                     this.txtMDeptName.Text = dialog.SelectNames.Trim();
                 }
             }
+            dialog.Dispose();
         }
     }
 }

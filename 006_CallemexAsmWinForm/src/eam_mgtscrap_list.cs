@@ -300,6 +300,7 @@ namespace Callemex.Asm.WinForm
             if (null != moduleEdit)
             {
                 moduleEdit.ShowDialog();
+                moduleEdit.Dispose();
             }
             BindGridView();
         }
@@ -346,6 +347,7 @@ namespace Callemex.Asm.WinForm
                     // for a width of 1920.
                     moduleView.Width = (int)(ca.Width * 0.65);
                     moduleView.ShowDialog();
+                    moduleView.Dispose();
                 }
 
             }
@@ -396,6 +398,7 @@ namespace Callemex.Asm.WinForm
             {
                 moduleEdit.Height = (int)(ca.Height * 0.8);
                 moduleEdit.ShowDialog();
+                moduleEdit.Dispose();
             }
         }
 
@@ -525,6 +528,7 @@ namespace Callemex.Asm.WinForm
                         strQueryClause = searchEdit.strClause;
                         BindGridView();
                     }
+                    searchEdit.Dispose();
                 }
             }
            
@@ -719,6 +723,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = qd.QueryDataTable(pageParams);
 
             DataTable dt = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -207,6 +207,7 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelDept.Focus();
             }
+            gus.Dispose();
         }
 
 
@@ -231,6 +232,7 @@ namespace Callemex.Asm.WinForm
 
 
             }
+            gus.Dispose();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -272,6 +274,7 @@ namespace Callemex.Asm.WinForm
                     info.Height = (int)(rect.Height * 0.8);
                     info.Width = (int)(rect.Width * 0.65);
                     info.ShowDialog();
+                    info.Dispose();
                 }
             }
             else if (column is DataGridViewCheckBoxColumn)
@@ -305,6 +308,7 @@ namespace Callemex.Asm.WinForm
             {
 
                 info.ShowDialog();
+                info.Dispose();
             }
             ShowAttach(_strOrderId, _attachType);
 
@@ -377,6 +381,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(oe.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    _saveFileDialog.Dispose();
                 }
             }
             catch (Exception ex)
@@ -644,6 +649,7 @@ namespace Callemex.Asm.WinForm
             DataSet objDataSet = objMainFormDataBLL.QueryDataTable(pageParams);
             DataTable objDataTable = objDataSet.Tables[0];
             //对表格进行绑定以便在表格中显示内容
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = objDataTable;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             //将数据源进行绑定

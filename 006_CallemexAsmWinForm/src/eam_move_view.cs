@@ -234,6 +234,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    sfd.Dispose();
                 }
             }
             catch (Exception ex)
@@ -298,6 +299,7 @@ namespace Callemex.Asm.WinForm
                         mgtFrameForm.Width = (int)(currentScreen.Width * 0.65);
 
                         mgtFrameForm.ShowDialog();
+                        mgtFrameForm.Dispose();
                     }
                 }
             }
@@ -359,6 +361,7 @@ namespace Callemex.Asm.WinForm
             // The first table of the result is taken as the page data.
             DataTable dt = ds.Tables[0];
 
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -132,6 +132,7 @@ namespace Callemex.Asm.WinForm
                     strQueryClause = frmSearch.strClause;
                     BindGridView();
                 }
+                frmSearch.Dispose();
             }            
         }
 
@@ -171,6 +172,7 @@ namespace Callemex.Asm.WinForm
                                 r = Screen.GetWorkingArea(this);
                                 frmEdit.Height = Convert.ToInt32(r.Height * 0.8);
                                 frmEdit.ShowDialog();
+                                frmEdit.Dispose();
                             }
                             BindGridView();
                         }
@@ -232,6 +234,7 @@ namespace Callemex.Asm.WinForm
                 ContractEdit.Height = Convert.ToInt32(screen.Height * 0.8);
                 ContractEdit.Width = Convert.ToInt32(screen.Width * 0.65);
                 ContractEdit.ShowDialog();
+                ContractEdit.Dispose();
             }
             else if (dgvColumn is DataGridViewCheckBoxColumn)
             {
@@ -556,6 +559,7 @@ namespace Callemex.Asm.WinForm
             // Only the first table of the paged result is shown. The return value is the total row
             // count across all pages, which the pager uses.
             DataTable data = result.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = data;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

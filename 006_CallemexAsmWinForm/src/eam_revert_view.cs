@@ -206,6 +206,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
+                    saveFileDialog1.Dispose();
                 }
             }
             catch (System.Exception ex)
@@ -265,6 +266,7 @@ namespace Callemex.Asm.WinForm
                     frm.Height = (int)(rect.Height * 0.8);
                     frm.Width = (int)(rect.Width * 0.65);
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
         }
@@ -326,6 +328,7 @@ namespace Callemex.Asm.WinForm
             Callemex.UserControlPager.PageDataBLL pagerBll = new Callemex.UserControlPager.PageDataBLL();
             DataSet myDataSet = pagerBll.QueryDataTable(param); 
             DataTable dt = myDataSet.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

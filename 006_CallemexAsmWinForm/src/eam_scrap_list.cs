@@ -749,6 +749,7 @@ namespace Callemex.Asm.WinForm
                         this.strQueryClause = queryForm.strClause;
                         BindGridView();
                     }
+                    queryForm.Dispose();
                 }
             }
         }
@@ -793,6 +794,7 @@ namespace Callemex.Asm.WinForm
                             r = Screen.GetWorkingArea(this);
                             scrapForm.Height = (int)(r.Height * 0.80);
                             scrapForm.ShowDialog();
+                            scrapForm.Dispose();
                         }
                         BindGridView();
                     }
@@ -856,6 +858,7 @@ namespace Callemex.Asm.WinForm
                         mgtView.Height = (int)(r.Height * 0.80);
                         mgtView.Width = (int)(r.Width * 0.65);
                         mgtView.ShowDialog();
+                        mgtView.Dispose();
                     }
                 }
                 else if (column is DataGridViewCheckBoxColumn)
@@ -1219,6 +1222,7 @@ namespace Callemex.Asm.WinForm
             DataSet ds = pdc.QueryDataTable(p);
             DataTable dt = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;

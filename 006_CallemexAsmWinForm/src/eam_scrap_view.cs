@@ -876,6 +876,7 @@ namespace Callemex.Asm.WinForm
                             return;
                         }
                     }
+                    saveFileDialog.Dispose();
                 }
             }
             catch (Exception ex)
@@ -946,6 +947,7 @@ namespace Callemex.Asm.WinForm
                         asset_frm_view.Height = (int)(rect.Height * 0.8);
                         asset_frm_view.Width = (int)(rect.Width * 0.65);
                         asset_frm_view.ShowDialog();
+                        asset_frm_view.Dispose();
                     }
                 }
             }
@@ -1009,6 +1011,7 @@ namespace Callemex.Asm.WinForm
             DataTable dtAccessList = ds.Tables[0];
             // The table goes through the pager's binding source, and the grid binds to that same
             // source.
+            this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dtAccessList;
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             //设置GridView数据源

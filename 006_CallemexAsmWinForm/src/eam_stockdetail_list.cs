@@ -173,6 +173,7 @@ namespace Callemex.Asm.WinForm
             DataTable dt = ds.Tables[0];
 
             //绑定到CompPage组件
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
             //给导航控件赋值
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
@@ -497,6 +498,7 @@ namespace Callemex.Asm.WinForm
                 {
                     excelForm.Height = (int)(rect.Height * 0.8);
                     excelForm.ShowDialog();
+                    excelForm.Dispose();
                 }
                 #endregion
                 //取消选中值
@@ -560,6 +562,7 @@ namespace Callemex.Asm.WinForm
                             Rectangle rect = new Rectangle();
                             rect = Screen.GetWorkingArea(this);
                             eamMove.ShowDialog();
+                            eamMove.Dispose();
                         }
                     }
                 }
@@ -669,6 +672,7 @@ namespace Callemex.Asm.WinForm
                                 Rectangle rect = new Rectangle();
                                 rect = Screen.GetWorkingArea(this);
                                 eamScrap.ShowDialog();
+                                eamScrap.Dispose();
                             }
                         }
                     }
@@ -922,6 +926,7 @@ namespace Callemex.Asm.WinForm
                                 eamMgtFrame.Height = (int)(rect.Height * 0.8);
                                 eamMgtFrame.Width = (int)(rect.Width * 0.65);
                                 eamMgtFrame.ShowDialog();
+                                eamMgtFrame.Dispose();
                             }
 
                         }
@@ -934,6 +939,7 @@ namespace Callemex.Asm.WinForm
                                 eamStock.Height = (int)(rect.Height * 0.5);
                                 eamStock.Width = (int)(rect.Width * 0.6);
                                 eamStock.ShowDialog();
+                                eamStock.Dispose();
                             }
                         }
                     }

@@ -75,6 +75,7 @@ namespace Callemex.Asm.WinForm.apply
                     f.Height = (int)(rect.Height * 0.8); ;
                     f.Width = (int)(rect.Width * 0.65);
                     f.ShowDialog();
+                    f.Dispose();
                 }
             }
             else if (dgvc is DataGridViewCheckBoxColumn)
@@ -178,6 +179,7 @@ namespace Callemex.Asm.WinForm.apply
             DataSet ds = oPage.QueryDataTable(oPageParams);
             DataTable tb = ds.Tables[0];
 
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = tb;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;

@@ -102,6 +102,7 @@ namespace Callemex.Asm.WinForm.apply
                     mid.Height = (int)(scnRect.Height * 0.8);
                     mid.Width = (int)(scnRect.Width * 0.65);
                     mid.ShowDialog();
+                    mid.Dispose();
                 }
             }
             else if (dc is DataGridViewCheckBoxColumn)
@@ -221,6 +222,7 @@ namespace Callemex.Asm.WinForm.apply
             DataSet ds = pbll.QueryDataTable(param);
             DataTable table = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = table;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
 

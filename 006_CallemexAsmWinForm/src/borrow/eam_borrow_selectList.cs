@@ -100,6 +100,7 @@ namespace Callemex.Asm.WinForm.borrow
                         assetView.Height = (int)(rectFormSize.Height * 0.8);
                         assetView.Width = (int)(rectFormSize.Width * 0.65);
                         assetView.ShowDialog();
+                        assetView.Dispose();
                     }
                 }
                 else if (column is DataGridViewCheckBoxColumn)
@@ -207,6 +208,7 @@ namespace Callemex.Asm.WinForm.borrow
             DataSet ds = pageBLL.QueryDataTable(pageparams);
             DataTable data = ds.Tables[0];
 
+            this.dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = data;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             this.dataGridView1.DataSource = pager1.bindingSource;

@@ -82,6 +82,7 @@ namespace Callemex.Asm.WinForm.scrap
                 eam_asset_view.Height = (int)(rect.Height * 0.8);
                 eam_asset_view.Width = (int)(rect.Width * 0.65);
                 eam_asset_view.ShowDialog();
+                eam_asset_view.Dispose();
             }
             #endregion
             else if (column is DataGridViewCheckBoxColumn)//选中、取消选择
@@ -203,6 +204,7 @@ namespace Callemex.Asm.WinForm.scrap
             PageDataBLL ap = new PageDataBLL();
             DataSet ds = ap.QueryDataTable(pp);
             DataTable table = ds.Tables[0];
+            dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = table;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;
