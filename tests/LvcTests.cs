@@ -219,6 +219,7 @@ namespace Callemex.Tests
                             if (rows[0].Contains((string)row.Cells["assetOldFiledName"].Value))
                                 FormDriver.Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
                         Call(dialog, "btnSaveTemplate_Click");
+                        Assert.Equal("物品名称", Get<DataGridView>(dialog, "dataGridView1").Rows[0].Cells["importDateFieldName"].FormattedValue); // the template applied again shows the header
                         Call(dialog, "btnNewImport_Click");
                     }
                 });

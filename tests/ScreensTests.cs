@@ -264,6 +264,7 @@ namespace Callemex.Tests
                         if (sheet.Columns.Contains((string)row.Cells["assetOldFiledName"].Value))
                             Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
                     shown.AddRange(Click(f, "btnSaveTemplate_Click", null, t => { Get<TextBox>(t, "txtTemplateTitle").Text = "四列"; shown.AddRange(Click(t, "btnSaveTemplate_Click")); }));
+                    Assert.Equal("资产编号", Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["importDateFieldName"].FormattedValue); // the template applied again shows the header
                     shown.AddRange(Click(f, "btnNewImport_Click"));
                 }));
             }

@@ -433,6 +433,22 @@ namespace Callemex.Asm.WinForm
             }
         }
 
+        /// <summary>
+        /// Mono shows a combo cell's own value ("0,0,0,0,0") and opens its list on the first item, which leaving
+        /// the cell then stores; .NET shows and opens the item whose value the cell holds.
+        /// </summary>
+        private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxCell cell = e.RowIndex < 0 ? null : dataGridView1[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
+            if (cell != null && cell.DataSource != null) foreach (DictLib item in (List<DictLib>)cell.DataSource) if (item.dictValue.Equals(e.Value)) { e.Value = item.dictText; e.FormattingApplied = true; }
+        }
+
+        private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox box = e.Control as ComboBox;
+            if (box != null) box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
+        }
+
         private void dataGridView1_MouseMove(object sender, MouseEventArgs e)
         {
         }
