@@ -55,9 +55,7 @@ namespace Callemex.Tests
         {
             DataGridView grid = cell.DataGridView;
             grid.CurrentCell = cell;
-            // Mono ends a grid's first edit as soon as it has made the editing control; the user's next click edits.
             grid.BeginEdit(false);
-            if (grid.EditingControl == null) grid.BeginEdit(false);
             var box = (ComboBox)grid.EditingControl;
             box.SelectedIndex = box.FindStringExact(text);
             grid.EndEdit();

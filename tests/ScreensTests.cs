@@ -105,7 +105,15 @@ namespace Callemex.Tests
             AddAsset("ZC-G-2", "联想电脑");
             using (eam_mgt_list list = Open(() => new eam_mgt_list()))
             {
-                Click(list, "btnQuery_Click", null, f => Click(f, "btnOk_Click")); // no condition: every asset
+                Click(list, "btnQuery_Click", null, f =>
+                {
+                    DataGridView grid = Get<DataGridView>(f, "dataGridView1");
+                    grid.CurrentCell = grid.Rows[0].Cells["field"]; // a field opened and left unpicked stays blank: no condition
+                    grid.BeginEdit(false);
+                    grid.EndEdit();
+                    Assert.Equal("", grid.Rows[0].Cells["field"].FormattedValue);
+                    Click(f, "btnOk_Click");
+                }); // every asset
                 Assert.Equal(2, Get<DataGridView>(list, "dataGridView1").Rows.Count);
                 Click(list, "btnQuery_Click", null, f =>
                 {

@@ -49,12 +49,23 @@ namespace Callemex.Asm.WinForm
             dataGridView1.Name = "dataGridView1";
             dataGridView1.SetBounds(12, 12, 536, 300);
             dataGridView1.Columns.AddRange(new DataGridViewColumn[] { field, oper, value });
+            // Under Mono the grid's first edit would make the form's binding context, which rebinds the grid and ends that
+            // edit with the field item's type name ("Callemex.Message.DictLib"): the form has its context from the start.
+            this.BindingContext = new BindingContext();
+            dataGridView1.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dataGridView1_EditingControlShowing);
             Button btnOk = new Button { Text = "查 询", Name = "btnOk" };
             btnOk.SetBounds(380, 325, 75, 23);
             btnOk.Click += new EventHandler(btnOk_Click);
             Button btnCancel = new Button { Text = "取 消", DialogResult = DialogResult.Cancel };
             btnCancel.SetBounds(473, 325, 75, 23);
             this.Controls.AddRange(new Control[] { dataGridView1, btnOk, btnCancel });
+        }
+
+        /// <summary>Mono opens a combo cell's list on its first item, which leaving the cell then stores; .NET opens the cell's own item.</summary>
+        private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox box = e.Control as ComboBox;
+            if (box != null) box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
         }
 
         private void btnOk_Click(object sender, EventArgs e)
