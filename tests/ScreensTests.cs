@@ -110,7 +110,15 @@ namespace Callemex.Tests
             AddAsset("ZC-G-2", "联想电脑");
             using (eam_mgt_list list = Open(() => new eam_mgt_list()))
             {
-                Click(list, "btnQuery_Click", null, f => Click(f, "btnOk_Click")); // no condition: every asset
+                Click(list, "btnQuery_Click", null, f =>
+                {
+                    DataGridView grid = Get<DataGridView>(f, "dataGridView1");
+                    grid.CurrentCell = grid.Rows[0].Cells["field"]; // a field opened and left unpicked stays blank: no condition
+                    grid.BeginEdit(false);
+                    grid.EndEdit();
+                    Assert.Equal("", grid.Rows[0].Cells["field"].FormattedValue);
+                    Click(f, "btnOk_Click");
+                }); // every asset
                 Assert.Equal(2, Get<DataGridView>(list, "dataGridView1").Rows.Count);
                 Click(list, "btnQuery_Click", null, f =>
                 {
@@ -271,6 +279,7 @@ namespace Callemex.Tests
                         if (sheet.Columns.Contains((string)row.Cells["assetOldFiledName"].Value))
                             Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
                     shown.AddRange(Click(f, "btnSaveTemplate_Click", null, t => { Get<TextBox>(t, "txtTemplateTitle").Text = "四列"; shown.AddRange(Click(t, "btnSaveTemplate_Click")); }));
+                    Assert.Equal("资产编号", Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["importDateFieldName"].FormattedValue); // the template applied again shows the header
                     shown.AddRange(Click(f, "btnNewImport_Click"));
                 }));
             }
