@@ -233,6 +233,11 @@ namespace Callemex.Tests
                 DataGridViewRow batch = Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal("全新导入 未完成 导入成功1条，导入失败1条，请查看出错数据！", string.Join(" ",
                     new[] { "importWayName", "fileStateName", "str90" }.Select(c => batch.Cells[c].Value)));
+                // The batch is finished from its 完成导入 link, which shows its text once painted.
+                batch.DataGridView.Refresh();
+                var finished = FormDriver.Click(form, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(batch.Cells["lnbImportEnd"].ColumnIndex, 0));
+                Assert.Equal("确认导入完成后，就不能再清除数据，确认完成本次导入数据？", finished.First());
+                Assert.Equal("405003", Scalar("SELECT INP_A1_50 FROM INPLVC_A1"));
             }
             Assert.Equal("文件夹 07001 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_130='0'"));
             Assert.Equal("1", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
