@@ -103,6 +103,24 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void RoleWithoutARangeIsSavedWithoutThePreviousRolesRange()
+        {
+            DataAccessor.ExecuteNonQuery("INSERT INTO PUR_A1 (PUR_A1_10, PUR_A1_20, PUR_A1_40, PUR_A1_50, PUR_A1_60, PUR_A1_70, PUR_A1_9990)"
+                + " VALUES (2, '岗位角色', '1', '2', '1', '0', 1)");   // its range: the post 资产管理员
+            using (var form = new sys_role_list())
+            {
+                form.Show();
+                Get<TextBox>(form, "txtRoleName").Text = "测试角色";
+                Click(form, "BtnSave_Click");
+                TreeNode[] roles = Get<TreeView>(form, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().ToArray();
+                Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(roles.Single(n => n.Text == "岗位角色")));
+                Click(form, "treeView1_AfterSelect", new TreeViewEventArgs(roles.Single(n => n.Text == "测试角色")));
+                Click(form, "BtnSave_Click");
+                Assert.Equal("", Scalar("SELECT PUR_A1_40 FROM PUR_A1 WHERE PUR_A1_20='测试角色'"));
+            }
+        }
+
+        [Fact]
         public void RoleRangePickerCancelledLeavesTheRoleScreenUsable()
         {
             using (var form = new sys_role_list())

@@ -153,12 +153,11 @@ namespace Callemex.SysRight.WinForm
                         {
                             listRoleUser.Items.Add(names[i]);
                         }
-                        // These are refreshed only when the role has range names; otherwise the
-                        // values from the previous selection remain.
-                        _SelectSign = mr.UserSign;
-                        _SelectRoleIds = mr.UserRangeId;
-                        _SelectRoleNames = rangeNames;
                     }
+                    // The selected role's range (empty when it has none) is what 保存 stores.
+                    _SelectSign = mr.UserSign;
+                    _SelectRoleIds = mr.UserRangeId;
+                    _SelectRoleNames = rangeNames;
 
                     if (mr.Purview != null)
                     {
@@ -826,8 +825,8 @@ namespace Callemex.SysRight.WinForm
 
         /// <summary>
         /// Applies the checkbox prefix rule to combo boxes. It drops the last two characters of the
-        /// name. The selected index is then copied to every other combo box whose name starts with
-        /// that prefix and "_", except names containing "_B" or "_C".
+        /// name. The selected index is then copied to every other combo box whose name contains
+        /// that prefix, except names containing "_B" or "_C".
         /// </summary>
         private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -843,7 +842,7 @@ namespace Callemex.SysRight.WinForm
                     compareName = cBoxitem.Name;
                     if (compareName != comboName)
                     {
-                        if (compareName.StartsWith(comboName + "_"))
+                        if (compareName.Contains(comboName))
                         {
                             if (!compareName.Contains("_B") && !compareName.Contains("_C"))
                             {
