@@ -229,7 +229,13 @@ namespace Callemex.Asm.WinForm
                 DataGridViewComboBoxCell comboBoxCell = (DataGridViewComboBoxCell)(dataGridView1.Rows[i].Cells["importDateFieldName"]);
                 var dataGridViewComboBoxCellValue = Convert.ToString(comboBoxCell.Value);
                 // Under Mono a cell the user picks holds its item's text, not the item's value.
-                foreach (DictLib item in comboBoxCell.Items) if (item.dictText == dataGridViewComboBoxCellValue) dataGridViewComboBoxCellValue = item.dictValue;
+                foreach (DictLib item in comboBoxCell.Items)
+                {
+                    if (item.dictText == dataGridViewComboBoxCellValue)
+                    {
+                        dataGridViewComboBoxCellValue = item.dictValue;
+                    }
+                }
                 if (!string.IsNullOrEmpty(dataGridViewComboBoxCellValue) && !dataGridViewComboBoxCellValue.Equals("0,0,0,0,0"))
                 {
                     int index = dataGridViewComboBoxCellValue.LastIndexOf(",");
@@ -440,13 +446,26 @@ namespace Callemex.Asm.WinForm
         private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             DataGridViewComboBoxCell cell = e.RowIndex < 0 ? null : dataGridView1[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
-            if (cell != null && cell.DataSource != null) foreach (DictLib item in (List<DictLib>)cell.DataSource) if (item.dictValue.Equals(e.Value)) { e.Value = item.dictText; e.FormattingApplied = true; }
+            if (cell != null && cell.DataSource != null)
+            {
+                foreach (DictLib item in (List<DictLib>)cell.DataSource)
+                {
+                    if (item.dictValue.Equals(e.Value))
+                    {
+                        e.Value = item.dictText;
+                        e.FormattingApplied = true;
+                    }
+                }
+            }
         }
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             ComboBox box = e.Control as ComboBox;
-            if (box != null) box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
+            if (box != null)
+            {
+                box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
+            }
         }
 
         private void dataGridView1_MouseMove(object sender, MouseEventArgs e)

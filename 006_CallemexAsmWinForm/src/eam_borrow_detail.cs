@@ -1894,8 +1894,9 @@ namespace Callemex.Asm.WinForm
             DataSet pset = pds.QueryDataTable(pageParams);
             //得到返回的DataTable
             DataTable dt = pset.Tables[0];
+            //回到第一行再换数据源，已绑定的表格都随之回到第一行（Mono会停在新数据之外的行）
+            pager1.bindingSource.Position = 0;
             //绑定BindingSource控件到DataTable
-            pager1.bindingSource.Position = 0; // every grid bound so far resets with the source (Mono keeps a row past the new ones)
             pager1.bindingSource.DataSource = dt;
             //将BindingSource控件的数据集绑定到BindingNavigator控件
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;

@@ -65,7 +65,10 @@ namespace Callemex.Asm.WinForm
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             ComboBox box = e.Control as ComboBox;
-            if (box != null) box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
+            if (box != null)
+            {
+                box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
+            }
         }
 
         private void btnOk_Click(object sender, EventArgs e)
@@ -76,7 +79,13 @@ namespace Callemex.Asm.WinForm
             {
                 string name = Convert.ToString(row.Cells["field"].Value);
                 // Under Mono a cell the user picks holds its item's text, not the item's value.
-                foreach (DictLib item in (List<DictLib>)field.DataSource) if (item.dictText == name) name = item.dictValue;
+                foreach (DictLib item in (List<DictLib>)field.DataSource)
+                {
+                    if (item.dictText == name)
+                    {
+                        name = item.dictValue;
+                    }
+                }
                 string op = Convert.ToString(row.Cells["oper"].Value);
                 if (row.IsNewRow || string.IsNullOrEmpty(name) || string.IsNullOrEmpty(op))
                 {

@@ -224,7 +224,10 @@ namespace Callemex.Asm.WinForm
                     frm.Height = (int)(rect.Height * 0.8);
                     if (null != frm)
                     {
-                        if (frm.ShowDialog() == DialogResult.OK) new eam_stockdetail_list("1", frm._batchId).Show();
+                        if (frm.ShowDialog() == DialogResult.OK)
+                        {
+                            new eam_stockdetail_list("1", frm._batchId).Show();
+                        }
                         frm.Dispose();
                     }
                 }

@@ -74,7 +74,10 @@ namespace Callemex.Lvc
             foreach (DataGridViewCell cell in gridview.Rows[e.RowIndex].Cells)
             {
                 DataGridViewLinkColumn link = cell.OwningColumn as DataGridViewLinkColumn;
-                if (link != null && link.UseColumnTextForLinkValue && cell.Value == null) cell.Value = link.Text;
+                if (link != null && link.UseColumnTextForLinkValue && cell.Value == null)
+                {
+                    cell.Value = link.Text;
+                }
             }
             if (gridview.RowHeadersVisible)
             {
