@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace Callemex.Asm.WinForm
 {
-    /// <summary>A check box column whose cells can be disabled; its cells carry SelectedStatus values.</summary>
+    /// <summary>A check box column of DataGridViewDisableCheckBoxCell cells, which carry SelectedStatus values.</summary>
     public class DataGridViewDisableCheckBoxColumn : DataGridViewCheckBoxColumn
     {
         public DataGridViewDisableCheckBoxColumn()
@@ -11,7 +11,7 @@ namespace Callemex.Asm.WinForm
         }
     }
 
-    /// <summary>The column's check box cell; the import screens take a click only while it is Enabled.</summary>
+    /// <summary>The column's check box cell; Enabled always answers true, so the import screens take every click.</summary>
     public class DataGridViewDisableCheckBoxCell : DataGridViewCheckBoxCell
     {
         public bool Enabled

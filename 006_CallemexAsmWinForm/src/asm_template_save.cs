@@ -86,8 +86,8 @@ namespace Callemex.Asm.WinForm
                     MessageBox.Show(msgen.resultMsg,"提示",MessageBoxButtons.OK, MessageBoxIcon.Information);
                     if (Convert.ToInt32(msgen.resultNum) > 0)//保存成功
                     {
-                        // Closing a dialog leaves it undisposed, so the public _templateId stays readable
-                        // after the dialog closes (hiding did too, but Mono then leaves the calling form disabled).
+                        // Closing a dialog shown with ShowDialog does not dispose it, so the caller reads
+                        // _templateId after the dialog closes.
                         this.Close();
                     }
                 }
