@@ -98,7 +98,7 @@ namespace Callemex.Asm.WinForm
                 // anything is sent.
                 if (string.IsNullOrEmpty(txt50.Text.Trim()))
                 {
-                    MessageBox.Show("显示中文名不能为空！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show("字段中文名不能为空！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
