@@ -197,8 +197,8 @@ namespace Callemex.Tests
             string sheet = Path.Combine(Path.GetTempPath(), "lvc-" + Guid.NewGuid().ToString("N") + ".xls");
             var book = new HSSFWorkbook();
             ISheet s = book.CreateSheet("Sheet1");
-            // The second item's upper stock limit is no number: that row goes to the error file, the first is imported.
-            string[][] rows = { new[] { "物品名称", "条码", "库存上限", "单位" }, new[] { "文件夹", "07001", "20", "台" }, new[] { "回形针", "A2", "十", "台" } };
+            // The last item's upper stock limit is no number: that row goes to the error file, the first three are imported.
+            string[][] rows = { new[] { "物品名称", "条码", "库存上限", "单位" }, new[] { "文件夹", "07001", "20", "台" }, new[] { "订书机", "07002", "30", "台" }, new[] { "胶水", "07003", "40", "台" }, new[] { "回形针", "A2", "十", "台" } };
             for (int i = 0; i < rows.Length; i++)
                 for (int j = 0; j < rows[0].Length; j++)
                     (s.GetRow(i) ?? s.CreateRow(i)).CreateCell(j).SetCellValue(rows[i][j]);
@@ -229,18 +229,24 @@ namespace Callemex.Tests
                     }
                 });
                 // The answer is what the batch records; the batch list shows it with its kind and state.
-                Assert.Contains("导入成功1条，导入失败1条，请查看出错数据！", messages);
+                Assert.Contains("导入成功3条，导入失败1条，请查看出错数据！", messages);
                 DataGridViewRow batch = Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Single();
-                Assert.Equal("全新导入 未完成 导入成功1条，导入失败1条，请查看出错数据！", string.Join(" ",
+                Assert.Equal("全新导入 未完成 导入成功3条，导入失败1条，请查看出错数据！", string.Join(" ",
                     new[] { "importWayName", "fileStateName", "str90" }.Select(c => batch.Cells[c].Value)));
-                // The batch is finished from its 完成导入 link, which shows its text once painted.
+                // The batch's links show their text once painted: 新增数据 opens the list of the items it imported.
                 batch.DataGridView.Refresh();
+                FormDriver.Click(form, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(batch.Cells["lnbUpload"].ColumnIndex, 0));
+                using (Form list = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "asm_transasset_list"))
+                {
+                    Assert.Equal("导入物品列表 胶水 订书机 文件夹", list.Text + " " + string.Join(" ", Get<DataGridView>(list, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["assetName"].Value)));
+                }
+                // The batch is finished from its 完成导入 link.
                 var finished = FormDriver.Click(form, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(batch.Cells["lnbImportEnd"].ColumnIndex, 0));
                 Assert.Equal("确认导入完成后，就不能再清除数据，确认完成本次导入数据？", finished.First());
                 Assert.Equal("405003", Scalar("SELECT INP_A1_50 FROM INPLVC_A1"));
             }
-            Assert.Equal("文件夹 07001 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_130='0'"));
-            Assert.Equal("1", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
+            Assert.Equal("文件夹 07001 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_80='07001' AND LVC_A1_130='0'"));
+            Assert.Equal("3", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
             Assert.Equal("4", Scalar("SELECT COUNT(*) FROM INPLVC_R2 WHERE INP_R2_10=(SELECT INP_A2_10 FROM INPLVC_A2 WHERE INP_A2_20='物品模板')"));
         }
     }

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using Callemex.Asm.Message;
 using Callemex.Lvc.Message;
-using Callemex.Asm.WinForm;
 using Callemex.Message;
 using Callemex.UserControlPager;
 using Callemex.Utils;
@@ -426,6 +425,7 @@ namespace Callemex.Lvc.WinForm
                     if (null != asmTransImport)
                     {
                         asmTransImport.ShowDialog();
+                        asmTransImport.Dispose();
                     }
 
                     // Runs after the import dialog closes, because ShowDialog blocks until then,
