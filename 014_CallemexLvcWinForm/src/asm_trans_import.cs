@@ -326,6 +326,7 @@ namespace Callemex.Lvc.WinForm
             {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            atempSave.Dispose();
         }
         /// <summary>
         /// 当选择好模板时，将表格中的数据自动匹配

@@ -219,6 +219,7 @@ namespace Callemex.Lvc.WinForm
                 }
                 this.pbSelDept.Focus();
             }
+            MsSelect.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e)
@@ -239,11 +240,13 @@ namespace Callemex.Lvc.WinForm
                 if (idArr.Length > 1)
                 {
                     MessageBox.Show("使用部门只能选一个，请重新选择！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MsSelect.Dispose();
                     return;
                 }
                 this.txtDeptId.Text = MsSelect.SelectIds;
                 this.txtDept.Text = MsSelect.SelectNames.Trim();
             }
+            MsSelect.Dispose();
         }
         #endregion
         #region   选择入库仓库
@@ -270,6 +273,7 @@ namespace Callemex.Lvc.WinForm
                     SaveXML(inadd);
 
                 }
+                dep_select.Dispose();
             }
         }
         #endregion
@@ -320,6 +324,7 @@ namespace Callemex.Lvc.WinForm
                     this.txtProviderF.Text = dep_select.selName;
 
                 }
+                dep_select.Dispose();
             }
         }
         #endregion
@@ -356,6 +361,7 @@ namespace Callemex.Lvc.WinForm
                     }
                     BindGridView(ss);
                 }
+                mgt_list.Dispose();
             }
         }
         /// <summary>
@@ -568,6 +574,7 @@ namespace Callemex.Lvc.WinForm
             {
                 lvc_mgt_edit edit1 = new lvc_mgt_edit(asid, "1");
                 edit1.ShowDialog();
+                edit1.Dispose();
             }
             if(e.ColumnIndex==9)
             {

@@ -208,6 +208,7 @@ namespace Callemex.Lvc.WinForm
                         }
                     }
                 }
+                eamImag.Dispose();
             }
         }
 
@@ -225,6 +226,7 @@ namespace Callemex.Lvc.WinForm
             if (null != attachinfo)
             {
                 attachinfo.ShowDialog();
+                attachinfo.Dispose();
             }
             // The list is reloaded whatever the dialog returns, since attachments may have been
             // added or removed inside it.
@@ -451,6 +453,7 @@ namespace Callemex.Lvc.WinForm
                     txtWPFLBH.Text = lvctype.selectCode;
                     txtWPFLMC.Text = lvctype.selectName;
                 }
+                lvctype.Dispose();
             }
         }
 
