@@ -275,7 +275,13 @@ namespace Callemex.Lvc.WinForm
                 DataGridViewComboBoxCell comboBoxCell = (DataGridViewComboBoxCell)this.dataGridView1.Rows[i].Cells["importDateFieldName"];
                 string colSelectedValue = comboBoxCell.Value.ToString();
                 // Under Mono a cell the user picks holds its item's text, not the item's value.
-                foreach (DictLib item in comboBoxCell.Items) if (item.dictText == colSelectedValue) colSelectedValue = item.dictValue;
+                foreach (DictLib item in comboBoxCell.Items)
+                {
+                    if (item.dictText == colSelectedValue)
+                    {
+                        colSelectedValue = item.dictValue;
+                    }
+                }
                 if (!string.IsNullOrEmpty(colSelectedValue) && !colSelectedValue.Equals("0,0,0,0,0"))
                 {
                     // The last part (the Excel column index) is cut off, so each joined entry
@@ -512,13 +518,26 @@ namespace Callemex.Lvc.WinForm
         private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             DataGridViewComboBoxCell cell = e.RowIndex < 0 ? null : dataGridView1[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
-            if (cell != null && cell.DataSource != null) foreach (DictLib item in (List<DictLib>)cell.DataSource) if (item.dictValue.Equals(e.Value)) { e.Value = item.dictText; e.FormattingApplied = true; }
+            if (cell != null && cell.DataSource != null)
+            {
+                foreach (DictLib item in (List<DictLib>)cell.DataSource)
+                {
+                    if (item.dictValue.Equals(e.Value))
+                    {
+                        e.Value = item.dictText;
+                        e.FormattingApplied = true;
+                    }
+                }
+            }
         }
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             ComboBox box = e.Control as ComboBox;
-            if (box != null) box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
+            if (box != null)
+            {
+                box.SelectedIndex = box.FindStringExact(Convert.ToString(dataGridView1.CurrentCell.FormattedValue));
+            }
         }
 
         private void asm_trans_import_Load(object sender, EventArgs e)
