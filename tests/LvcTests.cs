@@ -123,6 +123,9 @@ namespace Callemex.Tests
             using (var form = new lowvaluesin_edit())
             {
                 form.Show();
+                // The handler preset from the login, not in the picker's lists, is kept when the picker is saved unchanged.
+                Click(form, "pbSelUser_Click", picker => Call(picker, "BtnSave_Click"));
+                Assert.Equal("1", Get<TextBox>(form, "txtUserId").Text);
                 Get<ComboBox>(form, "comType").SelectedValue = "411001";
                 Get<TextBox>(form, "txtAddressId").Text = "1";
                 Click(form, "pbSelDept_Click", picker =>

@@ -137,20 +137,23 @@ namespace Callemex.SysLogin.WinForm
 
 
         /// <summary>
-        /// Preset names are split on commas, so "a,,b" adds an empty entry. Ids are not restored
-        /// here and are looked up by name at save time.
+        /// Preset names are split on commas, so "a,,b" adds an empty entry. Ids are looked up by
+        /// name at save time; a preset name takes the id at its place in the caller's ids.
         /// </summary>
         private void InitSelectedName()
         {
             if (!string.IsNullOrEmpty(_SelectedNames))
             {
                 string[] selectedArray = _SelectedNames.Split(',');
+                string[] idArray = _SelectedIds.Split(',');
                 for (int i = 0; i < selectedArray.Length; i++)
                 {
                     if (_RangeType == "0")
                         this.lsbUserSelected.Items.Add(selectedArray[i]);
                     else
                         this.lsbSelected.Items.Add(selectedArray[i]);
+                    if (idArray.Length == selectedArray.Length && !_OtherHashTable.Contains(selectedArray[i]))
+                        _OtherHashTable.Add(selectedArray[i], idArray[i]);
                 }
             }
         }
@@ -722,9 +725,8 @@ namespace Callemex.SysLogin.WinForm
                 for (int i = 0; i < lsbSelected.Items.Count; i++)
                 {
                     selectNames = selectNames + lsbSelected.Items[i].ToString() + ",";
-                    // Ids are found by display name, so each selected item must be a key of
-                    // _OtherHashTable. A name that was never loaded by fillControl, such as one
-                    // preset through InitSelectedName, gives a null here and ToString throws.
+                    // Ids are found by display name in _OtherHashTable, which holds the loaded
+                    // names and the preset ones.
                     selectIds = selectIds + this._OtherHashTable[lsbSelected.Items[i]].ToString() + ",";
                 }
             }
