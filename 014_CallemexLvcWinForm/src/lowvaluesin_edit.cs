@@ -724,7 +724,7 @@ namespace Callemex.Lvc.WinForm
                     if (bllresult.resultNum != "-1" && bllresult.resultNum != "-999")
                     {
                         DialogResult = DialogResult.OK;
-                        this.Hide();
+                        this.Close();
                     }
                 }
             }
@@ -735,7 +735,7 @@ namespace Callemex.Lvc.WinForm
                 if (bllresult.resultNum != "-1" && bllresult.resultNum != "-999")
                 {
                     DialogResult = DialogResult.OK;
-                    this.Hide();
+                    this.Close();
                 }
             }
         }
