@@ -147,7 +147,8 @@ namespace Callemex.Tests
                 line.string13 = "10";
                 Click(form, "btnSave_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.True(form.IsDisposed);   // closed: its menu opens a new receipt (hidden, it left an empty tab)
+                // Closed, so its menu opens a new receipt (hidden, it left an empty tab).
+                Assert.True(form.IsDisposed);
             }
             // The receipt is numbered by code rule 052108, with the supplier picked first in name order.
             mid = Scalar("SELECT LVC_B2_10 FROM LVC_B2 WHERE LVC_B2_80='407001' AND LVC_B2_230=1 AND LVC_B2_60='RK0001' AND LVC_B2_90=2");
