@@ -384,3 +384,16 @@ INSERT INTO DIC_B1 (DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B
   (45, 'LVC_A1', 'LVC_A1_100', '库存上限', '库存上限', 'number', '库存上限', '1', '7', 'TMP_A2', 'TMP_A2_580'),
   (46, 'LVC_A1', 'LVC_A1_300', '单位', '单位', 'string', '单位', '1', '8', 'TMP_A2', 'TMP_A2_2002'),
   (47, 'LVC_A1', 'LVC_A1_140', '备注', '备注', 'string', '备注', '1', '9', 'TMP_A2', 'TMP_A2_560');
+
+-- The stock-take lines' Excel export (module 090002, which excel_export_edit looks up in BAS_A1_50 as its table ASM_C4) and
+-- the ASM_C4 fields it offers (DIC_B1 as above: _110 '1' export, _130 order; 盘点状态 joins BAS_A1 on its code).
+INSERT INTO BAS_A1 (BAS_A1_10, BAS_A1_20, BAS_A1_30, BAS_A1_40, BAS_A1_50, BAS_A1_60, BAS_A1_70, BAS_A1_160, BAS_A1_170) VALUES
+  (67, '090', '090002', '盘点资产导出', 'ASM_C4', '0', '2', '', '');
+INSERT INTO DIC_B1 (DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_70, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_190,
+  DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230) VALUES
+  (48, 'ASM_C4', 'ASM_C4_30', '资产编号', '资产编号', 'string', '1', '0', '1', '0', '', '', '', ''),
+  (49, 'ASM_C4', 'ASM_C4_50', '资产名称', '资产名称', 'string', '1', '0', '2', '0', '', '', '', ''),
+  (50, 'ASM_C4', 'ASM_C4_90', '资产分类', '资产分类', 'string', '1', '0', '3', '0', '', '', '', ''),
+  (51, 'ASM_C4', 'ASM_C4_100', '应盘数量', '应盘数量', 'number', '1', '0', '4', '0', '', '', '', ''),
+  (52, 'ASM_C4', 'ASM_C4_340', '实盘数量', '实盘数量', 'number', '1', '0', '5', '0', '', '', '', ''),
+  (53, 'ASM_C4', 'ASM_C4_360', '盘点状态', '盘点状态', 'string', '1', '0', '6', '1', 'BAS_A1', 'BAS_A1_30', 'BAS_A1_40', 'C360');

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -347,6 +349,13 @@ namespace Callemex.Tests
                 Assert.Equal(new[] { "确定要删除所选资产?", "删除成功！" }, Click(detail, "btnDelete_Click"));
                 Assert.Equal(new[] { "ZC-O-07" }, Get<DataGridView>(detail, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["assetCode"].Value)));
                 Assert.Equal(new[] { "盘点资产历史信息查看" }, Cell(detail, "assetCode"));
+                // The ticked line is exported with the stock-take fields (module 090002, table ASM_C4).
+                string file = Path.Combine(Path.GetTempPath(), "callemex-stock-" + Guid.NewGuid().ToString("N") + ".xls");
+                Cell(detail, "isSelected");
+                Click(detail, "btnExportExcel_Click", f => { Get<TextBox>(f, "txtPath").Text = file; Click(f, "btnExport_Click"); });
+                DataTable sheet = NPOIHelper.RenderDataTableFromExcel(file, ".xls", 0, 0);
+                File.Delete(file);
+                Assert.Equal("盘亏", sheet.Rows[0]["盘点状态"]);
             }
             Assert.Equal(id, Scalar("SELECT group_concat(ASM_R8_10) FROM ASM_R8 WHERE ASM_R8_20=" + batch));
         }
