@@ -74,17 +74,19 @@ namespace Callemex.Tests
         public void RegisterEditsAnAssetFromItsRow()
         {
             AddAsset("ZC-E-1", "旧名");
-            // Purchase date, type, spec, brand, value, unit and location, as a save or an import stores them.
+            // Purchase date, type, spec, brand, value, unit, location and category, as a save or an import stores them.
             const string kept = "SELECT ASM_A1_290 || '|' || ASM_A1_60 || '|' || ASM_A1_210 || '|' || ASM_A1_520 || '|' || CAST(ASM_A1_270 AS INTEGER)"
-                + " || '|' || ASM_A1_250 || '|' || ASM_A1_580 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'";
+                + " || '|' || ASM_A1_250 || '|' || ASM_A1_580 || '|' || ASM_A1_80 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'";
+            // The category: 99, a sub-category of the one the asset was added with.
+            DataAccessor.ExecuteNonQuery("INSERT INTO DIC_A4(DIC_A4_10,DIC_A4_20,DIC_A4_40,DIC_A4_110) SELECT 99, DIC_A4_20 || '9999', '电脑', '0' FROM DIC_A4 WHERE DIC_A4_40='办公设备'");
             DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_290='2026-12-01', ASM_A1_60='003002', ASM_A1_210='E7450', ASM_A1_520='Dell',"
-                + " ASM_A1_270=800, ASM_A1_250='015001', ASM_A1_580='三楼' WHERE ASM_A1_20='ZC-E-1'");
+                + " ASM_A1_270=800, ASM_A1_250='015001', ASM_A1_580='三楼', ASM_A1_80=99 WHERE ASM_A1_20='ZC-E-1'");
             using (eam_mgt_list list = Register("ZC-E-1"))
             {
                 ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Get<TextBox>(f, "txtProvider").Text = "SupplierX"; Click(f, "btnSave_Click"); });
             }
             Assert.Equal("新名", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'"));
-            Assert.Equal("2026-12-01|003002|E7450|Dell|800|015001|三楼", Scalar(kept));
+            Assert.Equal("2026-12-01|003002|E7450|Dell|800|015001|三楼|99", Scalar(kept));
             using (var card = Open(() => new eam_mgtframe_view(AssetId("ZC-E-1"))))
             {
                 var info = card.Controls.OfType<TabControl>().Single().TabPages[0].Controls.OfType<eam_mgtInfo_brower>().Single();

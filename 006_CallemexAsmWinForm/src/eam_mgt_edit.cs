@@ -217,7 +217,9 @@ namespace Callemex.Asm.WinForm
                 this.dtpBuyDate.Value = Convert.ToDateTime(msAst.insDt);
             }
             this.cbAssetType.SelectedValue = msAst.assetTypeNum;
-            this.txtCategory.Text = msAst.categoryName;
+            // The category is shown by its own name, as its picker gives it, not by the path (上级--下级) the asset holds: Save
+            // files the asset under the category of the name shown, and adds one when no category has it.
+            this.txtCategory.Text = msAst.categoryName.Split(new string[] { "--" }, StringSplitOptions.None).Last();
             this.strCategory = msAst.category;
             this.txtStandard.Text = msAst.standard.Replace("''", "'");
             this.txtBrand.Text = msAst.brand.Replace("''", "'");
