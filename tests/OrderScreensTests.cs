@@ -229,6 +229,7 @@ namespace Callemex.Tests
                 }
                 using (Form form = Open(detail))
                 {
+                    Click(form, "btnQuery_Click"); // with no dates picked
                     DataGridViewRow row = Get<DataGridView>(form, "dataGridView1").Rows[0];
                     Assert.NotEqual("", Convert.ToString(row.Cells["signTime"].Value));
                     Assert.Equal(memo, Convert.ToString(row.Cells["memo"].Value));

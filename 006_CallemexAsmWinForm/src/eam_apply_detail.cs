@@ -39,6 +39,7 @@ namespace Callemex.Asm.WinForm
 
             //禁用自动生成列
             this.dataGridView1.AutoGenerateColumns = false;
+            InitComboBox();
 
             //绑定列表信息
             BindGridView();
