@@ -97,6 +97,14 @@ namespace Callemex.Tests
         {
             string id = Asset("ZC-O-02");
             Issue(id);
+            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_370='051001' WHERE ASM_A1_10=" + id); // occupied
+            HomeForm.pageParams = "operType=3&clearquery=1";
+            using (var list = Open(() => new eam_revert_list()))
+            {
+                Get<TextBox>(list, "txtacccode").Text = "ZC-O-02";
+                Click(list, "txtacccode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Assert.Equal(new[] { "资产[ZC-O-02]被占用或冻结，不可退库！" }, Click(list, "btnRevert_Click"));
+            }
             using (var form = Open(() => new eam_revert_edit("", id, "1")))
             {
                 Assert.Equal(new[] { "是否确认退库?", "退库成功！" }, Confirm(form, "hid_txtDeptId"));

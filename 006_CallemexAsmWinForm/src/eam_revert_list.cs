@@ -694,7 +694,7 @@ namespace Callemex.Asm.WinForm
                 {
                     string assetId2 = dsIds.Tables[0].Rows[0]["assetId"].ToString();
                     string assetCode2 = dsIds.Tables[0].Rows[0]["assetCode"].ToString();
-                    string isZhanyongcode2 = dsIds.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string isZhanyongcode2 = dsIds.Tables[0].Rows[0]["dic7"].ToString();
                     string isFrozencode2 = dsIds.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity2 = dsIds.Tables[0].Rows[0]["quantity"].ToString();
                     if (!htIds.Contains(assetId2))
