@@ -223,6 +223,7 @@ namespace Callemex.Tests
             using (var form = Open(() => new eam_revert_edit("", issued, "1"))) Confirm(form, "hid_txtDeptId");
             using (var form = Open(() => new eam_move_edit("", moved, "1"))) Confirm(form, "hid_txtDeptId");
             using (var form = Open(() => new eam_repair_edit("", repaired, "1"))) Confirm(form, "hid_txtDeptId");
+            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_60='003002'");
             foreach (var (deal, code, number, detail, asset, memo) in new (Func<Form>, string, string, Func<Form>, string, string)[] {
                 (() => new eam_apply_deal(), "applyCode", "LY0001", () => new eam_apply_detail(), "ZC-O-09", "领用备注"),
                 (() => new eam_revert_deal(), "revertCode", "TK0001", () => new eam_revert_detail(), "ZC-O-09", ""),
@@ -239,7 +240,19 @@ namespace Callemex.Tests
                 }
                 using (Form form = Open(detail))
                 {
-                    Click(form, "btnQuery_Click"); // with no dates picked
+                    // The list is queried by the assets' 资产类别 (dictionary 003), picked by name with no dates picked: 通用设备 finds none,
+                    // 专用设备 finds them.
+                    foreach (string type in new[] { "通用设备", "专用设备" })
+                    {
+                        Click(form, "pbSelAstType_Click", picker =>
+                        {
+                            ListBox types = picker.Controls.OfType<ListBox>().Single();
+                            types.SelectedIndex = types.FindStringExact(type);
+                            picker.Controls.OfType<Button>().First(b => b.Text == "确 定").PerformClick();
+                        });
+                        Click(form, "btnQuery_Click");
+                        Assert.Equal(type == "专用设备", Get<DataGridView>(form, "dataGridView1").Rows.Count > 0);
+                    }
                     DataGridViewRow row = Get<DataGridView>(form, "dataGridView1").Rows[0];
                     Assert.NotEqual("", Convert.ToString(row.Cells["signTime"].Value));
                     Assert.Equal(memo, Convert.ToString(row.Cells["memo"].Value));
