@@ -526,6 +526,7 @@ namespace Callemex.Asm.WinForm
                 _categoryCode1 = dlg.selectCode;
                 txtCategoryCode1.Text = dlg.selectName;
             }
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -541,6 +542,7 @@ namespace Callemex.Asm.WinForm
                 _categoryCode2 = dlg.selectCode;
                 txtCategoryCode2.Text = dlg.selectName;
             }
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -638,6 +640,7 @@ namespace Callemex.Asm.WinForm
 
             this.lblcategorySelId.Text = dlg.selectCode;
             this.lblCategoryNameSel.Text = dlg.selectName;
+            dlg.Dispose();
 
         }
     }

@@ -239,6 +239,7 @@ namespace Callemex.Asm.WinForm
                                     assetTypeEdit.ShowDialog();
 
                                     curPage = assetTypeEdit.pageNo;
+                                    assetTypeEdit.Dispose();
                                 }
                             }
 

@@ -280,7 +280,7 @@ namespace Callemex.Asm.WinForm
             {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-
+            frm.Dispose();
         }
 
         /// <summary>

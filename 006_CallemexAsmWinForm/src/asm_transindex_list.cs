@@ -236,6 +236,7 @@ namespace Callemex.Asm.WinForm
                     if (form != null)
                     {
                         form.ShowDialog();
+                        form.Dispose();
                     }
 
                     // This rebinds after the import dialog closes, so the new batch appears on

@@ -1345,6 +1345,7 @@ namespace Callemex.Asm.WinForm
                 txt_hidUserId.Text = frm.SelectIds;
                 txtUserName.Text = (frm.SelectNames);//选择显示人员的名称
             }
+            frm.Dispose();
         }
 
         /// <summary>
@@ -1364,6 +1365,7 @@ namespace Callemex.Asm.WinForm
                 txt_hidDeptId.Text = frm.SelectIds;
                 txtDeptName.Text = (frm.SelectNames).Trim();
             }
+            frm.Dispose();
         }
 
         /// <summary>

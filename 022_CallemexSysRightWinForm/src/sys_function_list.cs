@@ -950,6 +950,7 @@ namespace Callemex.SysRight.WinForm
                 this._categoryCode1 = dicSelect.selectCode;
                 this.txtCateCode1.Text = dicSelect.selectName;
             }
+            dicSelect.Dispose();
         }
         /// <summary>
         /// 分类码2选择
@@ -966,6 +967,7 @@ namespace Callemex.SysRight.WinForm
                 this._categoryCode2 = dicSelect.selectCode;
                 this.txtCateCode2.Text = dicSelect.selectName;
             }
+            dicSelect.Dispose();
         }
     }
 }

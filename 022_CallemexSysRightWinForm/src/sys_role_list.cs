@@ -461,6 +461,7 @@ namespace Callemex.SysRight.WinForm
                     }
                 }                
             }
+            frmRangeSelect.Dispose();
         }
         #endregion
 
