@@ -67,6 +67,15 @@ namespace Callemex.Tests
             using (var form = Open(() => new eam_apply_edit("", id, "1"))) Confirm(form, "hid_txtDeptId");
         }
 
+        /// <summary>Queries a deal or detail screen by department 1, then ticks 全部全选, which selects the orders of that query;
+        /// returns the messages shown.</summary>
+        private static List<string> TickAllOfDepartment(Form form)
+        {
+            Get<TextBox>(form, "hid_txtDeptId").Text = "1";
+            Click(form, "btnQuery_Click");
+            return Run(() => Get<CheckBox>(form, "chkAll").Checked = true);
+        }
+
         [Fact]
         public void RequisitionIssuesTheAssetToTheDepartmentAndPrintsTheOrder()
         {
@@ -237,6 +246,7 @@ namespace Callemex.Tests
                     Cell(form, code, f => viewed = Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["assetCode"].Value);
                     Assert.Equal(asset, viewed);
                     Assert.Contains(asset, Report(form, "printReport"));
+                    Assert.Empty(TickAllOfDepartment(form));
                 }
                 using (Form form = Open(detail))
                 {
@@ -258,6 +268,7 @@ namespace Callemex.Tests
                     Assert.Equal(memo, Convert.ToString(row.Cells["memo"].Value));
                     Cell(form, "isSelected");
                     Assert.Contains(asset, Report(form, "btnReport_Click"));
+                    Assert.Empty(TickAllOfDepartment(form));
                 }
             }
         }

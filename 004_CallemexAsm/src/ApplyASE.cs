@@ -331,7 +331,7 @@ namespace Callemex.Asm
                 if (!string.IsNullOrEmpty(sqlQuery))
                 {
                     sqlQuery = sqlQuery.Replace("$$retUserId$$", "ASM_B10_20");
-                    sqlQuery = sqlQuery.Replace("$$DeptId$$", "ASM_B10_50");
+                    sqlQuery = sqlQuery.Replace("$$deptId$$", "ASM_B10_50");
                     sqlQuery = sqlQuery.Replace("$$retDt$$", "ASM_B10_30");
                     sqlQuery = sqlQuery.Replace("$$retState$$", "ASM_B10_70");//状态在专用参数里拼放
                 }

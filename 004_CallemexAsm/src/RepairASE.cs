@@ -2030,7 +2030,7 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(repairSql))
             {
                 repairSql = repairSql.Replace("$$repairUserId$$", "ASM_B11_20");
-                repairSql = repairSql.Replace("$$repairDeptId$$", "ASM_B11_110");
+                repairSql = repairSql.Replace("$$repairDeptIds$$", "ASM_B11_110");
                 repairSql = repairSql.Replace("$$repairDt$$", "ASM_B11_30");
                 repairSql = repairSql.Replace("$$repairState$$", "ASM_B11_150");
                 repairSql = repairSql.Replace("$$assetType$$", "ASM_A1_60");
