@@ -212,6 +212,7 @@ namespace Callemex.Tests
                 Assert.Equal("已处置", Get<DataGridView>(detail, "dataGridView1").Rows[0].Cells["state"].Value);
                 Cell(detail, "isSelected");
                 Assert.Contains("ZC-O-06", Report(detail, "btnReport_Click"));
+                Assert.Empty(TickAllOfDepartment(detail));
             }
             using (var disposed = Open(() => new eam_mgtscrap_list()))
             {

@@ -1484,10 +1484,11 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(queryText))
             {
                 queryText = queryText.Replace("$$scrapUserId$$", "ASM_B5_50");
-                queryText = queryText.Replace("$$scrapDeptId$$", "ASM_B5_80");
-                queryText = queryText.Replace("$$scrapDt$$", "ASM_B5_60");
+                queryText = queryText.Replace("$$scrapDeptIds$$", "ASM_B5_80");
+                queryText = queryText.Replace("$$scrapDt$$", "ASM_B5_40");
                 queryText = queryText.Replace("$$scrapState$$", "ASM_B5_130");
                 queryText = queryText.Replace("$$scrapType$$", "ASM_B5_170");
+                queryText = queryText.Replace("$$assetType$$", "ASM_A1_60");
             }
 
             #endregion
