@@ -138,6 +138,13 @@ namespace Callemex.Tests
                 Assert.Equal(new[] { "保存成功！" }, Click(form, "btnSave_Click"));
             }
             Assert.Equal("001001", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            // The card's history gives the loan and its return dated as the other orders, by which it sorts them.
+            using (var card = Open(() => new eam_mgtframe_view(id)))
+            {
+                var history = card.Controls.OfType<TabControl>().Single().TabPages[1].Controls.OfType<eam_history_brower>().Single();
+                var dates = Get<DataGridView>(history, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["operateDate"].Value));
+                Assert.Equal(new[] { true, true }, dates.Select(d => DateTime.TryParse(d, out _)));
+            }
         }
 
         [Fact]

@@ -36,10 +36,10 @@ namespace Callemex.Utils
         Long = second, LONG = second, Given = second, UseTime = second, FormatLong = second, LongFormat = second, Default = second,
         Full = second, FormatDateTime = second, DateTime11 = second, datetime1 = second, dateTimeShortA = second, StandarTimeFormat = second,
         SecondType = second, Format2 = second, format3 = second, mthWithTime = second, DataFormat5 = second, Dash = second, fmtDateTime = second,
-        FormatTypeTDate = second, HHMMSS = second, SysLongDateTime = second,
+        FormatTypeTDate = second, HHMMSS = second, SysLongDateTime = second, DtStamp = second,
         fmtDateTimeNoSec = minute, DateTimeMinute = minute, ymdhm = minute, DateMinute = minute,
         Time = time, LongTime = time, TIME = time,
-        DtStamp = stamp, YYYYMMDDHHMMSS = stamp, DateTimeInt = stamp,
+        YYYYMMDDHHMMSS = stamp, DateTimeInt = stamp,
         format_17 = millisecond, DATE_LONGMILL = millisecond,
         yyyyMMdd = compactDate
     }
