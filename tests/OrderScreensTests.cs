@@ -385,6 +385,11 @@ namespace Callemex.Tests
                 DataTable sheet = NPOIHelper.RenderDataTableFromExcel(file, ".xls", 0, 0);
                 File.Delete(file);
                 Assert.Equal("盘亏", sheet.Rows[0]["盘点状态"]);
+                // 处置 refuses a scanned asset that an order holds.
+                DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_370='051001' WHERE ASM_A1_10=" + id);
+                Get<TextBox>(detail, "txtacccode").Text = "ZC-O-07";
+                Click(detail, "txtacccode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Assert.Equal(new[] { "资产编号为【ZC-O-07】的资产被占用或冻结，不能进行操作！" }, Click(detail, "btnScrap_Click"));
             }
             Assert.Equal(id, Scalar("SELECT group_concat(ASM_R8_10) FROM ASM_R8 WHERE ASM_R8_20=" + batch));
         }

@@ -261,7 +261,7 @@ namespace Callemex.Asm
         {
             List<MsAsset> lisAsst = new List<MsAsset>();
             StringBuilder sbSql = new StringBuilder();
-            sbSql.Append(" SELECT ASM_A1_10,ASM_A1_20,ASM_A1_50 FROM ASM_A1 ");
+            sbSql.Append(" SELECT ASM_A1_10,ASM_A1_20,ASM_A1_50,ASM_A1_330,ASM_A1_370 FROM ASM_A1 ");
             sbSql.Append("  WHERE ASM_A1_70='0' ");
             if (!string.IsNullOrEmpty(msAstQuery.queryText))//若为空不查询
             {
@@ -276,6 +276,8 @@ namespace Callemex.Asm
                     msAsset.assetId = idReader["asm_a1_10"].ToString();
                     msAsset.assetCode = idReader["asm_a1_20"].ToString();
                     msAsset.assetName = idReader["asm_a1_50"].ToString();
+                    msAsset.dic3 = idReader["asm_a1_330"].ToString();
+                    msAsset.dic7 = idReader["asm_a1_370"].ToString();
                     lisAsst.Add(msAsset);
                 }
             }
