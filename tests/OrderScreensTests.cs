@@ -147,6 +147,13 @@ namespace Callemex.Tests
                 Assert.Equal(new[] { "保存成功！" }, Click(form, "btnSave_Click"));
             }
             Assert.Equal("001001", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            // The card's history gives the loan and its return dated as the other orders, by which it sorts them.
+            using (var card = Open(() => new eam_mgtframe_view(id)))
+            {
+                var history = card.Controls.OfType<TabControl>().Single().TabPages[1].Controls.OfType<eam_history_brower>().Single();
+                var dates = Get<DataGridView>(history, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["operateDate"].Value));
+                Assert.Equal(new[] { true, true }, dates.Select(d => DateTime.TryParse(d, out _)));
+            }
         }
 
         [Fact]
@@ -390,6 +397,11 @@ namespace Callemex.Tests
                 DataTable sheet = NPOIHelper.RenderDataTableFromExcel(file, ".xls", 0, 0);
                 File.Delete(file);
                 Assert.Equal("盘亏", sheet.Rows[0]["盘点状态"]);
+                // 处置 refuses a scanned asset that an order holds.
+                DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_370='051001' WHERE ASM_A1_10=" + id);
+                Get<TextBox>(detail, "txtacccode").Text = "ZC-O-07";
+                Click(detail, "txtacccode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Assert.Equal(new[] { "资产编号为【ZC-O-07】的资产被占用或冻结，不能进行操作！" }, Click(detail, "btnScrap_Click"));
             }
             Assert.Equal(id, Scalar("SELECT group_concat(ASM_R8_10) FROM ASM_R8 WHERE ASM_R8_20=" + batch));
         }
