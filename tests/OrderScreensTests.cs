@@ -141,6 +141,14 @@ namespace Callemex.Tests
                 order = Get<string>(form, "_strOrderId");
             }
             Assert.Equal("001003", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            // 单据明细查询 for 借用: 全部全选 ticks the loans it shows.
+            using (var detail = Open(() => new eam_borrow_detail()))
+            {
+                Get<ComboBox>(detail, "cmbState").Text = "借用";
+                Click(detail, "btnQuery_Click");
+                Get<CheckBox>(detail, "chkAll").Checked = true;
+                Assert.Equal("1", Get<DataGridView>(detail, "dataGridViewBorrow").Rows[0].Cells["isSelectedB"].Value);
+            }
             using (var form = Open(() => new eam_borrowret_edit(order, "", "1")))
             {
                 Get<DataGridView>(form, "dataGridView1").Rows[0].Cells["isSelected"].Value = true;

@@ -1595,11 +1595,13 @@ namespace Callemex.Asm.WinForm
                     }
 
 
-                    int iRow = dataGridViewBorrowRet.Rows.Count;
+                    //借用显示借用表格，借用归还显示归还表格
+                    DataGridView dgvShown = cmbState.Text == "借用" ? dataGridViewBorrow : dataGridViewBorrowRet;
+                    int iRow = dgvShown.Rows.Count;
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dataGridViewBorrowRet.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dgvShown.Rows[i].Cells[cmbState.Text == "借用" ? "isSelectedB" : "isSelected"] as DataGridViewCheckBoxCell;
                         if (isChecked)
                         {
                             checkCell.Value = "1";
