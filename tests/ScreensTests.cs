@@ -83,14 +83,17 @@ namespace Callemex.Tests
                 + " ASM_A1_270=800, ASM_A1_250='015001', ASM_A1_580='三楼', ASM_A1_80=99 WHERE ASM_A1_20='ZC-E-1'");
             using (eam_mgt_list list = Register("ZC-E-1"))
             {
-                ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Get<TextBox>(f, "txtProvider").Text = "SupplierX"; Click(f, "btnSave_Click"); });
+                ClickCell(list, "edit", f => { Get<TextBox>(f, "txtAssetName").Text = "新名"; Get<TextBox>(f, "txtProvider").Text = "SupplierX"; Get<TextBox>(f, "txtRemark1").Text = "红"; Click(f, "btnSave_Click"); });
             }
+            // 元数据管理: the spare field str10 renamed, shown on the browse page (浏览页), hidden on the add page (新增页).
+            DataAccessor.ExecuteNonQuery("UPDATE DIC_B1 SET DIC_B1_50='颜色', DIC_B1_90='0' WHERE DIC_B1_60='str10'");
             Assert.Equal("新名", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-1'"));
             Assert.Equal("2026-12-01|003002|E7450|Dell|800|015001|三楼|99", Scalar(kept));
             using (var card = Open(() => new eam_mgtframe_view(AssetId("ZC-E-1"))))
             {
                 var info = card.Controls.OfType<TabControl>().Single().TabPages[0].Controls.OfType<eam_mgtInfo_brower>().Single();
                 Assert.Equal("SupplierX", Get<TextBox>(info, "txtProvider").Text);
+                Assert.Equal("颜色：红", Get<Label>(info, "lbl_str10").Text + Get<TextBox>(info, "txtRemark1").Text);
             }
         }
 

@@ -61,7 +61,7 @@ namespace Callemex.Asm.WinForm
             //查询备用Label标题
             AssetBLL at = new AssetBLL();
             List<MsAssetDict> list = new List<MsAssetDict>();
-            list = at.GetEditPageLabelInfo();
+            list = at.GetViewPageLabelInfo();
             if (list != null)
             {
                 MsAssetDict _msDict = new MsAssetDict();
