@@ -213,7 +213,7 @@ namespace Callemex.Tests
             }
             using (var deal = Open(() => new eam_scrap_deal()))
             {
-                Assert.Equal(new[] { "请先勾选要确认的单据！" }, Click(deal, "btnConfirm_Click"));
+                Assert.Equal(new[] { "请先勾选要确认的单据！", "请先勾选要删除的单据！" }, Click(deal, "btnConfirm_Click").Concat(Click(deal, "btnDelete_Click")));
                 Cell(deal, "isSelected");
                 Assert.Equal(new[] { "确认后单据将不可修改，是否确认？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
                 Assert.Equal("CZ0001", Get<DataGridView>(deal, "dataGridView1").Rows[0].Cells["scrapCode"].Value);

@@ -264,10 +264,10 @@ namespace Callemex.Asm.WinForm {
                         }
                     } else if (!string.IsNullOrEmpty(codes)) {
                         MessageBox.Show("处置单" + codes + "已经确认生效，不可删除！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    } else {
-                        MessageBox.Show("请先勾选要删除的单据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                     ClearSelection();
+                } else {
+                    MessageBox.Show("请先勾选要删除的单据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
