@@ -1596,12 +1596,14 @@ namespace Callemex.Asm.WinForm
 
 
                     //借用显示借用表格，借用归还显示归还表格
-                    DataGridView dgvShown = cmbState.Text == "借用" ? dataGridViewBorrow : dataGridViewBorrowRet;
+                    bool isBorrow = cmbState.Text == "借用";
+                    DataGridView dgvShown = isBorrow ? dataGridViewBorrow : dataGridViewBorrowRet;
+                    string checkColumn = isBorrow ? "isSelectedB" : "isSelected";
                     int iRow = dgvShown.Rows.Count;
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dgvShown.Rows[i].Cells[cmbState.Text == "借用" ? "isSelectedB" : "isSelected"] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dgvShown.Rows[i].Cells[checkColumn] as DataGridViewCheckBoxCell;
                         if (isChecked)
                         {
                             checkCell.Value = "1";
