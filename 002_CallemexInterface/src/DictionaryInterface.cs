@@ -106,6 +106,11 @@ namespace Callemex.Interface
         /// <param name="headerText"></param>
         public void BindDropDown(ref DropDownList ddl, List<DictLib> lstDict, bool bEmptyHeader, string headerText)
         {
+            if (bEmptyHeader)
+            {
+                lstDict = new List<DictLib>(lstDict ?? new List<DictLib>());
+                lstDict.Insert(0, new DictLib(headerText, string.Empty));
+            }
             ListControlUtils.BindDropDown(ref ddl, lstDict, false, "");
         }
 
