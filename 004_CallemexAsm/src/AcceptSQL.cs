@@ -47,8 +47,8 @@ namespace Callemex.Asm
 LEFT JOIN BAS_A1 S ON S.BAS_A1_30=BUY_C1_80
  LEFT JOIN BUY_B1 B ON B.BUY_B1_10=BUY_C1_10
  where buy_c1_10='" + contId.Replace("'", "''") + "'";
-                System.Data.IDataReader reader = DataAccessor.ExecuteReader(strSql);
                 Callemex.Asm.Message.MsContract msContract = new Callemex.Asm.Message.MsContract();
+                using (System.Data.IDataReader reader = DataAccessor.ExecuteReader(strSql))
                 if (null != reader)
                 {
                     while (reader.Read())
@@ -351,6 +351,7 @@ LEFT JOIN BAS_A1 S ON S.BAS_A1_30=BUY_C1_80
                                 }
                                 else
                                 {
+                                    new AssetBLL().DeleteAsset(userId + "");
                                     msResult.resultNum = "-990";
                                     msResult.resultMsg = "资产编号重复！";
                                 }
@@ -457,7 +458,7 @@ LEFT JOIN BAS_A1 S ON S.BAS_A1_30=BUY_C1_80
  BUY_D1_140, BUY_D1_150, BUY_D1_160, BUY_D1_170, BUY_D1_180, BUY_D1_190,U.SYS_A1_40 AS accepterName
  FROM BUY_D1 LEFT JOIN SYS_A1 U ON U.SYS_A1_10=BUY_D1_60
   where " + msQuery;
-                System.Data.IDataReader reader = DataAccessor.ExecuteReader(strSql);
+                using (System.Data.IDataReader reader = DataAccessor.ExecuteReader(strSql))
                 if (null != reader)
                 {
                     while (reader.Read())
