@@ -133,8 +133,11 @@ namespace Callemex.Asm
                             " from RdRecord inner join RdRecords on RdRecord.ID = RdRecords.ID" +
                             " left join Warehouse on Warehouse.cWhCode = RdRecord.cWhCode" +
                             " left join Inventory on Inventory.cInvCode = RdRecords.cInvCode";
-                System.Data.SqlClient.SqlDataAdapter ad = new System.Data.SqlClient.SqlDataAdapter(sql, getOpenConn());
-                ad.Fill(dsResult);
+                using (System.Data.SqlClient.SqlConnection conn = getOpenConn())
+                using (System.Data.SqlClient.SqlDataAdapter ad = new System.Data.SqlClient.SqlDataAdapter(sql, conn))
+                {
+                    ad.Fill(dsResult);
+                }
             }
             catch (Exception ex)
             {
@@ -175,9 +178,10 @@ namespace Callemex.Asm
                         + "',cinvCode='" + cInvCode.Replace("'", "''") + "',iquantity = '" + iQuantity.Replace("'", "''") + "'");
                        
                 int iValue = 0; 
+                using (System.Data.SqlClient.SqlConnection conn = getOpenConn())
                 foreach (string strSql in sqlList)
                 {
-                    System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand(strSql, getOpenConn());
+                    System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand(strSql, conn);
                     using (sqlCmd)
                     {
                         iValue = sqlCmd.ExecuteNonQuery();
@@ -215,9 +219,12 @@ namespace Callemex.Asm
         {
             string result = "0";
             string sql = " select top 1 iQuantity from CurrentStock where cWhCode = '" + cWhCode.Replace("'","''") + "' and cInvCode = '"+ cInvCode.Replace("'","''")+"'";
-            System.Data.SqlClient.SqlDataAdapter ad = new System.Data.SqlClient.SqlDataAdapter(sql, getOpenConn());
             DataSet ds = new DataSet();
-            ad.Fill(ds);
+            using (System.Data.SqlClient.SqlConnection conn = getOpenConn())
+            using (System.Data.SqlClient.SqlDataAdapter ad = new System.Data.SqlClient.SqlDataAdapter(sql, conn))
+            {
+                ad.Fill(ds);
+            }
             if (ds != null && ds.Tables.Count > 0)
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)
