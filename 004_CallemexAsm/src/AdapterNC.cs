@@ -91,9 +91,8 @@ namespace Callemex.Asm
             msQuery.queryText = "1 = 1 and $$assetId$$ in (" + assetIdList + ")";
             dataSet = assetBLL.GetNoCountAssetList(msQuery);
 
-            // This checks only that a table exists. A table with zero rows still goes on to be
-            // posted.
-            if (dataSet != null && dataSet.Tables.Count > 0)
+            // This checks that a table exists and holds at least one row.
+            if (dataSet != null && dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
             {
                 // 生成XML字符串
                 string postString = getPostAssetInfo(dataSet);
@@ -155,7 +154,7 @@ namespace Callemex.Asm
             try
             {
                 //传送
-                string result = PostDataToUrl(postString, "http://nc-server.example:8080/service/XchangeServlet");
+                string result = PostDataToUrl(Encoding.GetEncoding("gb2312").GetBytes(postString), "http://nc-server.example:8080/service/XchangeServlet");
 
                 msResult.resultNum = "1";
                 msResult.resultMsg = "提交服务成功！" + result;
@@ -387,8 +386,7 @@ namespace Callemex.Asm
             string result = string.Empty;
 
             StringBuilder ssb = new StringBuilder();
-            // This declaration says gb2312, but PostDataToUrl sends the bytes as UTF-8, so the
-            // Chinese text in this bill is encoded differently from what it declares.
+            // InputMove sends this bill as gb2312 bytes, as it declares.
             ssb.Append("<?xml version=\"1.0\" encoding=\"gb2312\"?>\r\n");
             ssb.Append("<ufinterface roottag=\"bill\" billtype=\"h3\" subtype=\"\" replace=\"Y\" ");
             ssb.Append("receiver=\"\" sender=\"006\" isexchange=\"Y\" proc=\"add\" filename=\"h3_alter.xml\">\r\n");
@@ -488,7 +486,7 @@ namespace Callemex.Asm
             }
             catch (Exception e)
             {
-                return string.Format("POST操作发生异常,{0}", e.Message);
+                throw new Exception(string.Format("POST操作发生异常,{0}", e.Message), e);
             }
 
             //将数据转换成字符串
