@@ -95,7 +95,8 @@ namespace Callemex.Asm
                 List<string> lstCmdText = new List<string>();
                 // Ordering by ASM_B4_10 keeps the rows of one transfer together, which the header
                 // detection below relies on.
-                string sql = "SELECT ASM_B4.*,ASM_R4_30,ASM_R4_40,ASM_A1_20 FROM ASM_B4 INNER JOIN ASM_R4 ON ASM_B4_10 = ASM_R4_20 INNER JOIN ASM_A1 ON ASM_A1_10 = ASM_R4_10 ORDER BY ASM_B4_10";
+                string keyFilter = string.Join(",", keyIdArray.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => "'" + EscapeSql(k.Trim().Trim('\'')) + "'").ToArray());
+                string sql = "SELECT ASM_B4.*,ASM_R4_30,ASM_R4_40,ASM_A1_20 FROM ASM_B4 INNER JOIN ASM_R4 ON ASM_B4_10 = ASM_R4_20 INNER JOIN ASM_A1 ON ASM_A1_10 = ASM_R4_10 WHERE ASM_B4_10 IN (" + keyFilter + ") ORDER BY ASM_B4_10";
                 DataSet ds = DataAccessor.ExecuteDataSet(sql);
                 if (ds != null && ds.Tables.Count > 0)
                 {
