@@ -367,7 +367,7 @@ namespace Callemex.Asm
                         //退还资产
                         strSql.Append(" UPDATE ASM_A1 SET ASM_A1_120='001001', ");
                         strSql.Append(" ASM_A1_100='" + dtReturnRelation.Rows[j]["tukuDeptId"].ToString().Replace("'", "''") + "', ASM_A1_110=NULL,");
-                        strSql.Append(" ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='105000' ");
+                        strSql.Append(" ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='051000' ");
                         strSql.Append(" WHERE ASM_A1_10 =" + FormatId(dtReturnRelation.Rows[j]["assetsId"].ToString()) + " ");
                         sqlLst.Add(strSql.ToString());
                         strSql.Remove(0, strSql.Length);
