@@ -585,8 +585,11 @@ namespace Callemex.Asm
             sbQuerrySQL.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
             sbQuerrySQL.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
             sbQuerrySQL.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-            sbQuerrySQL.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(") and R.ASM_R10_10 in (").Append(drawassetId);
-            sbQuerrySQL.Append(") ");
+            sbQuerrySQL.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(") ");
+            if (!string.IsNullOrEmpty(drawassetId))
+            {
+                sbQuerrySQL.Append(" and R.ASM_R10_10 in (").Append(drawassetId).Append(") ");
+            }
             sbQuerrySQL.Append(";");
             DataTable dtRevertRel = DataAccessor.ExecuteDataSet(sbQuerrySQL.ToString()).Tables[0];
             sbQuerrySQL.Clear();
