@@ -121,7 +121,7 @@ namespace Callemex.Asm
              DataSet ds = new DataSet();
              StringBuilder sb = new StringBuilder();
              // TOP 1 with no ORDER BY picks whichever document the database returns first. If
-             // ASM_B10 is empty, dt1.Rows[0] below throws, because this method has no catch.
+             // ASM_B10 is empty, an empty DataSet is returned.
              sb.Append(" select top 1 ");
              sb.Append(" B.ASM_B10_60 as 单据编号,B.ASM_B10_70 as 单据状态,");
              sb.Append(" D.SYS_A2_20 as 经办部门,U.SYS_A1_40 as 经办人员 ,E.SYS_A2_20 AS 退库部门,");
@@ -140,6 +140,10 @@ namespace Callemex.Asm
 
 
              DataTable dt1 = DataAccessor.ExecuteDataSet(sb.ToString()).Tables[0];
+             if (dt1.Rows.Count == 0)
+             {
+                 return ds;
+             }
              string id = dt1.Rows[0]["id"].ToString();
 
              // id1 holds the asset ids linked to this document; like id, it is spliced into an IN
