@@ -455,7 +455,7 @@ namespace Callemex.Asm
                         msRevert.str230 = reader["ASM_B10_230"].ToString();
                         msRevert.str240 = reader["ASM_B10_240"].ToString();
                         msRevert.str250 = reader["ASM_B10_250"].ToString();
-                        msRevert.str260 = reader["ASM_B10_250"].ToString();
+                        msRevert.str260 = reader["ASM_B10_260"].ToString();
                         if (wtfunction.Equals("2"))      
                         {
                             MsWorkFlow msWorkFlow = new MsWorkFlow();
