@@ -239,6 +239,7 @@ namespace Callemex.Asm
                 else
                 {
                     listDBStr.Clear();
+                    break;
                 }
                 sbSql.Remove(0, sbSql.ToString().Length);
             }
@@ -302,7 +303,7 @@ namespace Callemex.Asm
                 sbBatchSql.Clear();
             }
 
-            int flag1 = DataAccessor.ExecuteNonQuery(listDBStr);
+            int flag1 = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
             if (flag1 > 0)
             {
                 listRes.Add(masterId.ToString());
@@ -432,6 +433,7 @@ namespace Callemex.Asm
                     else
                     {
                         listDBStr.Clear();
+                        break;
                     }
                     sbSql.Remove(0, sbSql.ToString().Length);
                 }
@@ -450,7 +452,7 @@ namespace Callemex.Asm
                
             }
           
-            int flag0 = DataAccessor.ExecuteNonQuery(listDBStr);
+            int flag0 = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
             if (flag0 > 0)
             {
                 listRes.Add(masterId.ToString());
@@ -473,7 +475,12 @@ namespace Callemex.Asm
         private bool IsCheckAsset(string assetId)
         {
             bool flag = true;
-            string strSql = string.Format("select * from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' ");
+            int id;
+            if (!int.TryParse(assetId, out id))
+            {
+                return false;
+            }
+            string strSql = string.Format("select * from asm_a1 where asm_a1_10 in (" + id + ") and asm_a1_70='0' ");
             System.Data.DataSet ds = DataAccessor.ExecuteDataSet(strSql);
             if (ds.Tables[0].Rows.Count < 1)
             {
@@ -598,6 +605,7 @@ namespace Callemex.Asm
                 else
                 {
                     listDBStr.Clear();
+                    break;
                 }
                 sbSql.Remove(0, sbSql.ToString().Length);
             }
@@ -617,7 +625,7 @@ namespace Callemex.Asm
                 sbBatchSql.Clear();
             }
 
-            int flag1 = DataAccessor.ExecuteNonQuery(listDBStr);
+            int flag1 = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
             if (flag1 > 0)
             {
                 result.ResultNum = "1";
