@@ -362,7 +362,7 @@ namespace Callemex.Asm
             string maxAssets = string.Empty;
             try
             {
-                object objMaxAsset = DataAccessor.ExecuteScalar("select max(ASM_A1_20) from ASM_A1 where instr(asm_a1_20,'" + (tmpType ?? string.Empty).Replace("'", "''") + "')=1 and instr(asm_a1_20,'-')=0");
+                object objMaxAsset = DataAccessor.ExecuteScalar("select max(ASM_A1_20) from ASM_A1 where charindex('" + (tmpType ?? string.Empty).Replace("'", "''") + "',asm_a1_20)=1 and charindex('-',asm_a1_20)=0");
                 maxAssets = objMaxAsset.ToString().Trim(); ;
                 if (maxAssets != null && !string.IsNullOrEmpty(maxAssets))
                 {
