@@ -108,10 +108,13 @@ namespace Callemex.Asm
                                         #endregion
 
                                         #region   更新入库单状态
-                                        strSql.Append(" UPDATE ASM_A3 SET ASM_A3_100='132002',ASM_A3_240='" + loginUser.UserId + "',ASM_A3_250='" + sysdate + "'" +
-                                          " WHERE ASM_A3_10 IN (" + inStoreIds + ")");
-                                        listSqls.Add(strSql.ToString());
-                                        strSql.Clear();
+                                        if (i == changeData.Rows.Count - 1 && num == i)
+                                        {
+                                            strSql.Append(" UPDATE ASM_A3 SET ASM_A3_100='132002',ASM_A3_240='" + loginUser.UserId + "',ASM_A3_250='" + sysdate + "'" +
+                                              " WHERE ASM_A3_10 IN (" + inStoreIds + ")");
+                                            listSqls.Add(strSql.ToString());
+                                            strSql.Clear();
+                                        }
                                         #endregion
 
                                         int count = DataAccessor.ExecuteNonQuery(listSqls);
@@ -134,6 +137,10 @@ namespace Callemex.Asm
                                         msResult.resultNum = "-1";
                                         msResult.resultMsg = "资产编号重复!";
                                     }
+                                }
+                                else
+                                {
+                                    DeleteAsset(newAssetID.ToString());
                                 }
                             }
                             catch (Exception ee)
@@ -591,6 +598,8 @@ namespace Callemex.Asm
                 int intNum = System.Convert.ToInt32(quantity);
                 if (intNum > 1)
                 {
+                    StringBuilder splitIds = new StringBuilder();
+                    bool splitOk = true;
                     for (int index = 0; index < intNum; index++)
                     {
                         msAsset.quantity = "1";//设置数量为1
@@ -598,10 +607,24 @@ namespace Callemex.Asm
                         msAsset.assetCode = "";
 
                         msResult = addOneAssetTemp(msAsset, user);
+                        long newTempId;
+                        if (!long.TryParse(msResult.resultNum, out newTempId) || newTempId <= 0)
+                        {
+                            splitOk = false;
+                            break;
+                        }
+                        splitIds.Append(msResult.resultNum).Append(",");
                         string val = "update ASM_A2 set ASM_A2_40=(select ASM_A2_40 from asm_a2 where asm_a2_10='" + EscapeSqlText(assetId) + "') where asm_a2_10='" + msResult.resultNum + "'";
                         DataAccessor.ExecuteNonQuery(val);
                     }
-                    DeleteTempAsset(assetId);
+                    if (splitOk)
+                    {
+                        DeleteTempAsset(assetId);
+                    }
+                    else if (splitIds.Length > 0)
+                    {
+                        DeleteTempAsset(splitIds.ToString().TrimEnd(','));
+                    }
                 }
                 else
                 {
