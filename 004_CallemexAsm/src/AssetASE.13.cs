@@ -244,7 +244,7 @@ namespace Callemex.Asm
                 dr["DEPTCODE"] = "";
                 dr["DEPTNAME"] = "合计";
 
-                dr["COUNTS"] = lstAllCountAndWorth[0];
+                dr["COUNTS"] = Convert.ToInt32(double.Parse(lstAllCountAndWorth[0]));
                 dr["WORTH"] = lstAllCountAndWorth[1];
                 dr["NETWORTH"] = lstAllCountAndWorth[2];
                 dTable.Rows.Add(dr);
@@ -377,7 +377,7 @@ namespace Callemex.Asm
                 dr["code"] = "";
                 dr["name"] = "合计";
 
-                dr["counts"] = lstAllCountAndWorth[0];
+                dr["counts"] = Convert.ToInt32(double.Parse(lstAllCountAndWorth[0]));
                 dr["worth"] = lstAllCountAndWorth[1];
                 dr["networth"] = lstAllCountAndWorth[2];
                 dTable.Rows.Add(dr);
@@ -452,7 +452,7 @@ namespace Callemex.Asm
             string tempCode = string.Empty;
             try
             {
-                tempCode = DataAccessor.ExecuteScalar("SELECT TOP 1 DIC_A4_30 FROM DIC_A4 WHERE DIC_A4_110='0' AND DIC_A4_40=" + categoryName).ToString();
+                tempCode = DataAccessor.ExecuteScalar("SELECT TOP 1 DIC_A4_30 FROM DIC_A4 WHERE DIC_A4_110='0' AND DIC_A4_40='" + categoryName.Replace("'", "''") + "'").ToString();
                 string sql = "select max(asm_a1_20) from asm_a1 where instr(asm_a1_20,'" + tempCode + "')=1 and instr(asm_a1_20,'-')=0 ";
                 string retStr = DataAccessor.ExecuteScalar(sql).ToString();
                 if (null != retStr)
