@@ -159,6 +159,7 @@ namespace Callemex.Asm
                 sqlStr.Append("'").Append("").Append("',");//26.报关监管方式
                 sqlStr.Append("'").Append(ast.financeDeptName.Replace("'", "''")).Append("',");//26.报关监管方式
                 sqlStr.Append("'").Append("").Append("',");//26.设备二级分类
+                sqlStr.Append("'").Append("").Append("',");
                 sqlStr.Append(selectSql[1]).Append(")");
                 maxId++;
                 msSqlList.Add(sqlStr.ToString());
@@ -200,7 +201,6 @@ namespace Callemex.Asm
                                     result.ResultMsg = "保存失败！";
                                     return result;
                                 }
-                                maxId1++;
                             }
                             catch (Exception e)
                             {
@@ -210,6 +210,7 @@ namespace Callemex.Asm
                                 return result;
                             }
                         }
+                        maxId1++;
                     }
                     //成功时返回
                     result.ResultNum = maxId.ToString();//返回最大的Id(一般为一)
@@ -364,6 +365,7 @@ namespace Callemex.Asm
             sqlStr.Append("'").Append("").Append("',");  //1
             sqlStr.Append("'").Append("").Append("',");  //1
             sqlStr.Append("'").Append("").Append("',");  //1   
+            sqlStr.Append("'").Append("").Append("',");
             sqlStr.Append("'").Append(DateTime.Now.ToString()).Append("' )");
             
             //合并SQL
@@ -397,6 +399,9 @@ namespace Callemex.Asm
                 else
                 {
                     SqlList.Clear();
+                    resultList.Add("-1");
+                    resultList.Add("操作失败:所选资产不可借用!");
+                    return resultList;
                 }
                 sqlStr.Remove(0, sqlStr.ToString().Length);
             }
