@@ -393,11 +393,13 @@ namespace Callemex.Asm
                         try
                         {
                             string sq = " SELECT ASM_A1_40 FROM ASM_A1 WHERE ASM_A1_10='" + EscapeSqlLiteral(assetId) + "'";
-                            IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader(sq);
                             byte[] bb = null;
-                            if (dr.Read())
+                            using (IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader(sq))
                             {
-                                bb = (byte[])dr["ASM_A1_40"];
+                                if (dr.Read())
+                                {
+                                    bb = (byte[])dr["ASM_A1_40"];
+                                }
                             }
                             StringBuilder sbUpDate = new StringBuilder();
                             sbUpDate.Append(" UPDATE ASM_A1 SET ASM_A1_40=@sContent ");
