@@ -21,7 +21,7 @@ namespace Callemex.Asm
         /// </summary>
         public MsResult BatchEditAssetById(MsAsset msAst,string assetIds)
         {
-            string[] assetIdArr = assetIds.Split(',');
+            string[] assetIdArr = assetIds == null ? new string[0] : assetIds.Split(',');
             MsResult msResult = new MsResult();
             if (null == msAst || string.IsNullOrEmpty(assetIds))
             {
@@ -56,13 +56,13 @@ namespace Callemex.Asm
             }
 
             //////批量修改责任人
-            if (msAst.useUserId != "0")
+            if (msAst.useUserId != "0" && !string.IsNullOrEmpty(msAst.useUserId))
             {
                 strSql += " ASM_A1_110 = '" + SqlText(msAst.useUserId) + "'" + ",";
             }
 
             //////批量修改使用部门
-            if (msAst.useDeptId != "0")
+            if (msAst.useDeptId != "0" && !string.IsNullOrEmpty(msAst.useDeptId))
             {
                 strSql += " ASM_A1_100 = '" + SqlText(msAst.useDeptId) + "'" + ",";
             }
