@@ -377,7 +377,7 @@ namespace Callemex.Asm
         {
             string whereClause = "";
             #region
-            if (msAstQuery != null && !string.IsNullOrEmpty(msAstQuery.queryText))
+            if (msAstQuery != null && !string.IsNullOrEmpty(msAstQuery.baseMeno4))
             {
                 whereClause = msAstQuery.baseMeno4;
                 if (whereClause.IndexOf("$$") != -1)
