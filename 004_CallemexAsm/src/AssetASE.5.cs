@@ -248,7 +248,7 @@ namespace Callemex.Asm
         {
             string strSql = " select " + name + " from " + tableName + " where " + tableId + " = " + SqlNumber(id);
             string descName;
-            descName = DataAccessor.ExecuteScalar(strSql).ToString();
+            descName = Convert.ToString(DataAccessor.ExecuteScalar(strSql));
             return descName;
         }
 
