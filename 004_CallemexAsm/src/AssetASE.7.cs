@@ -509,6 +509,8 @@ namespace Callemex.Asm
             string code = string.Empty;
 
             //通过id获取code
+            if (string.IsNullOrEmpty(id))
+                return result;
             string sql = " select " + codeName + " from " + tableName + " where " + tableId + " = " + id;
             DataSet ds = DataAccessor.ExecuteDataSet(sql);
             if (ds != null && ds.Tables[0].Rows.Count > 0)
@@ -775,12 +777,12 @@ namespace Callemex.Asm
                         int id = DataUtils.GetMaxId("ATT_B1", "ATT_B1_10");
                         stringSql.Append("INSERT INTO ATT_B1 (ATT_B1_10,ATT_B1_20,ATT_B1_30,ATT_B1_40,ATT_B1_50,ATT_B1_60,ATT_B1_70) VALUES (");
                         stringSql.Append("'").Append(id.ToString()).Append("',");
-                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_20"].ToString()).Append("',");
+                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_20"].ToString().Replace("'", "''")).Append("',");
                         stringSql.Append("'").Append(newassetId).Append("',");
-                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_40"].ToString()).Append("',");
-                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_50"].ToString()).Append("',");
-                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_60"].ToString()).Append("',");
-                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_70"].ToString()).Append("')");
+                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_40"].ToString().Replace("'", "''")).Append("',");
+                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_50"].ToString().Replace("'", "''")).Append("',");
+                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_60"].ToString().Replace("'", "''")).Append("',");
+                        stringSql.Append("'").Append(dt.Rows[i]["ATT_B1_70"].ToString().Replace("'", "''")).Append("')");
                         ret = DataAccessor.ExecuteNonQuery(stringSql.ToString());
                         stringSql.Clear();
                     }
@@ -816,10 +818,12 @@ namespace Callemex.Asm
             byte[] content = new byte[fileLen];
             long outbyte = 0;
             string sql = "SELECT ATT_A3_10,ATT_A3_20 FROM ATT_A3 WHERE ATT_A3_10='" + (sGuid ?? "").Replace("'", "''") + "'";
-            IDataReader idr = DataAccessor.ExecuteReader(sql);
-            if (idr.Read())
+            using (IDataReader idr = DataAccessor.ExecuteReader(sql))
             {
-                outbyte = idr.GetBytes(1, 0, content, 0, fileLen);
+                if (idr.Read())
+                {
+                    outbyte = idr.GetBytes(1, 0, content, 0, fileLen);
+                }
             }
             return content;
         }
