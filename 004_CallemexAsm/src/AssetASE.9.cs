@@ -45,7 +45,7 @@ namespace Callemex.Asm
             sql.Append("'").Append(msAst.assetCode.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.assetOriCode.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.purchaseId.Replace("'", "''")).Append("',");
-            sql.Append("'").Append(msAst.imgGuid).Append("',");
+            sql.Append("'").Append((msAst.imgGuid ?? string.Empty).Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.assetName.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.assetTypeNum.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.effect.Replace("'", "''")).Append("',");
@@ -64,7 +64,7 @@ namespace Callemex.Asm
             sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYY_MM_DD_HH_MM_SS)).Append("',"); //insDt
             sql.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
-            sql.Append("'").Append(msAst.updateUserId).Append("',"); //updateUserId 更新人
+            sql.Append("'").Append((msAst.updateUserId ?? string.Empty).Replace("'", "''")).Append("',"); //updateUserId 更新人
             sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYY_MM_DD_HH_MM_SS)).Append("',"); //updateTime 更新时间
             sql.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");
