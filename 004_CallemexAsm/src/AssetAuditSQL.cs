@@ -1351,7 +1351,7 @@ namespace Callemex.Asm
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             string strRoleRight = sri.SysMenuDataRight(loginUser, pageId, "1");
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT ASM_J9_10, ASM_J9_20 as carrentCode, ASM_J9_30, ASM_J9_40, ASM_J9_50, ASM_J9_60, ASM_J9_70, ASM_J9_80, ASM_J9_90, ASM_J9_100, ASM_J9_105, ASM_J9_110, ASM_J9_120 as rentTime, ASM_J9_130, ASM_J9_140, ASM_J9_150, ASM_J9_160, ASM_J9_170, ASM_J9_180, ASM_J9_190, ASM_J9_200, ASM_J9_210, ASM_J9_220, ASM_J9_230,J1.ASM_J1_100 AS carCard,J1.ASM_J1_60 AS carModel,J1.ASM_J1_340 AS carColor, A1.BAS_A1_40 AS str30Name ");
+            strSql.Append(" SELECT ASM_J9_10, ASM_J9_20 as carrentCode, ASM_J9_30, ASM_J9_40, ASM_J9_50, ASM_J9_60, ASM_J9_70, ASM_J9_80, ASM_J9_90, ASM_J9_100, ASM_J9_105, ASM_J9_110, ASM_J9_120, ASM_J9_130, ASM_J9_140, ASM_J9_150, ASM_J9_160, ASM_J9_170, ASM_J9_180, ASM_J9_190, ASM_J9_200, ASM_J9_210, ASM_J9_220 as rentTime, ASM_J9_230,J1.ASM_J1_100 AS carCard,J1.ASM_J1_60 AS carModel,J1.ASM_J1_340 AS carColor, A1.BAS_A1_40 AS str30Name ");
             strSql.Append(" FROM ASM_J9  ");
             strSql.Append(" INNER JOIN ASM_J1 J1 ON J1.ASM_J1_10=ASM_J9_90 ");
             strSql.Append(" INNER JOIN BAS_A1 A1 ON A1.BAS_A1_30=ASM_J9_30 ");
@@ -1373,8 +1373,8 @@ namespace Callemex.Asm
             string pageURL = "./car/asm_carrent_list.aspx?" + strAssetParam;
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql.ToString()))
             {
-                // pageId "380" reads carrentCode and rentTime. rentTime is aliased from ASM_J9_120
-                // while the window filters on ASM_J9_220.
+                // pageId "380" reads carrentCode and rentTime. rentTime is aliased from ASM_J9_220,
+                // the same column the window filters on.
                 BuildCarDataTable(ref strHtml, dr, pageURL, pageId);
             }
             return strHtml.ToString();
