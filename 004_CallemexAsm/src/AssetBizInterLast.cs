@@ -135,6 +135,11 @@ namespace Callemex.Asm
                                         new AssetSQL().DeleteAsset(ID.ToString());
                                     }
                                 }
+                                else
+                                {
+                                    //验收失败，将生成的资产信息进行删除
+                                    new AssetSQL().DeleteAsset(ID.ToString());
+                                }
                             }
                             catch
                             {
