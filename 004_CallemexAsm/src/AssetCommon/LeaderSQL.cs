@@ -468,6 +468,28 @@ namespace Callemex.Asm.AssetCommon
             return ds;
         }
 
+        //第三层:查询有资产的分类,isContainChild为true代表包含子部门（用于领导提醒）
+        private DataSet getThirdData(string deptId, bool isContainChild)
+        {
+            DataSet ds = null;
+            if (isContainChild)
+            {
+                StringBuilder strThirdSql = new StringBuilder();
+                strThirdSql.Append(" declare @tempName3 varchar(50) ");
+                strThirdSql.Append(" set @tempName3='temp_'+CONVERT(varchar(100), GETDATE(), 25);  ");
+                strThirdSql.Append(" SELECT SUBSTRING(DIC_A4_20,0,13) AS categoryCode into #@tempName3 ");
+                strThirdSql.Append(" FROM DIC_A4 B INNER JOIN ASM_A1 A ON B.DIC_A4_10=ASM_A1_80 ");
+                strThirdSql.Append(" WHERE ASM_A1_70 = 0 AND LEN(SUBSTRING(DIC_A4_20,0,13))=12 AND ASM_A1_100 in ");
+                strThirdSql.Append(" (select deptid from v_dept where deptcode like (select deptcode from v_dept where deptid=").Append(SqlNumber(deptId)).Append(" )+'%')");
+                strThirdSql.Append(" GROUP BY SUBSTRING(DIC_A4_20,0,13) ");
+                strThirdSql.Append(" SELECT DIC_A4_10,DIC_A4_20,DIC_A4_40 FROM DIC_A4 ");
+                strThirdSql.Append(" right join #@tempName3 on DIC_A4_20 = categoryCode order by DIC_A4_20");
+                strThirdSql.Append(" drop table #@tempName3 ");
+                ds = DataAccessor.ExecuteDataSet(strThirdSql.ToString());
+            }
+            return ds;
+        }
+
         /// <summary>
         /// 查询出该部门所有在用资产
         /// </summary>
@@ -527,7 +549,7 @@ namespace Callemex.Asm.AssetCommon
             ///第二层:查询有资产的分类
             DataSet ds_second = getSecondData(deptId, isContainChild);
             ///第三层:查询有资产的分类
-            DataSet ds_third = getThirdData(deptId);
+            DataSet ds_third = getThirdData(deptId, isContainChild);
 
             //查询出该部门所有在用资产
             DataSet ds_data = getDateByDeptId(deptId, isContainChild);
