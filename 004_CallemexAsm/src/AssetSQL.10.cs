@@ -307,8 +307,8 @@ namespace Callemex.Asm
                     }
 
                     astObj.quitModeDesc = dr["quitModeDesc"].ToString();//asm_a2_180
-                    astObj.measureUnitDesc = dr["tacheName"].ToString();//asm_a2_340
-                    astObj.dic4Name = dr["measureUnitDesc"].ToString();//asm_a2_250
+                    astObj.measureUnitDesc = dr["measureUnitDesc"].ToString();//asm_a2_250
+                    astObj.dic4Name = dr["tacheName"].ToString();//asm_a2_340
 
                     astObj.str11_Name = "";
                     astObj.assetTypeName = dr["typeName"].ToString();
@@ -322,7 +322,7 @@ namespace Callemex.Asm
         {
             SysRightInterface sysRight = new SysRightInterface();
 
-            string inStoreWhere = msQuery.queryText;
+            string inStoreWhere = string.IsNullOrEmpty(msQuery.queryText) ? " 1=1 " : msQuery.queryText;
             if (!string.IsNullOrEmpty(inStoreWhere))
             {
                 inStoreWhere = inStoreWhere.Replace("$$inUserId$$", "ASM_A3_30");
