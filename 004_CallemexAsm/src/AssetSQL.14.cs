@@ -184,7 +184,7 @@ namespace Callemex.Asm
             string categoryCode = string.Empty;
             try
             {
-                categoryCode = DataAccessor.ExecuteScalar("SELECT TOP 1 DIC_A4_30 FROM DIC_A4 WHERE DIC_A4_110='0' AND DIC_A4_40=" + categoryName).ToString();
+                categoryCode = DataAccessor.ExecuteScalar("SELECT TOP 1 DIC_A4_30 FROM DIC_A4 WHERE DIC_A4_110='0' AND DIC_A4_40='" + categoryName.Replace("'", "''") + "'").ToString();
                 string strSql = "select max(asm_a1_20) from asm_a1 where instr(asm_a1_20,'" + categoryCode + "')=1 and instr(asm_a1_20,'-')=0 ";
                 string strMaxCode = DataAccessor.ExecuteScalar(strSql).ToString();
                 if (null != strMaxCode)
@@ -324,7 +324,7 @@ namespace Callemex.Asm
 
                 stringBuffer.Append("'").Append(maxAssetId).Append("',");//资产ID
                 //编号
-                stringBuffer.Append("'").Append(string.IsNullOrEmpty(msAsset.assetCode) ? maxAssetId.ToString() : msAsset.assetCode).Append("',");
+                stringBuffer.Append("'").Append(string.IsNullOrEmpty(msAsset.assetCode) ? maxAssetId.ToString() : msAsset.assetCode.Replace("'", "''")).Append("',");
                 stringBuffer.Append("'").Append(msAsset.assetOriCode.Replace("'", "''")).Append("',");
                 stringBuffer.Append("'").Append("").Append("',");//资产简码
                 stringBuffer.Append("'").Append("").Append("',");//来源单据类型
@@ -474,7 +474,6 @@ namespace Callemex.Asm
                                 msResult.ResultMsg = "保存失败！";
                                 return msResult;
                             }
-                            tempAssetId++;
                             }
                             catch(Exception ex)
                             {
@@ -484,6 +483,7 @@ namespace Callemex.Asm
                             return msResult;
                             }
                         }
+                        tempAssetId++;
                     }
 
                     msResult.ResultNum = "1";
