@@ -178,7 +178,7 @@ namespace Callemex.Asm
             tempStr.Append("'").Append(msAst.num8.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.num9.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.int0.Replace("'", "''")).Append("',");
-            tempStr.Append("'").Append(msAst.category.Replace("'", "''")).Append("',");
+            tempStr.Append("'").Append(msAst.int1.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.int2.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.int3.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.int4.Replace("'", "''")).Append("',");
@@ -349,7 +349,7 @@ namespace Callemex.Asm
             tempStr.Append("ASM_A1_20='" + msAst.assetCode.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_30='" + msAst.assetOriCode.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_35='" + msAst.purchaseId.Replace("'", "''") + "',");
-            tempStr.Append("ASM_A1_50='" + msAst.assetName.Replace("'", "''") + "',");
+            tempStr.Append("ASM_A1_50='" + assetStrName.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_60='" + msAst.assetTypeNum.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_70='" + msAst.effect.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_80='" + msAst.category.Replace("'", "''") + "',");
@@ -454,7 +454,7 @@ namespace Callemex.Asm
                 result.baseMeno2 = msAst.status;
 
                 //日志处理
-                if (msAst.imgGuid.Equals("System.Byte[]"))
+                if ("System.Byte[]".Equals(msAst.imgGuid))
                 {
                     msAst.imgGuid = string.Empty;
                 }
