@@ -485,7 +485,14 @@ namespace Callemex.Asm
                 string whereClause = sysRight.SysMenuDataRight(msLogUser, msAstQuery.menuId, "1");
                 if (!string.IsNullOrEmpty(whereClause))
                 {
-                    strCondition = strCondition + " AND ASM_A1_70='0'  and " + whereClause;
+                    if (whereClause == "admin")
+                    {
+                        strCondition += " AND ASM_A1_70='0' ";
+                    }
+                    else
+                    {
+                        strCondition = strCondition + " AND ASM_A1_70='0'  and " + whereClause;
+                    }
                 }
                 else
                 {
