@@ -262,7 +262,7 @@ namespace Callemex.Asm
 
         private string dealOrderClause(MsQuery msAstQuery) {
             string paramClause = "";
-            if (msAstQuery != null && !string.IsNullOrEmpty(msAstQuery.queryText)) {
+            if (msAstQuery != null && !string.IsNullOrEmpty(msAstQuery.baseMeno4)) {
                 paramClause = msAstQuery.baseMeno4;
                 int index = paramClause.IndexOf("$$");
                 if (index == -1) {
