@@ -186,8 +186,8 @@ namespace Callemex.Asm
                         tmpMsAst.depAddressName = GetCategoryNameByCode(dr["asm_a1_260"].ToString(), "DIC_A5", "DIC_A5_10", "DIC_A5_20", "DIC_A5_40");
                     }
                     tmpMsAst.quitModeDesc = dr["quitModeDesc"].ToString();
-                    tmpMsAst.measureUnitDesc = dr["tacheName"].ToString();
-                    tmpMsAst.dic4Name = dr["measureUnitDesc"].ToString();
+                    tmpMsAst.measureUnitDesc = dr["measureUnitDesc"].ToString();
+                    tmpMsAst.dic4Name = dr["tacheName"].ToString();
                     tmpMsAst.str11_Name = "";
                     tmpMsAst.assetTypeName = dr["typeName"].ToString();
                 }
@@ -364,8 +364,8 @@ namespace Callemex.Asm
                         tmpMsAst.depAddressName = GetCategoryNameByCode(dr["asm_a1_260"].ToString(), "DIC_A5", "DIC_A5_10", "DIC_A5_20", "DIC_A5_40");
                     }
                     tmpMsAst.quitModeDesc = dr["quitModeDesc"].ToString();
-                    tmpMsAst.measureUnitDesc = dr["tacheName"].ToString();
-                    tmpMsAst.dic4Name = dr["measureUnitDesc"].ToString();
+                    tmpMsAst.measureUnitDesc = dr["measureUnitDesc"].ToString();
+                    tmpMsAst.dic4Name = dr["tacheName"].ToString();
                     tmpMsAst.str11_Name = "";
                     tmpMsAst.assetTypeName = dr["typeName"].ToString();
                     retLst.Add(tmpMsAst);
