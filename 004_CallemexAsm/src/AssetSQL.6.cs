@@ -576,7 +576,7 @@ namespace Callemex.Asm
 
                 //记录日志
                 //图片不保存到日志中
-                if (msAst.imgGuid.Equals("System.Byte[]"))
+                if ("System.Byte[]".Equals(msAst.imgGuid))
                 {
                     msAst.imgGuid = string.Empty;
                 }
