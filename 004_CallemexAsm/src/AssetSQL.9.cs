@@ -52,7 +52,7 @@ namespace Callemex.Asm
             strSQL.Append("'").Append(msAst.assetCode.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.assetOriCode.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.purchaseId.Replace("'", "''")).Append("',");
-            strSQL.Append("'").Append(msAst.imgGuid).Append("',");
+            strSQL.Append("'").Append((msAst.imgGuid ?? string.Empty).Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.assetName.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.assetTypeNum.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.effect.Replace("'", "''")).Append("',");
