@@ -229,6 +229,13 @@ namespace Callemex.Asm
                                     assetSql.DeleteAsset(newAssetID.ToString());
                                 }
                             }
+                            else
+                            {
+                                // An empty code also drops the new ledger row, and the item
+                                // stays pending.
+                                AssetSQL assetSql = new AssetSQL();
+                                assetSql.DeleteAsset(newAssetID.ToString());
+                            }
                         }
                         catch
                         {
