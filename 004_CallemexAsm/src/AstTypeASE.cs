@@ -115,7 +115,7 @@ namespace Callemex.Asm
         {
             MsAssetType msAstType = null;
             if (string.IsNullOrEmpty(astTypeId)) return msAstType;
-            string sSql = "SELECT DIC_A4_10, DIC_A4_20, DIC_A4_30, DIC_A4_40, DIC_A4_50, DIC_A4_60, DIC_A4_70, DIC_A4_80, DIC_A4_90, DIC_A4_100, DIC_A4_110, DIC_A4_120, DIC_A4_130, DIC_A4_140, DIC_A4_150, DIC_A4_160, DIC_A4_170, DIC_A4_180,A.BAS_A1_40 AS measureUnit,   B.BAS_A1_40 AS depMethod,C.BAS_A1_40 AS categoryCode1Name,D.BAS_A1_40 AS categoryCode2Name  FROM ((((DIC_A4  LEFT JOIN BAS_A1 A ON A.BAS_A1_30=DIC_A4.DIC_A4_90)  LEFT JOIN BAS_A1 B ON B.BAS_A1_30=DIC_A4.DIC_A4_180)  LEFT JOIN BAS_A1 C ON C.BAS_A1_30=DIC_A4.DIC_A4_120)  LEFT JOIN BAS_A1 D ON D.BAS_A1_30=DIC_A4.DIC_A4_130)  WHERE DIC_A4_10=" + astTypeId;
+            string sSql = "SELECT DIC_A4_10, DIC_A4_20, DIC_A4_30, DIC_A4_40, DIC_A4_50, DIC_A4_60, DIC_A4_70, DIC_A4_80, DIC_A4_90, DIC_A4_100, DIC_A4_110, DIC_A4_120, DIC_A4_130, DIC_A4_140, DIC_A4_150, DIC_A4_160, DIC_A4_170, DIC_A4_180,A.BAS_A1_40 AS measureUnit,   B.BAS_A1_40 AS depMethod,C.BAS_A1_40 AS categoryCode1Name,D.BAS_A1_40 AS categoryCode2Name  FROM ((((DIC_A4  LEFT JOIN BAS_A1 A ON A.BAS_A1_30=DIC_A4.DIC_A4_90)  LEFT JOIN BAS_A1 B ON B.BAS_A1_30=DIC_A4.DIC_A4_180)  LEFT JOIN BAS_A1 C ON C.BAS_A1_30=DIC_A4.DIC_A4_120)  LEFT JOIN BAS_A1 D ON D.BAS_A1_30=DIC_A4.DIC_A4_130)  WHERE DIC_A4_10='" + escapeSqlText(astTypeId) + "'";
             using (IDataReader iReader = DataAccessor.ExecuteReader(sSql))
             {
                 if (iReader.Read())
@@ -310,7 +310,7 @@ namespace Callemex.Asm
                     msResult.resultMsg = "提示:当前资产类别下包含子类别,不能删除!";
                     return msResult;
                 }
-                string sSql = "UPDATE DIC_A4 SET DIC_A4_110='1' WHERE DIC_A4_10=" + astTypeId;
+                string sSql = "UPDATE DIC_A4 SET DIC_A4_110='1' WHERE DIC_A4_10='" + escapeSqlText(astTypeId) + "'";
                 int readInt = DataAccessor.ExecuteNonQuery(sSql);
                 if (readInt > 0)
                 {
@@ -724,7 +724,7 @@ namespace Callemex.Asm
         {
             string layCode = "";
             if (string.IsNullOrEmpty(astTypeId)) return layCode;
-            string sSql = "SELECT DIC_A4_20 AS LAYCODE FROM DIC_A4 WHERE DIC_A4_10=" + astTypeId + " ";
+            string sSql = "SELECT DIC_A4_20 AS LAYCODE FROM DIC_A4 WHERE DIC_A4_10='" + escapeSqlText(astTypeId) + "' ";
             using (IDataReader iReader = DataAccessor.ExecuteReader(sSql))
             {
                 if (iReader.Read() && null != iReader[0])
@@ -1451,7 +1451,7 @@ namespace Callemex.Asm
                     sSql = sSql.TrimEnd(',');
                 }
 
-                tSql = "DIC_A4_20 in (" + sSql + ")";
+                tSql = "DIC_A4_20 in (" + (string.IsNullOrEmpty(sSql) ? "''" : sSql) + ")";
                 DataRow[] aa = dsResult.Tables[0].Select(tSql);
 
                 foreach (DataRow dr in aa)
@@ -1549,7 +1549,7 @@ namespace Callemex.Asm
                     sSql = sSql.TrimEnd(',');
                 }
 
-                tSql = "DIC_A5_20 in (" + sSql + ")";
+                tSql = "DIC_A5_20 in (" + (string.IsNullOrEmpty(sSql) ? "''" : sSql) + ")";
                 DataRow[] aa = dsResult.Tables[0].Select(tSql);
 
                 foreach (DataRow dr in aa)
@@ -1662,7 +1662,13 @@ namespace Callemex.Asm
             MsResult msResult = new MsResult();
             try
             {
-                string strCtl = string.Format("update DIC_B1 set " + filedObj.baseMeno2 + " = '{0}' where DIC_B1_10 = {1}", filedObj.baseMeno1, filedObj.assetDictId);
+                if (null == filedObj.baseMeno2 || !System.Text.RegularExpressions.Regex.IsMatch(filedObj.baseMeno2, "^DIC_B1_[0-9]+$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                {
+                    msResult.resultNum = "-999";
+                    msResult.resultMsg = "操作失败:缺少必要参数!";
+                    return msResult;
+                }
+                string strCtl = string.Format("update DIC_B1 set " + filedObj.baseMeno2 + " = '{0}' where DIC_B1_10 = '{1}'", escapeSqlText(filedObj.baseMeno1), escapeSqlText(filedObj.assetDictId));
                 if (0 < DataAccessor.ExecuteNonQuery(strCtl))
                 {
                     string strIntroduce = string.Empty;
@@ -2026,7 +2032,7 @@ namespace Callemex.Asm
             sSql += "DIC_H2_90 AS 部门简称, DIC_H2_110 AS 备用1, DIC_H2_120 AS 备用2,DIC_H2_130 AS 备用3,DIC_H2_140 AS 备用4, ";
             sSql += "A.BAS_A1_40 AS 分类码1,B.BAS_A1_40 AS 分类码2 FROM DIC_H2";
             sSql += " LEFT JOIN BAS_A1 A ON A.BAS_A1_30=DIC_H2_150 ";
-            sSql += " LEFT JOIN BAS_A1 B ON B.BAS_A1_30=SYS_A2_160 ";
+            sSql += " LEFT JOIN BAS_A1 B ON B.BAS_A1_30=DIC_H2_160 ";
             sSql += " WHERE DIC_H2_70='0' ";
             //在此添加权限控制
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
@@ -2182,7 +2188,7 @@ namespace Callemex.Asm
                 else
                 {
                     //调整该部门的下级显示顺序
-                    updateSameLevelOrderNo(msDept.upDeptId, maxNum.ToString(), orderNo);
+                    updateSameLevelDeptOrderNo(msDept.upDeptId, maxNum.ToString(), orderNo);
                 }
                 sbSql.Append(" insert into DIC_H2(DIC_H2_10,DIC_H2_20,DIC_H2_30,DIC_H2_40,DIC_H2_50,DIC_H2_60,DIC_H2_70,DIC_H2_80,DIC_H2_90");
                 sbSql.Append(" ,DIC_H2_100,DIC_H2_110,DIC_H2_120,DIC_H2_150,DIC_H2_160,DIC_H2_170) ");
@@ -2258,7 +2264,7 @@ namespace Callemex.Asm
                 }
                 string layChName = string.Empty;
                 layChName = buildSubLayChineseNameByUpTypeId(msDept);
-                UpdateSubDeptChineseName(ref lstCmdText, msDept.deptId, layChName);
+                updateSubDeptLayChineseName(ref lstCmdText, msDept.deptId, layChName);
                 string orderNo = msDept.deptOrder;
                 if (string.IsNullOrEmpty(orderNo))
                 {
@@ -2267,7 +2273,7 @@ namespace Callemex.Asm
                 else
                 {
                     //调整该部门的下级显示顺序
-                    updateSameLevelOrderNo(msDept.upDeptId, msDept.deptId, orderNo);
+                    updateSameLevelDeptOrderNo(msDept.upDeptId, msDept.deptId, orderNo);
                 }
                 //更新部门信息
                 sbSql.Append("update DIC_H2 set ");
@@ -3488,7 +3494,8 @@ namespace Callemex.Asm
         private string buildSubLayChineseNameByUpTypeId(MsDept msDept)
         {
             string subLayChineseName = "";
-            string upLayChineseName = getDeptLayChineseNameById(msDept.upDeptId);
+            object oUpLayChineseName = string.IsNullOrEmpty(msDept.upDeptId) ? null : DataAccessor.ExecuteScalar("SELECT DIC_H2_100 FROM DIC_H2 WHERE DIC_H2_10='" + escapeSqlText(msDept.upDeptId) + "'");
+            string upLayChineseName = null == oUpLayChineseName ? "" : oUpLayChineseName.ToString();
             if (string.IsNullOrEmpty(upLayChineseName))
             {
                 subLayChineseName = msDept.deptName;
@@ -3679,6 +3686,7 @@ namespace Callemex.Asm
             }
             string subIdString = string.Empty;
             string deptCode = GetDeptCodeById(sDeptId);
+            if (string.IsNullOrEmpty(deptCode)) return subIdString;
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append(" SELECT DIC_H2_10 AS DEPTID FROM DIC_H2 WHERE DIC_H2_30 LIKE '");
             sbSql.Append(deptCode).Append("%' ORDER BY DIC_H2_60 ASC");
@@ -3692,6 +3700,41 @@ namespace Callemex.Asm
             }
 
             return subIdString;
+        }
+        /// <summary>
+        /// 更新相同上级部门下的显示顺序
+        /// </summary>
+        private void updateSameLevelDeptOrderNo(string upDeptId, string curDeptId, string orderNo)
+        {
+            string upLayCode = getDeptLayCodeById(upDeptId);
+            int curOrderNumber = Convert.ToInt32(orderNo);
+            string sSql = "SELECT DIC_H2_10 FROM DIC_H2 WHERE DIC_H2_70='0' AND DIC_H2_10<>'" + escapeSqlText(curDeptId) + "' AND DIC_H2_30 LIKE '" + escapeSqlText(upLayCode) + "%' AND LEN(DIC_H2_30)=" + (upLayCode.Length + 4) + " AND DIC_H2_60>=" + curOrderNumber + " ORDER BY DIC_H2_60 ASC";
+            DataTable dtResult = DataAccessor.ExecuteDataSet(sSql).Tables[0];
+            List<string> lstUpdateSql = new List<string>();
+            foreach (DataRow dr in dtResult.Rows)
+            {
+                curOrderNumber++;
+                lstUpdateSql.Add("UPDATE DIC_H2 SET DIC_H2_60='" + curOrderNumber + "' WHERE DIC_H2_10=" + dr["DIC_H2_10"].ToString());
+            }
+            if (lstUpdateSql.Count > 0) DataAccessor.ExecuteNonQuery(lstUpdateSql);
+        }
+        /// <summary>
+        /// 更新下级部门的层级中文名
+        /// </summary>
+        private void updateSubDeptLayChineseName(ref List<string> lstCmdText, string deptId, string newLayChName)
+        {
+            string sSql = "SELECT DIC_H2_10,DIC_H2_30,DIC_H2_100 FROM DIC_H2 WHERE DIC_H2_30 LIKE (SELECT DIC_H2_30 FROM DIC_H2 WHERE DIC_H2_10='" + escapeSqlText(deptId) + "')+'%' ORDER BY DIC_H2_30";
+            DataTable dt = DataAccessor.ExecuteDataSet(sSql).Tables[0];
+            if (null == dt || dt.Rows.Count == 0) return;
+            string oleLayChName = dt.Rows[0]["DIC_H2_100"].ToString();
+            foreach (DataRow dr in dt.Rows)
+            {
+                string layChName = dr["DIC_H2_100"].ToString();
+                if (deptId != dr["DIC_H2_10"].ToString() && !string.IsNullOrEmpty(oleLayChName) && layChName.StartsWith(oleLayChName))
+                {
+                    lstCmdText.Add("update DIC_H2 set DIC_H2_100='" + escapeSqlText(newLayChName + layChName.Substring(oleLayChName.Length)) + "' where DIC_H2_10=" + dr["DIC_H2_10"].ToString());
+                }
+            }
         }
         /// <summary>
         /// 转义SQL字符串值中的单引号
