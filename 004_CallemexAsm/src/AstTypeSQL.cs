@@ -83,7 +83,7 @@ namespace Callemex.Asm
             MsAssetType astTypeObject = null;
             if (string.IsNullOrEmpty(astTypeId))
                 return astTypeObject;
-            string sql = "SELECT DIC_A4_10, DIC_A4_20, DIC_A4_30, DIC_A4_40, DIC_A4_50, DIC_A4_60, DIC_A4_70, DIC_A4_80, DIC_A4_90, DIC_A4_100, DIC_A4_110, DIC_A4_120, DIC_A4_130, DIC_A4_140, DIC_A4_150, DIC_A4_160, DIC_A4_170, DIC_A4_180,DIC_A4_190,DIC_A4_200,DIC_A4_210, DIC_A4_220,DIC_A4_230 FROM DIC_A4 WHERE DIC_A4_10='" + astTypeId + "'";
+            string sql = "SELECT DIC_A4_10, DIC_A4_20, DIC_A4_30, DIC_A4_40, DIC_A4_50, DIC_A4_60, DIC_A4_70, DIC_A4_80, DIC_A4_90, DIC_A4_100, DIC_A4_110, DIC_A4_120, DIC_A4_130, DIC_A4_140, DIC_A4_150, DIC_A4_160, DIC_A4_170, DIC_A4_180,DIC_A4_190,DIC_A4_200,DIC_A4_210, DIC_A4_220,DIC_A4_230 FROM DIC_A4 WHERE DIC_A4_10='" + astTypeId.Replace("'", "''") + "'";
             using (IDataReader reader = DataAccessor.ExecuteReader(sql))
             {
                 if (reader.Read())
@@ -522,7 +522,7 @@ namespace Callemex.Asm
         public MsResult DeleteNullAsset()
         {
             MsResult msResult = new MsResult();
-            string sql = "DELETE FROM ASM_A1 WHERE isnull(asm_a1_20,'')=''  DELETE FROM ASM_R1 WHERE ASM_R1_20 IN(SELECT ASM_A1_10 FROM ASM_A1 WHERE ISNULL(ASM_A1_20,'')='')";
+            string sql = "DELETE FROM ASM_R1 WHERE ASM_R1_20 IN(SELECT ASM_A1_10 FROM ASM_A1 WHERE ISNULL(ASM_A1_20,'')='')  DELETE FROM ASM_A1 WHERE isnull(asm_a1_20,'')=''";
 
             string num = DataAccessor.ExecuteScalar("SELECT COUNT(1) FROM ASM_A1 WHERE isnull(asm_a1_20,'')=''").ToString();
             try
@@ -690,7 +690,7 @@ namespace Callemex.Asm
                 sbCmdText.Append("'").Append(msAstType.typeCode2.Replace("'", "''")).Append("',");
                 sbCmdText.Append("'").Append(msAstType.typeCode3.Replace("'", "''")).Append("',");
                 sbCmdText.Append("'").Append(msAstType.typeCode4.Replace("'", "''")).Append("',");
-                sbCmdText.Append("'").Append(newTypeChName).Append("',");
+                sbCmdText.Append("'").Append(newTypeChName.Replace("'", "''")).Append("',");
                 sbCmdText.Append(msAstType.depValueRate).Append(",");
                 sbCmdText.Append("'").Append(msAstType.depMethod.Replace("'", "''")).Append("',");
                 sbCmdText.Append("'").Append(msAstType.str190.Replace("'", "''")).Append("',");
@@ -1226,7 +1226,7 @@ namespace Callemex.Asm
                     }
                     Codes = Codes.TrimEnd(new char[] { ',' });
                 }
-                DataRow[] drs = ds.Tables[0].Select("DIC_A4_20 in (" + Codes + ")");
+                DataRow[] drs = string.IsNullOrEmpty(Codes) ? new DataRow[0] : ds.Tables[0].Select("DIC_A4_20 in (" + Codes + ")");
                 foreach (DataRow dr in drs)
                 {
                     dtCategory.Rows.Add(dr.ItemArray);
@@ -1368,7 +1368,12 @@ namespace Callemex.Asm
             Callemex.Message.MsResult msResult = new MsResult();
             try
             {
-                string strSql = string.Format("update DIC_B1 set " + filedObj.baseMeno2 + " = '{0}' where DIC_B1_10 = {1}", filedObj.baseMeno1, filedObj.assetDictId);
+                if (!System.Text.RegularExpressions.Regex.IsMatch(filedObj.baseMeno2 ?? "", "^[A-Za-z0-9_]+$"))
+                {
+                    msResult.resultNum = "-1"; msResult.resultMsg = "状态更改失败！";
+                    return msResult;
+                }
+                string strSql = string.Format("update DIC_B1 set " + filedObj.baseMeno2 + " = '{0}' where DIC_B1_10 = {1}", sqlText(filedObj.baseMeno1), filedObj.assetDictId);
                 int num = DataAccessor.ExecuteNonQuery(strSql);
                 if (0 < num)
                 {
@@ -1452,44 +1457,44 @@ namespace Callemex.Asm
             {
                 StringBuilder sql = new StringBuilder();
                 sql.Append(" UPDATE DIC_B1 SET ");
-                sql.Append(" DIC_B1_50='").Append(filedObj.chineseName).Append("',");
-                sql.Append(" DIC_B1_70='").Append(filedObj.columnType).Append("',");
-                sql.Append(" DIC_B1_80='").Append(filedObj.columnDisplayName).Append("',");
-                sql.Append(" DIC_B1_90='").Append(filedObj.isView).Append("',");
-                sql.Append(" DIC_B1_100='").Append(filedObj.isViewControl).Append("',");
-                sql.Append(" DIC_B1_110='").Append(filedObj.isOutput).Append("',");
-                sql.Append(" DIC_B1_120='").Append(filedObj.isListView).Append("',");
-                sql.Append(" DIC_B1_130='").Append(filedObj.sequence).Append("',");
+                sql.Append(" DIC_B1_50='").Append(sqlText(filedObj.chineseName)).Append("',");
+                sql.Append(" DIC_B1_70='").Append(sqlText(filedObj.columnType)).Append("',");
+                sql.Append(" DIC_B1_80='").Append(sqlText(filedObj.columnDisplayName)).Append("',");
+                sql.Append(" DIC_B1_90='").Append(sqlText(filedObj.isView)).Append("',");
+                sql.Append(" DIC_B1_100='").Append(sqlText(filedObj.isViewControl)).Append("',");
+                sql.Append(" DIC_B1_110='").Append(sqlText(filedObj.isOutput)).Append("',");
+                sql.Append(" DIC_B1_120='").Append(sqlText(filedObj.isListView)).Append("',");
+                sql.Append(" DIC_B1_130='").Append(sqlText(filedObj.sequence)).Append("',");
                 /////导入导出字段////////////
-                sql.Append(" DIC_B1_140='").Append(filedObj.importChineseName).Append("',");
-                sql.Append(" DIC_B1_150='").Append(filedObj.importIsEffect).Append("',");
-                sql.Append(" DIC_B1_160='").Append(filedObj.importSequence).Append("',");
-                sql.Append(" DIC_B1_170='").Append(filedObj.tempTableName).Append("',");
-                sql.Append(" DIC_B1_180='").Append(filedObj.tempTableColumnName).Append("',");
-                sql.Append(" DIC_B1_190='").Append(filedObj.isRelationTable).Append("',");
-                sql.Append(" DIC_B1_200='").Append(filedObj.relationTableName).Append("',");
-                sql.Append(" DIC_B1_210='").Append(filedObj.relationFieldId).Append("',");
-                sql.Append(" DIC_B1_220='").Append(filedObj.relationFieldName).Append("',");
-                sql.Append(" DIC_B1_230='").Append(filedObj.relationTableByname).Append("',");
-                sql.Append(" DIC_B1_240='").Append(filedObj.isDisplay).Append("',");
-                sql.Append(" DIC_B1_250='").Append(filedObj.displayWidth).Append("',");
-                sql.Append(" DIC_B1_260='").Append(filedObj.isLabelField).Append("',");
-                sql.Append(" DIC_B1_270='").Append(filedObj.isStockExcelField).Append("',");
-                sql.Append(" DIC_B1_280='").Append(filedObj.isPrintCard).Append("',");
-                sql.Append(" DIC_B1_290='").Append(filedObj.str290).Append("',");
-                sql.Append(" DIC_B1_300='").Append(filedObj.str300).Append("',");
-                sql.Append(" DIC_B1_310='").Append(filedObj.str310).Append("',");
-                sql.Append(" DIC_B1_320='").Append(filedObj.str320).Append("',");
-                sql.Append(" DIC_B1_330='").Append(filedObj.str330).Append("',");
-                sql.Append(" DIC_B1_340='").Append(filedObj.int340).Append("',");
-                sql.Append(" DIC_B1_350='").Append(filedObj.int350).Append("',");
-                sql.Append(" DIC_B1_360='").Append(filedObj.int360).Append("',");
-                sql.Append(" DIC_B1_370='").Append(filedObj.int370).Append("',");
-                sql.Append(" DIC_B1_380='").Append(filedObj.str380).Append("',");
-                sql.Append(" DIC_B1_390='").Append(filedObj.str390).Append("',");
-                sql.Append(" DIC_B1_400='").Append(filedObj.str400).Append("',");
-                sql.Append(" DIC_B1_410='").Append(filedObj.str410).Append("',");
-                sql.Append(" DIC_B1_420='").Append(filedObj.str420).Append("' ");
+                sql.Append(" DIC_B1_140='").Append(sqlText(filedObj.importChineseName)).Append("',");
+                sql.Append(" DIC_B1_150='").Append(sqlText(filedObj.importIsEffect)).Append("',");
+                sql.Append(" DIC_B1_160='").Append(sqlText(filedObj.importSequence)).Append("',");
+                sql.Append(" DIC_B1_170='").Append(sqlText(filedObj.tempTableName)).Append("',");
+                sql.Append(" DIC_B1_180='").Append(sqlText(filedObj.tempTableColumnName)).Append("',");
+                sql.Append(" DIC_B1_190='").Append(sqlText(filedObj.isRelationTable)).Append("',");
+                sql.Append(" DIC_B1_200='").Append(sqlText(filedObj.relationTableName)).Append("',");
+                sql.Append(" DIC_B1_210='").Append(sqlText(filedObj.relationFieldId)).Append("',");
+                sql.Append(" DIC_B1_220='").Append(sqlText(filedObj.relationFieldName)).Append("',");
+                sql.Append(" DIC_B1_230='").Append(sqlText(filedObj.relationTableByname)).Append("',");
+                sql.Append(" DIC_B1_240='").Append(sqlText(filedObj.isDisplay)).Append("',");
+                sql.Append(" DIC_B1_250='").Append(sqlText(filedObj.displayWidth)).Append("',");
+                sql.Append(" DIC_B1_260='").Append(sqlText(filedObj.isLabelField)).Append("',");
+                sql.Append(" DIC_B1_270='").Append(sqlText(filedObj.isStockExcelField)).Append("',");
+                sql.Append(" DIC_B1_280='").Append(sqlText(filedObj.isPrintCard)).Append("',");
+                sql.Append(" DIC_B1_290='").Append(sqlText(filedObj.str290)).Append("',");
+                sql.Append(" DIC_B1_300='").Append(sqlText(filedObj.str300)).Append("',");
+                sql.Append(" DIC_B1_310='").Append(sqlText(filedObj.str310)).Append("',");
+                sql.Append(" DIC_B1_320='").Append(sqlText(filedObj.str320)).Append("',");
+                sql.Append(" DIC_B1_330='").Append(sqlText(filedObj.str330)).Append("',");
+                sql.Append(" DIC_B1_340='").Append(sqlText(filedObj.int340)).Append("',");
+                sql.Append(" DIC_B1_350='").Append(sqlText(filedObj.int350)).Append("',");
+                sql.Append(" DIC_B1_360='").Append(sqlText(filedObj.int360)).Append("',");
+                sql.Append(" DIC_B1_370='").Append(sqlText(filedObj.int370)).Append("',");
+                sql.Append(" DIC_B1_380='").Append(sqlText(filedObj.str380)).Append("',");
+                sql.Append(" DIC_B1_390='").Append(sqlText(filedObj.str390)).Append("',");
+                sql.Append(" DIC_B1_400='").Append(sqlText(filedObj.str400)).Append("',");
+                sql.Append(" DIC_B1_410='").Append(sqlText(filedObj.str410)).Append("',");
+                sql.Append(" DIC_B1_420='").Append(sqlText(filedObj.str420)).Append("' ");
                 sql.Append(" WHERE DIC_B1_10=").Append(filedObj.assetDictId);
                 int returno = DataAccessor.ExecuteNonQuery(sql.ToString());
                 if (returno > 0)
@@ -1517,6 +1522,10 @@ namespace Callemex.Asm
         public MsResult UpdateDict(string id, string str40,string str140)
         {
             return null;
+        }
+        private static string sqlText(object value)
+        {
+            return value == null ? "" : value.ToString().Replace("'", "''");
         }
         public bool ClearASM()
         {
@@ -1675,7 +1684,7 @@ namespace Callemex.Asm
                 }
                 else
                 {
-                    updateSameLevelOrderNo(msDept.upDeptId, deptId, deptOrder);
+                    updateSameLevelDeptOrderNo(msDept.upDeptId, deptId, deptOrder);
                 }
                 sbCmdText.Append(" insert into DIC_H2(DIC_H2_10,DIC_H2_20,DIC_H2_30,DIC_H2_40,DIC_H2_50,DIC_H2_60,DIC_H2_70,DIC_H2_80,DIC_H2_90");
                 sbCmdText.Append(" ,DIC_H2_100,DIC_H2_110,DIC_H2_120,DIC_H2_150,DIC_H2_160,DIC_H2_170) ");
@@ -1752,7 +1761,7 @@ namespace Callemex.Asm
                 }
                 else
                 {
-                    updateSameLevelOrderNo(msDept.upDeptId, msDept.deptId, deptOrder);
+                    updateSameLevelDeptOrderNo(msDept.upDeptId, msDept.deptId, deptOrder);
                 }
                 sbCmdText.Append("update DIC_H2 set ");
                 sbCmdText.Append(" DIC_H2_20 ='").Append(msDept.deptName).Append("',");
@@ -1762,7 +1771,7 @@ namespace Callemex.Asm
                 }
                 sbCmdText.Append(" DIC_H2_40 ='").Append(msDept.deptDesc).Append("',");
                 sbCmdText.Append(" DIC_H2_50 ='").Append(msDept.deptManagerId).Append("',");
-                sbCmdText.Append(" DIC_H2_60 ='").Append(msDept.deptOrder).Append("',");
+                sbCmdText.Append(" DIC_H2_60 ='").Append(deptOrder).Append("',");
                 sbCmdText.Append(" DIC_H2_80 ='").Append(msDept.deptCode).Append("',");
                 sbCmdText.Append(" DIC_H2_90 ='").Append(msDept.deptShortName).Append("',");
                 sbCmdText.Append(" DIC_H2_100 ='").Append(newDeptChName).Append("',");
@@ -2299,7 +2308,7 @@ namespace Callemex.Asm
                 }
                 if (!string.IsNullOrEmpty(level))
                 {
-                    sbSql.Append(" AND DIC_H2_30 <= ").Append(level).Append("*4");
+                    sbSql.Append(" AND LEN(DIC_H2_30) <= ").Append(level).Append("*4");
                 }
                 sbSql.Append(" order by DIC_H2_60 ");
                 DataTable dt = DataAccessor.ExecuteDataSet(sbSql.ToString()).Tables[0];
@@ -2737,6 +2746,23 @@ namespace Callemex.Asm
                 subOrderNo = (int.Parse(maxOrder) + 1).ToString();
             }
             return subOrderNo;
+        }
+
+        //update the other depts with the same parent dept
+        private void updateSameLevelDeptOrderNo(string upDeptId, string curDeptId, string orderNo)
+        {
+            int newOrder = Convert.ToInt32(orderNo);
+            string upDeptLayCode = GetDeptCodeById(upDeptId);
+            string sql = "SELECT DIC_H2_10 FROM DIC_H2 WHERE DIC_H2_70=0 AND DIC_H2_10<>" + curDeptId + " AND DIC_H2_30 LIKE '" + upDeptLayCode.Replace("'", "''") + "%' AND LEN(DIC_H2_30)=" + (upDeptLayCode.Length + 4).ToString() + " AND DIC_H2_60>=" + newOrder + " ORDER BY DIC_H2_60 ASC";
+            DataTable dtOthers = DataAccessor.ExecuteDataSet(sql).Tables[0];
+            List<string> cmdText = new List<string>();
+            foreach (DataRow row in dtOthers.Rows)
+            {
+                newOrder++;
+                cmdText.Add("UPDATE DIC_H2 SET DIC_H2_60=" + newOrder + " WHERE DIC_H2_10=" + row["DIC_H2_10"]);
+            }
+            if (cmdText.Count > 0)
+                DataAccessor.ExecuteNonQuery(cmdText);
         }
 
         /// <summary>
