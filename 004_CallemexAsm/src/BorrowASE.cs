@@ -964,7 +964,7 @@ namespace Callemex.Asm
                     if (msBor.isCheck.Equals("2"))
                     {
                         sqlBuilder.Append(" UPDATE ASM_B3 SET  ASM_B3_20=").Append(msBor.borDeptId).Append(", ASM_B3_30=").Append(msBor.borUserId).Append(", ");
-                        sqlBuilder.Append(" ASM_B3_40='").Append(msBor.borDt).Append("', ASM_B3_50='").Append(msBor.borReason.Replace("'", "''")).Append("', ");
+                        sqlBuilder.Append(" ASM_B3_40='").Append(msBor.borDt.Replace("'", "''")).Append("', ASM_B3_50='").Append(msBor.borReason.Replace("'", "''")).Append("', ");
                         sqlBuilder.Append(" ASM_B3_60='").Append(msBor.borMemo.Replace("'", "''")).Append("',ASM_B3_110='").Append(msBor.string110.Replace("'", "''")).Append("', ");
                         sqlBuilder.Append(" ASM_B3_120='").Append(msBor.string120.Replace("'", "''")).Append("', ASM_B3_130='").Append(msBor.string130.Replace("'", "''")).Append("',");
                         sqlBuilder.Append(" ASM_B3_140='").Append(msBor.string140.Replace("'", "''")).Append("', ASM_B3_160='").Append(msBor.string160.Replace("'", "''"));
@@ -1376,7 +1376,7 @@ namespace Callemex.Asm
                 if (tempAstId == "0" && astArrayCode[i].ToString() != "")
                 {
                     //根据资产编号查询ID
-                    IDataReader read_asset = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + astArrayCode[i].ToString() + "'");
+                    IDataReader read_asset = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + astArrayCode[i].ToString().Replace("'", "''") + "'");
                     while (read_asset.Read())
                     {
                         tempAstId = read_asset["asm_a1_10"].ToString();//重新获取到的资产id
@@ -1407,6 +1407,9 @@ namespace Callemex.Asm
                 else
                 {
                     sqlList.Clear();
+                    list.Add("-1");
+                    list.Add("操作失败:资产不存在或状态不可借用!");
+                    return list;
                 }
                 sqlBuilder.Remove(0, sqlBuilder.ToString().Length);
             }
@@ -1679,6 +1682,16 @@ namespace Callemex.Asm
                 tempAstId = astArray[i];
                 
 
+                if (deptUserInfo != null && deptUserInfo.Tables.Count > 0)
+                {
+                    DataRow[] rows = deptUserInfo.Tables[0].Select(" ASM_A1_10=" + tempAstId);
+                    if (rows.Length > 0)
+                    {
+                        strOutDeptId = rows[0]["ASM_A1_100"].ToString();
+                        strOutUserId = rows[0]["ASM_A1_110"].ToString();
+                    }
+                }
+
                 sqlBuilder.Append("INSERT INTO ASM_R3 (ASM_R3_10,ASM_R3_20,ASM_R3_30,ASM_R3_40,ASM_R3_50) VALUES (");
                 sqlBuilder.Append("'").Append(tempAstId).Append("',");
                 sqlBuilder.Append("'").Append(borrowId.ToString()).Append("',");
@@ -1698,6 +1711,9 @@ namespace Callemex.Asm
                 else
                 {
                     sqlList.Clear();
+                    msRet.ResultNum = "-1";
+                    msRet.ResultMsg = "操作失败:资产不存在或状态不可借用!";
+                    return msRet;
                 }
                 sqlBuilder.Remove(0, sqlBuilder.ToString().Length);
             }
