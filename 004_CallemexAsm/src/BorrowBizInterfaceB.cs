@@ -25,7 +25,7 @@ namespace Callemex.Asm
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append("SELECT ASM_A1_10,ASM_A1_130 FROM ASM_A1 WHERE ASM_A1_10 IN  ");
             sbSql.Append(" (SELECT ASM_R3_10 FROM ASM_R3 R ");
-            sbSql.Append(" INNER JOIN ASM_B3 B ON R.ASM_R3_20=B.ASM_B3_10 where ASM_B3_80=" + workFlowId + ")");
+            sbSql.Append(" INNER JOIN ASM_B3 B ON R.ASM_R3_20=B.ASM_B3_10 where ASM_B3_80='" + workFlowId.Replace("'", "''") + "')");
 
             DataTable dt = DataAccessor.ExecuteDataSet(sbSql.ToString()).Tables[0];
             sbSql.Clear();
@@ -47,7 +47,7 @@ namespace Callemex.Asm
                 tmpSb.Append(" ASM_B3_100='107002',ASM_B3_210=").Append(lgUserObj.UserId);
                 tmpSb.Append(",ASM_B3_180='");
                 tmpSb.Append(DateLib.GetSysCurDateTime(FormatType.DataFormat5)).Append("'");
-                tmpSb.Append(" WHERE ASM_B3_80=").Append(workFlowId);
+                tmpSb.Append(" WHERE ASM_B3_80='").Append(workFlowId.Replace("'", "''")).Append("'");
                 tmpSql.Add(tmpSb.ToString());
                 DataAccessor.ExecuteNonQuery(tmpSql);
             }
