@@ -310,8 +310,8 @@ namespace Callemex.Asm
             try
             {
                 StringBuilder sql = new StringBuilder();
-                sql.Append("UPDATE ASM_B3 SET ASM_B3_80 = '" + workFlowId + "' " +
-                     "WHERE ASM_B3_10='" + borrowId + "'");
+                sql.Append("UPDATE ASM_B3 SET ASM_B3_80 = '" + workFlowId.Replace("'", "''") + "' " +
+                     "WHERE ASM_B3_10='" + borrowId.Replace("'", "''") + "'");
                 int i = DataAccessor.ExecuteNonQuery(sql.ToString());
                 if (i > 0)
                 {
@@ -349,7 +349,7 @@ namespace Callemex.Asm
             strSql.Append(" FROM ASM_B3 INNER JOIN ASM_R3 ON ASM_B3.ASM_B3_10 = ASM_R3.ASM_R3_20 ");
             strSql.Append(" LEFT JOIN SYS_A2 A ON ASM_B3_20 = A.SYS_A2_10 ");
             strSql.Append(" LEFT JOIN SYS_A1 B ON ASM_B3_30 = B.SYS_A1_10 ");
-            strSql.Append(" WHERE ASM_B3_10=").Append(borrowId);
+            strSql.Append(" WHERE ASM_B3_10='").Append(borrowId.Replace("'", "''")).Append("'");
 
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql.ToString()))
             {
@@ -1081,7 +1081,7 @@ namespace Callemex.Asm
                + "   ASM_R3_40 borOutUserId, ASM_R3_50 borOutDeptId, ASM_B3_20 as borInDeptId,  "
                + " ASM_B3_30 as borInUserId FROM ASM_R3  "
                + "  left join ASM_B3 on ASM_B3_10=ASM_R3_20 "
-               + " WHERE ASM_B3_10 in (" + borRecId + ")";
+               + " WHERE ASM_B3_10 in (" + string.Join(",", borRecId.Split(',').Select(s => long.Parse(s.Trim()))) + ")";
              
             DataSet ds = DataAccessor.ExecuteDataSet(sSql);
 
@@ -1116,7 +1116,7 @@ namespace Callemex.Asm
                            + "', ASM_B3_30='" + msBor.borUserId + "', ");
 
                         //--借用登记修改记录从asm_b3_190开始
-                        sqlBuilder.Append(" ASM_B3_40='" + msBor.borDt
+                        sqlBuilder.Append(" ASM_B3_40='" + msBor.borDt.Replace("'", "''")
                             + "', ASM_B3_50='" + msBor.borReason.Replace("'", "''") + "', ASM_B3_60='"
                             + msBor.borMemo.Replace("'", "''") + "',");
 
@@ -1340,12 +1340,15 @@ namespace Callemex.Asm
                             thisMswf = WfInferface.ShowMsWorkFlowById(listWorkFlow, paperTypeId);
                             List<MsFlowNode> mfnList = new List<MsFlowNode>();
                             mfnList = thisMswf.msFlowNodeList;
-                            mbIns.currWfmStatus = mfnList[0].currWfmStatus;
-                            mbIns.activeTacheName = mfnList[0].activeTacheName;
-                            mbIns.tacheId = mfnList[0].tacheId;
-                            mbIns.tacheFlag = WfInferface.GetTacheFlag(mfnList, thisMswf.flowStatus);
-                            mbIns.categoryCode1 = WfInferface.GetCategoryCodeString(mfnList);
-                            mbIns.tacheType = WfInferface.GetTacheType(mfnList, thisMswf.flowStatus);
+                            if (mfnList.Count > 0)
+                            {
+                                mbIns.currWfmStatus = mfnList[0].currWfmStatus;
+                                mbIns.activeTacheName = mfnList[0].activeTacheName;
+                                mbIns.tacheId = mfnList[0].tacheId;
+                                mbIns.tacheFlag = WfInferface.GetTacheFlag(mfnList, thisMswf.flowStatus);
+                                mbIns.categoryCode1 = WfInferface.GetCategoryCodeString(mfnList);
+                                mbIns.tacheType = WfInferface.GetTacheType(mfnList, thisMswf.flowStatus);
+                            }
                         }
                     }
 
@@ -1635,6 +1638,9 @@ namespace Callemex.Asm
                 else
                 {
                     sSqlList.Clear();
+                    ret.Add("-1");
+                    ret.Add("操作失败:资产不存在或状态不可借用!");
+                    return ret;
                 }
                 sqlBuilder.Remove(0, sqlBuilder.ToString().Length);
             }
@@ -1990,6 +1996,15 @@ namespace Callemex.Asm
             for (int j = 0; j < aAstId; j++)
             {
                 sAssetId = AstId[j];
+                if (null != ds && ds.Tables.Count > 0)
+                {
+                    DataRow[] drows = ds.Tables[0].Select(" ASM_A1_10=" + sAssetId);
+                    if (drows.Length > 0)
+                    {
+                        sAssetDeptId = drows[0]["ASM_A1_100"].ToString();
+                        sAssetUserId = drows[0]["ASM_A1_110"].ToString();
+                    }
+                }
 
                 sqlBuilder.Append("INSERT INTO ASM_R3 (ASM_R3_10,ASM_R3_20,ASM_R3_30,ASM_R3_40,ASM_R3_50) VALUES (");
                 sqlBuilder.Append("'").Append(sAssetId).Append("',");
@@ -2011,6 +2026,9 @@ namespace Callemex.Asm
                 else
                 {
                     sSqlList.Clear();
+                    ret.ResultNum = "-1";
+                    ret.ResultMsg = "操作失败:资产不存在或状态不可借用!";
+                    return ret;
                 }
                 sqlBuilder.Remove(0, sqlBuilder.ToString().Length);
 
@@ -2823,6 +2841,7 @@ namespace Callemex.Asm
 
 
             builder.Clear();
+            if (dtBorrowRet.Rows.Count == 0) return ds;
             string sBorrowRetId = dtBorrowRet.Rows[0]["id"].ToString();
             string sAssetId = GetAssetIdForBorrowInfo(sBorrowRetId);
             if (!string.IsNullOrEmpty(sAssetId))
