@@ -578,11 +578,11 @@ namespace Callemex.Asm
                 sessionField = SessionExt.GetSysFieldSQL("BUY_A2");
                 for (int i = 0; i < count; i++)
                 {
-                    opeSqlList.Add("insert into BUY_A2 select top " + (i + 1) + " '" + (maxCode + i) + "',BUY_A2_20,BUY_A2_30, " +
+                    opeSqlList.Add("insert into BUY_A2 select top 1 '" + (maxCode + i) + "',BUY_A2_20,BUY_A2_30, " +
                         "BUY_A2_40,BUY_A2_50,BUY_A2_60,BUY_A2_70,BUY_A2_80,BUY_A2_90,'" + maxId_BUY_A1 + "',BUY_A2_110,BUY_A2_120,BUY_A2_130,BUY_A2_140,BUY_A2_150,BUY_A2_160, " +
                         "BUY_A2_170, BUY_A2_180, BUY_A2_190, BUY_A2_200, BUY_A2_210, BUY_A2_220," + sessionField[1] 
                         + " from BUY_A2 where BUY_A2_10 not in " 
-                        + "(select top " + i + " BUY_A2_10 from BUY_A2 order by BUY_A2_10) and BUY_A2_100='" + budgetId.Replace("'", "''") + "' order by BUY_A2_10 ");
+                        + "(select top " + i + " BUY_A2_10 from BUY_A2 where BUY_A2_100='" + budgetId.Replace("'", "''") + "' order by BUY_A2_10) and BUY_A2_100='" + budgetId.Replace("'", "''") + "' order by BUY_A2_10 ");
                 }
                 int resultCode = DataAccessor.ExecuteNonQuery(opeSqlList);
                 if (resultCode > 0)
@@ -874,8 +874,8 @@ namespace Callemex.Asm
                 stbSql.Append("'").Append(msBudgetDetail.bdBudgetCode.Replace("'", "''")).Append("',");
                 stbSql.Append("'").Append((msBudgetDetail.bdDept ?? "").Replace("'", "''")).Append("',");
                 stbSql.Append("'").Append(msBudgetDetail.EquipmentName.Replace("'", "''")).Append("',");
-                stbSql.Append(msBudgetDetail.bdMoney == "" ? "null" : msBudgetDetail.bdMoney.Replace("'", "''")).Append(",");
-                stbSql.Append(msBudgetDetail.bdCount == "" ? "null" : msBudgetDetail.bdCount.Replace("'", "''")).Append(",");
+                stbSql.Append(msBudgetDetail.bdMoney == "" ? "null" : "'" + msBudgetDetail.bdMoney.Replace("'", "''") + "'").Append(",");
+                stbSql.Append(msBudgetDetail.bdCount == "" ? "null" : "'" + msBudgetDetail.bdCount.Replace("'", "''") + "'").Append(",");
                 stbSql.Append("'").Append(msBudgetDetail.bdDate.Replace("'", "''")).Append("',");
                 stbSql.Append("'").Append((msBudgetDetail.bdAssetType ?? "").Replace("'", "''")).Append("',");
                 stbSql.Append("'").Append((msBudgetDetail.bdBudgetId ?? "").Replace("'", "''")).Append("',");
@@ -952,8 +952,8 @@ namespace Callemex.Asm
                 stbSql.Append(" BUY_A2_30='").Append(msBudgetDetail.bdBudgetCode.Replace("'", "''")).Append("',");
                 stbSql.Append(" BUY_A2_40='").Append((msBudgetDetail.bdDept ?? "").Replace("'", "''")).Append("',");
                 stbSql.Append(" BUY_A2_50='").Append(msBudgetDetail.EquipmentName.Replace("'", "''")).Append("',");
-                stbSql.Append(" BUY_A2_60=").Append(msBudgetDetail.bdMoney == "" ? "null" : msBudgetDetail.bdMoney.Replace("'", "''")).Append(",");
-                stbSql.Append(" BUY_A2_70=").Append(msBudgetDetail.bdCount == "" ? "null" : msBudgetDetail.bdCount.Replace("'", "''")).Append(",");
+                stbSql.Append(" BUY_A2_60=").Append(msBudgetDetail.bdMoney == "" ? "null" : "'" + msBudgetDetail.bdMoney.Replace("'", "''") + "'").Append(",");
+                stbSql.Append(" BUY_A2_70=").Append(msBudgetDetail.bdCount == "" ? "null" : "'" + msBudgetDetail.bdCount.Replace("'", "''") + "'").Append(",");
                 stbSql.Append(" BUY_A2_80='").Append(msBudgetDetail.bdDate.Replace("'", "''")).Append("',");
                 stbSql.Append(" BUY_A2_90='").Append((msBudgetDetail.bdAssetType ?? "").Replace("'", "''")).Append("',");
                 stbSql.Append(" BUY_A2_100='").Append(msBudgetDetail.bdBudgetId.Replace("'", "''")).Append("',");
@@ -1089,18 +1089,18 @@ namespace Callemex.Asm
                         .Append("isnull(b.BUY_A2_90,a.ASM_A1_80) as 资产分类ID,")
                         .Append("(select SYS_A2_20 from SYS_A2 where SYS_A2_10=isnull(BUY_A2_40,a.ASM_A1_100)) as 使用部门名称,")
                         .Append("isnull(BUY_A2_40,a.ASM_A1_100) as 使用部门编号,")
-                        .Append("sum(BUY_A2_60) as 预算数量,")
-                        .Append("sum(BUY_A2_50) as 预算金额,")
+                        .Append("sum(BUY_A2_70) as 预算数量,")
+                        .Append("sum(BUY_A2_60) as 预算金额,")
                         .Append("sum(a.ASM_A1_90) as 实际数量,")
                         .Append("sum(a.ASM_A1_90*a.ASM_A1_270)  as 实际金额 ")
                         .Append(" from BUY_A2 b ")
                       .Append(" full outer join ")
                       .Append(" (select * from ")
                       .Append(" ASM_A1 where DATEPART(Year,ASM_A1_290)=" + dateCount  + ") as a ")
-                      .Append(" on b.BUY_A2_90=a.ASM_A1_80 and b.BUY_A2_40=a.ASM_A1_100 and a.ASM_A1_70=0 and substring(b.BUY_A2_70,1,4)=" + dateCount)
+                      .Append(" on b.BUY_A2_90=a.ASM_A1_80 and b.BUY_A2_40=a.ASM_A1_100 and a.ASM_A1_70=0 and substring(b.BUY_A2_80,1,4)=" + dateCount)
                         .Append(" where 1=1 ")
                         .Append(" and ")
-                        .Append(SqlStr).Append(" ")
+                        .Append(SqlStr == "admin" ? "1=1" : SqlStr).Append(" ")
                         .Append(" group by isnull(b.BUY_A2_90,a.ASM_A1_80),isnull(b.BUY_A2_40,a.ASM_A1_100) ")
                         .Append(" ) as t1 ")
                         .Append(" group by substring(资产分类编号,1," + j + "),使用部门名称 ");
