@@ -21,9 +21,10 @@ namespace Callemex.Asm
         {
             try
             {
+                string quotedId = "'" + workFlowId.Replace("'", "''") + "'";
                 DataAccessor.ExecuteNonQuery(new List<string>{
-                    " UPDATE BUY_B1 SET BUY_B1_80='122002' WHERE BUY_B1_60=" + workFlowId,
-                    " UPDATE BUY_B2 SET BUY_B2_40='122002' WHERE BUY_B2_20 IN (SELECT BUY_B1_10 FROM BUY_B1 WHERE BUY_B1_60=" + workFlowId + ")"
+                    " UPDATE BUY_B1 SET BUY_B1_80='122002' WHERE BUY_B1_60=" + quotedId,
+                    " UPDATE BUY_B2 SET BUY_B2_40='122002' WHERE BUY_B2_20 IN (SELECT BUY_B1_10 FROM BUY_B1 WHERE BUY_B1_60=" + quotedId + ")"
                 });
             }
             catch
