@@ -452,7 +452,7 @@ namespace Callemex.Asm
 
             //详细
             sb.Append(" (select count(buy_b2_10) from buy_b2 where buy_b2_20=buy_b1_10 ) as detailCount,");
-            sb.Append(" (select count(buy_b3_10) from buy_b3 left join buy_b2 on buy_b3_20=buy_b2_10 ) as providerCount ");
+            sb.Append(" (select count(buy_b3_10) from buy_b3 left join buy_b2 on buy_b3_20=buy_b2_10 where buy_b2_20=buy_b1_10 ) as providerCount ");
 
             sb.Append(" FROM BUY_B1 where ");
 
@@ -616,7 +616,7 @@ namespace Callemex.Asm
 
             //详细
             sb.Append(" (select count(buy_b2_10) from buy_b2 where buy_b2_20=buy_b1_10 ) as detailCount,");
-            sb.Append(" (select count(buy_b3_10) from buy_b3 left join buy_b2 on buy_b3_20=buy_b2_10 ) as providerCount ");
+            sb.Append(" (select count(buy_b3_10) from buy_b3 left join buy_b2 on buy_b3_20=buy_b2_10 where buy_b2_20=buy_b1_10 ) as providerCount ");
 
             sb.Append(" FROM BUY_B1 where ");
             sb.Append(sqlwhere);
@@ -764,12 +764,21 @@ namespace Callemex.Asm
             {
                 return null;
             }
+            int quoteCount = 0;
             foreach (char c in value)
             {
                 if (!char.IsDigit(c) && c != ',' && c != '.' && c != '-' && c != ' ' && c != '\'')
                 {
                     return "NULL";
                 }
+                if (c == '\'')
+                {
+                    quoteCount++;
+                }
+            }
+            if (quoteCount % 2 != 0)
+            {
+                return "NULL";
             }
             return value;
         }
