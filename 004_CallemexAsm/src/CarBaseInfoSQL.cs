@@ -165,9 +165,9 @@ namespace Callemex.Asm
                 if (!string.IsNullOrEmpty(msquery.queryText))
                 {
                     List<string> lstSql = new List<string>();
-                    string sSql = "DELETE FROM ASM_J13 WHERE ASM_J13_10 IN (" + msquery.queryText + ")";
+                    string sSql = "DELETE FROM ASM_J13 WHERE ASM_J13_10 IN (" + SqlIdList(msquery.queryText) + ")";
                     lstSql.Add(sSql);
-                    sSql = "DELETE FROM ASM_J16 WHERE ASM_J16_20 IN (" + msquery.queryText + ")";
+                    sSql = "DELETE FROM ASM_J16 WHERE ASM_J16_20 IN (" + SqlIdList(msquery.queryText) + ")";
                     lstSql.Add(sSql);
                     int rCount = DataAccessor.ExecuteNonQuery(lstSql);
                     lstSql = null;
@@ -237,7 +237,7 @@ namespace Callemex.Asm
                 {
                     string sSql = "SELECT ASM_J13_10, ASM_J13_20, ASM_J13_30, ASM_J13_40, ASM_J13_50, " +
                           " ASM_J13_60, ASM_J13_70, ASM_J13_80, ASM_J13_90, ASM_J13_100, ASM_J13_110 " +
-                          " FROM ASM_J13 WHERE ASM_J13_10=" + msquery.queryText;
+                          " FROM ASM_J13 WHERE ASM_J13_10=" + SqlIdList(msquery.queryText);
                     DataTable dtResult = DataAccessor.ExecuteDataSet(sSql).Tables[0];
                     if (null != dtResult && dtResult.Rows.Count > 0)
                     {
@@ -453,9 +453,9 @@ namespace Callemex.Asm
                 if (!string.IsNullOrEmpty(msquery.queryText))
                 {
                     List<string> lstSql = new List<string>();
-                    string sSql = "DELETE FROM ASM_J14 WHERE ASM_J14_10 IN (" + msquery.queryText + ")";
+                    string sSql = "DELETE FROM ASM_J14 WHERE ASM_J14_10 IN (" + SqlIdList(msquery.queryText) + ")";
                     lstSql.Add(sSql);
-                    sSql = "DELETE FROM ASM_J16 WHERE ASM_J16_30 IN (" + msquery.queryText + ")";
+                    sSql = "DELETE FROM ASM_J16 WHERE ASM_J16_30 IN (" + SqlIdList(msquery.queryText) + ")";
                     lstSql.Add(sSql);
                     int rCount = DataAccessor.ExecuteNonQuery(lstSql);
                     lstSql = null;
@@ -718,7 +718,7 @@ namespace Callemex.Asm
                 else
                 {
                     StringBuilder sbDelete = new StringBuilder();
-                    sbDelete.Append("DELETE FROM ASM_J16 WHERE ASM_J16_10 IN (" + rId + ")");
+                    sbDelete.Append("DELETE FROM ASM_J16 WHERE ASM_J16_10 IN (" + SqlIdList(rId) + ")");
                     int rCount = DataAccessor.ExecuteNonQuery(sbDelete.ToString());
                     sbDelete.Clear();
                     sbDelete = null;
@@ -904,7 +904,7 @@ namespace Callemex.Asm
             {
                 if (!string.IsNullOrEmpty(companyId))
                 {
-                    string sSql ="UPDATE ASM_J17 SET ASM_J17_90='1'  WHERE ASM_J17_10 IN (" + companyId + ")";
+                    string sSql ="UPDATE ASM_J17 SET ASM_J17_90='1'  WHERE ASM_J17_10 IN (" + SqlIdList(companyId) + ")";
                     int rCount = DataAccessor.ExecuteNonQuery(sSql);
                     if (rCount > 0)
                     {
@@ -1278,7 +1278,7 @@ namespace Callemex.Asm
             {
                 if (!string.IsNullOrEmpty(lesseeId))
                 {
-                    string sSql = "DELETE FROM  ASM_J18 WHERE ASM_J18_10 IN (" + lesseeId + ")";
+                    string sSql = "DELETE FROM  ASM_J18 WHERE ASM_J18_10 IN (" + SqlIdList(lesseeId) + ")";
                     int rCount = DataAccessor.ExecuteNonQuery(sSql);
                     if (rCount > 0)
                     {
@@ -1678,7 +1678,7 @@ namespace Callemex.Asm
             {
                 if (!string.IsNullOrEmpty(driverId))
                 {
-                    string sSql = "UPDATE ASM_J19 SET ASM_J19_110='1'  WHERE ASM_J19_10 IN (" + driverId + ")";
+                    string sSql = "UPDATE ASM_J19 SET ASM_J19_110='1'  WHERE ASM_J19_10 IN (" + SqlIdList(driverId) + ")";
                     int rCount = DataAccessor.ExecuteNonQuery(sSql);
                     if (rCount > 0)
                     {
@@ -1914,6 +1914,21 @@ namespace Callemex.Asm
         private static string SqlNumber(string value)
         {
             return string.IsNullOrEmpty(value) ? "null" : "'" + SqlText(value) + "'";
+        }
+
+        /// <summary>
+        /// 生成以逗号分隔的ID字面量列表
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private static string SqlIdList(string value)
+        {
+            string[] ids = value.Split(',');
+            for (int i = 0; i < ids.Length; i++)
+            {
+                ids[i] = "'" + SqlText(ids[i].Trim().Trim('\'')) + "'";
+            }
+            return string.Join(",", ids);
         }
     }
 }
