@@ -12,6 +12,23 @@ namespace Callemex.Asm
     using Common = Callemex.Utils.Common;
     public class CarContractSQL:ICarContract
     {
+        private static string SqlStr(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+        private static string SqlNum(string value)
+        {
+            return string.IsNullOrEmpty(value) ? "null" : "'" + value.Replace("'", "''") + "'";
+        }
+        private static string SqlIdList(string ids)
+        {
+            string[] parts = ids.Split(',');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                parts[i] = "'" + parts[i].Trim().Trim('\'').Replace("'", "''") + "'";
+            }
+            return string.Join(",", parts);
+        }
         #region 执行出租合同接口
         /// <summary>
         /// 保存合同信息
@@ -81,50 +98,50 @@ namespace Callemex.Asm
                 stb_Sql.Append(maxId.ToString()).Append(",'");
                 stb_Sql.Append(contractCode).Append("','");
                 stb_Sql.Append("170001").Append("','");  // 合同状态
-                stb_Sql.Append(msContract.str40).Append("',");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str50) ? "null" : msContract.str50).Append(",'");
+                stb_Sql.Append(SqlStr(msContract.str40)).Append("',");
+                stb_Sql.Append(SqlNum(msContract.str50)).Append(",'");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str60, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str70, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str80, Utils.ReplaceType.E_To_C)).Append("',");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str90) ? "null" : msContract.str90).Append(",");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str100) ? "null" : msContract.str100).Append(",");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str105) ? "null" : msContract.str105).Append(",'");
-                stb_Sql.Append(msContract.str110).Append("','");
-                stb_Sql.Append(msContract.str120).Append("',");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str130) ? "null" : msContract.str130).Append(",");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str140) ? "null" : msContract.str140).Append(",");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str150) ? "null" : msContract.str150).Append(",");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str160) ? "null" : msContract.str160).Append(",'");
+                stb_Sql.Append(SqlNum(msContract.str90)).Append(",");
+                stb_Sql.Append(SqlNum(msContract.str100)).Append(",");
+                stb_Sql.Append(SqlNum(msContract.str105)).Append(",'");
+                stb_Sql.Append(SqlStr(msContract.str110)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str120)).Append("',");
+                stb_Sql.Append(SqlNum(msContract.str130)).Append(",");
+                stb_Sql.Append(SqlNum(msContract.str140)).Append(",");
+                stb_Sql.Append(SqlNum(msContract.str150)).Append(",");
+                stb_Sql.Append(SqlNum(msContract.str160)).Append(",'");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str170, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str180, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str190, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str200, Utils.ReplaceType.E_To_C)).Append("','");
-                stb_Sql.Append(msContract.str210).Append("','");
-                stb_Sql.Append(msContract.str220).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str210)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str220)).Append("','");
                 stb_Sql.Append("-1','");
                 stb_Sql.Append(Common.ClearSpecialChar(msContract.str240, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(user.UserId).Append("','");
                 stb_Sql.Append(curDate).Append("','");
                 stb_Sql.Append(user.UserId).Append("','");
                 stb_Sql.Append(curDate).Append("',");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str290) ? "null" : msContract.str290).Append(",");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str300) ? "null" : msContract.str300).Append(",");
-                stb_Sql.Append(string.IsNullOrEmpty(msContract.str310) ? "null" : msContract.str310).Append(",'");
-                stb_Sql.Append(msContract.str320).Append("','");
-                stb_Sql.Append(msContract.str330).Append("','");
-                stb_Sql.Append(msContract.str340).Append("','");
-                stb_Sql.Append(msContract.str350).Append("','");
-                stb_Sql.Append(msContract.str360).Append("','");
-                stb_Sql.Append(msContract.str370).Append("','");
-                stb_Sql.Append(msContract.str380).Append("','");
-                stb_Sql.Append(msContract.str390).Append("','");
-                stb_Sql.Append(msContract.str400).Append("','");
-                stb_Sql.Append(msContract.str410).Append("','");
-                stb_Sql.Append(msContract.str420).Append("','");
-                stb_Sql.Append(msContract.str430).Append("','");
-                stb_Sql.Append(msContract.str440).Append("','");
-                stb_Sql.Append(msContract.str450).Append("','");
-                stb_Sql.Append(msContract.str460).Append("',");
+                stb_Sql.Append(SqlNum(msContract.str290)).Append(",");
+                stb_Sql.Append(SqlNum(msContract.str300)).Append(",");
+                stb_Sql.Append(SqlNum(msContract.str310)).Append(",'");
+                stb_Sql.Append(SqlStr(msContract.str320)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str330)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str340)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str350)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str360)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str370)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str380)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str390)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str400)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str410)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str420)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str430)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str440)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str450)).Append("','");
+                stb_Sql.Append(SqlStr(msContract.str460)).Append("',");
                 stb_Sql.Append(sysFields[1]).Append(")");
                 contractBuilder.Add(stb_Sql.ToString());
                 stb_Sql.Clear();
@@ -352,6 +369,7 @@ namespace Callemex.Asm
                 if (!string.IsNullOrEmpty(contractId))
                 {
                     List<string> listSql = new List<string>();
+                    contractId = SqlIdList(contractId);
                     // 先删除出租合同附件
                     string sqlStr = "DELETE FROM ASM_J10 WHERE ASM_J10_20 in (" + contractId + ")";
                     listSql.Add(sqlStr);
@@ -639,8 +657,8 @@ namespace Callemex.Asm
             stb_Sql.Append(" LEFT JOIN BAS_A1 B5 ON B5.BAS_A1_30=ASM_J1_390 ");
             stb_Sql.Append(" LEFT JOIN ASM_A1 ON ASM_A1_10=ASM_J1_20 ");
             stb_Sql.Append(" WHERE ").Append(queryText);
-            stb_Sql.Append(" and ").Append("ASM_J1_10 NOT IN ( SELECT ASM_J9_10 FROM ASM_J9 WHERE ")
-                .Append(queryRent).Append(")");
+            stb_Sql.Append(" and ").Append("ASM_J1_10 NOT IN ( SELECT ASM_J9_90 FROM ASM_J9 WHERE ASM_J9_90 IS NOT NULL AND (")
+                .Append(queryRent).Append("))");
             DataTable dtCarContact = new DataTable();
             try
             {
@@ -703,52 +721,52 @@ namespace Callemex.Asm
                 stb_Sql.Append(sysFields[0]).Append(")");
                 stb_Sql.Append("values ( ");
                 stb_Sql.Append(maxId.ToString()).Append(",'");
-                stb_Sql.Append(msRent.str20).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str20)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msRent.str30, Utils.ReplaceType.E_To_C)).Append("','");
-                stb_Sql.Append(msRent.str40).Append("','");
-                stb_Sql.Append(msRent.str50).Append("','");
-                stb_Sql.Append(msRent.str60).Append("','");
-                stb_Sql.Append(msRent.str70).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str40)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str50)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str60)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str70)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msRent.str80, Utils.ReplaceType.E_To_C)).Append("','");
-                stb_Sql.Append(msRent.str90).Append("','");
-                stb_Sql.Append(msRent.str100).Append("','");
-                stb_Sql.Append(msRent.str110).Append("','");
-                stb_Sql.Append(msRent.str120).Append("','");
-                stb_Sql.Append(msRent.str130).Append("','");
-                stb_Sql.Append(msRent.str140).Append("','");
-                stb_Sql.Append(msRent.str150).Append("','");
-                stb_Sql.Append(msRent.str160).Append("','");
-                stb_Sql.Append(msRent.str170).Append("','");
-                stb_Sql.Append(msRent.str180).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str90)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str100)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str110)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str120)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str130)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str140)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str150)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str160)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str170)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str180)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msRent.str190, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msRent.str200, Utils.ReplaceType.E_To_C)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msRent.str210, Utils.ReplaceType.E_To_C)).Append("','");
-                stb_Sql.Append(msRent.str220).Append("','");
-                stb_Sql.Append(msRent.str230).Append("','");
-                stb_Sql.Append(msRent.str240).Append("','");
-                stb_Sql.Append(msRent.str250).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str220)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str230)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str240)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str250)).Append("','");
                 stb_Sql.Append(Common.ClearSpecialChar(msRent.str260, Utils.ReplaceType.E_To_C)).Append("','");
-                stb_Sql.Append(msRent.str270).Append("','");
-                stb_Sql.Append(msRent.str280).Append("','");
-                stb_Sql.Append(msRent.str290).Append("','");
-                stb_Sql.Append(msRent.str300).Append("','");
-                stb_Sql.Append(msRent.str310).Append("','");
-                stb_Sql.Append(msRent.str320).Append("','");
-                stb_Sql.Append(msRent.str330).Append("','");
-                stb_Sql.Append(msRent.str340).Append("','");
-                stb_Sql.Append(msRent.str350).Append("','");
-                stb_Sql.Append(msRent.str360).Append("','");
-                stb_Sql.Append(msRent.str370).Append("','");
-                stb_Sql.Append(msRent.str380).Append("','");
-                stb_Sql.Append(msRent.str390).Append("',");
+                stb_Sql.Append(SqlStr(msRent.str270)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str280)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str290)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str300)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str310)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str320)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str330)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str340)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str350)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str360)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str370)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str380)).Append("','");
+                stb_Sql.Append(SqlStr(msRent.str390)).Append("',");
                 stb_Sql.Append(sysFields[1]).Append(")");
                 listSql.Add(stb_Sql.ToString());
                 stb_Sql.Clear();
                 // 修改合同状态
                 stb_Sql.Append(" declare @contractstate varchar(10) ");
-                stb_Sql.Append(" select @contractstate=ASM_J9_30 from ASM_J9 where ASM_J9_10=").Append(msRent.str20);
+                stb_Sql.Append(" select @contractstate=ASM_J9_30 from ASM_J9 where ASM_J9_10='").Append(SqlStr(msRent.str20)).Append("'");
                 stb_Sql.Append(" if @contractstate='170001' ");
-                stb_Sql.Append(" update ASM_J9 set ASM_J9_30='170002' where  ASM_J9_10=").Append(msRent.str20);
+                stb_Sql.Append(" update ASM_J9 set ASM_J9_30='170002' where  ASM_J9_10='").Append(SqlStr(msRent.str20)).Append("'");
                 listSql.Add(stb_Sql.ToString());
                 int num = DataAccessor.ExecuteNonQuery(listSql);
                 stb_Sql = null;
@@ -781,45 +799,45 @@ namespace Callemex.Asm
                 List<string> listSql = new List<string>();
                 //生成修改车辆流水账信息SQL语句
                 stb_Sql.Append("update ASM_J11 set ");
-                stb_Sql.Append(" ASM_J11_20='").Append(msRent.str20).Append("',");
+                stb_Sql.Append(" ASM_J11_20='").Append(SqlStr(msRent.str20)).Append("',");
                 stb_Sql.Append(" ASM_J11_30='").Append(Common.ClearSpecialChar(msRent.str30, Utils.ReplaceType.E_To_C)).Append("',");
-                stb_Sql.Append(" ASM_J11_40='").Append(msRent.str40).Append("',");
-                stb_Sql.Append(" ASM_J11_50='").Append(msRent.str50).Append("',");
-                stb_Sql.Append(" ASM_J11_60='").Append(msRent.str60).Append("',");
-                stb_Sql.Append(" ASM_J11_70='").Append(msRent.str70).Append("',");
+                stb_Sql.Append(" ASM_J11_40='").Append(SqlStr(msRent.str40)).Append("',");
+                stb_Sql.Append(" ASM_J11_50='").Append(SqlStr(msRent.str50)).Append("',");
+                stb_Sql.Append(" ASM_J11_60='").Append(SqlStr(msRent.str60)).Append("',");
+                stb_Sql.Append(" ASM_J11_70='").Append(SqlStr(msRent.str70)).Append("',");
                 stb_Sql.Append(" ASM_J11_80='").Append(Common.ClearSpecialChar(msRent.str80, Utils.ReplaceType.E_To_C)).Append("',");
-                stb_Sql.Append(" ASM_J11_90='").Append(msRent.str90).Append("',");
-                stb_Sql.Append(" ASM_J11_100='").Append(msRent.str100).Append("',");
-                stb_Sql.Append(" ASM_J11_110='").Append(msRent.str110).Append("',");
-                stb_Sql.Append(" ASM_J11_120='").Append(msRent.str120).Append("',");
-                stb_Sql.Append(" ASM_J11_130='").Append(msRent.str130).Append("',");
-                stb_Sql.Append(" ASM_J11_140='").Append(msRent.str140).Append("',");
-                stb_Sql.Append(" ASM_J11_150='").Append(msRent.str150).Append("',");
-                stb_Sql.Append(" ASM_J11_160='").Append(msRent.str160).Append("',");
-                stb_Sql.Append(" ASM_J11_170='").Append(msRent.str170).Append("',");
-                stb_Sql.Append(" ASM_J11_180='").Append(msRent.str180).Append("',");
+                stb_Sql.Append(" ASM_J11_90='").Append(SqlStr(msRent.str90)).Append("',");
+                stb_Sql.Append(" ASM_J11_100='").Append(SqlStr(msRent.str100)).Append("',");
+                stb_Sql.Append(" ASM_J11_110='").Append(SqlStr(msRent.str110)).Append("',");
+                stb_Sql.Append(" ASM_J11_120='").Append(SqlStr(msRent.str120)).Append("',");
+                stb_Sql.Append(" ASM_J11_130='").Append(SqlStr(msRent.str130)).Append("',");
+                stb_Sql.Append(" ASM_J11_140='").Append(SqlStr(msRent.str140)).Append("',");
+                stb_Sql.Append(" ASM_J11_150='").Append(SqlStr(msRent.str150)).Append("',");
+                stb_Sql.Append(" ASM_J11_160='").Append(SqlStr(msRent.str160)).Append("',");
+                stb_Sql.Append(" ASM_J11_170='").Append(SqlStr(msRent.str170)).Append("',");
+                stb_Sql.Append(" ASM_J11_180='").Append(SqlStr(msRent.str180)).Append("',");
                 stb_Sql.Append(" ASM_J11_190='").Append(Common.ClearSpecialChar(msRent.str190, Utils.ReplaceType.E_To_C)).Append("',");
                 stb_Sql.Append(" ASM_J11_200='").Append(Common.ClearSpecialChar(msRent.str200, Utils.ReplaceType.E_To_C)).Append("',");
                 stb_Sql.Append(" ASM_J11_210='").Append(Common.ClearSpecialChar(msRent.str210, Utils.ReplaceType.E_To_C)).Append("',");
-                stb_Sql.Append(" ASM_J11_220='").Append(msRent.str220).Append("',");
-                stb_Sql.Append(" ASM_J11_230='").Append(msRent.str230).Append("',");
-                stb_Sql.Append(" ASM_J11_240='").Append(msRent.str240).Append("',");
-                stb_Sql.Append(" ASM_J11_250='").Append(msRent.str250).Append("',");
+                stb_Sql.Append(" ASM_J11_220='").Append(SqlStr(msRent.str220)).Append("',");
+                stb_Sql.Append(" ASM_J11_230='").Append(SqlStr(msRent.str230)).Append("',");
+                stb_Sql.Append(" ASM_J11_240='").Append(SqlStr(msRent.str240)).Append("',");
+                stb_Sql.Append(" ASM_J11_250='").Append(SqlStr(msRent.str250)).Append("',");
                 stb_Sql.Append(" ASM_J11_260='").Append(Common.ClearSpecialChar(msRent.str260, Utils.ReplaceType.E_To_C)).Append("',");
-                stb_Sql.Append(" ASM_J11_270='").Append(msRent.str270).Append("',");
-                stb_Sql.Append(" ASM_J11_280='").Append(msRent.str280).Append("',");
-                stb_Sql.Append(" ASM_J11_290='").Append(msRent.str290).Append("',");
-                stb_Sql.Append(" ASM_J11_300='").Append(msRent.str300).Append("',");
-                stb_Sql.Append(" ASM_J11_310='").Append(msRent.str310).Append("',");
-                stb_Sql.Append(" ASM_J11_320='").Append(msRent.str320).Append("',");
-                stb_Sql.Append(" ASM_J11_330='").Append(msRent.str330).Append("',");
-                stb_Sql.Append(" ASM_J11_340='").Append(msRent.str340).Append("',");
-                stb_Sql.Append(" ASM_J11_350='").Append(msRent.str350).Append("',");
-                stb_Sql.Append(" ASM_J11_360='").Append(msRent.str360).Append("',");
-                stb_Sql.Append(" ASM_J11_370='").Append(msRent.str370).Append("',");
-                stb_Sql.Append(" ASM_J11_380='").Append(msRent.str380).Append("',");
-                stb_Sql.Append(" ASM_J11_390='").Append(msRent.str390).Append("' ");
-                stb_Sql.Append(" where ASM_J11_10='").Append(msRent.str10).Append("'");
+                stb_Sql.Append(" ASM_J11_270='").Append(SqlStr(msRent.str270)).Append("',");
+                stb_Sql.Append(" ASM_J11_280='").Append(SqlStr(msRent.str280)).Append("',");
+                stb_Sql.Append(" ASM_J11_290='").Append(SqlStr(msRent.str290)).Append("',");
+                stb_Sql.Append(" ASM_J11_300='").Append(SqlStr(msRent.str300)).Append("',");
+                stb_Sql.Append(" ASM_J11_310='").Append(SqlStr(msRent.str310)).Append("',");
+                stb_Sql.Append(" ASM_J11_320='").Append(SqlStr(msRent.str320)).Append("',");
+                stb_Sql.Append(" ASM_J11_330='").Append(SqlStr(msRent.str330)).Append("',");
+                stb_Sql.Append(" ASM_J11_340='").Append(SqlStr(msRent.str340)).Append("',");
+                stb_Sql.Append(" ASM_J11_350='").Append(SqlStr(msRent.str350)).Append("',");
+                stb_Sql.Append(" ASM_J11_360='").Append(SqlStr(msRent.str360)).Append("',");
+                stb_Sql.Append(" ASM_J11_370='").Append(SqlStr(msRent.str370)).Append("',");
+                stb_Sql.Append(" ASM_J11_380='").Append(SqlStr(msRent.str380)).Append("',");
+                stb_Sql.Append(" ASM_J11_390='").Append(SqlStr(msRent.str390)).Append("' ");
+                stb_Sql.Append(" where ASM_J11_10='").Append(SqlStr(msRent.str10)).Append("'");
                 listSql.Add(stb_Sql.ToString());
                 stb_Sql.Clear();
                 int num = DataAccessor.ExecuteNonQuery(listSql);
@@ -855,14 +873,19 @@ namespace Callemex.Asm
                     stb_Sql.Append("DELETE FROM ASM_J11 WHERE ASM_J11_10 in (" + rentId + ")");
                     listSql.Add(stb_Sql.ToString());
                     stb_Sql.Clear();   //还车时删除一个合同下最后一条车辆流水账，合同还应该改成”进行中“。
-                    string[] rents = rentId.Split(',');
+                    DataTable dtRent = DataAccessor.ExecuteDataSet("SELECT DISTINCT ASM_J11_20 FROM ASM_J11 WHERE ASM_J11_10 in (" + SqlIdList(rentId) + ")").Tables[0];
+                    string[] rents = new string[dtRent.Rows.Count];
+                    for (int i = 0; i < rents.Length; i++)
+                    {
+                        rents[i] = SqlStr(dtRent.Rows[i]["ASM_J11_20"].ToString());
+                    }
                     for (int i = 0; i < rents.Length; i++)
                     {
                         stb_Sql.Append("declare @contractstate varchar(10)");
-                        stb_Sql.Append(" select @contractstate=asm_J9_30 from asm_J9 where asm_J9_10=").Append(rents[i]);
-                        stb_Sql.Append(" if not exists (select ASM_J11_10 FROM ASM_J11 WHERE ASM_J11_20=")
-                            .Append(rents[i]).Append(") and @contractstate='170002'");
-                        stb_Sql.Append(" update ASM_J9 set ASM_J9_30='170001' where  ASM_J9_10=").Append(rents[i]);
+                        stb_Sql.Append(" select @contractstate=asm_J9_30 from asm_J9 where asm_J9_10='").Append(rents[i]).Append("'");
+                        stb_Sql.Append(" if not exists (select ASM_J11_10 FROM ASM_J11 WHERE ASM_J11_20='")
+                            .Append(rents[i]).Append("') and @contractstate='170002'");
+                        stb_Sql.Append(" update ASM_J9 set ASM_J9_30='170001' where  ASM_J9_10='").Append(rents[i]).Append("'");
                         listSql.Add(stb_Sql.ToString());
                         stb_Sql.Clear();
                     }
