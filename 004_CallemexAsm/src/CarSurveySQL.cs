@@ -361,7 +361,7 @@ namespace Callemex.Asm
                 sb.Append(" select ");
                 sb.Append(MaxId).Append(",ASM_J2_20,ASM_J2_30,ASM_J2_40,ASM_J2_50,");
                 sb.Append(" convert(varchar(100),dateadd(day,1,convert(datetime,asm_j2_70)),23) as ASM_J2_60,");
-                sb.Append(" convert(varchar(100),dateadd(year,convert(int,asm_j2_80),convert(datetime,asm_j2_70)),23) as ASM_J2_70,");
+                sb.Append(" convert(varchar(100),dateadd(month,convert(int,asm_j2_80),convert(datetime,asm_j2_70)),23) as ASM_J2_70,");
                 sb.Append("ASM_J2_80,ASM_J2_90,ASM_J2_100,");
                 sb.Append("ASM_J2_110,").Append(CurrentSession.UserId).Append(",'").Append(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")).Append("',");  // 创建人 创建时间
                 sb.Append("ASM_J2_160,ASM_J2_170,ASM_J2_180,ASM_J2_190,ASM_J2_200,");
