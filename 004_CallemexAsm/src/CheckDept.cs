@@ -25,8 +25,8 @@ namespace Callemex.Asm
             {
                 string inList = BuildInList(deptIds);
                 // Both department columns are compared against the same quoted IN list.
-                string sql = " SELECT * FROM ASM_A1 WHERE ASM_A1_70='0' AND ASM_A1_100 IN (" + inList + ")";
-                sql += " OR ASM_A1_160 IN (" + inList + ")";
+                string sql = " SELECT * FROM ASM_A1 WHERE ASM_A1_70='0' AND (ASM_A1_100 IN (" + inList + ")";
+                sql += " OR ASM_A1_160 IN (" + inList + "))";
 
                 DataTable dataTable = DataAccessor.ExecuteDataSet(sql).Tables[0];
                 // A single matching row is enough to refuse the deletion.
