@@ -108,6 +108,11 @@ namespace Callemex.Asm
             }
             catch (Exception ex)
             {
+                List<string> undo = new List<string>();
+                undo.Add("delete from SYS_R5 where SYS_R5_20 in (select BAS_B2_20 from BAS_B2 where BAS_B2_10=" + lotId + ")");
+                undo.Add("delete from SYS_A2 where SYS_A2_10 in (select BAS_B2_20 from BAS_B2 where BAS_B2_10=" + lotId + ")");
+                undo.Add("delete from BAS_B2 where BAS_B2_10=" + lotId);
+                DataAccessor.ExecuteNonQuery(undo);
                 DataAccessor.ExecuteNonQuery("delete from bas_b1 where bas_b1_10=" + lotId);
                 result.inum = -990;
                 result.resultMsg = ex.Message;
