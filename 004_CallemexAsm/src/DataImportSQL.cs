@@ -33,6 +33,10 @@ namespace Callemex.Asm
         /// <returns></returns>
         private static string ToSqlNumber(string value)
         {
+            if (string.IsNullOrEmpty(value))
+            {
+                return "null";
+            }
             return decimal.Parse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
 
@@ -199,6 +203,9 @@ namespace Callemex.Asm
             }
             catch (Exception ex)
             {
+                DataAccessor.ExecuteNonQuery("delete from SYS_R5 where SYS_R5_20 in (select BAS_B2_20 from BAS_B2 where BAS_B2_10=" + lotId + ")");
+                DataAccessor.ExecuteNonQuery("delete from SYS_A2 where SYS_A2_10 in (select BAS_B2_20 from BAS_B2 where BAS_B2_10=" + lotId + ")");
+                DataAccessor.ExecuteNonQuery("delete from BAS_B2 where BAS_B2_10=" + lotId);
                 DataAccessor.ExecuteNonQuery("delete from bas_b1 where bas_b1_10=" + lotId);
                 result.resultNum = "-1";
                 result.inum = -1;
