@@ -72,9 +72,9 @@ namespace Callemex.Asm
                 LoginUser login = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 string safeBeginDate = EscapeSql(beginDate);
                 // Picks active assets whose year difference from the start date to beginDate lies
-                // between 0 and the life in asm_a1_500, inclusive. Because the upper bound is
-                // inclusive, an asset can be charged in life + 1 distinct years.
-                string sqlAsset = "select * from asm_a1 where asm_a1_70=0 and asm_a1_120!='001005' and datediff(year,asm_a1_470,'" + safeBeginDate + "')>=0 and datediff(year,asm_a1_470,'" + safeBeginDate + "')<=cast(asm_a1_500 as int) and (asm_a1_500!='' and asm_a1_500 is not null) and (asm_a1_470!='' and asm_a1_470 is not null)";
+                // from 0 up to, but not including, the life in asm_a1_500. Because the upper bound
+                // is exclusive, an asset can be charged in at most life distinct years.
+                string sqlAsset = "select * from asm_a1 where asm_a1_70=0 and asm_a1_120!='001005' and datediff(year,asm_a1_470,'" + safeBeginDate + "')>=0 and datediff(year,asm_a1_470,'" + safeBeginDate + "')<cast(asm_a1_500 as int) and (asm_a1_500!='' and asm_a1_500 is not null) and (asm_a1_470!='' and asm_a1_470 is not null)";
                 DataSet ds = DataAccessor.ExecuteDataSet(sqlAsset);
                 string msg = string.Empty;
                 if (ds.Tables[0].Rows.Count > 0)
