@@ -136,7 +136,8 @@ namespace Callemex.Asm
                     assetCounts = msDicList[i].importChineseName;
                 }
 
-                if (!String.IsNullOrEmpty(atcpurownerdept) && !String.IsNullOrEmpty(strowner) && !String.IsNullOrEmpty(assetCounts))
+                if (!String.IsNullOrEmpty(atcpurownerdept) && !String.IsNullOrEmpty(strowner) && !String.IsNullOrEmpty(assetCounts)
+                    && !String.IsNullOrEmpty(userNameStr) && !String.IsNullOrEmpty(deptNameStr))
                 { break; }
             }
 
@@ -1021,7 +1022,7 @@ namespace Callemex.Asm
 
                     sqlLanguage = "INSERT INTO INP_R1 (INP_R1_10,INP_R1_20,INP_R1_30) "
                                 + " SELECT '" + EscapeSql(transId) + "',TMP_A2_10,'0' FROM TMP_A2 WHERE " + increaseField[1] +
-                                " NOT IN (SELECT " + increaseField[0] + " FROM ASM_A1)";
+                                " NOT IN (SELECT " + increaseField[0] + " FROM ASM_A2)";
                     SQLlist.Add(sqlLanguage);
 
                     queryValue.Append(" INSERT INTO ASM_A2  (");
@@ -1481,7 +1482,7 @@ namespace Callemex.Asm
             {
                 object objmaxid = DataAccessor.ExecuteScalar("select top 1 asm_a1_20 from asm_a1 where  asm_a1_20 <> ''  order by asm_a1_10 DESC ");
                 sqlMaxID = objmaxid.ToString().Trim();
-                int rt = DataAccessor.ExecuteNonQuery("update DIC_D2 set DIC_D2_220='" + sqlMaxID + "' where DIC_D2_20=1   ");
+                int rt = DataAccessor.ExecuteNonQuery("update DIC_D2 set DIC_D2_220='" + EscapeSql(sqlMaxID) + "' where DIC_D2_20=1   ");
                 if (rt > 0)
                 {
                     msresult.resultNum = "1";
