@@ -139,6 +139,8 @@ namespace Callemex.Asm
                         numType = msDicList[loop].importChineseName;
                     }
                 }
+                lock (ht)
+                {
                 for (int i = 0; i < excelDT.Rows.Count; i++)
                 {
                     DataRow dr = excelDT.Rows[i];
@@ -236,6 +238,7 @@ namespace Callemex.Asm
                     }
                 }
 
+                }
                 //写入错误信息列到Excel
                 errorInfoDT.Columns["错误信息"].SetOrdinal(0);
                 commonTransBLL.DataTableToExcel(errorInfoDT, fileName);
@@ -617,13 +620,15 @@ namespace Callemex.Asm
                 codeRule = queryAssetCodeRule();
             }
 
+            lock (ht)
+            {
             for (int i = 0; i < excelDT.Rows.Count; i++)
             {
                 DataRow dr = excelDT.Rows[i];
                 //检查Excel中数据的合法性
                 tempRecoderFlag = commonTransBLL.checkRecrod(ref dr, msDicList);
                 string tempDateStr = string.Empty;
-                int valueNum =Convert.ToInt32(excelDT.Rows[i]["数量"].ToString());
+                int valueNum =Convert.ToInt32(string.IsNullOrEmpty(excelDT.Rows[i]["数量"].ToString().Trim()) ? "0" : excelDT.Rows[i]["数量"].ToString());
                 //如果本条记录合法
                 if (string.IsNullOrEmpty(tempRecoderFlag))
                 {
@@ -802,6 +807,7 @@ namespace Callemex.Asm
                 }
             }
 
+            }
             //写入错误信息列到Excel
             errorInfoDT.Columns["错误信息"].SetOrdinal(0);
             commonTransBLL.DataTableToExcel(errorInfoDT, fileName);
@@ -1895,7 +1901,7 @@ namespace Callemex.Asm
                     string sqlStr = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, "
                                + " DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, "
                                + " DIC_B1_150, DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, "
-                               + " DIC_B1_220, DIC_B1_230, DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280, DIC_B1_290, DIC_B1_300, DIC_B1_310, DIC_B1_320, DIC_B1_330 FROM DIC_B1 "
+                               + " DIC_B1_220, DIC_B1_230, DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280, DIC_B1_290, DIC_B1_300, DIC_B1_310, DIC_B1_320, DIC_B1_330, DIC_B1_380 FROM DIC_B1 "
                                + " WHERE DIC_B1_10 IN (" + filedId + ")";
                     dr = DataAccessor.ExecuteReader(sqlStr);
 
