@@ -835,7 +835,7 @@ namespace Callemex.Asm
                 }
                 else
                 {
-                    nums = Convert.ToInt32(excelDT.Rows[i][assetCount].ToString());
+                    nums = Convert.ToInt32(string.IsNullOrEmpty(excelDT.Rows[i][assetCount].ToString().Trim()) ? "0" : excelDT.Rows[i][assetCount].ToString());
                 }
 
                 if (string.IsNullOrEmpty(strResult))
@@ -2425,6 +2425,7 @@ namespace Callemex.Asm
             }
             else
             {
+                slist.Clear();
                 builCon.Append(" delete INP_R1 where INP_R1_10=").Append(lastId);
                 slist.Add(builCon.ToString());
                 builCon.Remove(0, builCon.ToString().Length);
