@@ -77,7 +77,7 @@ namespace Callemex.Asm
                     dicID += dr["INP_R2_20"].ToString() + ",";
                 }
             }
-            dicID = dicID.Substring(0, dicID.Length - 1);
+            dicID = dicID.Length > 0 ? dicID.Substring(0, dicID.Length - 1) : dicID;
             return dicID;
         }
         /// <summary>
@@ -98,8 +98,8 @@ namespace Callemex.Asm
                     al += dr["INP_R2_50"].ToString() + ",";
                 }
             }
-            dicID = dicID.Substring(0, dicID.Length - 1);
-            al = al.Substring(0, al.Length - 1);
+            dicID = dicID.Length > 0 ? dicID.Substring(0, dicID.Length - 1) : dicID;
+            al = al.Length > 0 ? al.Substring(0, al.Length - 1) : al;
             return dicID + "&" + al;
         }
 
