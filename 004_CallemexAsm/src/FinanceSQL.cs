@@ -70,7 +70,7 @@ namespace Callemex.Asm
             List<MsFinBatch> items = new List<MsFinBatch>();
             string strGetLeaderInfo = " SELECT ASM_D1_10 AS checkBatchId,ASM_D1_20 AS checkBatchDate,ASM_D1_30 AS checkType," +
                     "ASM_D1_40 AS checkNameId, S.SYS_A1_40 AS checkName,ASM_D1_50 AS checkDate,ASM_D1_60 AS checkMemo," +
-                    "ASM_D1_70 AS checkFinshDate,ASM_D1_70 AS checkFinshNameId, M.SYS_A1_40 AS checkFinshName" +
+                    "ASM_D1_70 AS checkFinshDate,ASM_D1_80 AS checkFinshNameId, M.SYS_A1_40 AS checkFinshName" +
                     ",ASM_D1_90 AS str90,ASM_D1_100 AS str100,ASM_D1_110 AS str110,ASM_D1_120 AS str120,ASM_D1_130 AS str130";
             strGetLeaderInfo += " FROM ASM_D1 ";
             strGetLeaderInfo += " LEFT JOIN SYS_A1 S ON ASM_D1_40=S.SYS_A1_10";
@@ -584,7 +584,7 @@ namespace Callemex.Asm
                 sbSql.Append("  ,sum(asm_a1_270) as YuanZhi ");
                 sbSql.Append("  from asm_A1 where asm_a1_70='0'  and asm_a1_30<>'' ");
                 sbSql.Append("  and ASM_a1_100 in (").Append(HDDept).Append(")");
-                sbSql.Append("  group by asm_a1_30,asm_a1_90,asm_a1_270  ");
+                sbSql.Append("  group by asm_a1_30  ");
                 sbSql.Append("  ) A  inner join asm_d2 b  on A.CaiWuBianHao=b.asm_d2_20  ");
                 sbSql.Append("  where  ((ISNULL(A.YuanZhi,0.00)<>B.ASM_D2_100)  ");
                 sbSql.Append("OR (ISNULL(A.ShuLiang,0)<>ISNULL(B.ASM_D2_160,0))) ");
@@ -721,7 +721,7 @@ namespace Callemex.Asm
                 int retValue = 0;
                 string finBn = loginUser.UserId;//盘点人
                 string flitDt = DateLib.GetSysCurDateTime(FormatType.ymdhm);//实际盘点日期
-                sbSql.Append("UPDATE ASM_D1 SET ASM_D1_70='"+flitDt+"',ASM_D1_80='"+finBn+"' WHERE ASM_D1_10='" + msFinance.str10+"'");
+                sbSql.Append("UPDATE ASM_D1 SET ASM_D1_70='"+flitDt+"',ASM_D1_80='"+finBn+"' WHERE ASM_D1_10='" + (msFinance.str10 ?? "").Replace("'", "''")+"'");
                 tSqlList.Add(sbSql.ToString());
                 int IResult = DataAccessor.ExecuteNonQuery(tSqlList);
                 if (IResult > 0)
@@ -753,13 +753,14 @@ namespace Callemex.Asm
             {
                 System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
                 List<string> tSqlList = new List<string>();
-                sbSql.Append("delete ASM_D1  where ASM_D1_10 in (" + checkBatchIds + ")");
+                string ids = toIdList(checkBatchIds);
+                sbSql.Append("delete ASM_D1  where ASM_D1_10 in (" + ids + ")");
                 tSqlList.Add(sbSql.ToString());
                 sbSql.Remove(0, sbSql.ToString().Length);
-                sbSql.Append("delete ASM_D2  where ASM_D2_10 in (" + checkBatchIds + ")");
+                sbSql.Append("delete ASM_D2  where ASM_D2_10 in (" + ids + ")");
                 tSqlList.Add(sbSql.ToString());
                 sbSql.Remove(0, sbSql.ToString().Length);
-                sbSql.Append("delete ASM_D3  where ASM_D3_10 in(" + checkBatchIds + ")");
+                sbSql.Append("delete ASM_D3  where ASM_D3_10 in(" + ids + ")");
                 tSqlList.Add(sbSql.ToString());
                 sbSql.Remove(0, sbSql.ToString().Length);
                 int result1 = DataAccessor.ExecuteNonQuery(tSqlList);
@@ -799,7 +800,7 @@ namespace Callemex.Asm
                 sbSql.Append(" ASM_D1_40='" + (msFinance.str40 ?? "").Replace("'", "''") + "',");
                 sbSql.Append(" ASM_D1_50='" + (msFinance.str50 ?? "").Replace("'", "''") + "',");
                 sbSql.Append(" ASM_D1_60='" + (msFinance.str60 ?? "").Replace("'", "''") + "'");
-                sbSql.Append(" WHERE ASM_D1_10=").Append(msFinance.str10);
+                sbSql.Append(" WHERE ASM_D1_10='").Append((msFinance.str10 ?? "").Replace("'", "''")).Append("'");
                 tSqlList.Add(sbSql.ToString());
                 int IResult = DataAccessor.ExecuteNonQuery(tSqlList);
                 if (IResult > 0)
@@ -824,10 +825,25 @@ namespace Callemex.Asm
 
         }
 
+        private static string toIdList(string ids)
+        {
+            string[] parts = (ids ?? "").Split(',');
+            long n;
+            for (int i = 0; i < parts.Length; i++)
+            {
+                parts[i] = parts[i].Trim();
+                if (!long.TryParse(parts[i], out n))
+                {
+                    throw new ArgumentException("checkBatchIds");
+                }
+            }
+            return string.Join(",", parts);
+        }
+
         public string CheckFinCheckState(string checkBatchIds)
         {
             string result = "1";
-            string sqlGetInfo = "select ASM_D1_70 from ASM_D1 where ASM_D1_10 in(" + checkBatchIds + ")";
+            string sqlGetInfo = "select ASM_D1_70 from ASM_D1 where ASM_D1_10 in(" + toIdList(checkBatchIds) + ")";
             using (IDataReader idr = DataAccessor.ExecuteReader(sqlGetInfo))
             {
                 while (idr.Read())
