@@ -295,7 +295,7 @@ namespace Callemex.Asm
                 string userID = string.Empty;
                 string assetID=string.Empty;
                 DataSet myDataSet = new AssetBLL().GetAssetDeptUserById(assetIds);
-                string[] ids = assetIds.Split(new char[] { ',' });
+                string[] ids = assetIds.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 int i = ids.Length;
                 for (int j = 0; j < i; j++)
                 {
@@ -595,12 +595,12 @@ namespace Callemex.Asm
             {
                 List<string> listSql = new List<string>();
                 //更新资产信息
-                listSql.Add(" update ASM_A1 SET ASM_A1_370='051000',ASM_A1_380=NULL WHERE ASM_A1_10 IN ");
+                listSql.Add(" update ASM_A1 SET ASM_A1_370='051000',ASM_A1_380=NULL WHERE ASM_A1_10 IN " +
                 //闲置关系信息
-                listSql.Add(" (SELECT ASM_R14_10 FROM ASM_R14 WHERE ASM_R14_20 IN   ");
-                listSql.Add(" (SELECT ASM_B14_10 FROM ASM_B14 WHERE ASM_B14_60='" + SqlText(workflowId) + "'))");
+                " (SELECT ASM_R14_10 FROM ASM_R14 WHERE ASM_R14_20 IN   " +
+                " (SELECT ASM_B14_10 FROM ASM_B14 WHERE ASM_B14_60='" + SqlText(workflowId) + "'))");
                 //删除闲置与资产关系
-                listSql.Add(" DELETE ASM_R14 WHERE ASM_R14_20 IN (SELECT ASM_R14_10 FROM ASM_R14 WHERE ASM_B14_60 = '" + SqlText(workflowId) + "')");
+                listSql.Add(" DELETE ASM_R14 WHERE ASM_R14_20 IN (SELECT ASM_B14_10 FROM ASM_B14 WHERE ASM_B14_60 = '" + SqlText(workflowId) + "')");
                 //删闲置信息   
                 listSql.Add(" DELETE ASM_B14 WHERE ASM_B14_60 = '" + SqlText(workflowId) + "'");
                 int result = DataAccessor.ExecuteNonQuery(listSql);//执行列表里面的语句 
