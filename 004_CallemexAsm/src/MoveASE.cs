@@ -351,7 +351,7 @@ namespace Callemex.Asm
             string ids = "";
             if (string.IsNullOrEmpty(flitRecId))
                 return ids;
-            string sc = "SELECT ASM_R4_10 AS ASTID FROM ASM_R4 WHERE ASM_R4_20 in ('" + flitRecId + "')";
+            string sc = "SELECT ASM_R4_10 AS ASTID FROM ASM_R4 WHERE ASM_R4_20 in ('" + flitRecId.Replace("'", "''") + "')";
             string currId = "";
             using (IDataReader dr = DataAccessor.ExecuteReader(sc))
             {
@@ -384,7 +384,7 @@ namespace Callemex.Asm
             strSql.Append(" LEFT JOIN SYS_A2 C ON ASM_R4.ASM_R4_30 = C.SYS_A2_10) ");
             strSql.Append(" LEFT JOIN SYS_A1 D ON ASM_R4.ASM_R4_40 = D.SYS_A1_10) ");
             strSql.Append(" LEFT JOIN BAS_A1 S ON ASM_B4.ASM_B4_100 = S.BAS_A1_30) ");
-            strSql.Append(" WHERE ASM_R4_10=").Append(assetId);
+            strSql.Append(" WHERE ASM_R4_10=").Append(Convert.ToInt64(assetId));
 
             MsMove msFilt;
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql.ToString()))
@@ -762,7 +762,7 @@ namespace Callemex.Asm
                     {
                         strB.Append(" UPDATE ASM_B4 SET ASM_B4_20=" + msmove.receDeptId + ",ASM_B4_30=" + msmove.receUserId + ", ");
 
-                        strB.Append(" ASM_B4_40=null,ASM_B4_50=null,");
+                        strB.Append(" ASM_B4_40=" + (string.IsNullOrEmpty(msmove.flitAddress) ? "null" : msmove.flitAddress) + ",ASM_B4_50=" + (string.IsNullOrEmpty(msmove.manageDeptId) ? "null" : msmove.manageDeptId) + ",");
 
                         strB.Append(" ASM_B4_60='").Append(msmove.flitDt.Replace("'", "''")).Append("',ASM_B4_70='").Append(msmove.flitMemo.Replace("'", "''")).Append("',");
 
@@ -789,7 +789,7 @@ namespace Callemex.Asm
                     {
                         strB.Append(" UPDATE ASM_B4 SET ASM_B4_20=" + msmove.receDeptId + ",ASM_B4_30=" + msmove.receUserId + ", ");
 
-                        strB.Append(" ASM_B4_40=null,ASM_B4_50=null,");
+                        strB.Append(" ASM_B4_40=" + (string.IsNullOrEmpty(msmove.flitAddress) ? "null" : msmove.flitAddress) + ",ASM_B4_50=" + (string.IsNullOrEmpty(msmove.manageDeptId) ? "null" : msmove.manageDeptId) + ",");
 
                         strB.Append(" ASM_B4_60='").Append(msmove.flitDt.Replace("'", "''")).Append("',ASM_B4_70='").Append(msmove.flitMemo.Replace("'", "''")).Append("',");
 
@@ -1191,6 +1191,8 @@ namespace Callemex.Asm
                 else
                 {
                     strSql.Clear();
+                    strB.Clear();
+                    break;
                 }
                 strB.Remove(0, strB.ToString().Length);
             }
@@ -1235,7 +1237,7 @@ namespace Callemex.Asm
                 }
             }
 
-            int ret = DataAccessor.ExecuteNonQuery(strSql);
+            int ret = strSql.Count > 0 ? DataAccessor.ExecuteNonQuery(strSql) : -1;
 
             if (ret > 0)
             {
@@ -1970,11 +1972,12 @@ namespace Callemex.Asm
                 else
                 {
                     strSql.Clear();
+                    break;
                 }
                 strB.Remove(0, strB.ToString().Length);
             }
 
-            int ret = DataAccessor.ExecuteNonQuery(strSql);
+            int ret = strSql.Count > 0 ? DataAccessor.ExecuteNonQuery(strSql) : -1;
             if (ret > 0)
             {
                 EamRst.ResultNum = "1";
