@@ -345,6 +345,8 @@ namespace Callemex.Asm
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT distinct ASM_B4.* ");
             strSql.Append(" ,A.SYS_A2_20 AS receDeptName,B.SYS_A1_40 AS receUserName ");
+            strSql.Append(" ,(SELECT MIN(R.ASM_R4_30) FROM ASM_R4 R WHERE R.ASM_R4_20=ASM_B4.ASM_B4_10) AS oriDeptId ");
+            strSql.Append(" ,(SELECT MIN(R.ASM_R4_40) FROM ASM_R4 R WHERE R.ASM_R4_20=ASM_B4.ASM_B4_10) AS oriUserId ");
             strSql.Append(" FROM ASM_B4 ");
             strSql.Append(" INNER JOIN ASM_R4 ON ASM_B4.ASM_B4_10 = ASM_R4.ASM_R4_20 ");
             strSql.Append(" LEFT JOIN SYS_A2 A ON ASM_B4.ASM_B4_20 = A.SYS_A2_10 ");
@@ -362,8 +364,8 @@ namespace Callemex.Asm
                     msFlit.flitRecId = reader["ASM_B4_10"].ToString();
                     msFlit.receDeptId = reader["ASM_B4_20"].ToString();
                     msFlit.receUserId = reader["ASM_B4_30"].ToString();
-                    msFlit.oriDeptId = reader["ASM_B4_40"].ToString();
-                    msFlit.oriUserId = reader["ASM_B4_50"].ToString();
+                    msFlit.oriDeptId = reader["oriDeptId"].ToString();
+                    msFlit.oriUserId = reader["oriUserId"].ToString();
                     msFlit.flitDt = reader["ASM_B4_60"].ToString();
                     msFlit.flitMemo = reader["ASM_B4_70"].ToString();
                     msFlit.currWfmId = reader["ASM_B4_80"].ToString();
@@ -391,7 +393,7 @@ namespace Callemex.Asm
             try
             { 
                 StringBuilder strSql=new StringBuilder();
-                    strSql.Append("UPDATE ASM_B4 SET ASM_B4_80 = '" + workFlowId + "',ASM_B4_100='106003' WHERE ASM_B4_10='"+flitRecId+"'");  
+                    strSql.Append("UPDATE ASM_B4 SET ASM_B4_80 = '" + SqlText(workFlowId) + "',ASM_B4_100='106003' WHERE ASM_B4_10='"+SqlText(flitRecId)+"'");  
 
                 int rsCount = Callemex.Utils.DataAccessor.ExecuteNonQuery(strSql.ToString());
                 if (rsCount > 0)
@@ -450,7 +452,7 @@ namespace Callemex.Asm
         public List<MsMove> GetAstFlitInfo(string mainAstId)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT distinct ASM_B4_10,ASM_B4_20,ASM_B4_30,ASM_B4_40,ASM_B4_50,ASM_B4_60,ASM_B4_70,ASM_B4_80,ASM_B4_90 ");
+            strSql.Append(" SELECT distinct ASM_B4_10,ASM_B4_20,ASM_B4_30,ASM_B4_40,ASM_B4_50,ASM_B4_60,ASM_B4_70,ASM_B4_80,ASM_B4_90,ASM_R4_30,ASM_R4_40 ");
             strSql.Append(" ,A.SYS_A2_20 AS receDeptName,B.SYS_A1_40 AS receUserName ");
             strSql.Append(" ,C.SYS_A2_20 AS oriDeptName,D.SYS_A1_40 AS oriUserName ");
             strSql.Append(" FROM ASM_B4 ");
@@ -471,8 +473,8 @@ namespace Callemex.Asm
                     msFlit.flitRecId = reader["ASM_B4_10"].ToString();
                     msFlit.receDeptId = reader["ASM_B4_20"].ToString();
                     msFlit.receUserId = reader["ASM_B4_30"].ToString();
-                    msFlit.oriDeptId = reader["ASM_B4_40"].ToString();
-                    msFlit.oriUserId = reader["ASM_B4_50"].ToString();
+                    msFlit.oriDeptId = reader["ASM_R4_30"].ToString();
+                    msFlit.oriUserId = reader["ASM_R4_40"].ToString();
                     msFlit.flitDt = reader["ASM_B4_60"].ToString();
                     msFlit.flitMemo = reader["ASM_B4_70"].ToString();
                     msFlit.currWfmId = reader["ASM_B4_80"].ToString();
@@ -501,10 +503,10 @@ namespace Callemex.Asm
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                sbSql.Append(" update ASM_A1 set ASM_A1_120 = '").Append(status).Append("'");
+                sbSql.Append(" update ASM_A1 set ASM_A1_120 = '").Append(SqlText(status)).Append("'");
                 sbSql.Append(" where ASM_A1_10 in (select ASM_R4_10 from ASM_B4 inner join ASM_R4 ");
                 sbSql.Append(" ON ASM_B4.ASM_B4_10 = ASM_R4.ASM_R4_20 where ASM_B4_10 = '");
-                sbSql.Append(moveId).Append("') ");
+                sbSql.Append(SqlText(moveId)).Append("') ");
 
                 int rsCount = Callemex.Utils.DataAccessor.ExecuteNonQuery(sbSql.ToString());
                 if (rsCount > 0)
@@ -538,9 +540,9 @@ namespace Callemex.Asm
             {
                 List<string> strlist = new List<string>();
 
-                string backUpSql = " Update ASM_A1 SET ASM_A1_370='051000',ASM_A1_380=NULL WHERE ASM_A1_10 IN (SELECT ASM_R4_10 FROM ASM_R4 WHERE ASM_R4_20=(SELECT ASM_B4_10 FROM ASM_B4 WHERE ASM_B4_80='" + workFlowId + "')) ";
-                string strSql = " DELETE ASM_R4 WHERE ASM_R4_20 IN (SELECT ASM_B4_10 FROM ASM_B4 WHERE ASM_B4_80 = '" + workFlowId + "')";
-                string strSql2 = " DELETE ASM_B4 WHERE ASM_B4_80 = '" + workFlowId + "'";
+                string backUpSql = " Update ASM_A1 SET ASM_A1_370='051000',ASM_A1_380=NULL WHERE ASM_A1_10 IN (SELECT ASM_R4_10 FROM ASM_R4 WHERE ASM_R4_20=(SELECT ASM_B4_10 FROM ASM_B4 WHERE ASM_B4_80='" + SqlText(workFlowId) + "')) ";
+                string strSql = " DELETE ASM_R4 WHERE ASM_R4_20 IN (SELECT ASM_B4_10 FROM ASM_B4 WHERE ASM_B4_80 = '" + SqlText(workFlowId) + "')";
+                string strSql2 = " DELETE ASM_B4 WHERE ASM_B4_80 = '" + SqlText(workFlowId) + "'";
 
                 strlist.Add(backUpSql);
                 strlist.Add(strSql);
@@ -960,7 +962,7 @@ namespace Callemex.Asm
                 string sql = "  select ASM_R4_10 as assetsId, ASM_R4_20 as flitId,"+
                     "   ASM_B4_20 as receiveDeptId ,ASM_B4_30 as receivePersonId,ASM_B4_40,ASM_B4_50,ASM_B4_130 "+
                     "  from ASM_B4 left join ASM_R4 on ASM_R4_20=ASM_B4_10 "+
-                    "  where ASM_B4_10 IN (" + flitIds + ")";
+                    "  where ASM_B4_10 IN (" + SqlInList(flitIds) + ")";
 
                  dataTable = Callemex.Utils.DataAccessor.ExecuteDataSet(sql).Tables[0];
             }
@@ -1053,7 +1055,7 @@ namespace Callemex.Asm
         public string ValidateFlitStatus(string flitId)
         {
             string sql = "SELECT ASM_B4_10 as flitId,ASM_B4_90 as flitCode,ASM_B4_100 as filtStatus "+
-                         " from ASM_B4  where ASM_B4_10 IN (" + flitId + ")";
+                         " from ASM_B4  where ASM_B4_10 IN (" + SqlInList(flitId) + ")";
             StringBuilder sb = new StringBuilder();
             string flitCode = string.Empty;
 
@@ -1073,6 +1075,16 @@ namespace Callemex.Asm
                 }
             }
             return flitCode;
+        }
+
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string SqlInList(string ids)
+        {
+            return ids == null ? null : "'" + string.Join("','", ids.Split(',').Select(id => SqlText(id.Trim())).ToArray()) + "'";
         }
 
         /// <summary>
@@ -1282,7 +1294,7 @@ namespace Callemex.Asm
 
                 if (assetId == "0" && htmlTagNumbers[i].ToString() != "")
                 {
-                    IDataReader reader = Callemex.Utils.DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + htmlTagNumbers[i].ToString() + "'");
+                    IDataReader reader = Callemex.Utils.DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + htmlTagNumbers[i].ToString().Replace("'", "''") + "'");
                     while (reader.Read())
                     {
                         assetId = reader["asm_a1_10"].ToString(); //----gets the asstID
@@ -1314,6 +1326,7 @@ namespace Callemex.Asm
                 else
                 {
                     sqlList.Clear();
+                    break;
                 }
 
                 strSqlA4.Remove(0, strSqlA4.ToString().Length);
@@ -1364,7 +1377,7 @@ namespace Callemex.Asm
 
             #endregion
 
-            int isSuccess = Callemex.Utils.DataAccessor.ExecuteNonQuery(sqlList);
+            int isSuccess = sqlList.Count > 0 ? Callemex.Utils.DataAccessor.ExecuteNonQuery(sqlList) : -1;
 
             if (isSuccess > 0)
             {
@@ -1546,13 +1559,14 @@ namespace Callemex.Asm
                 else
                 {
                     sqlList.Clear();
+                    break;
                 }
 
                 strSqlB4.Remove(0, strSqlB4.ToString().Length);
             }
             #endregion
 
-            int isSuccess = Callemex.Utils.DataAccessor.ExecuteNonQuery(sqlList);
+            int isSuccess = sqlList.Count > 0 ? Callemex.Utils.DataAccessor.ExecuteNonQuery(sqlList) : -1;
 
             if (isSuccess > 0)
             {
