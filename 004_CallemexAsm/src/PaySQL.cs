@@ -129,7 +129,7 @@ namespace Callemex.Asm
                 sb.Append(" LEFT JOIN SYS_A1 U1 ON U1.SYS_A1_10=C1.BUY_C1_150");
                 sb.Append(" LEFT JOIN SYS_A1 U2 ON U2.SYS_A1_10=C1.BUY_C1_160");
                 sb.Append(" LEFT JOIN SYS_A1 U3 ON U3.SYS_A1_10=C1.BUY_C1_170");
-                sb.Append(" LEFT JOIN SYS_A2 D ON D.SYS_A2_10=C1.BUY_C1_150");
+                sb.Append(" LEFT JOIN SYS_A2 D ON D.SYS_A2_10=C1.BUY_C1_155");
                 sb.Append(" LEFT JOIN (SELECT BUY_E2_20, SUM(CAST(BUY_E2_30 AS NUMERIC)) AS PAYMONEY FROM BUY_E2 GROUP BY BUY_E2_20) E");
                 sb.Append(" ON C1.BUY_C1_10=E.BUY_E2_20 ");
                 sb.Append(" where BUY_C1_80 ='010002' ");
