@@ -63,7 +63,7 @@ namespace Callemex.Asm
                 if (strRFIDMode == "1")
                 {
                     strSql.Remove(0, strSql.ToString().Length);
-                    strSql.Append(" select RFID_A2_10, B.ASM_A1_10,RFID_A2_20,A.RFID_R1_40,A.RFID_R1_30,RFID_A2_30,RFID_A2_40,RFID_A2_50, RFID_A2_60, RFID_A2_70,RFID_A2_80,RFID_A2_90,RFID_A2_100,RFID_A2_110,RFID_A2_120,RFID_A2_130 from RFID_A2 LEFT JOIN RFID_R1 A ON A.RFID_R1_20=RFID_A2_40 INNER JOIN ASM_A1 B ON B.ASM_A1_20=RFID_A2_20 where ASM_A1_70=0 and RFID_A2_70=0 or RFID_A2_70 is null order by A.RFID_R1_40 asc,RFID_A2_20 asc,RFID_A2_50 asc");
+                    strSql.Append(" select RFID_A2_10, B.ASM_A1_10,RFID_A2_20,A.RFID_R1_40,A.RFID_R1_30,RFID_A2_30,RFID_A2_40,RFID_A2_50, RFID_A2_60, RFID_A2_70,RFID_A2_80,RFID_A2_90,RFID_A2_100,RFID_A2_110,RFID_A2_120,RFID_A2_130 from RFID_A2 LEFT JOIN RFID_R1 A ON A.RFID_R1_20=RFID_A2_40 INNER JOIN ASM_A1 B ON B.ASM_A1_20=RFID_A2_20 where ASM_A1_70=0 and (RFID_A2_70=0 or RFID_A2_70 is null) order by A.RFID_R1_40 asc,RFID_A2_20 asc,RFID_A2_50 asc");
                     dsResult = Callemex.Utils.DataAccessor.ExecuteDataSet(strSql.ToString());
                     DataTable dtSelect = dsResult.Tables[0]; ;
                     int iCount = dtSelect.Rows.Count;
