@@ -23,7 +23,7 @@ namespace Callemex.Asm
             StringBuilder sbsqlQuerayRentAst = new StringBuilder();
             sbsqlQuerayRentAst.Append(" SELECT r.ASM_R15_10");
             sbsqlQuerayRentAst.Append(" FROM ASM_B15 INNER JOIN ASM_R15 r on ASM_B15_10=r.ASM_R15_20 ");
-            sbsqlQuerayRentAst.Append(" WHERE ASM_B15_60=").Append(workFlowId);
+            sbsqlQuerayRentAst.Append(" WHERE ASM_B15_60='").Append((workFlowId ?? string.Empty).Replace("'", "''")).Append("'");
 
             DataSet rsAsts = Callemex.Utils.DataAccessor.ExecuteDataSet(sbsqlQuerayRentAst.ToString());
             if (rsAsts != null && rsAsts.Tables[0].Rows.Count > 0)
