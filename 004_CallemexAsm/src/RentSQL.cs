@@ -69,6 +69,7 @@ namespace Callemex.Asm
                 queryText = queryText.Replace("$$rentDeptId$$", "ASM_B15_80");
                 queryText = queryText.Replace("$$rentStartDt$$", "ASM_B15_40");
             }
+            if (string.IsNullOrEmpty(queryText)) queryText = " 1=1 ";
             StringBuilder strsql = new StringBuilder();
             strsql.Append(" SELECT distinct b.*,b1.bas_a1_40 as rentType ,b2.bas_a1_40 as rentBaseOn,b3.bas_a1_40 as isContract  FROM ASM_B15 b");
             strsql.Append(" left join bas_a1 b1 on b1.bas_a1_30= b.asm_b15_120");
@@ -200,7 +201,7 @@ namespace Callemex.Asm
                     tempRent.rentLease = rdr["asm_b15_260"].ToString();
                     tempRent.rentYearDep = rdr["asm_b15_270"].ToString();
                     tempRent.rentTax = rdr["asm_b15_280"].ToString();
-                    tempRent.rentEarn = (double.Parse(rdr["asm_b15_160"].ToString()) - double.Parse(rdr["asm_b15_270"].ToString()) - double.Parse(rdr["asm_b15_280"].ToString())).ToString(); ;
+                    tempRent.rentEarn = (ParseDouble(rdr["asm_b15_160"]) - ParseDouble(rdr["asm_b15_270"]) - ParseDouble(rdr["asm_b15_280"])).ToString(); ;
                     //自定义信息
                     tempRent.rentStandby1 = rdr["asm_b15_200"].ToString();
                     tempRent.rentStandby2 = rdr["asm_b15_210"].ToString();
@@ -498,7 +499,7 @@ namespace Callemex.Asm
                     string assetid = this.GetAssetidByRentid(rentid);
                     builder.Append(" UPDATE ASM_A1 SET ASM_A1_120=ASM_A1_130,ASM_A1_130=null,ASM_A1_370='051000'");
                     builder.Append(" where asm_a1_10 in (").Append(assetid).Append(");");
-                    lstSql.Add(builder.ToString());
+                    if (!string.IsNullOrEmpty(assetid)) lstSql.Add(builder.ToString());
                     builder.Clear();
 
                     builder.Append(" UPDATE ASM_B15 SET ASM_B15_130='111002' ");
@@ -561,7 +562,7 @@ namespace Callemex.Asm
                     string assetid = this.GetAssetidByRentid(rentid);
                     builder.Append(" UPDATE ASM_A1 SET ASM_A1_370='051000'");
                     builder.Append(" where asm_a1_10 in (").Append(assetid).Append(");");
-                    lstSql.Add(builder.ToString());
+                    if (!string.IsNullOrEmpty(assetid)) lstSql.Add(builder.ToString());
                     builder.Clear();
 
                     builder.Append(" DELETE FROM ASM_R15 WHERE ASM_R15_20 in (").Append(ToSqlInList(rentid)).Append(");");
@@ -665,7 +666,7 @@ namespace Callemex.Asm
             int r = DataAccessor.ExecuteNonQuery(lstTemp);
             if (r > 0)
             {
-                iResult.Add(MsRentMessage.str10);
+                iResult.Add(rentDetailId.ToString());
                 iResult.Add("保存成功!");
             }
             else
@@ -879,6 +880,18 @@ namespace Callemex.Asm
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// 将数据库值转换为数值,空值按0处理
+        /// </summary>
+        /// <param name="value">数据库值</param>
+        /// <returns>数值</returns>
+        private static double ParseDouble(object value)
+        {
+            double d;
+            double.TryParse(Convert.ToString(value), out d);
+            return d;
         }
 
         /// <summary>
