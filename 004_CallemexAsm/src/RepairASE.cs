@@ -749,7 +749,7 @@ namespace Callemex.Asm
                 string recordid = msRepairReg.regRecId; ;
                 //更新维修登记单编号
                 sqlStr.Append("update ASM_B11 set ");
-                sqlStr.Append("ASM_B11_20=" + msRepairReg.regUserId + ",");
+                sqlStr.Append("ASM_B11_20='" + EscapeSqlText(msRepairReg.regUserId) + "',");
                 sqlStr.Append("ASM_B11_30='" + EscapeSqlText(msRepairReg.regDt) + "',");
                 sqlStr.Append("ASM_B11_40='" + EscapeSqlText(msRepairReg.regEndDt) + "',");
                 sqlStr.Append("ASM_B11_50='" + EscapeSqlText(msRepairReg.regDesc) + "',");
@@ -757,7 +757,7 @@ namespace Callemex.Asm
                 sqlStr.Append("ASM_B11_70='" + EscapeSqlText(msRepairReg.compUserName) + "',");
                 sqlStr.Append("ASM_B11_80='" + EscapeSqlText(msRepairReg.compContactWay) + "',");
                 sqlStr.Append("ASM_B11_90='" + EscapeSqlText(msRepairReg.compAddress) + "',");
-                sqlStr.Append("ASM_B11_110=" + msRepairReg.regDeptId + ",");
+                sqlStr.Append("ASM_B11_110='" + EscapeSqlText(msRepairReg.regDeptId) + "',");
                 sqlStr.Append("ASM_B11_130='" + EscapeSqlText(msRepairReg.regCharge) + "',");
                 sqlStr.Append("ASM_B11_150='0', ASM_B11_270=" + userInfo.UserId + ",ASM_B11_320='" + createDt +"',");
                 sqlStr.Append("ASM_B11_160='" + EscapeSqlText(msRepairReg.regActualUserId) + "',");
@@ -1298,6 +1298,7 @@ namespace Callemex.Asm
                     }
                 }
 
+                if (sqlStr[sqlStr.Length - 1] == ',') sqlStr.Remove(sqlStr.Length - 1, 1);
                 sqlStr.Append(" where ASM_B19_10=" + msHeavyRepair.heavyRecId);
                 sqlArr.Add(sqlStr.ToString());
                 sqlStr.Clear();
@@ -1319,7 +1320,10 @@ namespace Callemex.Asm
                         sqlStr.Append(" UPDATE ASM_A1 SET ASM_A1_130=ASM_A1_120,ASM_A1_120='001012',ASM_A1_370='051001',ASM_A1_380='112004'  where ASM_A1_10 IN (" + assetIds + ")");
                     }
                 }
-                sqlArr.Add(sqlStr.ToString());
+                if (sqlStr.Length > 0)
+                {
+                    sqlArr.Add(sqlStr.ToString());
+                }
                 sqlStr.Clear();
 
                 int res = DataAccessor.ExecuteNonQuery(sqlArr);
@@ -1742,12 +1746,15 @@ namespace Callemex.Asm
                             workFlow = workInf.ShowMsWorkFlowById(workFlowList, currwfm);
                             List<MsFlowNode> msFlowNodeList = new List<MsFlowNode>();
                             msFlowNodeList = workFlow.msFlowNodeList;
-                            mRepair.currWfmStatus = msFlowNodeList[0].currWfmStatus;
-                            mRepair.activeTacheName = msFlowNodeList[0].activeTacheName;
-                            mRepair.tacheId = msFlowNodeList[0].tacheId;
-                            mRepair.tacheFlag = workInf.GetTacheFlag(msFlowNodeList, workFlow.flowStatus);
-                            mRepair.categoryCode1 = workInf.GetCategoryCodeString(msFlowNodeList);
-                            mRepair.tacheType = workInf.GetTacheType(msFlowNodeList, workFlow.flowStatus);
+                            if (msFlowNodeList != null && msFlowNodeList.Count > 0)
+                            {
+                                mRepair.currWfmStatus = msFlowNodeList[0].currWfmStatus;
+                                mRepair.activeTacheName = msFlowNodeList[0].activeTacheName;
+                                mRepair.tacheId = msFlowNodeList[0].tacheId;
+                                mRepair.tacheFlag = workInf.GetTacheFlag(msFlowNodeList, workFlow.flowStatus);
+                                mRepair.categoryCode1 = workInf.GetCategoryCodeString(msFlowNodeList);
+                                mRepair.tacheType = workInf.GetTacheType(msFlowNodeList, workFlow.flowStatus);
+                            }
                         }
                     }
                 }
@@ -2050,7 +2057,7 @@ namespace Callemex.Asm
             sqlstr.Append(" LEFT JOIN BAS_A1 C ON B.ASM_B11_150 = C.BAS_A1_30) ");
             sqlstr.Append(" LEFT JOIN DIC_A4 D ON A.ASM_A1_80=D.DIC_A4_10)");
             sqlstr.Append(" WHERE A.ASM_A1_70='0' AND ");
-            sqlstr.Append(repairSql);
+            sqlstr.Append(string.IsNullOrEmpty(repairSql) ? " 1=1 " : repairSql);
             sqlstr.Append(" ORDER BY B.ASM_B11_30 DESC");
             DataSet ds = new DataSet();
             ds = DataAccessor.ExecuteDataSet(sqlstr.ToString());
@@ -2144,11 +2151,11 @@ namespace Callemex.Asm
             sqlStr.Append("'").Append(RepairCode_5number).Append("',");
             sqlStr.Append("'").Append(loginDeptId).Append("',");
             sqlStr.Append("'-1',");
-            sqlStr.Append("'").Append(msReapirReg.regCharge).Append("',");
-            sqlStr.Append("'").Append(msReapirReg.regActualCharge).Append("',");
+            sqlStr.Append("'").Append(EscapeSqlText(msReapirReg.regCharge)).Append("',");
+            sqlStr.Append("'").Append(EscapeSqlText(msReapirReg.regActualCharge)).Append("',");
             sqlStr.Append("'").Append("089001").Append("',");
-            sqlStr.Append("'").Append(msReapirReg.regActualUserId).Append("',");
-            sqlStr.Append("'").Append(msReapirReg.regActualContact).Append("',");
+            sqlStr.Append("'").Append(EscapeSqlText(msReapirReg.regActualUserId)).Append("',");
+            sqlStr.Append("'").Append(EscapeSqlText(msReapirReg.regActualContact)).Append("',");
             sqlStr.Append("'").Append(msReapirReg.string180.Replace("'", "''")).Append("',");
             sqlStr.Append("'").Append(msReapirReg.string190.Replace("'", "''")).Append("',");
             sqlStr.Append("'").Append(msReapirReg.string200.Replace("'", "''")).Append("',");
@@ -2197,7 +2204,7 @@ namespace Callemex.Asm
                 }
                 if (assetsId == "0" && includeChild[i].ToString() != "")
                 {
-                    IDataReader idr10 = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='"+includeChild[i].ToString()+"'");
+                    IDataReader idr10 = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='"+EscapeSqlText(includeChild[i].ToString())+"'");
                     while (idr10.Read())
                     {
                         assetsId = idr10["asm_a1_10"].ToString();
@@ -2226,11 +2233,13 @@ namespace Callemex.Asm
                     else 
                     {
                         sqlArr.Clear();
+                        break;
                     }
                 }
                 else 
                 {
                     sqlArr.Clear(); 
+                    break;
                 }
                 sqlStr.Remove(0, sqlStr.ToString().Length);
             }
@@ -2256,7 +2265,7 @@ namespace Callemex.Asm
                 }
             }
 
-            int res = DataAccessor.ExecuteNonQuery(sqlArr);
+            int res = sqlArr.Count > 0 ? DataAccessor.ExecuteNonQuery(sqlArr) : -1;
             if (res > 0)
             {
                 returnVal.Add(iMaxId.ToString());
@@ -2383,6 +2392,15 @@ namespace Callemex.Asm
             for (int i = 0; i < lAn; i++)
             {
                 assetsId = assets[i];
+                if (da != null && da.Tables.Count > 0)
+                {
+                    DataRow[] drr = da.Tables[0].Select(" ASM_A1_10=" + assetsId);
+                    if (drr.Length > 0)
+                    {
+                        deptId = drr[0]["ASM_A1_100"].ToString();
+                        userId = drr[0]["ASM_A1_110"].ToString();
+                    }
+                }
                 sqlStr.Append("INSERT INTO ASM_R11 (ASM_R11_10,ASM_R11_20,ASM_R11_30,ASM_R11_40) VALUES (");
                 sqlStr.Append("'").Append(assetsId).Append("',");
                 sqlStr.Append("'").Append(iMaxId.ToString()).Append("',");
@@ -2402,11 +2420,13 @@ namespace Callemex.Asm
                     else
                     {
                         sqlArr.Clear();
+                        break;
                     }
                 }
                 else
                 {
                     sqlArr.Clear();
+                    break;
                 }
                 sqlStr.Remove(0, sqlStr.ToString().Length);
             }
@@ -2424,7 +2444,7 @@ namespace Callemex.Asm
                 }
             }
 
-            int res = DataAccessor.ExecuteNonQuery(sqlArr);
+            int res = sqlArr.Count > 0 ? DataAccessor.ExecuteNonQuery(sqlArr) : -1;
             if (res > 0)
             {
                 result.ResultNum ="1";
