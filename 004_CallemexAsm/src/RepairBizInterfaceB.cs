@@ -90,12 +90,12 @@ namespace Callemex.Asm
                        StringBuilder strUp = new StringBuilder();
                        // The current status is moved into ASM_A1_130 before ASM_A1_120 is
                        // overwritten, keeping the old value. The WHERE covers all of the request's
-                       // assets, so it is queued once for each qualifying row and runs again on
-                       // assets already updated.
+                       // assets, so it is queued only once, for the first qualifying row.
                        strUp.Append(" UPDATE ASM_A1 SET ASM_A1_130=ASM_A1_120,ASM_A1_120='001004', ASM_A1_370='051001' ");
                        strUp.Append(" WHERE ASM_A1_10 IN (select ASM_R11_10 from  ASM_R11 where ASM_R11_20=(  ");
                        strUp.Append(" select ASM_B11_10 FROM ASM_B11 WHERE ASM_B11_120='" + flowId + "' )  )");
                        list.Add(strUp.ToString());
+                       break;
                 }
               }
             }
