@@ -913,7 +913,7 @@ namespace Callemex.Asm
                 strSQL.Append("ASM_B11_260='" + msRepairReg.int260.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_280='" + msRepairReg.category280.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_290='" + msRepairReg.category290.Replace("'", "''") + "' ");
-                strSQL.Append(" where ASM_B11_10=" + msRepairReg.regRecId);
+                strSQL.Append(" where ASM_B11_10='" + msRepairReg.regRecId.Replace("'", "''") + "'");
 
                 strSqlList.Add(strSQL.ToString());
                 strSQL.Clear();
@@ -1457,6 +1457,7 @@ namespace Callemex.Asm
 
                     }
                 }
+                if (strSQL[strSQL.Length - 1] == ',') strSQL.Remove(strSQL.Length - 1, 1);
                 strSQL.Append(" where ASM_B19_10=" + msHeavyRepair.heavyRecId);
                 strSqlList.Add(strSQL.ToString());
                 strSQL.Clear();
@@ -2421,9 +2422,10 @@ namespace Callemex.Asm
                     else
                     {
                         strSqlList.Clear();
+                        break;
                     }
                 }
-                else { strSqlList.Clear(); }
+                else { strSqlList.Clear(); break; }
                 strSQL.Remove(0, strSQL.ToString().Length);
             }
 
@@ -2458,7 +2460,7 @@ namespace Callemex.Asm
                     }
                 }
             }
-            int k = DataAccessor.ExecuteNonQuery(strSqlList);
+            int k = strSqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(strSqlList) : -1;
             if (k > 0)
             {
                 result.Add(iMaxId.ToString());
@@ -2577,6 +2579,15 @@ namespace Callemex.Asm
             for (int i = 0; i < a; i++)
             {
                 regRelString = str[i];
+                if (ds != null && ds.Tables.Count > 0)
+                {
+                    DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + str[i]);
+                    if (rows.Length > 0)
+                    {
+                        strDeptId = rows[0]["ASM_A1_100"].ToString();
+                        strUserId = rows[0]["ASM_A1_110"].ToString();
+                    }
+                }
                 strSQL.Append("INSERT INTO ASM_R11 (ASM_R11_10,ASM_R11_20,ASM_R11_30,ASM_R11_40) VALUES (");
                 strSQL.Append("'").Append(regRelString).Append("',");
                 strSQL.Append("'").Append(iMaxId.ToString()).Append("',");
@@ -2595,11 +2606,13 @@ namespace Callemex.Asm
                     else
                     {
                         strSqlList.Clear();
+                        break;
                     }
                 }
                 else
                 {
                     strSqlList.Clear();
+                    break;
                 }
 
                 strSQL.Remove(0, strSQL.ToString().Length);
@@ -2617,7 +2630,7 @@ namespace Callemex.Asm
                     strSqlList.Add(strSQLAsset021);
                 }
             }
-            int k = DataAccessor.ExecuteNonQuery(strSqlList);
+            int k = strSqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(strSqlList) : -1;
             if (k > 0)
             {
                 result.ResultNum = "1";
