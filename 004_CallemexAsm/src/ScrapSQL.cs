@@ -893,7 +893,7 @@ namespace Callemex.Asm
             }
             else
             {
-              strSql.Append("UPDATE ASM_A1 SET ASM_A1_120='001005', ASM_A1_370='051000', ASM_A1_180='" + msScrap.scrapType.Replace("'", "''"));
+              strSql.Append("UPDATE ASM_A1 SET ASM_A1_120='001005', ASM_A1_370='051000',ASM_A1_380=NULL, ASM_A1_180='" + msScrap.scrapType.Replace("'", "''"));
               strSql.Append("',ASM_A1_400='" + times).Append("',ASM_A1_920=" + lu.UserId);
               strSql.Append("  WHERE ASM_A1_10 IN (" + ToIdList(msScrap.scrapRel.assetIds) + ")");
               sqlList.Add(strSql.ToString());
@@ -956,7 +956,7 @@ namespace Callemex.Asm
             strSql.Add(sqlTemp);
             if (dtRelation.Rows[i]["ASM_B5_170"].ToString().Equals("004001"))
             {
-              sqlTemp = "UPDATE ASM_A1 SET ASM_A1_370='051000',ASM_A1_380=NULL,ASM_A1_180='" + dtRelation.Rows[i]["ASM_B5_170"].ToString().Replace("'", "''") + "',ASM_A1_400='" + times.Replace("'", "''") + "' WHERE ASM_A1_10=" + dtRelation.Rows[i]["assetsId"].ToString();
+              sqlTemp = "UPDATE ASM_A1 SET ASM_A1_120='001006',ASM_A1_370='051000',ASM_A1_380=NULL,ASM_A1_180='" + dtRelation.Rows[i]["ASM_B5_170"].ToString().Replace("'", "''") + "',ASM_A1_400='" + times.Replace("'", "''") + "' WHERE ASM_A1_10=" + dtRelation.Rows[i]["assetsId"].ToString();
               strSql.Add(sqlTemp);
             }
             else
@@ -1130,11 +1130,13 @@ namespace Callemex.Asm
           else
           {
             sqlList.Clear();
+            break;
           }
         }
         else
         {
           sqlList.Clear();
+          break;
         }
         strSql.Remove(0, strSql.ToString().Length);
       }
@@ -1161,7 +1163,7 @@ namespace Callemex.Asm
       }
 
       #endregion
-      int result = DataAccessor.ExecuteNonQuery(sqlList);
+      int result = sqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(sqlList) : -1;
       if (result > 0)
       {
         strRet.Add(id.ToString());
@@ -1284,6 +1286,15 @@ namespace Callemex.Asm
       for (int i = 0; i < assetIdsTemp.Length; i++)
       {
         assetId = assetIdsTemp[i];
+        if (ds != null && ds.Tables.Count > 0)
+        {
+          DataRow[] drs = ds.Tables[0].Select(" ASM_A1_10=" + assetId);
+          if (drs.Length > 0)
+          {
+            deptId = drs[0]["ASM_A1_100"].ToString();
+            userIds = drs[0]["ASM_A1_110"].ToString();
+          }
+        }
         strSql.Append("INSERT INTO ASM_R5 (ASM_R5_10,ASM_R5_20,ASM_R5_30,ASM_R5_40) VALUES (");
         strSql.Append("'").Append(assetId).Append("',");
         strSql.Append("'").Append(id.ToString()).Append("',");
@@ -1317,17 +1328,19 @@ namespace Callemex.Asm
           else
           {
             sqlList.Clear();
+            break;
           }
         }
         else
         {
           sqlList.Clear();
+          break;
         }
         strSql.Remove(0, strSql.ToString().Length);
       }
       #endregion
 
-      int resultTemp = DataAccessor.ExecuteNonQuery(sqlList);
+      int resultTemp = sqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(sqlList) : -1;
       if (resultTemp > 0)
       {
         result.ResultNum = "1";
@@ -1521,7 +1534,7 @@ namespace Callemex.Asm
       {
         queryText = queryText.Replace("$$scrapUserId$$", "ASM_B5_50");
         queryText = queryText.Replace("$$scrapDeptId$$", "ASM_B5_80");
-        queryText = queryText.Replace("$$scrapDt$$", "ASM_B5_60");
+        queryText = queryText.Replace("$$scrapDt$$", "ASM_B5_40");
         queryText = queryText.Replace("$$scrapState$$", "ASM_B5_130");
         queryText = queryText.Replace("$$scrapType$$", "ASM_B5_170");
       }
@@ -2068,7 +2081,7 @@ namespace Callemex.Asm
       {
         queryText = queryText.Replace("$$scrapUserId$$", "ASM_B5_50");
         queryText = queryText.Replace("$$scrapDeptId$$", "ASM_B5_80");
-        queryText = queryText.Replace("$$scrapDt$$", "ASM_B5_60");
+        queryText = queryText.Replace("$$scrapDt$$", "ASM_B5_40");
         queryText = queryText.Replace("$$scrapState$$", "ASM_B5_130");
         queryText = queryText.Replace("$$assetType$$", "ASM_A1_60");
 
