@@ -651,7 +651,7 @@ namespace Callemex.Asm
                     strBuilder.Remove(0, strBuilder.ToString().Length);//使用完myStringBuilder，然后把它重置为空字符串：
                 }
                 strBuilder.Append("UPDATE ASM_C4 SET ASM_C4_340=ASM_C4_100 ,");
-                strBuilder.Append(" ASM_C4_360='" + toSqlText(batAst.stockState) + "',ASM_C4_370='" + sysTime + "',ASM_C4_380='" + batAst.stockRemark.Replace("'", "''") + "' ,");
+                strBuilder.Append(" ASM_C4_360='" + toSqlText(batAst.stockState) + "',ASM_C4_370='" + sysTime + "',ASM_C4_380='" + toSqlText(batAst.stockRemark) + "' ,");
                 strBuilder.Append(" ASM_C4_970='" + toSqlText(loginUser.UserId) + "',ASM_C4_980='" + toSqlText(batAst.str980) + "',ASM_C4_990='" + toSqlText(batAst.str990) + "' ");
                 
                 strBuilder.Append(" WHERE ASM_C4_10='" + toSqlText(batAst.batchId) + "' AND ASM_C4_20 IN (" + assetIdList + ")");
