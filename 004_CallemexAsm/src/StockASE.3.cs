@@ -551,8 +551,11 @@ namespace Callemex.Asm
                 {
                     dept = deptStr[i];
                     tempstr = getUserByDeptId(dept);
-                    userstr += string.IsNullOrEmpty(userstr) ? tempstr : ("," + tempstr);
+                    if (!string.IsNullOrEmpty(tempstr))
+                        userstr += string.IsNullOrEmpty(userstr) ? tempstr : ("," + tempstr);
                 }
+                if (string.IsNullOrEmpty(userstr))
+                    userstr = "NULL";
 
                 whereSql += string.IsNullOrEmpty(whereSql) ? "ASM_A1_110 IN (" + userstr + ") " : " AND ASM_A1_110 IN (" + userstr + ") ";
             }
@@ -735,8 +738,8 @@ namespace Callemex.Asm
                 sb.Append("'").Append(striD.ToString()).Append("',");
                 sb.Append("'").Append((msStock.batchNumer ?? string.Empty).Replace("'", "''")).Append("',");
                 sb.Append("'").Append(operUserId).Append("',");
-                sb.Append("'").Append(msStock.stockMemo.Replace("'","''")).Append("',");
-                sb.Append("'").Append(msStock.batchEndDt.Replace("'", "''")).Append("',");
+                sb.Append("'").Append((msStock.stockMemo ?? string.Empty).Replace("'","''")).Append("',");
+                sb.Append("'").Append((msStock.batchEndDt ?? string.Empty).Replace("'", "''")).Append("',");
                 sb.Append(fieldNames[1]).Append(")");
 
                 psList.Add(sb.ToString());
