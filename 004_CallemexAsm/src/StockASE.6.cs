@@ -54,7 +54,7 @@ namespace Callemex.Asm
             strQuery.Append(" LEFT JOIN BAS_A1 B ON B.BAS_A1_30=ASM_C4_240");
             strQuery.Append(" LEFT JOIN BAS_A1 D ON D.BAS_A1_30=ASM_C4_260 ");
             strQuery.Append(" LEFT JOIN BAS_A1 G ON ASM_C4_150=G.BAS_A1_30 ");
-            strQuery.Append(" LEFT JOIN BAS_A1 K ON ASM_R8_30=K.BAS_A1_30");
+            strQuery.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30");
             strQuery.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             strQuery.Append(" left join asm_r13 on asm_r13_20=asm_b8.asm_b8_10 and  asm_r13_10=" + ToSqlLiteral(msQuery.baseMeno1));
             strQuery.Append(" WHERE  K.BAS_A1_30='009001'  and ASM_C4_20 not in ");
@@ -73,7 +73,7 @@ namespace Callemex.Asm
             strQuery.Append(" LEFT JOIN BAS_A1 B ON B.BAS_A1_30=ASM_C4_240 ");
             strQuery.Append(" LEFT JOIN BAS_A1 D ON D.BAS_A1_30=ASM_C4_260 ");
             strQuery.Append(" LEFT JOIN BAS_A1 G ON ASM_C4_150=G.BAS_A1_30 ");
-            strQuery.Append(" LEFT JOIN BAS_A1 K ON ASM_R8_30=K.BAS_A1_30 ");
+            strQuery.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             strQuery.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             strQuery.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 and asm_r13_10=" + ToSqlLiteral(msQuery.baseMeno1));
             strQuery.Append(" WHERE asm_c4_50 <>'' and");
