@@ -202,7 +202,7 @@ namespace Callemex.Asm
                 temp = "insert into asm_r8(asm_r8_10,asm_r8_20,asm_r8_30,asm_r8_40) values(" + (maxid + 1000) + "," + stockId + ",'009003','" + (msModifyAst.stockDt ?? "").Replace("'", "''") + "')";
                 lstSql.Add(temp);
                 temp = "insert into asm_c4(asm_c4_10,asm_c4_20,asm_c4_30,asm_c4_50,asm_c4_100,asm_c4_340,asm_c4_360) values("
-                     + stockId + "," + (maxid + 1000) + ",'" + (astcode ?? "").Replace("'", "''") + "','" + (astname ?? "").Replace("'", "''") + "',0," + toNumber(msModifyAst.stockCount) + ",'009003')";
+                     + stockId + "," + (maxid + 1000) + ",'" + (astcode ?? "").Replace("'", "''") + "','" + (astname ?? "").Replace("'", "''") + "',0," + (string.IsNullOrEmpty(msModifyAst.stockCount) ? "1" : toNumber(msModifyAst.stockCount)) + ",'009003')";
                 lstSql.Add(temp);
                 DataAccessor.ExecuteNonQuery(lstSql);
                 temp = "";
@@ -364,8 +364,8 @@ namespace Callemex.Asm
             try
             {
                 MsQuery msQuery = new MsQuery();
-                string strQuery = "$$stockRecId$$='" + stockRecId + "'";
-                strQuery += " AND $$assetCode$$ IN (" + assetCodes + ")";
+                string strQuery = "$$stockRecId$$='" + (stockRecId ?? "").Replace("'", "''") + "'";
+                strQuery += " AND $$assetCode$$ IN (" + toCodeList(assetCodes) + ")";
                 msQuery.queryText = strQuery;
                 List<MsModifyAst> lstPrePareAsts = this.getPrepareUpdateAsts(msQuery);  //本地盘点数据
                 List<MsModifyAst> lstOriAsts = this.getUpdatedAsts(msQuery);//系统盘点数据
@@ -387,7 +387,7 @@ namespace Callemex.Asm
                     }
                     #endregion
                     //更新资产盘点表的变更标记
-                    string sqlCh = "UPDATE ASM_C2 SET ASM_C2_100='1' WHERE ASM_C2_20 IN (" + assetCodes + ")";
+                    string sqlCh = "UPDATE ASM_C2 SET ASM_C2_100='1' WHERE ASM_C2_20 IN (" + toCodeList(assetCodes) + ")";
                     lstUpdateSql.Add(sqlCh);
 
                     int iReon = 1;
@@ -524,6 +524,15 @@ namespace Callemex.Asm
             return double.Parse(value.Trim()).ToString(CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// 将逗号分隔的资产编码列表规范为带引号的文本列表
+        /// </summary>
+        private static string toCodeList(string codes)
+        {
+            if (codes == null) throw new ArgumentNullException("codes");
+            return string.Join(",", codes.Split(',').Select(s => s.Trim()).Select(s => "'" + (s.Length > 1 && s.StartsWith("'") && s.EndsWith("'") ? s.Substring(1, s.Length - 2) : s).Replace("'", "''") + "'"));
+        }
+
         private string getUserIdByLoginNameCore(string loginName)
         {
             string userId = "";
@@ -582,7 +591,7 @@ namespace Callemex.Asm
                 //连接资产
                 StringBuilder sb1 = new StringBuilder();
                 sb.Clear();
-                if (!string.IsNullOrEmpty(batchId))
+                if (!string.IsNullOrEmpty(batchId) && stock != null)
                 {
                     sb.Append(" SELECT ASM_C4_20 FROM ASM_C4 WHERE iif(IsNull(ASM_C4_360), '', ASM_C4_360)<>'009003' AND ASM_C4_10=" + toId(batchId));
                     ird = DataAccessor.ExecuteReader(sb.ToString());
