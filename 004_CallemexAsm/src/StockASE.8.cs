@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data;
 using Callemex.Message;
 using Callemex.Utils;
@@ -27,10 +28,10 @@ namespace Callemex.Asm
             if (string.IsNullOrEmpty(unionBatchIds)) return false;
             StringBuilder sb = new StringBuilder();
             List<string> sqlList = new List<string>();
-            sb.Append("delete ASM_C3  where ASM_C3_10 in(" + unionBatchIds + ")");
+            sb.Append("delete ASM_C3  where ASM_C3_10 in(" + SqlLiteralList(unionBatchIds) + ")");
             sqlList.Add(sb.ToString());
             sb.Remove(0, sb.ToString().Length);
-            sb.Append("delete asm_r13  where ASM_R13_10 in(" + unionBatchIds + ")");
+            sb.Append("delete asm_r13  where ASM_R13_10 in(" + SqlLiteralList(unionBatchIds) + ")");
             sqlList.Add(sb.ToString());
             sb.Remove(0, sb.ToString().Length);
             int resul = DataAccessor.ExecuteNonQuery(sqlList);
@@ -209,12 +210,12 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=asm_b8.asm_b8_10");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + msQuery.baseMeno1);
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + SqlLiteral(msQuery.baseMeno1));
             sb.Append(" AND  K.BAS_A1_30='009001'  and ASM_C4_20 not in ");
             sb.Append(" (SELECT DISTINCT ASM_C4_20  FROM ASM_C4");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30 ");
             sb.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003') and asm_r13_10=" + msQuery.baseMeno1).Append("))");
+            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003') and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1)).Append("))");
 
             sb.Append(" UNION (");
             sb.Append(" SELECT DISTINCT  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_70 AS ASSETTYPENAME, ");
@@ -235,7 +236,7 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=" + msQuery.baseMeno1);
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1));
             sb.Append(" and  asm_c4_50 <>'' and");
             sb.Append(" asm_c4_20 not in");
             sb.Append("((select DISTINCT asm_c4_20 from asm_c4 where ");
@@ -243,14 +244,14 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30  ");
             sb.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + msQuery.baseMeno1).Append(" ))");
+            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1)).Append(" ))");
             sb.Append(" union");
             sb.Append(" (select DISTINCT asm_c4_20 from asm_c4 where");
             sb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20  ");
             sb.Append(" FROM  ASM_C4 ");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30  ");
             sb.Append(" INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + msQuery.baseMeno1).Append("))))");
+            sb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1)).Append("))))");
 
             /*盘盈*/
             sb.Append(" UNION (SELECT DISTINCT  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_70 AS ASSETTYPENAME, ");
@@ -273,19 +274,19 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10="+msQuery.baseMeno1);
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10="+SqlLiteral(msQuery.baseMeno1));
             sb.Append(" AND K.BAS_A1_30 ='009003' AND ");
             sb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4  ");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10"); 
-            sb.Append("  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+msQuery.baseMeno1);            
+            sb.Append("  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+SqlLiteral(msQuery.baseMeno1));            
 
             sb.Append("))) F");
             sb.Append(" WHERE F.ASSETID IN (");
             sb.Append("select asm_C4_20 as assetid from asm_C4");
             sb.Append(" left join asm_b8 b on b.asm_b8_10=asm_C4_10");
             sb.Append(" left join asm_r13 r on r.asm_r13_20=b.asm_b8_10");
-            sb.Append(" where asm_r13_10 =").Append(msQuery.baseMeno1);
+            sb.Append(" where asm_r13_10 =").Append(SqlLiteral(msQuery.baseMeno1));
               sb.Append(" and "+wherestr);
             sb.Append(")");
 
@@ -316,7 +317,7 @@ namespace Callemex.Asm
             {
                 StringBuilder strSql = new StringBuilder();
 
-                strSql.Append("UPDATE ASM_B8 SET ASM_B8_150 = '" + workFlowId + "',ASM_B8_140='148003' WHERE ASM_B8_10='" + batchId + "'");
+                strSql.Append("UPDATE ASM_B8 SET ASM_B8_150 = " + SqlLiteral(workFlowId) + ",ASM_B8_140='148003' WHERE ASM_B8_10=" + SqlLiteral(batchId));
 
                 int res = DataAccessor.ExecuteNonQuery(strSql.ToString());
 
@@ -356,25 +357,25 @@ namespace Callemex.Asm
                 StringBuilder strSql1 = new StringBuilder();
 
                 strSql1.Append(" UPDATE ASM_A1 SET ASM_A1_330='051000' WHERE ASM_A1_10 IN ");
-                strSql1.Append(" (SELECT ASM_C4_20 FROM ASM_C4 WHERE ASM_C4_10 in (" + recId + "))");
+                strSql1.Append(" (SELECT ASM_C4_20 FROM ASM_C4 WHERE ASM_C4_10 in (" + SqlLiteralList(recId) + "))");
 
                 sqlList.Add(strSql1.ToString());
 
                 strSql1.Clear(); 
 
-                strSql1.Append("delete ASM_C4  where ASM_C4_10 in (" + recId + ")");
+                strSql1.Append("delete ASM_C4  where ASM_C4_10 in (" + SqlLiteralList(recId) + ")");
 
                 sqlList.Add(strSql1.ToString());
 
                 strSql1.Clear(); 
 
-                strSql1.Append("delete ASM_B8  where ASM_B8_10 in(" + recId + ")");
+                strSql1.Append("delete ASM_B8  where ASM_B8_10 in(" + SqlLiteralList(recId) + ")");
                 
                 sqlList.Add(strSql1.ToString());
 
                 strSql1.Clear(); 
 
-                strSql1.Append("delete ASM_R13  where ASM_R13_20 in(" + recId + ")");
+                strSql1.Append("delete ASM_R13  where ASM_R13_20 in(" + SqlLiteralList(recId) + ")");
 
                 sqlList.Add(strSql1.ToString());
 
@@ -421,8 +422,8 @@ namespace Callemex.Asm
                 string strSql = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, "
                     + " DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, "
                     + " DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230, "
-                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20='" + tableName + "' AND "
-                    + showFiled + "='1' ORDER BY " + orderFiled;
+                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20=" + SqlLiteral(tableName) + " AND "
+                    + SqlIdentifier(showFiled) + "='1' ORDER BY " + SqlOrderBy(orderFiled);
                 dt = DataAccessor.ExecuteDataSet(strSql).Tables[0];
             }
             catch
@@ -447,8 +448,8 @@ namespace Callemex.Asm
                 string strSql = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, "
                     + " DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, "
                     + " DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230, "
-                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20='" + tableName + "' AND "
-                    + showFiled + "='1' ORDER BY " + orderFiled;
+                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20=" + SqlLiteral(tableName) + " AND "
+                    + SqlIdentifier(showFiled) + "='1' ORDER BY " + SqlOrderBy(orderFiled);
                 DataSet ds = DataAccessor.ExecuteDataSet(strSql);
                 if (ds != null)
                 {
@@ -545,6 +546,30 @@ namespace Callemex.Asm
             strSql.Append(" SELECT ").Append(str).Append(" FROM ASM_C4 ");
             strSql.Append(strTable.ToString()).Append(" ");
             return strSql.ToString();
+        }
+
+        private static string SqlLiteral(string value)
+        {
+            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+        }
+
+        private static string SqlLiteralList(string ids)
+        {
+            return string.Join(",", ids.Split(',').Select(s => SqlLiteral(s.Trim().Trim('\''))).ToArray());
+        }
+
+        private static string SqlIdentifier(string name)
+        {
+            if (name == null || !Regex.IsMatch(name, @"^[\w\.\[\]]+$"))
+                throw new ArgumentException("showFiled");
+            return name;
+        }
+
+        private static string SqlOrderBy(string orderBy)
+        {
+            if (orderBy == null || !Regex.IsMatch(orderBy, @"^\s*[\w\.\[\]]+(\s+(ASC|DESC))?(\s*,\s*[\w\.\[\]]+(\s+(ASC|DESC))?)*\s*$", RegexOptions.IgnoreCase))
+                throw new ArgumentException("orderFiled");
+            return orderBy;
         }
 
     }
