@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Text;
 
@@ -27,8 +28,8 @@ namespace Callemex.Asm
                 {
                     string strSql = string.Empty;
 
-                    strSql = @"update asm_b8 set ASM_B8_40=" + msStock.stockUserId + ",ASM_B8_60='" + (msStock.stockMemo ?? string.Empty).Replace("'", "''")
-                        + "' where ASM_B8_10=" + msStock.batchId;
+                    strSql = @"update asm_b8 set ASM_B8_40=" + SqlIds(msStock.stockUserId) + ",ASM_B8_60='" + (msStock.stockMemo ?? string.Empty).Replace("'", "''")
+                        + "' where ASM_B8_10=" + SqlIds(msStock.batchId);
 
                     int num = DataAccessor.ExecuteNonQuery(strSql);
 
@@ -56,6 +57,35 @@ namespace Callemex.Asm
             return msr;
         }
 
+        private static string SqlIds(string ids)
+        {
+            if (ids == null)
+            {
+                throw new ArgumentException("参数格式错误");
+            }
+            foreach (string part in ids.Split(','))
+            {
+                string s = part.Trim();
+                long n;
+                if (long.TryParse(s, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out n))
+                {
+                    continue;
+                }
+                if (s.Length < 3 || s[0] != '\'' || s[s.Length - 1] != '\'')
+                {
+                    throw new ArgumentException("参数格式错误");
+                }
+                foreach (char c in s.Substring(1, s.Length - 2))
+                {
+                    if (!((c >= '0' && c <= '9') || (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || c == '-' || c == '_'))
+                    {
+                        throw new ArgumentException("参数格式错误");
+                    }
+                }
+            }
+            return ids;
+        }
+
         public List<MsBatchAsset> GetStockInfo(MsBatchAsset msBthAst, string stockId)
         {
 
@@ -79,12 +109,12 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(msBthAst.categoryId))
             {
-                strSql += " and ASM_C4_310 in (" + msBthAst.categoryId + ")";
+                strSql += " and ASM_C4_310 in (" + SqlIds(msBthAst.categoryId) + ")";
             }
 
             if (!string.IsNullOrEmpty(msBthAst.useDeptId))
             {
-                strSql += " and ASM_C4_110 in (" + msBthAst.useDeptId + ")";
+                strSql += " and ASM_C4_110 in (" + SqlIds(msBthAst.useDeptId) + ")";
             }
 
             if (!string.IsNullOrEmpty(msBthAst.assetName))
@@ -96,7 +126,7 @@ namespace Callemex.Asm
 
             //数据权限
             sb.Append(strSql);
-            sb.Append(" and c.ASM_C4_10=").Append(stockId);
+            sb.Append(" and c.ASM_C4_10=").Append(SqlIds(stockId));
 
             if (!string.IsNullOrEmpty(str))
             {
@@ -161,7 +191,7 @@ namespace Callemex.Asm
             {
                 if (!string.IsNullOrEmpty(msBthAst.assetId))
                 {
-                    strCon = strCon + " and ASM_C4_20=" + msBthAst.assetId;
+                    strCon = strCon + " and ASM_C4_20=" + SqlIds(msBthAst.assetId);
                 }
                 if (!string.IsNullOrEmpty(msBthAst.assetCode))
                 {
@@ -169,7 +199,7 @@ namespace Callemex.Asm
                 }
                 if (!string.IsNullOrEmpty(msBthAst.batchId))
                 {
-                    strCon = strCon + " and ASM_C4_10=" + msBthAst.batchId;
+                    strCon = strCon + " and ASM_C4_10=" + SqlIds(msBthAst.batchId);
                 }
             }
 
@@ -241,7 +271,7 @@ namespace Callemex.Asm
                     msr.resultMsg = "操作失败:缺少必要参数!";
                     return msr;
                 }
-                string strSql = @"delete asm_r13 where asm_r13_10=" + unionBatchId + " and asm_r13_20=" + stockRecId;
+                string strSql = @"delete asm_r13 where asm_r13_10=" + SqlIds(unionBatchId) + " and asm_r13_20=" + SqlIds(stockRecId);
 
                 int num = DataAccessor.ExecuteNonQuery(strSql);
 
@@ -274,6 +304,8 @@ namespace Callemex.Asm
             int num = 0;
             if (!string.IsNullOrEmpty(keyIds))
             {
+                unionBatchId = SqlIds(unionBatchId);
+                keyIds = SqlIds(keyIds);
                 string sql = @"select count(*) from asm_r13 where asm_r13_10=" + unionBatchId + 
                     " and asm_r13_20 in(" + keyIds + ")";
 
@@ -307,7 +339,7 @@ namespace Callemex.Asm
             {
                 if (!string.IsNullOrEmpty(keyIds))
                 {
-                    string strSql = @"insert into asm_r13(asm_r13_10,asm_r13_20) select " + unionBatchId + ",asm_b8_10 from asm_b8 where asm_b8_10 in(" + keyIds + ")";
+                    string strSql = @"insert into asm_r13(asm_r13_10,asm_r13_20) select " + SqlIds(unionBatchId) + ",asm_b8_10 from asm_b8 where asm_b8_10 in(" + SqlIds(keyIds) + ")";
 
                     int num = DataAccessor.ExecuteNonQuery(strSql);
 
@@ -336,6 +368,7 @@ namespace Callemex.Asm
         public List<MsStock> GetBatchListByUnion(string unionBatchId)
         {
             List<MsStock> lstBatch = new List<MsStock>();
+            unionBatchId = SqlIds(unionBatchId);
 
             string strSql = @"select b.ASM_B8_10 as recId,b.ASM_B8_30 as stockCode,u1.username as stockUser, 
                 b.ASM_B8_50 as startDate,  b.ASM_B8_60 as stockMemo,b.ASM_B8_70 as endDate,u2.username as upLoadUser
@@ -370,6 +403,7 @@ namespace Callemex.Asm
         public List<MsStock> GetBatchListByUnion(string unionBatchId, MsQuery msquery)
         {
             List<MsStock> lstBatch = new List<MsStock>();
+            unionBatchId = SqlIds(unionBatchId);
 
             string strSql = @"select b.ASM_B8_10 as recId,b.ASM_B8_30 as stockCode,u1.username as stockUser, 
                 b.ASM_B8_50 as startDate,  b.ASM_B8_60 as stockMemo,b.ASM_B8_70 as endDate,u2.username as upLoadUser
@@ -617,7 +651,7 @@ namespace Callemex.Asm
                 if (null != msUBatch)
                 {
                     string strSql = @"update asm_c3 set ASM_C3_40='" + msUBatch.unionBatchMemo.Replace("'", "''")
-                        + "' where asm_c3_10=" + msUBatch.unionBatchId;
+                        + "' where asm_c3_10=" + SqlIds(msUBatch.unionBatchId);
 
                     int iNum = DataAccessor.ExecuteNonQuery(strSql);
 
@@ -648,7 +682,7 @@ namespace Callemex.Asm
         {
             string state = "1";
 
-            string sql = @"select ASM_R8_30 from asm_r8 where ASM_R8_10 in(" + astIds + ") and ASM_R8_20=" + batchId;
+            string sql = @"select ASM_R8_30 from asm_r8 where ASM_R8_10 in(" + SqlIds(astIds) + ") and ASM_R8_20=" + SqlIds(batchId);
             using (IDataReader idrReader = DataAccessor.ExecuteReader(sql))
             {
                 while (idrReader.Read())
@@ -673,7 +707,7 @@ namespace Callemex.Asm
             MsStock stock = new MsStock();
             string str = string.Empty;
 
-            string strSql = @"select ASM_B8_30,ASM_B8_70 from ASM_B8 where ASM_B8_10 in(" + BatchIds + ")";
+            string strSql = @"select ASM_B8_30,ASM_B8_70 from ASM_B8 where ASM_B8_10 in(" + SqlIds(BatchIds) + ")";
 
             using (IDataReader idrReader = DataAccessor.ExecuteReader(strSql))
             {
@@ -721,6 +755,9 @@ namespace Callemex.Asm
                 StringBuilder strSql = new StringBuilder();
 
                 string[] arrC = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_C4");
+
+                batchId = SqlIds(batchId);
+                assetIds = SqlIds(assetIds);
 
                 //判断增加的资产是否在本库存里
                 int num = -1;
