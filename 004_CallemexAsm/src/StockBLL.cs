@@ -22,6 +22,7 @@ namespace Callemex.Asm
         /// NullReferenceException, so an instance must not be reused once released.
         /// </summary>
         private IStock assetProcessor;
+        private static readonly object downloadLock = new object();
         public StockBLL()
         {
             string strReleative = "Callemex.Asm.dll";
@@ -595,8 +596,9 @@ namespace Callemex.Asm
                 }
             }
 
-            // The three file names are fixed, so every download overwrites the same files; two
-            // downloads running at once can mix each other's data.
+            // The three file names are fixed, so every download overwrites the same files; the
+            // downloads take turns (downloadLock), so the three files always hold one batch, which
+            // waitcheckid.txt names (a later download still replaces an earlier one's files).
             string sPath = RequestContext.GetRelativelyPath();
 
             string fileVirtualPath = sPath + "uploadfile/waitcheck.txt";
@@ -624,23 +626,24 @@ namespace Callemex.Asm
                 filePath = "http://" + System.Web.HttpContext.Current.Request.ServerVariables["Http_Host"].ToString() + virtualPath + "/uploadfile/";
             }
 
-            // The old files are removed first because the writers below open in append mode;
-            // without the delete, new data would be added after the previous download's content.
-            if (System.IO.File.Exists(fileRealPath))
-            {
-                System.IO.File.Delete(fileRealPath);
-            }
-            if (System.IO.File.Exists(configRealPath))
-            {
-                System.IO.File.Delete(configRealPath);
-            }
-            if (System.IO.File.Exists(stockRecIdRealPath))
-            {
-                System.IO.File.Delete(stockRecIdRealPath);
-            }
-
+            System.Threading.Monitor.Enter(downloadLock);
             try
             {
+                // The old files are removed first because the writers below open in append mode;
+                // without the delete, new data would be added after the previous download's content.
+                if (System.IO.File.Exists(fileRealPath))
+                {
+                    System.IO.File.Delete(fileRealPath);
+                }
+                if (System.IO.File.Exists(configRealPath))
+                {
+                    System.IO.File.Delete(configRealPath);
+                }
+                if (System.IO.File.Exists(stockRecIdRealPath))
+                {
+                    System.IO.File.Delete(stockRecIdRealPath);
+                }
+
                 // Only the side effect of writing config.xml is needed; the returned string is
                 // discarded.
                 string xmlStr = WriteXMLFile("config.xml", configRealPath, "027", "CONFIG");
@@ -671,6 +674,7 @@ namespace Callemex.Asm
             }
             finally
             {
+                System.Threading.Monitor.Exit(downloadLock);
             }
 
             msQuery = null;
