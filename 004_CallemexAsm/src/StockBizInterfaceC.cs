@@ -93,7 +93,7 @@ namespace Callemex.Asm
             }
             catch
             {
-
+                throw;
             }
 
             return null;
