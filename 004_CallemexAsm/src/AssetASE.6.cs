@@ -436,7 +436,7 @@ namespace Callemex.Asm
             sbSql.Append("ASM_A1_20='" + msAst.assetCode + "',");
             sbSql.Append("ASM_A1_30='" + msAst.assetOriCode + "',");
             sbSql.Append("ASM_A1_35=-990,");//值系统暂未使用
-            sbSql.Append("ASM_A1_50='" + msAst.assetName + "',");
+            sbSql.Append("ASM_A1_50='" + chName + "',");
             sbSql.Append("ASM_A1_60='" + msAst.assetTypeNum + "',");
             sbSql.Append("ASM_A1_70='" + msAst.effect + "',");
             sbSql.Append("ASM_A1_80=" + msAst.category + ",");
