@@ -274,6 +274,10 @@ namespace Callemex.Asm
                                 lstData.Add("资产编号重复！");
                             }
                         }
+                        else
+                        {
+                            DeleteAsset(maxId.ToString());
+                        }
                     }
                     catch (Exception e)
                     {
