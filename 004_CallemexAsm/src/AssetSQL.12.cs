@@ -221,6 +221,8 @@ namespace Callemex.Asm
                 {
                     // The same object is reused for every copy. Only quantity, dic4 and assetCode
                     // are reset, so all other fields carry over from the original.
+                    StringBuilder splitIds = new StringBuilder();
+                    bool splitOk = true;
                     for (int i = 0; i < quantity; i++)
                     {
                         //数量置为1
@@ -232,6 +234,13 @@ namespace Callemex.Asm
                         // msr.resultNum holds the new asset's id after the add, and that id is the
                         // row the following update targets.
                         msr = addOneAssetTemp(msAst, user);
+                        long newTempId;
+                        if (!long.TryParse(msr.resultNum, out newTempId) || newTempId <= 0)
+                        {
+                            splitOk = false;
+                            break;
+                        }
+                        splitIds.Append(msr.resultNum).Append(",");
 
                         //拆分资产时附件重共享
                         string updatesql = "update ASM_A2 set ASM_A2_40=(select ASM_A2_40 from asm_a2 where asm_a2_10='" + SqlEscape(assetId) + "') where asm_a2_10='" + SqlEscape(msr.resultNum) + "'";
@@ -241,7 +250,14 @@ namespace Callemex.Asm
                         DataAccessor.ExecuteNonQuery(updatesql);
                     }
                     //删除以前的临时单据
-                    DeleteTempAsset(assetId);
+                    if (splitOk)
+                    {
+                        DeleteTempAsset(assetId);
+                    }
+                    else if (splitIds.Length > 0)
+                    {
+                        DeleteTempAsset(splitIds.ToString().TrimEnd(','));
+                    }
                 }
                 else
                 {
