@@ -339,7 +339,7 @@ namespace Callemex.Asm
 
             sSql.Append(" D.SYS_A2_20 AS inDeptName,U.SYS_A1_40 AS inUserName,S.BAS_A1_40 AS Status, ");
             sSql.Append(" JU.SYS_A1_40 AS JBUserName,QR.SYS_A1_40 AS confrimPerson ,");
-            sSql.Append("  (select count(ASM_A2_10) from ASM_A2 where ASM_A2_10=ASM_R23_10 ) as AssetCount ");
+            sSql.Append("  (select count(ASM_A2_10) from ASM_A2 inner join ASM_R23 R2 on R2.ASM_R23_10=ASM_A2_10 where R2.ASM_R23_20=A.ASM_A3_10 ) as AssetCount ");
             sSql.Append(" FROM ASM_A3  A");
             sSql.Append(" LEFT JOIN ASM_R23 R ON A.ASM_A3_10 = R.ASM_R23_20 ");
             sSql.Append(" LEFT JOIN SYS_A2 D ON A.ASM_A3_40 = D.SYS_A2_10 ");
