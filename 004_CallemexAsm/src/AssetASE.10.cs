@@ -307,7 +307,7 @@ namespace Callemex.Asm
 
             //为适应之前Oracle版本中构建该字符串而修改的方法
             #region
-            String sqlStr = msQuery.queryText;
+            String sqlStr = string.IsNullOrEmpty(msQuery.queryText) ? " 1=1 " : msQuery.queryText;
             if (!string.IsNullOrEmpty(sqlStr))
             {
                 sqlStr = sqlStr.Replace("$$inUserId$$", "ASM_A3_30");
