@@ -277,6 +277,8 @@ namespace Callemex.Asm
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT distinct ASM_B4.* ");
             strSql.Append(" ,A.SYS_A2_20 AS receDeptName,B.SYS_A1_40 AS receUserName ");
+            strSql.Append(" ,(SELECT MIN(R.ASM_R4_30) FROM ASM_R4 R WHERE R.ASM_R4_20=ASM_B4.ASM_B4_10) AS oriDeptId ");
+            strSql.Append(" ,(SELECT MIN(R.ASM_R4_40) FROM ASM_R4 R WHERE R.ASM_R4_20=ASM_B4.ASM_B4_10) AS oriUserId ");
             strSql.Append(" FROM ASM_B4 ");
             strSql.Append(" INNER JOIN ASM_R4 ON ASM_B4.ASM_B4_10 = ASM_R4.ASM_R4_20 ");
             strSql.Append(" LEFT JOIN SYS_A2 A ON ASM_B4.ASM_B4_20 = A.SYS_A2_10 ");
@@ -294,8 +296,8 @@ namespace Callemex.Asm
                     msFilt.flitRecId = dr["ASM_B4_10"].ToString();
                     msFilt.receDeptId = dr["ASM_B4_20"].ToString();
                     msFilt.receUserId = dr["ASM_B4_30"].ToString();
-                    msFilt.oriDeptId = dr["ASM_B4_40"].ToString();
-                    msFilt.oriUserId = dr["ASM_B4_50"].ToString();
+                    msFilt.oriDeptId = dr["oriDeptId"].ToString();
+                    msFilt.oriUserId = dr["oriUserId"].ToString();
                     msFilt.flitDt = dr["ASM_B4_60"].ToString();
                     msFilt.flitMemo = dr["ASM_B4_70"].ToString();
                     msFilt.currWfmId = dr["ASM_B4_80"].ToString();
@@ -374,7 +376,7 @@ namespace Callemex.Asm
         {
             List<MsMove> rst = new List<MsMove>();
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT distinct ASM_B4_10,ASM_B4_20,ASM_B4_30,ASM_B4_40,ASM_B4_50,ASM_B4_60,ASM_B4_70,ASM_B4_80,ASM_B4_90 ");
+            strSql.Append(" SELECT distinct ASM_B4_10,ASM_B4_20,ASM_B4_30,ASM_B4_40,ASM_B4_50,ASM_B4_60,ASM_B4_70,ASM_B4_80,ASM_B4_90,ASM_R4_30,ASM_R4_40 ");
             strSql.Append(" ,A.SYS_A2_20 AS receDeptName,B.SYS_A1_40 AS receUserName,ASM_B4_250 ");
             strSql.Append(" ,C.SYS_A2_20 AS oriDeptName,D.SYS_A1_40 AS oriUserName,S.BAS_A1_40 AS moveState ");
             strSql.Append(" FROM ((((((ASM_B4 ");
@@ -395,8 +397,8 @@ namespace Callemex.Asm
                     msFilt.flitRecId = dr["ASM_B4_10"].ToString();
                     msFilt.receDeptId = dr["ASM_B4_20"].ToString();
                     msFilt.receUserId = dr["ASM_B4_30"].ToString();
-                    msFilt.oriDeptId = dr["ASM_B4_40"].ToString();
-                    msFilt.oriUserId = dr["ASM_B4_50"].ToString();
+                    msFilt.oriDeptId = dr["ASM_R4_30"].ToString();
+                    msFilt.oriUserId = dr["ASM_R4_40"].ToString();
                     msFilt.flitDt = dr["ASM_B4_60"].ToString();
                     msFilt.flitMemo = dr["ASM_B4_70"].ToString();
                     msFilt.currWfmId = dr["ASM_B4_80"].ToString();
