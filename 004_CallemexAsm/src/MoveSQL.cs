@@ -428,7 +428,7 @@ namespace Callemex.Asm
             if (string.IsNullOrEmpty(flitRecId))
                 return assetIds;
 
-            string flitRecSql = "SELECT ASM_R4_10 AS ASTID FROM ASM_R4 WHERE ASM_R4_20 in ('" + flitRecId + "')";
+            string flitRecSql = "SELECT ASM_R4_10 AS ASTID FROM ASM_R4 WHERE ASM_R4_20 in ('" + SqlText(flitRecId) + "')";
 
             string mainAssetId = "";
             using (IDataReader reader = DataAccessor.ExecuteReader(flitRecSql))
@@ -461,7 +461,7 @@ namespace Callemex.Asm
             strSql.Append(" LEFT JOIN SYS_A1 B ON ASM_B4.ASM_B4_30 = B.SYS_A1_10 ");
             strSql.Append(" LEFT JOIN SYS_A2 C ON ASM_R4.ASM_R4_30 = C.SYS_A2_10 ");
             strSql.Append(" LEFT JOIN SYS_A1 D ON ASM_R4.ASM_R4_40 = D.SYS_A1_10 ");
-            strSql.Append(" WHERE ASM_R4_10=").Append(mainAstId);
+            strSql.Append(" WHERE ASM_R4_10=").Append(Convert.ToInt64(mainAstId));
             List<MsMove> list = new List<MsMove>();
             MsMove msFlit;
             using (IDataReader reader = DataAccessor.ExecuteReader(strSql.ToString()))
