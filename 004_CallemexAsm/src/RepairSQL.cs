@@ -867,7 +867,7 @@ namespace Callemex.Asm
                 string strRepairId = msRepairReg.regRecId;
 
                 strSQL.Append("update ASM_B11 set ");
-                strSQL.Append("ASM_B11_20='" + msRepairReg.regUserId + "',");
+                strSQL.Append("ASM_B11_20='" + msRepairReg.regUserId.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_30='" + msRepairReg.regDt.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_40='" + msRepairReg.regEndDt.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_50='" + msRepairReg.regDesc.Replace("'", "''") + "',");
@@ -875,7 +875,7 @@ namespace Callemex.Asm
                 strSQL.Append("ASM_B11_70='" + msRepairReg.compUserName.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_80='" + msRepairReg.compContactWay.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_90='" + msRepairReg.compAddress.Replace("'", "''") + "',");
-                strSQL.Append("ASM_B11_110='" + msRepairReg.regDeptId + "',");
+                strSQL.Append("ASM_B11_110='" + msRepairReg.regDeptId.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_130='" + msRepairReg.regCharge.Replace("'", "''") + "',");
 
                 if (msRepairReg.isCheck.Equals("0"))
@@ -2252,7 +2252,7 @@ namespace Callemex.Asm
             strSqlBuilder.Append(" LEFT JOIN BAS_A1 C ON ASM_B11_150 = C.BAS_A1_30 ");
             strSqlBuilder.Append(" LEFT JOIN DIC_A4 D ON A.ASM_A1_80=D.DIC_A4_10");
             strSqlBuilder.Append(" WHERE A.ASM_A1_70='0' AND ");
-            strSqlBuilder.Append(whereClause).Append(" AND ").Append(sysMenuDataRight);
+            strSqlBuilder.Append(string.IsNullOrEmpty(whereClause) ? " 1=1 " : whereClause).Append(" AND ").Append(sysMenuDataRight);
             strSqlBuilder.Append(" ORDER BY B.ASM_B11_30 DESC");
 
             DataSet dataSet = new DataSet();
@@ -2344,11 +2344,11 @@ namespace Callemex.Asm
             strSQL.Append("'").Append(strCode).Append("',");
             strSQL.Append("'").Append(loginDeptId).Append("',");
             strSQL.Append("'-1',");
-            strSQL.Append("'").Append(msReapirReg.regCharge).Append("',");
-            strSQL.Append("'").Append(msReapirReg.regActualCharge).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regCharge.Replace("'", "''")).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regActualCharge.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append("089001").Append("',");//operateType:"089001" 维修待确认
-            strSQL.Append("'").Append(msReapirReg.regActualUserId).Append("',");
-            strSQL.Append("'").Append(msReapirReg.regActualContact).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regActualUserId.Replace("'", "''")).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regActualContact.Replace("'", "''")).Append("',");
 
             strSQL.Append("'").Append(msReapirReg.string180.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msReapirReg.string190.Replace("'", "''")).Append("',");
@@ -2395,7 +2395,7 @@ namespace Callemex.Asm
                 }
                 if (regRelString == "0" && assetIdother[i].ToString() != "")
                 {
-                    IDataReader dr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetIdother[i].ToString() + "'");
+                    IDataReader dr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetIdother[i].ToString().Replace("'", "''") + "'");
                     while (dr.Read())
                     {
                         regRelString = dr["asm_a1_10"].ToString();
