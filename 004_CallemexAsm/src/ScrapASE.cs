@@ -924,7 +924,7 @@ namespace Callemex.Asm
                         // 根据处置类型更改资产的状态及资产存放地
                         if (dtRelation.Rows[i]["ASM_B5_170"].ToString().Equals("004001")) //报损
                         {
-                            sql = "UPDATE ASM_A1 SET ASM_A1_370='051000',ASM_A1_380=NULL,ASM_A1_180='" + dtRelation.Rows[i]["ASM_B5_170"].ToString().Replace("'", "''") + "',ASM_A1_400='" + curTime.Replace("'", "''") + "' WHERE ASM_A1_10=" + dtRelation.Rows[i]["assetsId"].ToString();
+                            sql = "UPDATE ASM_A1 SET ASM_A1_120='001006',ASM_A1_370='051000',ASM_A1_380=NULL,ASM_A1_180='" + dtRelation.Rows[i]["ASM_B5_170"].ToString().Replace("'", "''") + "',ASM_A1_400='" + curTime.Replace("'", "''") + "' WHERE ASM_A1_10=" + dtRelation.Rows[i]["assetsId"].ToString();
                             listSql.Add(sql);
                         }
                         else
@@ -1096,11 +1096,13 @@ namespace Callemex.Asm
                     else
                     {
                         sqlList.Clear();
+                        break;
                     }
                 }
                 else
                 {
                     sqlList.Clear();
+                    break;
                 }
                 #endregion
                 sbSql.Remove(0, sbSql.ToString().Length);
@@ -1129,7 +1131,7 @@ namespace Callemex.Asm
             #endregion
 
             //实施
-            int intResult = DataAccessor.ExecuteNonQuery(sqlList);
+            int intResult = sqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(sqlList) : -1;
             if (intResult > 0)
             {
                 result.Add(maxID);
@@ -1243,6 +1245,15 @@ namespace Callemex.Asm
             for (int i = 0; i < astIdArr.Length; i++)
             {
                 sAssetId = astIdArr[i];
+                if (dsUser != null && dsUser.Tables.Count > 0)
+                {
+                    DataRow[] drArr = dsUser.Tables[0].Select(" ASM_A1_10=" + sAssetId);
+                    if (drArr.Length > 0)
+                    {
+                        oldUseDeptId = drArr[0]["ASM_A1_100"].ToString();
+                        oldUserId = drArr[0]["ASM_A1_110"].ToString();
+                    }
+                }
                 sbSql.Append("INSERT INTO ASM_R5 (ASM_R5_10,ASM_R5_20,ASM_R5_30,ASM_R5_40) VALUES (");
                 sbSql.Append("'").Append(sAssetId).Append("',");//资产ID
                 sbSql.Append("'").Append(maxID).Append("',");//处置单ID
@@ -1282,11 +1293,13 @@ namespace Callemex.Asm
                     else
                     {
                         sqlList.Clear();
+                        break;
                     }
                 }
                 else
                 {
                     sqlList.Clear();
+                    break;
                 }
                 #endregion
                 sbSql.Remove(0, sbSql.ToString().Length);
@@ -1294,7 +1307,7 @@ namespace Callemex.Asm
             #endregion
 
             //实施
-            int intResult = DataAccessor.ExecuteNonQuery(sqlList);
+            int intResult = sqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(sqlList) : -1;
             if (intResult > 0)
             {
                 result.ResultNum = "1";
