@@ -1298,7 +1298,7 @@ namespace Callemex.Asm
                     }
                     Codes = Codes.TrimEnd(new char[] { ',' });
                 }
-                DataRow[] drs = ds.Tables[0].Select("DIC_A5_20 in (" + Codes + ")");
+                DataRow[] drs = string.IsNullOrEmpty(Codes) ? new DataRow[0] : ds.Tables[0].Select("DIC_A5_20 in (" + Codes + ")");
                 foreach (DataRow dr in drs)
                 {
                     dtAddress.Rows.Add(dr.ItemArray);
@@ -2405,7 +2405,7 @@ namespace Callemex.Asm
                 }
                 if (!string.IsNullOrEmpty(level))
                 {
-                    sbSql.Append(" AND DIC_H2_30 <= ").Append(level).Append("*4");
+                    sbSql.Append(" AND LEN(DIC_H2_30) <= ").Append(level).Append("*4");
                 }
                 if (!string.IsNullOrEmpty(hidDeptId))
                 {
@@ -2902,6 +2902,8 @@ namespace Callemex.Asm
 
             string strReturnDeptIds = string.Empty;
             string deptCode = GetDeptCodeById(sDeptId);
+            if (string.IsNullOrEmpty(deptCode))
+                return strReturnDeptIds;
             StringBuilder sbGetSubDeptSql = new StringBuilder();
             sbGetSubDeptSql.Append(" SELECT DIC_H2_10 AS DEPTID FROM DIC_H2 WHERE DIC_H2_30 LIKE '");
             sbGetSubDeptSql.Append(deptCode).Append("%' ORDER BY DIC_H2_60 ASC");
