@@ -118,6 +118,7 @@ namespace Callemex.Tests
             AstTypeBLL bll = new AstTypeBLL();
             Assert.Equal("1,一号楼,0001|2,101室,00010001", bll.GetSubAddressById("1", ""));
             Assert.Equal("", bll.GetSubAddressById("1", "二号"));   // a name found only outside the place
+            Assert.Equal("", bll.GetSubAddressById("1", "食堂"));   // a name found nowhere
         }
 
         [Fact]

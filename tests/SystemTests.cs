@@ -139,6 +139,15 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void DepartmentHeldOnlyByADeletedAssetIsDeleted()
+        {
+            new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "后勤部", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() });
+            string deptId = new SysCommonInterface().GetDeptInfoByDeptName("后勤部")[0].deptId;
+            DataAccessor.ExecuteNonQuery("INSERT INTO ASM_A1 (ASM_A1_10, ASM_A1_20, ASM_A1_70, ASM_A1_160) VALUES (1, 'ZC0001', '1', " + deptId + ")");
+            Assert.Equal(deptId, new Callemex.SysOrgan.DeptBLL().Delete(deptId).resultNum);   // the asset is deleted: it holds nothing back
+        }
+
+        [Fact]
         public void RoleIsAddedWithItsRightsAndListed()
         {
             LoginUser user = Common.MsLoginUser;
