@@ -331,7 +331,7 @@ namespace Callemex.Asm
         /// </summary>        
         public MsResult BatchEditAssetById(MsAsset msAst, string assetIds)
         {
-            string[] astIdArray = assetIds.Split(',');
+            string[] astIdArray = assetIds == null ? new string[0] : assetIds.Split(',');
             MsResult msResult = new MsResult();
             if (msAst == null || string.IsNullOrEmpty(assetIds))
             {
