@@ -73,7 +73,7 @@ namespace Callemex.Asm
             strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
             strSQL.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
-            strSQL.Append("'").Append(msAst.updateUserId).Append("',");
+            strSQL.Append("'").Append(msAst.updateUserId.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
             strSQL.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");
