@@ -237,7 +237,7 @@ namespace Callemex.Asm
                 whereStr = whereStr + " AND ASM_A1_10 NOT IN " +
                                 "(SELECT DISTINCT ASM_R1_10 FROM ASM_R1 UNION " +
                                 " SELECT DISTINCT ASM_R1_20 AS ASM_R1_10 FROM ASM_R1)" +
-                                " AND ASM_A1_10<>" + msAstQuery.baseMeno3;
+                                " AND ASM_A1_10<>'" + msAstQuery.baseMeno3.Replace("'", "''") + "'";
             }
             #endregion
 
@@ -335,7 +335,7 @@ namespace Callemex.Asm
                 whereStr = whereStr + " AND ASM_A1_10 NOT IN " +
                                 "(SELECT DISTINCT ASM_R1_10 FROM ASM_R1 UNION " +
                                 " SELECT DISTINCT ASM_R1_20 AS ASM_R1_10 FROM ASM_R1)" +
-                                " AND ASM_A1_10<>" + msAstQuery.baseMeno3;
+                                " AND ASM_A1_10<>'" + msAstQuery.baseMeno3.Replace("'", "''") + "'";
             }
             #endregion
 
@@ -416,7 +416,7 @@ namespace Callemex.Asm
                 whereStr = whereStr + " AND ASM_A1_10 NOT IN " +
                                 "(SELECT DISTINCT ASM_R1_10 FROM ASM_R1 UNION " +
                                 " SELECT DISTINCT ASM_R1_20 AS ASM_R1_10 FROM ASM_R1)" +
-                                " AND ASM_A1_10<>" + msAstQuery.baseMeno3;
+                                " AND ASM_A1_10<>'" + msAstQuery.baseMeno3.Replace("'", "''") + "'";
             }
             #endregion
 
