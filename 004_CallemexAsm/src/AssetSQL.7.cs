@@ -731,10 +731,12 @@ namespace Callemex.Asm
             //根据附件Guid取出上传的文件            
             String sqlText = "SELECT ATT_A3_10,ATT_A3_20 FROM ATT_A3 WHERE ATT_A3_10='" + SqlText(sGuid) + "'";
 
-            IDataReader dr = DataAccessor.ExecuteReader(sqlText);
-            if (dr.Read())
+            using (IDataReader dr = DataAccessor.ExecuteReader(sqlText))
             {
-                lStart = dr.GetBytes(1, 0, byteContent, 0, liFileLen);
+                if (dr.Read())
+                {
+                    lStart = dr.GetBytes(1, 0, byteContent, 0, liFileLen);
+                }
             }
 
 
