@@ -131,5 +131,16 @@ namespace Callemex.Tests
             Assert.Equal(12, numbering.GetMaxValueByDateTime("ZC2024"));
             Assert.Equal(0, numbering.GetMaxValueByDateTime("ZC2025"));
         }
+
+        [Fact]
+        public void SplitCopiesTheAttachmentsToEachNewAsset()
+        {
+            string id = Save(new AssetBLL(), NewAsset("ZC0007", "2"));
+            DataAccessor.ExecuteNonQuery("INSERT INTO ATT_B1 (ATT_B1_10, ATT_B1_20, ATT_B1_30, ATT_B1_40, ATT_B1_50, ATT_B1_60, ATT_B1_70)"
+                + " VALUES (1, '006001', " + id + ", 'Attach', 'Tom''s invoice.pdf', '', '')");
+            new AssetBLL().SplitAsset(id);
+            Assert.Equal("2", DataAccessor.ExecuteScalar("SELECT COUNT(*) FROM ATT_B1 WHERE ATT_B1_30<>" + id
+                + " AND ATT_B1_50='Tom''s invoice.pdf'").ToString());
+        }
     }
 }
