@@ -71,6 +71,10 @@ namespace Callemex.Tests
             Assert.Equal("-999", bll.SaveAsset(NewAsset("ZC0001", "1"), "").resultNum);   // the code is taken
             Assert.Equal("1", bll.DeleteAsset(id).resultNum);
             Assert.Equal("1", DataAccessor.ExecuteScalar("SELECT ASM_A1_70 FROM ASM_A1 WHERE ASM_A1_10=" + id).ToString());
+
+            MsAsset gone = NewAsset("ZC0002", "1");
+            gone.useDeptId = "9";   // a department no longer in SYS_A2
+            Assert.Equal("", bll.GetAssetObject(Save(bll, gone), eGetAstOper.ALL).useDeptName);
         }
 
         [Fact]
