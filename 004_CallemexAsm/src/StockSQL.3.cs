@@ -679,8 +679,11 @@ namespace Callemex.Asm
                 {
                     deptId = deptIds[i];
                     userId = getUserByDeptId(deptId);
-                    userIds += string.IsNullOrEmpty(userIds) ? userId : "," + userId;
+                    if (!string.IsNullOrEmpty(userId))
+                        userIds += string.IsNullOrEmpty(userIds) ? userId : "," + userId;
                 }
+                if (string.IsNullOrEmpty(userIds))
+                    userIds = "NULL";
                 query += string.IsNullOrEmpty(query) ? "ASM_A1_110 IN (" + userIds + ") " : " AND ASM_A1_110 IN (" + userIds + ") ";
             }
 
