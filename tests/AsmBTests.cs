@@ -80,6 +80,23 @@ namespace Callemex.Tests
             bll.UpdateStockBatch(new MsStock { batchId = batchId, batchNumer = "1" });
             Assert.Equal("051000", Value("SELECT ASM_A1_330 FROM ASM_A1 WHERE ASM_A1_10=2"));
             Assert.NotEqual("", Value("SELECT ASM_B8_70 FROM ASM_B8 WHERE ASM_B8_10=" + batchId));
+            // A batch id with no ASM_B8 row (the detail screen's lookup) gives no batch, not an exception.
+            Assert.Null(bll.GetBatchObject("999"));
+        }
+
+        [Fact]
+        public void StockTakeOfDepartmentsWhereOneHasNoUsers()
+        {
+            var bll = new StockBLL();
+            MsResult plan = bll.SaveStockInfo(new MsStock { stockUserId = "11", stockMemo = "部门盘点", assetIds = "1,2" });
+            Assert.True(plan.inum > 0, plan.resultMsg);
+            // Department 1 holds user 11, who uses both assets; department 99 has no users.
+            DataAccessor.ExecuteNonQuery("UPDATE SYS_A1 SET SYS_A1_90='0' WHERE SYS_A1_10=11");
+            DataAccessor.ExecuteNonQuery("INSERT INTO SYS_R1 (SYS_R1_10, SYS_R1_20, SYS_R1_30) VALUES (11, 1, '0')");
+            var query = new MsQuery { queryText = "ASM_A1.ASM_A1_10 IN (1,2)", baseMeno2 = "1,99" };
+            MsResult listed = bll.SaveAssetListByType(plan.inum, "0", query);
+            Assert.True(listed.resultNum != "-990", listed.resultMsg);
+            Assert.Equal("2", Value("SELECT COUNT(*) FROM ASM_C4 WHERE ASM_C4_10=" + plan.resultNum));
         }
 
         [Fact]
