@@ -45,10 +45,10 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=asm_b8.asm_b8_10");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and  asm_r13_10=" + msQuery.baseMeno1);
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and  asm_r13_10='" + EscapeSqlLiteral(msQuery.baseMeno1) + "'");
             sb.Append(" AND  K.BAS_A1_30='009001'  and ASM_C4_20 not in ");
             sb.Append(" (SELECT DISTINCT ASM_C4_20  FROM ASM_C4  LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30    INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + msQuery.baseMeno1).Append("))");
+            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10='" + EscapeSqlLiteral(msQuery.baseMeno1) + "'").Append("))");
 
             /*条件:仓库与资产单位相同,而且资产明细库存状态为无或在借或报废.需新增一条无或在借或报废的记录*/
             sb.Append(" UNION (");
@@ -67,7 +67,7 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and asm_r13_10=" + msQuery.baseMeno1);
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and asm_r13_10='" + EscapeSqlLiteral(msQuery.baseMeno1) + "'");
             sb.Append(" and  asm_c4_50 <>'' and");
             sb.Append(" asm_c4_20 not in");
             sb.Append("((select DISTINCT asm_c4_20 from asm_c4 where ");
@@ -75,12 +75,12 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30  ");
             sb.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + msQuery.baseMeno1).Append(" ))");
+            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10='" + EscapeSqlLiteral(msQuery.baseMeno1) + "'").Append(" ))");
             sb.Append(" union");
             sb.Append(" (select DISTINCT asm_c4_20 from asm_c4 where");
             sb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4  ");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + msQuery.baseMeno1).Append("))))");
+            sb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10='" + EscapeSqlLiteral(msQuery.baseMeno1) + "'").Append("))))");
 
             /*条件:仓库与流水单位相同,而且在资产明细找不到该数据,新增一条无记录*/
             sb.Append(" UNION (SELECT DISTINCT  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_70 AS ASSETTYPENAME,  ASM_C4.ASM_C4_90 AS CATEGORYNAME, ASM_C4.ASM_C4_180 AS ADMINDEPTNAME,ASM_C4.ASM_C4_190 AS EQUIPNUMBER,");
@@ -100,17 +100,17 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + msQuery.baseMeno1);
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10='" + EscapeSqlLiteral(msQuery.baseMeno1) + "'");
             sb.Append(" AND K.BAS_A1_30 ='009003' AND ");
             sb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM  ASM_C4  ");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 ");
-            sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + msQuery.baseMeno1);
+            sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10='" + EscapeSqlLiteral(msQuery.baseMeno1) + "'");
             sb.Append("))) F");
             sb.Append(" WHERE F.ASSETID IN (");
             sb.Append("select asm_C4_20 as assetid from asm_C4");
             sb.Append(" left join asm_b8 b on b.asm_b8_10=asm_C4_10");
             sb.Append(" left join asm_r13 r on r.asm_r13_20=b.asm_b8_10");
-            sb.Append(" where asm_r13_10 =").Append(msQuery.baseMeno1);
+            sb.Append(" where asm_r13_10 ='").Append(EscapeSqlLiteral(msQuery.baseMeno1)).Append("'");
             sb.Append(" and " + mainWhere);
             sb.Append(")");
 

@@ -23,7 +23,7 @@ namespace Callemex.Asm {
                 if (msStock != null)
                 {
                     
-                    string cmdText = "update asm_b8 set ASM_B8_40='" + (msStock.stockUserId ?? "").Replace("'", "''") + "',ASM_B8_60='" + msStock.stockMemo.Replace("'","''") + "' where ASM_B8_10=" + msStock.batchId;
+                    string cmdText = "update asm_b8 set ASM_B8_40='" + (msStock.stockUserId ?? "").Replace("'", "''") + "',ASM_B8_60='" + msStock.stockMemo.Replace("'","''") + "' where ASM_B8_10='" + SqlEscape(msStock.batchId) + "'";
                     int result = DataAccessor.ExecuteNonQuery(cmdText);
                     if (result > 0)
                     {
@@ -65,18 +65,18 @@ namespace Callemex.Asm {
             
             if (!string.IsNullOrEmpty(msBthAst.categoryId))
             {
-                whereCause = whereCause + " and ASM_C4_310 in (" + msBthAst.categoryId + ")";
+                whereCause = whereCause + " and ASM_C4_310 in (" + SqlInList(msBthAst.categoryId) + ")";
             }
             if (!string.IsNullOrEmpty(msBthAst.useDeptId))
             {
-                whereCause = whereCause + " and ASM_C4_110 in (" + msBthAst.useDeptId + ")";
+                whereCause = whereCause + " and ASM_C4_110 in (" + SqlInList(msBthAst.useDeptId) + ")";
             }
             if (!string.IsNullOrEmpty(msBthAst.assetName))
             {
                 whereCause = whereCause + " and ASM_C4_50 like '%" + msBthAst.assetName.Replace("'", "''") + "%'";
             }
             
-            appSql.Append(whereCause).Append(" and c.ASM_C4_10=").Append(stockId);
+            appSql.Append(whereCause).Append(" and c.ASM_C4_10='").Append(SqlEscape(stockId)).Append("'");
 
             if (!string.IsNullOrEmpty(sqlSysRight))
             {
@@ -220,7 +220,7 @@ namespace Callemex.Asm {
                     msResult.resultMsg = "操作失败:缺少必要参数!";
                     return msResult;
                 }
-                string cmdText = "delete asm_r13 where asm_r13_10=" + unionBatchId + " and asm_r13_20=" + stockRecId;
+                string cmdText = "delete asm_r13 where asm_r13_10='" + SqlEscape(unionBatchId) + "' and asm_r13_20='" + SqlEscape(stockRecId) + "'";
                 int result = DataAccessor.ExecuteNonQuery(cmdText);
                 if (result > 0)
                 {
@@ -251,7 +251,7 @@ namespace Callemex.Asm {
             int n = 0;
             if (!string.IsNullOrEmpty(keyIds))
             {
-                string cmdText = "select count(*) from asm_r13 where asm_r13_10=" + unionBatchId + " and asm_r13_20 in(" + keyIds + ")";
+                string cmdText = "select count(*) from asm_r13 where asm_r13_10='" + SqlEscape(unionBatchId) + "' and asm_r13_20 in(" + SqlInList(keyIds) + ")";
                 IDataReader dr = DataAccessor.ExecuteReader(cmdText);
                 try
                 {
@@ -281,7 +281,7 @@ namespace Callemex.Asm {
             {
                 if (!string.IsNullOrEmpty(keyIds))
                 {
-                    string cmdText = "insert into asm_r13(asm_r13_10,asm_r13_20) select " + unionBatchId + ",asm_b8_10 from asm_b8 where asm_b8_10 in(" + keyIds + ")";
+                    string cmdText = "insert into asm_r13(asm_r13_10,asm_r13_20) select '" + SqlEscape(unionBatchId) + "',asm_b8_10 from asm_b8 where asm_b8_10 in(" + SqlInList(keyIds) + ")";
                     int result = DataAccessor.ExecuteNonQuery(cmdText);
                     if (result > 0)
                     {
@@ -308,7 +308,7 @@ namespace Callemex.Asm {
         {
             List<MsStock> msList = new List<MsStock>();
             string sqlText = "select b.ASM_B8_10 as recId,b.ASM_B8_30 as stockCode,u1.username as stockUser,b.ASM_B8_50 as startDate," 
-                + " b.ASM_B8_60 as stockMemo,b.ASM_B8_70 as endDate,u2.username as upLoadUser from asm_r13 left join asm_b8 b on ASM_R13_20=b.asm_b8_10 left join V_USER u1 on u1.userid=asm_b8_40 left join V_USER u2 on u2.userid=asm_b8_80 where asm_r13_10=" + unionBatchId +" order by ASM_B8_30 desc";
+                + " b.ASM_B8_60 as stockMemo,b.ASM_B8_70 as endDate,u2.username as upLoadUser from asm_r13 left join asm_b8 b on ASM_R13_20=b.asm_b8_10 left join V_USER u1 on u1.userid=asm_b8_40 left join V_USER u2 on u2.userid=asm_b8_80 where asm_r13_10='" + SqlEscape(unionBatchId) +"' order by ASM_B8_30 desc";
             using (IDataReader reader = DataAccessor.ExecuteReader(sqlText))
                     {
                         while (reader.Read())
@@ -332,7 +332,7 @@ namespace Callemex.Asm {
         {
             List<MsStock> msList = new List<MsStock>();
             string sqlText = "select b.ASM_B8_10 as recId,b.ASM_B8_30 as stockCode,u1.username as stockUser,b.ASM_B8_50 as startDate,"
-                + " b.ASM_B8_60 as stockMemo,b.ASM_B8_70 as endDate,u2.username as upLoadUser from asm_r13 left join asm_b8 b on ASM_R13_20=b.asm_b8_10 left join V_USER u1 on u1.userid=asm_b8_40 left join V_USER u2 on u2.userid=asm_b8_80 where asm_r13_10=" + unionBatchId;
+                + " b.ASM_B8_60 as stockMemo,b.ASM_B8_70 as endDate,u2.username as upLoadUser from asm_r13 left join asm_b8 b on ASM_R13_20=b.asm_b8_10 left join V_USER u1 on u1.userid=asm_b8_40 left join V_USER u2 on u2.userid=asm_b8_80 where asm_r13_10='" + SqlEscape(unionBatchId) + "'";
             LoginUser logUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             SysRightInterface rightInfo = new SysRightInterface();
             string sqlSysRight = rightInfo.SysMenuDataRight(logUser, msquery.menuId, "1");
@@ -563,7 +563,7 @@ namespace Callemex.Asm {
             {
                 if (msUBatch != null)
                 {
-                    string cmdText = "update asm_c3 set ASM_C3_40='" + msUBatch.unionBatchMemo.Replace("'","''") + "' where asm_c3_10=" + msUBatch.unionBatchId;
+                    string cmdText = "update asm_c3 set ASM_C3_40='" + msUBatch.unionBatchMemo.Replace("'","''") + "' where asm_c3_10='" + SqlEscape(msUBatch.unionBatchId) + "'";
                     int result = DataAccessor.ExecuteNonQuery(cmdText);
                     if (result > 0)
                     {
@@ -597,7 +597,7 @@ namespace Callemex.Asm {
         public string CheckStockState(string astIds, string batchId)
         {
             string result = "1";
-            string sqlWhere = "select ASM_C4_360 from asm_C4 where ASM_C4_20 in(" + astIds + ") and ASM_C4_10=" + batchId;
+            string sqlWhere = "select ASM_C4_360 from asm_C4 where ASM_C4_20 in(" + SqlInList(astIds) + ") and ASM_C4_10='" + SqlEscape(batchId) + "'";
             using (IDataReader reader = DataAccessor.ExecuteReader(sqlWhere))
             {
                 while (reader.Read())
@@ -618,7 +618,7 @@ namespace Callemex.Asm {
         {
             MsStock msStock = new MsStock();
             string result = "1";
-            string sqlWhere = "select ASM_B8_70 from ASM_B8 where ASM_B8_10 in(" + BatchIds + ")";
+            string sqlWhere = "select ASM_B8_70 from ASM_B8 where ASM_B8_10 in(" + SqlInList(BatchIds) + ")";
             using (IDataReader reader = DataAccessor.ExecuteReader(sqlWhere))
             {
                 while (reader.Read())
