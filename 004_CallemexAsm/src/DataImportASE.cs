@@ -1218,6 +1218,10 @@ namespace Callemex.Asm
         /// <returns></returns>
         private string SqlNumber(string value)
         {
+            if (string.IsNullOrEmpty(value))
+            {
+                return "null";
+            }
             decimal number;
             if (!decimal.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
             {
