@@ -2218,7 +2218,7 @@ namespace Callemex.Asm
                     sqlstr = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, " +
                              " DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140,  " +
                              "DIC_B1_150, DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210,  " +
-                             "DIC_B1_220, DIC_B1_230, DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280, DIC_B1_290, DIC_B1_300, DIC_B1_310, DIC_B1_320, DIC_B1_330 FROM DIC_B1 "
+                             "DIC_B1_220, DIC_B1_230, DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280, DIC_B1_290, DIC_B1_300, DIC_B1_310, DIC_B1_320, DIC_B1_330, DIC_B1_380 FROM DIC_B1 "
                              + " WHERE DIC_B1_10 IN (" + BuildIdList(filedId) + ")";
 
                     IDataReader dr = DataAccessor.ExecuteReader(sqlstr);
@@ -2529,6 +2529,7 @@ namespace Callemex.Asm
                 }
                 else
                 {
+                    slist.Clear();
                     builCon.Append(" delete from  INP_R1 where INP_R1_10=").Append(lastId);
                     slist.Add(builCon.ToString());
                     builCon.Remove(0, builCon.ToString().Length);
@@ -2563,7 +2564,7 @@ namespace Callemex.Asm
                 object objMaxId = DataAccessor.ExecuteScalar("select top 1 asm_a1_20 from asm_a1 where  asm_a1_20 <> ''  order by asm_a1_10 DESC ");
                 max = objMaxId.ToString().Trim();
 
-                int result = DataAccessor.ExecuteNonQuery("update DIC_D2 set DIC_D2_220='" + max + "' where DIC_D2_20=1   ");
+                int result = DataAccessor.ExecuteNonQuery("update DIC_D2 set DIC_D2_220='" + EscapeSql(max) + "' where DIC_D2_20=1   ");
 
                 if (result > 0)
                 {
