@@ -1188,6 +1188,7 @@ namespace Callemex.Asm
                     }
                     else
                     {
+                        queueSQL.Clear();
                         strbd.Append(" delete INP_R1 where INP_R1_10=").Append(iCurrentMaxID);
                         queueSQL.Add(strbd.ToString());
                         strbd.Remove(0, strbd.ToString().Length);
@@ -1452,6 +1453,7 @@ namespace Callemex.Asm
             }
             else
             {
+                queueSQL.Clear();
                 strbd.Append(" delete INP_R1 where INP_R1_10=").Append(iCurrentMaxID);
                 queueSQL.Add(strbd.ToString());
                 strbd.Remove(0, strbd.ToString().Length);
