@@ -2274,7 +2274,7 @@ namespace Callemex.Asm
             {
                 Object obj = DataAccessor.ExecuteScalar(" select top 1 asm_a1_20 from asm_a1 where  asm_a1_20 <> ''  order by asm_a1_10 DESC ");
                 maxnum = obj.ToString().Trim();
-                string warrantSql = "update DIC_D2 set DIC_D2_220='" + maxnum + "' where DIC_D2_20=1   ";
+                string warrantSql = "update DIC_D2 set DIC_D2_220='" + SqlEscape(maxnum) + "' where DIC_D2_20=1   ";
                 int Num = DataAccessor.ExecuteNonQuery(warrantSql);
 
                 if (Num > 0)
