@@ -121,8 +121,8 @@ namespace Callemex.Lvc
                     isql = isql + dr["INP_R2_50"].ToString() + ",";
                 }
             }
-            vsql = vsql.Substring(0, vsql.Length - 1);
-            isql = isql.Substring(0, isql.Length - 1);
+            vsql = vsql.Length > 0 ? vsql.Substring(0, vsql.Length - 1) : vsql;
+            isql = isql.Length > 0 ? isql.Substring(0, isql.Length - 1) : isql;
             return vsql + "&" + isql;
         }
 
