@@ -122,5 +122,26 @@ namespace Callemex.Tests
             Assert.Equal("导入成功1条，导入失败1条，请查看出错数据！", result.resultMsg);
             Assert.Equal("1", Value("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_20='ZC0101'"));
         }
+
+        [Fact]
+        public void ExcelImportRejectsARowWithAnEmptyQuantityAndImportsTheRest()
+        {
+            var sheet = new DataTable();
+            sheet.Columns.Add("资产编号");
+            sheet.Columns.Add("资产名称");
+            sheet.Columns.Add("数量");
+            sheet.Rows.Add("ZC0101", "打印机", "1");
+            sheet.Rows.Add("ZC0102", "投影仪", "");
+            var dict = new List<MsAssetDict> {
+                new MsAssetDict { importChineseName = "资产编号", columnType = "文本", tempTableColumnName = "TMP_A2_20" },
+                new MsAssetDict { importChineseName = "资产名称", columnType = "文本", tempTableColumnName = "TMP_A2_50" },
+                new MsAssetDict { importChineseName = "数量", columnType = "number", tempTableColumnName = "TMP_A2_90" } };
+
+            MsResult result = new TransBLL().SaveExcelData(new MsTrans(), sheet, dict, "quantity.xls", "");
+
+            System.IO.File.Delete((Callemex.Utils.Common.SysRootPath() + "inputfile\\quantity.xls_error.xls").Replace('\\', '/'));
+            Assert.Equal("导入成功1条，导入失败1条，请查看出错数据！", result.resultMsg);
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_20='ZC0101'"));
+        }
     }
 }
