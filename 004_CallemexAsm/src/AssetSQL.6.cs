@@ -183,7 +183,7 @@ namespace Callemex.Asm
             sb.Append("'").Append(msAst.num8.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.num9.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.int0.Replace("'", "''")).Append("',");
-            sb.Append("'").Append(msAst.category.Replace("'", "''")).Append("',");//资产类别
+            sb.Append("'").Append(msAst.int1.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.int2.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.int3.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.int4.Replace("'", "''")).Append("',");
