@@ -381,6 +381,15 @@ namespace Callemex.Asm
             for (int j = 0; j < sLengthAst; j++)
             {
                 sAssetId = assetIdArr[j];
+                if (sDatSet != null && sDatSet.Tables.Count > 0)
+                {
+                    DataRow[] rows = sDatSet.Tables[0].Select(" ASM_A1_10=" + sAssetId.Trim());
+                    if (rows.Length > 0)
+                    {
+                        sOrganId = rows[0]["ASM_A1_100"].ToString();
+                        sDeptId = rows[0]["ASM_A1_110"].ToString();
+                    }
+                }
                 sqlStr.Append("INSERT INTO ASM_R3 (ASM_R3_10,ASM_R3_20,ASM_R3_30,ASM_R3_40,ASM_R3_50) VALUES (");
                 sqlStr.Append("'").Append(sAssetId.Trim().Replace("'", "''")).Append("',");//0.借用关系表资产ID
                 sqlStr.Append("'").Append(maxId.ToString()).Append("',");//0.借用关系表ID 
