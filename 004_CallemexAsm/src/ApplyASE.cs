@@ -2777,7 +2777,7 @@ namespace Callemex.Asm
             strBillSql.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
             strBillSql.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
             strBillSql.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-            strBillSql.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(") and R.ASM_R10_10 in (").Append(strAssetIds);
+            strBillSql.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(string.IsNullOrEmpty(strAssetIds) ? "" : ") and R.ASM_R10_10 in (" + strAssetIds);
             strBillSql.Append(") ");
             strBillSql.Append(";");
             DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
@@ -2981,7 +2981,7 @@ namespace Callemex.Asm
             strBillSql.Append(" LEFT JOIN SYS_A1  ON ASM_R2.ASM_R2_40 = SYS_A1.SYS_A1_10) ");
             strBillSql.Append(" LEFT JOIN SYS_A2  ON ASM_R2.ASM_R2_30 = SYS_A2.SYS_A2_10) ");
             strBillSql.Append(" LEFT JOIN ASM_A1 ON ASM_A1.ASM_A1_10=ASM_R2.ASM_R2_10) ");
-            strBillSql.Append(" where ASM_R2_20 in (").Append(recordId).Append(") and ASM_R2_10 in (").Append(strAssetIds);
+            strBillSql.Append(" where ASM_R2_20 in (").Append(recordId).Append(string.IsNullOrEmpty(strAssetIds) ? "" : ") and ASM_R2_10 in (" + strAssetIds);
             strBillSql.Append(" ) ");
             strBillSql.Append(";");
             DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
@@ -3099,7 +3099,7 @@ namespace Callemex.Asm
                 strBillSql.Append(" LEFT JOIN SYS_A1  ON ASM_R2.ASM_R2_40 = SYS_A1.SYS_A1_10) ");
                 strBillSql.Append(" LEFT JOIN SYS_A2  ON ASM_R2.ASM_R2_30 = SYS_A2.SYS_A2_10) ");
                 strBillSql.Append(" LEFT JOIN ASM_A1 ON ASM_A1.ASM_A1_10=ASM_R2.ASM_R2_10) ");
-                strBillSql.Append(" where ASM_R2_20 in (").Append(strApplyId).Append(") and ASM_R2_10 in (").Append(strAssetIdForBill);
+                strBillSql.Append(" where ASM_R2_20 in (").Append(strApplyId).Append(string.IsNullOrEmpty(strAssetIdForBill) ? "" : ") and ASM_R2_10 in (" + strAssetIdForBill);
                 strBillSql.Append(" ) ");
                 strBillSql.Append(";");
                 DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
@@ -3469,7 +3469,7 @@ namespace Callemex.Asm
                 strBillSql.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
                 strBillSql.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
                 strBillSql.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-                strBillSql.Append(" where R.ASM_R10_20 in (").Append(strRevertId).Append(") and R.ASM_R10_10 in (").Append(strAssetIdForBill);
+                strBillSql.Append(" where R.ASM_R10_20 in (").Append(strRevertId).Append(string.IsNullOrEmpty(strAssetIdForBill) ? "" : ") and R.ASM_R10_10 in (" + strAssetIdForBill);
                 strBillSql.Append(") ");
                 strBillSql.Append(";");
                 DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
