@@ -305,7 +305,7 @@ namespace Callemex.Asm
             selectSQL.Append(" LEFT JOIN SYS_A1  ON ASM_R2.ASM_R2_40 = SYS_A1.SYS_A1_10) ");
             selectSQL.Append(" LEFT JOIN SYS_A2  ON ASM_R2.ASM_R2_30 = SYS_A2.SYS_A2_10) ");
             selectSQL.Append(" LEFT JOIN ASM_A1 ON ASM_A1.ASM_A1_10=ASM_R2.ASM_R2_10) ");
-            selectSQL.Append(" where ASM_R2_20 in (").Append(applyId).Append(") and ASM_R2_10 in (").Append(assetId);
+            selectSQL.Append(" where ASM_R2_20 in (").Append(applyId).Append(string.IsNullOrEmpty(assetId) ? "" : ") and ASM_R2_10 in (" + assetId);
             selectSQL.Append(" ) ");
             selectSQL.Append(";");
             DataTable dt = DataAccessor.ExecuteDataSet(selectSQL.ToString()).Tables[0];
