@@ -147,7 +147,7 @@ namespace Callemex.Asm
              string id = dt1.Rows[0]["id"].ToString();
 
              // id1 holds the asset ids linked to this document; like id, it is spliced into an IN
-             // list, so an empty result makes the SQL invalid.
+             // list, which is left out when the document has no assets.
              string id1 = GetAssetIdForByRevertId(id);
 
              sb.Clear();
@@ -156,8 +156,8 @@ namespace Callemex.Asm
              sb.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
              sb.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
              sb.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-             sb.Append(" where R.ASM_R10_20 in (" + id + ") and R.ASM_R10_10 " +
-                 "in (" + id1 + ") ");
+             sb.Append(" where R.ASM_R10_20 in (" + id + ")" + (string.IsNullOrEmpty(id1) ? "" : " and R.ASM_R10_10 " +
+                 "in (" + id1 + ")") + " ");
              sb.Append(";");
 
              DataTable dt2 = DataAccessor.ExecuteDataSet(sb.ToString()).Tables[0];
