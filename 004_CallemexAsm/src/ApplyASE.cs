@@ -1904,7 +1904,10 @@ namespace Callemex.Asm
                     strSql.Clear();
                 }
                 else
+                {
                     listSql.Clear();
+                    break;
+                }
                 strInsert.Remove(0, strInsert.ToString().Length);
             }
             #endregion
@@ -1962,7 +1965,7 @@ namespace Callemex.Asm
                 strSql.Clear();
             }
             #endregion
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 list.Add(icount.ToString());
@@ -2082,7 +2085,10 @@ namespace Callemex.Asm
                         re_Sql = "";
                     }
                     else
+                    {
                         listSql.Clear();
+                        break;
+                    }
                     strSql.Remove(0, strSql.ToString().Length);
                 }
             }
@@ -2098,7 +2104,7 @@ namespace Callemex.Asm
             {
             }
             #endregion
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 list.Add(icount.ToString());
@@ -2235,7 +2241,10 @@ namespace Callemex.Asm
                     strSql.Clear();
                 }
                 else
+                {
                     listSql.Clear();
+                    break;
+                }
                 strInsert.Remove(0, strInsert.ToString().Length);
             }
             #endregion
@@ -2253,7 +2262,7 @@ namespace Callemex.Asm
             }
             #endregion
 
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 eamMsResult.ResultNum = "1";
@@ -2345,7 +2354,10 @@ namespace Callemex.Asm
                         re_Sql = "";
                     }
                     else
+                    {
                         listSql.Clear();
+                        break;
+                    }
                     strSql.Remove(0, strSql.ToString().Length);
                 }
             }
@@ -2353,7 +2365,7 @@ namespace Callemex.Asm
 
             #endregion
 
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 eamMsResult.ResultNum = "1";
