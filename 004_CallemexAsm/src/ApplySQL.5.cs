@@ -158,6 +158,10 @@ namespace Callemex.Asm
         private bool EamIsCheckAsset(string assetId)
         {
             bool b = true;
+            if (!IsIdList(assetId))
+            {
+                return false;
+            }
             string sQuery = string.Format("select * from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' ");
             DataSet ds = DataAccessor.ExecuteDataSet(sQuery);
             if (ds.Tables[0].Rows.Count > 0)
