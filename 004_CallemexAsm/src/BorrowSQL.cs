@@ -2626,6 +2626,7 @@ namespace Callemex.Asm
             DataTable dtBorrow = DataAccessor.ExecuteDataSet(builder.ToString()).Tables[0];
 
             builder.Clear();
+            if (dtBorrow.Rows.Count == 0) return ds;
             string borrowid = dtBorrow.Rows[0]["id"].ToString();
             string assetId = GetAssetIdForBorrow(borrowid);
             builder.Append(" SELECT U.SYS_A1_40 AS 借出方人员,D.SYS_A2_20 as 借出方部门,A.ASM_A1_20 as 资产编号,");
