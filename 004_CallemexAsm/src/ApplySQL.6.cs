@@ -284,8 +284,7 @@ namespace Callemex.Asm
             selectSQL.Append(" LEFT JOIN SYS_A1 B2 ON ASM_B2.ASM_B2_9994 = B2.SYS_A1_10) ");
             selectSQL.Append(" LEFT JOIN SYS_A2 c2 ON ASM_B2.ASM_B2_9991 = c2.SYS_A2_10) ");
 
-            // The fixed document must exist. With no row, Rows[0] below throws
-            // IndexOutOfRangeException.
+            // The fixed document may be missing; then an empty DataSet is returned.
             selectSQL.Append(" where ASM_B2_10=7;");
 
 
@@ -294,6 +293,7 @@ namespace Callemex.Asm
 
             #endregion 领用单数据
 
+            if (applyDt.Rows.Count == 0) return ds;
             // applyId holds a single id here, so the split below gives one entry.
             string applyId = applyDt.Rows[0]["id"].ToString();
             string assetId = GetAssetIdByApplyId(applyId);

@@ -1795,6 +1795,7 @@ namespace Callemex.Asm
             System.Data.DataTable dataTable1 = DataAccessor.ExecuteDataSet(strsqlB4.ToString()).Tables[0];
             strsqlB4.Clear();
 
+            if (dataTable1.Rows.Count == 0) return newDS;
             string recordId = dataTable1.Rows[0]["id"].ToString();
             string assetIds = GetAssetIdForMove(recordId);
 

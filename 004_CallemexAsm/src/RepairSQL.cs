@@ -2829,6 +2829,7 @@ namespace Callemex.Asm
 
             DataTable dt = DataAccessor.ExecuteDataSet(strSQL.ToString()).Tables[0];
 
+            if (dt.Rows.Count == 0) return dataSet;
             string str = dt.Rows[0]["id"].ToString();
             string assetId = GetAssetIdForRepair(str);
             strSQL.Clear();

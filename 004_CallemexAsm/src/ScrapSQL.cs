@@ -1729,6 +1729,7 @@ namespace Callemex.Asm
 
       #region 使用关系信息
       sbSql.Clear();
+      if (dtScrapInfo.Rows.Count == 0) return ds;
       string id = dtScrapInfo.Rows[0]["id"].ToString();
       string assetId = GetAssetIDForRetire(id);
       sbSql.Append(" SELECT U.SYS_A1_40 AS 处置前使用人员,D.SYS_A2_20 as 处置前使用部门,A.ASM_A1_20 as 资产编号,");
