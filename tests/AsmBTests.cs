@@ -80,6 +80,23 @@ namespace Callemex.Tests
             bll.UpdateStockBatch(new MsStock { batchId = batchId, batchNumer = "1" });
             Assert.Equal("051000", Value("SELECT ASM_A1_330 FROM ASM_A1 WHERE ASM_A1_10=2"));
             Assert.NotEqual("", Value("SELECT ASM_B8_70 FROM ASM_B8 WHERE ASM_B8_10=" + batchId));
+            // A batch id with no ASM_B8 row (the detail screen's lookup) gives no batch, not an exception.
+            Assert.Null(bll.GetBatchObject("999"));
+        }
+
+        [Fact]
+        public void StockTakeOfDepartmentsWhereOneHasNoUsers()
+        {
+            var bll = new StockBLL();
+            MsResult plan = bll.SaveStockInfo(new MsStock { stockUserId = "11", stockMemo = "部门盘点", assetIds = "1,2" });
+            Assert.True(plan.inum > 0, plan.resultMsg);
+            // Department 1 holds user 11, who uses both assets; department 99 has no users.
+            DataAccessor.ExecuteNonQuery("UPDATE SYS_A1 SET SYS_A1_90='0' WHERE SYS_A1_10=11");
+            DataAccessor.ExecuteNonQuery("INSERT INTO SYS_R1 (SYS_R1_10, SYS_R1_20, SYS_R1_30) VALUES (11, 1, '0')");
+            var query = new MsQuery { queryText = "ASM_A1.ASM_A1_10 IN (1,2)", baseMeno2 = "1,99" };
+            MsResult listed = bll.SaveAssetListByType(plan.inum, "0", query);
+            Assert.True(listed.resultNum != "-990", listed.resultMsg);
+            Assert.Equal("2", Value("SELECT COUNT(*) FROM ASM_C4 WHERE ASM_C4_10=" + plan.resultNum));
         }
 
         [Fact]
@@ -102,6 +119,27 @@ namespace Callemex.Tests
             DataTable rejected = bll.GetExcelToDS(errors, "Sheet1$", ".xls").Tables[0];
             System.IO.File.Delete(errors.Replace('\\', '/'));
             Assert.Equal("ZC0001", rejected.Rows[0]["资产编号"].ToString());
+            Assert.Equal("导入成功1条，导入失败1条，请查看出错数据！", result.resultMsg);
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_20='ZC0101'"));
+        }
+
+        [Fact]
+        public void ExcelImportRejectsARowWithAnEmptyQuantityAndImportsTheRest()
+        {
+            var sheet = new DataTable();
+            sheet.Columns.Add("资产编号");
+            sheet.Columns.Add("资产名称");
+            sheet.Columns.Add("数量");
+            sheet.Rows.Add("ZC0101", "打印机", "1");
+            sheet.Rows.Add("ZC0102", "投影仪", "");
+            var dict = new List<MsAssetDict> {
+                new MsAssetDict { importChineseName = "资产编号", columnType = "文本", tempTableColumnName = "TMP_A2_20" },
+                new MsAssetDict { importChineseName = "资产名称", columnType = "文本", tempTableColumnName = "TMP_A2_50" },
+                new MsAssetDict { importChineseName = "数量", columnType = "number", tempTableColumnName = "TMP_A2_90" } };
+
+            MsResult result = new TransBLL().SaveExcelData(new MsTrans(), sheet, dict, "quantity.xls", "");
+
+            System.IO.File.Delete((Callemex.Utils.Common.SysRootPath() + "inputfile\\quantity.xls_error.xls").Replace('\\', '/'));
             Assert.Equal("导入成功1条，导入失败1条，请查看出错数据！", result.resultMsg);
             Assert.Equal("1", Value("SELECT COUNT(*) FROM ASM_A1 WHERE ASM_A1_20='ZC0101'"));
         }

@@ -71,6 +71,10 @@ namespace Callemex.Tests
             Assert.Equal("-999", bll.SaveAsset(NewAsset("ZC0001", "1"), "").resultNum);   // the code is taken
             Assert.Equal("1", bll.DeleteAsset(id).resultNum);
             Assert.Equal("1", DataAccessor.ExecuteScalar("SELECT ASM_A1_70 FROM ASM_A1 WHERE ASM_A1_10=" + id).ToString());
+
+            MsAsset gone = NewAsset("ZC0002", "1");
+            gone.useDeptId = "9";   // a department no longer in SYS_A2
+            Assert.Equal("", bll.GetAssetObject(Save(bll, gone), eGetAstOper.ALL).useDeptName);
         }
 
         [Fact]
@@ -118,6 +122,7 @@ namespace Callemex.Tests
             AstTypeBLL bll = new AstTypeBLL();
             Assert.Equal("1,一号楼,0001|2,101室,00010001", bll.GetSubAddressById("1", ""));
             Assert.Equal("", bll.GetSubAddressById("1", "二号"));   // a name found only outside the place
+            Assert.Equal("", bll.GetSubAddressById("1", "食堂"));   // a name found nowhere
         }
 
         [Fact]
@@ -129,6 +134,17 @@ namespace Callemex.Tests
             AsmCustomizeBLL numbering = new AsmCustomizeBLL();
             Assert.Equal(12, numbering.GetMaxValueByDateTime("ZC2024"));
             Assert.Equal(0, numbering.GetMaxValueByDateTime("ZC2025"));
+        }
+
+        [Fact]
+        public void SplitCopiesTheAttachmentsToEachNewAsset()
+        {
+            string id = Save(new AssetBLL(), NewAsset("ZC0007", "2"));
+            DataAccessor.ExecuteNonQuery("INSERT INTO ATT_B1 (ATT_B1_10, ATT_B1_20, ATT_B1_30, ATT_B1_40, ATT_B1_50, ATT_B1_60, ATT_B1_70)"
+                + " VALUES (1, '006001', " + id + ", 'Attach', 'Tom''s invoice.pdf', '', '')");
+            new AssetBLL().SplitAsset(id);
+            Assert.Equal("2", DataAccessor.ExecuteScalar("SELECT COUNT(*) FROM ATT_B1 WHERE ATT_B1_30<>" + id
+                + " AND ATT_B1_50='Tom''s invoice.pdf'").ToString());
         }
     }
 }

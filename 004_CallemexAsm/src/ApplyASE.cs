@@ -1904,7 +1904,10 @@ namespace Callemex.Asm
                     strSql.Clear();
                 }
                 else
+                {
                     listSql.Clear();
+                    break;
+                }
                 strInsert.Remove(0, strInsert.ToString().Length);
             }
             #endregion
@@ -1962,7 +1965,7 @@ namespace Callemex.Asm
                 strSql.Clear();
             }
             #endregion
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 list.Add(icount.ToString());
@@ -2082,7 +2085,10 @@ namespace Callemex.Asm
                         re_Sql = "";
                     }
                     else
+                    {
                         listSql.Clear();
+                        break;
+                    }
                     strSql.Remove(0, strSql.ToString().Length);
                 }
             }
@@ -2098,7 +2104,7 @@ namespace Callemex.Asm
             {
             }
             #endregion
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 list.Add(icount.ToString());
@@ -2235,7 +2241,10 @@ namespace Callemex.Asm
                     strSql.Clear();
                 }
                 else
+                {
                     listSql.Clear();
+                    break;
+                }
                 strInsert.Remove(0, strInsert.ToString().Length);
             }
             #endregion
@@ -2253,7 +2262,7 @@ namespace Callemex.Asm
             }
             #endregion
 
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 eamMsResult.ResultNum = "1";
@@ -2345,7 +2354,10 @@ namespace Callemex.Asm
                         re_Sql = "";
                     }
                     else
+                    {
                         listSql.Clear();
+                        break;
+                    }
                     strSql.Remove(0, strSql.ToString().Length);
                 }
             }
@@ -2353,7 +2365,7 @@ namespace Callemex.Asm
 
             #endregion
 
-            int i = DataAccessor.ExecuteNonQuery(listSql);
+            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
             if (i > 0)
             {
                 eamMsResult.ResultNum = "1";
@@ -2777,7 +2789,7 @@ namespace Callemex.Asm
             strBillSql.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
             strBillSql.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
             strBillSql.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-            strBillSql.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(") and R.ASM_R10_10 in (").Append(strAssetIds);
+            strBillSql.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(string.IsNullOrEmpty(strAssetIds) ? "" : ") and R.ASM_R10_10 in (" + strAssetIds);
             strBillSql.Append(") ");
             strBillSql.Append(";");
             DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
@@ -2981,7 +2993,7 @@ namespace Callemex.Asm
             strBillSql.Append(" LEFT JOIN SYS_A1  ON ASM_R2.ASM_R2_40 = SYS_A1.SYS_A1_10) ");
             strBillSql.Append(" LEFT JOIN SYS_A2  ON ASM_R2.ASM_R2_30 = SYS_A2.SYS_A2_10) ");
             strBillSql.Append(" LEFT JOIN ASM_A1 ON ASM_A1.ASM_A1_10=ASM_R2.ASM_R2_10) ");
-            strBillSql.Append(" where ASM_R2_20 in (").Append(recordId).Append(") and ASM_R2_10 in (").Append(strAssetIds);
+            strBillSql.Append(" where ASM_R2_20 in (").Append(recordId).Append(string.IsNullOrEmpty(strAssetIds) ? "" : ") and ASM_R2_10 in (" + strAssetIds);
             strBillSql.Append(" ) ");
             strBillSql.Append(";");
             DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
@@ -3099,7 +3111,7 @@ namespace Callemex.Asm
                 strBillSql.Append(" LEFT JOIN SYS_A1  ON ASM_R2.ASM_R2_40 = SYS_A1.SYS_A1_10) ");
                 strBillSql.Append(" LEFT JOIN SYS_A2  ON ASM_R2.ASM_R2_30 = SYS_A2.SYS_A2_10) ");
                 strBillSql.Append(" LEFT JOIN ASM_A1 ON ASM_A1.ASM_A1_10=ASM_R2.ASM_R2_10) ");
-                strBillSql.Append(" where ASM_R2_20 in (").Append(strApplyId).Append(") and ASM_R2_10 in (").Append(strAssetIdForBill);
+                strBillSql.Append(" where ASM_R2_20 in (").Append(strApplyId).Append(string.IsNullOrEmpty(strAssetIdForBill) ? "" : ") and ASM_R2_10 in (" + strAssetIdForBill);
                 strBillSql.Append(" ) ");
                 strBillSql.Append(";");
                 DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
@@ -3469,7 +3481,7 @@ namespace Callemex.Asm
                 strBillSql.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
                 strBillSql.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
                 strBillSql.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-                strBillSql.Append(" where R.ASM_R10_20 in (").Append(strRevertId).Append(") and R.ASM_R10_10 in (").Append(strAssetIdForBill);
+                strBillSql.Append(" where R.ASM_R10_20 in (").Append(strRevertId).Append(string.IsNullOrEmpty(strAssetIdForBill) ? "" : ") and R.ASM_R10_10 in (" + strAssetIdForBill);
                 strBillSql.Append(") ");
                 strBillSql.Append(";");
                 DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];

@@ -158,6 +158,10 @@ namespace Callemex.Asm
         private bool EamIsCheckAsset(string assetId)
         {
             bool b = true;
+            if (!IsIdList(assetId))
+            {
+                return false;
+            }
             string sQuery = string.Format("select * from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' ");
             DataSet ds = DataAccessor.ExecuteDataSet(sQuery);
             if (ds.Tables[0].Rows.Count > 0)
@@ -585,8 +589,11 @@ namespace Callemex.Asm
             sbQuerrySQL.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
             sbQuerrySQL.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
             sbQuerrySQL.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-            sbQuerrySQL.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(") and R.ASM_R10_10 in (").Append(drawassetId);
-            sbQuerrySQL.Append(") ");
+            sbQuerrySQL.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(") ");
+            if (!string.IsNullOrEmpty(drawassetId))
+            {
+                sbQuerrySQL.Append(" and R.ASM_R10_10 in (").Append(drawassetId).Append(") ");
+            }
             sbQuerrySQL.Append(";");
             DataTable dtRevertRel = DataAccessor.ExecuteDataSet(sbQuerrySQL.ToString()).Tables[0];
             sbQuerrySQL.Clear();

@@ -159,6 +159,7 @@ namespace Callemex.Asm
                 sqlStr.Append("'").Append("").Append("',");//26.报关监管方式
                 sqlStr.Append("'").Append(ast.financeDeptName.Replace("'", "''")).Append("',");//26.报关监管方式
                 sqlStr.Append("'").Append("").Append("',");//26.设备二级分类
+                sqlStr.Append("'").Append("").Append("',");
                 sqlStr.Append(selectSql[1]).Append(")");
                 maxId++;
                 msSqlList.Add(sqlStr.ToString());
@@ -200,7 +201,6 @@ namespace Callemex.Asm
                                     result.ResultMsg = "保存失败！";
                                     return result;
                                 }
-                                maxId1++;
                             }
                             catch (Exception e)
                             {
@@ -210,6 +210,7 @@ namespace Callemex.Asm
                                 return result;
                             }
                         }
+                        maxId1++;
                     }
                     //成功时返回
                     result.ResultNum = maxId.ToString();//返回最大的Id(一般为一)
@@ -364,6 +365,7 @@ namespace Callemex.Asm
             sqlStr.Append("'").Append("").Append("',");  //1
             sqlStr.Append("'").Append("").Append("',");  //1
             sqlStr.Append("'").Append("").Append("',");  //1   
+            sqlStr.Append("'").Append("").Append("',");
             sqlStr.Append("'").Append(DateTime.Now.ToString()).Append("' )");
             
             //合并SQL
@@ -379,6 +381,15 @@ namespace Callemex.Asm
             for (int j = 0; j < sLengthAst; j++)
             {
                 sAssetId = assetIdArr[j];
+                if (sDatSet != null && sDatSet.Tables.Count > 0)
+                {
+                    DataRow[] rows = sDatSet.Tables[0].Select(" ASM_A1_10=" + sAssetId.Trim());
+                    if (rows.Length > 0)
+                    {
+                        sOrganId = rows[0]["ASM_A1_100"].ToString();
+                        sDeptId = rows[0]["ASM_A1_110"].ToString();
+                    }
+                }
                 sqlStr.Append("INSERT INTO ASM_R3 (ASM_R3_10,ASM_R3_20,ASM_R3_30,ASM_R3_40,ASM_R3_50) VALUES (");
                 sqlStr.Append("'").Append(sAssetId.Trim().Replace("'", "''")).Append("',");//0.借用关系表资产ID
                 sqlStr.Append("'").Append(maxId.ToString()).Append("',");//0.借用关系表ID 
@@ -397,6 +408,9 @@ namespace Callemex.Asm
                 else
                 {
                     SqlList.Clear();
+                    resultList.Add("-1");
+                    resultList.Add("操作失败:所选资产不可借用!");
+                    return resultList;
                 }
                 sqlStr.Remove(0, sqlStr.ToString().Length);
             }

@@ -52,7 +52,7 @@ namespace Callemex.Asm
             strSQL.Append("'").Append(msAst.assetCode.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.assetOriCode.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.purchaseId.Replace("'", "''")).Append("',");
-            strSQL.Append("'").Append(msAst.imgGuid).Append("',");
+            strSQL.Append("'").Append((msAst.imgGuid ?? string.Empty).Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.assetName.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.assetTypeNum.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.effect.Replace("'", "''")).Append("',");
@@ -73,7 +73,7 @@ namespace Callemex.Asm
             strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
             strSQL.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
-            strSQL.Append("'").Append(msAst.updateUserId).Append("',");
+            strSQL.Append("'").Append(msAst.updateUserId.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
             strSQL.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");

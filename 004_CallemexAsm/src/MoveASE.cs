@@ -277,6 +277,8 @@ namespace Callemex.Asm
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT distinct ASM_B4.* ");
             strSql.Append(" ,A.SYS_A2_20 AS receDeptName,B.SYS_A1_40 AS receUserName ");
+            strSql.Append(" ,(SELECT MIN(R.ASM_R4_30) FROM ASM_R4 R WHERE R.ASM_R4_20=ASM_B4.ASM_B4_10) AS oriDeptId ");
+            strSql.Append(" ,(SELECT MIN(R.ASM_R4_40) FROM ASM_R4 R WHERE R.ASM_R4_20=ASM_B4.ASM_B4_10) AS oriUserId ");
             strSql.Append(" FROM ASM_B4 ");
             strSql.Append(" INNER JOIN ASM_R4 ON ASM_B4.ASM_B4_10 = ASM_R4.ASM_R4_20 ");
             strSql.Append(" LEFT JOIN SYS_A2 A ON ASM_B4.ASM_B4_20 = A.SYS_A2_10 ");
@@ -294,8 +296,8 @@ namespace Callemex.Asm
                     msFilt.flitRecId = dr["ASM_B4_10"].ToString();
                     msFilt.receDeptId = dr["ASM_B4_20"].ToString();
                     msFilt.receUserId = dr["ASM_B4_30"].ToString();
-                    msFilt.oriDeptId = dr["ASM_B4_40"].ToString();
-                    msFilt.oriUserId = dr["ASM_B4_50"].ToString();
+                    msFilt.oriDeptId = dr["oriDeptId"].ToString();
+                    msFilt.oriUserId = dr["oriUserId"].ToString();
                     msFilt.flitDt = dr["ASM_B4_60"].ToString();
                     msFilt.flitMemo = dr["ASM_B4_70"].ToString();
                     msFilt.currWfmId = dr["ASM_B4_80"].ToString();
@@ -351,7 +353,7 @@ namespace Callemex.Asm
             string ids = "";
             if (string.IsNullOrEmpty(flitRecId))
                 return ids;
-            string sc = "SELECT ASM_R4_10 AS ASTID FROM ASM_R4 WHERE ASM_R4_20 in ('" + flitRecId + "')";
+            string sc = "SELECT ASM_R4_10 AS ASTID FROM ASM_R4 WHERE ASM_R4_20 in ('" + flitRecId.Replace("'", "''") + "')";
             string currId = "";
             using (IDataReader dr = DataAccessor.ExecuteReader(sc))
             {
@@ -374,7 +376,7 @@ namespace Callemex.Asm
         {
             List<MsMove> rst = new List<MsMove>();
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT distinct ASM_B4_10,ASM_B4_20,ASM_B4_30,ASM_B4_40,ASM_B4_50,ASM_B4_60,ASM_B4_70,ASM_B4_80,ASM_B4_90 ");
+            strSql.Append(" SELECT distinct ASM_B4_10,ASM_B4_20,ASM_B4_30,ASM_B4_40,ASM_B4_50,ASM_B4_60,ASM_B4_70,ASM_B4_80,ASM_B4_90,ASM_R4_30,ASM_R4_40 ");
             strSql.Append(" ,A.SYS_A2_20 AS receDeptName,B.SYS_A1_40 AS receUserName,ASM_B4_250 ");
             strSql.Append(" ,C.SYS_A2_20 AS oriDeptName,D.SYS_A1_40 AS oriUserName,S.BAS_A1_40 AS moveState ");
             strSql.Append(" FROM ((((((ASM_B4 ");
@@ -384,7 +386,7 @@ namespace Callemex.Asm
             strSql.Append(" LEFT JOIN SYS_A2 C ON ASM_R4.ASM_R4_30 = C.SYS_A2_10) ");
             strSql.Append(" LEFT JOIN SYS_A1 D ON ASM_R4.ASM_R4_40 = D.SYS_A1_10) ");
             strSql.Append(" LEFT JOIN BAS_A1 S ON ASM_B4.ASM_B4_100 = S.BAS_A1_30) ");
-            strSql.Append(" WHERE ASM_R4_10=").Append(assetId);
+            strSql.Append(" WHERE ASM_R4_10=").Append(Convert.ToInt64(assetId));
 
             MsMove msFilt;
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql.ToString()))
@@ -395,8 +397,8 @@ namespace Callemex.Asm
                     msFilt.flitRecId = dr["ASM_B4_10"].ToString();
                     msFilt.receDeptId = dr["ASM_B4_20"].ToString();
                     msFilt.receUserId = dr["ASM_B4_30"].ToString();
-                    msFilt.oriDeptId = dr["ASM_B4_40"].ToString();
-                    msFilt.oriUserId = dr["ASM_B4_50"].ToString();
+                    msFilt.oriDeptId = dr["ASM_R4_30"].ToString();
+                    msFilt.oriUserId = dr["ASM_R4_40"].ToString();
                     msFilt.flitDt = dr["ASM_B4_60"].ToString();
                     msFilt.flitMemo = dr["ASM_B4_70"].ToString();
                     msFilt.currWfmId = dr["ASM_B4_80"].ToString();
@@ -762,7 +764,7 @@ namespace Callemex.Asm
                     {
                         strB.Append(" UPDATE ASM_B4 SET ASM_B4_20=" + msmove.receDeptId + ",ASM_B4_30=" + msmove.receUserId + ", ");
 
-                        strB.Append(" ASM_B4_40=null,ASM_B4_50=null,");
+                        strB.Append(" ASM_B4_40=" + (string.IsNullOrEmpty(msmove.flitAddress) ? "null" : msmove.flitAddress) + ",ASM_B4_50=" + (string.IsNullOrEmpty(msmove.manageDeptId) ? "null" : msmove.manageDeptId) + ",");
 
                         strB.Append(" ASM_B4_60='").Append(msmove.flitDt.Replace("'", "''")).Append("',ASM_B4_70='").Append(msmove.flitMemo.Replace("'", "''")).Append("',");
 
@@ -789,7 +791,7 @@ namespace Callemex.Asm
                     {
                         strB.Append(" UPDATE ASM_B4 SET ASM_B4_20=" + msmove.receDeptId + ",ASM_B4_30=" + msmove.receUserId + ", ");
 
-                        strB.Append(" ASM_B4_40=null,ASM_B4_50=null,");
+                        strB.Append(" ASM_B4_40=" + (string.IsNullOrEmpty(msmove.flitAddress) ? "null" : msmove.flitAddress) + ",ASM_B4_50=" + (string.IsNullOrEmpty(msmove.manageDeptId) ? "null" : msmove.manageDeptId) + ",");
 
                         strB.Append(" ASM_B4_60='").Append(msmove.flitDt.Replace("'", "''")).Append("',ASM_B4_70='").Append(msmove.flitMemo.Replace("'", "''")).Append("',");
 
@@ -1191,6 +1193,8 @@ namespace Callemex.Asm
                 else
                 {
                     strSql.Clear();
+                    strB.Clear();
+                    break;
                 }
                 strB.Remove(0, strB.ToString().Length);
             }
@@ -1235,7 +1239,7 @@ namespace Callemex.Asm
                 }
             }
 
-            int ret = DataAccessor.ExecuteNonQuery(strSql);
+            int ret = strSql.Count > 0 ? DataAccessor.ExecuteNonQuery(strSql) : -1;
 
             if (ret > 0)
             {
@@ -1970,11 +1974,12 @@ namespace Callemex.Asm
                 else
                 {
                     strSql.Clear();
+                    break;
                 }
                 strB.Remove(0, strB.ToString().Length);
             }
 
-            int ret = DataAccessor.ExecuteNonQuery(strSql);
+            int ret = strSql.Count > 0 ? DataAccessor.ExecuteNonQuery(strSql) : -1;
             if (ret > 0)
             {
                 EamRst.ResultNum = "1";

@@ -867,7 +867,7 @@ namespace Callemex.Asm
                 string strRepairId = msRepairReg.regRecId;
 
                 strSQL.Append("update ASM_B11 set ");
-                strSQL.Append("ASM_B11_20='" + msRepairReg.regUserId + "',");
+                strSQL.Append("ASM_B11_20='" + msRepairReg.regUserId.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_30='" + msRepairReg.regDt.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_40='" + msRepairReg.regEndDt.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_50='" + msRepairReg.regDesc.Replace("'", "''") + "',");
@@ -875,7 +875,7 @@ namespace Callemex.Asm
                 strSQL.Append("ASM_B11_70='" + msRepairReg.compUserName.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_80='" + msRepairReg.compContactWay.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_90='" + msRepairReg.compAddress.Replace("'", "''") + "',");
-                strSQL.Append("ASM_B11_110='" + msRepairReg.regDeptId + "',");
+                strSQL.Append("ASM_B11_110='" + msRepairReg.regDeptId.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_130='" + msRepairReg.regCharge.Replace("'", "''") + "',");
 
                 if (msRepairReg.isCheck.Equals("0"))
@@ -913,7 +913,7 @@ namespace Callemex.Asm
                 strSQL.Append("ASM_B11_260='" + msRepairReg.int260.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_280='" + msRepairReg.category280.Replace("'", "''") + "',");
                 strSQL.Append("ASM_B11_290='" + msRepairReg.category290.Replace("'", "''") + "' ");
-                strSQL.Append(" where ASM_B11_10=" + msRepairReg.regRecId);
+                strSQL.Append(" where ASM_B11_10='" + msRepairReg.regRecId.Replace("'", "''") + "'");
 
                 strSqlList.Add(strSQL.ToString());
                 strSQL.Clear();
@@ -1457,6 +1457,7 @@ namespace Callemex.Asm
 
                     }
                 }
+                if (strSQL[strSQL.Length - 1] == ',') strSQL.Remove(strSQL.Length - 1, 1);
                 strSQL.Append(" where ASM_B19_10=" + msHeavyRepair.heavyRecId);
                 strSqlList.Add(strSQL.ToString());
                 strSQL.Clear();
@@ -2251,7 +2252,7 @@ namespace Callemex.Asm
             strSqlBuilder.Append(" LEFT JOIN BAS_A1 C ON ASM_B11_150 = C.BAS_A1_30 ");
             strSqlBuilder.Append(" LEFT JOIN DIC_A4 D ON A.ASM_A1_80=D.DIC_A4_10");
             strSqlBuilder.Append(" WHERE A.ASM_A1_70='0' AND ");
-            strSqlBuilder.Append(whereClause).Append(" AND ").Append(sysMenuDataRight);
+            strSqlBuilder.Append(string.IsNullOrEmpty(whereClause) ? " 1=1 " : whereClause).Append(" AND ").Append(sysMenuDataRight);
             strSqlBuilder.Append(" ORDER BY B.ASM_B11_30 DESC");
 
             DataSet dataSet = new DataSet();
@@ -2343,11 +2344,11 @@ namespace Callemex.Asm
             strSQL.Append("'").Append(strCode).Append("',");
             strSQL.Append("'").Append(loginDeptId).Append("',");
             strSQL.Append("'-1',");
-            strSQL.Append("'").Append(msReapirReg.regCharge).Append("',");
-            strSQL.Append("'").Append(msReapirReg.regActualCharge).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regCharge.Replace("'", "''")).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regActualCharge.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append("089001").Append("',");//operateType:"089001" 维修待确认
-            strSQL.Append("'").Append(msReapirReg.regActualUserId).Append("',");
-            strSQL.Append("'").Append(msReapirReg.regActualContact).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regActualUserId.Replace("'", "''")).Append("',");
+            strSQL.Append("'").Append(msReapirReg.regActualContact.Replace("'", "''")).Append("',");
 
             strSQL.Append("'").Append(msReapirReg.string180.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msReapirReg.string190.Replace("'", "''")).Append("',");
@@ -2394,7 +2395,7 @@ namespace Callemex.Asm
                 }
                 if (regRelString == "0" && assetIdother[i].ToString() != "")
                 {
-                    IDataReader dr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetIdother[i].ToString() + "'");
+                    IDataReader dr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetIdother[i].ToString().Replace("'", "''") + "'");
                     while (dr.Read())
                     {
                         regRelString = dr["asm_a1_10"].ToString();
@@ -2421,9 +2422,10 @@ namespace Callemex.Asm
                     else
                     {
                         strSqlList.Clear();
+                        break;
                     }
                 }
-                else { strSqlList.Clear(); }
+                else { strSqlList.Clear(); break; }
                 strSQL.Remove(0, strSQL.ToString().Length);
             }
 
@@ -2458,7 +2460,7 @@ namespace Callemex.Asm
                     }
                 }
             }
-            int k = DataAccessor.ExecuteNonQuery(strSqlList);
+            int k = strSqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(strSqlList) : -1;
             if (k > 0)
             {
                 result.Add(iMaxId.ToString());
@@ -2577,6 +2579,15 @@ namespace Callemex.Asm
             for (int i = 0; i < a; i++)
             {
                 regRelString = str[i];
+                if (ds != null && ds.Tables.Count > 0)
+                {
+                    DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + str[i]);
+                    if (rows.Length > 0)
+                    {
+                        strDeptId = rows[0]["ASM_A1_100"].ToString();
+                        strUserId = rows[0]["ASM_A1_110"].ToString();
+                    }
+                }
                 strSQL.Append("INSERT INTO ASM_R11 (ASM_R11_10,ASM_R11_20,ASM_R11_30,ASM_R11_40) VALUES (");
                 strSQL.Append("'").Append(regRelString).Append("',");
                 strSQL.Append("'").Append(iMaxId.ToString()).Append("',");
@@ -2595,11 +2606,13 @@ namespace Callemex.Asm
                     else
                     {
                         strSqlList.Clear();
+                        break;
                     }
                 }
                 else
                 {
                     strSqlList.Clear();
+                    break;
                 }
 
                 strSQL.Remove(0, strSQL.ToString().Length);
@@ -2617,7 +2630,7 @@ namespace Callemex.Asm
                     strSqlList.Add(strSQLAsset021);
                 }
             }
-            int k = DataAccessor.ExecuteNonQuery(strSqlList);
+            int k = strSqlList.Count > 0 ? DataAccessor.ExecuteNonQuery(strSqlList) : -1;
             if (k > 0)
             {
                 result.ResultNum = "1";
@@ -2816,6 +2829,7 @@ namespace Callemex.Asm
 
             DataTable dt = DataAccessor.ExecuteDataSet(strSQL.ToString()).Tables[0];
 
+            if (dt.Rows.Count == 0) return dataSet;
             string str = dt.Rows[0]["id"].ToString();
             string assetId = GetAssetIdForRepair(str);
             strSQL.Clear();
