@@ -210,12 +210,12 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=asm_b8.asm_b8_10");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + SqlLiteral(msQuery.baseMeno1));
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + ToSqlLiteral(msQuery.baseMeno1));
             sb.Append(" AND  K.BAS_A1_30='009001'  and ASM_C4_20 not in ");
             sb.Append(" (SELECT DISTINCT ASM_C4_20  FROM ASM_C4");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30 ");
             sb.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003') and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1)).Append("))");
+            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003') and asm_r13_10=" + ToSqlLiteral(msQuery.baseMeno1)).Append("))");
 
             sb.Append(" UNION (");
             sb.Append(" SELECT DISTINCT  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_70 AS ASSETTYPENAME, ");
@@ -236,7 +236,7 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1));
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=" + ToSqlLiteral(msQuery.baseMeno1));
             sb.Append(" and  asm_c4_50 <>'' and");
             sb.Append(" asm_c4_20 not in");
             sb.Append("((select DISTINCT asm_c4_20 from asm_c4 where ");
@@ -244,14 +244,14 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30  ");
             sb.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1)).Append(" ))");
+            sb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + ToSqlLiteral(msQuery.baseMeno1)).Append(" ))");
             sb.Append(" union");
             sb.Append(" (select DISTINCT asm_c4_20 from asm_c4 where");
             sb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20  ");
             sb.Append(" FROM  ASM_C4 ");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30  ");
             sb.Append(" INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + SqlLiteral(msQuery.baseMeno1)).Append("))))");
+            sb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + ToSqlLiteral(msQuery.baseMeno1)).Append("))))");
 
             /*盘盈*/
             sb.Append(" UNION (SELECT DISTINCT  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_70 AS ASSETTYPENAME, ");
@@ -274,19 +274,19 @@ namespace Callemex.Asm
             sb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             sb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10="+SqlLiteral(msQuery.baseMeno1));
+            sb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10="+ToSqlLiteral(msQuery.baseMeno1));
             sb.Append(" AND K.BAS_A1_30 ='009003' AND ");
             sb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4  ");
             sb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 ");
             sb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10"); 
-            sb.Append("  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+SqlLiteral(msQuery.baseMeno1));            
+            sb.Append("  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+ToSqlLiteral(msQuery.baseMeno1));            
 
             sb.Append("))) F");
             sb.Append(" WHERE F.ASSETID IN (");
             sb.Append("select asm_C4_20 as assetid from asm_C4");
             sb.Append(" left join asm_b8 b on b.asm_b8_10=asm_C4_10");
             sb.Append(" left join asm_r13 r on r.asm_r13_20=b.asm_b8_10");
-            sb.Append(" where asm_r13_10 =").Append(SqlLiteral(msQuery.baseMeno1));
+            sb.Append(" where asm_r13_10 =").Append(ToSqlLiteral(msQuery.baseMeno1));
               sb.Append(" and "+wherestr);
             sb.Append(")");
 
@@ -317,7 +317,7 @@ namespace Callemex.Asm
             {
                 StringBuilder strSql = new StringBuilder();
 
-                strSql.Append("UPDATE ASM_B8 SET ASM_B8_150 = " + SqlLiteral(workFlowId) + ",ASM_B8_140='148003' WHERE ASM_B8_10=" + SqlLiteral(batchId));
+                strSql.Append("UPDATE ASM_B8 SET ASM_B8_150 = " + ToSqlLiteral(workFlowId) + ",ASM_B8_140='148003' WHERE ASM_B8_10=" + ToSqlLiteral(batchId));
 
                 int res = DataAccessor.ExecuteNonQuery(strSql.ToString());
 
@@ -422,7 +422,7 @@ namespace Callemex.Asm
                 string strSql = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, "
                     + " DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, "
                     + " DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230, "
-                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20=" + SqlLiteral(tableName) + " AND "
+                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20=" + ToSqlLiteral(tableName) + " AND "
                     + SqlIdentifier(showFiled) + "='1' ORDER BY " + SqlOrderBy(orderFiled);
                 dt = DataAccessor.ExecuteDataSet(strSql).Tables[0];
             }
@@ -448,7 +448,7 @@ namespace Callemex.Asm
                 string strSql = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, "
                     + " DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, "
                     + " DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230, "
-                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20=" + SqlLiteral(tableName) + " AND "
+                    + " DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20=" + ToSqlLiteral(tableName) + " AND "
                     + SqlIdentifier(showFiled) + "='1' ORDER BY " + SqlOrderBy(orderFiled);
                 DataSet ds = DataAccessor.ExecuteDataSet(strSql);
                 if (ds != null)
@@ -548,14 +548,9 @@ namespace Callemex.Asm
             return strSql.ToString();
         }
 
-        private static string SqlLiteral(string value)
-        {
-            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
-        }
-
         private static string SqlLiteralList(string ids)
         {
-            return string.Join(",", ids.Split(',').Select(s => SqlLiteral(s.Trim().Trim('\''))).ToArray());
+            return string.Join(",", ids.Split(',').Select(s => ToSqlLiteral(s.Trim().Trim('\''))).ToArray());
         }
 
         private static string SqlIdentifier(string name)
