@@ -30,6 +30,7 @@ namespace Callemex.Asm
             }
             
             StringBuilder strSb = new StringBuilder();
+            string baseMeno1Sql = "'" + (Convert.ToString(msQuery.baseMeno1) ?? "").Replace("'", "''") + "'";
             strSb.Append(" SELECT distinct * FROM (");
             strSb.Append(" (SELECT DISTINCT ASM_C4.ASM_C4_10, ASM_C4.ASM_C4_20 AS ASSETID,ASM_C4.ASM_C4_30 AS ASSETCODE,");
             strSb.Append("  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_50 AS assetName,");
@@ -73,10 +74,10 @@ namespace Callemex.Asm
             strSb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30");
             strSb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             strSb.Append(" left join asm_r13 on asm_r13_20=asm_b8.asm_b8_10");
-            strSb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and  asm_r13_10="+msQuery.baseMeno1);
+            strSb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and  asm_r13_10="+baseMeno1Sql);
             strSb.Append(" AND  K.BAS_A1_30='009001'  and ASM_C4_20 not in ");
             strSb.Append(" (SELECT DISTINCT ASM_C4_20  FROM ASM_C4  LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30    INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10="+msQuery.baseMeno1).Append("))");
+            strSb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10="+baseMeno1Sql).Append("))");
             strSb.Append(" UNION (");
             strSb.Append(" SELECT DISTINCT ASM_C4.ASM_C4_10, ASM_C4.ASM_C4_20 AS ASSETID,ASM_C4.ASM_C4_30 AS ASSETCODE,");
             strSb.Append(" ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_50 AS assetName,");
@@ -118,7 +119,7 @@ namespace Callemex.Asm
             strSb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             strSb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             strSb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and asm_r13_10="+msQuery.baseMeno1);
+            strSb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and asm_r13_10="+baseMeno1Sql);
             strSb.Append(" and  asm_c4_50 <>'' and");
             strSb.Append(" asm_c4_20 not in");
             strSb.Append("((select DISTINCT asm_c4_20 from asm_c4 where ");
@@ -126,12 +127,12 @@ namespace Callemex.Asm
             strSb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30  ");
             strSb.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 ");
             strSb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10="+msQuery.baseMeno1).Append(" ))");
+            strSb.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10="+baseMeno1Sql).Append(" ))");
             strSb.Append(" union");
             strSb.Append(" (select DISTINCT asm_c4_20 from asm_c4 where");
             strSb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4  ");
             strSb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+msQuery.baseMeno1).Append("))))");
+            strSb.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+baseMeno1Sql).Append("))))");
             strSb.Append("UNION (SELECT DISTINCT ASM_C4.ASM_C4_10, ASM_C4.ASM_C4_20 AS ASSETID,ASM_C4.ASM_C4_30 AS ASSETCODE,");
             strSb.Append("  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_50 AS assetName,");
             strSb.Append(" ASM_C4.ASM_C4_70 AS ASSETTYPENAME,  ASM_C4.ASM_C4_90 AS CATEGORYNAME,ASM_C4.ASM_C4_110 AS USEDEPTID,");
@@ -174,17 +175,17 @@ namespace Callemex.Asm
             strSb.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             strSb.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             strSb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10");
-            strSb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10="+msQuery.baseMeno1);
+            strSb.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10="+baseMeno1Sql);
             strSb.Append(" AND K.BAS_A1_30 ='009003' AND ");
             strSb.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM  ASM_C4  ");
             strSb.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 ");
-            strSb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+msQuery.baseMeno1);
+            strSb.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10="+baseMeno1Sql);
             strSb.Append("))) F");
             strSb.Append(" WHERE F.ASSETID IN (");
             strSb.Append("select asm_C4_20 as assetid from asm_C4");
             strSb.Append(" left join asm_b8 b on b.asm_b8_10=asm_C4_10");
             strSb.Append(" left join asm_r13 r on r.asm_r13_20=b.asm_b8_10");
-            strSb.Append(" where asm_r13_10 ="+msQuery.baseMeno1);
+            strSb.Append(" where asm_r13_10 ="+baseMeno1Sql);
             strSb.Append(" and "+myWhereStr);
             strSb.Append(")");
             try
@@ -346,7 +347,7 @@ namespace Callemex.Asm
                         strSqlLt.Add(updateStrSb.ToString());
                         updateStrSb.Remove(0, updateStrSb.ToString().Length);
                         if (strStockStatus == "009002" || strStockStatus == "009003") {
-                            updateStrSb = new StringBuilder("UPDATE ASM_C4 SET ASM_C4_360='" + strStockStatus + "',ASM_C4_370='" + (msStockRel.stockDt ?? "").Replace("'", "''") + "',ASM_C4_380='" + msStockRel.stockMemo.Replace("'", "''") + "' WHERE ASM_C4_20='" + astId + "' AND ASM_C4_10='" + stockRecId + "'");
+                            updateStrSb = new StringBuilder("UPDATE ASM_C4 SET ASM_C4_360='" + strStockStatus + "',ASM_C4_370='" + (msStockRel.stockDt ?? "").Replace("'", "''") + "',ASM_C4_380='" + (msStockRel.stockMemo ?? "").Replace("'", "''") + "' WHERE ASM_C4_20='" + astId + "' AND ASM_C4_10='" + stockRecId + "'");
                             strSqlLt.Add(updateStrSb.ToString());
 
                             updateStrSb.Remove(0, updateStrSb.ToString().Length);
@@ -382,7 +383,7 @@ namespace Callemex.Asm
             string stockDt = stockRel.stockDt;
             string assetCode = stockRel.assetCode;
             string orgStockDt = "";
-            string currSql = "select asm_c4_370 from asm_c4  left join asm_a1 a on a.asm_a1_10=asm_c4_20 where a.asm_a1_20='" + (assetCode ?? "").Replace("'", "''") + "' and asm_c4_10=" + stockRecId;
+            string currSql = "select asm_c4_370 from asm_c4  left join asm_a1 a on a.asm_a1_10=asm_c4_20 where a.asm_a1_20='" + (assetCode ?? "").Replace("'", "''") + "' and asm_c4_10='" + (stockRecId ?? "").Replace("'", "''") + "'";
             using (IDataReader currDr = DataAccessor.ExecuteReader(currSql))
             {
                 if (currDr.Read())
