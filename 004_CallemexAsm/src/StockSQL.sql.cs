@@ -483,7 +483,9 @@ namespace Callemex.Asm
                 }
             }
             catch
-            { }
+            {
+                retValue = false;
+            }
             return retValue;
         }
         //获取sql条件（excel导出时）
@@ -537,7 +539,9 @@ namespace Callemex.Asm
 
             }
             catch
-            { }
+            {
+                throw;
+            }
 
             return strConfigFileName;
 
