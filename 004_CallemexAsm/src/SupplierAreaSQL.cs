@@ -1111,8 +1111,8 @@ namespace Callemex.Asm
                     newLiteral = newLiteral.TrimEnd(',');
                 }
                 // When the search finds nothing, newLiteral is empty and "in ()" is not a valid
-                // filter expression, so Select throws.
-                DataRow[] rows = ds.Tables[0].Select("DIC_I1_20 in (" + newLiteral + ")");
+                // filter expression, so Select is skipped and no rows are returned.
+                DataRow[] rows = string.IsNullOrEmpty(newLiteral) ? new DataRow[0] : ds.Tables[0].Select("DIC_I1_20 in (" + newLiteral + ")");
 
                 foreach (DataRow dr in rows)
                 {
