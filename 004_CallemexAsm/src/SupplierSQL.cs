@@ -28,7 +28,7 @@ namespace Callemex.Asm
         /// </summary>
         private static string EscapeSqlList(string values)
         {
-            // A null list gives null, so the IN () clause in the caller is empty.
+            // A null list gives null.
             if (values == null)
                 return null;
             // Each item is trimmed and quoted on its own, for example "1, 2,3" becomes
@@ -47,9 +47,9 @@ namespace Callemex.Asm
         public DataSet GetAllSupplierDAL()
         {
             // Only rows whose PVD_A1_110 is 0 are listed; deletion sets this flag to 1 instead of
-            // removing the row. This join matches on BAS_A1_10, while the other queries join the
-            // category on BAS_A1_30.
-            string sSql = "select * ,BAS_A1_40 from pvd_a1 left join BAS_A1 on BAS_A1_10=PVD_A1_30 where PVD_A1_110=0";
+            // removing the row. This join matches on BAS_A1_30, like the other queries that join
+            // the category.
+            string sSql = "select * ,BAS_A1_40 from pvd_a1 left join BAS_A1 on BAS_A1_30=PVD_A1_30 where PVD_A1_110=0";
 
             DataSet ds = new DataSet();
 
@@ -440,11 +440,11 @@ namespace Callemex.Asm
             List<MsAddress> supplierlist = new List<MsAddress>();
             try
             {
-                // The area name is looked up by joining dic_I1 on PVD_A1_120, and the result goes
+                // The area name is looked up by joining dic_I1 on PVD_A1_140, and the result goes
                 // into the lawyer field.
                 string sSql = "select * ,C.dic_I1_40 as area from pvd_a1" +
-                              " left join dic_I1 as C on pvd_a1_120=C.dic_I1_10 " + ////供应商区域
-                              " where pvd_a1_110=0 and pvd_a1_10 in(" + EscapeSqlList(supplierId) + ")";
+                              " left join dic_I1 as C on pvd_a1_140=C.dic_I1_10 " + ////供应商区域
+                              " where pvd_a1_110=0" + (string.IsNullOrEmpty(supplierId) ? "" : " and pvd_a1_10 in(" + EscapeSqlList(supplierId) + ")");
                 using (IDataReader reader = DataAccessor.ExecuteReader(sSql))
                 {
                     while (reader.Read())
