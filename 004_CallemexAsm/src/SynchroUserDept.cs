@@ -518,6 +518,11 @@ namespace Callemex.Asm
                         if (!lstDept[i].string3.Equals(lstDept[i].baseMeno7))
                         {//更换了上级部门
                             DataRow[] drDept = dtDept.Select(" orgCode='" + lstDept[i].baseMeno7 + "'");//上级部门编码
+                            if (drDept == null || drDept.Length == 0)
+                            {//未同步上级部门
+                                noSynParentDeptMsg = noSynParentDeptMsg + "[" + lstDept[i].baseMeno4 + "]";
+                                continue;
+                            }
                             upDeptDeptCode = CreateDeptLevelCode(drDept[0]["levelCode"].ToString(), dtDept);
                             levelDeptName = drDept[0]["levelDeptName"].ToString();
                             upLevelDeptId = drDept[0]["id"].ToString();
@@ -886,7 +891,7 @@ namespace Callemex.Asm
             {
                 int uplen = upLevelCode.Length;
                 DataTable tar = dtDept;
-                DataRow[] drs = tar.Select("id<>'" + curDeptId + "' and levelCode like '" + upLevelCode + "' and len(levelCode)=" + uplen + "+4 and orderNum>=" + orderNo, "orderNum asc ");
+                DataRow[] drs = tar.Select("id<>'" + curDeptId + "' and levelCode like '" + upLevelCode + "%' and len(levelCode)=" + uplen + "+4 and orderNum>=" + orderNo, "orderNum asc ");
                 int ci = System.Convert.ToInt32(orderNo);
                 List<string> execSqls = new List<string>();
                 if (drs != null && drs.Length > 0)
