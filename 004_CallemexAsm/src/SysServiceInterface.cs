@@ -115,7 +115,7 @@ namespace Callemex.Asm
                     str3 = str3.Substring(str3.IndexOf('=') + 1);
                 }
                 item.userLgName = str3;
-                item.userEmail = result.GetDirectoryEntry().Properties["mail"].Value.ToString();
+                item.userEmail = Convert.ToString(result.GetDirectoryEntry().Properties["mail"].Value);
                 try
                 {
                     item.userName = result.GetDirectoryEntry().Properties["cn"][1].ToString();
