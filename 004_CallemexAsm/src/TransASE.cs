@@ -616,7 +616,7 @@ namespace Callemex.Asm
                         strFields += msDictList[j].tempTableColumnName + ",";
                         if (msDictList[j].columnType.Equals("date"))
                         {
-                            strFieldsValues += "'" + DateLib.FormatDate(objDT.Rows[i][msDictList[j].importChineseName].ToString(), "yyyy-MM-dd hh:mm") + "',";
+                            strFieldsValues += "'" + DateLib.FormatDate(objDT.Rows[i][msDictList[j].importChineseName].ToString(), "yyyy-MM-dd HH:mm") + "',";
                         }
                         else if (msDictList[j].columnType.Equals("number"))
                         {
@@ -1272,6 +1272,7 @@ namespace Callemex.Asm
             }
             else
             {
+                lsSql = new List<string>();
                 sb.Append(" delete from  INP_R1 where INP_R1_10=").Append(inpID);
                 lsSql.Add(sb.ToString());
                 sb.Remove(0, sb.ToString().Length);
