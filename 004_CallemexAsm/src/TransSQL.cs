@@ -1136,7 +1136,7 @@ namespace Callemex.Asm
         public string GetDeptCodeByDeptName(string deptName)
         { 
             object deptCode = DataAccessor.ExecuteScalar("select sys_a2_80 from SYS_A2 where SYS_A2_20='" + SqlEscape(deptName) + "'");
-            return deptCode.ToString().Trim();
+            return Convert.ToString(deptCode).Trim();
         }
 
         /// <summary>
