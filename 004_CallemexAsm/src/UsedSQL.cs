@@ -74,7 +74,7 @@ namespace Callemex.Asm
                sql.Append(SqlText(msUsed.regTime)).Append("','");
                sql.Append(SqlText(msUsed.regUser)).Append("','");
                sql.Append(SqlText(msUsed.regDept)).Append("','");
-               sql.Append(msUsed.usedDes.Replace("'","''")).Append("','");
+               sql.Append(SqlText(msUsed.usedDes)).Append("','");
                sql.Append(userId).Append("','");
                sql.Append(dt).Append("',");
                sql.Append(defaultFields[1]).Append(")");
