@@ -79,10 +79,12 @@ namespace Callemex.Asm.WinForm
                     // The navigation tab is matched by its caption and is never closed.
                     if (!Tabcon.TabPages[i].Text.Equals("导航"))
                     {
+                        int count = Tabcon.TabPages.Count;
                         CloseFrm(Tabcon.TabPages[i]);
-                        // Closing removes the page and shifts later pages down one index, so the
+                        // When closing removes the page, later pages shift down one index, so the
                         // same index is tried again.
-                        i--;
+                        if (Tabcon.TabPages.Count < count)
+                            i--;
                     }
                 }
                 // True only when the navigation tab alone remains.
