@@ -463,6 +463,10 @@ namespace Callemex.Asm.WinForm
                     flag = true;
                     strRecord = this.txtOrder.Text.Trim();
                 }
+                else
+                {
+                    flag = false;
+                }
             }
             catch
             {
@@ -488,6 +492,10 @@ namespace Callemex.Asm.WinForm
                 {
                     flag1 = true;
                     strRecord1 = this.txtNetsalvagevaluerate.Text.Trim();
+                }
+                else
+                {
+                    flag1 = false;
                 }
             }
             catch
@@ -579,6 +587,10 @@ namespace Callemex.Asm.WinForm
                     sflag = true;
                     sstrRecord = this.txtZhejiuS.Text.Trim();
                 }
+                else
+                {
+                    sflag = false;
+                }
             }
             catch
             {
@@ -619,6 +631,10 @@ namespace Callemex.Asm.WinForm
                 {
                     fflag = true;
                     fstrRecord = this.txtZhejiuF.Text.Trim();
+                }
+                else
+                {
+                    fflag = false;
                 }
             }
             catch
