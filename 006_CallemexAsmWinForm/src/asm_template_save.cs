@@ -48,9 +48,9 @@ namespace Callemex.Asm.WinForm
             this.txtTemplateTitle.Text = templateName;
             _strSaveField = strSaveField;
             _templateType = templateType;
-            // Both names must be present to open in update mode; otherwise only the save button
+            // Both names must be present, and the ID not 0, to open in update mode; otherwise only the save button
             // shows. The two buttons share one location, so normally only one is visible.
-            if (!string.IsNullOrEmpty(templateName) && !string.IsNullOrEmpty(templateId))
+            if (!string.IsNullOrEmpty(templateName) && !string.IsNullOrEmpty(templateId) && !templateId.Equals("0"))
             {
                 this.btnSaveTemplate.Visible = false;
             }
