@@ -403,6 +403,11 @@ namespace Callemex.Asm.WinForm
             {
                 TransBLL transBLL = new TransBLL();
                 string tempTable = GetDataGridvViewComboBoxSelectedValue();
+                if (string.IsNullOrEmpty(tempTable))
+                {
+                    MessageBox.Show("请给要导入的字段选择对应值！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
                 string[] strArray = tempTable.Split('|');
                 string strTemp = string.Empty;
                 string tempTableColumnValue = string.Empty;
