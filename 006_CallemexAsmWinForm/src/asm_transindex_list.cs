@@ -600,6 +600,7 @@ namespace Callemex.Asm.WinForm
                     checkCell.Value = "0";
                 }
             }
+            htIds.Clear();
             // If chkAll was ticked, its handler runs here too. It empties htIds and unticks
             // chkAllPage.
             chkAll.Checked = false;
