@@ -33,7 +33,7 @@ namespace Callemex.Asm.WinForm
                     if (confirm == DialogResult.OK)
                     {
                         AstTypeBLL Bll = new AstTypeBLL();
-                        // The returned flag alone decides which message the user sees.
+                        // When the call returns, the returned flag alone decides which message the user sees.
                         bool rst = Bll.ClearASM();
                         if (rst)
                         {
@@ -44,8 +44,9 @@ namespace Callemex.Asm.WinForm
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show("初始化失败：" + ex.Message);
                    
             }
         }
