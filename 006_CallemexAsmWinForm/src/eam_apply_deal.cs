@@ -118,6 +118,7 @@ namespace Callemex.Asm.WinForm
                         MessageBox.Show(msResult.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         BindGridView();
                         this.dataGridView1.ClearSelection();
+                        this.btnConfirm.Enabled = true;
                     }
 
                 }
