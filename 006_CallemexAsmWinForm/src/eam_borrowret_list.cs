@@ -36,6 +36,8 @@ namespace Callemex.Asm.WinForm
             //结束时间
             dtpRegEnd.Format = DateTimePickerFormat.Custom;
             dtpRegEnd.CustomFormat = "  ";
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
 
             // Bound in the constructor so the grid is already filled when the form shows. With
             // every filter blank, the query carries only " 1=1 " and the rangType.
@@ -332,8 +334,8 @@ namespace Callemex.Asm.WinForm
         {
             //初始化显示期间
             dtpRegStart.Format = DateTimePickerFormat.Custom;
-            // Only the display is blanked; Value stays as it was. ValueChanged fires only when a
-            // different value is picked, so picking the same date again leaves the picker blank.
+            // Only the display is blanked; Value stays as it was. Opening the drop-down also
+            // restores the format, so picking the same date again still shows it.
             // Clearing does not rebind; the next query or page turn uses the emptied filters.
             dtpRegStart.CustomFormat = "  ";
             dtpRegEnd.Format = DateTimePickerFormat.Custom;
