@@ -335,7 +335,10 @@ namespace Callemex.Asm.WinForm
                     {//副签资产
                         result = asm.SaveSignInfo(this._mainAstId, ids);
                     }
-                    DialogResult = DialogResult.OK;
+                    if (result.resultNum == "1")
+                        DialogResult = DialogResult.OK;
+                    else
+                        MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
                 {
