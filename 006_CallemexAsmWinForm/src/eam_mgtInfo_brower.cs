@@ -215,6 +215,7 @@ namespace Callemex.Asm.WinForm
                                     {
                                         ms.WriteByte(b);
                                     }
+                                    ms.Position = 0;
                                     Image ig = Image.FromStream(ms);
                                     ms.Close();
                                     pbImg.Image = ig;
