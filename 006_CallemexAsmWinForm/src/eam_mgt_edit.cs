@@ -27,6 +27,9 @@ namespace Callemex.Asm.WinForm
         private string strImgGuid = string.Empty;
         private string strImgLength = string.Empty;
 
+        //最近一次保存是否成功
+        private bool bSaved = false;
+
         //资产编码规则；
         private string strCodeRule = string.Empty;
 
@@ -279,6 +282,7 @@ namespace Callemex.Asm.WinForm
                                 {
                                     ms.WriteByte(tab);
                                 }
+                                ms.Position = 0;
                                 System.Drawing.Image bimg = System.Drawing.Image.FromStream(ms);
                                 ms.Close();
                                 pbImg.Image = bimg;
@@ -423,7 +427,8 @@ namespace Callemex.Asm.WinForm
         private void btnSaveAdd_Click(object sender, EventArgs e)
         {
             Save("1");
-            initClearPage();
+            if (bSaved)
+                initClearPage();
         }
         /// <summary>
         /// 保存按钮的事件；
@@ -495,6 +500,7 @@ namespace Callemex.Asm.WinForm
                                 {
                                     ms.WriteByte(tab);
                                 }
+                                ms.Position = 0;
                                 System.Drawing.Image bimg = System.Drawing.Image.FromStream(ms);
                                 ms.Close();
                                 pbImg.Image = bimg;
@@ -606,6 +612,7 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private void Save(string btnType)
         {
+            bSaved = false;
             SysLogin.SysCryptAuthenty sys = new SysLogin.SysCryptAuthenty();
             MsResult sysMS = sys.CryptValidate();
             if (!sysMS.resultNum.Equals("1"))
@@ -761,6 +768,7 @@ namespace Callemex.Asm.WinForm
                 MsResult msResult = assetBLL.SaveAsset(msAst,strMainAssetId);
 
                 int result = Convert.ToInt32(msResult.resultNum);
+                bSaved = result > 0;
                 if (btnType.Equals("2") && result > 0)
                 {
                     this.strAssetId = msResult.resultNum;
@@ -1160,16 +1168,17 @@ namespace Callemex.Asm.WinForm
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if (!txtQuantity.Text.Equals("1"))
+            int qty;
+            if (!txtQuantity.Text.Equals("1") && int.TryParse(txtQuantity.Text, out qty))
             {
-                int qty = Convert.ToInt32(txtQuantity.Text);
                 txtQuantity.Text = (qty - 1).ToString();
             }
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
-            int qty = Convert.ToInt32(txtQuantity.Text);
+            int qty;
+            int.TryParse(txtQuantity.Text, out qty);
             txtQuantity.Text = (qty + 1).ToString();
         }
 
