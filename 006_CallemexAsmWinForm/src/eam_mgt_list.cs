@@ -1068,7 +1068,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (item.Equals("处置"))
                 {
-                    x.Add("004003");
+                    x.Add("001005");
                 }
                 else if (item.Equals("待处置"))
                 {
