@@ -386,6 +386,7 @@ namespace Callemex.Asm.WinForm
 
                         //重新绑定
                         BindGridView();
+                        btnConfirm.Enabled = true;
                     }
 
                     //处理完成，重置所选ID
