@@ -79,6 +79,12 @@ namespace Callemex.Asm.WinForm
         #region 画面加载、键盘事件
         private void eam_move_list_Load(object sender, EventArgs e)
         {
+            if (!string.IsNullOrEmpty(_operType) || !string.IsNullOrEmpty(_clearquery))
+            {
+                SetStatusClause();
+                ClearQueryClause();
+                this.BindGridView();
+            }
             if (this.dataGridView1.Rows.Count > 0)
             {
                 // Deselecting the first row is needed because binding selects it by default, which
