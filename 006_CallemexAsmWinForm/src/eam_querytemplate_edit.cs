@@ -67,9 +67,9 @@ namespace Callemex.Asm.WinForm
             TemplatesBLL el_templates = new TemplatesBLL();
             QueryBLL el_query = new QueryBLL();
 
-            // Update runs only when both condition text and template id are present; otherwise it
+            // Update runs whenever a template id is present; otherwise it
             // adds, whichever button was clicked.
-            if (!string.IsNullOrEmpty(_strSaveField) && !string.IsNullOrEmpty(_templateId))//修改
+            if (!string.IsNullOrEmpty(_templateId))//修改
             {
                 msResult = el_templates.Update(getTemplate()); 
                 // Convert.ToInt32 gives 0 for a null resultNum and throws for non-numeric text;
@@ -77,7 +77,7 @@ namespace Callemex.Asm.WinForm
                 if (msResult != null && Convert.ToInt32(msResult.resultNum) > 0)
                 {
                     string templateId = msResult.resultNum;
-                    if (Convert.ToInt32(templateId) > 0)
+                    if (Convert.ToInt32(templateId) > 0 && !string.IsNullOrEmpty(_strSaveField))
                     {
                         msResult = el_query.Update(getQueryList(templateId));
                     }
