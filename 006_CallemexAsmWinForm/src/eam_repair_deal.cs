@@ -536,9 +536,9 @@ namespace Callemex.Asm.WinForm
 
                     if (val.Equals("True") && !htIds.Contains(ID))
                     {
-                        // This stores "ID,code" as two parts. GetSelectedIdAndState reads only
-                        // three-part values.
-                        htIds.Add(ID, ID + "," + repairCode);
+                        // This stores "ID,code,state", the three-part values GetSelectedIdAndState
+                        // reads.
+                        htIds.Add(ID, ID + "," + repairCode + "," + dataGridView1.Rows[e.RowIndex].Cells["stateCode"].Value);
                     }
                     else if (val.Equals("False") && htIds.Contains(ID))
                     {
@@ -686,11 +686,13 @@ namespace Callemex.Asm.WinForm
 
                             code = item.regCode;
 
+                            state = item.regStateCode;
+
                             // The selection covers every record the current filter returns across
                             // all pages, not just the rows on screen.
                             if (!htIds.Contains(id))
                             {
-                                htIds.Add(id, id + "," + code);
+                                htIds.Add(id, id + "," + code + "," + state);
                             }
                         }
                     }
