@@ -634,14 +634,14 @@ namespace Callemex.Asm.WinForm
                     {
                         string resourceid = ds.Tables[0].Rows[0]["assetId"].ToString();
                         string assetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
-                        string isZhanyong = ds.Tables[0].Rows[0]["dic7Name"].ToString();
+                        string isZhanyong = ds.Tables[0].Rows[0]["dic7"].ToString();
                         string isFrozen = ds.Tables[0].Rows[0]["dic3"].ToString();
                         string quantity = ds.Tables[0].Rows[0]["quantity"].ToString();
 
                         if (!htIds.Contains(resourceid))
                         {
-                            // Unlike the other entries, the occupied field here is filled from
-                            // dic7Name.
+                            // As with the other entries, the occupied field here is filled from
+                            // dic7.
                             htIds.Add(resourceid, resourceid + "," + assetCode + "," + isZhanyong + "," + isFrozen + "," + quantity);
                         }
                     }
