@@ -144,6 +144,7 @@ namespace Callemex.Asm.WinForm
                         }
                         MessageBox.Show(ret.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         BindGridView();
+                        btnConfirm.Enabled = true;
                     }
                     ClearSelection();
                 }
@@ -348,7 +349,7 @@ namespace Callemex.Asm.WinForm
                 cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;   //是否选择列
                 retId = dataGridView1.Rows[i].Cells["id"].Value.ToString();                     //退库单ID
                 retCode = dataGridView1.Rows[i].Cells["revertCode"].Value.ToString();           //退库单编码
-                retState = dataGridView1.Rows[i].Cells["state"].Value.ToString();               //退库单状态
+                retState = dataGridView1.Rows[i].Cells["stateCode"].Value.ToString();           //退库单状态
                 if (bl) //被选免
                 {
                     cell.Value = "1";
