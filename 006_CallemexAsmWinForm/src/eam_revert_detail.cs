@@ -19,6 +19,9 @@ namespace Callemex.Asm.WinForm
     {
         private Hashtable htIds = new Hashtable();
 
+        //最近一次查询使用的条件
+        private MsQuery lastQuery = null;
+
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -122,6 +125,7 @@ namespace Callemex.Asm.WinForm
             try
             {
                 ApplyBLL appBLL = new ApplyBLL();
+                lastQuery = GetQueryClause();
                 this.pager1.PageCurrent = 1;
                 this.pager1.PageSize = 10;
                 this.pager1.Bind();
@@ -370,7 +374,7 @@ namespace Callemex.Asm.WinForm
                 if (IsCheck)
                 {
                     ApplyBLL appBLL = new ApplyBLL();
-                    MsQuery query = GetQueryClause();
+                    MsQuery query = lastQuery ?? GetQueryClause();
                     DataTable resTable = appBLL.GetRevertDetail(query).Tables[0];
                     if (resTable != null && resTable.Rows.Count > 0)
                     {
@@ -526,7 +530,7 @@ namespace Callemex.Asm.WinForm
         private int pager1_EventPaging(EventPagingArg e)
         {
             ApplyBLL appBLL = new ApplyBLL();
-            MsQuery query = GetQueryClause();
+            MsQuery query = lastQuery ?? GetQueryClause();
             //调用DataPager自定义托管控件分页显示
             string tableName = appBLL.GetRevertDetailSQL(query);
             string queryField = "*";
