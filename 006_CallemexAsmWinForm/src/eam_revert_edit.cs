@@ -102,7 +102,7 @@ namespace  Callemex.Asm.WinForm
                     txtAddress.Text = revert.str260 == null ? revert.str260 : revert.str260.Replace("''", "'");
                     hid_txtRevertDept.Text = revert.int130;
                     txtRevertDept.Text = revert.int130Name;
-                    txtMeno.Text =revert.retMemo.Replace("''","'");
+                    txtMeno.Text = revert.retMemo == null ? revert.retMemo : revert.retMemo.Replace("''","'");
 
                     ShowAttach(_strOrderId, _attachType);
                 }
