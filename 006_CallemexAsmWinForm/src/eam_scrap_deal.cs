@@ -233,6 +233,7 @@ namespace Callemex.Asm.WinForm {
                         }
                         MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         this.BindGridView();
+                        this.btnConfirm.Enabled = true;
                     }
                     ClearSelection();
                 } else if (!string.IsNullOrEmpty(codes)) {
