@@ -1324,7 +1324,7 @@ namespace Callemex.Asm.WinForm
                 {
                     string assetId = dataSet.Tables[0].Rows[0]["assetId"].ToString();
                     string assetCode = dataSet.Tables[0].Rows[0]["assetCode"].ToString();
-                    string isZhanYongCode = dataSet.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string isZhanYongCode = dataSet.Tables[0].Rows[0]["dic7"].ToString();
                     string isFrozenCode = dataSet.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = dataSet.Tables[0].Rows[0]["quantity"].ToString();
 
