@@ -725,10 +725,10 @@ namespace Callemex.Asm.WinForm
                     this.txtScrapType.Text = msScrap.baseMeno1;
                     this.txtConfirmTime.Text = msScrap.string210;
                     // Turns doubled single quotes back into one. A null reason, memo or result
-                    // throws here, which skips the attachment list and lands in the catch.
-                    this.txtReason.Text = msScrap.scrapReason.Replace("''", "'");
-                    this.txtMemo.Text = msScrap.scrapMemo.Replace("''", "'");
-                    this.txtResult.Text = msScrap.recordFileName.Replace("''", "'");
+                    // is shown as empty text.
+                    this.txtReason.Text = (msScrap.scrapReason ?? "").Replace("''", "'");
+                    this.txtMemo.Text = (msScrap.scrapMemo ?? "").Replace("''", "'");
+                    this.txtResult.Text = (msScrap.recordFileName ?? "").Replace("''", "'");
                     //设置查看图片
                     ShowAttach(_strOrderId, _attachType);
                 }
