@@ -1003,7 +1003,7 @@ namespace Callemex.Asm.WinForm
                             assetStatus = dr["assetStatus"].ToString();
                             if (!htIds.Contains(id))
                             {
-                                htIds.Add(id, id + "," + assetCode + "," + stockType + "," + stockStatus + ",,,"+ assetStatus + "");
+                                htIds.Add(id, id + "," + assetCode + "," + stockType + "," + stockStatus + "," + dr["ISSCRAP"].ToString() + "," + dr["ISMOVE"].ToString() + "," + assetStatus + "");
                             }
                         }
                     }
@@ -1060,7 +1060,7 @@ namespace Callemex.Asm.WinForm
                     cell.Value = "1";
                     if (!htIds.Contains(id))
                     {
-                        htIds.Add(id, id + "," + assetCode + "," + stockType + "," + stockStatus + ",,," + assetStatus + "");
+                        htIds.Add(id, id + "," + assetCode + "," + stockType + "," + stockStatus + "," + Convert.ToString(dataGridView1.Rows[i].Cells["isScrap"].Value) + "," + Convert.ToString(dataGridView1.Rows[i].Cells["isMove"].Value) + "," + assetStatus + "");
                     }
                 }
                 else
@@ -1090,7 +1090,7 @@ namespace Callemex.Asm.WinForm
                 string ids = GetSelectedId();
                 if (!string.IsNullOrEmpty(ids))
                 {
-                    msQuery.queryText = " ASM_C4_20 in (" + this.GetSelectedId() + ") ";
+                    msQuery = GetQueryClause();
                 }
             }
             else
