@@ -68,7 +68,7 @@ namespace Callemex.Common
                 int result = DataAccessor.ExecuteNonQuery(strSql.ToString());
                 if (result > 0)
                 {
-                    msResult.resultNum = attRecId.ToString();
+                    msResult.resultNum = string.IsNullOrEmpty(msAttach.recId) ? attRecId.ToString() : msAttach.recId;
                     msResult.resultMsg = "上传成功！";
 
                 }
@@ -99,7 +99,7 @@ namespace Callemex.Common
 
                     _queryText = _queryText.Replace("$$attachType$$", "ATT_B1_20");
                     _queryText = _queryText.Replace("$$actRecId$$", "ATT_B1_30");
-                    _queryText = _queryText.Replace("$$keyWord$$", "ATT_B1_50");
+                    _queryText = _queryText.Replace("$$keyWord$$", "ATT_B1_60");
                     _queryText = _queryText.Replace("$$attachDesc$$", "ATT_B1_70");
 
                     where += "AND " + _queryText;
