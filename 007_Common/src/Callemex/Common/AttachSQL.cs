@@ -102,7 +102,7 @@ namespace Callemex.Common
                     string strTemp = msQuery.queryText;
                     strTemp = strTemp.Replace("$$attachType$$", "ATT_B1_20");
                     strTemp = strTemp.Replace("$$actRecId$$", "ATT_B1_30");
-                    strTemp = strTemp.Replace("$$keyWord$$", "ATT_B1_50");
+                    strTemp = strTemp.Replace("$$keyWord$$", "ATT_B1_60");
                     strTemp = strTemp.Replace("$$attachDesc$$", "ATT_B1_70");
                     strCondition = strCondition + "AND " + strTemp;
                 }
