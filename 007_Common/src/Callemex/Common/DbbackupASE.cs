@@ -164,8 +164,13 @@ namespace Callemex.Common
                     result.resultMsg = "数据库恢复失败！";
                     return result;
                 }
-                // If either file is missing, nothing is copied. The result then depends only on
-                // whether the live database file exists.
+                if (!File.Exists(backPath))
+                {
+                    result.inum = -1;
+                    result.resultMsg = "数据库恢复失败！";
+                    return result;
+                }
+                // If the live file is missing, nothing is copied and the restore reports failure.
                 if (File.Exists(srcPath) && File.Exists(backPath))
                 {
                     // The live file is deleted first because File.Copy does not overwrite. A
