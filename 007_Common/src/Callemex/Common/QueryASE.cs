@@ -56,7 +56,7 @@ namespace Callemex.Common
                     // are not found by a later lookup on DIC_F1_20.
                     strSql.Append("").Append(SqlNumber(mdQuery.templateId)).Append(",");
                     strSql.Append("'").Append(SqlText(mdQuery.controlName)).Append("',");
-                    strSql.Append("'").Append(mdQuery.controlValue.Replace("'", "''")).Append("',");
+                    strSql.Append("'").Append(SqlText(mdQuery.controlValue)).Append("',");
                     strSql.Append("'").Append(SqlText(mdQuery.queryType)).Append("',");
                     strSql.Append(user.UserId).Append(",");
                     // The date is the integer-style string from FormatType.DateTimeInt, stored as
@@ -102,8 +102,8 @@ namespace Callemex.Common
         }
 
         /// <summary>
-        /// An update deletes every stored condition of the first item's template, then inserts the
-        /// whole list again. The templateId is taken only from the first item, so all items are
+        /// An update inserts the whole list again, then deletes the older stored conditions of the
+        /// first item's template. The templateId is taken only from the first item, so all items are
         /// expected to share one template. The returned result is the one from Add.
         /// </summary>
         public MsResult Update(List<MsCommonQuery> msQueryList)
@@ -112,10 +112,22 @@ namespace Callemex.Common
             StringBuilder strSql = new StringBuilder();
             if (msQueryList != null && msQueryList.Count > 0)
             {
-                // This result is overwritten by Add on the next line. A template that had no rows
-                // to delete still gets its new rows.
-                results = Delete(msQueryList[0].templateId);
+                // Rows with an id below this value existed before the new rows are added. They are
+                // removed only after Add succeeds, so a failed Add keeps the old conditions.
+                int firstNewId = DataUtils.GetMaxId("DIC_F1", "DIC_F1_10");
                 results = Add(msQueryList);
+                if (results.resultNum == "1")
+                {
+                    try
+                    {
+                        DataAccessor.ExecuteNonQuery("DELETE FROM DIC_F1 WHERE DIC_F1_20 = " + SqlNumber(msQueryList[0].templateId) + " AND DIC_F1_10 < " + firstNewId.ToString());
+                    }
+                    catch (Exception ex)
+                    {
+                        results.resultNum = "-990";
+                        results.resultMsg = ex.Message;
+                    }
+                }
             }
             else
             {
