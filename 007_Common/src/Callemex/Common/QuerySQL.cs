@@ -113,10 +113,21 @@ namespace Callemex.Common
 
            if (msQueryList != null && msQueryList.Count > 0)
            { 
-               //暂时删除然后重新添加
-               ms = Delete(msQueryList[0].templateId);
-
+               //先添加，成功后再删除原有条件(编号小于新条件的)
+               int firstNewId = Callemex.Utils.DataUtils.GetMaxId("DIC_F1", "DIC_F1_10");
                ms = Add(msQueryList);
+               if (ms.resultNum == "1")
+               {
+                   try
+                   {
+                       DataAccessor.ExecuteNonQuery("DELETE DIC_F1 WHERE DIC_F1_20 = " + SqlNumber(msQueryList[0].templateId) + " AND DIC_F1_10 < " + firstNewId.ToString());
+                   }
+                   catch (Exception ex)
+                   {
+                       ms.resultNum = "-990";
+                       ms.resultMsg = ex.Message;
+                   }
+               }
            }
            else
            {
