@@ -85,6 +85,13 @@ namespace Callemex.Common
             {
                 msResult.resultNum = "-990";
                 msResult.resultMsg = ex.Message; 
+                try
+                {
+                    //出错时也要重新启动服务
+                    StartService("UpdateService");
+                }
+                catch
+                { }
             }
             return msResult;
         }
