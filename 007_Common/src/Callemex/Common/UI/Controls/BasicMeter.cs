@@ -223,7 +223,7 @@ namespace CALLEMEX.Common.UI.Controls
         protected override void OnResize(EventArgs e)
         {
             // A resize can occur inside InitializeComponent, before ResetGradient has run.
-            if (this.m_gradient != null)
+            if (this.m_gradient != null && this.ClientRectangle.Width > 0 && this.ClientRectangle.Height > 0)
             {
                 this.CreateBrushes();
             }
@@ -337,6 +337,7 @@ namespace CALLEMEX.Common.UI.Controls
                     throw new ArgumentOutOfRangeException("Value must be between Min and Max");
                 }
                 float num = this.Normalize(value);
+                this.m_origin = value;
                 this.m_normalizedOrigin = num;
                 this.Invalidate();
             }
