@@ -186,10 +186,10 @@ namespace CALLEMEX.Common.UI.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public decimal DecimalValue
         {
-            // Both directions use the current culture. The setter keeps the decimal's scale, so
-            // 12.50m becomes "12.50".
-            get { return Convert.ToDecimal(Text); }
-            set { Text = Convert.ToString(value); }
+            // Both directions use the invariant culture, matching the dot-only pattern. The setter
+            // keeps the decimal's scale, so 12.50m becomes "12.50".
+            get { return Convert.ToDecimal(Text, CultureInfo.InvariantCulture); }
+            set { Text = Convert.ToString(value, CultureInfo.InvariantCulture); }
         }
 
         #endregion
@@ -243,7 +243,7 @@ namespace CALLEMEX.Common.UI.Controls
                 }
                 else if (isDecimalPoint)
                 {
-                    int decimalSeparatorIndex = Text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                    int decimalSeparatorIndex = Text.IndexOf('.');
                   
                     if (decimalSeparatorIndex >= 0)
                     {
