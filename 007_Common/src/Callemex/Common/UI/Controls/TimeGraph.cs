@@ -121,6 +121,7 @@ namespace CALLEMEX.Common.UI.Controls
             var past = now.Subtract(TimeSpan.FromMinutes(1));
             // Starts with a one-minute viewport ending now and a two-day slider domain.
             dataWindow = viewportWindow = new TimeRange(past, now);
+            domainTicks = viewportWindow.Duration.Ticks;
             UpdateTimeSlider();
             Domain = new TimeRange(now.Subtract(TimeSpan.FromDays(2)), now);
             components.Add(timer, "timer");
@@ -507,7 +508,11 @@ namespace CALLEMEX.Common.UI.Controls
 
         public void ClearData()
         {
-            lock (data) data.Clear();
+            lock (data)
+            {
+                data.Clear();
+                FindViewportIndices();
+            }
             Invalidate(GraphArea);
         }
 
@@ -556,8 +561,12 @@ namespace CALLEMEX.Common.UI.Controls
         {
             var tnow = DateTimeOffset.Now;
             var delta = tnow.Subtract(viewportWindow.End);
-            viewportWindow.Offset(delta);
-            data.Add(new KeyValuePair<DateTimeOffset, double>(tnow, value));
+            lock (data)
+            {
+                viewportWindow = viewportWindow.Offset(delta);
+                data.Add(new KeyValuePair<DateTimeOffset, double>(tnow, value));
+                FindViewportIndices();
+            }
             Invalidate(GraphArea);
         }
 
@@ -892,14 +901,14 @@ namespace CALLEMEX.Common.UI.Controls
                 bool day = false, year = false;
                 int x = DateToInt(lastTick);
                 string label = null;
-                if (lastTick.Year != nextTick.Year)
+                if (lastTick.LocalDateTime.Year != nextTick.LocalDateTime.Year)
                 {
-                    label = lastTick.ToString("MMM d yy");
+                    label = lastTick.LocalDateTime.ToString("MMM d yy");
                     year = true;
                 }
                 else if (scaleIndex <= 3 || lastTick.Subtract(lastTick.Date) == TimeSpan.Zero)
                 {
-                    label = lastTick.ToString("MMM d");
+                    label = lastTick.LocalDateTime.ToString("MMM d");
                     day = true;
                 }
                 else if (scaleIndex <= 6)
