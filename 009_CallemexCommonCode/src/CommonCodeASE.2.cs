@@ -26,7 +26,7 @@ namespace Callemex.CommonCode
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT DIC_D1.* ");
             strSql.Append(" FROM DIC_D1  ");
-            strSql.Append(" WHERE DIC_D1_20='").Append(msQuery.objCode).Append("' ");
+            strSql.Append(" WHERE DIC_D1_20='").Append(EscapeSql(msQuery.objCode)).Append("' ");
 
             using (IDataReader idr = DataAccessor.ExecuteReader(strSql.ToString()))
             {
@@ -65,6 +65,10 @@ namespace Callemex.CommonCode
                 }
             }
             return msLib;
+        }
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
         /// <summary>
         /// 获取数据字典
@@ -105,8 +109,8 @@ namespace Callemex.CommonCode
                     return msResult;
                 }
                 List<string> list = new List<string>();
-                list.Add("Delete from DIC_D1 WHERE DIC_D1_10=" + codeId);
-                list.Add("Delete from DIC_D2 WHERE DIC_D2_20=" + codeId);
+                list.Add("Delete from DIC_D1 WHERE DIC_D1_10=" + long.Parse(codeId));
+                list.Add("Delete from DIC_D2 WHERE DIC_D2_20=" + long.Parse(codeId));
                 executeNum = DataAccessor.ExecuteNonQuery(list);
                 if (executeNum > 0)
                 {
@@ -164,7 +168,7 @@ namespace Callemex.CommonCode
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT DIC_D1.* ");
             strSql.Append(" FROM DIC_D1  ");
-            strSql.Append(" WHERE DIC_D1_10=").Append(msQuery.codeId).Append(" ");
+            strSql.Append(" WHERE DIC_D1_10=").Append(long.Parse(msQuery.codeId)).Append(" ");
 
             using (IDataReader idr = DataAccessor.ExecuteReader(strSql.ToString()))
             {
@@ -221,18 +225,18 @@ namespace Callemex.CommonCode
                 strSql.Append(arry[0]).Append(" )");
                 strSql.Append(" VALUES (  ");
                 strSql.Append("").Append(currMaxValue).Append(",");
-                strSql.Append("'").Append(msCodeInfo.objCode).Append("',");
-                strSql.Append("'").Append(msCodeInfo.codeName).Append("',");
-                strSql.Append("'").Append(msCodeInfo.codeType).Append("',");       //编码类型
-                strSql.Append("'").Append(msCodeInfo.codeStatus).Append("',");
-                strSql.Append("'").Append(msCodeInfo.validateRule).Append("',");
-                strSql.Append("'").Append(msCodeInfo.specialFlag1).Append("',");
-                strSql.Append("'").Append(msCodeInfo.specialFlag2).Append("',");
-                strSql.Append("'").Append(msCodeInfo.specialFlag3).Append("',");
-                strSql.Append("'").Append(msCodeInfo.defaultValue).Append("',");
-                strSql.Append("'").Append(msCodeInfo.memo).Append("',");
-                strSql.Append("'").Append(msCodeInfo.categoryCode1).Append("',");
-                strSql.Append("'").Append(msCodeInfo.categoryCode2).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.objCode)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.codeName)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.codeType)).Append("',");       //编码类型
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.codeStatus)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.validateRule)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.specialFlag1)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.specialFlag2)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.specialFlag3)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.defaultValue)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.memo)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.categoryCode1)).Append("',");
+                strSql.Append("'").Append(EscapeSql(msCodeInfo.categoryCode2)).Append("',");
                 strSql.Append(arry[1]).Append(")");
                 int executeNum = DataAccessor.ExecuteNonQuery(strSql.ToString());
                 strSql.Remove(0, strSql.ToString().Length);
@@ -268,19 +272,19 @@ namespace Callemex.CommonCode
             {
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append(" UPDATE DIC_D1 SET ");
-                strSql.Append(" DIC_D1_20='").Append(msCodeInfo.objCode).Append("',");
-                strSql.Append(" DIC_D1_30='").Append(msCodeInfo.codeName).Append("',");
-                strSql.Append(" DIC_D1_40='").Append(msCodeInfo.codeType).Append("',");       //编码类型
-                strSql.Append(" DIC_D1_50='").Append(msCodeInfo.codeStatus).Append("',");
-                strSql.Append(" DIC_D1_60='").Append(msCodeInfo.validateRule).Append("',");
-                strSql.Append(" DIC_D1_70='").Append(msCodeInfo.specialFlag1).Append("',");
-                strSql.Append(" DIC_D1_80='").Append(msCodeInfo.specialFlag2).Append("',");
-                strSql.Append(" DIC_D1_90='").Append(msCodeInfo.specialFlag3).Append("',");
-                strSql.Append(" DIC_D1_100='").Append(msCodeInfo.defaultValue).Append("',");
-                strSql.Append(" DIC_D1_110='").Append(msCodeInfo.memo).Append("',");
-                strSql.Append(" DIC_D1_120='").Append(msCodeInfo.categoryCode1).Append("',");
-                strSql.Append(" DIC_D1_130='").Append(msCodeInfo.categoryCode2).Append("'");
-                strSql.Append(" WHERE DIC_D1_10=").Append(msCodeInfo.codeId).Append("");
+                strSql.Append(" DIC_D1_20='").Append(EscapeSql(msCodeInfo.objCode)).Append("',");
+                strSql.Append(" DIC_D1_30='").Append(EscapeSql(msCodeInfo.codeName)).Append("',");
+                strSql.Append(" DIC_D1_40='").Append(EscapeSql(msCodeInfo.codeType)).Append("',");       //编码类型
+                strSql.Append(" DIC_D1_50='").Append(EscapeSql(msCodeInfo.codeStatus)).Append("',");
+                strSql.Append(" DIC_D1_60='").Append(EscapeSql(msCodeInfo.validateRule)).Append("',");
+                strSql.Append(" DIC_D1_70='").Append(EscapeSql(msCodeInfo.specialFlag1)).Append("',");
+                strSql.Append(" DIC_D1_80='").Append(EscapeSql(msCodeInfo.specialFlag2)).Append("',");
+                strSql.Append(" DIC_D1_90='").Append(EscapeSql(msCodeInfo.specialFlag3)).Append("',");
+                strSql.Append(" DIC_D1_100='").Append(EscapeSql(msCodeInfo.defaultValue)).Append("',");
+                strSql.Append(" DIC_D1_110='").Append(EscapeSql(msCodeInfo.memo)).Append("',");
+                strSql.Append(" DIC_D1_120='").Append(EscapeSql(msCodeInfo.categoryCode1)).Append("',");
+                strSql.Append(" DIC_D1_130='").Append(EscapeSql(msCodeInfo.categoryCode2)).Append("'");
+                strSql.Append(" WHERE DIC_D1_10=").Append(long.Parse(msCodeInfo.codeId)).Append("");
                 int executeNum = DataAccessor.ExecuteNonQuery(strSql.ToString());
                 strSql.Remove(0, strSql.ToString().Length);
                 if (executeNum > 0)
