@@ -25,7 +25,7 @@ namespace Callemex.CommonCode
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT DIC_D2.* ");
             strSql.Append(" FROM DIC_D2  ");
-            strSql.Append(" WHERE DIC_D2_20=").Append(msQuery.codeId).Append(" ");
+            strSql.Append(" WHERE DIC_D2_20=").Append(long.Parse(msQuery.codeId)).Append(" ");
             strSql.Append(" ORDER BY DIC_D2_130 ");
 
             using (IDataReader idr = DataAccessor.ExecuteReader(strSql.ToString()))
@@ -180,7 +180,7 @@ namespace Callemex.CommonCode
                     return msResult;
                 }
                 List<string> list = new List<string>();
-                list.Add("Delete from DIC_D2 WHERE DIC_D2_10=" + ruleId);
+                list.Add("Delete from DIC_D2 WHERE DIC_D2_10=" + long.Parse(ruleId));
                 executeNum = DataAccessor.ExecuteNonQuery(list);
                 if (executeNum > 0)
                 {
@@ -251,12 +251,12 @@ namespace Callemex.CommonCode
                 string curSeq = string.Empty;
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append("SELECT DIC_D2_10,DIC_D2_130 FROM DIC_D2 WHERE DIC_D2_20=");
-                strSql.Append(codeId).Append(" ORDER BY DIC_D2_130");
+                strSql.Append(long.Parse(codeId)).Append(" ORDER BY DIC_D2_130");
                 ds = DataAccessor.ExecuteDataSet(strSql.ToString());
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
                     seqList.Add(ds.Tables[0].Rows[i]["DIC_D2_130"].ToString());
-                    seqHash.Add(ds.Tables[0].Rows[i]["DIC_D2_130"].ToString(), ds.Tables[0].Rows[i]["DIC_D2_10"].ToString());
+                    seqHash[ds.Tables[0].Rows[i]["DIC_D2_130"].ToString()] = ds.Tables[0].Rows[i]["DIC_D2_10"].ToString();
                     if (ds.Tables[0].Rows[i]["DIC_D2_10"].ToString() == ruleId)
                     {
                         curSeq = ds.Tables[0].Rows[i]["DIC_D2_130"].ToString();
@@ -421,41 +421,41 @@ namespace Callemex.CommonCode
             {
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append(" UPDATE DIC_D2 SET ");
-                strSql.Append(" DIC_D2_20=").Append(msCodeRule.codeId).Append(",");
-                strSql.Append(" DIC_D2_30='").Append(msCodeRule.ruleType).Append("',");
-                strSql.Append(" DIC_D2_40='").Append(msCodeRule.ruleUnit).Append("',");
-                strSql.Append(" DIC_D2_50='").Append(msCodeRule.ruleContent).Append("',");
-                strSql.Append(" DIC_D2_60='").Append(msCodeRule.length).Append("',");
-                strSql.Append(" DIC_D2_70='").Append(msCodeRule.format).Append("',");
-                strSql.Append(" DIC_D2_80='").Append(msCodeRule.fillStyle).Append("',");
-                strSql.Append(" DIC_D2_90='").Append(msCodeRule.fileChar).Append("',");
+                strSql.Append(" DIC_D2_20=").Append(long.Parse(msCodeRule.codeId)).Append(",");
+                strSql.Append(" DIC_D2_30='").Append(EscapeSql(msCodeRule.ruleType)).Append("',");
+                strSql.Append(" DIC_D2_40='").Append(EscapeSql(msCodeRule.ruleUnit)).Append("',");
+                strSql.Append(" DIC_D2_50='").Append(EscapeSql(msCodeRule.ruleContent)).Append("',");
+                strSql.Append(" DIC_D2_60='").Append(EscapeSql(msCodeRule.length)).Append("',");
+                strSql.Append(" DIC_D2_70='").Append(EscapeSql(msCodeRule.format)).Append("',");
+                strSql.Append(" DIC_D2_80='").Append(EscapeSql(msCodeRule.fillStyle)).Append("',");
+                strSql.Append(" DIC_D2_90='").Append(EscapeSql(msCodeRule.fileChar)).Append("',");
                 if (!string.IsNullOrEmpty(msCodeRule.startPosition))
                 {
-                    strSql.Append(" DIC_D2_100=").Append(msCodeRule.startPosition).Append(",");
+                    strSql.Append(" DIC_D2_100=").Append(long.Parse(msCodeRule.startPosition)).Append(",");
                 }
                 if (!string.IsNullOrEmpty(msCodeRule.endPosition))
                 {
-                    strSql.Append(" DIC_D2_110=").Append(msCodeRule.endPosition).Append(",");
+                    strSql.Append(" DIC_D2_110=").Append(long.Parse(msCodeRule.endPosition)).Append(",");
                 }
                 if (!string.IsNullOrEmpty(msCodeRule.flowStartPosition))
                 {
-                    strSql.Append(" DIC_D2_120=").Append(msCodeRule.flowStartPosition).Append(",");
+                    strSql.Append(" DIC_D2_120=").Append(long.Parse(msCodeRule.flowStartPosition)).Append(",");
                 }
                 if (!string.IsNullOrEmpty(msCodeRule.sequenceNum))
                 {
-                    strSql.Append(" DIC_D2_130=").Append(msCodeRule.sequenceNum).Append(",");
+                    strSql.Append(" DIC_D2_130=").Append(long.Parse(msCodeRule.sequenceNum)).Append(",");
                 }
-                strSql.Append(" DIC_D2_140='").Append(msCodeRule.specialFlag1).Append("',");
-                strSql.Append(" DIC_D2_150='").Append(msCodeRule.specialFlag2).Append("',");
-                strSql.Append(" DIC_D2_160='").Append(msCodeRule.specialFlag3).Append("',");
-                strSql.Append(" DIC_D2_170='").Append(msCodeRule.operatComponetName).Append("',");
-                strSql.Append(" DIC_D2_180='").Append(msCodeRule.operatClassName).Append("',");
-                strSql.Append(" DIC_D2_190='").Append(msCodeRule.memo).Append("',");
-                strSql.Append(" DIC_D2_200='").Append(msCodeRule.categoryCode1).Append("',");
-                strSql.Append(" DIC_D2_210='").Append(msCodeRule.categoryCode2).Append("',");
+                strSql.Append(" DIC_D2_140='").Append(EscapeSql(msCodeRule.specialFlag1)).Append("',");
+                strSql.Append(" DIC_D2_150='").Append(EscapeSql(msCodeRule.specialFlag2)).Append("',");
+                strSql.Append(" DIC_D2_160='").Append(EscapeSql(msCodeRule.specialFlag3)).Append("',");
+                strSql.Append(" DIC_D2_170='").Append(EscapeSql(msCodeRule.operatComponetName)).Append("',");
+                strSql.Append(" DIC_D2_180='").Append(EscapeSql(msCodeRule.operatClassName)).Append("',");
+                strSql.Append(" DIC_D2_190='").Append(EscapeSql(msCodeRule.memo)).Append("',");
+                strSql.Append(" DIC_D2_200='").Append(EscapeSql(msCodeRule.categoryCode1)).Append("',");
+                strSql.Append(" DIC_D2_210='").Append(EscapeSql(msCodeRule.categoryCode2)).Append("',");
                 strSql.Append(" DIC_D2_220='',");
-                strSql.Append(" DIC_D2_230='").Append(msCodeRule.value).Append("'");
-                strSql.Append(" WHERE DIC_D2_10=").Append(msCodeRule.ruleId).Append("");
+                strSql.Append(" DIC_D2_230='").Append(EscapeSql(msCodeRule.value)).Append("'");
+                strSql.Append(" WHERE DIC_D2_10=").Append(long.Parse(msCodeRule.ruleId)).Append("");
                 int executeNum = DataAccessor.ExecuteNonQuery(strSql.ToString());
                 strSql.Remove(0, strSql.ToString().Length);
                 if (executeNum > 0)
@@ -557,8 +557,8 @@ namespace Callemex.CommonCode
             strSql.Append(" LEFT JOIN BAS_A1 D ON DIC_D2.DIC_D2_80=D.BAS_A1_30) ");
             strSql.Append(" LEFT JOIN BAS_A1 E ON DIC_D2.DIC_D2_200=E.BAS_A1_30) ");
             strSql.Append(" LEFT JOIN BAS_A1 F ON DIC_D2.DIC_D2_210=F.BAS_A1_30) ");
-            strSql.Append(" WHERE DIC_D2_20=").Append(codeId);
-            strSql.Append(" AND DIC_D2_40='").Append(ruleUnit).Append("' ");
+            strSql.Append(" WHERE DIC_D2_20=").Append(long.Parse(codeId));
+            strSql.Append(" AND DIC_D2_40='").Append(EscapeSql(ruleUnit)).Append("' ");
             using (IDataReader idr = DataAccessor.ExecuteReader(strSql.ToString()))
             {
                 while (idr.Read())
@@ -684,7 +684,7 @@ namespace Callemex.CommonCode
         {
             string beforMaxValue = string.Empty;
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT DIC_D2_220 FROM DIC_D2 WHERE DIC_D2_10=").Append(ruleId);
+            strSql.Append(" SELECT DIC_D2_220 FROM DIC_D2 WHERE DIC_D2_10=").Append(long.Parse(ruleId));
             using (IDataReader idr = DataAccessor.ExecuteReader(strSql.ToString()))
             {
                 while (idr.Read())
@@ -729,7 +729,7 @@ namespace Callemex.CommonCode
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT DIC_D3.*,BAS_A1_40 AS flowNumberName ");
             strSql.Append(" FROM (DIC_D3  ");
-            strSql.Append(" LEFT JOIN BAS_A1 ON DIC_D3.DIC_D3_40=BAS_A1.BAS_A1_30) ");
+            strSql.Append(" LEFT JOIN BAS_A1 ON DIC_D3.DIC_D3_120=BAS_A1.BAS_A1_30) ");
             strSql.Append(" WHERE DIC_D3_10='").Append(msQuery.ruleId).Append("' ");
             strSql.Append(" AND DIC_D3_20='").Append(msQuery.codeType).Append("' ");
 
@@ -755,7 +755,7 @@ namespace Callemex.CommonCode
                     msCodeAttr.categoryCode2 = idr["DIC_D3_140"].ToString();
                     #region 名称
                     msCodeAttr.codeTypeName = dictInfoHash[idr["DIC_D3_20"]].ToString();
-                    if (idr["DIC_D3_60"].ToString() == "1")
+                    if (idr["DIC_D3_60"].ToString() == "051001")
                     {
                         msCodeAttr.hasRelaTableName = "有联表";
                     }
@@ -788,7 +788,7 @@ namespace Callemex.CommonCode
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT DIC_D3.*,BAS_A1_40 AS flowNumberName ");
             strSql.Append(" FROM (DIC_D3  ");
-            strSql.Append(" LEFT JOIN BAS_A1 ON DIC_D3.DIC_D3_40=BAS_A1.BAS_A1_30) ");
+            strSql.Append(" LEFT JOIN BAS_A1 ON DIC_D3.DIC_D3_120=BAS_A1.BAS_A1_30) ");
             strSql.Append(" WHERE DIC_D3_20='").Append(msQuery.codeType).Append("' ");
 
             using (IDataReader idr = DataAccessor.ExecuteReader(strSql.ToString()))
@@ -878,7 +878,7 @@ namespace Callemex.CommonCode
                     return msResult;
                 }
                 List<string> list = new List<string>();
-                list.Add("Delete from DIC_D3 WHERE DIC_D3_10='" + ruleId + "'");
+                list.Add("Delete from DIC_D3 WHERE DIC_D3_10='" + EscapeSql(ruleId) + "'");
                 executeNum = DataAccessor.ExecuteNonQuery(list);
                 if (executeNum > 0)
                 {
