@@ -91,6 +91,7 @@ namespace Callemex.CommonCode
 
             for (int i = 0; i < codetotal; i++)
             {
+                codeRuleList = GetCodeRuleList(queryCodeRule);
                 resultCode = GetResultCode(codeRuleList, bizId);
                 resultCodeList.Add(resultCode);
             }
