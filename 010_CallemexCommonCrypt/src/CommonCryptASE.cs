@@ -73,9 +73,9 @@ namespace Callemex.CommonCrypt
                 else if (msCommonCrypt.cryptValue == "904001")
                 {
                     resultDataList= Callemex.Utils.RSACrypt.RSAEncrypt(msCommonCrypt.content);
-                    // Unlike the lock branch, any non-empty RSA result is treated as success here,
-                    // whatever its status code.
-                    if (null != resultDataList && resultDataList.Count > 0)
+                    // As in the lock branch, the RSA step must report "0" before the dictionary is
+                    // updated.
+                    if (null != resultDataList && resultDataList.Count > 0 && resultDataList[0] == "0")
                     {
                         resultDataList= UpdateDefaultValue(msCommonCrypt.cryptType, msCommonCrypt.cryptValue);
                         resultDataList = UpdateDefaultValue(msCommonCrypt.contentType, msCommonCrypt.contentValue);
@@ -127,9 +127,9 @@ namespace Callemex.CommonCrypt
         public string GetDefaultValueByType(string dicType)
         {
             string defaultValue = string.Empty;
-            // Only rows whose BAS_A1_50 is longer than one character qualify; with several matches
+            // Only rows whose BAS_A1_50 flag is 1 qualify; with several matches
             // the last one read wins, and with none the result is an empty string.
-            string strSql = "select BAS_A1_30 from BAS_A1 where len(BAS_A1_50)> 1 and BAS_A1_20='" + EscapeSql(dicType) + "'";
+            string strSql = "select BAS_A1_30 from BAS_A1 where BAS_A1_50 = '1' and BAS_A1_20='" + EscapeSql(dicType) + "'";
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
             {
                 while (dr.Read())
@@ -168,9 +168,9 @@ namespace Callemex.CommonCrypt
             // First clear the default flag on every entry of this type, then set it on the chosen
             // value, so one type ends with a single default.
             strSqlArr.Add("update BAS_A1 set BAS_A1_50 = 0 where BAS_A1_20 = '" + EscapeSql(dictType)+"'");
-            // The second statement matches on the value alone, so any entry of another type with
-            // the same BAS_A1_30 is flagged as well.
-            strSqlArr.Add("update BAS_A1 set BAS_A1_50 = 1 where BAS_A1_30 = '" + EscapeSql(dictValue) + "'");
+            // The second statement matches on both type and value, so only the chosen entry of
+            // this type is flagged.
+            strSqlArr.Add("update BAS_A1 set BAS_A1_50 = 1 where BAS_A1_20 = '" + EscapeSql(dictType) + "' and BAS_A1_30 = '" + EscapeSql(dictValue) + "'");
             // "1" only means the affected row count was positive, not that both statements changed
             // rows.
             if(DataAccessor.ExecuteNonQuery(strSqlArr)>0)
