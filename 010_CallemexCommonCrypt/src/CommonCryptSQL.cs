@@ -57,7 +57,7 @@ namespace Callemex.CommonCrypt
                 else if (msCommonCrypt.cryptValue == "904001")
                 {
                     returnInfo = RSACrypt.RSAEncrypt(msCommonCrypt.content);
-                    if (returnInfo != null && returnInfo.Count > 0)
+                    if (returnInfo != null && returnInfo.Count > 0 && returnInfo[0] == "0")
                     {
                         returnInfo = UpdateDefaultValue(msCommonCrypt.cryptType, msCommonCrypt.cryptValue);
                         returnInfo = UpdateDefaultValue(msCommonCrypt.contentType, msCommonCrypt.contentValue);
@@ -88,8 +88,9 @@ namespace Callemex.CommonCrypt
             }
             catch
             {
-                returnInfo[0] = "-1";
-                returnInfo[1] = "加密出现异常，请重试！";
+                returnInfo = new List<string>();
+                returnInfo.Add("-1");
+                returnInfo.Add("加密出现异常，请重试！");
             }
 
             return returnInfo;
