@@ -64,7 +64,8 @@ namespace Callemex.CommonCrypt
                     Num = Convert.ToString(Convert.ToInt32(Num) * 5279);
                     returnStr += Num;
                 }
-                returnStr = returnStr.Substring(returnStr.Length - 8, 8);
+                if (returnStr.Length > 8)
+                    returnStr = returnStr.Substring(returnStr.Length - 8, 8);
             }
             return returnStr;
         }
