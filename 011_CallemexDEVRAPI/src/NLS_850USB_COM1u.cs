@@ -67,7 +67,7 @@ namespace Callemex.DEV_RAPI
                 {
                     // Exceptions from shutdown are swallowed, so closing in a catch block cannot
                     // mask the original error.
-                    uEasyFileClient_ShutDown(m_intPtrHandle, 0);
+                    uEasyFileClient_ShutDown(m_intPtrHandle, 1);
                 }
                 catch
                 {
@@ -224,7 +224,7 @@ namespace Callemex.DEV_RAPI
                     // On success the device beeps to signal completion, and the port is released
                     // before returning. On copy failure it is released before throwing. An init
                     // failure throws without calling uninit.
-                    if (NLS_CopyFileW(strLocalFilePath, strNlsPath, false) == true)
+                    if (NLS_CopyFileW(strLocalFilePath, strNlsPath, FailIsExist) == true)
                     {
                         BeepSounds("|+5.4|");
                         RapiUnInit();
