@@ -168,6 +168,7 @@ namespace Callemex.Lvc
                                 }
                             }
 
+                            if (codeStr == string.Empty) codeStr = "NULL";
                             s = string.Format("select * from LVC_A4 where len(LVC_A4_20)=4 and LVC_A4_110='0' and LVC_A4_20 in ({0}) order by LVC_A4_60", codeStr);
                         }   
                 }
@@ -797,6 +798,7 @@ namespace Callemex.Lvc
                             }
                         }
 
+                        if (codeStr == string.Empty) codeStr = "NULL";
                         s = string.Format("select * from LVC_A5 where len(LVC_A5_20)=4 and LVC_A5_60='0' and LVC_A5_20 in ({0}) order by LVC_A5_170", codeStr);
                     }
                 }
@@ -876,11 +878,11 @@ namespace Callemex.Lvc
             string deptOrder = msAddr.str170;
             if (string.IsNullOrEmpty(deptOrder))
             {
-                deptOrder = buildSubLayOrderNo(msAddr.str20Id, addrId);
+                deptOrder = buildAddrSubLayOrderNo(msAddr.str20Id, addrId);
             }
             else//判断同级是否已有序号相同情况，并更新同级分类序号
             {
-                updateSameLevelOrderNo(msAddr.str20Id, msAddr.str10, deptOrder);
+                updateAddrSameLevelOrderNo(msAddr.str20Id, msAddr.str10, deptOrder);
             }
 
             sbCmdText.Append("UPDATE LVC_A5 SET LVC_A5_30='").Append(msAddr.str30.Replace("'", "''")).Append("',");
@@ -903,6 +905,7 @@ namespace Callemex.Lvc
             {
                 getSubAddrsChangeSQL(ref lstCmdText, oriSubLayCode, newSubLayCode);
             }
+            UpdateSubAddrChineseName(ref lstCmdText, addrId, cusDeptChName);
 
             int i = DataAccessor.ExecuteNonQuery(lstCmdText);
             if (i > 0)
@@ -964,7 +967,7 @@ namespace Callemex.Lvc
                 string oldCode = ds.Tables[0].Rows[0]["LVC_A5_20"].ToString();
                 foreach (System.Data.DataRow dr in ds.Tables[0].Rows)
                 {
-                    if (oleDeptId == dr["LVC_A5_10"].ToString())
+                    if (oleDeptId != dr["LVC_A5_10"].ToString())
                     {
                         if (!string.IsNullOrEmpty(dr["LVC_A5_130"].ToString()))
                         {
@@ -1104,11 +1107,11 @@ namespace Callemex.Lvc
 
             if (string.IsNullOrEmpty(addrOrder))
             {
-                addrOrder = buildSubLayOrderNo(upTypeId,id.ToString());
+                addrOrder = buildAddrSubLayOrderNo(upTypeId,id.ToString());
             }
             else//判断同级是否已有序号相同情况，并更新同级分类序号
             {
-                updateSameLevelOrderNo(upTypeId, id.ToString(), addrOrder);
+                updateAddrSameLevelOrderNo(upTypeId, id.ToString(), addrOrder);
             }
 
             string[] fieldSQL = SessionExt.GetSysFieldSQL("LVC_A5");
@@ -1283,6 +1286,32 @@ namespace Callemex.Lvc
                 }
             }
             return msg;
+        }
+
+        private string buildAddrSubLayOrderNo(string upAddrId, string addrId)
+        {
+            string upAddrLayCode = getAddrLayCodeById(upAddrId);
+            string strSQL = " SELECT MAX(LVC_A5_170) AS MAXORDER FROM LVC_A5 WHERE LVC_A5_60='0' AND LVC_A5_20 LIKE '"
+                + upAddrLayCode.Replace("'", "''") + "%' AND LEN(LVC_A5_20)=" + (upAddrLayCode.Length + 4) + " AND LVC_A5_10<>" + toSqlNumber(addrId);
+            object obj = DataAccessor.ExecuteScalar(strSQL);
+            string maxOrderNo = obj == null ? "" : obj.ToString();
+            return string.IsNullOrEmpty(maxOrderNo) ? "1" : (int.Parse(maxOrderNo) + 1).ToString();
+        }
+
+        private void updateAddrSameLevelOrderNo(string upAddrId, string curAddrId, string orderNo)
+        {
+            string upAddrLayCode = getAddrLayCodeById(upAddrId);
+            int iOrder = Convert.ToInt32(orderNo);
+            string strSql = "SELECT LVC_A5_10 FROM LVC_A5 WHERE LVC_A5_60='0' AND LVC_A5_10<>" + toSqlNumber(curAddrId) + " AND LVC_A5_20 LIKE '"
+                + upAddrLayCode.Replace("'", "''") + "%' AND LEN(LVC_A5_20)=" + (upAddrLayCode.Length + 4) + " AND LVC_A5_170>=" + iOrder + " ORDER BY LVC_A5_170 ASC";
+            DataTable dt = DataAccessor.ExecuteDataSet(strSql).Tables[0];
+            List<string> lstCmd = new List<string>();
+            foreach (DataRow row in dt.Rows)
+            {
+                iOrder++;
+                lstCmd.Add("UPDATE LVC_A5 SET LVC_A5_170='" + iOrder + "' WHERE LVC_A5_10=" + row["LVC_A5_10"]);
+            }
+            if (lstCmd.Count > 0) DataAccessor.ExecuteNonQuery(lstCmd);
         }
 
         private bool isHasChildAddr(string addrLayCode)
