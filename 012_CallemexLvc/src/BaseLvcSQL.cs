@@ -146,7 +146,7 @@ namespace Callemex.Lvc
                                 strLayCodes = strLayCodes.TrimEnd(',');
                             }
                         }
-                        sql = string.Format("select * from LVC_A4 where len(LVC_A4_20)=4 and LVC_A4_110='0' and LVC_A4_20 in ({0}) order by LVC_A4_60", strLayCodes);
+                        sql = string.Format("select * from LVC_A4 where len(LVC_A4_20)=4 and LVC_A4_110='0' and LVC_A4_20 in ({0}) order by LVC_A4_60", string.IsNullOrEmpty(strLayCodes) ? "''" : strLayCodes);
                         #endregion
                     }
                 }
@@ -621,7 +621,7 @@ namespace Callemex.Lvc
                                 strLayCodes = strLayCodes.TrimEnd(',');
                             }
                         }
-                        sql = string.Format("select * from LVC_A5 where len(LVC_A5_20)=4 and LVC_A5_60='0' and LVC_A5_20 in ({0}) order by LVC_A5_170", strLayCodes);
+                        sql = string.Format("select * from LVC_A5 where len(LVC_A5_20)=4 and LVC_A5_60='0' and LVC_A5_20 in ({0}) order by LVC_A5_170", string.IsNullOrEmpty(strLayCodes) ? "''" : strLayCodes);
                         #endregion
                     }
                 }
@@ -682,11 +682,11 @@ namespace Callemex.Lvc
             ///是否填写序号
             if (string.IsNullOrEmpty(orderNo))
             {
-                orderNo = this.buildSubLayOrderNo(msAddr.str20Id, addrId);
+                orderNo = this.buildSubAddrOrderNo(msAddr.str20Id, addrId);
             }
             else//当手动设置值后,则同级的排序号自动+1
             {
-                this.updateSameLevelOrderNo(msAddr.str20Id, msAddr.str10, orderNo);
+                this.updateSameLevelAddrOrderNo(msAddr.str20Id, msAddr.str10, orderNo);
             }
 
             sb.Append("UPDATE LVC_A5 SET LVC_A5_30='").Append(msAddr.str30.Replace("'", "''")).Append("',");
@@ -868,11 +868,11 @@ namespace Callemex.Lvc
             ///是否填写序号
             if (string.IsNullOrEmpty(orderNo))
             {
-                orderNo = this.buildSubLayOrderNo(upTypeId, typeId.ToString());
+                orderNo = this.buildSubAddrOrderNo(upTypeId, typeId.ToString());
             }
             else//当手动设置值后,则同级的排序号自动+1
             {
-                this.updateSameLevelOrderNo(upTypeId, typeId.ToString(), orderNo);
+                this.updateSameLevelAddrOrderNo(upTypeId, typeId.ToString(), orderNo);
             }
             string[] sysField = SessionExt.GetSysFieldSQL("LVC_A5");
             sb.Append("INSERT INTO LVC_A5 (LVC_A5_10,LVC_A5_20,LVC_A5_30,LVC_A5_40,LVC_A5_50,LVC_A5_60,LVC_A5_70,LVC_A5_80,LVC_A5_120,LVC_A5_130,LVC_A5_170,");
@@ -940,6 +940,45 @@ namespace Callemex.Lvc
                 }
             }
             return laycode;
+        }
+
+        /// <summary>
+        /// 根据上级保存地生成本级保存地的排序编码
+        /// </summary>
+        private string buildSubAddrOrderNo(string upAddrId, string addrId)
+        {
+            string upLayCode = getAddrLayCodeById(upAddrId);
+            string sql = " SELECT MAX(LVC_A5_170) AS MAXORDER FROM LVC_A5 WHERE LVC_A5_60='0' AND LVC_A5_20 LIKE '" + EscapeSql(upLayCode) + "%' AND LEN(LVC_A5_20)=" + (upLayCode.Length + 4) + " AND LVC_A5_10<>'" + EscapeSql(addrId) + "'";
+            string maxOrderNo = "";
+            using (IDataReader dr = DataAccessor.ExecuteReader(sql))
+            {
+                if (dr.Read() && null != dr[0])
+                {
+                    maxOrderNo = dr["MAXORDER"].ToString();
+                }
+            }
+            return string.IsNullOrEmpty(maxOrderNo) ? "1" : (int.Parse(maxOrderNo) + 1).ToString();
+        }
+
+        /// <summary>
+        /// 指定排序号后,同级保存地中排序号不小于该值的依次+1
+        /// </summary>
+        private void updateSameLevelAddrOrderNo(string upAddrId, string curAddrId, string orderNo)
+        {
+            string upLayCode = getAddrLayCodeById(upAddrId);
+            int myNo = Convert.ToInt32(orderNo);
+            string sql = "SELECT LVC_A5_10 FROM LVC_A5 WHERE LVC_A5_60='0' AND LVC_A5_10<>'" + EscapeSql(curAddrId) + "' AND LVC_A5_20 LIKE '" + EscapeSql(upLayCode) + "%' AND LEN(LVC_A5_20)=" + (upLayCode.Length + 4) + " AND LVC_A5_170>=" + myNo + " ORDER BY LVC_A5_170 ASC";
+            DataTable dtTemp = DataAccessor.ExecuteDataSet(sql).Tables[0];
+            List<string> lstText = new List<string>();
+            if (null != dtTemp && dtTemp.Rows.Count > 0)
+            {
+                for (int i = 0; i < dtTemp.Rows.Count; i++)
+                {
+                    myNo = myNo + 1;
+                    lstText.Add("UPDATE LVC_A5 SET LVC_A5_170='" + myNo + "' WHERE LVC_A5_10='" + dtTemp.Rows[i]["LVC_A5_10"] + "'");
+                }
+                DataAccessor.ExecuteNonQuery(lstText);
+            }
         }
 
         /// <summary>
