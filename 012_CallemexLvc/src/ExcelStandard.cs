@@ -90,6 +90,8 @@ namespace Callemex.Lvc
                     #region 到数据库
 
                     string s = System.DateTime.Now.ToString("yyyyMMdd");
+                    lock (ht)
+                    {
                     if (getFlag(ht, s))
                     {
                         maxS = Convert.ToInt32(ht[s]);
@@ -175,6 +177,7 @@ namespace Callemex.Lvc
                     dtTemp.Rows[count]["assetCode"] = useDate + invSerialNumber;
 
                     ht[s] = maxS;
+                    }
                     #endregion
                 }
                 else
