@@ -61,9 +61,8 @@ namespace Callemex.Lvc
             {
                 strInputIds = "0";
             }
-            // Only the single id "0" or a one-id list produces valid SQL here, because the detail
-            // query compares with "=". With several ids the query fails, the error is swallowed
-            // and the list comes back empty, so the confirmation is refused.
+            // The detail query matches every id in the list with IN, so the confirmation goes on
+            // when at least one of the listed receipts has detail lines.
             List<MsInputRel> list = GetMsInputDetailByInputId(strInputIds);
             if (list.Count > 0)
             {
@@ -137,8 +136,8 @@ namespace Callemex.Lvc
                 strB.Append(" inner join lvc_a1 a on a.lvc_a1_10=lvc_r2_10 ");
                 strB.Append(" inner join lvc_b2 b on lvc_r2_20=lvc_b2_10 ");
                 strB.Append(" LEFT JOIN LVC_A2 J ON LVC_R2_90 = J.LVC_A2_10 ");
-                // Uses an equality test, not IN, so str must hold exactly one numeric id.
-                strB.Append("  where lvc_r2_20=" + str);
+                // Uses IN, so str may hold one or more comma-separated numeric ids.
+                strB.Append("  where lvc_r2_20 in (" + str + ")");
                 using (IDataReader dr = DataAccessor.ExecuteReader(strB.ToString()))
                 {
                     while (dr.Read())
