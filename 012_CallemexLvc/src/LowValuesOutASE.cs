@@ -670,7 +670,7 @@ namespace Callemex.Lvc
                 strSql.Append(" inner join lvc_a1 a on a.lvc_a1_10=r.lvc_r1_10) ");
                 strSql.Append(" inner join lvc_b1 b on r.lvc_r1_20=b.lvc_b1_10) ");
                 strSql.Append(" LEFT JOIN LVC_A2 J ON r.lvc_r1_90 = J.LVC_A2_10 ");
-                strSql.Append("  where lvc_r1_20=" + SqlNumberList(outputId));
+                strSql.Append("  where lvc_r1_20 in (" + SqlNumberList(outputId) + ")");
 
                 using (IDataReader dr = DataAccessor.ExecuteReader(strSql.ToString()))
                 {
