@@ -612,12 +612,11 @@ namespace Callemex.Lvc
                 // query, which then finds no lines and takes the failure branch.
                 strOutputIds = "0";
             }
-            // The lines are loaded only to check that some exist. Their contents are not used.
-            List<MsOutputRel> MsOutputDetails = GetMsOutputDetailByOutputId(strOutputIds);
-            // Confirmation requires at least one line item. The detail lookup accepts only a
-            // single id, so a list such as "3,5" loads no lines and ends in the empty-detail
-            // message even when those orders have lines.
-            if (MsOutputDetails.Count > 0 && IsIdList(strOutputIds))
+            // The lines of each order are loaded only to check that some exist. Their contents are not used.
+            bool hasDetails = IsIdList(strOutputIds) && strOutputIds.Split(',').Any(id => GetMsOutputDetailByOutputId(id).Count > 0);
+            // Confirmation requires at least one line item, as for the list's IN lookup in LowValuesOutASE. The
+            // detail lookup accepts only a single id, so each id in the list is checked on its own.
+            if (hasDetails)
             {
                 strbSQL.Append("update lvc_b1 set lvc_b1_80='408002',");
                 // The date is stored as yyyy-MM-dd text, taken from the local clock of the server,
