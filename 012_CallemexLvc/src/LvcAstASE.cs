@@ -724,10 +724,17 @@ namespace Callemex.Lvc
             long nRet = 0;
             string sSQL = "SELECT ATT_A3_10,ATT_A3_20 FROM ATT_A3 WHERE ATT_A3_10='" + sGuid.Replace("'", "''") + "'";
             IDataReader oDr = DataAccessor.ExecuteReader(sSQL);
-            if (oDr.Read())
+            try
             {
-                nRet = oDr.GetBytes(1, 0, bytData, 0, nsFileLen);
-                return bytData;
+                if (oDr.Read())
+                {
+                    nRet = oDr.GetBytes(1, 0, bytData, 0, nsFileLen);
+                    return bytData;
+                }
+            }
+            finally
+            {
+                if (oDr != null) oDr.Dispose();
             }
 
             return bytData;
@@ -754,7 +761,7 @@ namespace Callemex.Lvc
             try
             {
                 string idValue = SqlInt(assetId);
-                string[] sqlArray = new string[] { "DELETE FROM LVC_A1 WHERE LVC_A1_10=" + idValue, " DELETE FROM LVC_R1 WHERE LVC_R1_20=" + idValue };
+                string[] sqlArray = new string[] { "DELETE FROM LVC_A1 WHERE LVC_A1_10=" + idValue, " DELETE FROM LVC_R1 WHERE LVC_R1_10=" + idValue };
                 int ret = DataAccessor.ExecuteNonQuery(sqlArray);
                 if (ret > 0)
                 {
