@@ -154,7 +154,7 @@ namespace Callemex.Lvc
             }
             strSql.Append(@"update LVC_A1 set ");
             strSql.Append("LVC_A1_20='" + msAst.assetCode.Replace("'", "''") + "',");
-            strSql.Append("LVC_A1_30='" + msAst.assetName.Replace("'", "''") + "',");
+            strSql.Append("LVC_A1_30='" + assetName.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_50='" + msAst.brand.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_60='" + msAst.standard.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_70='" + msAst.category.Replace("'", "''") + "',");
@@ -646,7 +646,7 @@ namespace Callemex.Lvc
             try
             {
                 List<MsLog> lsLogs = AssembleDeleteAssetLog(assetId, true);
-                string strSQL = "DELETE FROM LVC_A1 WHERE LVC_A1_10='" + SqlText(assetId) + "'  DELETE FROM LVC_R1 WHERE LVC_R1_20=" + SqlId(assetId) + "";
+                string strSQL = "DELETE FROM LVC_A1 WHERE LVC_A1_10='" + SqlText(assetId) + "'  DELETE FROM LVC_R1 WHERE LVC_R1_10=" + SqlId(assetId) + "";
                 int iSpec = DataAccessor.ExecuteNonQuery(strSQL);
                 if (iSpec > 0)
                 {
