@@ -801,8 +801,8 @@ namespace Callemex.Lvc
             }
             else
             {
-                // The removal statements are appended to the list that was already built, and the
-                // whole list is executed again.
+                // The removal statements are placed in a fresh list, and only they are executed.
+                strList = new List<string>();
                 build.Append(" delete from INPLVC_R1 where INP_R1_10=").Append(maxIdAsset);
                 strList.Add(build.ToString());
                 build.Remove(0, build.ToString().Length);
