@@ -810,6 +810,7 @@ namespace Callemex.Lvc
             {
                 // On failure the relation rows and the batch header for this batch id are deleted,
                 // removing the batch from the import list.
+                list = new List<string>();
                 sbSQL.Append(" delete INPLVC_R1 where INP_R1_10=").Append(maxId);
                 list.Add(sbSQL.ToString());
                 sbSQL.Remove(0, sbSQL.ToString().Length);
