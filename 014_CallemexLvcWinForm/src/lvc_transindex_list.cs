@@ -571,8 +571,9 @@ namespace Callemex.Lvc.WinForm
                         }
                     }
                 }
-                // Only unticks the visible checkboxes; the id set itself is left as it is.
+                // Unticks the visible checkboxes and empties the id set.
                 ClearSelection();
+                htIds.Clear();
             }
             else
             {
