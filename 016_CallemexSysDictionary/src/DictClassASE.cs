@@ -214,9 +214,8 @@ namespace Callemex.SysDictionary
             {
                 sql = "insert into BAS_A2 (BAS_A2_10,BAS_A2_20,BAS_A2_30,BAS_A2_40,BAS_A2_50,BAS_A2_60,BAS_A2_70,BAS_A2_80,BAS_A2_90,BAS_A2_100," + sSysField[0] + ") ";
                 // New rows start with BAS_A2_50 '0' (not deleted) and BAS_A2_60 '1' (shown). Null
-                // memo, groupCode or typeCode throw here because Replace is called on them
-                // directly.
-                sql += " values (" + sId + ",'" + EscapeSql(sDictId) + "','" + mdc.className.Replace("'", "''") + "','" + EscapeSql(mdc.pageURL) + "','0','1'," + ToSqlNumber(mdc.orderNo) + ",'" + mdc.memo.Replace("'", "''") + "','" + mdc.groupCode.Replace("'", "''") + "','" + mdc.typeCode.Replace("'", "''") + "'," + sSysField[1] + ") ";
+                // text values are stored as empty strings.
+                sql += " values (" + sId + ",'" + EscapeSql(sDictId) + "','" + EscapeSql(mdc.className) + "','" + EscapeSql(mdc.pageURL) + "','0','1'," + ToSqlNumber(mdc.orderNo) + ",'" + EscapeSql(mdc.memo) + "','" + EscapeSql(mdc.groupCode) + "','" + EscapeSql(mdc.typeCode) + "'," + sSysField[1] + ") ";
                 if (DataAccessor.ExecuteNonQuery(sql) > 0)
                 {
                     mdcObj = new MsDictClass();
