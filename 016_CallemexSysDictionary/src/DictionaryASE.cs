@@ -172,13 +172,15 @@ namespace Callemex.SysDictionary
             MsDict mdRet = null;
             #region
             // Setting an entry as the default first clears BAS_A1_120 to 'n' on every row of
-            // BAS_A1, not just the rows of this entry's type. This runs before the insert or
+            // this entry's type. This runs before the insert or
             // update, so the update below can set 'y' on the one row. The comparison is
             // case-sensitive: only lowercase "y" triggers the clear, while the binders below
             // accept either case.
             if (md.selectedFlag == "y")
             {
-                string sql = "update BAS_A1 set BAS_A1_120='n'";
+                string sql = (md.dicId == null || md.dicId == "")
+                    ? "update BAS_A1 set BAS_A1_120='n' where BAS_A1_20='" + EscapeSql(md.dicTypeCode) + "'"
+                    : "update BAS_A1 set BAS_A1_120='n' where BAS_A1_20=(select BAS_A1_20 from BAS_A1 where BAS_A1_10=" + Convert.ToInt32(md.dicId) + ")";
                 int jj = DataAccessor.ExecuteNonQuery(sql);
             }
             #endregion
