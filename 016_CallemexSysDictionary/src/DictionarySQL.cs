@@ -165,12 +165,14 @@ namespace Callemex.SysDictionary
 
             string strSql;
 
-            // A new default entry clears the flag on every row of the table, across all
-            // categories, before this entry is written with 'y'. This update runs first and is
+            // A new default entry clears the flag on every row of its own category before this
+            // entry is written with 'y'. This update runs first and is
             // never undone, even when the insert or update after it fails.
             if (md.selectedFlag == "y")//如果默认选中，其他项全部设为“否”
             {
-                strSql = "update BAS_A1 set BAS_A1_120='n'";
+                strSql = "update BAS_A1 set BAS_A1_120='n' where BAS_A1_20=" + (string.IsNullOrEmpty(md.dicId)
+                    ? "'" + EscapeSql(md.dicTypeCode) + "'"
+                    : "(select BAS_A1_20 from BAS_A1 where BAS_A1_10='" + EscapeSql(md.dicId) + "')");
                 int flag = DataAccessor.ExecuteNonQuery(strSql);
 
             }
@@ -336,7 +338,7 @@ namespace Callemex.SysDictionary
         }
 
         /// <summary>
-        /// An empty id picks the first category with status '1' by display order; any other id is
+        /// An empty id picks the first category whose status is not '1' by display order; any other id is
         /// looked up directly. Returns null when nothing matches, and a null id goes to the lookup
         /// branch.
         /// </summary>
@@ -346,7 +348,7 @@ namespace Callemex.SysDictionary
             if (id != "")
                 strSql = "select BAS_A2_10,BAS_A2_20,BAS_A2_30 from BAS_A2 where BAS_A2_10='" + EscapeSql(id) + "' order by BAS_A2_70 ";
             else
-                strSql = "select top 1 BAS_A2_10,BAS_A2_20,BAS_A2_30 from BAS_A2  where BAS_A2_60='1' order by BAS_A2_70";
+                strSql = "select top 1 BAS_A2_10,BAS_A2_20,BAS_A2_30 from BAS_A2  where BAS_A2_60<>'1' order by BAS_A2_70";
 
             MsDictClass mdc = null;
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
@@ -546,10 +548,11 @@ namespace Callemex.SysDictionary
                 return "";
             }
             // Looks up by code across all categories and includes deleted rows. When nothing
-            // matches ExecuteScalar yields null and ToString throws NullReferenceException.
+            // matches ExecuteScalar yields null and an empty name is returned.
             string strSql = "select BAS_A1_40 from BAS_A1 where BAS_A1_30='" + EscapeSql(engCode) + "'";
 
-            string strRtn = DataAccessor.ExecuteScalar(strSql).ToString();
+            object objRtn = DataAccessor.ExecuteScalar(strSql);
+            string strRtn = objRtn == null ? "" : objRtn.ToString();
 
             return strRtn;
         }
@@ -999,10 +1002,9 @@ namespace Callemex.SysDictionary
                     bSel = true;
                     try
                     {
-                        // The header row added above has a null selectedFlag, so ToUpper throws on
-                        // it and DEFAULT ends with no selection whenever an empty header is
-                        // requested.
-                        selValue = lstDict.Single(d => d.selectedFlag.ToUpper() == "Y").engCode;
+                        // The header row added above has a null selectedFlag, so it is skipped
+                        // rather than passed to ToUpper.
+                        selValue = lstDict.Single(d => d.selectedFlag != null && d.selectedFlag.ToUpper() == "Y").engCode;
                     }
                     catch
                     {
