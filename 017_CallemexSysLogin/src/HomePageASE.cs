@@ -486,7 +486,7 @@ namespace Callemex.SysLogin
                     int str90 = !string.IsNullOrEmpty(msSty.str90) ? Convert.ToInt32(msSty.str90) : 0;
                     if (msSty.str130.Equals("0"))//上移
                     {
-                        sql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) - 1);
+                        sql = "select a.psn_a1_10 from psn_a1 a inner join psn_a1 b on a.psn_a1_30=b.psn_a1_30 and a.psn_a1_35=b.psn_a1_35 and a.psn_a1_20=b.psn_a1_20 where b.psn_a1_10=" + msSty.str10 + " and a.psn_a1_90=" + (Convert.ToInt32(msSty.str90) - 1);
                         object obj = DataAccessor.ExecuteScalar(sql);
                         if (null != obj)
                         {
@@ -502,7 +502,7 @@ namespace Callemex.SysLogin
                     }
                     else
                     {
-                        sql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) + 1);
+                        sql = "select a.psn_a1_10 from psn_a1 a inner join psn_a1 b on a.psn_a1_30=b.psn_a1_30 and a.psn_a1_35=b.psn_a1_35 and a.psn_a1_20=b.psn_a1_20 where b.psn_a1_10=" + msSty.str10 + " and a.psn_a1_90=" + (Convert.ToInt32(msSty.str90) + 1);
                         object obj = DataAccessor.ExecuteScalar(sql);
                         if (null != obj)
                         {
@@ -592,7 +592,7 @@ namespace Callemex.SysLogin
                 {
                     build.Append(" INSERT INTO PSN_A1(PSN_A1_10, PSN_A1_20,PSN_A1_100)");
                     build.Append(" VALUES(");
-                    build.Append("").Append(maxNo.ToString().Replace("'", "''")).Append(",");
+                    build.Append("").Append("1").Append(",");
                     build.Append("'").Append(msSty.str20.Replace("'", "''")).Append("',");
                     build.Append("'").Append(msSty.str100.Replace("'", "''")).Append("')");
                 }
