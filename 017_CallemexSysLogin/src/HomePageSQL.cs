@@ -194,7 +194,8 @@ namespace Callemex.SysLogin
             try
             {
                 int number = Convert.ToInt32(orderNo);
-                string sSql = @"SELECT PSN_A1_10,PSN_A1_90 FROM PSN_A1 WHERE  PSN_A1_10<>" + Convert.ToInt64(folderId) + " AND PSN_A1_20 = '" + type.Replace("'", "''") + "' AND PSN_A1_90>=" + number + @" ORDER BY PSN_A1_90 ASC";
+                string sSql = @"SELECT PSN_A1_10,PSN_A1_90 FROM PSN_A1 WHERE  PSN_A1_10<>" + Convert.ToInt64(folderId) + " AND PSN_A1_20 = '" + type.Replace("'", "''") + "' AND PSN_A1_90>=" + number
+                    + " AND PSN_A1_30=(SELECT PSN_A1_30 FROM PSN_A1 WHERE PSN_A1_10=" + Convert.ToInt64(folderId) + ") AND PSN_A1_35=(SELECT PSN_A1_35 FROM PSN_A1 WHERE PSN_A1_10=" + Convert.ToInt64(folderId) + ")" + @" ORDER BY PSN_A1_90 ASC";
                 DataTable dt = DataAccessor.ExecuteDataSet(sSql).Tables[0];
                 var sList = new List<string>();
 
@@ -236,9 +237,9 @@ namespace Callemex.SysLogin
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(@"select count(psn_a1_10) as scount from psn_a1 ");
-                sb.Append(@" where psn_a1_20='").Append(msStyle.str20).Append("' ");
-                sb.Append(@" and psn_a1_30=").Append(msStyle.str30);
-                sb.Append(@" and psn_a1_35='").Append(msStyle.str35).Append("' ");
+                sb.Append(@" where psn_a1_20='").Append(sqlText(msStyle.str20)).Append("' ");
+                sb.Append(@" and psn_a1_30=").Append(Convert.ToInt64(msStyle.str30));
+                sb.Append(@" and psn_a1_35='").Append(sqlText(msStyle.str35)).Append("' ");
                 object count = DataAccessor.ExecuteScalar(sb.ToString());
                 sb.Clear();
                 int iCount = 0;
@@ -252,17 +253,17 @@ namespace Callemex.SysLogin
                     sb.Append(@"select count(psn_a1_10) as scount from psn_a1 ");
                     if (string.IsNullOrEmpty(msStyle.str10))
                     {
-                        sb.Append(@" where psn_a1_40=").Append(msStyle.str40);
-                        sb.Append(@" and psn_a1_20='").Append(msStyle.str20).Append("' ");
-                        sb.Append(@" and psn_a1_30=").Append(msStyle.str30);
-                        sb.Append(@" and psn_a1_35='").Append(msStyle.str35).Append("' ");
+                        sb.Append(@" where psn_a1_40=").Append(Convert.ToInt64(msStyle.str40));
+                        sb.Append(@" and psn_a1_20='").Append(sqlText(msStyle.str20)).Append("' ");
+                        sb.Append(@" and psn_a1_30=").Append(Convert.ToInt64(msStyle.str30));
+                        sb.Append(@" and psn_a1_35='").Append(sqlText(msStyle.str35)).Append("' ");
                     }
                     else
                     {
-                        sb.Append(@" where psn_a1_40=").Append(msStyle.str40).Append(" and psn_a1_10<>").Append(msStyle.str10);
-                        sb.Append(@" and psn_a1_20='").Append(msStyle.str20).Append("' ");
-                        sb.Append(@" and psn_a1_30=").Append(msStyle.str30);
-                        sb.Append(@" and psn_a1_35='").Append(msStyle.str35).Append("' ");
+                        sb.Append(@" where psn_a1_40=").Append(Convert.ToInt64(msStyle.str40)).Append(" and psn_a1_10<>").Append(Convert.ToInt64(msStyle.str10));
+                        sb.Append(@" and psn_a1_20='").Append(sqlText(msStyle.str20)).Append("' ");
+                        sb.Append(@" and psn_a1_30=").Append(Convert.ToInt64(msStyle.str30));
+                        sb.Append(@" and psn_a1_35='").Append(sqlText(msStyle.str35)).Append("' ");
                     }
                     count = DataAccessor.ExecuteScalar(sb.ToString());
                     sb.Clear();
@@ -591,7 +592,9 @@ namespace Callemex.SysLogin
                 }
                 if (!string.IsNullOrEmpty(ids))
                 {
-                    string sSql = "DELETE FROM  PSN_A1  WHERE PSN_A1_10 IN (" + joinIdList(ids) + ")";
+                    LoginUser delUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+                    string sSql = "DELETE FROM  PSN_A1  WHERE PSN_A1_10 IN (" + joinIdList(ids) + ")"
+                        + " AND PSN_A1_30=" + delUser.UserId + " AND PSN_A1_35='" + delUser.UserType + "'";
                     int result = DataAccessor.ExecuteNonQuery(sSql);
                     if (result > 0) //删除成功再验证
                     {
@@ -664,7 +667,8 @@ namespace Callemex.SysLogin
                     if (msSty.str130.Equals("0"))
                     {
                         //菜单向上移动
-                        sSql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) - 1);
+                        sSql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) - 1)
+                            + " and psn_a1_20=(select psn_a1_20 from psn_a1 where psn_a1_10=" + folderId + ") and psn_a1_30=(select psn_a1_30 from psn_a1 where psn_a1_10=" + folderId + ") and psn_a1_35=(select psn_a1_35 from psn_a1 where psn_a1_10=" + folderId + ")";
                         object obj = DataAccessor.ExecuteScalar(sSql);
                         if (null != obj)
                         {
@@ -681,7 +685,8 @@ namespace Callemex.SysLogin
                     else
                     {
                         //菜单向下移动                    
-                        sSql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) + 1);
+                        sSql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) + 1)
+                            + " and psn_a1_20=(select psn_a1_20 from psn_a1 where psn_a1_10=" + folderId + ") and psn_a1_30=(select psn_a1_30 from psn_a1 where psn_a1_10=" + folderId + ") and psn_a1_35=(select psn_a1_35 from psn_a1 where psn_a1_10=" + folderId + ")";
                         object obj = DataAccessor.ExecuteScalar(sSql);
                         if (null != obj)
                         {
@@ -731,6 +736,11 @@ namespace Callemex.SysLogin
             return string.Join(",", idList);
         }
 
+        private static string sqlText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
+        }
+
         /// <summary>
         /// 获取当前登陆账号类型
         /// </summary>
@@ -772,8 +782,8 @@ namespace Callemex.SysLogin
                 var sysSql = SessionExt.GetSysFieldSQL("PSN_A1");
                 StringBuilder sbSql = new StringBuilder();
                 sbSql.Append(" IF NOT EXISTS  ( ");
-                sbSql.Append(@" SELECT * FROM PSN_A1 WHERE PSN_A1_30=").Append(msSty.str30);
-                sbSql.Append(@" AND PSN_A1_35=").Append(msSty.str35);
+                sbSql.Append(@" SELECT * FROM PSN_A1 WHERE PSN_A1_30=").Append(Convert.ToInt64(msSty.str30));
+                sbSql.Append(@" AND PSN_A1_35='").Append(sqlText(msSty.str35)).Append("'");
                 sbSql.Append(@" AND PSN_A1_20='942004' )");
                 sbSql.Append(@" BEGIN ");
                 sbSql.Append(" INSERT INTO PSN_A1(PSN_A1_10, PSN_A1_20, PSN_A1_30,PSN_A1_35,");
@@ -791,9 +801,9 @@ namespace Callemex.SysLogin
                 sbSql.Append(" BEGIN");
                 sbSql.Append(" UPDATE PSN_A1 SET ");
                 sbSql.Append(" PSN_A1_100='" + msSty.str100.Replace("'", "''") + "' ");
-                sbSql.Append("  where PSN_A1_20='" + msSty.str20 + "' ");
-                sbSql.Append(" AND PSN_A1_30=").Append(msSty.str30);
-                sbSql.Append(" AND PSN_A1_35='").Append(msSty.str35).Append("' ");
+                sbSql.Append("  where PSN_A1_20='" + sqlText(msSty.str20) + "' ");
+                sbSql.Append(" AND PSN_A1_30=").Append(Convert.ToInt64(msSty.str30));
+                sbSql.Append(" AND PSN_A1_35='").Append(sqlText(msSty.str35)).Append("' ");
                 sbSql.Append(" END ");
                 int result = DataAccessor.ExecuteNonQuery(sbSql.ToString());
                 if (result > 0)
@@ -826,7 +836,7 @@ namespace Callemex.SysLogin
             try
             {
                 LoginUser loginUser = Common.MsLoginUser;
-                string sSql = "select psn_a1_100 from psn_a1 where psn_a1_30=" + loginUser.UserId + " and psn_a1_35=" + loginUser.UserType;
+                string sSql = "select psn_a1_100 from psn_a1 where psn_a1_30=" + loginUser.UserId + " and psn_a1_35=" + loginUser.UserType + " and psn_a1_20='942004'";
                 object obj = DataAccessor.ExecuteScalar(sSql);
                 if (null != obj)
                 {
@@ -858,21 +868,21 @@ namespace Callemex.SysLogin
             {
                 for (int i = 0; i < msl.oneSelPlate.Count; i++)
                 {
-                    sbSql.Append(" update PSN_C2 set PSN_C2_30='1',PSN_C2_40='" + msl.oneSelPlate[i].orderNo + "'");
-                    sbSql.Append(" where PSN_C2_10='" + msl.layoutRecId + "'");
-                    sbSql.Append(" and PSN_C2_20='" + msl.oneSelPlate[i].plateId + "'");
+                    sbSql.Append(" update PSN_C2 set PSN_C2_30='1',PSN_C2_40='" + sqlText(msl.oneSelPlate[i].orderNo) + "'");
+                    sbSql.Append(" where PSN_C2_10='" + sqlText(msl.layoutRecId) + "'");
+                    sbSql.Append(" and PSN_C2_20='" + sqlText(msl.oneSelPlate[i].plateId) + "'");
                 }
                 for (int i = 0; i < msl.twoSelPlate.Count; i++)
                 {
-                    sbSql.Append(" update PSN_C2 set PSN_C2_30='2',PSN_C2_40='" + msl.twoSelPlate[i].orderNo + "'");
-                    sbSql.Append(" where PSN_C2_10='" + msl.layoutRecId + "'");
-                    sbSql.Append(" and PSN_C2_20='" + msl.twoSelPlate[i].plateId + "'");
+                    sbSql.Append(" update PSN_C2 set PSN_C2_30='2',PSN_C2_40='" + sqlText(msl.twoSelPlate[i].orderNo) + "'");
+                    sbSql.Append(" where PSN_C2_10='" + sqlText(msl.layoutRecId) + "'");
+                    sbSql.Append(" and PSN_C2_20='" + sqlText(msl.twoSelPlate[i].plateId) + "'");
                 }
                 for (int i = 0; i < msl.threeSelPlate.Count; i++)
                 {
-                    sbSql.Append(" update PSN_C2 set PSN_C2_30='3',PSN_C2_40='" + msl.threeSelPlate[i].orderNo + "'");
-                    sbSql.Append(" where PSN_C2_10='" + msl.layoutRecId + "'");
-                    sbSql.Append(" and PSN_C2_20='" + msl.threeSelPlate[i].plateId + "'");
+                    sbSql.Append(" update PSN_C2 set PSN_C2_30='3',PSN_C2_40='" + sqlText(msl.threeSelPlate[i].orderNo) + "'");
+                    sbSql.Append(" where PSN_C2_10='" + sqlText(msl.layoutRecId) + "'");
+                    sbSql.Append(" and PSN_C2_20='" + sqlText(msl.threeSelPlate[i].plateId) + "'");
                 }
                 sSqlList.Add(sbSql.ToString());
                 sbSql.Remove(0, sbSql.ToString().Length);
