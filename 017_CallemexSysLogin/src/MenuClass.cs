@@ -59,17 +59,28 @@ namespace Callemex.SysLogin
                     string sEach = string.Empty;
                     if (sMenuType == "0")
                     {
-                        sEach = "{ id: '" + sId + "', pId: " + spId + ", name: '" + sName + "', icon:'" + sIcon + "'," + sIsparrent + "}";//制作zTree树状表的字符串
+                        sEach = "{ id: '" + sId + "', pId: " + spId + ", name: '" + JsEscape(sName) + "', icon:'" + sIcon + "'," + sIsparrent + "}";//制作zTree树状表的字符串
                     }
                     else
                     {
-                        sEach = "{ id: '" + sId + "', pId: " + spId + ", name: '" + sName + "', icon:'" + sIcon + "'," + sIsparrent + ",file:'" + sPath + "'}";//制作zTree树状表的字符串
+                        sEach = "{ id: '" + sId + "', pId: " + spId + ", name: '" + JsEscape(sName) + "', icon:'" + sIcon + "'," + sIsparrent + ",file:'" + JsEscape(sPath) + "'}";//制作zTree树状表的字符串
                     }
                     sEachMenu.Add(sEach);
                 }
             }
             sMsMenuinformationJson = string.Join(",", sEachMenu.ToArray());
             return sMsMenuinformationJson;
+        }
+        /// <summary>
+        /// 转义用于单引号脚本字符串中的文本
+        /// </summary>
+        private static string JsEscape(string s)
+        {
+            if (string.IsNullOrEmpty(s)) return "";
+            return s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"")
+                .Replace("<", "\\u003c").Replace(">", "\\u003e")
+                .Replace("\r", "\\r").Replace("\n", "\\n")
+                .Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029");
         }
     }
 }
