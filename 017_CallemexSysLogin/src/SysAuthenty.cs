@@ -29,6 +29,7 @@ namespace Callemex.SysLogin
         /// <summary>
         /// 验证输出结果XMl
         /// </summary>
+        [ThreadStatic]
         private static string _verifyInfo = "";
 
         /// <summary>
