@@ -13,8 +13,8 @@ namespace Tools.UserClass
         /// <param name="e"> System.Windows.Forms.Forms_Paint(object sender, PaintEventArgs e)</param>
         public static void Paint(this object sender, PaintEventArgs e)
         {
-            // Throws InvalidCastException unless the sender is a Panel.
-            Panel frm = (Panel)sender;
+            // Throws InvalidCastException unless the sender is a Control (Form, Panel, ...).
+            Control frm = (Control)sender;
             System.Collections.Generic.List<System.Drawing.Point> p = new System.Collections.Generic.List<System.Drawing.Point>();
             int w = frm.Width;
             int h = frm.Height;
