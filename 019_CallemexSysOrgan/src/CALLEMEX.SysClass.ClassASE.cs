@@ -166,7 +166,8 @@ namespace Callemex.SysOrgan
                     int nRet = DataAccessor.ExecuteNonQuery(listSql);
                     if (nRet > 0)
                     {
-                        // On success resultBool is not set, so callers must check resultNum here.
+                        // On success resultBool is set and resultNum carries the new id.
+                        ret.resultBool = true;
                         ret.resultNum = newId;
                         ret.resultMsg = "保存成功！";
                     }
@@ -395,8 +396,7 @@ namespace Callemex.SysOrgan
             StringBuilder sbRet = new StringBuilder();
 
             string strConditon = string.Empty;
-            // Only "0" or "1" adds a flag filter. Since line 547 always requires '0', a value of
-            // "1" returns no rows.
+            // Only "0" or "1" adds a flag filter. Without "1", only groups flagged '0' are listed.
             if (sRange == "0" || sRange == "1")
             {
                 strConditon = " AND SYS_A5_60='" + sRange + "' ";
@@ -419,7 +419,7 @@ namespace Callemex.SysOrgan
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append(" SELECT SYS_A5_10 AS CLASSID,SYS_A5_20 AS CLASSNAME FROM SYS_A5 WHERE SYS_A5_10 IN ");
             sbSql.Append(" (SELECT SYS_R7_20 FROM SYS_R7 WHERE SYS_R7_10=").Append(QuoteSql(sOrganId)).Append(")");
-            sbSql.Append(" AND SYS_A5_60='0' ").Append(strConditon);
+            sbSql.Append(sRange == "1" ? string.Empty : " AND SYS_A5_60='0' ").Append(strConditon);
             sbSql.Append(" ORDER BY SYS_A5_50 ASC ");
             using (IDataReader reader = DataAccessor.ExecuteReader(sbSql.ToString()))
             {
