@@ -227,12 +227,12 @@ namespace Callemex.SysOrgan
             string strWhere = string.Empty;
             if (!string.IsNullOrEmpty(queryMsUser.relDeptId))
             {
-                strWhere += " and R1.sys_r1_20 in (" + queryMsUser.relDeptId + ") ";
+                strWhere += " and R1.sys_r1_20 in (" + toIdList(queryMsUser.relDeptId) + ") ";
             }
 
             if (!string.IsNullOrEmpty(queryMsUser.relPosId))
             {
-                strWhere += " and R2.sys_r2_20 in (" + queryMsUser.relPosId + ") ";
+                strWhere += " and R2.sys_r2_20 in (" + toIdList(queryMsUser.relPosId) + ") ";
             }
  
 
@@ -369,6 +369,10 @@ namespace Callemex.SysOrgan
                         hsDataWhere = null;
                         
                         #endregion
+                    }
+                    else if (!string.IsNullOrEmpty(dataWhere) && dataWhere.Trim().Equals("1 = 0"))
+                    {
+                        sbSql.Append(" and 1 = 0 ");
                     }
 
                 }
@@ -535,7 +539,7 @@ namespace Callemex.SysOrgan
                 sbSql.Append(" WHERE SYS_A2_70 = '0' ");
                 if (!string.IsNullOrEmpty(level))
                 {
-                    sbSql.Append(" AND LEN(SYS_A2_30)<="+level+"*4");
+                    sbSql.Append(" AND LEN(SYS_A2_30)<="+ToIntegerLiteral(level)+"*4");
                 }
 
                 sbSql.Append(" order by SYS_A2_60 ");
