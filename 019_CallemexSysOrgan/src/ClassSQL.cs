@@ -329,7 +329,7 @@ namespace Callemex.SysOrgan
             StringBuilder builderSql = new StringBuilder();
             builderSql.Append(" SELECT SYS_A5_10 AS CLASSID,SYS_A5_20 AS CLASSNAME FROM SYS_A5 WHERE SYS_A5_10 IN ");
             builderSql.Append(" (SELECT SYS_R7_20 FROM SYS_R7 WHERE SYS_R7_10=").Append(CheckIds(sOrganId)).Append(")");
-            builderSql.Append(" AND SYS_A5_60='0' ").Append(sFilter); // 必须是未删除的班级
+            builderSql.Append(sRange == "1" ? " " : " AND SYS_A5_60='0' ").Append(sFilter); // 除非查询已删除的班级，否则必须是未删除的班级
             builderSql.Append(" ORDER BY SYS_A5_50 ASC ");
             using (IDataReader dr = DataAccessor.ExecuteReader(builderSql.ToString()))
             {
