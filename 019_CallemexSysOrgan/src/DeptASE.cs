@@ -21,7 +21,7 @@ namespace Callemex.SysOrgan
         {
             string nodeStruct = "";
             string layCode = getDeptLayCodeById(deptId);
-            string sqlCommand = "select * from sys_a2 where sys_a2_30 like '" + layCode + "%' and sys_a2_30<>'" + layCode + "' and sys_a2_70='0'";
+            string sqlCommand = "select * from sys_a2 where sys_a2_30 like '" + layCode + "%' and sys_a2_30<>'" + layCode + "' and len(sys_a2_30)=" + (layCode.Length + 4).ToString() + " and sys_a2_70='0'";
             using (IDataReader provider = DataAccessor.ExecuteReader(sqlCommand))
             {
                 while (provider.Read())
@@ -41,6 +41,7 @@ namespace Callemex.SysOrgan
         public Callemex.Message.MsDept GetDeptInfoById(string deptId)
         {
             Callemex.Message.MsDept dept = new Callemex.Message.MsDept();
+            deptId = long.Parse(deptId.Trim()).ToString();
             string sqlCommand = "select sys_a2_10,sys_a2_20,sys_a2_30,sys_a2_40,sys_a2_50,sys_a1_40 as managerName,sys_a2_60,sys_a2_80,sys_a2_90 "
                 + " from sys_a2 "
                 + " left join sys_a1 on sys_a1.sys_a1_10=sys_a2.sys_a2_50 "
@@ -214,7 +215,7 @@ namespace Callemex.SysOrgan
  left join sys_a4 a4 on a4.sys_a4_10=sys_r5_10 
  left join sys_a2 a2 on a2.sys_a2_10=sys_r5_20
  where 
- sys_a2_70='0' and sys_r5_10=1 order by sys_a2_60 ";
+ sys_a2_70='0' and sys_r5_10=" + organId + @" order by sys_a2_60 ";
 
             sbSql.Append(sqlCommand);
 
@@ -233,7 +234,7 @@ namespace Callemex.SysOrgan
             }
 
 
-            if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !logInfo.DeptId.Equals("0"))
+            if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !"0".Equals(logInfo.DeptId))
             {
                 sqlCommand = "select a4.sys_a4_20 organName,a2.sys_a2_10 deptId,a2.sys_a2_20 deptName,a2.sys_a2_30 levelCode "
                 + " from sys_r5 "
@@ -340,7 +341,7 @@ namespace Callemex.SysOrgan
                 deptCode = lstDepts[i].deptLevelCode;
 
                 DataRow[] drcount = null;
-                if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !logInfo.DeptId.Equals("0"))
+                if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !"0".Equals(logInfo.DeptId))
                 {
                     drcount = dtList2.Select(" levelCode like '" + deptCode + "%' and len(levelCode)=(len('" + deptCode + "')+4)");
                 }
@@ -511,7 +512,7 @@ namespace Callemex.SysOrgan
                 filter = "1=1";
             }
 
-            if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !logInfo.DeptId.Equals("0"))
+            if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !"0".Equals(logInfo.DeptId))
             {
                 subSql.Append("select sys_a2_10 deptId,sys_a2_20 deptName,sys_a2_30 sLevelCode from sys_a2");
                 subSql.Append(" where  " + filter);
@@ -609,7 +610,7 @@ namespace Callemex.SysOrgan
             {
                 deptCode = lstDepts[i].deptLevelCode;
                 DataRow[] drcount = null;
-                if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !logInfo.DeptId.Equals("0"))
+                if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !"0".Equals(logInfo.DeptId))
                 {
                     drcount = dtList2.Select(" sLevelCode like '" + deptCode + "%'  and len(sLevelCode)=(len('" + deptCode + "')+4)");
                 }
@@ -730,7 +731,7 @@ namespace Callemex.SysOrgan
                 filter = "1=1";
             }
 
-            if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !logInfo.DeptId.Equals("0"))
+            if (!string.IsNullOrEmpty(filter) && !filter.Trim().Equals("1 = 0") && !"0".Equals(logInfo.DeptId))
             {
                 strFilter += " and " + filter;
                 subSql.Append(" select sys_a2_10 deptId,sys_a2_20 deptName,sys_a2_30 layCode,sys_a2_60 orderNum from sys_a2 ");
@@ -871,7 +872,7 @@ namespace Callemex.SysOrgan
                 }
                 else
                 {
-                    sbSql.Append(msDept.deptManagerId).Append(",");
+                    sbSql.Append(long.Parse(msDept.deptManagerId.Trim()).ToString()).Append(",");
                 }
                 
                 sbSql.Append(sDeptorder).Append(",");
@@ -887,7 +888,7 @@ namespace Callemex.SysOrgan
                 {
                     sbSql.Append("insert into sys_r5(sys_r5_10,sys_r5_20)");
                     sbSql.Append(" values(");
-                    sbSql.Append(organ.organId).Append(",");
+                    sbSql.Append(long.Parse(organ.organId.Trim()).ToString()).Append(",");
                     sbSql.Append(sMaxId);
                     sbSql.Append(" )");
                     lstCmdText.Add(sbSql.ToString());
@@ -900,6 +901,7 @@ namespace Callemex.SysOrgan
                     string[] userIds = rsUser.userIds.Split(',');
                     for (int i = 0; i < userIds.Length; i++)
                     {
+                        userIds[i] = long.Parse(userIds[i].Trim()).ToString();
                         sbSql.Append("insert into sys_r1(sys_r1_10,sys_r1_20,sys_r1_30)");
                         sbSql.Append(" values(");
                         sbSql.Append(userIds[i]).Append(",");
@@ -971,7 +973,7 @@ namespace Callemex.SysOrgan
                 }
                 sbSql.Append(" sys_a2_40 ='").Append(quoteSqlText(msDept.deptDesc)).Append("',");
                 sbSql.Append(" sys_a2_50 ='").Append(quoteSqlText(msDept.deptManagerId)).Append("',");
-                sbSql.Append(" sys_a2_60 ='").Append(quoteSqlText(msDept.deptOrder)).Append("',");
+                sbSql.Append(" sys_a2_60 ='").Append(quoteSqlText(sDeptorder)).Append("',");
                 sbSql.Append(" sys_a2_80 ='").Append(quoteSqlText(msDept.deptCode)).Append("',");
                 sbSql.Append(" sys_a2_90 ='").Append(quoteSqlText(msDept.deptShortName)).Append("'");
                 sbSql.Append(" where sys_a2_10=").Append(sMaxId);
@@ -1463,7 +1465,7 @@ namespace Callemex.SysOrgan
             sbSql.Append("select sys_a2_10,sys_a2_20,sys_a2_30,sys_a2_60 from sys_a2 where sys_a2_10 in (").Append(sDeptIds).Append(")");
             using (IDataReader dr = DataAccessor.ExecuteReader(sbSql.ToString()))
             {
-                rsXML.Append("<DEPTS>");
+                rsXML.Clear().Append("<DEPTS>");
                 while (dr.Read())
                 {
                     rsXML.Append("<DEPT>");
