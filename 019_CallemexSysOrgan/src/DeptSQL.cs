@@ -740,7 +740,7 @@ namespace Callemex.SysOrgan
 
             string strDeptRight = string.Empty;
             // This rights check, unlike the others, does not test the "( (1 = 1) )" form.
-            if (!string.IsNullOrEmpty(deptRight) && !deptRight.Trim().Equals("1 = 0") && !(user.DeptId.Equals("0")))
+            if (!string.IsNullOrEmpty(deptRight) && !deptRight.Trim().Equals("1 = 0") && !("0".Equals(user.DeptId)))
             {
                 filter = filter + " and " + deptRight;
 
@@ -1183,9 +1183,9 @@ namespace Callemex.SysOrgan
                 }
                 sbCmdText.Append(" sys_a2_40 ='").Append(escapeSql(msDept.deptDesc)).Append("',");
                 sbCmdText.Append(" sys_a2_50 ='").Append(escapeSql(msDept.deptManagerId)).Append("',");
-                // The stored order is the submitted value, not orderNo. A generated orderNo only
-                // reaches the result and never the row.
-                sbCmdText.Append(" sys_a2_60 ='").Append(escapeSql(msDept.deptOrder)).Append("',");
+                // The stored order is orderNo, which is the submitted value or, when none was
+                // given, the generated one.
+                sbCmdText.Append(" sys_a2_60 ='").Append(escapeSql(orderNo)).Append("',");
                 sbCmdText.Append(" sys_a2_80 ='").Append(escapeSql(msDept.deptCode)).Append("',");
                 sbCmdText.Append(" sys_a2_90 ='").Append(escapeSql(msDept.deptShortName)).Append("',");
                 sbCmdText.Append(" sys_a2_100 ='").Append(escapeSql(newLayChinaeseName)).Append("',");
@@ -1431,7 +1431,7 @@ namespace Callemex.SysOrgan
                                 else if (partName == selDeptCode)
                                 {
                                     tmpStr = newDeptChName + "-" + allParentName + dr["sys_a2_20"].ToString();
-
+                                    break;
                                 }
                             }
                             retStr = "update sys_a2 set sys_a2_100='" + escapeSql(tmpStr) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
