@@ -224,15 +224,17 @@ namespace Callemex.SysOrgan
                     lstSk.Add(sql);
                     //处理关联职位与员工的关系
                     MsUser userObj = msPos.userObj;
-                    string userIds = SafeIds(userObj.userIds);
+                    string userIds = userObj != null ? SafeIds(userObj.userIds) : null;
                    
                     //删除原有职位与员工的关系
+                    if (userObj != null)
+                    {
                         sql = "delete from sys_r2  where sys_r2_20 =" + SafeIds(msPos.posId);
                         lstSk.Add(sql);
                         if (!string.IsNullOrEmpty(userIds))
                         {
                             sql = "delete from sys_r2 where sys_r2_10 in(" + userIds + ")";
-                            DataAccessor.ExecuteNonQuery(sql);
+                            lstSk.Add(sql);
                             //处理职位与员工的关系
                             if (!string.IsNullOrEmpty(userIds))
                             {
@@ -248,6 +250,7 @@ namespace Callemex.SysOrgan
                                 }
                             }
                         }
+                    }
                     int rowsAffected = DataAccessor.ExecuteNonQuery(lstSk);
                     if (rowsAffected > 0)
                     {
@@ -412,6 +415,11 @@ namespace Callemex.SysOrgan
             {
                 string sCurName = "";
                 string sql = " select a3.sys_a3_20 from (sys_a3 a3 left join sys_r6 r6 on r6.sys_r6_20=a3.sys_a3_10) where a3.sys_a3_60='0' and r6.sys_r6_10=" + SafeIds(sOrganId);
+                string safePosId = SafeIds(sPosId);
+                if (!string.IsNullOrEmpty(safePosId))
+                {
+                    sql += " and a3.sys_a3_10<>" + safePosId;
+                }
                 using (IDataReader sql_reader = DataAccessor.ExecuteReader(sql))
                 {
                     while (sql_reader.Read())
