@@ -314,9 +314,8 @@ namespace Callemex.SysOrgan
                         {
                             //删除原有的记录
                             sql = "delete from sys_r2 where sys_r2_10 in(" + userIds + ")";
-                            // This delete runs right away and on its own, before the batch below.
-                            // It is not undone if the later statements fail.
-                            DataAccessor.ExecuteNonQuery(sql);
+                            // This delete runs in the same batch as the statements below.
+                            lstSql.Add(sql);
                             if (!String.IsNullOrEmpty(userIds))
                             {
                                 string[] userIdArray = userIds.Split(',');
@@ -469,9 +468,7 @@ namespace Callemex.SysOrgan
         public string GetPosesXMLByIds(string sPosIds)
         {
             StringBuilder sbResult = new StringBuilder();
-            // The result begins with an empty "<POSES></POSES>" before the real list is added, so
-            // the output holds two POSES elements.
-            sbResult.Append("<POSES></POSES>");
+            // The result holds a single POSES element with the list of positions.
 
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append(" SELECT SYS_A3_10 AS POSID,SYS_A3_20 AS POSNAME,SYS_A3_30 AS POSCODE FROM SYS_A3 ");
@@ -529,6 +526,11 @@ namespace Callemex.SysOrgan
             {
                 string posName = "";
                 string s_sql = " select sys_a3_20 from sys_a3 left join sys_r6 r6 on r6.sys_r6_20=sys_a3_10 where sys_a3_60='0' and r6.sys_r6_10=" + ToSqlIds(sOrganId);
+                string sSelfId = ToSqlIds(sPosId);
+                if (!string.IsNullOrEmpty(sSelfId))
+                {
+                    s_sql += " and sys_a3_10<>" + sSelfId;
+                }
 
                 using (IDataReader dataReader = DataAccessor.ExecuteReader(s_sql))
                 {
