@@ -383,8 +383,8 @@ namespace Callemex.SysOrgan
             string databaseType = string.Empty;
 
             #region 取得数据库类型
-            // Maps the configured database type number to a short tag. Only "1" and "3" have a
-            // query form below. "2" sets a tag that neither branch uses.
+            // Maps the configured database type number to a short tag. Only "3" has its own
+            // query form below; every other value uses the SQL form.
             switch (dbTypeStr)
             {
                 case "1":
@@ -423,7 +423,7 @@ namespace Callemex.SysOrgan
                 // queries in this file compare it with the number 0.
                 builder.Append(" WHERE SYS_A1_90 = '0' AND SYS_A1_10 =").Append(userId);
             }
-            else if (databaseType.Equals("SQL"))
+            else
             {
                 // DISTINCT collapses repeated identical rows. A user with several departments,
                 // posts, organisations or classes still yields one row per combination.
