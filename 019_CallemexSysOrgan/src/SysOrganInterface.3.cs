@@ -532,6 +532,7 @@ namespace Callemex.SysOrgan
             }
             catch
             {
+                throw;
             }
             return deptList;
         }
