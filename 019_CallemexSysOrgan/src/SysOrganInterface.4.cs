@@ -35,8 +35,8 @@ namespace Callemex.SysOrgan
             //数据库操作SQL语句处理用变量
             string tempDataBaseType = string.Empty;
             
-            // The configured type number picks which SQL text is built below. Only "1" and "3"
-            // have a statement here.
+            // The configured type number picks which SQL text is built below. Type "3" has its
+            // own statement; every other type uses the standard one.
             switch (dataBaseType)
             {
                 case "1":
@@ -73,7 +73,7 @@ namespace Callemex.SysOrgan
                 sbSql.Append(" WHERE SYS_A2_70 = '0' AND SYS_R1_10 IN (").Append(toIdList(userIdStr)).Append(")");
                 sbSql.Append(" order by SYS_A2_60 ");
             }
-            else if (tempDataBaseType.Equals("SQL"))
+            else
             {
                 sbSql.Append(" SELECT SYS_A2_10, SYS_A2_20, SYS_A2_30, SYS_A2_40, SYS_A2_50, SYS_A2_60, SYS_A2_70, SYS_A2_80, ");
                 // Here SYS_A2_140 is returned under the name isParent, which addDeptInfo reads as
