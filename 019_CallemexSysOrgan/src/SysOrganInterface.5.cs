@@ -54,8 +54,9 @@ namespace Callemex.SysOrgan
         }
 
         /// <summary>
-        /// Columns SYS_A4_70 and SYS_A4_120 to SYS_A4_180 are selected but not copied. The category
-        /// names come from the three BAS_A1 joins and are empty when no category matches.
+        /// Columns SYS_A4_70, SYS_A4_90 to SYS_A4_130, SYS_A4_170 and SYS_A4_180 are selected but not
+        /// copied. The category codes are SYS_A4_140 to SYS_A4_160; their names come from the three
+        /// BAS_A1 joins and are empty when no category matches.
         /// </summary>
         private void addOrganInfo(ref MsOrgan msOrgan, IDataReader iReader)
         {
@@ -66,9 +67,9 @@ namespace Callemex.SysOrgan
             msOrgan.organDesc = iReader["SYS_A4_50"].ToString();
             msOrgan.organOrder = iReader["SYS_A4_60"].ToString();
             msOrgan.organShortName = iReader["SYS_A4_80"].ToString();
-            msOrgan.categoryCode1 = iReader["SYS_A4_90"].ToString();
-            msOrgan.categoryCode2 = iReader["SYS_A4_100"].ToString();
-            msOrgan.categoryCode3 = iReader["SYS_A4_110"].ToString();
+            msOrgan.categoryCode1 = iReader["SYS_A4_140"].ToString();
+            msOrgan.categoryCode2 = iReader["SYS_A4_150"].ToString();
+            msOrgan.categoryCode3 = iReader["SYS_A4_160"].ToString();
             msOrgan.categoryName1 = iReader["categoryName1"].ToString();
             msOrgan.categoryName2 = iReader["categoryName2"].ToString();
             msOrgan.categoryName3 = iReader["categoryName3"].ToString();
