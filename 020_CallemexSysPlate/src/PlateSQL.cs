@@ -379,7 +379,7 @@ namespace Callemex.SysPlate
             DictLib dict;
             if (sysSign == "1")
             {
-                strCmdText = "SELECT PSN_C3_20 AS TITLE,PSN_C3_10 AS PLATEID FROM PSN_C3 WHERE PSN_C3_10 NOT IN (SELECT PSN_C2_10 FROM PSN_C2 WHERE PSN_C2_40='" + sqlText(organId) + "') AND PSN_C3_60='0' AND PSN_C3_80='" + sqlText(organId) + "'";
+                strCmdText = "SELECT PSN_C3_20 AS TITLE,PSN_C3_10 AS PLATEID FROM PSN_C3 WHERE PSN_C3_10 NOT IN (SELECT PSN_C2_20 FROM PSN_C2 WHERE PSN_C2_10='" + sqlText(msLayOut.layoutRecId) + "') AND PSN_C3_60='0' AND PSN_C3_80='" + sqlText(organId) + "'";
                 using (IDataReader dr = DataAccessor.ExecuteReader(strCmdText))
                 {
                     while (dr.Read())
@@ -470,6 +470,7 @@ namespace Callemex.SysPlate
             // The allowed panels come from every layout whose range contains the user, or from the
             // organisation default.
             string rangeIds = sqlInList(getUserPlateRangeIds(userId, organId));
+            if (String.IsNullOrEmpty(rangeIds)) return lstResult;
             string strCmdText = "";
             if (sysSign == "1")
             {
@@ -1185,8 +1186,8 @@ namespace Callemex.SysPlate
                     strCmdText = "DELETE FROM PSN_B2 WHERE PSN_B2_20 IN (" + rangeIds + ") AND PSN_B2_10 NOT IN ("+setSysPlateIds+")";
                 else
                     strCmdText = "DELETE FROM PSN_B2 WHERE PSN_B2_20 IN (" + rangeIds + ")";
+                lstCmdText.Add(strCmdText);
             }
-            lstCmdText.Add(strCmdText);
             int iRs = DataAccessor.ExecuteNonQuery(lstCmdText);
             if (iRs > 0)
             {
@@ -1371,14 +1372,14 @@ namespace Callemex.SysPlate
         {
             List<MsPlate> lstMsPlate = new List<MsPlate>();
             if (string.IsNullOrEmpty(layoutRecId)) return lstMsPlate;
-            string strCmdText = "SELECT A.PSN_C2_20 AS PLATEID,A.PSN_C2_30 AS CELLNO,B.PSN_C3_20 AS TITLE,B.PSN_C3_30 AS LOGO,PSN_C3_40 AS STYLE,B.PSN_C3_50 AS DATASOURCE FROM PSN_C2 A LEFT JOIN PSN_C3 B ON A.PSN_C2_20=B.PSN_C3_10 WHERE PSN_C3_60=0 AND A.PSN_C2_10='"+sqlText(layoutRecId)+"'";
+            string strCmdText = "SELECT A.PSN_C2_20 AS PLATEID,A.PSN_C2_30 AS CELLNO,A.PSN_C2_40 AS ORDERNO,B.PSN_C3_20 AS TITLE,B.PSN_C3_30 AS LOGO,PSN_C3_40 AS STYLE,B.PSN_C3_50 AS DATASOURCE FROM PSN_C2 A LEFT JOIN PSN_C3 B ON A.PSN_C2_20=B.PSN_C3_10 WHERE PSN_C3_60=0 AND A.PSN_C2_10='"+sqlText(layoutRecId)+"'";
             MsPlate msPlate;
             using (IDataReader dr = DataAccessor.ExecuteReader(strCmdText))
             {
                 while (dr.Read())
                 {
                     msPlate = new MsPlate(dr["PLATEID"].ToString(), dr["TITLE"].ToString(), dr["LOGO"].ToString(),
-                        dr["STYLE"].ToString(), dr["DATASOURCE"].ToString(), "", "", "", dr["CELLNO"].ToString(),dr["PLATEID"].ToString());
+                        dr["STYLE"].ToString(), dr["DATASOURCE"].ToString(), "", "", "", dr["CELLNO"].ToString(),dr["ORDERNO"].ToString());
                     lstMsPlate.Add(msPlate);
                 }
             }
@@ -1483,8 +1484,7 @@ namespace Callemex.SysPlate
             }
             sLib = null;
             // When no range matches, only the organisation default layout counts. When there is no
-            // default either, layoutIds stays empty and sqlInList returns it unchanged, giving "IN
-            // ()" in the next query.
+            // default either, layoutIds stays empty and an empty panel ID string is returned.
             if (String.IsNullOrEmpty(layoutIds))
             {//如果个人没有设置风格,则读取机构默认风格设置
                 strCmdText = "SELECT PSN_C1_10 FROM PSN_C1 WHERE PSN_C1_20='" + sqlText(organId) + "' AND PSN_C1_90='1'";
@@ -1492,6 +1492,7 @@ namespace Callemex.SysPlate
                 {
                     if (dr.Read() && null != dr[0]) layoutIds = dr["PSN_C1_10"].ToString();
                 }
+                if (String.IsNullOrEmpty(layoutIds)) return plateIds;
             }
             strCmdText = "SELECT PSN_C2_20 AS PLATEID FROM PSN_C2 WHERE PSN_C2_10 IN (" + sqlInList(layoutIds) + ")";
             string plateId = "";
