@@ -661,7 +661,7 @@ namespace Callemex.SysRight
                     rstSB.Append("\" SYS=\"").Append(dr["PUR_B1_80"].ToString()).Append("\" LAY=\"1\">");
                     rstSB.Append("<ID>").Append(dr["PUR_B1_10"].ToString()).Append("</ID>");
                     rstSB.Append("<LEVELCODE>").Append(dr["PUR_B1_30"].ToString()).Append("</LEVELCODE>");
-                    rstSB.Append("<NAME>").Append(dr["PUR_B1_20"].ToString()).Append("</NAME>");
+                    rstSB.Append("<NAME><![CDATA[").Append(dr["PUR_B1_20"].ToString()).Append("]]></NAME>");
                     rstSB.Append("<ISPARENT>").Append(dr["isParent"].ToString()).Append("</ISPARENT>");
                     rstSB.Append("</MENU>");
                 }
