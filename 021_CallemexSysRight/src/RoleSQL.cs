@@ -111,15 +111,15 @@ namespace Callemex.SysRight
                         }
                         else
                         {
-                            // The sign itself is stored in PUR_R2_30. GetRoleXMLById turns any
+                            // The range type is stored in PUR_R2_30. GetRoleXMLById turns any
                             // non-empty PUR_R2_30 back into sign "1".
-                            strsql.Append("'" + escapeSql(sDataRnageSign) + "',");
+                            strsql.Append("'" + escapeSql(eModule.Element("DATARANGETYPE").Value) + "',");
                             // Custom type and range ids are stored only when DATARANGETYPE is "5".
                             // Every other type leaves both columns empty.
                             if (eModule.Element("DATARANGETYPE").Value == "5")
                             {
-                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM/TYPE").Value) + "',");
-                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM/RANGEID").Value) + "',");
+                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM").Element("TYPE").Value) + "',");
+                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM").Element("RANGEID").Value) + "',");
                             }
                             else
                             {
@@ -284,8 +284,8 @@ namespace Callemex.SysRight
                 string[] following3 = SessionExt.GetSysFieldSQL("PUR_R2");
                 try
                 {
-                    // The PUR_R2 DELETE is queued before the XML is parsed. The old menu rows are
-                    // therefore removed even when the OPER part fails and no new rows follow.
+                    // The PUR_R2 DELETE is queued before the XML is parsed. A failure in the OPER
+                    // part aborts the whole update, so nothing in the list is executed.
                     sSql = "DELETE FROM PUR_R2 WHERE PUR_R2_10='" + sRoleId + "'";
                     listsql.Add(sSql);
 
@@ -306,11 +306,11 @@ namespace Callemex.SysRight
                         }
                         else
                         {
-                            strsql.Append("'" + escapeSql(sDataRnageSign) + "',");
+                            strsql.Append("'" + escapeSql(eModule.Element("DATARANGETYPE").Value) + "',");
                             if (eModule.Element("DATARANGETYPE").Value == "5")
                             {
-                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM/TYPE").Value) + "',");
-                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM/RANGEID").Value) + "',");
+                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM").Element("TYPE").Value) + "',");
+                                strsql.Append("'" + escapeSql(eModule.Element("CUSTOM").Element("RANGEID").Value) + "',");
                             }
                             else
                             {
@@ -323,7 +323,7 @@ namespace Callemex.SysRight
                 }
                 catch
                 {
-
+                    throw;
                 }
 
                 if (!string.IsNullOrEmpty(sModId))
@@ -389,10 +389,11 @@ namespace Callemex.SysRight
             {
                 string sRoleId = escapeSql(msRole.RoleId);
                 List<string> listsql = new List<string>();
-                // All six deletes run as one list. A positive result needs only one of them to
+                // All seven deletes run as one list. A positive result needs only one of them to
                 // affect a row.
                 listsql.Add(" DELETE FROM PUR_A1 WHERE PUR_A1_10='" + sRoleId + "' ");
                 listsql.Add(" DELETE FROM PUR_R2 WHERE PUR_R2_10='" + sRoleId + "' ");
+                listsql.Add(" DELETE FROM PUR_R3 WHERE PUR_R3_10='" + sRoleId + "' ");
                 listsql.Add(" DELETE FROM ORG_C3 WHERE ORG_C3_10='" + sRoleId + "' ");
                 listsql.Add(" DELETE FROM ORG_C4 WHERE ORG_C4_10='" + sRoleId + "' ");
                 listsql.Add(" DELETE FROM ORG_D3 WHERE ORG_D3_10='" + sRoleId + "' ");
