@@ -173,7 +173,7 @@ namespace Callemex.SysRight
                 "select ORG_D4_20,ORG_D4_30,ORG_D4_40,ORG_D2_40,ORG_D2_30,ORG_D2_60 " +
                 "from ORG_D4 inner join ORG_D2 on ORG_D2_10 = ORG_D4_30 " +
                 "where ORG_D2_50 = '051001' and ORG_D4_10 in (" + roleIds + ") " +
-                " and ORG_D4_20 = (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + pageUrl + "' AND ORG_D1_90='0')";
+                " and ORG_D4_20 = (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + escapeSqlText(pageUrl) + "' AND ORG_D1_90='0')";
             using (IDataReader myReader = DataAccessor.ExecuteReader(sql))
             {
                 while (myReader.Read())
@@ -362,7 +362,7 @@ namespace Callemex.SysRight
             sbSql.Append(" left join ORG_D1 ON ORG_D1_10 = ORG_D3_20 ");
             sbSql.Append(" where ORG_D3_10 in (").Append(roleIds).Append(") ");
             sbSql.Append(" and ORG_D3_20 = ");
-            sbSql.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + pageUrl + "' AND ORG_D1_90='0')");
+            sbSql.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + escapeSqlText(pageUrl) + "' AND ORG_D1_90='0')");
             sbSql.Append(" and ORG_D3_40 = '").Append(sequence).Append("' ");
             using (IDataReader myReader = DataAccessor.ExecuteReader(sbSql.ToString()))
             {
@@ -409,7 +409,7 @@ namespace Callemex.SysRight
             sbSql.Append(" left join ORG_D1 ON ORG_D1_10 = ORG_D3_20 ");
             sbSql.Append(" where ORG_D3_10 in (").Append(roleIds).Append(") ");
             sbSql.Append(" and ORG_D3_20 = ");
-            sbSql.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + pageUrl + "' AND ORG_D1_90='0')");
+            sbSql.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + escapeSqlText(pageUrl) + "' AND ORG_D1_90='0')");
             sbSql.Append(" and ORG_D3_40 = '").Append(sequence).Append("' ");
             using (IDataReader myReader = DataAccessor.ExecuteReader(sbSql.ToString()))
             {
@@ -876,6 +876,10 @@ namespace Callemex.SysRight
                         if (roleRightList[i].rightFlag == "0")
                         {
                             whereSqlList.Add(GetRoleString(roleRightList[i].rightCode, roleRightList[i].defaultRange));
+                        }
+                        else if (roleRightList[i].rightCode == "044008")
+                        {
+                            whereSqlList.Add(GetSelfUser(userId));
                         }
                         else
                         {
@@ -2711,6 +2715,16 @@ namespace Callemex.SysRight
             }
 
             return msResult;
+        }
+
+        /// <summary>
+        /// 将文本中的单引号转义为两个单引号
+        /// </summary>
+        /// <param name="text">文本</param>
+        /// <returns>转义后的文本</returns>
+        private static string escapeSqlText(string text)
+        {
+            return text == null ? null : text.Replace("'", "''");
         }
 
         /// <summary>
