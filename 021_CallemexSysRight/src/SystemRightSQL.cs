@@ -163,7 +163,7 @@ namespace Callemex.SysRight
             StringBuilder sbSqlText = new StringBuilder();
             string sqlText = "select ORG_D4_20,"
                 + "ORG_D4_30,ORG_D4_40,ORG_D2_40,ORG_D2_30,ORG_D2_60 "
-                + "from ORG_D4 inner join ORG_D2 on ORG_D2_10 = ORG_D4_30 where ORG_D2_50 = '051001' and ORG_D4_10 in (" + userRoleIds + ")  and ORG_D4_20 = (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + pageUrl + "' AND ORG_D1_90='0')";
+                + "from ORG_D4 inner join ORG_D2 on ORG_D2_10 = ORG_D4_30 where ORG_D2_50 = '051001' and ORG_D4_10 in (" + userRoleIds + ")  and ORG_D4_20 = (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + escapeSqlValue(pageUrl) + "' AND ORG_D1_90='0')";
                 
 
             using (IDataReader idrResult = DataAccessor.ExecuteReader(sqlText))
@@ -340,7 +340,7 @@ namespace Callemex.SysRight
             sbSqlText.Append(" left join ORG_D1 ON ORG_D1_10 = ORG_D3_20 ");
             sbSqlText.Append(" where ORG_D3_10 in (").Append(userRoleIds).Append(") ");
             sbSqlText.Append(" and ORG_D3_20 = ");
-            sbSqlText.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + pageUrl + "' AND ORG_D1_90='0')");
+            sbSqlText.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + escapeSqlValue(pageUrl) + "' AND ORG_D1_90='0')");
             sbSqlText.Append(" and ORG_D3_40 = '").Append(sequence).Append("' ");
             using (IDataReader idrResult = DataAccessor.ExecuteReader(sbSqlText.ToString()))
             {
@@ -384,7 +384,7 @@ namespace Callemex.SysRight
             sbSqlText.Append(" left join ORG_D1 ON ORG_D1_10 = ORG_D3_20 ");
             sbSqlText.Append(" where ORG_D3_10 in (").Append(userRoleIds).Append(") ");
             sbSqlText.Append(" and ORG_D3_20 = ");
-            sbSqlText.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + pageUrl + "' AND ORG_D1_90='0')");
+            sbSqlText.Append("  (SELECT ORG_D1_10 FROM ORG_D1 WHERE ORG_D1_30 = '" + escapeSqlValue(pageUrl) + "' AND ORG_D1_90='0')");
             sbSqlText.Append(" and ORG_D3_40 = '").Append(sequence).Append("' ");
             using (IDataReader idrResult = DataAccessor.ExecuteReader(sbSqlText.ToString()))
             {
@@ -1089,6 +1089,7 @@ namespace Callemex.SysRight
             catch
             {
 
+                userPrv = " AND " + field + " IN (SELECT ASM_A1_10 FROM ASM_A1 WHERE 1=0 )";
             }
             return userPrv;
         }
@@ -4971,6 +4972,11 @@ namespace Callemex.SysRight
             }
 
             return htTextLib;
+        }
+
+        private static string escapeSqlValue(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
 
         private string getShowLayer(string num)
