@@ -21,6 +21,7 @@ namespace Callemex.Utils
         /// <param name="headerText">空选项文本</param>
         public static void BindComboBox(ref ComboBox cmb, string tableName, string primaryKey, string nameField, bool emptyHeader, string headerText)
         {
+            cmb.DataSource = null;
             cmb.Items.Clear();
             // The columns are aliased to ID and NAME so that the reader loop below works for any
             // table.
@@ -100,6 +101,7 @@ namespace Callemex.Utils
         /// <param name="selValue">选定值</param>
         public static void BindComboBox(ref ComboBox cmb, List<DictLib> lstDict, bool isSetSelValue, string selValue)
         {
+            cmb.DataSource = null;
             cmb.Items.Clear();
             // A null or empty list binds nothing and ignores the selection arguments.
             if (lstDict != null && lstDict.Count > 0)
