@@ -145,8 +145,8 @@ namespace Callemex.Utils
             string filePath = string.Empty;
 
             // In "BS" mode the path resolves under the web application through the current HTTP
-            // request. Otherwise the system root path is used, and the file is always
-            // SysConfig.xml, even for the WORKFLOW type.
+            // request. Otherwise the system root path is used with the file chosen for the
+            // config type.
             if (Common.FrameType == "BS")
             {
                 _relativelyPath = RequestContext.GetRelativelyPath();
@@ -155,7 +155,7 @@ namespace Callemex.Utils
             }
             else
             {
-                string pathfile = @"Config\SysConfig.xml";
+                string pathfile = _configFile.Replace("/", "\\");
                 filePath = Common.SysRootPath() + pathfile;
             }
 
