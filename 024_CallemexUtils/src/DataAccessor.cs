@@ -238,7 +238,7 @@ namespace Callemex.Utils
                     return OracleType.Number;
 
                 case DataType.Decimal:
-                    return OracleType.Float;
+                    return OracleType.Number;
 
                 case DataType.NText:
                     return OracleType.Clob;
