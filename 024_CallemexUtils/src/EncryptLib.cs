@@ -58,7 +58,8 @@ namespace Callemex.Utils
                     sResult += sTCode;
                 }
 
-                sResult = sResult.Substring(sResult.Length - 8, 8);
+                if (sResult.Length > 8)
+                    sResult = sResult.Substring(sResult.Length - 8, 8);
             }
 
             return sResult;
