@@ -78,7 +78,9 @@ namespace Callemex.Utils
             //页面文件名称;
             string pageFileName = RequestContext.GetPageFileName();
             if (pageFileName.IndexOf("asm_mgt_list")>0)
-            { }
+            {
+                base.Render(writer);
+            }
             else
             {
                 //清除浏览器缓存
