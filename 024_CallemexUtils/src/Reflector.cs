@@ -205,19 +205,22 @@ namespace Callemex.Utils
                                                 BindingFlags.Public |
                                                 BindingFlags.InvokeMethod;
                     object targetObj;
+                    bool isStaticClass = m_instanceType == InstanceType.STATIC && type.IsAbstract && type.IsSealed;
                     //如果是动态实例类型,则需瞳带参数
                     if (m_instanceType == InstanceType.INSTANCE && m_constructorParam != null)
                     {
                         // Constructor arguments are used only for INSTANCE with non-null
                         // parameters; otherwise the parameterless constructor runs, even for
-                        // STATIC. CreateInstance needs the full name, so newClassName must be
-                        // namespace-qualified.
+                        // STATIC, unless the class itself is static. CreateInstance needs the
+                        // full name, so newClassName must be namespace-qualified.
                         targetObj = asmFrom.CreateInstance(newClassName, true, BindingFlags.Default, null, m_constructorParam, null, null);
                     }
+                    else if (isStaticClass) //静态类不能实例化
+                        targetObj = null;
                     else //静态实例类型
                         targetObj = asmFrom.CreateInstance(newClassName);
 
-                    if (targetObj == null) return null;
+                    if (targetObj == null && !isStaticClass) return null;
 
                     object[] arrParameters;
                     if (m_sParameterType == ParameterType.Array)
@@ -235,7 +238,7 @@ namespace Callemex.Utils
 
                     try
                     {
-                        ret = targetObj.GetType().InvokeMember(m_sFunctionName, bindingFlags, null, targetObj, arrParameters, null, null, null);
+                        ret = (isStaticClass ? type : targetObj.GetType()).InvokeMember(m_sFunctionName, bindingFlags, null, targetObj, arrParameters, null, null, null);
                     }
                     catch (Exception ex)
                     {
