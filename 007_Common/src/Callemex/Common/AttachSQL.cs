@@ -67,7 +67,7 @@ namespace Callemex.Common
                 int rowsAffected = DataAccessor.ExecuteNonQuery(strSql.ToString());
                 if (rowsAffected > 0)
                 {
-                    msResult.resultNum = attachRecId.ToString();
+                    msResult.resultNum = string.IsNullOrEmpty(msAttach.recId) ? attachRecId.ToString() : msAttach.recId;
                     msResult.resultMsg = "上传成功！";
                 }
                 else
