@@ -78,6 +78,7 @@ namespace Callemex.Tests
                 Assert.Equal("Backup/", made.bkPaths);
                 Assert.True(File.Exists(made.bkPaths + made.bkfname));
                 Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = Path.GetTempPath(), bkfname = made.bkfname }).inum);
+                Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = made.bkPaths, bkfname = "gone_" + made.bkfname }).inum); // its file is no longer on disk
                 Assert.Equal(1, backup.RestoreDb(made).inum);
                 Assert.Empty(backup.GetDbBackupInfo()); // the copy predates its own record
             }
