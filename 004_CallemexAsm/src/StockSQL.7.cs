@@ -18,7 +18,7 @@ namespace Callemex.Asm
             string mainWhere = " 1=1 ";
             if (msQuery != null && !string.IsNullOrEmpty(msQuery.queryText))
             {
-                whereStr = whereStr + "and " + msQuery.queryText.Replace("$$stockStatus$$", "STOCKSTATUS").Replace("$$stockType$$", "STOCKTYPE");
+                whereStr = (string.IsNullOrEmpty(whereStr) ? "" : whereStr + " and ") + msQuery.queryText.Replace("$$stockStatus$$", "STOCKSTATUS").Replace("$$stockType$$", "STOCKTYPE");
             }
 
             if (!string.IsNullOrEmpty(whereStr))
