@@ -707,7 +707,7 @@ namespace Callemex.Asm
             }
             catch
             {
-
+                isTispAdd = false;
             }
             return isTispAdd;
         }
@@ -758,7 +758,7 @@ namespace Callemex.Asm
             }
             catch
             {
-
+                throw;
             }
 
             return strConfigFileName;
