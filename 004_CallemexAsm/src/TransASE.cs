@@ -2287,7 +2287,7 @@ namespace Callemex.Asm
         public string GetDeptCodeByDeptName(string deptName)
         {
             Object o =  DataAccessor.ExecuteScalar("select sys_a2_80 from SYS_A2 where SYS_A2_20='" + EscapeSqlText(deptName) + "'");
-            return o.ToString().Trim();
+            return Convert.ToString(o).Trim();
         }
 
         public string GetAssetTypeCodeByAssetTypeName(string assetTypeName)
