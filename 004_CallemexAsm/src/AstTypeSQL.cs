@@ -2337,7 +2337,7 @@ namespace Callemex.Asm
                         }
                         Codes = Codes.TrimEnd(new char[] { ',' });
                     }
-                    DataRow[] drs = dt.Select("DIC_H2_30 in (" + Codes + ")");
+                    DataRow[] drs = string.IsNullOrEmpty(Codes) ? new DataRow[0] : dt.Select("DIC_H2_30 in (" + Codes + ")");
                     foreach (DataRow dr in drs)
                     {
                         dtClone.Rows.Add(dr.ItemArray);
@@ -2439,7 +2439,7 @@ namespace Callemex.Asm
                         }
                         Codes = Codes.TrimEnd(new char[] { ',' });
                     }
-                    DataRow[] drs = dt.Select("DIC_H2_30 in (" + Codes + ")");
+                    DataRow[] drs = string.IsNullOrEmpty(Codes) ? new DataRow[0] : dt.Select("DIC_H2_30 in (" + Codes + ")");
                     foreach (DataRow dr in drs)
                     {
                         dtClone.Rows.Add(dr.ItemArray);
