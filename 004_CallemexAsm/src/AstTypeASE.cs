@@ -3133,7 +3133,7 @@ namespace Callemex.Asm
                         }
                         tempDeptCode = tempDeptCode.TrimEnd(',');
                     }
-                    DataRow[] dd = dtResult1.Select("DIC_H2_30 in (" + tempDeptCode + ")");
+                    DataRow[] dd = string.IsNullOrEmpty(tempDeptCode) ? new DataRow[0] : dtResult1.Select("DIC_H2_30 in (" + tempDeptCode + ")");
                     foreach (DataRow dr in dd)
                     {
                         dtNew.Rows.Add(dr.ItemArray);
@@ -3259,7 +3259,7 @@ namespace Callemex.Asm
                         }
                         values1 = values1.TrimEnd(',');
                     }
-                    DataRow[] dd = dtResult.Select("DIC_H2_30 in (" + values1 + ")");
+                    DataRow[] dd = string.IsNullOrEmpty(values1) ? new DataRow[0] : dtResult.Select("DIC_H2_30 in (" + values1 + ")");
                     foreach (DataRow dr in dd)
                     {
                         dtResult1.Rows.Add(dr.ItemArray);
