@@ -116,7 +116,7 @@ namespace Callemex.SysOrgan
                         hierarchyDeptName = hierarchyDeptName.TrimEnd(new char[] { ',' });
                     }
 
-                    DataRow[] deptRows = dtAll.Select("SYS_A2_30 in (" + hierarchyDeptName + ")");
+                    DataRow[] deptRows = string.IsNullOrEmpty(hierarchyDeptName) ? new DataRow[0] : dtAll.Select("SYS_A2_30 in (" + hierarchyDeptName + ")");
                     foreach (DataRow dr in deptRows)
                     {
                         dt.Rows.Add(dr.ItemArray);
@@ -283,7 +283,7 @@ namespace Callemex.SysOrgan
                         hierarchyDeptName = hierarchyDeptName.TrimEnd(new char[] { ',' });
                     }
 
-                    DataRow[] deptRows = dtAll.Select("SYS_A2_30 in (" + hierarchyDeptName + ")");
+                    DataRow[] deptRows = string.IsNullOrEmpty(hierarchyDeptName) ? new DataRow[0] : dtAll.Select("SYS_A2_30 in (" + hierarchyDeptName + ")");
                     foreach (DataRow dr in deptRows)
                     {
                         dt.Rows.Add(dr.ItemArray);
