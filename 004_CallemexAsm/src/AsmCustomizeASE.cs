@@ -226,6 +226,7 @@ namespace Callemex.Asm
             DataTable dataTable = new DataTable();
             DataSet ds = new DataSet();
             string _sqlWhere = " 1=1 ";
+            string baseMeno1Sql = "'" + (msQuery.baseMeno1 ?? string.Empty).Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(whereStr))
             {
@@ -254,13 +255,13 @@ namespace Callemex.Asm
                 strSql.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
                 strSql.Append(" left join asm_r13 on asm_r13_20=asm_b8.asm_b8_10");
 
-            strSql.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + msQuery.baseMeno1);
+            strSql.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + baseMeno1Sql);
 
             //盘点状态为未审核通过的数据不显示
             strSql.Append(" AND  K.BAS_A1_30='009001'  and ASM_C4_20 not in ");
             strSql.Append(" (SELECT DISTINCT ASM_C4_20  FROM ASM_C4 LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30" );         
             strSql.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSql.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + msQuery.baseMeno1).Append("))");
+            strSql.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + baseMeno1Sql).Append("))");
 
 
             strSql.Append(" UNION (");
@@ -283,7 +284,7 @@ namespace Callemex.Asm
             strSql.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             strSql.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10");
 
-            strSql.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=" + msQuery.baseMeno1);
+            strSql.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=" + baseMeno1Sql);
             
             //为已经盘点通过的数据
             strSql.Append(" and  asm_c4_50 <>'' and");		
@@ -296,12 +297,12 @@ namespace Callemex.Asm
             strSql.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30  ");
             strSql.Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 ");
             strSql.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSql.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + msQuery.baseMeno1).Append(" ))");
+            strSql.Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=" + baseMeno1Sql).Append(" ))");
             strSql.Append(" union");
             strSql.Append(" (select DISTINCT asm_c4_20 from asm_c4 where");
             strSql.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4 ");
             strSql.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSql.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + msQuery.baseMeno1).Append("))))");
+            strSql.Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + baseMeno1Sql).Append("))))");
            
              //未盘点的部分asm_c4内没有数据
             strSql.Append(" UNION (");
@@ -321,11 +322,11 @@ namespace Callemex.Asm
             strSql.Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ");
             strSql.Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ");
             strSql.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ");
-            strSql.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + msQuery.baseMeno1);
+            strSql.Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=" + baseMeno1Sql);
             strSql.Append(" AND K.BAS_A1_30 ='009003' AND ");
             strSql.Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4 ");
             strSql.Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 ");
-            strSql.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + msQuery.baseMeno1);
+            strSql.Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=" + baseMeno1Sql);
             strSql.Append(")))");         
 
             strSql.Append(" F");
@@ -333,7 +334,7 @@ namespace Callemex.Asm
             strSql.Append("select asm_C4_20 as assetid from asm_C4");
             strSql.Append(" left join asm_b8 b on b.asm_b8_10=asm_C4_10");
             strSql.Append(" left join asm_r13 r on r.asm_r13_20=b.asm_b8_10");
-            strSql.Append(" where asm_r13_10 =").Append(msQuery.baseMeno1);
+            strSql.Append(" where asm_r13_10 =").Append(baseMeno1Sql);
             strSql.Append(" and " + _sqlWhere);
             strSql.Append(")");
 
