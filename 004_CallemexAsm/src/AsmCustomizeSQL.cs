@@ -177,6 +177,7 @@ namespace Callemex.Asm
             DataTable retDataTable = new DataTable();
             DataSet assetsDs = new DataSet();
             string whereString = " 1=1 ";
+            string baseMeno1Sql = "'" + (msQuery.baseMeno1 ?? string.Empty).Replace("'", "''") + "'";
             if (!string.IsNullOrEmpty(whereStr))
             {
                 whereString += " AND " + whereStr;
@@ -200,10 +201,10 @@ namespace Callemex.Asm
                 .Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30")
                 .Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ")
                 .Append(" left join asm_r13 on asm_r13_20=asm_b8.asm_b8_10")
-                .Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=").Append(msQuery.baseMeno1)
+                .Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=").Append(baseMeno1Sql)
                 .Append(" AND  K.BAS_A1_30='009001'  and ASM_C4_20 not in ")
                 .Append(" (SELECT DISTINCT ASM_C4_20  FROM ASM_C4 LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30    INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ")
-                .Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=").Append(msQuery.baseMeno1).Append("))");
+                .Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=").Append(baseMeno1Sql).Append("))");
 
             sbSQl.Append(" UNION (")
                 .Append(" SELECT DISTINCT  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_70 AS ASSETTYPENAME,  ASM_C4.ASM_C4_90 AS CATEGORYNAME, ASM_C4.ASM_C4_180 AS ADMINDEPTNAME,ASM_C4.ASM_C4_190 AS EQUIPNUMBER,")
@@ -220,7 +221,7 @@ namespace Callemex.Asm
                 .Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ")
                 .Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ")
                 .Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10")
-                .Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=").Append(msQuery.baseMeno1)
+                .Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10  and asm_r13_10=").Append(baseMeno1Sql)
                 .Append(" and  asm_c4_50 <>'' and")
                 .Append(" asm_c4_20 not in")
                 .Append("((select DISTINCT asm_c4_20 from asm_c4 where ")
@@ -228,12 +229,12 @@ namespace Callemex.Asm
                 .Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360=BAS_A1.BAS_A1_30  ")
                 .Append(" INNER JOIN ASM_B8  ON ASM_C4_10=ASM_B8.ASM_B8_10 ")
                 .Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ")
-                .Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=").Append(msQuery.baseMeno1).Append(" ))")
+                .Append(" WHERE (BAS_A1.BAS_A1_30='009002' or BAS_A1.BAS_A1_30='009003')and asm_r13_10=").Append(baseMeno1Sql).Append(" ))")
                 .Append(" union")
                 .Append(" (select DISTINCT asm_c4_20 from asm_c4 where")
                 .Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4 ")
                 .Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ")
-                .Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=").Append(msQuery.baseMeno1).Append("))))");
+                .Append(" WHERE  (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=").Append(baseMeno1Sql).Append("))))");
 
             sbSQl.Append(" UNION (SELECT DISTINCT  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_70 AS ASSETTYPENAME,  ASM_C4.ASM_C4_90 AS CATEGORYNAME, ASM_C4.ASM_C4_180 AS ADMINDEPTNAME,ASM_C4.ASM_C4_190 AS EQUIPNUMBER,")
                 .Append(" ASM_C4.ASM_C4_200 AS STANDARDNAME,ASM_C4.ASM_C4_220 AS PLACE,B.BAS_A1_40 AS ISPRINT,D.BAS_A1_40 AS ISFIXEDASSET, ASM_C4.ASM_C4_290 AS INPUTNUMBER, ASM_C4.ASM_C4_300 AS PROVIDERNAME,")
@@ -251,17 +252,17 @@ namespace Callemex.Asm
                 .Append(" LEFT JOIN BAS_A1 K ON ASM_C4_360=K.BAS_A1_30 ")
                 .Append(" LEFT JOIN ASM_B8  ON ASM_C4_10=ASM_B8_10 ")
                 .Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10 ")
-                .Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=").Append(msQuery.baseMeno1)
+                .Append(" WHERE ASM_C4.ASM_C4_10=ASM_B8.ASM_B8_10 and  asm_r13_10=").Append(baseMeno1Sql)
                 .Append(" AND K.BAS_A1_30 ='009003' AND ")
                 .Append(" ASM_C4_20 NOT IN  (SELECT DISTINCT ASM_C4_20   FROM ASM_C4 ")
                 .Append(" LEFT JOIN  BAS_A1  ON ASM_C4_360 = BAS_A1.BAS_A1_30   INNER JOIN  ASM_B8   ON  ASM_C4_10=ASM_B8.ASM_B8_10 ")
-                .Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=").Append(msQuery.baseMeno1).Append("))")
+                .Append(" left join asm_r13 on asm_r13_20=ASM_C4.ASM_C4_10  WHERE (BAS_A1.BAS_A1_30='009002' OR BAS_A1.BAS_A1_30='009001') and asm_r13_10=").Append(baseMeno1Sql).Append("))")
                 .Append(") F");
             sbSQl.Append(" WHERE F.ASSETID IN (");
             sbSQl.Append("select asm_C4_20 as assetid from asm_C4");
             sbSQl.Append(" left join asm_b8 b on b.asm_b8_10=asm_C4_10");
             sbSQl.Append(" left join asm_r13 r on r.asm_r13_20=b.asm_b8_10");
-            sbSQl.Append(" where asm_r13_10 =").Append(msQuery.baseMeno1);
+            sbSQl.Append(" where asm_r13_10 =").Append(baseMeno1Sql);
             sbSQl.Append(" and " + whereString);
             sbSQl.Append(")");
             try
