@@ -905,6 +905,10 @@ namespace Callemex.SysRight
                         {
                             result.Add(GetRoleString(roleRightList[j].rightCode, roleRightList[j].defaultRange));
                         }
+                        else if (roleRightList[j].rightCode == "044008") //本人
+                        {
+                            result.Add(GetSelfUser(userId));
+                        }
                         else  //本部门
                         {
                             result.Add(GetLocalDept(roleRightList[j].rightFlag, userId, roleRightList[j].rightCode));
