@@ -1098,6 +1098,7 @@ namespace Callemex.SysRight
             catch
             {
 
+                returnStr = " AND " + field + " IN (SELECT ASM_A1_10 FROM ASM_A1 WHERE 1=0 )";
             }
 
             return returnStr;
