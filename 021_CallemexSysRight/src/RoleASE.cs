@@ -94,8 +94,8 @@ namespace Callemex.SysRight
                         sbSql.Append(" VALUES (  ");
                         sbSql.Append("'").Append(nMaxId).Append("',");
                         sbSql.Append("'").Append(escapeSql(mde.Element("MENUID").Value)).Append("',");
-                        // A DATARANGESIGN of "0" stores three empty scope columns. Any other value
-                        // is stored as the range type in PUR_R2_30.
+                        // A DATARANGESIGN of "0" stores three empty scope columns. Otherwise the
+                        // range type is stored in PUR_R2_30.
                         string sDataRangeSign = mde.Element("DATARANGESIGN").Value;
                         //sign=0,代表无数据范围限制
                         if (sDataRangeSign == "0")
@@ -104,12 +104,12 @@ namespace Callemex.SysRight
                         }
                         else
                         {
-                            sbSql.Append("'").Append(escapeSql(sDataRangeSign)).Append("',");
+                            sbSql.Append("'").Append(escapeSql(mde.Element("DATARANGETYPE").Value)).Append("',");
                             //type=5为自定义范围，若是其它范围，则无关范围ID
                             if (mde.Element("DATARANGETYPE").Value == "5")
                             {
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM/TYPE").Value)).Append("',");
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM/RANGEID").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("TYPE").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("RANGEID").Value)).Append("',");
                             }
                             else
                             {
@@ -227,8 +227,7 @@ namespace Callemex.SysRight
                 //4.菜单与功能范围            
                 string[] strArrSQL1 = SessionExt.GetSysFieldSQL("PUR_R2");
                 // The PUR_R2 rows are cleared before the menus are re-inserted. If OPER parsing
-                // fails inside the try below, the delete still runs and the role is left with
-                // fewer menu rows.
+                // fails inside the try below, the whole update fails and nothing is executed.
                 sSql = "DELETE FROM PUR_R2 WHERE PUR_R2_10=" + sRoleId;
                 sqlArr.Add(sSql);
                 try
@@ -255,12 +254,12 @@ namespace Callemex.SysRight
                         }
                         else
                         {
-                            sbSql.Append("'").Append(escapeSql(sDataRangeSign)).Append("',");
+                            sbSql.Append("'").Append(escapeSql(mde.Element("DATARANGETYPE").Value)).Append("',");
                             //type=5为自定义范围，若是其它范围，则无关范围ID
                             if (mde.Element("DATARANGETYPE").Value == "5")
                             {
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM/TYPE").Value)).Append("',");
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM/RANGEID").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("TYPE").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("RANGEID").Value)).Append("',");
                             }
                             else
                             {
@@ -272,7 +271,7 @@ namespace Callemex.SysRight
                         sqlArr.Add(sbSql.ToString());
                     }
                 }
-                catch { }
+                catch { throw; }
 
                 //5。如果是权限角色修改权限菜单追加权限菜单ID如果是权限角色并且有勾选权限菜单，默认追加权限菜单
                 if (!string.IsNullOrEmpty(strMod))
