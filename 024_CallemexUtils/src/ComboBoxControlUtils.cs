@@ -60,6 +60,7 @@ namespace Callemex.Utils
 
         public static void BindComboBox(ref ComboBox cmb, string tableName, string primaryKey, string nameField, bool emptyHeader, string headerText,string whereClause)
         {
+            cmb.DataSource = null;
             cmb.Items.Clear();
             string strSql = "SELECT " + primaryKey + " AS ID," + nameField + " AS NAME FROM " + tableName;
             // A null or empty clause becomes "1=1" so the WHERE keyword still forms valid SQL and
@@ -127,6 +128,7 @@ namespace Callemex.Utils
         {
             // This ListBox overload shares the BindComboBox name and is chosen by the type of the
             // first argument.
+            lstBox.DataSource = null;
             lstBox.Items.Clear();
             if (lstDict != null && lstDict.Count > 0)
             {
