@@ -158,6 +158,14 @@ namespace Callemex.Tests
             Assert.True(added.resultNum != "-990", added.resultMsg);
             Assert.Contains("仓管", roles.GetRoles(user.OrganId, user.UserType, user.UserId));
             Assert.True(roles.CheckRoleNameExist("仓管", "", user.OrganId));
+
+            MsResult custom = roles.AddNew(new MsRole("<ROLE><ROLENAME>盘点</ROLENAME><ROLETYPE>" + user.UserType + "</ROLETYPE>" + SessionExt.GetSysFieldXML()
+                + "<PURVIEW><MOD></MOD><OPER><MENU><MENUID>101</MENUID><DATARANGESIGN>1</DATARANGESIGN><DATARANGETYPE>5</DATARANGETYPE>"
+                + "<CUSTOM><TYPE>1</TYPE><RANGEID>2</RANGEID></CUSTOM></MENU></OPER></PURVIEW></ROLE>"));   // a menu with a custom data range
+            string where = " FROM PUR_R2 WHERE PUR_R2_20=101 AND PUR_R2_10=" + custom.resultNum;
+            Assert.Equal("5", Convert.ToString(DataAccessor.ExecuteScalar("SELECT PUR_R2_30" + where)));
+            Assert.Equal("1", Convert.ToString(DataAccessor.ExecuteScalar("SELECT PUR_R2_40" + where)));
+            Assert.Equal("2", Convert.ToString(DataAccessor.ExecuteScalar("SELECT PUR_R2_50" + where)));
         }
 
         [Fact]
