@@ -35,7 +35,7 @@ namespace Callemex.Asm
                 queryText = queryText.Replace("$$tablename$$", "DIC_B1_20");
                 strWhere += " AND " + queryText;
             }
-            string strSql = "select dic_b1_10 as ID,dic_b1_20 as tableName,dic_b1_30 as columnName,dic_b1_40 as initChineseName,dic_b1_50 as chineseName,dic_b1_60 as engName,dic_b1_70 as columnType,dic_b1_80 as columnDisplayName,dic_b1_180 from dic_b1  where " + strWhere + "order by DIC_B1_130";
+            string strSql = "select dic_b1_10 as ID,dic_b1_20 as tableName,dic_b1_30 as columnName,dic_b1_40 as initChineseName,dic_b1_50 as chineseName,dic_b1_60 as engName,dic_b1_70 as columnType,dic_b1_80 as columnDisplayName,dic_b1_180 from dic_b1  where " + strWhere + " order by DIC_B1_130";
             ds = DataAccessor.ExecuteDataSet(strSql.ToString());
             return ds;
         }
