@@ -126,7 +126,7 @@ namespace Callemex.Lvc
                 sbSql.Append(" inner join lvc_a1 a on a.lvc_a1_10=r.lvc_r2_10) ");
                 sbSql.Append(" inner join lvc_b2 b on r.lvc_r2_20=b.lvc_b2_10) ");
                 sbSql.Append(" LEFT JOIN LVC_A2 J ON r.LVC_R2_90 = J.LVC_A2_10 ");
-                sbSql.Append("  where lvc_r2_20="+inputId);
+                sbSql.Append("  where lvc_r2_20 in ("+inputId+")");
                 using (IDataReader reader = DataAccessor.ExecuteReader(sbSql.ToString()))
                 {
                     while (reader.Read())
