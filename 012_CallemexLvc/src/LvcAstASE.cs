@@ -150,7 +150,7 @@ namespace Callemex.Lvc
             }
             sql.Append("update LVC_A1 set ");
             sql.Append("LVC_A1_20='" + msAst.assetCode.Replace("'", "''") + "',");
-            sql.Append("LVC_A1_30='" + msAst.assetName.Replace("'", "''") + "',");
+            sql.Append("LVC_A1_30='" + assetName.Replace("'", "''") + "',");
             sql.Append("LVC_A1_50='" + msAst.brand.Replace("'", "''") + "',");
             sql.Append("LVC_A1_60='" + msAst.standard.Replace("'", "''") + "',");
             sql.Append("LVC_A1_70=" + (string.IsNullOrEmpty(msAst.category) ? "0" : SqlInt(msAst.category)) + ",");
