@@ -96,6 +96,14 @@ namespace Callemex.Tests
                 Click(form, "btnSave_Click");
             }
             Assert.Equal("中性笔", Scalar("SELECT LVC_A1_30 FROM LVC_A1 WHERE LVC_A1_10=" + id));
+            // A blank name is saved as the category's name.
+            using (var form = new lvc_mgt_edit(id, ""))
+            {
+                form.Show();
+                Get<TextBox>(form, "txtWPMC").Text = " ";
+                Click(form, "btnSave_Click");
+            }
+            Assert.Equal("办公用品", Scalar("SELECT LVC_A1_30 FROM LVC_A1 WHERE LVC_A1_10=" + id));
             Assert.Equal("1", Scalar("SELECT COUNT(*) FROM LVC_A1"));
         }
 
@@ -165,6 +173,20 @@ namespace Callemex.Tests
             }
             Assert.Equal("407002", Scalar("SELECT LVC_B2_80 FROM LVC_B2 WHERE LVC_B2_10=" + mid));
             Assert.Equal("5", new Callemex.Lvc.LvcAstBLL().GetStore("1", "7").Tables[0].Rows[0]["instock"].ToString());
+        }
+
+        [Fact]
+        public void WarehouseSavedWithAnOrderNumberShiftsItsSiblingsAndRenamesItsChildren()
+        {
+            var bll = new Callemex.Lvc.BaseLvcBLL();
+            // A new warehouse put first: the seed's 一号库 moves to 2, the item category keeps its order.
+            Assert.True(bll.SaveAddress(new MsLvcAddress { str40 = "二号库", str170 = "1" }));
+            Assert.Equal("2", Scalar("SELECT LVC_A5_170 FROM LVC_A5 WHERE LVC_A5_10=1"));
+            Assert.Equal("1", Scalar("SELECT LVC_A4_60 FROM LVC_A4 WHERE LVC_A4_10=1"));
+            // A shelf in 一号库, then 一号库 renamed: the shelf's full name follows.
+            Assert.True(bll.SaveAddress(new MsLvcAddress { str20Id = "1", str40 = "A架" }));
+            Assert.True(bll.SaveAddress(new MsLvcAddress { str10 = "1", str40 = "总库" }));
+            Assert.Equal("总库-A架", Scalar("SELECT LVC_A5_130 FROM LVC_A5 WHERE LVC_A5_40='A架'"));
         }
 
         [Theory]
@@ -249,6 +271,12 @@ namespace Callemex.Tests
                 var finished = FormDriver.Click(form, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(batch.Cells["lnbImportEnd"].ColumnIndex, 0));
                 Assert.Equal("确认导入完成后，就不能再清除数据，确认完成本次导入数据？", finished.First());
                 Assert.Equal("405003", Scalar("SELECT INP_A1_50 FROM INPLVC_A1"));
+                // A ticked batch kept at the delete question is unticked; 删除 again then asks for a selection.
+                DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+                grid.Rows[0].Cells["isSelected"].Value = true;
+                FormDriver.Click(form, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(grid.Columns["isSelected"].Index, 0));
+                Assert.Equal(new[] { "确定要删除所选记录？" }, Click(form, "btnDelete_Click"));
+                Assert.Equal(new[] { "请选择择要删除的记录！" }, Click(form, "btnDelete_Click"));
             }
             Assert.Equal("文件夹 07001 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_80='07001' AND LVC_A1_130='0'"));
             Assert.Equal("3", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
