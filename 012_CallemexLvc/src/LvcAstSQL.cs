@@ -623,11 +623,13 @@ namespace Callemex.Lvc
             byte[] l_arr = new byte[l_len];
             long l_cur = 0;
             string strSql = "SELECT ATT_A3_10,ATT_A3_20 FROM ATT_A3 WHERE ATT_A3_10='" + SqlText(sGuid) + "'";
-            IDataReader IDReader = DataAccessor.ExecuteReader(strSql);
-            if (IDReader.Read())
+            using (IDataReader IDReader = DataAccessor.ExecuteReader(strSql))
             {
-                l_cur = IDReader.GetBytes(1, 0, l_arr, 0, l_len);
-                //将数据库中的附件信息转储到 l_arr
+                if (IDReader.Read())
+                {
+                    l_cur = IDReader.GetBytes(1, 0, l_arr, 0, l_len);
+                    //将数据库中的附件信息转储到 l_arr
+                }
             }
 
             return l_arr;
