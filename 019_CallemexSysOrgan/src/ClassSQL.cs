@@ -136,6 +136,7 @@ namespace Callemex.SysOrgan
                     int iRes = DataAccessor.ExecuteNonQuery(lstSql);
                     if (iRes > 0)
                     {
+                        msResult.resultBool = true;
                         msResult.resultNum = sClassId;
                         msResult.resultMsg = "保存成功！";
                     }
