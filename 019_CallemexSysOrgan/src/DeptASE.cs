@@ -1261,6 +1261,10 @@ namespace Callemex.SysOrgan
             bool isExist = false;
             string sDeptXMLName = "";
             string sqlCommand = "select sys_a2_20 from sys_a2 left join sys_r5 r5 on r5.sys_r5_20=sys_a2.sys_a2_10 where sys_a2_70='0' and r5.sys_r5_10=" + sOrganId;
+            if (!string.IsNullOrEmpty(sDeptId))
+            {
+                sqlCommand += " and sys_a2_10<>" + long.Parse(sDeptId.Trim()).ToString();
+            }
             using (IDataReader provider = DataAccessor.ExecuteReader(sqlCommand))
             {
                 while (provider.Read())
