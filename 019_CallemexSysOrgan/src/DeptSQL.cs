@@ -1792,6 +1792,10 @@ namespace Callemex.SysOrgan
             {
                 string curDeptName = "";
                 string strSQL = " select sys_a2_20 from sys_a2 left join sys_r5 r5 on r5.sys_r5_20=sys_a2_10 where sys_a2_70='0' and r5.sys_r5_10=" + sqlValue(sOrganId);
+                if (!string.IsNullOrEmpty(sDeptId))
+                {
+                    strSQL += " and sys_a2_10<>" + sqlValue(sDeptId);
+                }
                 using (IDataReader reader = Callemex.Utils.DataAccessor.ExecuteReader(strSQL))
                 {
                     while (reader.Read())
