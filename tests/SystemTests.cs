@@ -183,6 +183,20 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void EditedOrganisationLayoutKeepsItsPlatesInTheirOrder()
+        {
+            LoginUser user = Common.MsLoginUser;
+            PlateBLL plates = new PlateBLL();
+            MsPlate first = plates.GetPlateObject(plates.SavePlate(new MsPlate { plateTitle = "待办", organId = user.OrganId }));
+            MsPlate second = plates.GetPlateObject(plates.SavePlate(new MsPlate { plateTitle = "公告", organId = user.OrganId }));
+            string layoutId = plates.SaveLayOut(new MsLayOut { sysSign = "1", defSign = "1", oneCellWidth = "100", oneSelPlate = new List<MsPlate> { first } })[0];
+            // the layout has no user range: its old range resolves to no users
+            List<string> edited = plates.SaveLayOut(new MsLayOut { layoutRecId = layoutId, sysSign = "1", defSign = "1", oneCellWidth = "100", oneSelPlate = new List<MsPlate> { second, first } });
+            Assert.Equal(layoutId, edited[0]);
+            Assert.Equal(new[] { "公告", "待办" }, new SysPlateInterface().GetLayOutFromSys(user.OrganId, user.UserId).oneSelPlate.ConvertAll(p => p.plateTitle));
+        }
+
+        [Fact]
         public void DeviceIsRegisteredAndRecognised()
         {
             RegisterBLL register = new RegisterBLL();
