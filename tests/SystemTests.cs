@@ -140,6 +140,17 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void DepartmentEditedWithoutOrderStoresTheOrderItReports()
+        {
+            Callemex.SysOrgan.DeptBLL depts = new Callemex.SysOrgan.DeptBLL();
+            string deptId = depts.AddNew(new MsDept { deptName = "财务部", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() }).resultNum;
+            MsResult edited = depts.Update(new MsDept { deptId = deptId, deptName = "财务处", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() });
+            Assert.Equal(deptId, edited.resultNum);
+            Assert.NotEqual("", edited.baseMeno1);
+            Assert.Equal(edited.baseMeno1, depts.GetDeptInfoById(deptId).deptOrder);
+        }
+
+        [Fact]
         public void DepartmentHeldOnlyByADeletedAssetIsDeleted()
         {
             new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "后勤部", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() });
