@@ -1486,7 +1486,7 @@ namespace Callemex.CommonCode
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
                     queryStr.Add(ds.Tables[0].Rows[i]["DIC_D2_130"].ToString());
-                    ht.Add(ds.Tables[0].Rows[i]["DIC_D2_130"].ToString(), ds.Tables[0].Rows[i]["DIC_D2_10"].ToString());
+                    ht[ds.Tables[0].Rows[i]["DIC_D2_130"].ToString()] = ds.Tables[0].Rows[i]["DIC_D2_10"].ToString();
                     if (ds.Tables[0].Rows[i]["DIC_D2_10"].ToString() == ruleId)
                     {
                         currSeq = ds.Tables[0].Rows[i]["DIC_D2_130"].ToString();
@@ -1967,7 +1967,7 @@ namespace Callemex.CommonCode
             queryRuleSql.Append(" B.BAS_A1_40 AS flowNumberName,E.BAS_A1_40 AS categoryCode1Name,F.BAS_A1_40 AS categoryCode2Name ");
             queryRuleSql.Append(" FROM DIC_D3  ");
             queryRuleSql.Append(" LEFT JOIN BAS_A1 A ON DIC_D3_20=A.BAS_A1_30 ");
-            queryRuleSql.Append(" LEFT JOIN BAS_A1 B ON DIC_D3_40=B.BAS_A1_30 ");
+            queryRuleSql.Append(" LEFT JOIN BAS_A1 B ON DIC_D3_120=B.BAS_A1_30 ");
             queryRuleSql.Append(" LEFT JOIN BAS_A1 E ON DIC_D3_130=E.BAS_A1_30 ");
             queryRuleSql.Append(" LEFT JOIN BAS_A1 F ON DIC_D3_140=F.BAS_A1_30 ");
             queryRuleSql.Append(" WHERE DIC_D3_10='").Append(EscapeSql(msQuery.ruleId)).Append("' ");
@@ -2018,7 +2018,7 @@ namespace Callemex.CommonCode
             queryRuleSql.Append(" B.BAS_A1_40 AS flowNumberName,E.BAS_A1_40 AS categoryCode1Name,F.BAS_A1_40 AS categoryCode2Name ");
             queryRuleSql.Append(" FROM DIC_D3  ");
             queryRuleSql.Append(" LEFT JOIN BAS_A1 A ON DIC_D3_20=A.BAS_A1_30 ");
-            queryRuleSql.Append(" LEFT JOIN BAS_A1 B ON DIC_D3_40=B.BAS_A1_30 ");
+            queryRuleSql.Append(" LEFT JOIN BAS_A1 B ON DIC_D3_120=B.BAS_A1_30 ");
             queryRuleSql.Append(" LEFT JOIN BAS_A1 E ON DIC_D3_130=E.BAS_A1_30 ");
             queryRuleSql.Append(" LEFT JOIN BAS_A1 F ON DIC_D3_140=F.BAS_A1_30 ");
             queryRuleSql.Append(" WHERE DIC_D3_20='").Append(EscapeSql(msQuery.codeType)).Append("' ");
