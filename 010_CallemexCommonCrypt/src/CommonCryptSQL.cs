@@ -103,7 +103,7 @@ namespace Callemex.CommonCrypt
         public string GetDefaultValueByType(string dicType)
         {
             string returnStr = string.Empty;
-            string comSql = "select BAS_A1_30 from BAS_A1 where len(BAS_A1_50)> 1 and BAS_A1_20='" + EscapeSql(dicType) + "'";
+            string comSql = "select BAS_A1_30 from BAS_A1 where BAS_A1_50 = '1' and BAS_A1_20='" + EscapeSql(dicType) + "'";
             using (IDataReader reader = DataAccessor.ExecuteReader(comSql))
             {
                 while (reader.Read())
@@ -132,7 +132,7 @@ namespace Callemex.CommonCrypt
             var returnInfo = new List<string>();
             var comSQL = new List<string>();
             comSQL.Add("update BAS_A1 set BAS_A1_50 = 0 where BAS_A1_20 = '" + EscapeSql(dictType) + "'");
-            comSQL.Add("update BAS_A1 set BAS_A1_50 = 1 where BAS_A1_30 = '" + EscapeSql(dictValue) + "'");
+            comSQL.Add("update BAS_A1 set BAS_A1_50 = 1 where BAS_A1_20 = '" + EscapeSql(dictType) + "' and BAS_A1_30 = '" + EscapeSql(dictValue) + "'");
             if (DataAccessor.ExecuteNonQuery(comSQL) > 0)
             {
                 returnInfo.Add("1");
