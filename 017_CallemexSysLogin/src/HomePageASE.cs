@@ -174,7 +174,8 @@ namespace Callemex.SysLogin
         {
             try
             {
-                string sql = "SELECT PSN_A1_10,PSN_A1_90 FROM PSN_A1 WHERE  PSN_A1_10<>" + folderId + " AND PSN_A1_20 = '" + SqlText(type) + "' AND PSN_A1_90>=" + Convert.ToInt32(orderNo) + " ORDER BY PSN_A1_90 ASC";
+                string sql = "SELECT PSN_A1_10,PSN_A1_90 FROM PSN_A1 WHERE  PSN_A1_10<>" + folderId + " AND PSN_A1_20 = '" + SqlText(type) + "' AND PSN_A1_90>=" + Convert.ToInt32(orderNo)
+                    + " AND PSN_A1_30=(SELECT PSN_A1_30 FROM PSN_A1 WHERE PSN_A1_10=" + folderId + ") AND PSN_A1_35=(SELECT PSN_A1_35 FROM PSN_A1 WHERE PSN_A1_10=" + folderId + ") ORDER BY PSN_A1_90 ASC";
                 DataTable table = DataAccessor.ExecuteDataSet(sql).Tables[0];
                 int iOrderNo = Convert.ToInt32(orderNo);
                 List<string> sqlStrArr = new List<string>();
@@ -436,7 +437,9 @@ namespace Callemex.SysLogin
                 }
                 if (!string.IsNullOrEmpty(ids))
                 {
-                    string sql = "DELETE FROM  PSN_A1  WHERE PSN_A1_10 IN (" + ids + ")";
+                    LoginUser user = Common.MsLoginUser;
+                    string sql = "DELETE FROM  PSN_A1  WHERE PSN_A1_10 IN (" + ids + ")"
+                        + " AND PSN_A1_30=" + user.UserId + " AND PSN_A1_35='" + SqlText(user.UserType) + "'";
                     int rel = DataAccessor.ExecuteNonQuery(sql);
                     if (rel > 0)
                     {
