@@ -53,7 +53,7 @@ namespace DEV_RAPI
             // The port is fixed at 1; 1 from init means success.
             if (1 == RapiInit(intComPort, 115200))
             {
-                if (NLS_CopyFileW(strLocalFilePath, strNlsPath, false))
+                if (NLS_CopyFileW(strLocalFilePath, strNlsPath, FailIsExist))
                 {
                     // Single-note beep, unlike the three-note beep in COM1_USB.
                     BeepSounds(@"|+5.4|");
