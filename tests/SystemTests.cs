@@ -40,6 +40,15 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void DictionaryDefaultEntryKeepsTheDefaultsOfOtherTypes()
+        {
+            Callemex.SysDictionary.DictionaryBLL dicts = new Callemex.SysDictionary.DictionaryBLL();
+            MsDict unit = dicts.AddDict(new MsDict { dicTypeCode = "015", dicName = "套", selectedFlag = "y" });
+            Assert.NotNull(dicts.AddDict(new MsDict { dicTypeCode = "003", dicName = "运输设备", selectedFlag = "y" }));
+            Assert.Equal("y", dicts.GetDicObject(unit.dicId).selectedFlag);
+        }
+
+        [Fact]
         public void OperationLogIsWrittenAndListed()
         {
             MsLog log = new MsLog { logOperaType = "907001", loginName = "admin", detail = "system test" };
@@ -97,6 +106,16 @@ namespace Callemex.Tests
             Assert.Equal("LY0001", codes.ParseCode(codes.CreateCode("052009")));
             Assert.Equal("LY0002", codes.ParseCode(codes.CreateCode("052009")));
             Assert.Equal("TK0001", codes.ParseCode(codes.CreateCode("052010")));
+        }
+
+        [Fact]
+        public void CodeRulesSavedWithoutAnOrderCanStillBeReordered()
+        {
+            Callemex.CommonCode.CommonCodeBLL codes = new Callemex.CommonCode.CommonCodeBLL();
+            Assert.Equal("1", codes.SaveCodeRule(new MsCodeRule { codeId = "2", ruleType = "054001", ruleUnit = "055003", value = "A" }).resultNum);
+            Assert.Equal("1", codes.SaveCodeRule(new MsCodeRule { codeId = "2", ruleType = "054001", ruleUnit = "055003", value = "B" }).resultNum);
+            MsResult moved = codes.SetSequence("2", "2", "1");
+            Assert.True(moved.resultNum == "1", moved.resultMsg);
         }
 
         [Fact]
