@@ -806,15 +806,16 @@ namespace Callemex.Asm.WinForm
 
                 code = dataGridView1.Rows[i].Cells["repairCode"].Value.ToString();
 
+                state = dataGridView1.Rows[i].Cells["stateCode"].Value.ToString();
+
                 if (val)//全选
                 {
                     cbCell.Value = "1";
 
                     if (!htIds.Contains(id))
                     {
-                        // The state is always empty here, so the value is "id,code," with an empty
-                        // third part. An empty state does not match the excluded states, so the id
-                        // counts.
+                        // The value is "id,code,state", so a repaired or confirmed order is refused
+                        // by GetSelectedIdAndState.
                         htIds.Add(id, id + "," + code + "," + state);
                     }
                 }
