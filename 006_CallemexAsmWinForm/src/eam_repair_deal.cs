@@ -335,8 +335,6 @@ namespace Callemex.Asm.WinForm
                         {
                             msg = bll.ConfirmRepair(dtId);
 
-                            // Nothing in this form enables the button again after a successful
-                            // confirmation.
                             if (msg.resultBool)
                                 btnConfirm.Enabled = false;
                         }
@@ -344,6 +342,7 @@ namespace Callemex.Asm.WinForm
                         MessageBox.Show(msg.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         BindGridView();
+                        btnConfirm.Enabled = true;
                     }
 
                     // The selection is cleared whether or not the user answered Yes.
