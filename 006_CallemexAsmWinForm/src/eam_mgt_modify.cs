@@ -885,6 +885,7 @@ namespace Callemex.Asm.WinForm
                                 {
                                     stream.WriteByte(num);
                                 }
+                                stream.Position = 0;
                                 Image image = Image.FromStream(stream);
                                 stream.Close();
                                 this.pbImg.Image = image;
@@ -1139,6 +1140,7 @@ namespace Callemex.Asm.WinForm
                             {
                                 stream.WriteByte(num);
                             }
+                            stream.Position = 0;
                             Image image = Image.FromStream(stream);
                             stream.Close();
                             this.pbImg.Image = image;
