@@ -136,6 +136,7 @@ namespace Callemex.Lvc.WinForm
                                 {
                                     memStream.WriteByte(byt);
                                 }
+                                memStream.Position = 0;
                                 Image imag = Image.FromStream(memStream);
                                 memStream.Close();
 
@@ -194,6 +195,7 @@ namespace Callemex.Lvc.WinForm
                                     {
                                         memStream.WriteByte(byt);
                                     }
+                                    memStream.Position = 0;
                                     Image imag = Image.FromStream(memStream);
                                     memStream.Close();
 
