@@ -527,7 +527,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (str == "处置")
                 {
-                    arrStatus.Add("004003");
+                    arrStatus.Add("001005");
                 }
                 else if (str == "待处置")
                 {
