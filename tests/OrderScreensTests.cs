@@ -126,6 +126,9 @@ namespace Callemex.Tests
             {
                 Cell(deal, "isSelected");
                 Assert.Equal(new[] { "确认后单据将不可修改，是否确定操作？", "保存成功！" }, Click(deal, "btnConfirm_Click"));
+                // 单页全选 ticks the completed order with its state code: 删除 refuses it.
+                Get<CheckBox>(deal, "chkAllPage").Checked = true;
+                Assert.Equal(new[] { "退库单[TK0001]已经完成，不可删除！" }, Click(deal, "btnDelete_Click"));
             }
             Assert.Equal("051000", Scalar("SELECT ASM_A1_370 FROM ASM_A1 WHERE ASM_A1_10=" + id)); // not occupied
         }
@@ -194,12 +197,41 @@ namespace Callemex.Tests
                 Assert.Equal(new[] { "设置成功！" }, Cell(deal, "repairFinish"));
             }
             Assert.Equal("001001", Scalar("SELECT ASM_A1_120 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            // A second order, ticked, is confirmed by 确认; ticked again, the confirmed order is refused by 确认 and 删除.
+            using (var form = Open(() => new eam_repair_edit("", Asset("ZC-O-21"), "1"))) Confirm(form, "hid_txtDeptId");
+            using (var deal = Open(() => new eam_repair_deal()))
+            {
+                Cell(deal, "isSelected");
+                Assert.Equal(new[] { "确认后单据将不可修改，是否确认？", "确认成功！" }, Click(deal, "btnConfirm_Click"));
+                Cell(deal, "isSelected");
+                Assert.Equal(new[] { "单据[WX0002]设备已在维修或已经完成！" }, Click(deal, "btnConfirm_Click"));
+                Cell(deal, "isSelected");
+                Assert.Equal(new[] { "维修单[WX0002]已经确认生效，不可删除！" }, Click(deal, "btnDelete_Click"));
+            }
+            // An occupied asset scanned into the repair list is refused.
+            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_370='051001' WHERE ASM_A1_10=" + id);
+            HomeForm.pageParams = "operType=6&clearquery=1";
+            using (var list = Open(() => new eam_repair_list()))
+            {
+                Get<TextBox>(list, "txtacccode").Text = "ZC-O-05";
+                Click(list, "txtacccode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Assert.Equal(new[] { "资产[ZC-O-05]被占用或冻结，不可维修！" }, Click(list, "btnRepair_Click"));
+            }
         }
 
         [Fact]
         public void DisposalIsListedEditedDealtViewedAndReported()
         {
             string id = Asset("ZC-O-06");
+            // An occupied asset scanned into the list is refused.
+            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_370='051001' WHERE ASM_A1_10=" + id);
+            using (var list = Open(() => new eam_scrap_list()))
+            {
+                Get<TextBox>(list, "txtacccode").Text = "ZC-O-06";
+                Click(list, "txtacccode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Assert.Equal(new[] { "资产[ZC-O-06]被占用或冻结，不可处置！" }, Click(list, "btnScrap_Click"));
+            }
+            DataAccessor.ExecuteNonQuery("UPDATE ASM_A1 SET ASM_A1_370='051000' WHERE ASM_A1_10=" + id);
             using (var list = Open(() => new eam_scrap_list()))
             {
                 Assert.Equal(new[] { "请先勾选要处置的资产！" }, Click(list, "btnScrap_Click"));
