@@ -109,6 +109,21 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void AssetEditKeepsItsEntriesWhenSaveAndAddIsRefusedAndStepsAnEmptyQuantity()
+        {
+            using (var form = Open(() => new eam_mgt_edit("", "", "")))
+            {
+                Get<TextBox>(form, "txtAssetCode").Text = "ZC-K-1";
+                Assert.Equal(new[] { "请输入资产名称！" }, Click(form, "btnSaveAdd_Click"));
+                Assert.Equal("ZC-K-1", Get<TextBox>(form, "txtAssetCode").Text);
+                Get<TextBox>(form, "txtQuantity").Text = "";
+                Click(form, "button1_Click");
+                Click(form, "button2_Click");
+                Assert.Equal("1", Get<TextBox>(form, "txtQuantity").Text);
+            }
+        }
+
+        [Fact]
         public void AdvancedQueryFindsAnAssetByName()
         {
             AddAsset("ZC-G-1", "戴尔电脑");
