@@ -477,6 +477,11 @@ namespace Callemex.Lvc.WinForm
             {
                 TransBLL _translb = new TransBLL();
                 string str = GetDataGridvViewComboBoxSelectedValue();
+                if (string.IsNullOrEmpty(str))
+                {
+                    MessageBox.Show("请给要导入的字段选择对应值！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
                 string[] colSelected = str.Split('|');
                 string colItem = string.Empty;
                 List<MsLvcDict> dictSelected = new List<MsLvcDict>();
