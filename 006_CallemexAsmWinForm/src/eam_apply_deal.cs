@@ -27,6 +27,8 @@ namespace Callemex.Asm.WinForm
             string path = Callemex.Utils.Common.SysRootPath() + @"bin\Localization\Chinese (Simplified).frl";
             FastReport.Utils.Res.LoadLocale(path);
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             this.dataGridView1.AutoGenerateColumns = false; //禁止自动生成列
 
             InitComboBox();
