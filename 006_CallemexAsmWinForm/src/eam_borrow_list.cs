@@ -58,6 +58,8 @@ namespace Callemex.Asm.WinForm
         public eam_borrow_list()
         {
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             dataGridView1.AutoGenerateColumns = false;
             this.initComBoxControl();
             // 获取传递过来的参数
