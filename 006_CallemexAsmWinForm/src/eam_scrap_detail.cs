@@ -33,6 +33,8 @@ namespace Callemex.Asm.WinForm
             #endregion
 
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             dataGridView1.AutoGenerateColumns = false;
             InitComboBox();
             //gridView数据绑定
