@@ -36,6 +36,8 @@ namespace Callemex.Asm.WinForm
             FastReport.Utils.Res.LoadLocale(localeFile);
 
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
 
             //禁用自动生成列
             this.dataGridView1.AutoGenerateColumns = false;
