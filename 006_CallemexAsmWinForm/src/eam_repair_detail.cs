@@ -35,6 +35,8 @@ namespace Callemex.Asm.WinForm
             string localePath = Callemex.Utils.Common.SysRootPath() + "bin\\Localization\\Chinese (Simplified).frl";
             FastReport.Utils.Res.LoadLocale(localePath);
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
 
             dataGridView1.AutoGenerateColumns = false;
             InitComboBox();
