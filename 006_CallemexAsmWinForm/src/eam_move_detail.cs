@@ -29,6 +29,8 @@ namespace Callemex.Asm.WinForm
             #endregion 批量打印转换器
 
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             //用户列表
             dataGridView1.AutoGenerateColumns = false;
             InitComboBox();
