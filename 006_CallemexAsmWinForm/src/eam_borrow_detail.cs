@@ -23,6 +23,8 @@ namespace Callemex.Asm.WinForm
             string resourceFile = Callemex.Utils.Common.SysRootPath() + @"bin\Localization\" + @"Chinese (Simplified).frl";
             FastReport.Utils.Res.LoadLocale(resourceFile);
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             dataGridViewBorrow.AutoGenerateColumns = false;
             dataGridViewBorrowRet.AutoGenerateColumns = false;
             dataGridViewMove.AutoGenerateColumns = false;
