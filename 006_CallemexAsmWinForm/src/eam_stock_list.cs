@@ -55,6 +55,8 @@ namespace Callemex.Asm.WinForm
         public eam_stock_list()
         {
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
 
             dataGridView1.AutoGenerateColumns = false;
             this.initComBoxControl();
