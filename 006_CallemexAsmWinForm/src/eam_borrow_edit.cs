@@ -83,6 +83,7 @@ namespace Callemex.Asm.WinForm
             dataGridView1.AutoGenerateColumns = false;
             dtpPreReturnTime.Format = DateTimePickerFormat.Custom;
             dtpPreReturnTime.CustomFormat = "  ";
+            dtpPreReturnTime.DropDown += dtpPreReturnTime_ValueChanged;
             initializePage();
             if (orderId != "" )
             {
