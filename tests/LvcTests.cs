@@ -246,6 +246,12 @@ namespace Callemex.Tests
                     }
                     else if (dialog is asm_trans_import)
                     {
+                        // A key field ticked but no column mapped: the incremental import asks for a mapping; the key is unticked again.
+                        Action key = () => dialog.GetType().GetMethod("dataGridView1_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog,
+                            new object[] { null, new DataGridViewCellEventArgs(Get<DataGridView>(dialog, "dataGridView1").Columns["keyWord"].Index, 0) });
+                        key();
+                        Call(dialog, "btnAddImport_Click");
+                        key();
                         // Each field takes the Excel column of the same header, then the mapping is saved as a template.
                         foreach (DataGridViewRow row in Get<DataGridView>(dialog, "dataGridView1").Rows)
                             if (rows[0].Contains((string)row.Cells["assetOldFiledName"].Value))
@@ -255,6 +261,7 @@ namespace Callemex.Tests
                         Call(dialog, "btnNewImport_Click");
                     }
                 });
+                Assert.Contains("请给要导入的字段选择对应值！", messages);
                 // The answer is what the batch records; the batch list shows it with its kind and state.
                 Assert.Contains("导入成功3条，导入失败1条，请查看出错数据！", messages);
                 DataGridViewRow batch = Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Single();

@@ -295,6 +295,9 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtUploadPath").Text = file;
                 shown.InsertRange(0, Click(form, "btnUpload_Click", null, f =>
                 {
+                    // A key field ticked but no column mapped: the incremental import asks for a mapping.
+                    Click(f, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(Get<DataGridView>(f, "dataGridView1").Columns["keyWord"].Index, 0));
+                    Assert.Equal(new[] { "请给要导入的字段选择对应值！" }, Click(f, "btnAddImport_Click"));
                     foreach (DataGridViewRow row in Get<DataGridView>(f, "dataGridView1").Rows)
                         if (sheet.Columns.Contains((string)row.Cells["assetOldFiledName"].Value))
                             Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
@@ -302,6 +305,12 @@ namespace Callemex.Tests
                     Assert.Equal("资产编号", Get<DataGridView>(f, "dataGridView1").Rows[0].Cells["importDateFieldName"].FormattedValue); // the template applied again shows the header
                     shown.AddRange(Click(f, "btnNewImport_Click"));
                 }));
+                // The batch ticked and 删除 clicked, then 删除 again: the unticked batch is no longer selected.
+                DataGridView batches = Get<DataGridView>(form, "dataGridView1");
+                batches.Rows[0].Cells["isSelected"].Value = true;
+                Click(form, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(batches.Columns["isSelected"].Index, 0));
+                Click(form, "btnDelete_Click");
+                Assert.Equal(new[] { "请选择择要删除的记录！" }, Click(form, "btnDelete_Click"));
             }
             File.Delete(file);
             Assert.Equal(new[] { "导入资产字段核对", "保存成功！", "保存模板", "全部导入成功，共1条资产！" }, shown);
