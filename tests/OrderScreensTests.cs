@@ -399,6 +399,12 @@ namespace Callemex.Tests
                 });
                 Assert.Equal("ZC-O-14", returned);
                 Assert.Contains("ZC-O-14", report);
+                // The start date's calendar opened with a click on its arrow and today (its value) kept: the date shows and filters.
+                DateTimePicker start = Get<DateTimePicker>(list, "dtpRegStart");
+                MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                mouseDown.Invoke(start, new object[] { new MouseEventArgs(MouseButtons.Left, 1, start.Width - 5, start.Height / 2, 0) });
+                mouseDown.Invoke(start, new object[] { new MouseEventArgs(MouseButtons.Left, 1, start.Width - 5, start.Height / 2, 0) });
+                Assert.Equal(start.Value.ToString("yyyy-MM-dd HH:mm"), start.Text);
             }
         }
 
