@@ -88,6 +88,8 @@ namespace Callemex.Asm.WinForm
             FastReport.Utils.Res.LoadLocale(reportpath11);
 
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             this.dataGridView1.AutoGenerateColumns = false;
             InitComboBox();
             BindGridView();            
