@@ -39,6 +39,8 @@ namespace Callemex.Asm.WinForm
             FastReport.Utils.Res.LoadLocale(languageFile);
 
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             dataGridView1.AutoGenerateColumns = false; //设置表格不产生列
 
             InitComboBox();
