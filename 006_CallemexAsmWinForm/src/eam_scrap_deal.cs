@@ -51,6 +51,8 @@ namespace Callemex.Asm.WinForm {
             string languageFile = Callemex.Utils.Common.SysRootPath() + "bin\\Localization\\Chinese (Simplified).frl";
             Res.LoadLocale(languageFile);
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             this.dataGridView1.AutoGenerateColumns = false;//不自动生成列
             this.InitComboBox();
             this.BindGridView();
