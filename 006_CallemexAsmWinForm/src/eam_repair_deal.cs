@@ -46,6 +46,8 @@ namespace Callemex.Asm.WinForm
             string configFile = Callemex.Utils.Common.SysRootPath() + "bin\\Localization\\Chinese (Simplified).frl";
             FastReport.Utils.Res.LoadLocale(configFile);
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             // Only the designer's columns are shown, each bound through its DataPropertyName.
             // Other columns in the result table stay hidden.
             dataGridView1.AutoGenerateColumns = false;
