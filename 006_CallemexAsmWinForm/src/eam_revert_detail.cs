@@ -32,6 +32,8 @@ namespace Callemex.Asm.WinForm
             string strFilePath = Callemex.Utils.Common.SysRootPath() + @"bin\Localization\Chinese (Simplified).frl"; 
             FastReport.Utils.Res.LoadLocale(strFilePath);
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             this.dataGridView1.AutoGenerateColumns = false;
             InitComboBox();
             BindGridView();
