@@ -82,6 +82,8 @@ namespace Callemex.Asm.WinForm
         public eam_mgt_list()
         {
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             dataGridView1.AutoGenerateColumns = false;
 
             //初始化下拉菜单
