@@ -175,6 +175,7 @@ namespace Callemex.Asm.WinForm
 
             dtpBuyDate.Format = DateTimePickerFormat.Custom;
             dtpBuyDate.CustomFormat = "  ";						
+            dtpBuyDate.DropDown += dtpBuyDate_ValueChanged;
 				
             try
             {
