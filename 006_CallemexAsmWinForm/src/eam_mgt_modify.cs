@@ -1439,6 +1439,7 @@ namespace Callemex.Asm.WinForm
             AssetBLL dbl = new AssetBLL();
             this.initControl();
             this.dtpBuyDate.CustomFormat = "  ";
+            this.dtpBuyDate.DropDown += dtpBuyDate_ValueChanged;
             try
             {
                 this.initClearPage();
