@@ -1050,6 +1050,10 @@ namespace Callemex.Asm.WinForm
                     bQuantity = true;
                     old_QuantityText = txtQuantity.Text.Trim();
                 }
+                else
+                {
+                    bQuantity = false;
+                }
             }
             catch
             {
@@ -1084,6 +1088,10 @@ namespace Callemex.Asm.WinForm
                     bmonth = true;
                     old_userMonthText = txtUseMonth.Text.Trim();
                 }
+                else
+                {
+                    bmonth = false;
+                }
             }
             catch
             {
@@ -1116,6 +1124,10 @@ namespace Callemex.Asm.WinForm
                 {
                     bsoriWorth = true;
                     sold_worth = txtOriginalValue.Text.Trim();
+                }
+                else
+                {
+                    bsoriWorth = false;
                 }
             }
             catch
