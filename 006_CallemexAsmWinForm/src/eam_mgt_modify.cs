@@ -916,6 +916,10 @@ namespace Callemex.Asm.WinForm
                     this.bsoriWorth = true;
                     this.sold_worth = this.txtOriginalValue.Text.Trim();
                 }
+                else
+                {
+                    this.bsoriWorth = false;
+                }
             }
             catch
             {
@@ -973,6 +977,10 @@ namespace Callemex.Asm.WinForm
                 {
                     this.bmonth = true;
                     this.old_userMonthText = this.txtUseMonth.Text.Trim();
+                }
+                else
+                {
+                    this.bmonth = false;
                 }
             }
             catch
