@@ -336,6 +336,10 @@ namespace Callemex.Asm.WinForm
                     bcharge = true;
                     old_chargeText = this.txtCharge.Text.Trim();
                 }
+                else
+                {
+                    bcharge = false;
+                }
 
 
             }
