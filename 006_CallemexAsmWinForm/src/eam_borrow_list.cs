@@ -941,7 +941,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (strs == "处置")
                 {
-                    arr.Add("004003");
+                    arr.Add("001005");
                 }
                 else if (strs == "待处置")
                 {
