@@ -1045,7 +1045,7 @@ namespace Callemex.Asm.WinForm
                 {
                     string ids = ds.Tables[0].Rows[0]["assetId"].ToString();
                     string assetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
-                    string isZhanYongCode = ds.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string isZhanYongCode = ds.Tables[0].Rows[0]["dic7"].ToString();
                     string isFrozenCode = ds.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = ds.Tables[0].Rows[0]["quantity"].ToString();
                     string status = ds.Tables[0].Rows[0]["status"].ToString();
