@@ -562,7 +562,7 @@ namespace Callemex.Asm.WinForm
                 {
                 string strId = ds.Tables[0].Rows[0]["assetId"].ToString();
                 string assetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
-                string isZhanyong = ds.Tables[0].Rows[0]["dic7Name"].ToString();
+                string isZhanyong = ds.Tables[0].Rows[0]["dic7"].ToString();
                 string isFrozen = ds.Tables[0].Rows[0]["dic3"].ToString();
                 string quantity = ds.Tables[0].Rows[0]["quantity"].ToString();
 
