@@ -730,7 +730,7 @@ namespace Callemex.Asm.WinForm
 
                     string assetId = rr.Tables[0].Rows[0]["assetId"].ToString();
                     string assetCode = rr.Tables[0].Rows[0]["assetCode"].ToString();
-                    string zhanYongCode = rr.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string zhanYongCode = rr.Tables[0].Rows[0]["dic7"].ToString();
                     string frozenCode = rr.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = rr.Tables[0].Rows[0]["quantity"].ToString();
                     if (!this.htIds.Contains(assetId))
