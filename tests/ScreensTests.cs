@@ -116,6 +116,12 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtAssetCode").Text = "ZC-K-1";
                 Assert.Equal(new[] { "请输入资产名称！" }, Click(form, "btnSaveAdd_Click"));
                 Assert.Equal("ZC-K-1", Get<TextBox>(form, "txtAssetCode").Text);
+                // The purchase date's calendar opened with a click on its arrow and today (its value) kept: the date shows, so Save stores it.
+                DateTimePicker buyDate = Get<DateTimePicker>(form, "dtpBuyDate");
+                MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                mouseDown.Invoke(buyDate, new object[] { new MouseEventArgs(MouseButtons.Left, 1, buyDate.Width - 5, buyDate.Height / 2, 0) });
+                mouseDown.Invoke(buyDate, new object[] { new MouseEventArgs(MouseButtons.Left, 1, buyDate.Width - 5, buyDate.Height / 2, 0) });
+                Assert.Equal(buyDate.Value.ToString("yyyy-MM-dd"), buyDate.Text);
                 Get<TextBox>(form, "txtQuantity").Text = "";
                 Click(form, "button1_Click");
                 Click(form, "button2_Click");
