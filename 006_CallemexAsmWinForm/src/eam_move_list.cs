@@ -423,7 +423,7 @@ namespace Callemex.Asm.WinForm
                 {
                     string strAssetId1 = ds.Tables[0].Rows[0]["assetId"].ToString();
                     string strAssetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
-                    string strdic7Name = ds.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string strdic7Name = ds.Tables[0].Rows[0]["dic7"].ToString();
                     string strdic3 = ds.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = ds.Tables[0].Rows[0]["quantity"].ToString();
                     // Scanning an asset that is already selected does not add it again.
