@@ -40,6 +40,15 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void DictionaryDefaultEntryKeepsTheDefaultsOfOtherTypes()
+        {
+            Callemex.SysDictionary.DictionaryBLL dicts = new Callemex.SysDictionary.DictionaryBLL();
+            MsDict unit = dicts.AddDict(new MsDict { dicTypeCode = "015", dicName = "套", selectedFlag = "y" });
+            Assert.NotNull(dicts.AddDict(new MsDict { dicTypeCode = "003", dicName = "运输设备", selectedFlag = "y" }));
+            Assert.Equal("y", dicts.GetDicObject(unit.dicId).selectedFlag);
+        }
+
+        [Fact]
         public void OperationLogIsWrittenAndListed()
         {
             MsLog log = new MsLog { logOperaType = "907001", loginName = "admin", detail = "system test" };
@@ -78,6 +87,7 @@ namespace Callemex.Tests
                 Assert.Equal("Backup/", made.bkPaths);
                 Assert.True(File.Exists(made.bkPaths + made.bkfname));
                 Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = Path.GetTempPath(), bkfname = made.bkfname }).inum);
+                Assert.Equal(-1, backup.RestoreDb(new MsBackup { bkPaths = made.bkPaths, bkfname = "gone_" + made.bkfname }).inum); // its file is no longer on disk
                 Assert.Equal(1, backup.RestoreDb(made).inum);
                 Assert.Empty(backup.GetDbBackupInfo()); // the copy predates its own record
             }
@@ -96,6 +106,16 @@ namespace Callemex.Tests
             Assert.Equal("LY0001", codes.ParseCode(codes.CreateCode("052009")));
             Assert.Equal("LY0002", codes.ParseCode(codes.CreateCode("052009")));
             Assert.Equal("TK0001", codes.ParseCode(codes.CreateCode("052010")));
+        }
+
+        [Fact]
+        public void CodeRulesSavedWithoutAnOrderCanStillBeReordered()
+        {
+            Callemex.CommonCode.CommonCodeBLL codes = new Callemex.CommonCode.CommonCodeBLL();
+            Assert.Equal("1", codes.SaveCodeRule(new MsCodeRule { codeId = "2", ruleType = "054001", ruleUnit = "055003", value = "A" }).resultNum);
+            Assert.Equal("1", codes.SaveCodeRule(new MsCodeRule { codeId = "2", ruleType = "054001", ruleUnit = "055003", value = "B" }).resultNum);
+            MsResult moved = codes.SetSequence("2", "2", "1");
+            Assert.True(moved.resultNum == "1", moved.resultMsg);
         }
 
         [Fact]
@@ -139,6 +159,17 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void DepartmentEditedWithoutOrderStoresTheOrderItReports()
+        {
+            Callemex.SysOrgan.DeptBLL depts = new Callemex.SysOrgan.DeptBLL();
+            string deptId = depts.AddNew(new MsDept { deptName = "财务部", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() }).resultNum;
+            MsResult edited = depts.Update(new MsDept { deptId = deptId, deptName = "财务处", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() });
+            Assert.Equal(deptId, edited.resultNum);
+            Assert.NotEqual("", edited.baseMeno1);
+            Assert.Equal(edited.baseMeno1, depts.GetDeptInfoById(deptId).deptOrder);
+        }
+
+        [Fact]
         public void DepartmentHeldOnlyByADeletedAssetIsDeleted()
         {
             new Callemex.SysOrgan.DeptBLL().AddNew(new MsDept { deptName = "后勤部", upDeptId = "0", relOrgan = new MsOrgan { organId = "1" }, relUser = new MsUser() });
@@ -157,6 +188,14 @@ namespace Callemex.Tests
             Assert.True(added.resultNum != "-990", added.resultMsg);
             Assert.Contains("仓管", roles.GetRoles(user.OrganId, user.UserType, user.UserId));
             Assert.True(roles.CheckRoleNameExist("仓管", "", user.OrganId));
+
+            MsResult custom = roles.AddNew(new MsRole("<ROLE><ROLENAME>盘点</ROLENAME><ROLETYPE>" + user.UserType + "</ROLETYPE>" + SessionExt.GetSysFieldXML()
+                + "<PURVIEW><MOD></MOD><OPER><MENU><MENUID>101</MENUID><DATARANGESIGN>1</DATARANGESIGN><DATARANGETYPE>5</DATARANGETYPE>"
+                + "<CUSTOM><TYPE>1</TYPE><RANGEID>2</RANGEID></CUSTOM></MENU></OPER></PURVIEW></ROLE>"));   // a menu with a custom data range
+            string where = " FROM PUR_R2 WHERE PUR_R2_20=101 AND PUR_R2_10=" + custom.resultNum;
+            Assert.Equal("5", Convert.ToString(DataAccessor.ExecuteScalar("SELECT PUR_R2_30" + where)));
+            Assert.Equal("1", Convert.ToString(DataAccessor.ExecuteScalar("SELECT PUR_R2_40" + where)));
+            Assert.Equal("2", Convert.ToString(DataAccessor.ExecuteScalar("SELECT PUR_R2_50" + where)));
         }
 
         [Fact]
@@ -171,6 +210,20 @@ namespace Callemex.Tests
             Assert.True(saved[0] != "-1", saved[1]);
             Assert.Equal("待办", Assert.Single(sys.CopySysLayOutToUser(user.OrganId, user).oneSelPlate).plateTitle);
             Assert.Equal("待办", Assert.Single(sys.GetUserLayOut(user.UserId).oneSelPlate).plateTitle);
+        }
+
+        [Fact]
+        public void EditedOrganisationLayoutKeepsItsPlatesInTheirOrder()
+        {
+            LoginUser user = Common.MsLoginUser;
+            PlateBLL plates = new PlateBLL();
+            MsPlate first = plates.GetPlateObject(plates.SavePlate(new MsPlate { plateTitle = "待办", organId = user.OrganId }));
+            MsPlate second = plates.GetPlateObject(plates.SavePlate(new MsPlate { plateTitle = "公告", organId = user.OrganId }));
+            string layoutId = plates.SaveLayOut(new MsLayOut { sysSign = "1", defSign = "1", oneCellWidth = "100", oneSelPlate = new List<MsPlate> { first } })[0];
+            // the layout has no user range: its old range resolves to no users
+            List<string> edited = plates.SaveLayOut(new MsLayOut { layoutRecId = layoutId, sysSign = "1", defSign = "1", oneCellWidth = "100", oneSelPlate = new List<MsPlate> { second, first } });
+            Assert.Equal(layoutId, edited[0]);
+            Assert.Equal(new[] { "公告", "待办" }, new SysPlateInterface().GetLayOutFromSys(user.OrganId, user.UserId).oneSelPlate.ConvertAll(p => p.plateTitle));
         }
 
         [Fact]

@@ -27,6 +27,8 @@ namespace Callemex.Asm.WinForm
             string path = Callemex.Utils.Common.SysRootPath() + @"bin\Localization\Chinese (Simplified).frl";
             FastReport.Utils.Res.LoadLocale(path);
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             this.dataGridView1.AutoGenerateColumns = false; //禁止自动生成列
 
             InitComboBox();
@@ -118,6 +120,7 @@ namespace Callemex.Asm.WinForm
                         MessageBox.Show(msResult.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         BindGridView();
                         this.dataGridView1.ClearSelection();
+                        this.btnConfirm.Enabled = true;
                     }
 
                 }

@@ -58,6 +58,8 @@ namespace Callemex.Asm.WinForm
         public eam_borrow_list()
         {
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             dataGridView1.AutoGenerateColumns = false;
             this.initComBoxControl();
             // 获取传递过来的参数
@@ -939,7 +941,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (strs == "处置")
                 {
-                    arr.Add("004003");
+                    arr.Add("001005");
                 }
                 else if (strs == "待处置")
                 {
@@ -1043,7 +1045,7 @@ namespace Callemex.Asm.WinForm
                 {
                     string ids = ds.Tables[0].Rows[0]["assetId"].ToString();
                     string assetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
-                    string isZhanYongCode = ds.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string isZhanYongCode = ds.Tables[0].Rows[0]["dic7"].ToString();
                     string isFrozenCode = ds.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = ds.Tables[0].Rows[0]["quantity"].ToString();
                     string status = ds.Tables[0].Rows[0]["status"].ToString();

@@ -82,6 +82,8 @@ namespace Callemex.Asm.WinForm
         public eam_mgt_list()
         {
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             dataGridView1.AutoGenerateColumns = false;
 
             //初始化下拉菜单
@@ -1068,7 +1070,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (item.Equals("处置"))
                 {
-                    x.Add("004003");
+                    x.Add("001005");
                 }
                 else if (item.Equals("待处置"))
                 {

@@ -885,6 +885,7 @@ namespace Callemex.Asm.WinForm
                                 {
                                     stream.WriteByte(num);
                                 }
+                                stream.Position = 0;
                                 Image image = Image.FromStream(stream);
                                 stream.Close();
                                 this.pbImg.Image = image;
@@ -914,6 +915,10 @@ namespace Callemex.Asm.WinForm
                 {
                     this.bsoriWorth = true;
                     this.sold_worth = this.txtOriginalValue.Text.Trim();
+                }
+                else
+                {
+                    this.bsoriWorth = false;
                 }
             }
             catch
@@ -972,6 +977,10 @@ namespace Callemex.Asm.WinForm
                 {
                     this.bmonth = true;
                     this.old_userMonthText = this.txtUseMonth.Text.Trim();
+                }
+                else
+                {
+                    this.bmonth = false;
                 }
             }
             catch
@@ -1139,6 +1148,7 @@ namespace Callemex.Asm.WinForm
                             {
                                 stream.WriteByte(num);
                             }
+                            stream.Position = 0;
                             Image image = Image.FromStream(stream);
                             stream.Close();
                             this.pbImg.Image = image;
@@ -1437,6 +1447,7 @@ namespace Callemex.Asm.WinForm
             AssetBLL dbl = new AssetBLL();
             this.initControl();
             this.dtpBuyDate.CustomFormat = "  ";
+            this.dtpBuyDate.DropDown += dtpBuyDate_ValueChanged;
             try
             {
                 this.initClearPage();

@@ -88,6 +88,8 @@ namespace Callemex.Asm.WinForm
             FastReport.Utils.Res.LoadLocale(reportpath11);
 
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             this.dataGridView1.AutoGenerateColumns = false;
             InitComboBox();
             BindGridView();            
@@ -386,6 +388,7 @@ namespace Callemex.Asm.WinForm
 
                         //重新绑定
                         BindGridView();
+                        btnConfirm.Enabled = true;
                     }
 
                     //处理完成，重置所选ID

@@ -46,6 +46,8 @@ namespace Callemex.Asm.WinForm
             string configFile = Callemex.Utils.Common.SysRootPath() + "bin\\Localization\\Chinese (Simplified).frl";
             FastReport.Utils.Res.LoadLocale(configFile);
             InitializeComponent();
+            dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
             // Only the designer's columns are shown, each bound through its DataPropertyName.
             // Other columns in the result table stay hidden.
             dataGridView1.AutoGenerateColumns = false;
@@ -335,8 +337,6 @@ namespace Callemex.Asm.WinForm
                         {
                             msg = bll.ConfirmRepair(dtId);
 
-                            // Nothing in this form enables the button again after a successful
-                            // confirmation.
                             if (msg.resultBool)
                                 btnConfirm.Enabled = false;
                         }
@@ -344,6 +344,7 @@ namespace Callemex.Asm.WinForm
                         MessageBox.Show(msg.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         BindGridView();
+                        btnConfirm.Enabled = true;
                     }
 
                     // The selection is cleared whether or not the user answered Yes.
@@ -536,9 +537,9 @@ namespace Callemex.Asm.WinForm
 
                     if (val.Equals("True") && !htIds.Contains(ID))
                     {
-                        // This stores "ID,code" as two parts. GetSelectedIdAndState reads only
-                        // three-part values.
-                        htIds.Add(ID, ID + "," + repairCode);
+                        // This stores "ID,code,state", the three-part values GetSelectedIdAndState
+                        // reads.
+                        htIds.Add(ID, ID + "," + repairCode + "," + dataGridView1.Rows[e.RowIndex].Cells["stateCode"].Value);
                     }
                     else if (val.Equals("False") && htIds.Contains(ID))
                     {
@@ -686,11 +687,13 @@ namespace Callemex.Asm.WinForm
 
                             code = item.regCode;
 
+                            state = item.regStateCode;
+
                             // The selection covers every record the current filter returns across
                             // all pages, not just the rows on screen.
                             if (!htIds.Contains(id))
                             {
-                                htIds.Add(id, id + "," + code);
+                                htIds.Add(id, id + "," + code + "," + state);
                             }
                         }
                     }
@@ -804,15 +807,16 @@ namespace Callemex.Asm.WinForm
 
                 code = dataGridView1.Rows[i].Cells["repairCode"].Value.ToString();
 
+                state = dataGridView1.Rows[i].Cells["stateCode"].Value.ToString();
+
                 if (val)//全选
                 {
                     cbCell.Value = "1";
 
                     if (!htIds.Contains(id))
                     {
-                        // The state is always empty here, so the value is "id,code," with an empty
-                        // third part. An empty state does not match the excluded states, so the id
-                        // counts.
+                        // The value is "id,code,state", so a repaired or confirmed order is refused
+                        // by GetSelectedIdAndState.
                         htIds.Add(id, id + "," + code + "," + state);
                     }
                 }

@@ -55,6 +55,8 @@ namespace Callemex.Asm.WinForm
         public eam_stock_list()
         {
             InitializeComponent();
+            this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
+            this.dtpRegEnd.DropDown += dtpRegEnd_ValueChanged;
 
             dataGridView1.AutoGenerateColumns = false;
             this.initComBoxControl();
@@ -527,7 +529,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (str == "处置")
                 {
-                    arrStatus.Add("004003");
+                    arrStatus.Add("001005");
                 }
                 else if (str == "待处置")
                 {
@@ -728,7 +730,7 @@ namespace Callemex.Asm.WinForm
 
                     string assetId = rr.Tables[0].Rows[0]["assetId"].ToString();
                     string assetCode = rr.Tables[0].Rows[0]["assetCode"].ToString();
-                    string zhanYongCode = rr.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string zhanYongCode = rr.Tables[0].Rows[0]["dic7"].ToString();
                     string frozenCode = rr.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = rr.Tables[0].Rows[0]["quantity"].ToString();
                     if (!this.htIds.Contains(assetId))

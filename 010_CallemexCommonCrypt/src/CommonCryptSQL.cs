@@ -57,7 +57,7 @@ namespace Callemex.CommonCrypt
                 else if (msCommonCrypt.cryptValue == "904001")
                 {
                     returnInfo = RSACrypt.RSAEncrypt(msCommonCrypt.content);
-                    if (returnInfo != null && returnInfo.Count > 0)
+                    if (returnInfo != null && returnInfo.Count > 0 && returnInfo[0] == "0")
                     {
                         returnInfo = UpdateDefaultValue(msCommonCrypt.cryptType, msCommonCrypt.cryptValue);
                         returnInfo = UpdateDefaultValue(msCommonCrypt.contentType, msCommonCrypt.contentValue);
@@ -88,8 +88,9 @@ namespace Callemex.CommonCrypt
             }
             catch
             {
-                returnInfo[0] = "-1";
-                returnInfo[1] = "加密出现异常，请重试！";
+                returnInfo = new List<string>();
+                returnInfo.Add("-1");
+                returnInfo.Add("加密出现异常，请重试！");
             }
 
             return returnInfo;
@@ -102,7 +103,7 @@ namespace Callemex.CommonCrypt
         public string GetDefaultValueByType(string dicType)
         {
             string returnStr = string.Empty;
-            string comSql = "select BAS_A1_30 from BAS_A1 where len(BAS_A1_50)> 1 and BAS_A1_20='" + EscapeSql(dicType) + "'";
+            string comSql = "select BAS_A1_30 from BAS_A1 where BAS_A1_50 = '1' and BAS_A1_20='" + EscapeSql(dicType) + "'";
             using (IDataReader reader = DataAccessor.ExecuteReader(comSql))
             {
                 while (reader.Read())
@@ -131,7 +132,7 @@ namespace Callemex.CommonCrypt
             var returnInfo = new List<string>();
             var comSQL = new List<string>();
             comSQL.Add("update BAS_A1 set BAS_A1_50 = 0 where BAS_A1_20 = '" + EscapeSql(dictType) + "'");
-            comSQL.Add("update BAS_A1 set BAS_A1_50 = 1 where BAS_A1_30 = '" + EscapeSql(dictValue) + "'");
+            comSQL.Add("update BAS_A1 set BAS_A1_50 = 1 where BAS_A1_20 = '" + EscapeSql(dictType) + "' and BAS_A1_30 = '" + EscapeSql(dictValue) + "'");
             if (DataAccessor.ExecuteNonQuery(comSQL) > 0)
             {
                 returnInfo.Add("1");

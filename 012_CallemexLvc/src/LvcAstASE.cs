@@ -150,7 +150,7 @@ namespace Callemex.Lvc
             }
             sql.Append("update LVC_A1 set ");
             sql.Append("LVC_A1_20='" + msAst.assetCode.Replace("'", "''") + "',");
-            sql.Append("LVC_A1_30='" + msAst.assetName.Replace("'", "''") + "',");
+            sql.Append("LVC_A1_30='" + assetName.Replace("'", "''") + "',");
             sql.Append("LVC_A1_50='" + msAst.brand.Replace("'", "''") + "',");
             sql.Append("LVC_A1_60='" + msAst.standard.Replace("'", "''") + "',");
             sql.Append("LVC_A1_70=" + (string.IsNullOrEmpty(msAst.category) ? "0" : SqlInt(msAst.category)) + ",");
@@ -724,10 +724,17 @@ namespace Callemex.Lvc
             long nRet = 0;
             string sSQL = "SELECT ATT_A3_10,ATT_A3_20 FROM ATT_A3 WHERE ATT_A3_10='" + sGuid.Replace("'", "''") + "'";
             IDataReader oDr = DataAccessor.ExecuteReader(sSQL);
-            if (oDr.Read())
+            try
             {
-                nRet = oDr.GetBytes(1, 0, bytData, 0, nsFileLen);
-                return bytData;
+                if (oDr.Read())
+                {
+                    nRet = oDr.GetBytes(1, 0, bytData, 0, nsFileLen);
+                    return bytData;
+                }
+            }
+            finally
+            {
+                if (oDr != null) oDr.Dispose();
             }
 
             return bytData;
@@ -754,7 +761,7 @@ namespace Callemex.Lvc
             try
             {
                 string idValue = SqlInt(assetId);
-                string[] sqlArray = new string[] { "DELETE FROM LVC_A1 WHERE LVC_A1_10=" + idValue, " DELETE FROM LVC_R1 WHERE LVC_R1_20=" + idValue };
+                string[] sqlArray = new string[] { "DELETE FROM LVC_A1 WHERE LVC_A1_10=" + idValue, " DELETE FROM LVC_R1 WHERE LVC_R1_10=" + idValue };
                 int ret = DataAccessor.ExecuteNonQuery(sqlArray);
                 if (ret > 0)
                 {

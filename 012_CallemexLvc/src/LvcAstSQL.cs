@@ -154,7 +154,7 @@ namespace Callemex.Lvc
             }
             strSql.Append(@"update LVC_A1 set ");
             strSql.Append("LVC_A1_20='" + msAst.assetCode.Replace("'", "''") + "',");
-            strSql.Append("LVC_A1_30='" + msAst.assetName.Replace("'", "''") + "',");
+            strSql.Append("LVC_A1_30='" + assetName.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_50='" + msAst.brand.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_60='" + msAst.standard.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_70='" + msAst.category.Replace("'", "''") + "',");
@@ -623,11 +623,13 @@ namespace Callemex.Lvc
             byte[] l_arr = new byte[l_len];
             long l_cur = 0;
             string strSql = "SELECT ATT_A3_10,ATT_A3_20 FROM ATT_A3 WHERE ATT_A3_10='" + SqlText(sGuid) + "'";
-            IDataReader IDReader = DataAccessor.ExecuteReader(strSql);
-            if (IDReader.Read())
+            using (IDataReader IDReader = DataAccessor.ExecuteReader(strSql))
             {
-                l_cur = IDReader.GetBytes(1, 0, l_arr, 0, l_len);
-                //将数据库中的附件信息转储到 l_arr
+                if (IDReader.Read())
+                {
+                    l_cur = IDReader.GetBytes(1, 0, l_arr, 0, l_len);
+                    //将数据库中的附件信息转储到 l_arr
+                }
             }
 
             return l_arr;
@@ -646,7 +648,7 @@ namespace Callemex.Lvc
             try
             {
                 List<MsLog> lsLogs = AssembleDeleteAssetLog(assetId, true);
-                string strSQL = "DELETE FROM LVC_A1 WHERE LVC_A1_10='" + SqlText(assetId) + "'  DELETE FROM LVC_R1 WHERE LVC_R1_20=" + SqlId(assetId) + "";
+                string strSQL = "DELETE FROM LVC_A1 WHERE LVC_A1_10='" + SqlText(assetId) + "'  DELETE FROM LVC_R1 WHERE LVC_R1_10=" + SqlId(assetId) + "";
                 int iSpec = DataAccessor.ExecuteNonQuery(strSQL);
                 if (iSpec > 0)
                 {

@@ -174,7 +174,8 @@ namespace Callemex.SysLogin
         {
             try
             {
-                string sql = "SELECT PSN_A1_10,PSN_A1_90 FROM PSN_A1 WHERE  PSN_A1_10<>" + folderId + " AND PSN_A1_20 = '" + SqlText(type) + "' AND PSN_A1_90>=" + Convert.ToInt32(orderNo) + " ORDER BY PSN_A1_90 ASC";
+                string sql = "SELECT PSN_A1_10,PSN_A1_90 FROM PSN_A1 WHERE  PSN_A1_10<>" + folderId + " AND PSN_A1_20 = '" + SqlText(type) + "' AND PSN_A1_90>=" + Convert.ToInt32(orderNo)
+                    + " AND PSN_A1_30=(SELECT PSN_A1_30 FROM PSN_A1 WHERE PSN_A1_10=" + folderId + ") AND PSN_A1_35=(SELECT PSN_A1_35 FROM PSN_A1 WHERE PSN_A1_10=" + folderId + ") ORDER BY PSN_A1_90 ASC";
                 DataTable table = DataAccessor.ExecuteDataSet(sql).Tables[0];
                 int iOrderNo = Convert.ToInt32(orderNo);
                 List<string> sqlStrArr = new List<string>();
@@ -436,7 +437,9 @@ namespace Callemex.SysLogin
                 }
                 if (!string.IsNullOrEmpty(ids))
                 {
-                    string sql = "DELETE FROM  PSN_A1  WHERE PSN_A1_10 IN (" + ids + ")";
+                    LoginUser user = Common.MsLoginUser;
+                    string sql = "DELETE FROM  PSN_A1  WHERE PSN_A1_10 IN (" + ids + ")"
+                        + " AND PSN_A1_30=" + user.UserId + " AND PSN_A1_35='" + SqlText(user.UserType) + "'";
                     int rel = DataAccessor.ExecuteNonQuery(sql);
                     if (rel > 0)
                     {
@@ -486,7 +489,7 @@ namespace Callemex.SysLogin
                     int str90 = !string.IsNullOrEmpty(msSty.str90) ? Convert.ToInt32(msSty.str90) : 0;
                     if (msSty.str130.Equals("0"))//上移
                     {
-                        sql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) - 1);
+                        sql = "select a.psn_a1_10 from psn_a1 a inner join psn_a1 b on a.psn_a1_30=b.psn_a1_30 and a.psn_a1_35=b.psn_a1_35 and a.psn_a1_20=b.psn_a1_20 where b.psn_a1_10=" + msSty.str10 + " and a.psn_a1_90=" + (Convert.ToInt32(msSty.str90) - 1);
                         object obj = DataAccessor.ExecuteScalar(sql);
                         if (null != obj)
                         {
@@ -502,7 +505,7 @@ namespace Callemex.SysLogin
                     }
                     else
                     {
-                        sql = "select psn_a1_10 from psn_a1  where psn_a1_90=" + (Convert.ToInt32(msSty.str90) + 1);
+                        sql = "select a.psn_a1_10 from psn_a1 a inner join psn_a1 b on a.psn_a1_30=b.psn_a1_30 and a.psn_a1_35=b.psn_a1_35 and a.psn_a1_20=b.psn_a1_20 where b.psn_a1_10=" + msSty.str10 + " and a.psn_a1_90=" + (Convert.ToInt32(msSty.str90) + 1);
                         object obj = DataAccessor.ExecuteScalar(sql);
                         if (null != obj)
                         {
@@ -592,7 +595,7 @@ namespace Callemex.SysLogin
                 {
                     build.Append(" INSERT INTO PSN_A1(PSN_A1_10, PSN_A1_20,PSN_A1_100)");
                     build.Append(" VALUES(");
-                    build.Append("").Append(maxNo.ToString().Replace("'", "''")).Append(",");
+                    build.Append("").Append("1").Append(",");
                     build.Append("'").Append(msSty.str20.Replace("'", "''")).Append("',");
                     build.Append("'").Append(msSty.str100.Replace("'", "''")).Append("')");
                 }

@@ -21,6 +21,7 @@ namespace Callemex.Utils
         /// <param name="headerText">空选项文本</param>
         public static void BindComboBox(ref ComboBox cmb, string tableName, string primaryKey, string nameField, bool emptyHeader, string headerText)
         {
+            cmb.DataSource = null;
             cmb.Items.Clear();
             // The columns are aliased to ID and NAME so that the reader loop below works for any
             // table.
@@ -59,6 +60,7 @@ namespace Callemex.Utils
 
         public static void BindComboBox(ref ComboBox cmb, string tableName, string primaryKey, string nameField, bool emptyHeader, string headerText,string whereClause)
         {
+            cmb.DataSource = null;
             cmb.Items.Clear();
             string strSql = "SELECT " + primaryKey + " AS ID," + nameField + " AS NAME FROM " + tableName;
             // A null or empty clause becomes "1=1" so the WHERE keyword still forms valid SQL and
@@ -100,6 +102,7 @@ namespace Callemex.Utils
         /// <param name="selValue">选定值</param>
         public static void BindComboBox(ref ComboBox cmb, List<DictLib> lstDict, bool isSetSelValue, string selValue)
         {
+            cmb.DataSource = null;
             cmb.Items.Clear();
             // A null or empty list binds nothing and ignores the selection arguments.
             if (lstDict != null && lstDict.Count > 0)
@@ -125,6 +128,7 @@ namespace Callemex.Utils
         {
             // This ListBox overload shares the BindComboBox name and is chosen by the type of the
             // first argument.
+            lstBox.DataSource = null;
             lstBox.Items.Clear();
             if (lstDict != null && lstDict.Count > 0)
             {
