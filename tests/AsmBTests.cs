@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Callemex.Tests
 {
-    /// <summary>The asset jobs of 004's C-Z facades (disposal, stock-take, Excel import), run on the
+    /// <summary>The asset jobs of Callemex.Asm's C-Z facades (disposal, stock-take, Excel import), run on the
     /// ASE classes the Factory loads for DBTYPE=3, behind the licence check, on a scratch copy of the database.</summary>
     public class AsmBTests : IDisposable
     {

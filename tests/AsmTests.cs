@@ -11,7 +11,7 @@ namespace Callemex.Tests
 {
     using Common = Callemex.Utils.Common;
 
-    /// <summary>Asset business layer (004 A*/B*, DBTYPE=3: the *ASE classes) through the BLL facades the screens call,
+    /// <summary>Asset business layer (Callemex.Asm A*/B*, DBTYPE=3: the *ASE classes) through the BLL facades the screens call,
     /// behind the licence check (MsLoginUser set as a successful login sets it), on a scratch copy of the database.</summary>
     public class AsmTests : IDisposable
     {

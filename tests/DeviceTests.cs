@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Callemex.Tests
 {
-    /// <summary>011 NLS_850USB against the terminal stand-in (stubs/device), whose files live in CALLEMEX_TERMINAL_DIR.</summary>
+    /// <summary>Callemex.DEV_RAPI's NLS_850USB against the terminal stand-in (stubs/device), whose files live in CALLEMEX_TERMINAL_DIR.</summary>
     public class DeviceTests
     {
         private static string NewTerminal(bool connected)

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Callemex.Tests
 {
-    /// <summary>Low-value consumables (012/013/014) through the real forms and BLLs, behind the licence check, on a
+    /// <summary>Low-value consumables (Callemex.Lvc, Callemex.Lvc.Message, Callemex.Lvc.WinForm) through the real forms and BLLs, behind the licence check, on a
     /// scratch copy of the database with the seed's category, warehouse, unit, receipt type and item import fields.</summary>
     public class LvcTests : ScratchDatabase
     {

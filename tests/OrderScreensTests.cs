@@ -13,7 +13,7 @@ using static Callemex.Tests.FormDriver;
 
 namespace Callemex.Tests
 {
-    /// <summary>Order screens of 006 (requisition, return, borrow, transfer, repair, disposal, stock-take) through the
+    /// <summary>Order screens of Callemex.Asm.WinForm (requisition, return, borrow, transfer, repair, disposal, stock-take) through the
     /// real forms, behind the licence check, on a scratch database.</summary>
     public class OrderScreensTests : ScratchDatabase
     {

@@ -9,7 +9,7 @@ namespace Callemex.Tests
 {
     using Common = Callemex.Utils.Common;
 
-    /// <summary>023: PageDataBLL (through the Factory's PageDataASE) and the Pager control, on a scratch database.</summary>
+    /// <summary>Callemex.UserControlPager: PageDataBLL (through the Factory's PageDataASE) and the Pager control, on a scratch database.</summary>
     public class PagerTests : ScratchDatabase
     {
         public PagerTests()

@@ -18,7 +18,7 @@ namespace Callemex.Tests
 {
     using Common = Callemex.Utils.Common;
 
-    /// <summary>Asset screens (006) through the real forms, behind the licence check, on a scratch copy of the database.</summary>
+    /// <summary>Asset screens (Callemex.Asm.WinForm) through the real forms, behind the licence check, on a scratch copy of the database.</summary>
     public class ScreensTests : ScratchDatabase
     {
         public ScreensTests()

@@ -13,7 +13,7 @@ namespace Callemex.Tests
 {
     using Common = Callemex.Utils.Common;
 
-    /// <summary>The start (018 Callemex.exe): login form over SysAuthenty with the licence check in force, and behind
+    /// <summary>The start (Callemex.exe): login form over SysAuthenty with the licence check in force, and behind
     /// the check the main window with the seeded module menus opening their screens in tabs.</summary>
     public class StartTests : ScratchDatabase
     {

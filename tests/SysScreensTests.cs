@@ -14,7 +14,7 @@ namespace Callemex.Tests
 {
     using Common = Callemex.Utils.Common;
 
-    /// <summary>System screens (022 roles and functions, 008 backup record and attachments) through the real forms,
+    /// <summary>System screens (Callemex.SysRight.WinForm roles and functions, Callemex.Common.WinForm backup record and attachments) through the real forms,
     /// behind the licence check, on a scratch copy of the database.</summary>
     public class SysScreensTests : ScratchDatabase
     {

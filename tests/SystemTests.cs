@@ -16,7 +16,7 @@ namespace Callemex.Tests
 {
     using Common = Callemex.Utils.Common;
 
-    /// <summary>The system parts (002, 007, 009, 010, 016, 019, 020, 021) on a scratch copy of bin/Architecture.mdb, behind the licence check.</summary>
+    /// <summary>The system parts (Callemex.Interface, Common, CommonCode, CommonCrypt, SysDictionary, SysOrgan, SysPlate, SysRight) on a scratch copy of bin/Architecture.mdb, behind the licence check.</summary>
     public class SystemTests : ScratchDatabase
     {
         [Fact]

@@ -1,5 +1,5 @@
 // Stands in for BSE.Windows.Forms (the XPanderControls panel library), which is not available here. Only the
-// types and members that 018 CreatePanel uses, as plain working WinForms controls: a Panel and XPanderPanels
+// types and members that Callemex's CreatePanel uses, as plain working WinForms controls: a Panel and XPanderPanels
 // with a painted caption bar, and an XPanderPanelList that stacks its XPanderPanels as an accordion (a click on
 // a caption opens that panel, the others fold to their captions).
 using System.Drawing;

@@ -1,5 +1,5 @@
-// Stands in for the DevExpress ASP.NET controls (ASPxGridView suite) that part 004's web-only methods name
-// (AssetSQL/AssetASE/AssetBLL.LoadASPxGridViewColumns) and the DevExpress.Web.* using lines of 004.
+// Stands in for the DevExpress ASP.NET controls (ASPxGridView suite) that Callemex.Asm's web-only methods name
+// (AssetSQL/AssetASE/AssetBLL.LoadASPxGridViewColumns) and the DevExpress.Web.* using lines of Callemex.Asm.
 // Only the named types and called members: a grid holding a list of text columns with their captions, fields,
 // widths and cell styles. No page renders it in this WinForms client.
 using System.Collections.Generic;

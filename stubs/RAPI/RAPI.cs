@@ -1,5 +1,5 @@
-// Stands in for the ActiveSync RAPI wrapper (Windows CE device) that 001 WinCE calls; only the members WinCE uses.
-// Compiled into 001 DEV_RAPI. It reaches the terminal stand-in (stubs/device, uEasyFileClient.dll), so the device's
+// Stands in for the ActiveSync RAPI wrapper (Windows CE device) that DEV_RAPI's WinCE calls; only the members WinCE uses.
+// Compiled into DEV_RAPI. It reaches the terminal stand-in (stubs/device, uEasyFileClient.dll), so the device's
 // files are the same local folder. Failures throw, as RAPI does.
 using System;
 using System.Runtime.InteropServices;

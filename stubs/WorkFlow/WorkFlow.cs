@@ -1,5 +1,5 @@
 // Stands in for the workflow module Callemex.WorkFlow (WorkFlowEngineBLL, WorkFlowManageBLL, WorkFlowOpinionBLL),
-// which is not in the repository: only the members 002's WorkFlowInterface calls. Compiled into Callemex.Interface.
+// which is not in the repository: only the members Callemex.Interface's WorkFlowInterface calls. Compiled into Callemex.Interface.
 // Why a stand-in: everything these members answer lives in the engine's own flow definitions, instances, nodes and
 // opinions, held in tables that neither the code nor Database/schema.sql names; the only trace of them here is the
 // business-type code callers pass (041xxx), whose dictionary rows carry a name and a link, not a flow type. Writing

@@ -1,9 +1,9 @@
 /*
  * Stands in for the handheld barcode terminal (NLS PT850 running "uEasyFile Server") and its vendor DLLs, which
- * 001 DEV_RAPI and 011 Callemex.DEV_RAPI call: NlsRapi.dll and Rapi.dll (NLS_* over COM1), IEasyUSBPipe.dll (USB
+ * DEV_RAPI and Callemex.DEV_RAPI call: NlsRapi.dll and Rapi.dll (NLS_* over COM1), IEasyUSBPipe.dll (USB
  * pipe) and uEasyFileClient.dll (file client over the pipe, USB or COM). This one source is built as
  * bin/libNlsRapi.so, bin/libRapi.so, bin/libIEasyUSBPipe.so and bin/libuEasyFileClient.so; each holds all of the
- * functions and each DLL's callers use their own. 001's Callemex.CeCtrl.RAPI (Windows CE) goes through the
+ * functions and each DLL's callers use their own. DEV_RAPI's Callemex.CeCtrl.RAPI (Windows CE) goes through the
  * uEasyFileClient ones, so the ActiveSync rapi.dll (lower case) is never loaded and no librapi.so is built.
  *
  * The terminal's files live in a local folder: $CALLEMEX_TERMINAL_DIR, or else "terminal" beside this library
@@ -145,14 +145,14 @@ int NLS_DeleteFile(const char *path)
     return remove(p) == 0;
 }
 
-/* ---- IEasyUSBPipe.dll: the USB pipe (001) ---- */
+/* ---- IEasyUSBPipe.dll: the USB pipe (DEV_RAPI) ---- */
 
 int InitUSBPipe(void) { return 1; }
 int UnInitUSBPipe(int pipe) { return 0; }
 int OpenUSBPipe(int pipe) { return present() ? 0 : FAILED; }
 int CloseUSBPipe(int pipe) { return 0; }
 
-/* ---- uEasyFileClient.dll: file client. 001 passes int handles, 011 IntPtr; both are the small value 1. ---- */
+/* ---- uEasyFileClient.dll: file client. DEV_RAPI passes int handles, Callemex.DEV_RAPI IntPtr; both are the small value 1. ---- */
 
 int InitEasyFileClient(int pipe) { return 1; }
 int UnInitEasyFileClient(int handle) { return 0; }

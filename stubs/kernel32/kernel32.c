@@ -1,7 +1,7 @@
 /*
  * Stands in for the INI functions of Windows kernel32.dll that the code calls through DllImport("kernel32"):
- * GetPrivateProfileString and WritePrivateProfileString (024 ConnectionInfo, 004 SysServiceInterface,
- * 007 SetSqlPasswordSQL, 011). Built as bin/libkernel32.so, which Mono finds for "kernel32".
+ * GetPrivateProfileString and WritePrivateProfileString (Callemex.Utils ConnectionInfo, Callemex.Asm SysServiceInterface,
+ * Callemex.Common SetSqlPasswordSQL, Callemex.DEV_RAPI). Built as bin/libkernel32.so, which Mono finds for "kernel32".
  * The declarations use the default CharSet (Ansi), so Mono passes UTF-8 char* strings and the StringBuilder as a
  * char buffer; the returned length counts bytes. Backslashes in the file path become slashes; section and key
  * match case-insensitively, as on Windows; a missing file, section or key gives the default value. Only the

@@ -1,5 +1,5 @@
 /*
- * Stands in for living1.dll, the "Living" USB licence dongle SDK that 010 CryptLockLiving calls (LIV_* functions).
+ * Stands in for living1.dll, the "Living" USB licence dongle SDK that Callemex.CommonCrypt's CryptLockLiving calls (LIV_* functions).
  * Built as bin/libliving1.so. No dongle is attached to this machine, so every function answers 2, the SDK's
  * "no matching device" (GetMessageByNum: 未找到符合条件的设备): LIV_open opens nothing and the licence check
  * stays in force. Nothing here reads, writes or makes a key.
