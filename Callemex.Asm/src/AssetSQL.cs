@@ -648,7 +648,7 @@ namespace Callemex.Asm
                 //显示内容不自动换行
                 column.CellStyle.Wrap = DefaultBoolean.False;
                 column.FooterCellStyle.HorizontalAlign = HorizontalAlign.Center;
-                column.VisibleIndex = Convert.ToInt32(i + 1);
+                column.VisibleIndex = i + 1;
 
                 if (assetColsName[i].isDisplay == "1")
                 {
@@ -726,7 +726,7 @@ namespace Callemex.Asm
                 //显示内容不自动换行
                 column.CellStyle.Wrap = DefaultBoolean.False;
                 column.FooterCellStyle.HorizontalAlign = HorizontalAlign.Center;
-                column.VisibleIndex = Convert.ToInt32(i + 1);
+                column.VisibleIndex = i + 1;
 
                 column.Visible = true;
                 string gridViewWidth = assetColsName[i].displayWidth;
