@@ -375,11 +375,11 @@ namespace Callemex.Asm
         public void GetAssetViewInfo(ref StringBuilder sb, string assetId)
         {
             DataSet ds = new DataSet();
-            List<MsAssetDict> remsAD = new List<MsAssetDict>();
+            List<MsAssetDict> columns = new List<MsAssetDict>();
             //字段信息
-            remsAD = GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_100='1'");
+            columns = GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_100='1'");
             //查询语句
-            string strsqlName = BuilderSqlString(remsAD);
+            string strsqlName = BuilderSqlString(columns);
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(strsqlName).Append(" where ASM_A1_10='" + EscapeSqlLiteral(assetId) + "' ");
@@ -392,12 +392,12 @@ namespace Callemex.Asm
                 // Even indexes open a row and odd indexes close it. With 3 fields, k=0 opens, k=1
                 // closes, and k=2 is even and last, so it is padded with an empty label and value
                 // cell pair and closed.
-                for (int k = 0; k < remsAD.Count; k++)
+                for (int k = 0; k < columns.Count; k++)
                 {
-                    if (k % 2 == 0 && k == (remsAD.Count - 1))
+                    if (k % 2 == 0 && k == (columns.Count - 1))
                     {
                         sb.Append("<tr>");
-                        sb.Append(GetShowInfo(remsAD, ds, k));
+                        sb.Append(GetShowInfo(columns, ds, k));
                         sb.Append("<td class=\"pformleft\" width=\"10%\" align=\"right\">&nbsp;</td>");
                         sb.Append("<td runat=\"server\" class=\"pformrightline\" width=\"40%\">&nbsp;</td>");
                         sb.Append("</tr>");
@@ -407,11 +407,11 @@ namespace Callemex.Asm
                         if (k == 0 || k % 2 == 0)
                         {
                             sb.Append("<tr>");
-                            sb.Append(GetShowInfo(remsAD, ds, k));
+                            sb.Append(GetShowInfo(columns, ds, k));
                         }
                         else
                         {
-                            sb.Append(GetShowInfo(remsAD, ds, k));
+                            sb.Append(GetShowInfo(columns, ds, k));
                             sb.Append("</tr>");
                         }
                     }
@@ -428,11 +428,11 @@ namespace Callemex.Asm
         public void GetPrintCardViewInfo(ref StringBuilder sb, string assetId)
         {
             DataSet ds = new DataSet();
-            List<MsAssetDict> remsAD = new List<MsAssetDict>();
+            List<MsAssetDict> columns = new List<MsAssetDict>();
             //字段信息
-            remsAD = GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_280='1'");
+            columns = GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_280='1'");
             //查询语句
-            string strsqlName = BuilderSqlString(remsAD);
+            string strsqlName = BuilderSqlString(columns);
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(strsqlName).Append(" where ASM_A1_10='" + EscapeSqlLiteral(assetId) + "' ");
@@ -441,30 +441,30 @@ namespace Callemex.Asm
             {
                 sb = new StringBuilder();
                 sb.Append("<table cellSpacing=\"5\" cellPadding=\"0\" width=\"70%\" align=\"center\"> ");
-                for (int k = 0; k < remsAD.Count; k++)
+                for (int k = 0; k < columns.Count; k++)
                 {
                     if (k % 2 == 0)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td align=\"left\" width=\"7%\"><nobr><strong>")
-                            .Append(remsAD[k].chineseName).Append(":</strong></td>");
+                            .Append(columns[k].chineseName).Append(":</strong></td>");
                         sb.Append("<td class=\"td_title_M\" align=\"left\" width=\"40%\">");
-                        sb.Append(GetShowName(remsAD[k], ds));
+                        sb.Append(GetShowName(columns[k], ds));
                         sb.Append("</td>");
                     }
                     else
                     {
                         sb.Append("<td align=\"left\" width=\"5%\"><nobr><strong>")
-                            .Append(remsAD[k].chineseName).Append(":</strong></td>");
+                            .Append(columns[k].chineseName).Append(":</strong></td>");
                         sb.Append("<td class=\"td_title_M\" width=\"50%\">");
-                        sb.Append(GetShowName(remsAD[k], ds));
+                        sb.Append(GetShowName(columns[k], ds));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
                     // This check runs after the even branch has already written the field. It only
                     // adds filler cells and the closing tag when an odd number of fields leaves
                     // the last row half full.
-                    if (k % 2 == 0 && k == (remsAD.Count - 1))
+                    if (k % 2 == 0 && k == (columns.Count - 1))
                     {
                         sb.Append("<td align=\"left\" width=\"5%\">&nbsp;</td>");
                         sb.Append("<td width=\"50%\">&nbsp;</td>");
@@ -564,8 +564,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetExpSignAstsByMain(string mainAstId)
         {
-            DataSet ds = getExpSignAsts(mainAstId);
-            return ds;
+            return getExpSignAsts(mainAstId);
 
         }
 
@@ -576,9 +575,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public bool IsHasImage(string assetId)
         {
-            bool attcheIsHas = false;
+            bool hasImage = false;
             if (string.IsNullOrEmpty(assetId))
-                return attcheIsHas;
+                return hasImage;
 
             string strSql = "SELECT ASM_A1_10,ASM_A1_40 FROM ASM_A1 WHERE ASM_A1_10='" + EscapeSqlLiteral(assetId) + "'";
 
@@ -599,8 +598,8 @@ namespace Callemex.Asm
                 }
             }
 
-            attcheIsHas = length > 0 ? true : false;
-            return attcheIsHas;
+            hasImage = length > 0;
+            return hasImage;
         }
 
         /// <summary>
@@ -750,13 +749,13 @@ namespace Callemex.Asm
             {
                 // Convert.ToInt32 rounds to the nearest integer, with ties going to the even
                 // number. A quantity of 3.7 gives 4 copies, and 2.5 gives 2.
-                double quan = Convert.ToDouble(ast.quantity);
-                int sub = Convert.ToInt32(quan);
-                if (sub>1)
+                double quantity = Convert.ToDouble(ast.quantity);
+                int copyCount = Convert.ToInt32(quantity);
+                if (copyCount>1)
                 {
                     // The same object is reused on every pass. Quantity, dic4 and code are reset
                     // each time so that each copy is inserted with a new code.
-                    for (int i = 0; i < sub; i++)
+                    for (int i = 0; i < copyCount; i++)
                     {
                         ast.quantity = "1";
                         ast.dic4 = "0";
@@ -796,21 +795,21 @@ namespace Callemex.Asm
             sb.Append(" <table x:str border=0 cellpadding=0 cellspacing=0 width=780 style='border-collapse:collapse;table-layout:fixed;width:780pt'>\n");
             //header
             sb.Append("<tr height=19 style='height:14.25pt'>");
-            List<MsAssetDict> remsAD = new List<MsAssetDict>();
+            List<MsAssetDict> columns = new List<MsAssetDict>();
             //匹配资产属性
-            remsAD = GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_110='1'");
-            for (int k = 0; k < remsAD.Count; k++)
+            columns = GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_110='1'");
+            for (int k = 0; k < columns.Count; k++)
             {
-                // The header cells are written in the same order as remsAD, so the data cells
+                // The header cells are written in the same order as columns, so the data cells
                 // below line up with them.
                 sb.Append(" <td class=xl25 style='border: 0.5pt solid'>");
-                sb.Append(remsAD[k].chineseName);
+                sb.Append(columns[k].chineseName);
                 sb.Append("</td>");
             }
             sb.Append("</tr>\n");
 
             //查询语句            
-            string strsql = BuilderSqlString(remsAD);
+            string strsql = BuilderSqlString(columns);
 
             DataSet ds = new DataSet();
             
@@ -825,21 +824,21 @@ namespace Callemex.Asm
                     {                
                         DataRow row = dt.Rows[j];                
                         sb.Append("<tr height=19 style='height:14.25pt'>");                
-                        for (int t = 0; t < remsAD.Count; t++)                
+                        for (int t = 0; t < columns.Count; t++)                
                         {                    
                             sb.Append(" <td class=xl25 style='border: 0.5pt solid'>");                    
                             // A field with a display column is read by that alias, for example a
                             // name from a join. Otherwise its raw engName column is used. Either
                             // column must exist in the result, or the row indexer throws.
-                            if (!string.IsNullOrEmpty(remsAD[t].columnDisplayName))                    
+                            if (!string.IsNullOrEmpty(columns[t].columnDisplayName))                    
                             {                        
                                 // Values are HTML-encoded so that <, > or & in the data cannot
                                 // break the generated markup.
-                                sb.Append(HttpUtility.HtmlEncode(row[remsAD[t].columnDisplayName].ToString()));                    
+                                sb.Append(HttpUtility.HtmlEncode(row[columns[t].columnDisplayName].ToString()));                    
                             }                    
                             else                    
                             {                        
-                                sb.Append(HttpUtility.HtmlEncode(row[remsAD[t].engName].ToString()));                    
+                                sb.Append(HttpUtility.HtmlEncode(row[columns[t].engName].ToString()));                    
                             }                    
                             sb.Append("</td>");                
                         }                
