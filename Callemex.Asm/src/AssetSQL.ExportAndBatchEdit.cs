@@ -180,9 +180,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsAssetDict> GetEditPageLabelInfo()
         {
-            List<MsAssetDict> result = new List<MsAssetDict>();
-            result = this.GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_90='1'");
-            return result;
+            return this.GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_90='1'");
         }
 
         /// <summary>
@@ -191,9 +189,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsAssetDict> GetViewPageLabelInfo()
         {
-            List<MsAssetDict> result = new List<MsAssetDict>();
-            result = this.GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_100='1'");
-            return result;
+            return this.GetColumnsByWhereStr(" DIC_B1_20='ASM_A1' AND DIC_B1_100='1'");
         }
 
         /// <summary>
@@ -220,27 +216,27 @@ namespace Callemex.Asm
 
                 strSql.Clear();
 
-                string strSql1 = "SELECT ASM_A1_10,ASM_A1_140,ASM_A1_150 FROM ASM_A1 WHERE ASM_A1_10 in (" + assetIds + ")";
-                string strFlowState = string.Empty;
-                string strFlowState2 = string.Empty;
-                string str10 = string.Empty;
-                IDataReader reader = DataAccessor.ExecuteReader(strSql1);
+                string flagSql = "SELECT ASM_A1_10,ASM_A1_140,ASM_A1_150 FROM ASM_A1 WHERE ASM_A1_10 in (" + assetIds + ")";
+                string isExpand = string.Empty;
+                string isSignature = string.Empty;
+                string astId = string.Empty;
+                IDataReader reader = DataAccessor.ExecuteReader(flagSql);
                 while (reader.Read())
                 {
-                    str10 = reader["ASM_A1_10"].ToString();
-                    strFlowState = reader["ASM_A1_140"].ToString();
-                    strFlowState2 = reader["ASM_A1_150"].ToString();
-                    //维修
-                    if (strFlowState.Equals("051001"))
+                    astId = reader["ASM_A1_10"].ToString();
+                    isExpand = reader["ASM_A1_140"].ToString();
+                    isSignature = reader["ASM_A1_150"].ToString();
+                    //扩容
+                    if (isExpand.Equals("051001"))
                     {
-                        strSql.Append("  UPDATE ASM_R1 SET ASM_R1_30='2' WHERE ASM_R1_20=" + str10);
+                        strSql.Append("  UPDATE ASM_R1 SET ASM_R1_30='2' WHERE ASM_R1_20=" + astId);
                         lstSql.Add(strSql.ToString());
                         strSql.Clear();
                     }
-                    //报废
-                    if (strFlowState2.Equals("051001"))
+                    //副签
+                    if (isSignature.Equals("051001"))
                     {
-                        strSql.Append("  UPDATE ASM_R1 SET ASM_R1_30='3' WHERE ASM_R1_20=" + str10);
+                        strSql.Append("  UPDATE ASM_R1 SET ASM_R1_30='3' WHERE ASM_R1_20=" + astId);
                         lstSql.Add(strSql.ToString());
                         strSql.Clear();
                     }
@@ -396,9 +392,9 @@ namespace Callemex.Asm
                                 stringBuilder.Append("资产编号：").Append(msObj.assetCode).Append("、");
                                 stringBuilder.Append("资产名称：").Append(msObj.assetName).Append("，");
                             }
-                            string strWhere = stringBuilder.ToString().TrimEnd('，');
+                            string assetListText = stringBuilder.ToString().TrimEnd('，');
                             List<MsLog> logs = new List<MsLog>();
-                            logs = this.AssembleBatchEditAssetLog(strWhere, msAst);
+                            logs = this.AssembleBatchEditAssetLog(assetListText, msAst);
                             if (logs != null && logs.Count > 0)
                             {
                                 lstLogs.AddRange(logs);
@@ -460,10 +456,8 @@ namespace Callemex.Asm
         /// <returns>DataSet</returns>
         public DataSet GetAssetHistoryInfo(string assetId)
         {
-            DataSet dataSet = new DataSet();
             string strSql = "SELECT * FROM V_Asset where assetId = " + ToId(assetId) + " order by orderTime";
-            dataSet = DataAccessor.ExecuteDataSet(strSql);
-            return dataSet;
+            return DataAccessor.ExecuteDataSet(strSql);
         }
 
         /// <summary>
@@ -620,17 +614,17 @@ namespace Callemex.Asm
                 DataSet data = DataAccessor.ExecuteDataSet(strSql);
                 if (data != null && data.Tables.Count > 0)
                 {
-                    int num = 0;
-                    int num1 = 0;
+                    int unfrozenCount = 0;
+                    int activeRows = 0;
                     if (data.Tables.Count == 2)
                     {
-                        num = Convert.ToInt32(data.Tables[0].Rows[0]["num"].ToString());
-                        num1 = data.Tables[1].Rows.Count;
-                        if (num > 0)
+                        unfrozenCount = Convert.ToInt32(data.Tables[0].Rows[0]["num"].ToString());
+                        activeRows = data.Tables[1].Rows.Count;
+                        if (unfrozenCount > 0)
                         {
-                            msResult.resultMsg = "还有" + num + "条资产没有冻结！";
+                            msResult.resultMsg = "还有" + unfrozenCount + "条资产没有冻结！";
                         }
-                        else if (num == 0 && num1 == 0)
+                        else if (unfrozenCount == 0 && activeRows == 0)
                         {
                             msResult.resultMsg = "数据库资产表中没有有效的资产记录！";
                         }
