@@ -62,9 +62,9 @@ namespace Callemex.Asm
             
             DataRow dr;
             DataRow drTemp;
-            int numDrt = dt.Rows.Count;
+            int rowCount = dt.Rows.Count;
             string userid = "";
-            for (int i = 0; i < numDrt; i++)
+            for (int i = 0; i < rowCount; i++)
             {
                 drTemp = dt.Rows[i];
                 dr = dtResult.NewRow();
@@ -130,24 +130,24 @@ namespace Callemex.Asm
             StringBuilder sbJoin = new StringBuilder();
             StringBuilder sbResult = new StringBuilder();
 
-            string columnName = string.Empty;
-            string filter = string.Empty;
+            string columnList = string.Empty;
+            string joinClause = string.Empty;
 
             for (int i = 0; i < msAssetDictList.Count; i++) {
-                columnName = columnName + msAssetDictList[i].columnName + " AS " + msAssetDictList[i].engName + ",";
+                columnList = columnList + msAssetDictList[i].columnName + " AS " + msAssetDictList[i].engName + ",";
 
                 if (msAssetDictList[i].isRelationTable == "1") {
-                    columnName = columnName + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].columnDisplayName + ",";
+                    columnList = columnList + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].columnDisplayName + ",";
 
-                    filter = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname
+                    joinClause = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname
                         + " ON " + msAssetDictList[i].columnName + " = " + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldId;
-                    sbJoin.Append(filter).Append(" ");
+                    sbJoin.Append(joinClause).Append(" ");
                 }
             }
 
-            columnName = columnName.TrimEnd(',');
+            columnList = columnList.TrimEnd(',');
 
-            sbResult.Append(" SELECT ").Append(columnName).Append(" FROM ASM_A1 ");
+            sbResult.Append(" SELECT ").Append(columnList).Append(" FROM ASM_A1 ");
             sbResult.Append(sbJoin.ToString()).Append(" ");
 
             return sbResult.ToString();
@@ -159,50 +159,50 @@ namespace Callemex.Asm
             StringBuilder sbJoin = new StringBuilder();
             StringBuilder sbResult = new StringBuilder();
 
-            string columnName = string.Empty;
-            string filter = string.Empty;
+            string columnList = string.Empty;
+            string joinClause = string.Empty;
 
             for (int i = 0; i < msAssetDictList.Count; i++)
             {
-                columnName = columnName + msAssetDictList[i].columnName + " AS " + msAssetDictList[i].engName + ",";
+                columnList = columnList + msAssetDictList[i].columnName + " AS " + msAssetDictList[i].engName + ",";
 
                 if (msAssetDictList[i].isRelationTable == "1")
                 {
-                    columnName = columnName + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].columnDisplayName + ",";
+                    columnList = columnList + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].columnDisplayName + ",";
                     relationField += msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + ",";
-                    filter = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname
+                    joinClause = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname
                         + " ON " + msAssetDictList[i].columnName + " = " + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldId;
-                    sbJoin.Append(filter).Append(" ");
+                    sbJoin.Append(joinClause).Append(" ");
                 }
             }
 
             #region 确保底层的实体必须的字段
             //4个多列的,可以判断查询字段是否含有
-            if (columnName.IndexOf("ASM_A1_90 AS quantity") < 0)
+            if (columnList.IndexOf("ASM_A1_90 AS quantity") < 0)
             {
-                columnName += lstResultField[0];
+                columnList += lstResultField[0];
                 relationField += "ASM_A1_90,";
             }
-            if (columnName.IndexOf("ASM_A1_270 AS assetOriWorth") < 0)
+            if (columnList.IndexOf("ASM_A1_270 AS assetOriWorth") < 0)
             {
-                columnName += lstResultField[1];
+                columnList += lstResultField[1];
                 relationField += "ASM_A1_270,";
             }
-            if (columnName.IndexOf("ASM_A1_810 AS num1") < 0)
+            if (columnList.IndexOf("ASM_A1_810 AS num1") < 0)
             {
-                columnName += lstResultField[2];
+                columnList += lstResultField[2];
                 relationField += "ASM_A1_810,";
             }
-            if (columnName.IndexOf("ASM_A1_840 AS num4") < 0)
+            if (columnList.IndexOf("ASM_A1_840 AS num4") < 0)
             {
-                columnName += lstResultField[3];
+                columnList += lstResultField[3];
                 relationField += "ASM_A1_840,";
             }
             #endregion
 
-            columnName = columnName.TrimEnd(',');
+            columnList = columnList.TrimEnd(',');
 
-            sbResult.Append(" SELECT ").Append(columnName).Append(" FROM ASM_A1 ");
+            sbResult.Append(" SELECT ").Append(columnList).Append(" FROM ASM_A1 ");
             sbResult.Append(sbJoin.ToString()).Append(" ");
             return sbResult.ToString();
         }
@@ -268,11 +268,11 @@ namespace Callemex.Asm
                 if (index == -1) {
                     return paramClause;
                 }
-                List<DictLib> ds = this.getFieldsDict(msAstQuery.tableName);
+                List<DictLib> fieldsDict = this.getFieldsDict(msAstQuery.tableName);
                 DictLib drDictLib;
-                int countDs = ds.Count;
-                for (int i = 0; i < countDs; i++) {
-                    drDictLib = ds[i];
+                int fieldCount = fieldsDict.Count;
+                for (int i = 0; i < fieldCount; i++) {
+                    drDictLib = fieldsDict[i];
                     paramClause = paramClause.Replace(drDictLib.dictText, drDictLib.dictValue);
                 }
             }
@@ -286,11 +286,11 @@ namespace Callemex.Asm
                 paramClause = msAstQuery.queryText;
                 int index = paramClause.IndexOf("$$");
                 if (index != -1) {
-                    List<DictLib> ds = this.getFieldsDict(msAstQuery.tableName);
+                    List<DictLib> fieldsDict = this.getFieldsDict(msAstQuery.tableName);
                     DictLib drDictLib;
-                    int countDs = ds.Count;
-                    for (int i = 0; i < countDs; i++) {
-                        drDictLib = ds[i];
+                    int fieldCount = fieldsDict.Count;
+                    for (int i = 0; i < fieldCount; i++) {
+                        drDictLib = fieldsDict[i];
                         paramClause = paramClause.Replace(drDictLib.dictText, drDictLib.dictValue);
                     }
                 }
@@ -320,9 +320,9 @@ namespace Callemex.Asm
             List<DictLib> fieldDictLib = new List<DictLib>();
 
             DictLib drDictLib;
-            string str = "SELECT DIC_B1_30,DIC_B1_50,DIC_B1_60,DIC_B1_80 FROM DIC_B1 WHERE DIC_B1_20='" + (tableName ?? string.Empty).Replace("'", "''") + "'";
+            string sql = "SELECT DIC_B1_30,DIC_B1_50,DIC_B1_60,DIC_B1_80 FROM DIC_B1 WHERE DIC_B1_20='" + (tableName ?? string.Empty).Replace("'", "''") + "'";
             DataSet ds = new DataSet();
-            ds = DataAccessor.ExecuteDataSet(str);
+            ds = DataAccessor.ExecuteDataSet(sql);
             if (ds != null) {
                 string strDictName = string.Empty;
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++) {
