@@ -22,7 +22,7 @@ namespace Callemex.Asm
         /// <returns>Ms对象</returns>
         private MsResult addnewAsset(MsAsset msAst, LoginUser loginUser, string mainAstId)
         {
-            CommonCodeInterface asIf = new CommonCodeInterface();
+            CommonCodeInterface codeInterface = new CommonCodeInterface();
             MsResult msResult = new MsResult();
             StringBuilder sb = new StringBuilder();
             string[] fieldsStr = SessionExt.GetSysFieldSQL("ASM_A1");
@@ -60,25 +60,25 @@ namespace Callemex.Asm
 
                     sigFlag = "1";
 
-                    xeCode = asIf.CreateCode("052006", mainAstId, true);
+                    xeCode = codeInterface.CreateCode("052006", mainAstId, true);
 
-                    msAst.assetCode = asIf.ParseCode(xeCode);
+                    msAst.assetCode = codeInterface.ParseCode(xeCode);
 
                 }
                 else
                 {                                        
                     sigFlag = "0";
 
-                    xeCode = asIf.CreateCode("052007", mainAstId, true);
+                    xeCode = codeInterface.CreateCode("052007", mainAstId, true);
 
-                    msAst.assetCode = asIf.ParseCode(xeCode);
+                    msAst.assetCode = codeInterface.ParseCode(xeCode);
 
                     StringBuilder sbOw = new StringBuilder();
                     sbOw.Append(mainAstObj.memo);
 
-                    string text = "资产 [" + msAst.assetName + "/" + msAst.assetCode + "] 原值为" + msAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "] 成扩容资产\r\n";
+                    string expandNote = "资产 [" + msAst.assetName + "/" + msAst.assetCode + "] 原值为" + msAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "] 成扩容资产\r\n";
 
-                    sbOw.Append(text);
+                    sbOw.Append(expandNote);
 
                     msAst.oriWorthDesc = sbOw.ToString();
                 }
@@ -205,9 +205,9 @@ namespace Callemex.Asm
                     {
                         try
                         {
-                            xeCode = asIf.CreateCode("052005", maxId.ToString(), true);
+                            xeCode = codeInterface.CreateCode("052005", maxId.ToString(), true);
 
-                            msAst.assetCode = asIf.ParseCode(xeCode);
+                            msAst.assetCode = codeInterface.ParseCode(xeCode);
 
                             if (!string.IsNullOrEmpty(msAst.assetCode))
                             {
@@ -379,14 +379,14 @@ namespace Callemex.Asm
 
             string astNoStr = "0";
 
-            using (IDataReader detailRader = DataAccessor.ExecuteReader(sql))
+            using (IDataReader reader = DataAccessor.ExecuteReader(sql))
             {
 
-                if (detailRader.Read() && null != detailRader[0])
+                if (reader.Read() && null != reader[0])
 
-                    astNoStr = detailRader["ORDERNO"].ToString();
+                    astNoStr = reader["ORDERNO"].ToString();
 
-            } //end using detailRader
+            } //end using reader
 
 
             int signAstNo = int.Parse(astNoStr) + 1;
@@ -411,12 +411,12 @@ namespace Callemex.Asm
         {
             List<string> listres = new List<string>();
 
-            String str = "INSERT INTO ASM_R1 (ASM_R1_10,ASM_R1_20,ASM_R1_30) VALUES (";
-            str = str + "'" + (mainAstId ?? string.Empty).Replace("'", "''") + "',";
-            str = str + "'" + (sigAstId ?? string.Empty).Replace("'", "''") + "','" + (isSign ?? string.Empty).Replace("'", "''") + "')";
-            int i = DataAccessor.ExecuteNonQuery(str);
+            String sql = "INSERT INTO ASM_R1 (ASM_R1_10,ASM_R1_20,ASM_R1_30) VALUES (";
+            sql = sql + "'" + (mainAstId ?? string.Empty).Replace("'", "''") + "',";
+            sql = sql + "'" + (sigAstId ?? string.Empty).Replace("'", "''") + "','" + (isSign ?? string.Empty).Replace("'", "''") + "')";
+            int rowCount = DataAccessor.ExecuteNonQuery(sql);
 
-            if (i > 0)
+            if (rowCount > 0)
             {
                 listres.Add("1");
                 listres.Add("保存成功!");
@@ -446,10 +446,10 @@ namespace Callemex.Asm
 
 
             //修改前的资产对象
-            MsAsset oldAstMeg = null;
+            MsAsset oldAst = null;
             if (!string.IsNullOrEmpty(msAst.assetId))
             {
-                oldAstMeg = GetAssetObject(astId, eGetAstOper.TABLE);
+                oldAst = GetAssetObject(astId, eGetAstOper.TABLE);
             }
 
             //资产名称为空时取类型名称
@@ -580,7 +580,7 @@ namespace Callemex.Asm
                 {
                     msAst.imgGuid = string.Empty;
                 }
-                List<MsLog> msLogList = this.AssembleEditAssetLog(oldAstMeg, msAst);
+                List<MsLog> msLogList = this.AssembleEditAssetLog(oldAst, msAst);
 
                 SysLogInterface logIf = new SysLogInterface();
 
