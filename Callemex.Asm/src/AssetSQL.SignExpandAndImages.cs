@@ -225,42 +225,42 @@ namespace Callemex.Asm
             {
                 DataTable tempDataTable = tempDataSet.Tables[0];
                 int count = tempDataTable.Rows.Count;
-                DataRow tempRow;
-                DataRow temp;
-                Callemex.Asm.Message.MsAsset assets;
-                string mAstId = "";
-                string sbId = "";
+                DataRow relationRow;
+                DataRow newRow;
+                Callemex.Asm.Message.MsAsset asset;
+                string rowMainAstId = "";
+                string subAstId = "";
                 string subType = "";
                 string expandSign = "";
                 for (var i = 0; i < count; i++)
                 {
-                    tempRow = tempDataTable.Rows[i];
-                    temp = dTable.NewRow();
-                    mAstId = tempRow["MAINASTID"].ToString();
-                    sbId = tempRow["SUBASTID"].ToString();
-                    subType = tempRow["SUBTYPE"].ToString();
-                    if (mainAstId == mAstId)
+                    relationRow = tempDataTable.Rows[i];
+                    newRow = dTable.NewRow();
+                    rowMainAstId = relationRow["MAINASTID"].ToString();
+                    subAstId = relationRow["SUBASTID"].ToString();
+                    subType = relationRow["SUBTYPE"].ToString();
+                    if (mainAstId == rowMainAstId)
                     {
                         if (subType == "0") expandSign = "扩容资产"; else expandSign = "副签资产";
                     }
                     else
                     {
                         expandSign = "主资产";
-                        sbId = mAstId;
+                        subAstId = rowMainAstId;
                     }
-                    assets = this.GetAssetObject(sbId, eGetAstOper.TABLE);
-                    temp["assetId"] = sbId;
-                    temp["assetCode"] = (null != assets) ? assets.assetCode : "";
-                    temp["assetName"] = (null != assets) ? assets.assetName : "";
-                    temp["categoryName"] = (null != assets) ? assets.categoryName : "";
-                    temp["statusName"] = (null != assets) ? assets.statusDesc : "";
-                    temp["assetOriWorth"] = (null != assets) ? assets.oriWorthDesc : "";
-                    temp["assetTypeName"] = (null != assets) ? assets.assetTypeName : "";
-                    temp["useDeptName"] = (null != assets) ? assets.useDeptName : "";
-                    temp["useUserName"] = (null != assets) ? assets.useUserName : "";
-                    temp["str8"] = (null != assets) ? assets.insDt : "";
-                    temp["expandSign"] = expandSign;
-                    dTable.Rows.Add(temp);
+                    asset = this.GetAssetObject(subAstId, eGetAstOper.TABLE);
+                    newRow["assetId"] = subAstId;
+                    newRow["assetCode"] = (null != asset) ? asset.assetCode : "";
+                    newRow["assetName"] = (null != asset) ? asset.assetName : "";
+                    newRow["categoryName"] = (null != asset) ? asset.categoryName : "";
+                    newRow["statusName"] = (null != asset) ? asset.statusDesc : "";
+                    newRow["assetOriWorth"] = (null != asset) ? asset.oriWorthDesc : "";
+                    newRow["assetTypeName"] = (null != asset) ? asset.assetTypeName : "";
+                    newRow["useDeptName"] = (null != asset) ? asset.useDeptName : "";
+                    newRow["useUserName"] = (null != asset) ? asset.useUserName : "";
+                    newRow["str8"] = (null != asset) ? asset.insDt : "";
+                    newRow["expandSign"] = expandSign;
+                    dTable.Rows.Add(newRow);
                 }
             }
             ds.Tables.Add(dTable);
@@ -309,14 +309,14 @@ namespace Callemex.Asm
                 {
                     DataTable dtSource = ds.Tables[0];
                     DataTable dtAssetInfo = ds.Tables[1];
-                    StringBuilder sTemp = new StringBuilder();
+                    StringBuilder mainIdList = new StringBuilder();
                     for (int index = 0; index < dtSource.Rows.Count; index++)
                     {
-                        sTemp.Append(dtSource.Rows[index]["ASM_R1_10"]).Append(",");
+                        mainIdList.Append(dtSource.Rows[index]["ASM_R1_10"]).Append(",");
                     }
-                    if (!string.IsNullOrEmpty(sTemp.ToString()))
+                    if (!string.IsNullOrEmpty(mainIdList.ToString()))
                     {
-                        DataRow[] drs = dtAssetInfo.Select(" ASM_A1_10 IN (" + sTemp.ToString().TrimEnd(',') + ")");
+                        DataRow[] drs = dtAssetInfo.Select(" ASM_A1_10 IN (" + mainIdList.ToString().TrimEnd(',') + ")");
                         if (drs != null && drs.Length > 0)
                         {
                             foreach (DataRow dr in drs)
@@ -422,10 +422,10 @@ namespace Callemex.Asm
             string categoryCode = string.Empty;
             string sql = " select " + codeName + " from " + tableName + " where " + tableId + " = '" + SqlText(id) + "'";
 
-            DataSet ds1 = DataAccessor.ExecuteDataSet(sql);
-            if (ds1 != null && ds1.Tables[0].Rows.Count > 0)
+            DataSet codeSet = DataAccessor.ExecuteDataSet(sql);
+            if (codeSet != null && codeSet.Tables[0].Rows.Count > 0)
             {
-                categoryCode = ds1.Tables[0].Rows[0][0].ToString();
+                categoryCode = codeSet.Tables[0].Rows[0][0].ToString();
 
             }
             if (!string.IsNullOrEmpty(categoryCode))
@@ -604,15 +604,15 @@ namespace Callemex.Asm
             MsResult result = new MsResult();
             try
             {
-                string[] sTemp = imgGuid.Split(',');
-                string sGuid = sTemp[0];
-                string sLen = sTemp[1];
-                byte[] Content = this.getImgContent(sGuid, sLen);
+                string[] guidParts = imgGuid.Split(',');
+                string sGuid = guidParts[0];
+                string sLen = guidParts[1];
+                byte[] content = this.getImgContent(sGuid, sLen);
                 string sSql = "UPDATE ASM_A1 SET ASM_A1_40=@pContent WHERE ASM_A1_10='" + SqlText(assetId) + "'";
-                IDataParameter pPhotoLen = DataAccessor.GetDataParameter("pContent", DataType.Image);
-                pPhotoLen.Value = Content;
-                IDataParameter[] pPar = new IDataParameter[] { pPhotoLen };
-                int iRet = DataAccessor.ExecuteNonQuery(sSql, pPar);
+                IDataParameter contentParam = DataAccessor.GetDataParameter("pContent", DataType.Image);
+                contentParam.Value = content;
+                IDataParameter[] parameters = new IDataParameter[] { contentParam };
+                int iRet = DataAccessor.ExecuteNonQuery(sSql, parameters);
                 //删除临时图片            
                 sSql = "DELETE FROM ATT_A3 WHERE ATT_A3_10='" + SqlText(sGuid) + "'";
                 iRet = DataAccessor.ExecuteNonQuery(sSql);
@@ -687,9 +687,9 @@ namespace Callemex.Asm
                 {
                     for (int i = 0; i < attchTable.Rows.Count; i++)
                     {
-                        int Attcle1 = DataUtils.GetMaxId("ATT_B1", "ATT_B1_10");
+                        int attachId = DataUtils.GetMaxId("ATT_B1", "ATT_B1_10");
                         sbSql.Append("INSERT INTO ATT_B1 (ATT_B1_10,ATT_B1_20,ATT_B1_30,ATT_B1_40,ATT_B1_50,ATT_B1_60,ATT_B1_70) VALUES (");
-                        sbSql.Append("'").Append(Attcle1.ToString()).Append("',");
+                        sbSql.Append("'").Append(attachId.ToString()).Append("',");
                         sbSql.Append("'").Append(SqlText(attchTable.Rows[i]["ATT_B1_20"].ToString())).Append("',");
                         sbSql.Append("'").Append(SqlText(newassetId)).Append("',");
                         sbSql.Append("'").Append(SqlText(attchTable.Rows[i]["ATT_B1_40"].ToString())).Append("',");
@@ -781,9 +781,7 @@ namespace Callemex.Asm
 
         public string GetExcelClause()
         {
-            string retValue = string.Empty;
-            retValue = excelValue;
-            return retValue;
+            return excelValue;
         }
 
 
