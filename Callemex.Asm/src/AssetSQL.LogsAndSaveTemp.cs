@@ -67,28 +67,28 @@ namespace Callemex.Asm
         private string getAllSubUserByDeptId(string deptId)
         {
             string users = string.Empty;
-            string usrDepts = string.Empty;
+            string subDeptIds = string.Empty;
             List<MsDept> msDeptList = new List<MsDept>();
             SysCommonInterface sysCommonInterface = new SysCommonInterface();
 
-            // The lookup's result depends on SysCommonInterface. A null list leaves usrDepts
+            // The lookup's result depends on SysCommonInterface. A null list leaves subDeptIds
             // empty, and the method then returns an empty string.
             msDeptList = sysCommonInterface.GetAllSubDeptInfoById(deptId);
             if (null != msDeptList)
             {
                 foreach (MsDept msDept in msDeptList)
                 {
-                    usrDepts += msDept.deptId + ",";
+                    subDeptIds += msDept.deptId + ",";
                 }
-                usrDepts = usrDepts.TrimEnd(',');
+                subDeptIds = subDeptIds.TrimEnd(',');
             }
 
-            if (!string.IsNullOrEmpty(usrDepts))
+            if (!string.IsNullOrEmpty(subDeptIds))
             {
                 List<MsUser> msUserList = new List<MsUser>();
                 // Only users of type deptManager in the collected departments are returned. If
                 // msUserList is null, the loop throws.
-                msUserList = sysCommonInterface.GetUserInfoByTypeId(NameType.deptManager, usrDepts);
+                msUserList = sysCommonInterface.GetUserInfoByTypeId(NameType.deptManager, subDeptIds);
                 foreach (MsUser msUser in msUserList)
                 {
                     users += msUser.userId + ",";
@@ -581,17 +581,17 @@ namespace Callemex.Asm
                             // Identical objects yield an empty list.
                             if (!string.IsNullOrEmpty(sbLog.ToString()))
                             {
-                                string str = string.Empty;
+                                string logHeader = string.Empty;
                                 // The header uses the old code and name, so a renamed asset is
                                 // logged under its previous identity.
-                                str = " [" + oldAst.assetCode + "-" + oldAst.assetName + "]：";
+                                logHeader = " [" + oldAst.assetCode + "-" + oldAst.assetName + "]：";
 
                                 msLog.logOperaType = "907001";
                                 msLog.functionCode = "908001";
                                 msLog.detail = "修改资产";
                                 // Entries are joined by the full-width "；" separator, and the
                                 // trailing one is trimmed.
-                                msLog.logDesc = str + sbLog.ToString().TrimEnd('；');
+                                msLog.logDesc = logHeader + sbLog.ToString().TrimEnd('；');
                                 msLogList.Add(msLog);
                             }
                         }
@@ -736,13 +736,13 @@ namespace Callemex.Asm
 
                             if (!string.IsNullOrEmpty(sbLog.ToString()))
                             {
-                                string str = string.Empty;
-                                str = "资产:[" + msg + "]。修改字段如下：";
+                                string logHeader = string.Empty;
+                                logHeader = "资产:[" + msg + "]。修改字段如下：";
 
                                 msLog.logOperaType = "907001";
                                 msLog.functionCode = "908001";
                                 msLog.detail = "批量修改";
-                                msLog.logDesc = str + sbLog.ToString().TrimEnd('；');
+                                msLog.logDesc = logHeader + sbLog.ToString().TrimEnd('；');
 
                                 msLogList.Add(msLog);
                             }
@@ -947,14 +947,14 @@ namespace Callemex.Asm
             {
                 // 資產數量
                 int quantity = 0;
-                // 資產編號
-                string assetCode = string.Empty;
+                // 第一筆資產ID
+                string firstAssetId = string.Empty;
                 // 批量更新使用
                 string querySQL = string.Empty;
                 // 返回結果集
-                List<string> lisRetrun = null;
+                List<string> attachResult = null;
                 // 返回的資產編號字符串
-                System.Text.StringBuilder sessetId = new System.Text.StringBuilder();
+                System.Text.StringBuilder otherAssetIds = new System.Text.StringBuilder();
                 // 轉換資產的數量，為數字類型，為之後的循環使用
                 try
                 {
@@ -974,15 +974,15 @@ namespace Callemex.Asm
                         // object holds quantity "1", not the count it passed in.
                         msAst.quantity = "1";
                         msResult = addOneAssetTemp(msAst, loginUser);
-                        // The first successful record's resultNum becomes assetCode, the source
+                        // The first successful record's resultNum becomes firstAssetId, the source
                         // row whose ASM_A2_40 value and attachments are copied to the others. If
-                        // the first insert fails, assetCode stays empty.
+                        // the first insert fails, firstAssetId stays empty.
                         if (j == 0)
                         {
                             if (!string.IsNullOrEmpty(msResult.resultNum)
                                  && Convert.ToInt32(msResult.resultNum) > 0)
                             {
-                                assetCode = msResult.resultNum;
+                                firstAssetId = msResult.resultNum;
                             }
                         }
                         else if (j > 0)
@@ -990,22 +990,22 @@ namespace Callemex.Asm
                             if (!string.IsNullOrEmpty(msResult.resultNum)
                                  && Convert.ToInt32(msResult.resultNum) > 0)
                             {
-                                sessetId.Append(msResult.resultNum).Append(",");
+                                otherAssetIds.Append(msResult.resultNum).Append(",");
                             }
                         }
                     }
                     // The copy runs only when at least one record after the first succeeded. A
                     // quantity of 2 where the second insert fails copies nothing.
-                    if (!string.IsNullOrEmpty(sessetId.ToString().TrimEnd(',')))
+                    if (!string.IsNullOrEmpty(otherAssetIds.ToString().TrimEnd(',')))
                     {
                         // Copies ASM_A2_40 from the first record to all the others in one
                         // statement. The IDs come from positive resultNum values, so the IN list
                         // holds the numbers as written, without quotes.
                         querySQL = "update ASM_A2 set ASM_A2_40=(select ASM_A2_40 from asm_a2 " +
-                                  "where asm_a2_10='" + assetCode + "') where asm_a2_10 in (" + sessetId.ToString().TrimEnd(',') + ")";
+                                  "where asm_a2_10='" + firstAssetId + "') where asm_a2_10 in (" + otherAssetIds.ToString().TrimEnd(',') + ")";
                         DataAccessor.ExecuteNonQuery(querySQL);
                         // 保存上傳的附件
-                        lisRetrun = saveAttcheFileTemp(assetCode, sessetId.ToString());
+                        attachResult = saveAttcheFileTemp(firstAssetId, otherAssetIds.ToString());
                     }
                 }
                 else
