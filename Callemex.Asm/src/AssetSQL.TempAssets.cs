@@ -150,9 +150,9 @@ namespace Callemex.Asm
             //special sql
             strSQL.Append(sysFieldValues[1]).Append(")");
 
-            int n = DataAccessor.ExecuteNonQuery(strSQL.ToString());
+            int rowCount = DataAccessor.ExecuteNonQuery(strSQL.ToString());
             strSQL.Remove(0, strSQL.ToString().Length);
-            if (n > 0)
+            if (rowCount > 0)
             {
                 try
                 {
@@ -327,9 +327,9 @@ namespace Callemex.Asm
 
                 string wherestr = " where ASM_A2_10 in (" + toQuotedIdList(msAst.assetId) + ")";
                 strSQL.Append(wherestr);
-                int n = DataAccessor.ExecuteNonQuery(strSQL.ToString());
+                int rowCount = DataAccessor.ExecuteNonQuery(strSQL.ToString());
                 strSQL.Remove(0, strSQL.ToString().Length);
-                if (n > 0)
+                if (rowCount > 0)
                 {
                     msr.resultNum = msAst.assetId;
                     msr.resultMsg = "保存成功！";
@@ -440,20 +440,20 @@ namespace Callemex.Asm
             MsResult msr = new MsResult();
             try
             {
-                //获得文件Guid 中的附件内码及文件路径 :FileGuid = attId +","+filePath
-                string[] attIdAndAssetId = imgGuid.Split(',');
-                string attId = attIdAndAssetId[0];
-                string filePath = attIdAndAssetId[1];
-                byte[] byteContent = this.getImgContent(attId,filePath);
+                //获得文件Guid 中的附件内码及文件长度 :FileGuid = attId +","+fileLength
+                string[] guidParts = imgGuid.Split(',');
+                string attId = guidParts[0];
+                string fileLength = guidParts[1];
+                byte[] byteContent = this.getImgContent(attId,fileLength);
                 string strSql = "UPDATE ASM_A2 SET ASM_A2_40=@pContent WHERE ASM_A2_10 in (" + toQuotedIdList(assetId) + ") ";
-                IDataParameter para = DataAccessor.GetDataParameter("pContent", DataType.ClobType);
-                para.Value = byteContent;
-                IDataParameter[] pare = { para };
-                int flag = DataAccessor.ExecuteNonQuery(strSql, pare);
+                IDataParameter contentParam = DataAccessor.GetDataParameter("pContent", DataType.ClobType);
+                contentParam.Value = byteContent;
+                IDataParameter[] parameters = { contentParam };
+                int rowCount = DataAccessor.ExecuteNonQuery(strSql, parameters);
                 //保存完图片,删除 表att_a3 与该图片关联的数据
                 strSql = "DELETE FROM ATT_A3 WHERE ATT_A3_10='" + attId.Replace("'", "''") + "'";
-                flag = DataAccessor.ExecuteNonQuery(strSql);
-                if (flag >0)
+                rowCount = DataAccessor.ExecuteNonQuery(strSql);
+                if (rowCount >0)
                 {
                     msr.resultNum = "1";
                     msr.resultMsg = "保存成功！";
@@ -492,21 +492,21 @@ namespace Callemex.Asm
             {
                 System.Text.StringBuilder strSQL = new System.Text.StringBuilder();
                 int rs = 0;
-                string strWhere = "SELECT  ATT_B1_10, ATT_B1_20, ATT_B1_30, ATT_B1_40, ATT_B1_50, ATT_B1_60, ATT_B1_70 FROM ATT_B1 WHERE ATT_B1_30='" + firstIds.Replace("'", "''") + "'";
-                DataTable dtAttc = DataAccessor.ExecuteDataSet(strWhere).Tables[0];
+                string sql = "SELECT  ATT_B1_10, ATT_B1_20, ATT_B1_30, ATT_B1_40, ATT_B1_50, ATT_B1_60, ATT_B1_70 FROM ATT_B1 WHERE ATT_B1_30='" + firstIds.Replace("'", "''") + "'";
+                DataTable dtAttc = DataAccessor.ExecuteDataSet(sql).Tables[0];
                 if (dtAttc != null && dtAttc.Rows.Count > 0)
                 {
-                    string[] strOtherId = otherAstIds.Split(',');
+                    string[] otherIds = otherAstIds.Split(',');
                     for (int i = 0; i < dtAttc.Rows.Count; i++)
                     {
-                        for (int j = 0; j < strOtherId.Length; j++)
+                        for (int j = 0; j < otherIds.Length; j++)
                         {
                             int maxAttcheFileID = DataUtils.GetMaxId("ATT_B1", "ATT_B1_10");
                             strSQL.Append("INSERT INTO ATT_B1 (ATT_B1_10,ATT_B1_20,ATT_B1_30,ATT_B1_40,ATT_B1_50,ATT_B1_60,ATT_B1_70) VALUES ");
                             strSQL.Append("(");
                             strSQL.Append("'").Append(maxAttcheFileID.ToString()).Append("',");
                             strSQL.Append("'").Append(dtAttc.Rows[i]["ATT_B1_20"].ToString().Replace("'", "''")).Append("',");
-                            strSQL.Append("'").Append(strOtherId[j].Replace("'", "''")).Append("',");
+                            strSQL.Append("'").Append(otherIds[j].Replace("'", "''")).Append("',");
                             strSQL.Append("'").Append(dtAttc.Rows[i]["ATT_B1_40"].ToString().Replace("'", "''")).Append("',");
                             strSQL.Append("'").Append(dtAttc.Rows[i]["ATT_B1_50"].ToString().Replace("'", "''")).Append("',");
                             strSQL.Append("'").Append(dtAttc.Rows[i]["ATT_B1_60"].ToString().Replace("'", "''")).Append("',");
@@ -611,8 +611,7 @@ namespace Callemex.Asm
             string queString = " count(*) from (select ";
             tmpStrSql = tmpStrSql.Insert(tmpStrSql.IndexOf("SELECT") + 6, queString);
             strSql.Append(tmpStrSql).Append(" where ").Append(strWhere).Append(") as A1all where ").Append(msAstQuery.baseMeno10);
-            object tmp = DataAccessor.ExecuteScalar(strSql.ToString());
-            return Convert.ToInt32(tmp);
+            return Convert.ToInt32(DataAccessor.ExecuteScalar(strSql.ToString()));
         }
 
         #endregion
