@@ -19,8 +19,7 @@ namespace Callemex.Asm
         {
             SysRightInterface sysRight = new SysRightInterface();
             WorkFlowInterface wfI = new WorkFlowInterface();
-            DataSet assetList = new DataSet();
-            LoginUser us = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
             string queryString = " 1=1 ";
             if (!string.IsNullOrEmpty(msquery.queryText))
             {
@@ -43,8 +42,7 @@ namespace Callemex.Asm
             {
                 sql = strSql.ToString();
             }
-            assetList = DataAccessor.ExecuteDataSet(sql);
-            return assetList;
+            return DataAccessor.ExecuteDataSet(sql);
         }
 
 
@@ -93,7 +91,7 @@ namespace Callemex.Asm
             string inStoreCodeMsg = string.Empty;
 
             StringBuilder noAssetCodeSb = new StringBuilder();
-            string noAssetCodeMag = string.Empty;
+            string noAssetCodeMsg = string.Empty;
 
             DataTable dt = Callemex.Utils.DataAccessor.ExecuteDataSet(strSql).Tables[0];
             if (dt != null && dt.Rows.Count > 0)
@@ -119,13 +117,13 @@ namespace Callemex.Asm
 
                 if (!string.IsNullOrEmpty(noAssetCodeSb.ToString()))
                 {
-                    noAssetCodeMag = noAssetCodeSb.ToString().TrimEnd('、');
-                    noAssetCodeMag = "入库单：" + noAssetCodeMag + "未添加资产信息不能操作!";
+                    noAssetCodeMsg = noAssetCodeSb.ToString().TrimEnd('、');
+                    noAssetCodeMsg = "入库单：" + noAssetCodeMsg + "未添加资产信息不能操作!";
                 }
 
                 if (isDelete)
                 {
-                    stateMsg = inStoreCodeMsg + noAssetCodeMag;
+                    stateMsg = inStoreCodeMsg + noAssetCodeMsg;
                 }
                 else
                 {
@@ -329,8 +327,8 @@ namespace Callemex.Asm
                 inStoreWhere = inStoreWhere.Replace("$$inDeptId$$", "ASM_A3_40");
                 inStoreWhere = inStoreWhere.Replace("$$inDt$$", "ASM_A3_70");
             }
-            LoginUser lu = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string sysOrgFilter = sysRight.SysMenuDataRight(lu, msQuery.menuId, "1");
+            LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+            string sysOrgFilter = sysRight.SysMenuDataRight(loginUser, msQuery.menuId, "1");
             StringBuilder sSql = new StringBuilder();
             sSql.Append(" SELECT distinct ASM_A3_10, ASM_A3_20, ASM_A3_30, ASM_A3_40, ASM_A3_50, ASM_A3_60, ");
             sSql.Append(" ASM_A3_70, ASM_A3_80, ASM_A3_90, ASM_A3_100, ASM_A3_110, ASM_A3_120,");
@@ -359,7 +357,7 @@ namespace Callemex.Asm
                 if (isMustFlowString.Equals("2"))
                 {
                     string assetInStoreId = string.Empty;
-                    msWfList = wfI.GetAuditPrv(lu, MenuWorkFlowMapCode, msQuery.checkState);
+                    msWfList = wfI.GetAuditPrv(loginUser, MenuWorkFlowMapCode, msQuery.checkState);
                     //作为审核人和环节操作人能看到的入库单id
                     assetInStoreId = wfI.GetAuditFlowId(msWfList).pstring;
                     inStoreWhere = inStoreWhere + " AND ASM_A3_90 in (" + assetInStoreId + ") ";
@@ -369,70 +367,70 @@ namespace Callemex.Asm
             sSql.Append(inStoreWhere).Append(" AND ").Append(sysOrgFilter);
             sSql.Append(" order by ASM_A3_20 desc");
             List<MsInStorage> items = new List<MsInStorage>();
-            MsInStorage m;
+            MsInStorage inStore;
             using (IDataReader dr = DataAccessor.ExecuteReader(sSql.ToString()))
             {
                 while (dr.Read())
                 {
                     string SYS_ORG_OPTION = string.Empty;
-                    m = new MsInStorage();
-                    m.str10 = dr["ASM_A3_10"].ToString();
-                    m.str20 = dr["ASM_A3_20"].ToString();
-                    m.str30 = dr["ASM_A3_30"].ToString();
-                    m.str30Name = dr["inUserName"].ToString(); //入库人名称
-                    m.str40 = dr["ASM_A3_40"].ToString();
-                    m.str40Name = dr["inDeptName"].ToString();//入库人部门
-                    m.str50 = dr["ASM_A3_50"].ToString();
-                    m.str50Name = dr["JBUserName"].ToString();//经办人名称
-                    m.str60 = dr["ASM_A3_60"].ToString();
-                    m.str70 = dr["ASM_A3_70"].ToString();
-                    m.str80 = dr["ASM_A3_80"].ToString();
-                    m.str90 = dr["ASM_A3_90"].ToString();
-                    m.str100 = dr["ASM_A3_100"].ToString();
-                    m.str100Name = dr["Status"].ToString();//入库单状态名称
-                    m.str110 = dr["ASM_A3_110"].ToString();
-                    m.str120 = dr["ASM_A3_120"].ToString();
-                    m.str130 = dr["ASM_A3_130"].ToString();
-                    m.str140 = dr["ASM_A3_140"].ToString();
-                    m.str150 = dr["ASM_A3_150"].ToString();
-                    m.str160 = dr["ASM_A3_160"].ToString();
-                    m.str170 = dr["ASM_A3_170"].ToString();
-                    m.str180 = dr["ASM_A3_180"].ToString();
-                    m.str190 = dr["ASM_A3_190"].ToString();
-                    m.str200 = dr["ASM_A3_200"].ToString();
-                    m.str210 = dr["ASM_A3_210"].ToString();
-                    m.str220 = dr["ASM_A3_220"].ToString();
-                    m.str230 = dr["ASM_A3_230"].ToString();
-                    m.str240 = dr["ASM_A3_240"].ToString();//确认人
-                    m.str240Name = dr["confrimPerson"].ToString();
-                    m.str250 = dr["ASM_A3_250"].ToString();
+                    inStore = new MsInStorage();
+                    inStore.str10 = dr["ASM_A3_10"].ToString();
+                    inStore.str20 = dr["ASM_A3_20"].ToString();
+                    inStore.str30 = dr["ASM_A3_30"].ToString();
+                    inStore.str30Name = dr["inUserName"].ToString(); //入库人名称
+                    inStore.str40 = dr["ASM_A3_40"].ToString();
+                    inStore.str40Name = dr["inDeptName"].ToString();//入库人部门
+                    inStore.str50 = dr["ASM_A3_50"].ToString();
+                    inStore.str50Name = dr["JBUserName"].ToString();//经办人名称
+                    inStore.str60 = dr["ASM_A3_60"].ToString();
+                    inStore.str70 = dr["ASM_A3_70"].ToString();
+                    inStore.str80 = dr["ASM_A3_80"].ToString();
+                    inStore.str90 = dr["ASM_A3_90"].ToString();
+                    inStore.str100 = dr["ASM_A3_100"].ToString();
+                    inStore.str100Name = dr["Status"].ToString();//入库单状态名称
+                    inStore.str110 = dr["ASM_A3_110"].ToString();
+                    inStore.str120 = dr["ASM_A3_120"].ToString();
+                    inStore.str130 = dr["ASM_A3_130"].ToString();
+                    inStore.str140 = dr["ASM_A3_140"].ToString();
+                    inStore.str150 = dr["ASM_A3_150"].ToString();
+                    inStore.str160 = dr["ASM_A3_160"].ToString();
+                    inStore.str170 = dr["ASM_A3_170"].ToString();
+                    inStore.str180 = dr["ASM_A3_180"].ToString();
+                    inStore.str190 = dr["ASM_A3_190"].ToString();
+                    inStore.str200 = dr["ASM_A3_200"].ToString();
+                    inStore.str210 = dr["ASM_A3_210"].ToString();
+                    inStore.str220 = dr["ASM_A3_220"].ToString();
+                    inStore.str230 = dr["ASM_A3_230"].ToString();
+                    inStore.str240 = dr["ASM_A3_240"].ToString();//确认人
+                    inStore.str240Name = dr["confrimPerson"].ToString();
+                    inStore.str250 = dr["ASM_A3_250"].ToString();
 
-                    m.baseMeno1 = dr["AssetCount"].ToString();//字段无意义，为了打印方便占用的字段
+                    inStore.baseMeno1 = dr["AssetCount"].ToString();//字段无意义，为了打印方便占用的字段
 
 
                     //环节处理的都获得
                     if (isMustFlowString.Equals("2"))
                     {
-                        MsWorkFlow w = new MsWorkFlow();
+                        MsWorkFlow workFlow = new MsWorkFlow();
                         string wfMasterId = dr["ASM_A3_90"].ToString();
                         if (!string.IsNullOrEmpty(wfMasterId) && wfMasterId != "0")
                         {
-                            w = wfI.ShowMsWorkFlowById(msWfList, wfMasterId);
+                            workFlow = wfI.ShowMsWorkFlowById(msWfList, wfMasterId);
             
-                            List<MsFlowNode> _msFlowNodeList = new List<MsFlowNode>();
-                            _msFlowNodeList = w.msFlowNodeList;
-                            if (_msFlowNodeList.Count > 0)
+                            List<MsFlowNode> flowNodeList = new List<MsFlowNode>();
+                            flowNodeList = workFlow.msFlowNodeList;
+                            if (flowNodeList.Count > 0)
                             {
-                                m.currWfmStatus = _msFlowNodeList[0].currWfmStatus;
-                                m.activeTacheName = _msFlowNodeList[0].activeTacheName;
-                                m.tacheId = _msFlowNodeList[0].tacheId;
+                                inStore.currWfmStatus = flowNodeList[0].currWfmStatus;
+                                inStore.activeTacheName = flowNodeList[0].activeTacheName;
+                                inStore.tacheId = flowNodeList[0].tacheId;
                             }
-                            m.tacheFlag = wfI.GetTacheFlag(_msFlowNodeList, w.flowStatus);
-                            m.categoryCode1 = wfI.GetCategoryCodeString(_msFlowNodeList);
-                            m.tacheType = wfI.GetTacheType(_msFlowNodeList, w.flowStatus);
+                            inStore.tacheFlag = wfI.GetTacheFlag(flowNodeList, workFlow.flowStatus);
+                            inStore.categoryCode1 = wfI.GetCategoryCodeString(flowNodeList);
+                            inStore.tacheType = wfI.GetTacheType(flowNodeList, workFlow.flowStatus);
                         }
                     }
-                    items.Add(m);
+                    items.Add(inStore);
                 }
             }
             return items;
@@ -442,7 +440,7 @@ namespace Callemex.Asm
         public DataTable GetNewAssetInfoByInStoreIds(string inStoreIds, string tableName)
         {
 
-            DataTable msAstList = null;
+            DataTable assetTable = null;
             if (!string.IsNullOrEmpty(inStoreIds) && !string.IsNullOrEmpty(tableName))
             {
                 string strSql = string.Empty;
@@ -470,9 +468,9 @@ namespace Callemex.Asm
                                            "   where ASM_R23_20 IN (" + ToQuotedIdList(inStoreIds) + ")";
                         break;
                 }
-                msAstList = Callemex.Utils.DataAccessor.ExecuteDataSet(strSql).Tables[0];
+                assetTable = Callemex.Utils.DataAccessor.ExecuteDataSet(strSql).Tables[0];
             }
-            return msAstList;
+            return assetTable;
         }
 
         private static string ToQuotedIdList(string ids)
