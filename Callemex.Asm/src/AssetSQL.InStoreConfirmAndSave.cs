@@ -40,41 +40,41 @@ namespace Callemex.Asm
                 DataTable dtAllRecord = DataAccessor.ExecuteDataSet(allSql).Tables[0];
                 // sql集合
                 StringBuilder strSql = new StringBuilder();
-                LoginUser log_user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
+                LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 string confirmDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
                 List<string> lstSql = new List<string>();
-                StringBuilder noSureIds = new StringBuilder();
+                StringBuilder newAssetIds = new StringBuilder();
 
                 List<string> lstInfo = new List<string>();
-                int i = 0;
+                int insertedCount = 0;
                 //总数量
-                int iRecordCount = 0;
+                int totalQuantity = 0;
                 if (dtAllRecord != null && dtAllRecord.Rows.Count > 0)
                 {
                     for (int j = 0; j < dtAllRecord.Rows.Count; j++)
                     {
                         //数量
-                        int icount = Convert.ToInt16(dtAllRecord.Rows[j]["ASM_A2_90"].ToString());
-                        iRecordCount = iRecordCount + icount;
-                        if (icount > 1)
+                        int quantity = Convert.ToInt16(dtAllRecord.Rows[j]["ASM_A2_90"].ToString());
+                        totalQuantity = totalQuantity + quantity;
+                        if (quantity > 1)
                         {
-                            string instr = string.Empty;
+                            string insertedIds = string.Empty;
                             // 插入资产成功数量
-                            int iInsertStatus = 0;
-                            for (int cocountNum = 0; cocountNum < icount; cocountNum++)//循环插入
+                            int insertedForRow = 0;
+                            for (int copy = 0; copy < quantity; copy++)//循环插入
                             {
                                 lstInfo = InsertTempAstToASMA1(dtAllRecord.Rows[j]["ASM_R23_10"].ToString(), dtAllRecord.Rows[j]["ASM_R23_20"].ToString());
-                                int instatus = Convert.ToInt16(lstInfo[0]);
-                                if (instatus > 0)
+                                int insertResult = Convert.ToInt16(lstInfo[0]);
+                                if (insertResult > 0)
                                 {
-                                    instr = instr + (string.IsNullOrEmpty(instr) ? lstInfo[0] : "," + lstInfo[0]);
-                                    noSureIds.Append(string.IsNullOrEmpty(noSureIds.ToString()) ? lstInfo[0] : "," + lstInfo[0]);
-                                    i++;
-                                    iInsertStatus++;
+                                    insertedIds = insertedIds + (string.IsNullOrEmpty(insertedIds) ? lstInfo[0] : "," + lstInfo[0]);
+                                    newAssetIds.Append(string.IsNullOrEmpty(newAssetIds.ToString()) ? lstInfo[0] : "," + lstInfo[0]);
+                                    insertedCount++;
+                                    insertedForRow++;
                                 }
 
                             }
-                            if (iInsertStatus == icount)//插入资产数量与子表记录数量相同
+                            if (insertedForRow == quantity)//插入资产数量与子表记录数量相同
                             {
                                 strSql.Append("update ASM_A2 set ASM_A2_910 = '1' where ASM_A2_10='" + dtAllRecord.Rows[j]["ASM_R23_10"].ToString() + "'");
                                 lstSql.Add(strSql.ToString());
@@ -82,7 +82,7 @@ namespace Callemex.Asm
                                 strSql.Append(" DELETE FROM ASM_R23 WHERE ASM_R23_10=").Append(dtAllRecord.Rows[j]["ASM_R23_10"].ToString()).Append("  AND ASM_R23_20=").Append(dtAllRecord.Rows[j]["ASM_R23_20"].ToString());
                                 lstSql.Add(strSql.ToString());
                                 strSql.Clear();
-                                string[] strArr = instr.Split(',');
+                                string[] strArr = insertedIds.Split(',');
                                 for (int k = 0; k < strArr.Length; k++)
                                 {
                                     strSql.Append(" INSERT INTO ASM_R23(ASM_R23_10,ASM_R23_20,ASM_R23_30) VALUES (");
@@ -93,7 +93,7 @@ namespace Callemex.Asm
                                     lstSql.Add(strSql.ToString());
                                     strSql.Clear();
                                 }
-                                strSql.Append(" UPDATE ASM_A3 SET ASM_A3_100='132002',ASM_A3_240='" + log_user.UserId + "',ASM_A3_250='" + confirmDate + "' WHERE ASM_A3_10 IN (" + dtAllRecord.Rows[j]["ASM_R23_20"].ToString() + ")");
+                                strSql.Append(" UPDATE ASM_A3 SET ASM_A3_100='132002',ASM_A3_240='" + loginUser.UserId + "',ASM_A3_250='" + confirmDate + "' WHERE ASM_A3_10 IN (" + dtAllRecord.Rows[j]["ASM_R23_20"].ToString() + ")");
                                 lstSql.Add(strSql.ToString());
                                 strSql.Clear();
                                 DataAccessor.ExecuteNonQuery(lstSql);
@@ -105,18 +105,18 @@ namespace Callemex.Asm
                         {
                             lstInfo = InsertTempAstToASMA1(dtAllRecord.Rows[j]["ASM_R23_10"].ToString(), dtAllRecord.Rows[j]["ASM_R23_20"].ToString());
                             //插入资产是否成功返回值
-                            int instatus = Convert.ToInt16(lstInfo[0]);
-                            if (instatus > 0)
+                            int insertResult = Convert.ToInt16(lstInfo[0]);
+                            if (insertResult > 0)
                             {
-                                i++;
-                                noSureIds.Append(string.IsNullOrEmpty(noSureIds.ToString()) ? lstInfo[0] : "," + lstInfo[0]);
+                                insertedCount++;
+                                newAssetIds.Append(string.IsNullOrEmpty(newAssetIds.ToString()) ? lstInfo[0] : "," + lstInfo[0]);
                                 strSql.Append("update ASM_A2 set ASM_A2_910 = '1' where ASM_A2_10='" + dtAllRecord.Rows[j]["ASM_R23_10"].ToString() + "'");
                                 lstSql.Add(strSql.ToString());
                                 strSql.Clear();
                                 strSql.Append(" UPDATE ASM_R23 SET ASM_R23_30=").Append(lstInfo[0]).Append(" WHERE ASM_R23_10=").Append(dtAllRecord.Rows[j]["ASM_R23_10"].ToString()).Append(" AND ASM_R23_20=").Append(dtAllRecord.Rows[j]["ASM_R23_20"].ToString());
                                 lstSql.Add(strSql.ToString());
                                 strSql.Clear();
-                                strSql.Append(" UPDATE ASM_A3 SET ASM_A3_100='132002',ASM_A3_240='" + log_user.UserId + "',ASM_A3_250='" + confirmDate + "' WHERE ASM_A3_10 IN (" + dtAllRecord.Rows[j]["ASM_R23_20"].ToString() + ")");
+                                strSql.Append(" UPDATE ASM_A3 SET ASM_A3_100='132002',ASM_A3_240='" + loginUser.UserId + "',ASM_A3_250='" + confirmDate + "' WHERE ASM_A3_10 IN (" + dtAllRecord.Rows[j]["ASM_R23_20"].ToString() + ")");
                                 lstSql.Add(strSql.ToString());
                                 strSql.Clear();
                                 DataAccessor.ExecuteNonQuery(lstSql);
@@ -124,40 +124,40 @@ namespace Callemex.Asm
                             }
                         }
                         // 判断是否全部成功执行
-                        if (i == iRecordCount)
+                        if (insertedCount == totalQuantity)
                         {
                             MsQuery msquery = new MsQuery();
-                            msquery.queryText = " AND ASM_A1_10 IN (" + noSureIds.ToString().TrimEnd(',') + ")";
+                            msquery.queryText = " AND ASM_A1_10 IN (" + newAssetIds.ToString().TrimEnd(',') + ")";
                             //获得新增资产的对象集合
-                            List<MsAsset> ary = this.GetAssetObjList(msquery);
-                            StringBuilder strobj = new StringBuilder();
-                            if (ary != null && ary.Count > 0)
+                            List<MsAsset> newAssets = this.GetAssetObjList(msquery);
+                            StringBuilder assetListText = new StringBuilder();
+                            if (newAssets != null && newAssets.Count > 0)
                             {
-                                foreach (MsAsset obj in ary)
+                                foreach (MsAsset asset in newAssets)
                                 {
-                                    strobj.Append(" 资产编号:").Append(obj.assetCode).Append("、");
-                                    strobj.Append(" 资产名称:").Append(obj.assetName).Append("，");
+                                    assetListText.Append(" 资产编号:").Append(asset.assetCode).Append("、");
+                                    assetListText.Append(" 资产名称:").Append(asset.assetName).Append("，");
                                 }
-                                List<MsLog> listmslog = new List<MsLog>();
+                                List<MsLog> logList = new List<MsLog>();
                                 MsLog msLog = new MsLog();
                                 msLog.logOperaType = "907001";
                                 msLog.functionCode = "908001";
                                 msLog.detail = "新增资产";
-                                msLog.logDesc = " 单据新增资产如下：" + strobj.ToString().TrimEnd('，');
-                                listmslog.Add(msLog);
+                                msLog.logDesc = " 单据新增资产如下：" + assetListText.ToString().TrimEnd('，');
+                                logList.Add(msLog);
                                 SysLogInterface syslog = new SysLogInterface();
-                                if (listmslog != null && listmslog.Count > 0)
+                                if (logList != null && logList.Count > 0)
                                 {
-                                    syslog.AddOperateLog(listmslog);
+                                    syslog.AddOperateLog(logList);
                                 }
-                                listmslog = null;
+                                logList = null;
                                 msLog = null;
                                 syslog = null;
                             }
 
                             msquery = null;
-                            ary = null;
-                            strobj = null;
+                            newAssets = null;
+                            assetListText = null;
                             msResult.resultNum = "1";
                             msResult.resultMsg = "确认成功！";
                         }
@@ -185,13 +185,13 @@ namespace Callemex.Asm
         /// </summary>
         /// <param name="tempAstId"></param>
         /// <returns></returns>
-        private List<string> InsertTempAstToASMA1(string tempAstId, string inStroeId)
+        private List<string> InsertTempAstToASMA1(string tempAstId, string inStoreId)
         {
             List<String> lstData = new List<string>();
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                CommonCodeInterface commM = new CommonCodeInterface();
+                CommonCodeInterface codeInterface = new CommonCodeInterface();
                 //ASM_A2_20 资产编码
                 XElement element = null;
                 //获得ASM_A1表中的max（id）
@@ -215,7 +215,7 @@ namespace Callemex.Asm
                 strSql.Append(" '1', asm_a2_100, asm_a2_110,asm_a2_120,asm_a2_130,asm_a2_140,asm_a2_150,asm_a2_160, ");
 
                 strSql.Append(" asm_a2_170,asm_a2_180,asm_a2_190,asm_a2_200,asm_a2_210,asm_a2_220,asm_a2_230,asm_a2_240,");
-                strSql.Append(" asm_a2_250,asm_a2_260,asm_a2_270,asm_a2_280,asm_a2_290,asm_a2_300,asm_a2_310," + inStroeId + ",asm_a2_330,");
+                strSql.Append(" asm_a2_250,asm_a2_260,asm_a2_270,asm_a2_280,asm_a2_290,asm_a2_300,asm_a2_310," + inStoreId + ",asm_a2_330,");
                 strSql.Append(" asm_a2_340,asm_a2_350,asm_a2_360,asm_a2_370,asm_a2_380,asm_a2_390,asm_a2_400,asm_a2_410,asm_a2_420,");
                 strSql.Append(" asm_a2_430,asm_a2_440,asm_a2_450,asm_a2_460,asm_a2_470,asm_a2_480,asm_a2_490,asm_a2_500,asm_a2_510,");
                 strSql.Append(" asm_a2_520,asm_a2_530,asm_a2_540,asm_a2_550,asm_a2_560,asm_a2_570,asm_a2_580,asm_a2_590,asm_a2_600,");
@@ -237,8 +237,8 @@ namespace Callemex.Asm
 
                     try
                     {
-                        element = commM.CreateCode("052005", maxId.ToString(), true);
-                        string code = commM.ParseCode(element);
+                        element = codeInterface.CreateCode("052005", maxId.ToString(), true);
+                        string code = codeInterface.ParseCode(element);
 
                         if (!string.IsNullOrEmpty(code))
                         {
@@ -501,10 +501,10 @@ namespace Callemex.Asm
             try
             {
                 //生成入库编码
-                CommonCodeInterface co = new CommonCodeInterface();
+                CommonCodeInterface codeInterface = new CommonCodeInterface();
                 string assetStoreCode = string.Empty;
-                XElement element = co.CreateCode("052021");
-                assetStoreCode = co.ParseCode(element);
+                XElement element = codeInterface.CreateCode("052021");
+                assetStoreCode = codeInterface.ParseCode(element);
                 string confirmDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
                 strSql.Append(" INSERT INTO ASM_A3 (ASM_A3_10, ASM_A3_20, ASM_A3_30, ASM_A3_40, ASM_A3_50, ASM_A3_60, ASM_A3_70,");
                 strSql.Append(" ASM_A3_80, ASM_A3_90, ASM_A3_100, ASM_A3_110, ASM_A3_120, ASM_A3_130, ASM_A3_140,ASM_A3_150,");
@@ -556,8 +556,8 @@ namespace Callemex.Asm
                     strSql.Append("'',");
                 }
                 strSql.Append(sysGrantFiledSQL[1] + ")");
-                int i = DataAccessor.ExecuteNonQuery(strSql.ToString());
-                if (i > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(strSql.ToString());
+                if (rowCount > 0)
                 {
                     msResult.resultNum = insertkey.ToString();
                     msResult.resultMsg = "保存成功！";
