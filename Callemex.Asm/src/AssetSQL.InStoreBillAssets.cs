@@ -76,7 +76,7 @@ namespace Callemex.Asm
             string syscurdate = DateLib.GetSysCurDateTime(FormatType.DateOnly);
             try
             {
-                int row = 0;
+                int rowCount = 0;
                 // Always true here, because null input has already returned above.
                 if (null != msinstore)
                 {
@@ -132,9 +132,9 @@ namespace Callemex.Asm
                 }
                 // Building and executing sit inside the try, so a null field or a database error
                 // comes back as "-990" instead of being thrown to the caller.
-                row = DataAccessor.ExecuteNonQuery(sqlstr.ToString());
+                rowCount = DataAccessor.ExecuteNonQuery(sqlstr.ToString());
                 sqlstr.Clear();
-                if (row > 0)
+                if (rowCount > 0)
                 {
                     //执行成功
                     msr.resultNum = msinstore.str10.ToString();
@@ -175,8 +175,8 @@ namespace Callemex.Asm
                 string ids = SqlIdList(assetId);
                 string formatsql = "DELETE FROM ASM_A2 WHERE ASM_A2_10 in(" + ids + ")  DELETE FROM ASM_R23 WHERE ASM_R23_10 in (" + ids + ")";
 
-                int row = DataAccessor.ExecuteNonQuery(formatsql);
-                if (row > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(formatsql);
+                if (rowCount > 0)
                 {
                     msr.resultNum = "1";
                     msr.resultMsg = "删除成功！";
@@ -288,8 +288,8 @@ namespace Callemex.Asm
                 //更新保存单的状态
                 StringBuilder sql = new StringBuilder();
                 sql.Append("UPDATE ASM_A3 SET ASM_A3_100 = '" + SqlEscape(state) + "' WHERE ASM_A3_10='" + SqlEscape(isStoreId) + "'");
-                int row = DataAccessor.ExecuteNonQuery(sql.ToString());
-                if (row > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(sql.ToString());
+                if (rowCount > 0)
                 {
                     // On success the receipt id is echoed back as resultNum, not a count.
                     result.resultNum = isStoreId;
@@ -328,17 +328,17 @@ namespace Callemex.Asm
                 }
                 string ids = SqlIdList(inStoreId);
                 //删除入库单,入库单的明细及其关联明细资产
-                List<string> fdList = new List<string>(); //删除记录的集合
-                fdList.Add(" DELETE ASM_A3 WHERE ASM_A3_10 IN (" + ids + ") "); //删除入库单
+                List<string> deleteSqls = new List<string>(); //删除记录的集合
+                deleteSqls.Add(" DELETE ASM_A3 WHERE ASM_A3_10 IN (" + ids + ") "); //删除入库单
                 // This must run before the ASM_R23 delete below, because it finds the receipt's
                 // assets through those link rows. Reversing the order would leave the assets in
                 // place.
-                fdList.Add(" DELETE FROM ASM_A2 WHERE ASM_A2_10 IN (SELECT ASM_R23_10 FROM ASM_R23 WHERE ASM_R23_20 IN (" + ids + "))"); //删除入库单中的资产
-                fdList.Add(" DELETE FROM ASM_R23 WHERE ASM_R23_20 IN (" + ids + ")"); //入库单与资产的对应关系表
-                // All three statements are passed together as one list. row > 0 is treated as
+                deleteSqls.Add(" DELETE FROM ASM_A2 WHERE ASM_A2_10 IN (SELECT ASM_R23_10 FROM ASM_R23 WHERE ASM_R23_20 IN (" + ids + "))"); //删除入库单中的资产
+                deleteSqls.Add(" DELETE FROM ASM_R23 WHERE ASM_R23_20 IN (" + ids + ")"); //入库单与资产的对应关系表
+                // All three statements are passed together as one list. rowCount > 0 is treated as
                 // success, so deleting only some of the tables still reports success.
-                int row = DataAccessor.ExecuteNonQuery(fdList);
-                if (row > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(deleteSqls);
+                if (rowCount > 0)
                 {
                     msr.resultNum = "1";
                     msr.resultMsg = "删除成功！";
@@ -397,10 +397,10 @@ namespace Callemex.Asm
                 List<string> arlist = new List<string>();
                 StringBuilder sqlstr = new StringBuilder();
 
-                // fld[0] holds extra column names and fld[1] holds the matching values. They are
+                // sysFields[0] holds extra column names and sysFields[1] holds the matching values. They are
                 // appended at the ends of the column list and the VALUES list, so the two must
                 // stay in the same order.
-                string[] fld = SessionExt.GetSysFieldSQL("ASM_A2");
+                string[] sysFields = SessionExt.GetSysFieldSQL("ASM_A2");
                 sqlstr.Append("INSERT INTO ASM_A2");
                 // The VALUES appended below follow this column order one to one. Adding, removing
                 // or moving a column means changing the value at the same position.
@@ -414,7 +414,7 @@ namespace Callemex.Asm
                 sqlstr.Append("ASM_A2_710,ASM_A2_720,ASM_A2_730,ASM_A2_740,ASM_A2_750,ASM_A2_760,ASM_A2_770,ASM_A2_780,ASM_A2_790,ASM_A2_800,");
                 sqlstr.Append("ASM_A2_810,ASM_A2_820,ASM_A2_830,ASM_A2_840,ASM_A2_850,ASM_A2_860,ASM_A2_870,ASM_A2_880,ASM_A2_890,ASM_A2_900,");
                 sqlstr.Append("ASM_A2_910,ASM_A2_920,ASM_A2_930,ASM_A2_940,");
-                sqlstr.Append(fld[0] + " )");
+                sqlstr.Append(sysFields[0] + " )");
 
                 sqlstr.Append(" VALUES (");
                 // The new id is taken before the insert and reused for the ASM_R23 link row and
@@ -525,7 +525,7 @@ namespace Callemex.Asm
                 sqlstr.Append("'" + msAst.int2.Replace("'", "''") + "',");
                 sqlstr.Append("'" + msAst.int3.Replace("'", "''") + "',");
                 sqlstr.Append("'" + msAst.int4.Replace("'", "''") + "',");
-                sqlstr.Append(fld[1] + ")");
+                sqlstr.Append(sysFields[1] + ")");
                 arlist.Add(sqlstr.ToString());
                 sqlstr.Clear();
                 //---添加单据临时状态的数据
@@ -536,10 +536,10 @@ namespace Callemex.Asm
                 arlist.Add(sqlstr.ToString());
                 sqlstr.Clear();
 
-                // Both inserts are sent together in one list. row > 0 is taken as success.
-                int row = DataAccessor.ExecuteNonQuery(arlist);
+                // Both inserts are sent together in one list. rowCount > 0 is taken as success.
+                int rowCount = DataAccessor.ExecuteNonQuery(arlist);
                 arlist = null;
-                if (row > 0)
+                if (rowCount > 0)
                 {
                     try
                     {
