@@ -361,7 +361,6 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetAssetAstList(MsQuery msQuery)
         {
-            DataSet dSet = new DataSet();
             //定义构造SQL语句的查询条件
             string whereClause = "1=1 and asm_a1_70=0 and asm_a1_120 not in (001005)";
             if (msQuery != null && !string.IsNullOrEmpty(msQuery.queryText))
@@ -369,8 +368,7 @@ namespace Callemex.Asm
                 whereClause += dealQueryClause(msQuery);
             }
             excelValue = whereClause;
-            dSet = getStockAsts(whereClause);
-            return dSet;
+            return getStockAsts(whereClause);
         }
         /// <summary>
         /// 净残资产列表形式数据视图的构造
@@ -494,24 +492,24 @@ namespace Callemex.Asm
         public DataTable GetDeptDataTable(string level)
         {
             // level  0 为所有级别 1为一级部门  2为二级部门   3为三级部门  4为四级部门
-            string temp = "";
+            string levelFilter = "";
             if (!string.IsNullOrEmpty(level) && int.Parse(level) > 0)
             {
-                temp += " where ";
+                levelFilter += " where ";
                 int intMaxLevel = int.Parse(level);
                 for (int i = 1; i <= intMaxLevel; i++)
                 {
                     if (i == 1)
                     {
-                        temp += " LEN(V2.SYS_A2_30)=4 ";
+                        levelFilter += " LEN(V2.SYS_A2_30)=4 ";
                     }
                     else
                     {
-                        temp += " or LEN(V2.SYS_A2_30)=" + (4 * i);
+                        levelFilter += " or LEN(V2.SYS_A2_30)=" + (4 * i);
                     }
                 }
             }
-            string carTemp = " and asm_a1_120 not in ('001005')";
+            string statusFilter = " and asm_a1_120 not in ('001005')";
             //如果表中不设置原值原值是单价 ,则SQL语句中counts =count(*)
             //SQL语句取得数据的标准统一
             //左外连接+关联部门表（为了不漏掉数据）+部门不是撤消+资产类别 不是固定资产（001001）+
@@ -520,33 +518,33 @@ namespace Callemex.Asm
                           + " SELECT V1.DEPTCODE, V2.SYS_A2_20 AS DEPTNAME,V1.COUNTS,V1.WORTH,V1.NETWORTH FROM ("
                           + " select left(v.SYS_A2_30,4) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_90*a.asm_a1_270) as worth,sum(a.asm_a1_90*a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') <> '1') "
-                          + carTemp + " group by left(v.SYS_A2_30,4)"
+                          + statusFilter + " group by left(v.SYS_A2_30,4)"
                           + " union select left(v.SYS_A2_30,8) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_90*a.asm_a1_270) as worth,sum(a.asm_a1_90*a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') <> '1') and len(left(v.SYS_A2_30,8))<>4"
-                          + carTemp + " group by left(v.SYS_A2_30,8) "
+                          + statusFilter + " group by left(v.SYS_A2_30,8) "
                           + " union select left(v.SYS_A2_30,12) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_90*a.asm_a1_270) as worth,sum(a.asm_a1_90*a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') <> '1') "
-                          + " and len(left(v.SYS_A2_30,12))<>4" + carTemp + " and len(left(v.SYS_A2_30,12))<>8 group by left(v.SYS_A2_30,12) "
+                          + " and len(left(v.SYS_A2_30,12))<>4" + statusFilter + " and len(left(v.SYS_A2_30,12))<>8 group by left(v.SYS_A2_30,12) "
                           + " union select left(v.SYS_A2_30,16) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_90*a.asm_a1_270) as worth,sum(a.asm_a1_90*a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') <> '1') "
-                          + " and len(left(v.SYS_A2_30,16))<>4" + carTemp + " and len(left(v.SYS_A2_30,16))<>8 and len(left(v.SYS_A2_30,16))<>12 group by left(v.SYS_A2_30,16)"
-                          + " ) AS V1 LEFT JOIN SYS_A2 V2 ON V2.SYS_A2_30=V1.deptcode" + temp
+                          + " and len(left(v.SYS_A2_30,16))<>4" + statusFilter + " and len(left(v.SYS_A2_30,16))<>8 and len(left(v.SYS_A2_30,16))<>12 group by left(v.SYS_A2_30,16)"
+                          + " ) AS V1 LEFT JOIN SYS_A2 V2 ON V2.SYS_A2_30=V1.deptcode" + levelFilter
                     //属于固定资产（001001）
                           + " UNION "
                           + " SELECT V1.DEPTCODE, V2.SYS_A2_20 AS DEPTNAME,V1.COUNTS,V1.WORTH,V1.NETWORTH FROM("
                           + " select left(v.SYS_A2_30,4) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_270) as worth,sum(a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') = '1') "
-                          + " " + carTemp + " group by left(v.SYS_A2_30,4) "
+                          + " " + statusFilter + " group by left(v.SYS_A2_30,4) "
                           + " union select left(v.SYS_A2_30,8) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_270) as worth,sum(a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') = '1')  and len(left(v.SYS_A2_30,8))<>4"
-                          + carTemp + " group by left(v.SYS_A2_30,8) "
+                          + statusFilter + " group by left(v.SYS_A2_30,8) "
                           + " union select left(SYS_A2_30,12) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_270) as worth,sum(a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') = '1') "
-                          + " and len(left(v.SYS_A2_30,12))<>4" + carTemp + " and len(left(v.SYS_A2_30,12))<>8 group by left(v.SYS_A2_30,12) "
+                          + " and len(left(v.SYS_A2_30,12))<>4" + statusFilter + " and len(left(v.SYS_A2_30,12))<>8 group by left(v.SYS_A2_30,12) "
                           + " union select left(v.SYS_A2_30,16) as deptcode,sum(a.asm_a1_90) as counts,sum(a.asm_a1_270) as worth,sum(a.asm_a1_810) as networth"
                           + " from ((SYS_A2 v left join asm_a1 as a on a.asm_a1_100=v.SYS_A2_10) left join bas_a1 as b on b.bas_a1_30=a.asm_a1_250) where a.asm_a1_70='0' and (IsNull(b.BAS_A1_80,'0') = '1') "
-                          + " and len(left(v.SYS_A2_30,16))<>4" + carTemp + " and len(left(v.SYS_A2_30,16))<>8 and len(left(v.SYS_A2_30,16))<>12 group by left(v.SYS_A2_30,16)"
-                          + " ) AS V1 LEFT JOIN SYS_A2 V2 ON V2.SYS_A2_30=V1.DEPTCODE" + temp
+                          + " and len(left(v.SYS_A2_30,16))<>4" + statusFilter + " and len(left(v.SYS_A2_30,16))<>8 and len(left(v.SYS_A2_30,16))<>12 group by left(v.SYS_A2_30,16)"
+                          + " ) AS V1 LEFT JOIN SYS_A2 V2 ON V2.SYS_A2_30=V1.DEPTCODE" + levelFilter
                           + " ) V3 GROUP BY V3.DEPTCODE,V3.DEPTNAME ORDER BY DEPTCODE";
 
             DataTable dtTemp = new DataTable();
@@ -563,8 +561,8 @@ namespace Callemex.Asm
             dtTemp.Columns["WORTH"].Caption = "原值";
             dtTemp.Columns["NETWORTH"].Caption = "净值";
 
-            string str1 = "0";
-            string str2 = "0";
+            string worthText = "0";
+            string netWorthText = "0";
             IDataReader dr = DataAccessor.ExecuteReader(sqlText);
             int count;
             DataRow tempRow;
@@ -581,10 +579,10 @@ namespace Callemex.Asm
                     tempRow["DEPTCODE"] = dr["DEPTCODE"].ToString();
                     tempRow["DEPTNAME"] = dr["DEPTNAME"].ToString();
                     tempRow["COUNTS"] = dr["COUNTS"].ToString();
-                    str1 = (string.Empty != dr["WORTH"].ToString()) ? dr["WORTH"].ToString() : "0";
-                    str2 = (string.Empty != dr["NETWORTH"].ToString()) ? dr["NETWORTH"].ToString() : "0";
-                    tempRow["WORTH"] = string.Format("{0:n}", double.Parse(str1));
-                    tempRow["NETWORTH"] = string.Format("{0:n}", double.Parse(str2));
+                    worthText = (string.Empty != dr["WORTH"].ToString()) ? dr["WORTH"].ToString() : "0";
+                    netWorthText = (string.Empty != dr["NETWORTH"].ToString()) ? dr["NETWORTH"].ToString() : "0";
+                    tempRow["WORTH"] = string.Format("{0:n}", double.Parse(worthText));
+                    tempRow["NETWORTH"] = string.Format("{0:n}", double.Parse(netWorthText));
                     dtTemp.Rows.Add(tempRow);
                 }
             }
@@ -660,10 +658,10 @@ namespace Callemex.Asm
             {
                 int nMaxLevel = 0;
                 string sql = "select max(len(dic_a4_20)) from dic_a4 where dic_a4_110='0' ";
-                object obj = DataAccessor.ExecuteScalar(sql);
-                if (null != obj)
+                object maxLength = DataAccessor.ExecuteScalar(sql);
+                if (null != maxLength)
                 {
-                    nMaxLevel = Convert.ToInt16(obj.ToString()) / 4;
+                    nMaxLevel = Convert.ToInt16(maxLength.ToString()) / 4;
                 }
                 return nMaxLevel;
             }
