@@ -134,7 +134,7 @@ namespace Callemex.Asm
         {
             string assetCode = string.Empty;
             string strCurrentDate = DateTime.Now.ToString("yyyyMMdd");
-            int maxNumser = 0;
+            int maxSerial = 0;
 
             try
             {
@@ -143,21 +143,21 @@ namespace Callemex.Asm
                 string strMaxCode = DataAccessor.ExecuteScalar(strSql).ToString();
                 if (null != strMaxCode)
                 {
-                    maxNumser = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 4, 4));
+                    maxSerial = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 4, 4));
                 }
             }
             catch
             {
             }
 
-            assetCode = strCurrentDate + string.Format("{0:0000}", (maxNumser + 1)).ToString();
+            assetCode = strCurrentDate + string.Format("{0:0000}", (maxSerial + 1));
             return assetCode;
         }
 
         public string CreatAssetCodeByCategoryCode(string categoryId)
         {
             string assetCode = string.Empty;
-            int maxNumser = 0;
+            int maxSerial = 0;
             string categoryCode = string.Empty;
             try
             {
@@ -166,21 +166,21 @@ namespace Callemex.Asm
                 string strMaxCode = DataAccessor.ExecuteScalar(strSql).ToString();
                 if (null != strMaxCode)
                 {
-                    maxNumser = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 4, 4));
+                    maxSerial = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 4, 4));
                 }
             }
             catch
             {
             }
 
-            assetCode = categoryCode + string.Format("{0:0000}", (maxNumser + 1)).ToString();
+            assetCode = categoryCode + string.Format("{0:0000}", (maxSerial + 1));
             return assetCode;
         }
 
         public string CreatAssetCodeByCategoryName(string categoryName)
         {
             string assetCode = string.Empty;
-            int maxNumser = 0;
+            int maxSerial = 0;
             string categoryCode = string.Empty;
             try
             {
@@ -189,21 +189,21 @@ namespace Callemex.Asm
                 string strMaxCode = DataAccessor.ExecuteScalar(strSql).ToString();
                 if (null != strMaxCode)
                 {
-                    maxNumser = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 4, 4));
+                    maxSerial = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 4, 4));
                 }
             }
             catch
             {
             }
 
-            assetCode = categoryCode + string.Format("{0:0000}", (maxNumser + 1)).ToString();
+            assetCode = categoryCode + string.Format("{0:0000}", (maxSerial + 1));
             return assetCode;
         }
 
         public string CreatSignAssetCode(string mainAstId)
         {
             string assetCode = string.Empty;
-            int maxNumser = 0;
+            int maxSerial = 0;
             string categoryCode = string.Empty;
             try
             {
@@ -216,13 +216,13 @@ namespace Callemex.Asm
                 string strMaxCode = DataAccessor.ExecuteScalar(strSql).ToString();
                 if (null != strMaxCode)
                 {
-                    maxNumser = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 2, 2));
+                    maxSerial = Convert.ToInt32(strMaxCode.Substring(strMaxCode.Length - 2, 2));
                 }
             }
             catch
             {
             }
-            assetCode = categoryCode + "-" + string.Format("{0:00}", (maxNumser + 1)).ToString();
+            assetCode = categoryCode + "-" + string.Format("{0:00}", (maxSerial + 1));
             return assetCode;
         }
 
@@ -242,25 +242,25 @@ namespace Callemex.Asm
         {
             StringBuilder sbJoinSql = new StringBuilder();
             StringBuilder sbSql = new StringBuilder();
-            string columnName = string.Empty;
+            string columnList = string.Empty;
             string strJoin = string.Empty;
             StringBuilder sbTable = new StringBuilder();
             for (int i = 0; i < msAssetDictList.Count; i++)
             {
                 if (msAssetDictList[i].isRelationTable != "1")
                 {
-                    columnName = columnName + msAssetDictList[i].columnName + " AS " + msAssetDictList[i].chineseName + ",";
+                    columnList = columnList + msAssetDictList[i].columnName + " AS " + msAssetDictList[i].chineseName + ",";
                 }
                 if (msAssetDictList[i].isRelationTable == "1")
                 {
-                    columnName = columnName + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].chineseName + ",";
+                    columnList = columnList + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].chineseName + ",";
                     strJoin = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname + " ON " + msAssetDictList[i].tableName + "." + msAssetDictList[i].columnName + " = " + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldId + ") ";
                     sbJoinSql.Append(strJoin).Append(" ");
                     sbTable.Append(" (");
                 }
             }
-            columnName = columnName.TrimEnd(',');
-            sbSql.Append(" SELECT ").Append(columnName).Append(" FROM ")
+            columnList = columnList.TrimEnd(',');
+            sbSql.Append(" SELECT ").Append(columnList).Append(" FROM ")
                  .Append(sbTable).Append(tablename);
             sbSql.Append(sbJoinSql.ToString()).Append(" ");
             sbTable = null;
@@ -448,7 +448,7 @@ namespace Callemex.Asm
                     {
                         EamMsAsset msAsset = assetTmp;
 
-                        if (string.IsNullOrEmpty(msAsset.assetCode) || msAsset.assetCode.ToString()==tempAssetId.ToString())
+                        if (string.IsNullOrEmpty(msAsset.assetCode) || msAsset.assetCode==tempAssetId.ToString())
                         {
                             try
                             {
@@ -516,7 +516,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private string[] GetSysFieldSQL(string sTableName)
         {
-            string[] str = new string[2];
+            string[] sysFieldSql = new string[2];
             StringBuilder strFields=new StringBuilder();
             StringBuilder strValues = new StringBuilder();
 
@@ -536,9 +536,9 @@ namespace Callemex.Asm
 
             UserInfo = null;
 
-            str[0] = strFields.ToString();
-            str[1] = strValues.ToString();
-            return str;
+            sysFieldSql[0] = strFields.ToString();
+            sysFieldSql[1] = strValues.ToString();
+            return sysFieldSql;
         }
 
         #region x组装数据------日志记录
@@ -579,14 +579,14 @@ namespace Callemex.Asm
                         useUserId = sysCommonInterface.GetMsUserByUserId(msAst.useUserId).userName;
                     }
 
-                    MsLog log1 = new MsLog();
-                    log1.logOperaType = "907001";  //操作类型新增
-                    log1.functionCode = "908001";  //功能类型 新增
-                    log1.detail = "新增资产";
+                    MsLog msLog = new MsLog();
+                    msLog.logOperaType = "907001";  //操作类型新增
+                    msLog.functionCode = "908001";  //功能类型 新增
+                    msLog.detail = "新增资产";
 
                     string logdesc = " 编号 :" + msAst.assetCode + " 、名称：" + msAst.assetName + " 、类别：" + assetTypeNum + " 、分类：" + category + " 、使用部门：" + useDeptId + " 、使用人员：" + useUserId;
-                    log1.logDesc = logdesc;
-                    lstLogs.Add(log1);
+                    msLog.logDesc = logdesc;
+                    lstLogs.Add(msLog);
                 }
 
             }
