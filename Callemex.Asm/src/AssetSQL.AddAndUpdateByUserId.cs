@@ -18,12 +18,12 @@ namespace Callemex.Asm
         {
             CommonCodeInterface commonCodeInterface = new CommonCodeInterface();
             MsResult result = new MsResult();
-            bool exitSerial = true;
+            bool serialNoFree = true;
             if (!string.IsNullOrEmpty(msAst.str9))
             {
-                exitSerial = EixtSerialNo(msAst.str9, "");
+                serialNoFree = IsSerialNoFree(msAst.str9, "");
             }
-            if (!exitSerial)
+            if (!serialNoFree)
             {
                 result.resultBool = false;
                 result.resultNum = "-10";
@@ -185,9 +185,9 @@ namespace Callemex.Asm
 
             tempStr.Append(sqlArray[1]).Append(")");
 
-            int resultId = DataAccessor.ExecuteNonQuery(tempStr.ToString());
+            int rowCount = DataAccessor.ExecuteNonQuery(tempStr.ToString());
             tempStr.Remove(0, tempStr.ToString().Length);
-            if (resultId > 0)
+            if (rowCount > 0)
             {
                 try
                 {
@@ -230,7 +230,7 @@ namespace Callemex.Asm
                         }
                     }
 
-                    if (((MsBase)msAst).rangType.Equals("5"))
+                    if (msAst.rangType.Equals("5"))
                     {
                         if (!string.IsNullOrEmpty(iNextId.ToString()) && !string.IsNullOrEmpty(msAst.copyAstId))
                         {
@@ -239,7 +239,7 @@ namespace Callemex.Asm
                             result = saveAttcheFile(iNextId.ToString(), msAst.copyAstId);
                         }
                     }
-                    else if (((MsBase)msAst).rangType.Equals("1"))
+                    else if (msAst.rangType.Equals("1"))
                     {
                         if (!string.IsNullOrEmpty(msAst.imgGuid))
                         {
@@ -269,15 +269,15 @@ namespace Callemex.Asm
                     result.baseMeno2 = msAst.status;
 
                     //日志信息保存
-                    List<MsLog> mmlList = AssembleAddAssetLog(msAst);
-                    SysLogInterface interLog = new SysLogInterface();
-                    if (mmlList != null && mmlList.Count > 0)
+                    List<MsLog> logList = AssembleAddAssetLog(msAst);
+                    SysLogInterface logInterface = new SysLogInterface();
+                    if (logList != null && logList.Count > 0)
                     {
-                        interLog.AddOperateLog(mmlList);
+                        logInterface.AddOperateLog(logList);
                     }
 
-                    mmlList = null;
-                    interLog = null;
+                    logList = null;
+                    logInterface = null;
                 }
                 catch (Exception exs)
                 {
@@ -307,12 +307,12 @@ namespace Callemex.Asm
             MsResult result = new MsResult();
 
             StringBuilder tempStr = new StringBuilder();
-            bool exitSerial = true;
+            bool serialNoFree = true;
             if (!string.IsNullOrEmpty(msAst.str9))
             {
-                exitSerial = EixtSerialNo(msAst.str9, msAst.assetId);
+                serialNoFree = IsSerialNoFree(msAst.str9, msAst.assetId);
             }
-            if (!exitSerial)
+            if (!serialNoFree)
             {
                 result.resultBool = false;
                 result.resultNum = "-10";
@@ -339,9 +339,9 @@ namespace Callemex.Asm
             if (string.IsNullOrEmpty(assetStrName))
             {
                 AstTypeBLL astTBLL = new AstTypeBLL();
-                MsAssetType mast = null;
-                mast = astTBLL.GetAstTypeObject(msAst.assetTypeNum, false);
-                assetStrName = mast != null ? mast.chineseName : "";
+                MsAssetType assetType = null;
+                assetType = astTBLL.GetAstTypeObject(msAst.assetTypeNum, false);
+                assetStrName = assetType != null ? assetType.chineseName : "";
             }
 
 
@@ -439,9 +439,9 @@ namespace Callemex.Asm
             tempStr.Append("ASM_A1_930='" + msAst.int3.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_940='" + msAst.int4.Replace("'", "''") + "'");
             tempStr.Append(" where ASM_A1_10='" + (msAst.assetId ?? "").Replace("'", "''") + "'");
-            int resultId = DataAccessor.ExecuteNonQuery(tempStr.ToString());
+            int rowCount = DataAccessor.ExecuteNonQuery(tempStr.ToString());
             tempStr.Remove(0, tempStr.ToString().Length);
-            if (resultId > 0)
+            if (rowCount > 0)
             {
                 if (!string.IsNullOrEmpty(msAst.imgGuid))
                 {
@@ -459,15 +459,15 @@ namespace Callemex.Asm
                     msAst.imgGuid = string.Empty;
                 }
                 //记录资产修改日志
-                List<MsLog> mmlList = AssembleEditAssetLog(assetObj, msAst);
-                SysLogInterface interLog = new SysLogInterface();
-                if (mmlList != null && mmlList.Count > 0)
+                List<MsLog> logList = AssembleEditAssetLog(assetObj, msAst);
+                SysLogInterface logInterface = new SysLogInterface();
+                if (logList != null && logList.Count > 0)
                 {
-                    interLog.AddOperateLog(mmlList);
+                    logInterface.AddOperateLog(logList);
                 }
 
-                mmlList = null;
-                interLog = null;
+                logList = null;
+                logInterface = null;
             }
             else
             {
@@ -488,12 +488,12 @@ namespace Callemex.Asm
         /// <summary>
         /// 判断序列号是否存在
         /// </summary>
-        /// <param name="SerialNo"></param>
+        /// <param name="serialNo"></param>
         /// <returns></returns>
-        private bool EixtSerialNo(string SerialNo, string assetId)
+        private bool IsSerialNoFree(string serialNo, string assetId)
         {
             string sqlSN = "";
-            string safeSerialNo = (SerialNo ?? "").Replace("'", "''");
+            string safeSerialNo = (serialNo ?? "").Replace("'", "''");
             if (string.IsNullOrEmpty(assetId))
             {
                 sqlSN = "select count(1) from asm_a1 where asm_a1_590='" + safeSerialNo + "' and asm_a1_70 <>'1'";
