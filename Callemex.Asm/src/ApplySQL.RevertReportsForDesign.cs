@@ -19,24 +19,24 @@ namespace Callemex.Asm
          public DataSet GetRevertDetailReportForDesign()
          {
              StringBuilder sb = new StringBuilder();
-             DataSet dsd = new DataSet();
+             DataSet ds = new DataSet();
              try
              {
-                 string reIds = string.Empty;
                  string assetId = string.Empty;
+                 string revertId = string.Empty;
                  // TOP 1 with no ORDER BY means the sample row is whichever one the database
                  // returns first, not necessarily the latest.
-                 string ss1 = "SELECT TOP 1 ASM_R10_10,ASM_R10_20 FROM ASM_R10";
-                 using (IDataReader dr = DataAccessor.ExecuteReader(ss1))
+                 string sampleSql = "SELECT TOP 1 ASM_R10_10,ASM_R10_20 FROM ASM_R10";
+                 using (IDataReader dr = DataAccessor.ExecuteReader(sampleSql))
                  {
 
                      // With TOP 1 the loop runs at most once; if ASM_R10 is empty both ids stay
                      // empty, the IN lists below become "in ()", the query fails, and the catch
-                     // leaves dsd empty.
+                     // leaves ds empty.
                      while (dr.Read())
                      {
-                         reIds = dr["ASM_R10_10"].ToString();
-                         assetId = dr["ASM_R10_20"].ToString();
+                         assetId = dr["ASM_R10_10"].ToString();
+                         revertId = dr["ASM_R10_20"].ToString();
                      }
                      dr.Close();
                  }
@@ -93,21 +93,21 @@ namespace Callemex.Asm
                  // The ids read above are placed straight into the IN lists, so they must already
                  // be comma-separated numeric ids. The asm_a1_70='0' filter drops asset rows whose
                  // flag is anything other than '0'.
-                 sb.Append(" where ASM_R10_10 in (").Append(reIds).Append(") and asm_a1_70='0' and ASM_R10_20 in (").Append(assetId);
+                 sb.Append(" where ASM_R10_10 in (").Append(assetId).Append(") and asm_a1_70='0' and ASM_R10_20 in (").Append(revertId);
                  sb.Append(")");
 
 
-                 dsd = DataAccessor.ExecuteDataSet(sb.ToString());
+                 ds = DataAccessor.ExecuteDataSet(sb.ToString());
                  // This line is only reached when the query returned a table, and the report
                  // designer binds to the table name "asset".
-                 dsd.Tables[0].TableName = "asset";
+                 ds.Tables[0].TableName = "asset";
 
              }
              catch (Exception e)
              {
              }
 
-             return dsd;
+             return ds;
          }
 
         #region 退库
@@ -139,16 +139,16 @@ namespace Callemex.Asm
              sb.Append(";");
 
 
-             DataTable dt1 = DataAccessor.ExecuteDataSet(sb.ToString()).Tables[0];
-             if (dt1.Rows.Count == 0)
+             DataTable dtRevert = DataAccessor.ExecuteDataSet(sb.ToString()).Tables[0];
+             if (dtRevert.Rows.Count == 0)
              {
                  return ds;
              }
-             string id = dt1.Rows[0]["id"].ToString();
+             string revertId = dtRevert.Rows[0]["id"].ToString();
 
-             // id1 holds the asset ids linked to this document; like id, it is spliced into an IN
+             // assetIds holds the asset ids linked to this document; like revertId, it is spliced into an IN
              // list, which is left out when the document has no assets.
-             string id1 = GetAssetIdForByRevertId(id);
+             string assetIds = GetAssetIdForByRevertId(revertId);
 
              sb.Clear();
              sb.Append(" SELECT U.SYS_A1_40 AS 退库前使用人员,D.SYS_A2_20 as 退库前使用部门,A.ASM_A1_20 as 资产编号");
@@ -156,11 +156,11 @@ namespace Callemex.Asm
              sb.Append(" LEFT JOIN SYS_A1 U ON R.ASM_R10_40 = U.SYS_A1_10) ");
              sb.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
              sb.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
-             sb.Append(" where R.ASM_R10_20 in (" + id + ")" + (string.IsNullOrEmpty(id1) ? "" : " and R.ASM_R10_10 " +
-                 "in (" + id1 + ")") + " ");
+             sb.Append(" where R.ASM_R10_20 in (" + revertId + ")" + (string.IsNullOrEmpty(assetIds) ? "" : " and R.ASM_R10_10 " +
+                 "in (" + assetIds + ")") + " ");
              sb.Append(";");
 
-             DataTable dt2 = DataAccessor.ExecuteDataSet(sb.ToString()).Tables[0];
+             DataTable dtRevertRel = DataAccessor.ExecuteDataSet(sb.ToString()).Tables[0];
 
 
              sb.Clear();
@@ -168,75 +168,75 @@ namespace Callemex.Asm
              DataTable dtAsset = null;
              // Split always returns at least one element, so this check is always true. Each part
              // of a comma-separated id is queried on its own.
-             string[] ids = id.Split(',');
-             if (ids.Length > 0)
+             string[] revertIds = revertId.Split(',');
+             if (revertIds.Length > 0)
              {
-                 AssetBLL assetbll = new AssetBLL();
-                 for (int i = 0; i < ids.Length; i++)
+                 AssetBLL assetBll = new AssetBLL();
+                 for (int i = 0; i < revertIds.Length; i++)
                  {
-                     string sql = "SELECT ASM_R10_10 FROM ASM_R10 WHERE ASM_R10_20=" + ids[i];
+                     string sql = "SELECT ASM_R10_10 FROM ASM_R10 WHERE ASM_R10_20=" + revertIds[i];
 
                      // GetAssetSQL wraps the sub-select of asset ids in the full asset query; its
                      // columns must include 资产编号, which the matching loop below relies on.
-                     string astsql = assetbll.GetAssetSQL(sql);
+                     string assetSql = assetBll.GetAssetSQL(sql);
 
-                     DataTable dtas = DataAccessor.ExecuteDataSet(astsql).Tables[0];
-                     DataColumn dcol = new DataColumn("id", typeof(string));
+                     DataTable dtTemp = DataAccessor.ExecuteDataSet(assetSql).Tables[0];
+                     DataColumn dc = new DataColumn("id", typeof(string));
 
                      // The id column is added before Clone, so dtAsset takes the same column
                      // layout and ItemArray copies line up position by position.
-                     dtas.Columns.Add(dcol);
+                     dtTemp.Columns.Add(dc);
 
                      if (null == dtAsset)
                      {
-                         dtAsset = dtas.Clone();
+                         dtAsset = dtTemp.Clone();
                      }
 
-                     foreach (DataRow dr in dtas.Rows)
+                     foreach (DataRow dr in dtTemp.Rows)
                      {
-                         dr["id"] = ids[i];
+                         dr["id"] = revertIds[i];
                          dtAsset.Rows.Add(dr.ItemArray);
                      }
 
-                     dcol = null;
+                     dc = null;
                  }
 
              }
 
 
 
-             if (dt1 != null && dt1.Rows.Count > 0)
+             if (dtRevert != null && dtRevert.Rows.Count > 0)
              {
-                 dt1.TableName = "revert";
-                 ds.Tables.Add(dt1.Copy());
+                 dtRevert.TableName = "revert";
+                 ds.Tables.Add(dtRevert.Copy());
              }
 
-             if (dt2 != null && null != dtAsset)
+             if (dtRevertRel != null && null != dtAsset)
              {
-                 DataColumn d1 = new DataColumn("退库前使用部门", typeof(string));
-                 dtAsset.Columns.Add(d1);
+                 DataColumn dcDept = new DataColumn("退库前使用部门", typeof(string));
+                 dtAsset.Columns.Add(dcDept);
 
-                 DataColumn d2 = new DataColumn("退库前使用人员", typeof(string));
-                 dtAsset.Columns.Add(d2);
+                 DataColumn dcUser = new DataColumn("退库前使用人员", typeof(string));
+                 dtAsset.Columns.Add(dcUser);
 
-                 DataRow[] drs = null;
+                 DataRow[] drRel = null;
 
                  for (int i = 0; i < dtAsset.Rows.Count; i++)
                  {
-                     string s1 = dtAsset.Rows[i]["资产编号"].ToString();
+                     string assetCode = dtAsset.Rows[i]["资产编号"].ToString();
 
 
 
                      // Single quotes are doubled so an asset code containing ' cannot break the
                      // DataTable.Select filter expression.
-                     drs = dt2.Select(" 资产编号='" + s1.Replace("'", "''") + "'");
+                     drRel = dtRevertRel.Select(" 资产编号='" + assetCode.Replace("'", "''") + "'");
 
                      // If no row matches, the two pre-return columns stay DBNull. If several rows
                      // match, the first one wins.
-                     if (drs != null && drs.Length > 0)
+                     if (drRel != null && drRel.Length > 0)
                      {
-                         dtAsset.Rows[i]["退库前使用部门"] = drs[0]["退库前使用部门"].ToString();
-                         dtAsset.Rows[i]["退库前使用人员"] = drs[0]["退库前使用人员"].ToString();
+                         dtAsset.Rows[i]["退库前使用部门"] = drRel[0]["退库前使用部门"].ToString();
+                         dtAsset.Rows[i]["退库前使用人员"] = drRel[0]["退库前使用人员"].ToString();
                      }
                  }
 
