@@ -173,13 +173,13 @@ namespace Callemex.Asm
             DataTable assetDt = null;
             // Assets are loaded per document so that each asset row can be tagged with the id of
             // the document it came from. For "3,5", rows are tagged "3" or "5".
-            string[] applyIdSZ = recordId.Split(',');
-            if (applyIdSZ.Length > 0)
+            string[] applyIds = recordId.Split(',');
+            if (applyIds.Length > 0)
             {
                 AssetBLL bll = new AssetBLL();
-                for (int i = 0; i < applyIdSZ.Length; i++)
+                for (int i = 0; i < applyIds.Length; i++)
                 {
-                    string tempSQL = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + applyIdSZ[i];
+                    string tempSQL = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + applyIds[i];
                     // GetAssetSQL receives a subquery that selects the asset ids, and returns the
                     // full asset query built around it.
                     string sql = bll.GetAssetSQL(tempSQL);
@@ -195,7 +195,7 @@ namespace Callemex.Asm
                     }
                     foreach (DataRow dr in tempAssetDt.Rows)
                     {
-                        dr["id"] = applyIdSZ[i];
+                        dr["id"] = applyIds[i];
                         // ItemArray copies the values into a new row, because a DataRow cannot
                         // belong to two tables.
                         assetDt.Rows.Add(dr.ItemArray);
@@ -314,13 +314,13 @@ namespace Callemex.Asm
 
             #region 资产数据
             DataTable assetDt = null;
-            string[] applyIdSZ = applyId.Split(',');
-            if (applyIdSZ.Length > 0)
+            string[] applyIds = applyId.Split(',');
+            if (applyIds.Length > 0)
             {
                 AssetBLL bll = new AssetBLL();
-                for (int i = 0; i < applyIdSZ.Length; i++)
+                for (int i = 0; i < applyIds.Length; i++)
                 {
-                    string tempSQL = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + applyIdSZ[i];
+                    string tempSQL = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + applyIds[i];
                     string sql = bll.GetAssetSQL(tempSQL);
                     DataTable tempAssetDt = DataAccessor.ExecuteDataSet(sql).Tables[0];
                     DataColumn dc = new DataColumn("id", typeof(String));
@@ -331,7 +331,7 @@ namespace Callemex.Asm
                     }
                     foreach (DataRow dr in tempAssetDt.Rows)
                     {
-                        dr["id"] = applyIdSZ[i];
+                        dr["id"] = applyIds[i];
                         assetDt.Rows.Add(dr.ItemArray);
                     }
                     dc = null;
@@ -389,21 +389,21 @@ namespace Callemex.Asm
             // input leaves the IN list empty.
             string selectSQL = "select ASM_R2_10 from ASM_R2 where ASM_R2_20 in (" + ToIdList(recordId) + ")";
             string assetId = "";
-            StringBuilder temp = new StringBuilder();
-            using (IDataReader reader = DataAccessor.ExecuteReader(selectSQL.ToString()))
+            StringBuilder sbAssetIds = new StringBuilder();
+            using (IDataReader reader = DataAccessor.ExecuteReader(selectSQL))
             {
                 while (reader.Read())
                 {
                     // The comma is only written before the second and later ids, giving for
                     // example "10,11,12". Duplicate asset ids are kept. The result is "" when the
                     // documents have no assets.
-                    temp.Append(String.IsNullOrEmpty(temp.ToString()) ?
+                    sbAssetIds.Append(String.IsNullOrEmpty(sbAssetIds.ToString()) ?
                     reader["ASM_R2_10"].ToString() : ("," + reader["ASM_R2_10"].ToString()));
                 }
                 reader.Close();
             }
-            assetId = temp.ToString().Trim(',');
-            temp = null;
+            assetId = sbAssetIds.ToString().Trim(',');
+            sbAssetIds = null;
             return assetId;
         }
 
