@@ -24,15 +24,15 @@ namespace Callemex.Asm
         /// <returns></returns>
         public EamMsResult EamNewWebAppRevert(EamMsRevert msRevert,string assetIds,string loginDeptId)
         {
-            EamMsResult op = new EamMsResult();
+            EamMsResult result = new EamMsResult();
             List<string> oSQLList = new List<string>();
             StringBuilder oSB = new StringBuilder();
             //获取最大ID
             int iRetMaxID = 0;
-            CommonCodeInterface com = new CommonCodeInterface();
-            string tcode = string.Empty;
-            XElement xml = com.CreateCode("052010");
-            tcode = com.ParseCode(xml);
+            CommonCodeInterface codeInterface = new CommonCodeInterface();
+            string retCode = string.Empty;
+            XElement xml = codeInterface.CreateCode("052010");
+            retCode = codeInterface.ParseCode(xml);
 
             #region 退库单主表操作语句
 
@@ -46,7 +46,7 @@ namespace Callemex.Asm
             oSB.Append("'" + msRevert.retDt.Replace("'", "''") + "',");
             oSB.Append("'" + msRevert.retMemo.Replace("'", "''") + "',");
             oSB.Append("'" + msRevert.retDeptId.Replace("'", "''") + "',");
-            oSB.Append("'" + tcode.Replace("'", "''") + "',");
+            oSB.Append("'" + retCode.Replace("'", "''") + "',");
             oSB.Append("'" + "105001" + "',");//退库状态,
             oSB.Append("'" + "" + "',");
             oSB.Append("'" + "" + "',");
@@ -68,13 +68,13 @@ namespace Callemex.Asm
             #endregion
 
             #region 退库明细表操作语句
-            string assetR10 = "";
+            string assetId = "";
 
             string assetDeptId = string.Empty;
             string assetUserId = string.Empty;
 
             DataSet ds = new AssetBLL().GetAssetDeptUserById(assetIds);
-            string retrunCancel = string.Empty;
+            string updateSql = string.Empty;
             //退库单明细信息
 
             if (!string.IsNullOrEmpty(assetIds))
@@ -87,22 +87,22 @@ namespace Callemex.Asm
                         oSQLList.Clear();
                         break;
                     }
-                    assetR10 = s;
+                    assetId = s;
 
                     oSB.Append("INSERT INTO ASM_R10 (ASM_R10_10,ASM_R10_20,ASM_R10_30,ASM_R10_40) VALUES (");
-                    oSB.Append("'" + assetR10 + "',");
+                    oSB.Append("'" + assetId + "',");
                     oSB.Append("'" + iRetMaxID.ToString() + "',");
                     oSB.Append("'" + assetDeptId + "',");
                     oSB.Append("'" + assetUserId + "')");
-                    if (EamIsCheckAsset(assetR10) && EamGetStatusById(assetR10) == "001002")
+                    if (EamIsCheckAsset(assetId) && EamGetStatusById(assetId) == "001002")
                     {
                         oSQLList.Add(oSB.ToString());
 
-                        retrunCancel = "UPDATE ASM_A1 SET ASM_A1_370='051001',ASM_A1_380='105001' WHERE ASM_A1_10 IN (" + assetR10 + ")";
+                        updateSql = "UPDATE ASM_A1 SET ASM_A1_370='051001',ASM_A1_380='105001' WHERE ASM_A1_10 IN (" + assetId + ")";
 
-                        oSQLList.Add(retrunCancel);
+                        oSQLList.Add(updateSql);
 
-                        retrunCancel = "";
+                        updateSql = "";
                     }
                     else
                     {
@@ -115,19 +115,19 @@ namespace Callemex.Asm
 
             #endregion
             //退库单,退库单明细.资产状态
-            int iExec = DataAccessor.ExecuteNonQuery(oSQLList);
-            if (iExec > 0)
+            int rowCount = DataAccessor.ExecuteNonQuery(oSQLList);
+            if (rowCount > 0)
             {
-                op.ResultNum = "1";
-                op.ResultMsg = "保存成功";
-                op.ResultCode = tcode;
+                result.ResultNum = "1";
+                result.ResultMsg = "保存成功";
+                result.ResultCode = retCode;
             }
             else
             {
-                op.ResultNum = "-1";
-                op.ResultMsg = "操作失败:服务器忙,请稍后再试!";
+                result.ResultNum = "-1";
+                result.ResultMsg = "操作失败:服务器忙,请稍后再试!";
             }
-            return op;
+            return result;
         }
         /// <summary>
         /// 判断是否为逗号分隔的数字ID列表
@@ -157,7 +157,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private bool EamIsCheckAsset(string assetId)
         {
-            bool b = true;
+            bool exists = true;
             if (!IsIdList(assetId))
             {
                 return false;
@@ -166,28 +166,28 @@ namespace Callemex.Asm
             DataSet ds = DataAccessor.ExecuteDataSet(sQuery);
             if (ds.Tables[0].Rows.Count > 0)
             {
-                b = true;
+                exists = true;
             }
             else
             {
-                b = false;
+                exists = false;
             }
-            return b;
+            return exists;
         }
         private string EamGetStatusById(string assetId)
         {
-            string ret = string.Empty;
+            string status = string.Empty;
             string sQuery = string.Format("select asm_a1_120 from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' ");
             DataSet ds = DataAccessor.ExecuteDataSet(sQuery);
             if (ds.Tables[0].Rows.Count > 0)
             {
-                ret = ds.Tables[0].Rows[0]["asm_a1_120"].ToString();
+                status = ds.Tables[0].Rows[0]["asm_a1_120"].ToString();
             }
             else
             {
-                ret = "";
+                status = "";
             }
-            return ret;
+            return status;
         }
         #endregion
 
@@ -295,7 +295,6 @@ namespace Callemex.Asm
         {
             try
             {
-                string strRet = string.Empty;
                 string queryText = msQuery.queryText;
                 if (!string.IsNullOrEmpty(queryText))
                 {
@@ -329,8 +328,7 @@ namespace Callemex.Asm
                 sbSQL.Append(queryText);
                 sbSQL.Append(" ORDER BY B.ASM_B2_60 DESC )");
                 #endregion
-                strRet = sbSQL.ToString();
-                return strRet;
+                return sbSQL.ToString();
             }
             catch (Exception ex)
             {
@@ -347,12 +345,12 @@ namespace Callemex.Asm
         {
             try
             {
-                string strRet = msQuery.queryText;
-                if (!string.IsNullOrEmpty(strRet))
+                string queryText = msQuery.queryText;
+                if (!string.IsNullOrEmpty(queryText))
                 {
-                    strRet = strRet.Replace("$$drawUserId$$", "ASM_B2_30");
-                    strRet = strRet.Replace("$$drawDeptId$$", "ASM_B2_20");
-                    strRet = strRet.Replace("$$drawDt$$", "ASM_B2_40");
+                    queryText = queryText.Replace("$$drawUserId$$", "ASM_B2_30");
+                    queryText = queryText.Replace("$$drawDeptId$$", "ASM_B2_20");
+                    queryText = queryText.Replace("$$drawDt$$", "ASM_B2_40");
                 }
 
                 #region  SQL
@@ -367,7 +365,7 @@ namespace Callemex.Asm
                 sbSQL.Append(" LEFT JOIN SYS_A1 CR ON ASM_B2.ASM_B2_250 = CR.SYS_A1_10) ");
                 sbSQL.Append(" LEFT JOIN ASM_A1 S ON ASM_R2.ASM_R2_10 = S.ASM_A1_10) ");
                 sbSQL.Append(" LEFT JOIN BAS_A1 C ON ASM_B2.ASM_B2_80 = C.BAS_A1_30) ");
-                sbSQL.Append(" WHERE "+strRet);
+                sbSQL.Append(" WHERE "+queryText);
 		        sbSQL.Append(" order by asm_b2_60 desc");
                 sbSQL.Append(" ) ");
                 #endregion
@@ -462,7 +460,6 @@ namespace Callemex.Asm
         {
             try
             {
-                string strRet = string.Empty;
                 string queryText = msQuery.queryText;
                 if (!string.IsNullOrEmpty(queryText))
                 {
@@ -489,8 +486,7 @@ namespace Callemex.Asm
                 sbSQL.Append(" WHERE " + queryText);
                 sbSQL.Append(" order by asm_b10_60 desc ) ");
                 #endregion
-                strRet = sbSQL.ToString();
-                return strRet;
+                return sbSQL.ToString();
             }
             catch (Exception ex)
             {
@@ -509,7 +505,6 @@ namespace Callemex.Asm
         {
             try
             {
-                string strRet = string.Empty;
                 LoginUser user = Callemex.Utils.Common.MsLoginUser;
                 string queryText = msQuery.queryText;
                 if (!string.IsNullOrEmpty(queryText))
@@ -545,8 +540,7 @@ namespace Callemex.Asm
                 sbSQL.Append(queryText);
                 sbSQL.Append(" ORDER BY B.ASM_B10_30 DESC )");
                 #endregion
-                strRet = sbSQL.ToString();
-                return strRet;
+                return sbSQL.ToString();
             }
             catch (Exception ex)
             {
@@ -567,7 +561,7 @@ namespace Callemex.Asm
             }
             DataSet dsResult = new DataSet();
             StringBuilder sbQuerrySQL = new StringBuilder();
-            string drawassetId = GetAssetIdForByRevertId(recordId);
+            string assetIds = GetAssetIdForByRevertId(recordId);
             sbQuerrySQL.Append(" select ");
             sbQuerrySQL.Append(" B.ASM_B10_60 as 单据编号,B.ASM_B10_70 as 单据状态,");
             sbQuerrySQL.Append(" D.SYS_A2_20 as 经办部门,U.SYS_A1_40 as 经办人员 ,E.SYS_A2_20 AS 退库部门,");
@@ -590,9 +584,9 @@ namespace Callemex.Asm
             sbQuerrySQL.Append(" LEFT JOIN SYS_A2 D ON R.ASM_R10_30 = D.SYS_A2_10) ");
             sbQuerrySQL.Append(" LEFT JOIN ASM_A1 A ON A.ASM_A1_10=R.ASM_R10_10) ");
             sbQuerrySQL.Append(" where R.ASM_R10_20 in (").Append(recordId).Append(") ");
-            if (!string.IsNullOrEmpty(drawassetId))
+            if (!string.IsNullOrEmpty(assetIds))
             {
-                sbQuerrySQL.Append(" and R.ASM_R10_10 in (").Append(drawassetId).Append(") ");
+                sbQuerrySQL.Append(" and R.ASM_R10_10 in (").Append(assetIds).Append(") ");
             }
             sbQuerrySQL.Append(";");
             DataTable dtRevertRel = DataAccessor.ExecuteDataSet(sbQuerrySQL.ToString()).Tables[0];
@@ -639,15 +633,15 @@ namespace Callemex.Asm
                 dtAssetResult.Columns.Add(dcDept);
                 DataColumn dcUser = new DataColumn("退库前使用人员", typeof(string));
                 dtAssetResult.Columns.Add(dcUser);
-                DataRow[] drase = null;
+                DataRow[] drRel = null;
                 for (int i = 0; i < dtAssetResult.Rows.Count; i++)
                 {
                     string assetCode = dtAssetResult.Rows[i]["资产编号"].ToString();
-                    drase = dtRevertRel.Select(" 资产编号='" + assetCode.Replace("'", "''") + "'");
-                    if(null != drase && drase.Length >0)
+                    drRel = dtRevertRel.Select(" 资产编号='" + assetCode.Replace("'", "''") + "'");
+                    if(null != drRel && drRel.Length >0)
                     {
-                        dtAssetResult.Rows[i]["退库前使用部门"] = drase[0]["退库前使用部门"].ToString();
-                        dtAssetResult.Rows[i]["退库前使用人员"] = drase[0]["退库前使用人员"].ToString();
+                        dtAssetResult.Rows[i]["退库前使用部门"] = drRel[0]["退库前使用部门"].ToString();
+                        dtAssetResult.Rows[i]["退库前使用人员"] = drRel[0]["退库前使用人员"].ToString();
                     }
 
                 }
@@ -674,7 +668,7 @@ namespace Callemex.Asm
             string querySql = "select ASM_R10_10 from ASM_R10 where ASM_R10_20 in (" + recordId + ")";
             StringBuilder assetIds = new StringBuilder();
             string assetIdStr = "";
-            using (IDataReader dataReader = DataAccessor.ExecuteReader(querySql.ToString()))
+            using (IDataReader dataReader = DataAccessor.ExecuteReader(querySql))
             {
                 while (dataReader.Read())
                 {
