@@ -55,9 +55,7 @@ namespace Callemex.Asm
                 sbSql.Append(query).Append(" AND ").Append(sqlRight);
                 sbSql.Append(" ORDER BY B.ASM_B2_60 DESC");
 
-                System.Data.DataSet ds = new System.Data.DataSet();
-                ds = DataAccessor.ExecuteDataSet(sbSql.ToString());
-                return ds;
+                return DataAccessor.ExecuteDataSet(sbSql.ToString());
             }
             catch (Exception e)
             {
@@ -108,9 +106,7 @@ namespace Callemex.Asm
                 sbSql.Append(query).Append(" AND ").Append(sqlRight);
                 sbSql.Append(" ORDER BY B.ASM_B10_30 DESC");
                 
-                  System.Data.DataSet ds = new System.Data.DataSet();
-                  ds = DataAccessor.ExecuteDataSet(sbSql.ToString());
-                  return ds;
+                  return DataAccessor.ExecuteDataSet(sbSql.ToString());
                 
             }
             catch (Exception e)
@@ -184,7 +180,7 @@ namespace Callemex.Asm
             //领用关联资产(ASM_R2)
             MsDrawRel msDrawRel = msDrawInfo.drawRel;
             string assetArray = msDrawRel != null ? msDrawRel.assetIds : "";
-            System.Data.DataSet dstemp = new AssetBLL().GetAssetDeptUserById(assetArray);
+            System.Data.DataSet dsAsset = new AssetBLL().GetAssetDeptUserById(assetArray);
 
             string[] assetIds = (assetArray).Split(',');
             string assetId = "";
@@ -198,21 +194,21 @@ namespace Callemex.Asm
                 assetId = assetIds[i];
                 if (assetId != "0")
                 {
-                    if (null != dstemp && dstemp.Tables.Count > 0)
+                    if (null != dsAsset && dsAsset.Tables.Count > 0)
                     {
-                        System.Data.DataRow[] drr = dstemp.Tables[0].Select(" ASM_A1_10=" + assetId);
-                        if (drr.Length > 0)
+                        System.Data.DataRow[] drAsset = dsAsset.Tables[0].Select(" ASM_A1_10=" + assetId);
+                        if (drAsset.Length > 0)
                         {
-                            deptKeeperId = drr[0]["ASM_A1_100"].ToString();
-                            keeperId = drr[0]["ASM_A1_110"].ToString();
+                            deptKeeperId = drAsset[0]["ASM_A1_100"].ToString();
+                            keeperId = drAsset[0]["ASM_A1_110"].ToString();
                             
                         }
                     }
 
                 }
-                else if (assetId == "0" && assetCode[i].ToString() != "")
+                else if (assetId == "0" && assetCode[i] != "")
                 {
-                    System.Data.IDataReader idr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetCode[i].ToString().Replace("'", "''") + "'");
+                    System.Data.IDataReader idr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetCode[i].Replace("'", "''") + "'");
                     while (idr.Read())
                     {
                         assetId = idr["asm_a1_10"].ToString();
@@ -245,9 +241,9 @@ namespace Callemex.Asm
             }
            
            
-            string flag = "";
+            string wfType = "";
             //判断流程状态
-            if (flag != "2")
+            if (wfType != "2")
             {
                 if (msDrawInfo.isCheck.Equals("2"))
                 {//直接更新状态
@@ -295,7 +291,7 @@ namespace Callemex.Asm
                 {//通过流程更新
                 }
             }
-            else if (flag == "2")
+            else if (wfType == "2")
             {//工作流处理完成后的业务数据更新
 
                 sbBatchSql.Append("UPDATE ASM_A1 SET ASM_A1_370='051001' WHERE ASM_A1_10 IN (" + assetArray + ")");
@@ -303,8 +299,8 @@ namespace Callemex.Asm
                 sbBatchSql.Clear();
             }
 
-            int flag1 = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
-            if (flag1 > 0)
+            int rowCount = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
+            if (rowCount > 0)
             {
                 listRes.Add(masterId.ToString());
                 listRes.Add("保存成功!");
@@ -381,9 +377,9 @@ namespace Callemex.Asm
             //归还关联资产(ASM_R10)
             MsRentRel msRentRel = msRevert.msRentRel;
             string assetArray = msRentRel.assetIds;
-            System.Data.DataSet dstemp = new AssetBLL().GetAssetDeptUserById(assetArray);
-            string sqlBatchStr = msRevert.string120;
-            string[] assetCode = sqlBatchStr.Split(',');
+            System.Data.DataSet dsAsset = new AssetBLL().GetAssetDeptUserById(assetArray);
+            string assetCodes = msRevert.string120;
+            string[] assetCode = assetCodes.Split(',');
             string strSql = string.Empty;
             if (!string.IsNullOrEmpty(assetArray))
             {
@@ -394,20 +390,20 @@ namespace Callemex.Asm
                     assetId = assetArr[i];
                     if (assetId != "0")
                     {
-                        if (null != dstemp && dstemp.Tables.Count > 0)
+                        if (null != dsAsset && dsAsset.Tables.Count > 0)
                         {
-                            System.Data.DataRow[] drr = dstemp.Tables[0].Select(" ASM_A1_10=" + assetId);
-                            if (drr.Length > 0)
+                            System.Data.DataRow[] drAsset = dsAsset.Tables[0].Select(" ASM_A1_10=" + assetId);
+                            if (drAsset.Length > 0)
                             {
-                                deptKeeperId = drr[0]["ASM_A1_100"].ToString();
-                                keeperId = drr[0]["ASM_A1_110"].ToString();
+                                deptKeeperId = drAsset[0]["ASM_A1_100"].ToString();
+                                keeperId = drAsset[0]["ASM_A1_110"].ToString();
                             }
                         }
 
                     }
-                    else if (assetId == "0" && assetCode[i].ToString() != "")
+                    else if (assetId == "0" && assetCode[i] != "")
                     {
-                        System.Data.IDataReader idr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetCode[i].ToString().Replace("'", "''") + "'");
+                        System.Data.IDataReader idr = DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + assetCode[i].Replace("'", "''") + "'");
                         while (idr.Read())
                         {
                             assetId = idr["asm_a1_10"].ToString();
@@ -452,8 +448,8 @@ namespace Callemex.Asm
                
             }
           
-            int flag0 = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
-            if (flag0 > 0)
+            int rowCount = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
+            if (rowCount > 0)
             {
                 listRes.Add(masterId.ToString());
                 listRes.Add("退库成功!");
@@ -474,7 +470,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private bool IsCheckAsset(string assetId)
         {
-            bool flag = true;
+            bool exists = true;
             int id;
             if (!int.TryParse(assetId, out id))
             {
@@ -484,13 +480,13 @@ namespace Callemex.Asm
             System.Data.DataSet ds = DataAccessor.ExecuteDataSet(strSql);
             if (ds.Tables[0].Rows.Count < 1)
             {
-                flag = false;
+                exists = false;
             }
             else
             {
-                flag = true;
+                exists = true;
             }
-            return flag;
+            return exists;
         }
         /// <summary>
         /// 根据资产ID，判断资产使用状态
@@ -578,7 +574,7 @@ namespace Callemex.Asm
 
             //领用关联资产(ASM_R2)
             
-            System.Data.DataSet dstemp = new AssetBLL().GetAssetDeptUserById(assetIds);
+            System.Data.DataSet dsAsset = new AssetBLL().GetAssetDeptUserById(assetIds);
 
             string[] assetIdArray = (assetIds).Split(',');
             string assetId = "";
@@ -611,22 +607,22 @@ namespace Callemex.Asm
             }
 
 
-            string flag = "";
+            string wfType = "";
             //判断流程状态
-            if (flag != "2")
+            if (wfType != "2")
             {
 
                  
             }
-            else if (flag == "2")
+            else if (wfType == "2")
             {//工作流处理完成后的业务数据更新
                 sbBatchSql.Append("UPDATE ASM_A1 SET ASM_A1_370='051001',ASM_A1_380='104001'  WHERE ASM_A1_10 IN (" + assetIds + ")");
                 listDBStr.Add(sbBatchSql.ToString());
                 sbBatchSql.Clear();
             }
 
-            int flag1 = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
-            if (flag1 > 0)
+            int rowCount = listDBStr.Count > 0 ? DataAccessor.ExecuteNonQuery(listDBStr) : -1;
+            if (rowCount > 0)
             {
                 result.ResultNum = "1";
                 result.ResultMsg = "保存成功";
