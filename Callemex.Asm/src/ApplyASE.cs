@@ -81,7 +81,6 @@ namespace Callemex.Asm
                 {
                     while (dr.Read())
                     {
-                        string strStateCode = string.Empty;
                         msDraw = new MsDraw();
                         msDraw.drawRecId = dr["ASM_B2_10"].ToString();
                         msDraw.drawDeptId = dr["ASM_B2_20"].ToString();
@@ -172,13 +171,12 @@ namespace Callemex.Asm
                     strSql.Append(sqlQuery).Append(" AND ").Append(sqlRightString);
                 }
                 strSql.Append(" order by ASM_B10_10 desc");
-                List<MsRevert> listMsDraw = new List<MsRevert>();
+                List<MsRevert> listMsRevert = new List<MsRevert>();
                 MsRevert msRevert;
                 using (IDataReader dr = DataAccessor.ExecuteReader(strSql.ToString()))
                 {
                     while (dr.Read())
                     {
-                        string strStateCode = string.Empty;
                         msRevert = new MsRevert();
                         msRevert.retRecId = dr["ASM_B10_10"].ToString();
                         msRevert.retUserId = dr["ASM_B10_20"].ToString();
@@ -210,10 +208,10 @@ namespace Callemex.Asm
                                 }
                             }
                         }
-                        listMsDraw.Add(msRevert);
+                        listMsRevert.Add(msRevert);
                     }
                 }
-                return listMsDraw;
+                return listMsRevert;
             }
             catch (Exception ex)
             {
@@ -289,29 +287,29 @@ namespace Callemex.Asm
                          + " LEFT JOIN SYS_A2 C ON C.SYS_A2_10=ASM_B2.ASM_B2_20) WHERE "
                          + " ASM_B2_10 IN (SELECT ASM_R2_20 FROM ASM_R2 WHERE ASM_R2_10=" + assetId + ")";
 
-                List<MsDraw> mslists = new List<MsDraw>();
-                MsDraw list;
+                List<MsDraw> listMsDraw = new List<MsDraw>();
+                MsDraw msDraw;
                 using (IDataReader dr = DataAccessor.ExecuteReader(strsql))
                 {
                     while (dr.Read())
                     {
-                        list = new MsDraw();
-                        list.drawRecId = dr["ASM_B2_10"].ToString();
-                        list.drawDeptId = dr["ASM_B2_20"].ToString();
-                        list.drawUserId = dr["ASM_B2_30"].ToString();
-                        list.drawStateName = dr["applyState"].ToString();
-                        list.drawDt = dr["ASM_B2_40"].ToString();
-                        list.drawMemo = dr["ASM_B2_50"].ToString();
-                        list.drawCode = dr["ASM_B2_60"].ToString();
-                        list.currWfmId = dr["ASM_B2_70"].ToString();
-                        list.string260 = dr["ASM_B2_260"].ToString();
-                        list.drawUserName = dr["SYS_A1_40"].ToString();
-                        list.drawDeptName = dr["SYS_A2_20"].ToString();
+                        msDraw = new MsDraw();
+                        msDraw.drawRecId = dr["ASM_B2_10"].ToString();
+                        msDraw.drawDeptId = dr["ASM_B2_20"].ToString();
+                        msDraw.drawUserId = dr["ASM_B2_30"].ToString();
+                        msDraw.drawStateName = dr["applyState"].ToString();
+                        msDraw.drawDt = dr["ASM_B2_40"].ToString();
+                        msDraw.drawMemo = dr["ASM_B2_50"].ToString();
+                        msDraw.drawCode = dr["ASM_B2_60"].ToString();
+                        msDraw.currWfmId = dr["ASM_B2_70"].ToString();
+                        msDraw.string260 = dr["ASM_B2_260"].ToString();
+                        msDraw.drawUserName = dr["SYS_A1_40"].ToString();
+                        msDraw.drawDeptName = dr["SYS_A2_20"].ToString();
 
-                        mslists.Add(list);
+                        listMsDraw.Add(msDraw);
                     }
                 }
-                return mslists;
+                return listMsDraw;
             }
             catch (Exception ex)
             {
@@ -350,7 +348,7 @@ namespace Callemex.Asm
                 strSql.Append(" LEFT JOIN BAS_A1 D ON ASM_B10.ASM_B10_70 = D.BAS_A1_30) ");
                 strSql.Append(" WHERE ").Append(sqlQuery);
                 strSql.Append(" order by asm_b10_60 desc");
-                List<MsRevert> listMsDraw = new List<MsRevert>();
+                List<MsRevert> listMsRevert = new List<MsRevert>();
                 MsRevert msRevert;
                 using (IDataReader dr = DataAccessor.ExecuteReader(strSql.ToString()))
                 {
@@ -398,11 +396,11 @@ namespace Callemex.Asm
                         msRevert.str250 = dr["ASM_B10_250"].ToString();
                         msRevert.str260 = dr["ASM_B10_260"].ToString();
 
-                        listMsDraw.Add(msRevert);
+                        listMsRevert.Add(msRevert);
                         msRevert = null;
                     }
                 }
-                return listMsDraw;
+                return listMsRevert;
             }
             catch (Exception ex)
             {
@@ -447,8 +445,8 @@ namespace Callemex.Asm
                 strSql.Append(" where ASM_A1_10 in (select ASM_R2_10 from ASM_B2 inner join ASM_R2 ");
                 strSql.Append(" ON ASM_B2.ASM_B2_10 = ASM_R2.ASM_R2_20 where ASM_B2_10 = '");
                 strSql.Append(EscapeSqlText(drawApplyId)).Append("') ");
-                int i = DataAccessor.ExecuteNonQuery(strSql.ToString());
-                if (i > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(strSql.ToString());
+                if (rowCount > 0)
                 {
                     msResult.resultNum = drawApplyId;
                     msResult.resultMsg = "更新成功！";
@@ -480,8 +478,8 @@ namespace Callemex.Asm
             {
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append("UPDATE ASM_B2 SET ASM_B2_70 = '" + EscapeSqlText(workFlowId) + "' WHERE ASM_B2_10='" + EscapeSqlText(flitRecId) + "'");
-                int i = DataAccessor.ExecuteNonQuery(strSql.ToString());
-                if (i > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(strSql.ToString());
+                if (rowCount > 0)
                 {
                     msResult.resultNum = flitRecId;
                     msResult.resultMsg = "流程Id更新成功！";
@@ -513,8 +511,8 @@ namespace Callemex.Asm
             {
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append("UPDATE ASM_B10 SET ASM_B10_110 = '" + EscapeSqlText(workFlowId) + "' WHERE ASM_B10_10='" + EscapeSqlText(revertId) + "'");
-                int i = DataAccessor.ExecuteNonQuery(strSql.ToString());
-                if (i > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(strSql.ToString());
+                if (rowCount > 0)
                 {
                     msResult.resultNum = revertId;
                     msResult.resultMsg = "流程Id更新成功！";
@@ -553,8 +551,8 @@ namespace Callemex.Asm
 
                 listSql.Add("DELETE ASM_B2 WHERE ASM_B2_70 = '" + EscapeSqlText(workFlowId) + "'");    //删除领用单据主表
 
-                int i = DataAccessor.ExecuteNonQuery(listSql);
-                if (i > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(listSql);
+                if (rowCount > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "删除成功！";
@@ -594,8 +592,8 @@ namespace Callemex.Asm
                         listSql.Add(" DELETE FROM ASM_B2 WHERE ASM_B2_10 = " + dtApplyRelation.Rows[i]["applyId"].ToString() + " ");
                     }
                 }
-                int i2 = DataAccessor.ExecuteNonQuery(listSql);
-                if (i2 > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(listSql);
+                if (rowCount > 0)
                 {
                     msResult.inum = 1;
                     msResult.resultNum = "1";
@@ -638,8 +636,8 @@ namespace Callemex.Asm
                         listSql.Add(" DELETE FROM ASM_B10 WHERE ASM_B10_10 = " + dtRevertRelation.Rows[i]["returnId"].ToString() + " ");
                     }
                 }
-                int i2 = DataAccessor.ExecuteNonQuery(listSql);
-                if (i2 > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(listSql);
+                if (rowCount > 0)
                 {
                     msResult.inum = 1;
                     msResult.resultNum = "1";
@@ -680,8 +678,8 @@ namespace Callemex.Asm
 
                 listSql.Add("DELETE ASM_B10 WHERE ASM_B10_170 = '" + EscapeSqlText(workFlowId) + "'");    //删除退库单据主表
 
-                int i = DataAccessor.ExecuteNonQuery(listSql);
-                if (i > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(listSql);
+                if (rowCount > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "删除成功！";
@@ -713,7 +711,7 @@ namespace Callemex.Asm
                 string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
-                int icount = 0;
+                int revertId = 0;
                 string[] strField = SessionExt.GetSysFieldSQL("ASM_B10");
                 CommonCodeInterface csInterface = new CommonCodeInterface();
                 string strCode = string.Empty;
@@ -729,8 +727,8 @@ namespace Callemex.Asm
                 strSql.Append(" ASM_B10_140,ASM_B10_150,ASM_B10_160,ASM_B10_170,ASM_B10_180,ASM_B10_190,ASM_B10_200,ASM_B10_210,ASM_B10_260,");
                 strSql.Append(strField[0]).Append(" )");
                 strSql.Append(" VALUES (  ");
-                icount = DataUtils.GetMaxId("ASM_B10", "ASM_B10_10");   //退库表主键
-                strSql.Append(icount).Append(",");
+                revertId = DataUtils.GetMaxId("ASM_B10", "ASM_B10_10");   //退库表主键
+                strSql.Append(revertId).Append(",");
                 strSql.Append(msRevert.retUserId).Append(",");
                 strSql.Append("'").Append(msRevert.retDt.Replace("'", "''")).Append("',");
                 strSql.Append("'").Append(msRevert.retMemo.Replace("'", "''")).Append("',");
@@ -765,11 +763,11 @@ namespace Callemex.Asm
                 System.Data.DataSet dsAsset = new AssetBLL().GetAssetDeptUserById(assetIds);    //获取资产使用人信息
                 if (!string.IsNullOrEmpty(assetIds))
                 {
-                    string[] ary = assetIds.Split(',');
-                    int iLength = ary.Length;
+                    string[] assetIdArray = assetIds.Split(',');
+                    int iLength = assetIdArray.Length;
                     for (int n = 0; n < iLength; n++)
                     {
-                        assetId = ary[n];
+                        assetId = assetIdArray[n];
                         if (null != dsAsset && dsAsset.Tables.Count > 0)   //找出退库申请的资产所对应最新使用关系数据
                         {
                             DataRow[] drAsset = dsAsset.Tables[0].Select(" ASM_A1_10="+assetId);
@@ -781,7 +779,7 @@ namespace Callemex.Asm
                         }
                         strSql.Append("INSERT INTO ASM_R10 (ASM_R10_10,ASM_R10_20,ASM_R10_30,ASM_R10_40) VALUES (");
                         strSql.Append(assetId).Append(",");
-                        strSql.Append(icount.ToString()).Append(",");
+                        strSql.Append(revertId.ToString()).Append(",");
                         strSql.Append(string.IsNullOrEmpty(retInstUserId) ? "null" : retInstUserId).Append(",");
                         strSql.Append(string.IsNullOrEmpty(retUserId) ? "null" : retUserId).Append(")");
                         listSql.Add(strSql.ToString());
@@ -805,13 +803,13 @@ namespace Callemex.Asm
                     re_Sql = "UPDATE ASM_A1 SET ASM_A1_370='051001' WHERE ASM_A1_10 IN (" + msRevert.assetIds + ")";
                 }
                 listSql.Add(re_Sql);
-                int i = DataAccessor.ExecuteNonQuery(listSql);
+                int rowCount = DataAccessor.ExecuteNonQuery(listSql);
 
-                if (i > 0)
+                if (rowCount > 0)
                 {
                     msResult.resultBool = true;
-                    msResult.inum = icount;
-                    msResult.resultNum = icount.ToString();
+                    msResult.inum = revertId;
+                    msResult.resultNum = revertId.ToString();
                     msResult.resultMsg = "退库成功！";
                 }
                 else
@@ -864,8 +862,8 @@ namespace Callemex.Asm
                 strInsert.Append(" ASM_B2_230,ASM_B2_240,ASM_B2_270,ASM_B2_280,ASM_B2_290,ASM_B2_300,");
                 strInsert.Append(strField[0]).Append(" )");
                 strInsert.Append(" VALUES (  ");
-                int icount = DataUtils.GetMaxId("ASM_B2", "ASM_B2_10");
-                strInsert.Append(icount.ToString()).Append(",");
+                int drawId = DataUtils.GetMaxId("ASM_B2", "ASM_B2_10");
+                strInsert.Append(drawId.ToString()).Append(",");
                 strInsert.Append(msDrawInfo.drawDeptId).Append(",");
                 strInsert.Append(msDrawInfo.drawUserId).Append(",");
                 strInsert.Append("'").Append(msDrawInfo.drawDt.Replace("'", "''")).Append("',");
@@ -902,13 +900,13 @@ namespace Callemex.Asm
                 string assetIds = drawRel != null ? drawRel.assetIds : "";
                 //为了司机退库，退库前使用人默认为针对资产的最新领用人（变更、报废、盘点、维修都会转移领用关系）
                 System.Data.DataSet dsAsset = asmLL.GetAssetDeptUserById(assetIds);    //获取资产使用人信息
-                string[] ary = assetIds.Split(',');
+                string[] assetIdArray = assetIds.Split(',');
                 string assetId = "";//资产Id
                 string retInstUserId = string.Empty;
                 string retUserId = string.Empty;
-                for (int n = 0; n < ary.Length; n++)
+                for (int n = 0; n < assetIdArray.Length; n++)
                 {
-                    assetId = ary[n];
+                    assetId = assetIdArray[n];
                     if (null != dsAsset && dsAsset.Tables.Count > 0)   //找出领用申请的资产所对应最新使用关系数据
                     {
                         DataRow[] drAsset = dsAsset.Tables[0].Select(" ASM_A1_10=" + assetId);
@@ -920,7 +918,7 @@ namespace Callemex.Asm
                     }
                     strInsert.Append("INSERT INTO ASM_R2 (ASM_R2_10,ASM_R2_20,ASM_R2_30,ASM_R2_40) VALUES (");
                     strInsert.Append(assetId).Append(",");
-                    strInsert.Append(icount.ToString()).Append(",");
+                    strInsert.Append(drawId.ToString()).Append(",");
                     strInsert.Append(string.IsNullOrEmpty(retInstUserId) ? "null" : retInstUserId).Append(",");
                     strInsert.Append(string.IsNullOrEmpty(retUserId) ? "null" : retUserId).Append(")");
                     listSql.Add(strInsert.ToString());
@@ -971,12 +969,12 @@ namespace Callemex.Asm
                     strSql.Clear();
                 }
 
-                int i = DataAccessor.ExecuteNonQuery(listSql);
-                if (i > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(listSql);
+                if (rowCount > 0)
                 {
                     msResult.resultBool = true;
-                    msResult.inum = icount;
-                    msResult.resultNum = icount.ToString();
+                    msResult.inum = drawId;
+                    msResult.resultNum = drawId.ToString();
                     msResult.resultMsg = "保存成功！";
                 }
                 else
@@ -1020,39 +1018,39 @@ namespace Callemex.Asm
                               + " (SELECT ASM_R10_20 FROM ASM_R10 WHERE ASM_R10_10=" + assetId + ") "
                               + " and ASM_R10_10=" + assetId;
 
-                List<MsRevert> lists = new List<MsRevert>();
-                MsRevert list;
+                List<MsRevert> listMsRevert = new List<MsRevert>();
+                MsRevert msRevert;
                 using (IDataReader dr = DataAccessor.ExecuteReader(strsql))
                 {
                     while (dr.Read())
                     {
-                        list = new MsRevert();
-                        list.retRecId = dr["ASM_B10_10"].ToString();//记录号
-                        list.retUserId = dr["ASM_B10_20"].ToString();//退库人
-                        list.retUserName = dr["jingbanUser"].ToString();
-                        list.retDt = dr["ASM_B10_30"].ToString();//退库日期
-                        list.retMemo = dr["ASM_B10_40"].ToString();//退库备注
-                        list.retStateName = dr["stateName"].ToString();
-                        list.retDeptId = dr["ASM_B10_50"].ToString();//经办人所属部门
-                        list.retDeptName = dr["jingbanDept"].ToString();
-                        list.retRecCode = dr["ASM_B10_60"].ToString();
+                        msRevert = new MsRevert();
+                        msRevert.retRecId = dr["ASM_B10_10"].ToString();//记录号
+                        msRevert.retUserId = dr["ASM_B10_20"].ToString();//退库人
+                        msRevert.retUserName = dr["jingbanUser"].ToString();
+                        msRevert.retDt = dr["ASM_B10_30"].ToString();//退库日期
+                        msRevert.retMemo = dr["ASM_B10_40"].ToString();//退库备注
+                        msRevert.retStateName = dr["stateName"].ToString();
+                        msRevert.retDeptId = dr["ASM_B10_50"].ToString();//经办人所属部门
+                        msRevert.retDeptName = dr["jingbanDept"].ToString();
+                        msRevert.retRecCode = dr["ASM_B10_60"].ToString();
 
-                        list.int130 = dr["ASM_B10_130"].ToString();//退还部门
-                        list.string80 = dr["receDeptName"].ToString();
+                        msRevert.int130 = dr["ASM_B10_130"].ToString();//退还部门
+                        msRevert.string80 = dr["receDeptName"].ToString();
 
-                        list.int140 = dr["ASM_B10_140"].ToString();//退还人
-                        list.string90 = dr["receBeforeUserName"].ToString();
+                        msRevert.int140 = dr["ASM_B10_140"].ToString();//退还人
+                        msRevert.string90 = dr["receBeforeUserName"].ToString();
 
-                        list.int150 = dr["ASM_B10_150"].ToString();//使用人原所属部门
-                        list.string100 = dr["receBeforDeptName"].ToString();
+                        msRevert.int150 = dr["ASM_B10_150"].ToString();//使用人原所属部门
+                        msRevert.string100 = dr["receBeforDeptName"].ToString();
 
-                        list.string120 = dr["ASM_B10_120"].ToString();
-                        list.str260 = dr["ASM_B10_260"].ToString();
+                        msRevert.string120 = dr["ASM_B10_120"].ToString();
+                        msRevert.str260 = dr["ASM_B10_260"].ToString();
                         
-                        lists.Add(list);
+                        listMsRevert.Add(msRevert);
                     }
                 }
-                return lists;
+                return listMsRevert;
             }
             catch (Exception ex)
             {
@@ -1223,9 +1221,9 @@ namespace Callemex.Asm
                         strBarrowUpdate.Append(" ASM_B2_190='" + msDrawInfo.category190.Replace("'", "''") + "',ASM_B2_200='" + msDrawInfo.category200 + "',");
                         strBarrowUpdate.Append(" ASM_B2_250="+loginUser.UserId+",ASM_B2_260='"+strSysTime+"',");
 
-                        string str = string.IsNullOrEmpty(msDrawInfo.int240) ? "null" : msDrawInfo.int240;
+                        string int240Value = string.IsNullOrEmpty(msDrawInfo.int240) ? "null" : msDrawInfo.int240;
                         
-                        strBarrowUpdate.Append(" ASM_B2_230='" + msDrawInfo.string230.Replace("'", "''") + "',ASM_B2_240=" + str + ",");
+                        strBarrowUpdate.Append(" ASM_B2_230='" + msDrawInfo.string230.Replace("'", "''") + "',ASM_B2_240=" + int240Value + ",");
                         strBarrowUpdate.Append(" ASM_B2_270='" + msDrawInfo.string270.Replace("'", "''") + "',ASM_B2_280='" + msDrawInfo.string280.Replace("'", "''") + "',");
                         strBarrowUpdate.Append(" ASM_B2_290='" + msDrawInfo.string290.Replace("'", "''") + "',ASM_B2_300='" + msDrawInfo.string300.Replace("'", "''") + "'");
                         
@@ -1667,28 +1665,28 @@ namespace Callemex.Asm
                                     + "  WHERE ASM_B10_10=" + returnId;
                 using (IDataReader sdr = DataAccessor.ExecuteReader(strSql))
                 {
-                    MsRevert list = null;
+                    MsRevert msRevert = null;
                     while (sdr.Read())
                     {
-                        list = new MsRevert();
-                        list.retRecId = sdr["ASM_B10_10"].ToString();
-                        list.retUserId = sdr["ASM_B10_20"].ToString();
-                        list.retUserName = sdr["userName"].ToString();
-                        list.retDeptId = sdr["ASM_B10_50"].ToString();
-                        list.retDeptName = sdr["useDept"].ToString();
-                        list.retDt = sdr["ASM_B10_30"].ToString();
-                        list.retMemo = sdr["ASM_B10_40"].ToString();
-                        list.int130 = sdr["ASM_B10_130"].ToString();
-                        list.int130Name = sdr["tukuDeptName"].ToString();
-                        list.retRecCode = sdr["retRecCode"].ToString();
-                        list.retState = sdr["retStat"].ToString();
-                        list.string80 = sdr["ASM_B10_80"].ToString();
-                        list.modifyDate = sdr["ASM_B10_210"].ToString();
-                        list.modifyUserName = sdr["modifyUser"].ToString();
-                        list.string120 = sdr["ASM_B10_120"].ToString();
-                        list.int140 = sdr["ASM_B10_140"].ToString();
-                        list.int140Name = sdr["confirmUser"].ToString();
-                        listReturn.Add(list);
+                        msRevert = new MsRevert();
+                        msRevert.retRecId = sdr["ASM_B10_10"].ToString();
+                        msRevert.retUserId = sdr["ASM_B10_20"].ToString();
+                        msRevert.retUserName = sdr["userName"].ToString();
+                        msRevert.retDeptId = sdr["ASM_B10_50"].ToString();
+                        msRevert.retDeptName = sdr["useDept"].ToString();
+                        msRevert.retDt = sdr["ASM_B10_30"].ToString();
+                        msRevert.retMemo = sdr["ASM_B10_40"].ToString();
+                        msRevert.int130 = sdr["ASM_B10_130"].ToString();
+                        msRevert.int130Name = sdr["tukuDeptName"].ToString();
+                        msRevert.retRecCode = sdr["retRecCode"].ToString();
+                        msRevert.retState = sdr["retStat"].ToString();
+                        msRevert.string80 = sdr["ASM_B10_80"].ToString();
+                        msRevert.modifyDate = sdr["ASM_B10_210"].ToString();
+                        msRevert.modifyUserName = sdr["modifyUser"].ToString();
+                        msRevert.string120 = sdr["ASM_B10_120"].ToString();
+                        msRevert.int140 = sdr["ASM_B10_140"].ToString();
+                        msRevert.int140Name = sdr["confirmUser"].ToString();
+                        listReturn.Add(msRevert);
                     }
                     sdr.Close();
                 }
@@ -1735,8 +1733,7 @@ namespace Callemex.Asm
                 strBillSql.Append(sqlQuery);
                 strBillSql.Append(" ORDER BY B.ASM_B2_60 DESC");
 
-                DataSet ds = DataAccessor.ExecuteDataSet(strBillSql.ToString());
-                return ds;
+                return DataAccessor.ExecuteDataSet(strBillSql.ToString());
             }
             catch (Exception ex)
             {
@@ -1782,9 +1779,7 @@ namespace Callemex.Asm
                 strBillSql.Append(sqlQuery);
                 strBillSql.Append(" ORDER BY B.ASM_B10_30 DESC");
 
-                DataSet ds = new DataSet();
-                ds = DataAccessor.ExecuteDataSet(strBillSql.ToString());
-                return ds;
+                return DataAccessor.ExecuteDataSet(strBillSql.ToString());
             }
             catch (Exception ex)
             {
@@ -1817,8 +1812,8 @@ namespace Callemex.Asm
             strInsert.Append(" ASM_B2_140,ASM_B2_150,ASM_B2_160,ASM_B2_170,ASM_B2_180,ASM_B2_190,ASM_B2_200,ASM_B2_210,ASM_B2_220,");
             strInsert.Append(" ASM_B2_230,ASM_B2_240,ASM_B2_250,ASM_B2_260,ASM_B2_270,ASM_B2_280,ASM_B2_290,ASM_B2_300");
             strInsert.Append(" ) VALUES (  ");
-            int icount = Callemex.Utils.DataUtils.GetMaxId("ASM_B2", "ASM_B2_10");
-            strInsert.Append("'").Append(icount.ToString().Replace("'", "''")).Append("',");
+            int drawId = Callemex.Utils.DataUtils.GetMaxId("ASM_B2", "ASM_B2_10");
+            strInsert.Append("'").Append(drawId.ToString().Replace("'", "''")).Append("',");
             strInsert.Append("'").Append(msDrawInfo.drawDeptId.Replace("'", "''")).Append("',");
             strInsert.Append("'").Append(msDrawInfo.drawUserId.Replace("'", "''")).Append("',");
             strInsert.Append("'").Append(msDrawInfo.drawDt.Replace("'", "''")).Append("',");
@@ -1855,17 +1850,16 @@ namespace Callemex.Asm
             string assetIds = drawRel != null ? drawRel.assetIds : "";
             //为了司机退库，退库前使用人默认为针对资产的最新领用人（变更、报废、盘点、维修都会转移领用关系）            
             System.Data.DataSet dsAsset = asmBll.GetAssetDeptUserById(assetIds);    //获取资产使用人信息
-            string assetIdsstr=assetIds;
-            string[] strary=assetIdsstr.Split(',');
-            string realunituseridstr = msDrawInfo.string300;
-            string[] realunituserary = realunituseridstr.Split(',');
+            string[] assetIdArray=assetIds.Split(',');
+            string assetCodes = msDrawInfo.string300;
+            string[] assetCodeArray = assetCodes.Split(',');
             
             #region 循环添加保存领用和资产关系表
             string retInstUserId = "";
             string retUserId = string.Empty;
-            for (int n = 0; n < strary.Length; n++)
+            for (int n = 0; n < assetIdArray.Length; n++)
             {
-                assetId = strary[n];
+                assetId = assetIdArray[n];
                 if (assetId != "0")//是否已登记 0：未登记 1：已登记
                 {
                     if (null != dsAsset && dsAsset.Tables.Count > 0)
@@ -1878,9 +1872,9 @@ namespace Callemex.Asm
                         }
                     }
                 }
-                if (assetId == "0" && realunituserary[n].ToString() != "")
+                if (assetId == "0" && assetCodeArray[n] != "")
                 {
-                    System.Data.IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + EscapeSqlText(realunituserary[n].ToString()) + "'");
+                    System.Data.IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + EscapeSqlText(assetCodeArray[n]) + "'");
                     while (dr.Read())
                     {
                         assetId = dr["asm_a1_10"].ToString();
@@ -1892,7 +1886,7 @@ namespace Callemex.Asm
                 //资产领用关系
                 strInsert.Append("INSERT INTO ASM_R2 (ASM_R2_10,ASM_R2_20,ASM_R2_30,ASM_R2_40) VALUES (");
                 strInsert.Append("'").Append(assetId).Append("',");
-                strInsert.Append("'").Append(icount.ToString()).Append("',");
+                strInsert.Append("'").Append(drawId.ToString()).Append("',");
                 strInsert.Append("'").Append(retInstUserId).Append("',");
                 strInsert.Append("'").Append(retUserId).Append("')");
 
@@ -1965,10 +1959,10 @@ namespace Callemex.Asm
                 strSql.Clear();
             }
             #endregion
-            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
-            if (i > 0)
+            int rowCount = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
+            if (rowCount > 0)
             {
-                list.Add(icount.ToString());
+                list.Add(drawId.ToString());
                 list.Add("保存成功!");
             }
             else
@@ -1988,7 +1982,7 @@ namespace Callemex.Asm
             List<string> list = new List<string>();
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();
-            int icount = 0;
+            int revertId = 0;
             msRevert.isCheck = "0";//资产未审核
             CommonCodeInterface csInterface = new CommonCodeInterface();
             string strCode = string.Empty;
@@ -2002,8 +1996,8 @@ namespace Callemex.Asm
             strSql.Append(" ASM_B10_70,ASM_B10_80,ASM_B10_90,ASM_B10_100,ASM_B10_110,ASM_B10_120,ASM_B10_130,");
             strSql.Append(" ASM_B10_140,ASM_B10_150,ASM_B10_160,ASM_B10_170,ASM_B10_180,ASM_B10_190,ASM_B10_200,ASM_B10_210 ");
             strSql.Append(" )  VALUES (  ");
-            icount = Callemex.Utils.DataUtils.GetMaxId("ASM_B10", "ASM_B10_10");   //退库表主键
-            strSql.Append("'").Append(icount).Append("',");
+            revertId = Callemex.Utils.DataUtils.GetMaxId("ASM_B10", "ASM_B10_10");   //退库表主键
+            strSql.Append("'").Append(revertId).Append("',");
             strSql.Append("'").Append(loginUserId.Replace("'", "''")).Append("',");
             strSql.Append("'").Append(msRevert.retDt.Replace("'", "''")).Append("',");
             strSql.Append("'").Append(msRevert.retMemo.Replace("'", "''")).Append("',");
@@ -2034,19 +2028,19 @@ namespace Callemex.Asm
             MsRentRel msRentRel = msRevert.msRentRel;
             string assetIds =msRentRel.assetIds;
             System.Data.DataSet dsAsset = asmBll.GetAssetDeptUserById(assetIds);    //获取资产使用人信息
-            string saveAddress = msRevert.string120;
-            string[] savearys = saveAddress.Split(',');
+            string assetCodes = msRevert.string120;
+            string[] assetCodeArray = assetCodes.Split(',');
             string re_Sql = string.Empty;
 
             #region 循环添加--保存退库和资产关系表
             //为了司机退库，退库前使用人默认为针对资产的最新领用人（变更、报废、盘点、维修都会转移领用关系）
             if (!string.IsNullOrEmpty(assetIds))
             {
-                string[] strary = assetIds.Split(',');  //资产ID
-                int iLength = strary.Length;
+                string[] assetIdArray = assetIds.Split(',');  //资产ID
+                int iLength = assetIdArray.Length;
                 for (int n = 0; n < iLength; n++)
                 {
-                    assetId = strary[n];
+                    assetId = assetIdArray[n];
                     if (assetId != "0")//是否已登记 0：未登记 1：已登记
                     {
                         if (null != dsAsset && dsAsset.Tables.Count > 0)   //找出退库申请的资产所对应最新使用关系数据
@@ -2059,9 +2053,9 @@ namespace Callemex.Asm
                             }
                         }
                     }
-                    if (assetId == "0" && savearys[n].ToString() != "")
+                    if (assetId == "0" && assetCodeArray[n] != "")
                     {
-                        System.Data.IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + EscapeSqlText(savearys[n].ToString()) + "'");
+                        System.Data.IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader("select asm_a1_10,asm_a1_100,asm_a1_110 from asm_a1 where asm_a1_70=0 and asm_a1_20='" + EscapeSqlText(assetCodeArray[n]) + "'");
                         while (dr.Read())
                         {
                             assetId = dr["asm_a1_10"].ToString();
@@ -2072,7 +2066,7 @@ namespace Callemex.Asm
                     }
                     strSql.Append("INSERT INTO ASM_R10 (ASM_R10_10,ASM_R10_20,ASM_R10_30,ASM_R10_40) VALUES (");
                     strSql.Append("'").Append(assetId).Append("',");
-                    strSql.Append("'").Append(icount.ToString()).Append("',");
+                    strSql.Append("'").Append(revertId.ToString()).Append("',");
                     strSql.Append("'").Append(retInstUserId).Append("',");
                     strSql.Append("'").Append(retUserId).Append("')");
 
@@ -2104,10 +2098,10 @@ namespace Callemex.Asm
             {
             }
             #endregion
-            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
-            if (i > 0)
+            int rowCount = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
+            if (rowCount > 0)
             {
-                list.Add(icount.ToString());
+                list.Add(revertId.ToString());
                 list.Add("退库成功!");
             }
             else
@@ -2125,9 +2119,9 @@ namespace Callemex.Asm
         private bool IsCheckAsset(string assetId)
         {
             bool result = true;
-            string str = string.Format("select * from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
+            string sql = string.Format("select * from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
                 , new object[0]);
-            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(str);
+            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(sql);
             if (!(ds.Tables[0].Rows.Count < 1))
             {
                 result = true;
@@ -2145,15 +2139,15 @@ namespace Callemex.Asm
         /// <returns></returns>
         private string GetStatusById(string assetId)
         {
-            string flag = string.Empty;
-            string str = string.Format("select asm_a1_120 from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
+            string status = string.Empty;
+            string sql = string.Format("select asm_a1_120 from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
                 , new object[0]);
-            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(str);
+            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(sql);
             if (!(ds.Tables[0].Rows.Count < 1))
-                flag = ds.Tables[0].Rows[0]["asm_a1_120"].ToString();
+                status = ds.Tables[0].Rows[0]["asm_a1_120"].ToString();
             else
-                flag = "";
-            return flag;
+                status = "";
+            return status;
         }
 
         #region EAM
@@ -2180,8 +2174,8 @@ namespace Callemex.Asm
             strInsert.Append(" ASM_B2_140,ASM_B2_150,ASM_B2_160,ASM_B2_170,ASM_B2_180,ASM_B2_190,ASM_B2_200,ASM_B2_210,ASM_B2_220,");
             strInsert.Append(" ASM_B2_230,ASM_B2_240,ASM_B2_250,ASM_B2_260,ASM_B2_270,ASM_B2_280,ASM_B2_290,ASM_B2_300");
             strInsert.Append(" ) VALUES (  ");
-            int icount = Callemex.Utils.DataUtils.GetMaxId("ASM_B2", "ASM_B2_10");  //获得领用ID
-            strInsert.Append("'").Append(icount.ToString().Replace("'", "''")).Append("',");
+            int drawId = Callemex.Utils.DataUtils.GetMaxId("ASM_B2", "ASM_B2_10");  //获得领用ID
+            strInsert.Append("'").Append(drawId.ToString().Replace("'", "''")).Append("',");
             strInsert.Append("'").Append(msDrawInfo.drawDeptId.Replace("'", "''")).Append("',");
             strInsert.Append("'").Append(msDrawInfo.drawUserId.Replace("'", "''")).Append("',");
             strInsert.Append("'").Append(msDrawInfo.drawDt.Replace("'", "''")).Append("',");
@@ -2217,19 +2211,19 @@ namespace Callemex.Asm
             strInsert.Remove(0, strInsert.ToString().Length);
 
             System.Data.DataSet dsAsset = new AssetBLL().GetAssetDeptUserById(assetIds);    //获取资产使用人信息
-            string[] strary = assetIds.Split(',');//由于是一个一个申领，始终会有一个ID
+            string[] assetIdArray = assetIds.Split(',');//由于是一个一个申领，始终会有一个ID
             
             #region 循环添加保存领用和资产关系表
             string assetId = "";//资产Id
             string retInstUserId = "";
             string retUserId = string.Empty;
-            for (int n = 0; n < strary.Length; n++)
+            for (int n = 0; n < assetIdArray.Length; n++)
             {
-                assetId = strary[n];
+                assetId = assetIdArray[n];
                 //资产领用关系
                 strInsert.Append("INSERT INTO ASM_R2 (ASM_R2_10,ASM_R2_20,ASM_R2_30,ASM_R2_40) VALUES (");
                 strInsert.Append("'").Append(assetId).Append("',");
-                strInsert.Append("'").Append(icount.ToString()).Append("',");
+                strInsert.Append("'").Append(drawId.ToString()).Append("',");
                 strInsert.Append("'").Append(retInstUserId).Append("',");
                 strInsert.Append("'").Append(retUserId).Append("')");
 
@@ -2262,8 +2256,8 @@ namespace Callemex.Asm
             }
             #endregion
 
-            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
-            if (i > 0)
+            int rowCount = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
+            if (rowCount > 0)
             {
                 eamMsResult.ResultNum = "1";
                 eamMsResult.ResultMsg = "保存成功";
@@ -2287,7 +2281,7 @@ namespace Callemex.Asm
 
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();
-            int icount = 0;
+            int revertId = 0;
             CommonCodeInterface csInterface = new CommonCodeInterface();
             string strCode = string.Empty;
             System.Xml.Linq.XElement element = csInterface.CreateCode("052010");
@@ -2298,8 +2292,8 @@ namespace Callemex.Asm
             strSql.Append(" ASM_B10_70,ASM_B10_80,ASM_B10_90,ASM_B10_100,ASM_B10_110,ASM_B10_120,ASM_B10_130,");
             strSql.Append(" ASM_B10_140,ASM_B10_150,ASM_B10_160,ASM_B10_170,ASM_B10_180,ASM_B10_190,ASM_B10_200,ASM_B10_210 ");
             strSql.Append(" )  VALUES (  ");
-            icount = Callemex.Utils.DataUtils.GetMaxId("ASM_B10", "ASM_B10_10");   //退库表主键
-            strSql.Append("'").Append(icount).Append("',");
+            revertId = Callemex.Utils.DataUtils.GetMaxId("ASM_B10", "ASM_B10_10");   //退库表主键
+            strSql.Append("'").Append(revertId).Append("',");
             strSql.Append("'").Append(msRevert.retUserId.Replace("'", "''")).Append("',");
             strSql.Append("'").Append(msRevert.retDt.Replace("'", "''")).Append("',");
             strSql.Append("'").Append(msRevert.retMemo.Replace("'", "''")).Append("',");
@@ -2334,14 +2328,14 @@ namespace Callemex.Asm
             #region 循环添加--保存退库和资产关系表
             if (!string.IsNullOrEmpty(assetIds))
             {
-                string[] strary = assetIds.Split(',');  //资产ID
-                int iLength = strary.Length;
+                string[] assetIdArray = assetIds.Split(',');  //资产ID
+                int iLength = assetIdArray.Length;
                 for (int n = 0; n < iLength; n++)
                 {
-                    assetId = strary[n];
+                    assetId = assetIdArray[n];
                     strSql.Append("INSERT INTO ASM_R10 (ASM_R10_10,ASM_R10_20,ASM_R10_30,ASM_R10_40) VALUES (");
                     strSql.Append("'").Append(assetId).Append("',");
-                    strSql.Append("'").Append(icount.ToString()).Append("',");
+                    strSql.Append("'").Append(revertId.ToString()).Append("',");
                     strSql.Append("'").Append(retInstUserId).Append("',");
                     strSql.Append("'").Append(retUserId).Append("')");
 
@@ -2365,8 +2359,8 @@ namespace Callemex.Asm
 
             #endregion
 
-            int i = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
-            if (i > 0)
+            int rowCount = listSql.Count > 0 ? DataAccessor.ExecuteNonQuery(listSql) : -1;
+            if (rowCount > 0)
             {
                 eamMsResult.ResultNum = "1";
                 eamMsResult.ResultMsg = "保存成功";
@@ -2387,9 +2381,9 @@ namespace Callemex.Asm
         private bool EamIsCheckAsset(string assetId)
         {
             bool result = true;
-            string str = string.Format("select * from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
+            string sql = string.Format("select * from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
                 , new object[0]);
-            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(str);
+            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(sql);
             if (!(ds.Tables[0].Rows.Count < 1))
             {
                 result = true;
@@ -2407,15 +2401,15 @@ namespace Callemex.Asm
         /// <returns></returns>
         private string EamGetStatusById(string assetId)
         {
-            string flag = string.Empty;
-            string str = string.Format("select asm_a1_120 from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
+            string status = string.Empty;
+            string sql = string.Format("select asm_a1_120 from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' "
                 , new object[0]);
-            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(str);
+            System.Data.DataSet ds = Callemex.Utils.DataAccessor.ExecuteDataSet(sql);
             if (!(ds.Tables[0].Rows.Count < 1))
-                flag = ds.Tables[0].Rows[0]["asm_a1_120"].ToString();
+                status = ds.Tables[0].Rows[0]["asm_a1_120"].ToString();
             else
-                flag = "";
-            return flag;
+                status = "";
+            return status;
         }
         #endregion
 
@@ -2517,7 +2511,6 @@ namespace Callemex.Asm
         {
             try
             {
-                string strSQL = string.Empty;
 
                 string sqlQuery = msQuery.queryText;
                 if (!string.IsNullOrEmpty(sqlQuery))
@@ -2545,9 +2538,8 @@ namespace Callemex.Asm
                 strBillSql.Append(" WHERE A.ASM_A1_70='0' AND ");
                 strBillSql.Append(sqlQuery);
                 strBillSql.Append(" ORDER BY B.ASM_B2_60 DESC )");
-                strSQL = strBillSql.ToString();
+                return strBillSql.ToString();
 
-                return strSQL;
             }
             catch (Exception ex)
             {
@@ -2671,7 +2663,6 @@ namespace Callemex.Asm
         {
             try
             {
-                string strSQL = string.Empty;
                 string sqlQuery = msQuery.queryText;
                 if (!string.IsNullOrEmpty(sqlQuery))
                 {
@@ -2695,8 +2686,7 @@ namespace Callemex.Asm
                 strSql.Append(" LEFT JOIN BAS_A1 D ON ASM_B10.ASM_B10_70 = D.BAS_A1_30) ");
                 strSql.Append(" WHERE ").Append(sqlQuery);
                 strSql.Append(" order by asm_b10_60 desc ) ");
-                strSQL = strSql.ToString();
-                return strSQL;
+                return strSql.ToString();
             }
             catch (Exception ex)
             {
@@ -2713,7 +2703,6 @@ namespace Callemex.Asm
         {
             try
             {
-                string strSQL = string.Empty;
 
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 string sqlQuery = msQuery.queryText;
@@ -2745,8 +2734,7 @@ namespace Callemex.Asm
                 strBillSql.Append(" WHERE A.ASM_A1_70='0' AND ");
                 strBillSql.Append(sqlQuery);
                 strBillSql.Append(" ORDER BY B.ASM_B10_30 DESC )");
-                strSQL = strBillSql.ToString();
-                return strSQL;
+                return strBillSql.ToString();
             }
             catch (Exception ex)
             {
@@ -2798,15 +2786,15 @@ namespace Callemex.Asm
 
             //资产
             DataTable dtAsset = null;
-            string[] ayryBill = recordId.Split(',');
-            if (ayryBill.Length > 0)
+            string[] billIds = recordId.Split(',');
+            if (billIds.Length > 0)
             {
                 AssetBLL assetBll = new AssetBLL();
-                for (int i = 0; i < ayryBill.Length; i++)
+                for (int i = 0; i < billIds.Length; i++)
                 {
-                    string strAssetQuery = "SELECT ASM_R10_10 FROM ASM_R10 WHERE ASM_R10_20=" + ayryBill[i];
-                    string strWhere = assetBll.GetAssetSQL(strAssetQuery);
-                    DataTable dt = DataAccessor.ExecuteDataSet(strWhere).Tables[0];
+                    string strAssetQuery = "SELECT ASM_R10_10 FROM ASM_R10 WHERE ASM_R10_20=" + billIds[i];
+                    string strAssetSql = assetBll.GetAssetSQL(strAssetQuery);
+                    DataTable dt = DataAccessor.ExecuteDataSet(strAssetSql).Tables[0];
                     DataColumn dc = new DataColumn("id");
                     dc.DataType = typeof(System.String);
                     dt.Columns.Add(dc);
@@ -2817,7 +2805,7 @@ namespace Callemex.Asm
                     }
                     foreach (DataRow dr in dt.Rows)
                     {
-                        dr["id"] = ayryBill[i];
+                        dr["id"] = billIds[i];
                         dtAsset.Rows.Add(dr.ItemArray);
                     }
                     dc = null;
@@ -2845,16 +2833,16 @@ namespace Callemex.Asm
                 dc2.DataType = typeof(System.String);
                 dtAsset.Columns.Add(dc2);
 
-                DataRow[] drUseSYS_A1_40 = null;
+                DataRow[] drUseRelation = null;
 
                 for (int i = 0; i < dtAsset.Rows.Count; i++)
                 {
-                    string assetId = dtAsset.Rows[i]["资产编号"].ToString();
-                    drUseSYS_A1_40 = dtRelation.Select(" 资产编号='" + assetId + "'");
-                    if (null != drUseSYS_A1_40 && drUseSYS_A1_40.Length > 0)
+                    string assetCode = dtAsset.Rows[i]["资产编号"].ToString();
+                    drUseRelation = dtRelation.Select(" 资产编号='" + assetCode + "'");
+                    if (null != drUseRelation && drUseRelation.Length > 0)
                     {
-                        dtAsset.Rows[i]["退库前使用部门"] = drUseSYS_A1_40[0]["退库前使用部门"].ToString();
-                        dtAsset.Rows[i]["退库前使用人员"] = drUseSYS_A1_40[0]["退库前使用人员"].ToString();
+                        dtAsset.Rows[i]["退库前使用部门"] = drUseRelation[0]["退库前使用部门"].ToString();
+                        dtAsset.Rows[i]["退库前使用人员"] = drUseRelation[0]["退库前使用人员"].ToString();
 
                     }
                 }
@@ -2880,7 +2868,7 @@ namespace Callemex.Asm
             string strSql = "select ASM_R10_10 from ASM_R10 where ASM_R10_20 in (" + recordId + ")";
             StringBuilder strbAssetIds = new StringBuilder();
             string assetIds = "";
-            using (IDataReader sdr = DataAccessor.ExecuteReader(strSql.ToString()))
+            using (IDataReader sdr = DataAccessor.ExecuteReader(strSql))
             {
                 while (sdr.Read())
                 {
@@ -3001,15 +2989,15 @@ namespace Callemex.Asm
 
             //资产
             DataTable dtAsset = null;
-            string[] ayryBill = recordId.Split(',');
-            if (ayryBill.Length > 0)
+            string[] billIds = recordId.Split(',');
+            if (billIds.Length > 0)
             {
                 AssetBLL assetBll = new AssetBLL();
-                for (int i = 0; i < ayryBill.Length; i++)
+                for (int i = 0; i < billIds.Length; i++)
                 {
-                    string strAssetQuery = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + ayryBill[i];
-                    string strWhere = assetBll.GetAssetSQL(strAssetQuery);
-                    DataTable dt = DataAccessor.ExecuteDataSet(strWhere).Tables[0];
+                    string strAssetQuery = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + billIds[i];
+                    string strAssetSql = assetBll.GetAssetSQL(strAssetQuery);
+                    DataTable dt = DataAccessor.ExecuteDataSet(strAssetSql).Tables[0];
                     DataColumn dc = new DataColumn("id");
                     dc.DataType = typeof(System.String);
                     dt.Columns.Add(dc);
@@ -3020,7 +3008,7 @@ namespace Callemex.Asm
                     }
                     foreach (DataRow dr in dt.Rows)
                     {
-                        dr["id"] = ayryBill[i];
+                        dr["id"] = billIds[i];
                         dtAsset.Rows.Add(dr.ItemArray);
                     }
                     dc = null;
@@ -3044,16 +3032,16 @@ namespace Callemex.Asm
                 dc2.DataType = typeof(System.String);
                 dtAsset.Columns.Add(dc2);
 
-                DataRow[] drUseSYS_A1_40 = null;
+                DataRow[] drUseRelation = null;
 
                 for (int i = 0; i < dtAsset.Rows.Count; i++)
                 {
-                    string assetId = dtAsset.Rows[i]["资产编号"].ToString();
-                    drUseSYS_A1_40 = dtRelation.Select(" 资产编号='" + assetId + "'");
-                    if (null != drUseSYS_A1_40 && drUseSYS_A1_40.Length > 0)
+                    string assetCode = dtAsset.Rows[i]["资产编号"].ToString();
+                    drUseRelation = dtRelation.Select(" 资产编号='" + assetCode + "'");
+                    if (null != drUseRelation && drUseRelation.Length > 0)
                     {
-                        dtAsset.Rows[i]["领用前使用部门"] = drUseSYS_A1_40[0]["领用前使用部门"].ToString();
-                        dtAsset.Rows[i]["领用前使用人员"] = drUseSYS_A1_40[0]["领用前使用人员"].ToString();
+                        dtAsset.Rows[i]["领用前使用部门"] = drUseRelation[0]["领用前使用部门"].ToString();
+                        dtAsset.Rows[i]["领用前使用人员"] = drUseRelation[0]["领用前使用人员"].ToString();
 
                     }
                 }
@@ -3117,15 +3105,15 @@ namespace Callemex.Asm
                 DataTable dtRelation = DataAccessor.ExecuteDataSet(strBillSql.ToString()).Tables[0];
                 strBillSql.Clear();
                 DataTable dtAsset = null;
-                string[] ayryBill = strApplyId.Split(',');
-                if (ayryBill.Length > 0)
+                string[] billIds = strApplyId.Split(',');
+                if (billIds.Length > 0)
                 {
                     AssetBLL assetBll = new AssetBLL();
-                    for (int i = 0; i < ayryBill.Length; i++)
+                    for (int i = 0; i < billIds.Length; i++)
                     {
-                        string strAssetQuery = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + ayryBill[i];
-                        string strWhere = assetBll.GetAssetSQL(strAssetQuery);
-                        DataTable dt = DataAccessor.ExecuteDataSet(strWhere).Tables[0];
+                        string strAssetQuery = "SELECT ASM_R2_10 FROM ASM_R2 WHERE ASM_R2_20=" + billIds[i];
+                        string strAssetSql = assetBll.GetAssetSQL(strAssetQuery);
+                        DataTable dt = DataAccessor.ExecuteDataSet(strAssetSql).Tables[0];
                         DataColumn dc = new DataColumn("id");
                         dc.DataType = typeof(System.String);
                         dt.Columns.Add(dc);
@@ -3136,7 +3124,7 @@ namespace Callemex.Asm
                         }
                         foreach (DataRow dr in dt.Rows)
                         {
-                            dr["id"] = ayryBill[i];
+                            dr["id"] = billIds[i];
                             dtAsset.Rows.Add(dr.ItemArray);
                         }
                         dc = null;
@@ -3159,16 +3147,16 @@ namespace Callemex.Asm
                     dc2.DataType = typeof(System.String);
                     dtAsset.Columns.Add(dc2);
 
-                    DataRow[] drUseSYS_A1_40 = null;
+                    DataRow[] drUseRelation = null;
 
                     for (int i = 0; i < dtAsset.Rows.Count; i++)
                     {
-                        string assetId = dtAsset.Rows[i]["资产编号"].ToString();
-                        drUseSYS_A1_40 = dtRelation.Select(" 资产编号='" + assetId + "'");
-                        if (null != drUseSYS_A1_40 && drUseSYS_A1_40.Length > 0)
+                        string assetCode = dtAsset.Rows[i]["资产编号"].ToString();
+                        drUseRelation = dtRelation.Select(" 资产编号='" + assetCode + "'");
+                        if (null != drUseRelation && drUseRelation.Length > 0)
                         {
-                            dtAsset.Rows[i]["领用前使用部门"] = drUseSYS_A1_40[0]["领用前使用部门"].ToString();
-                            dtAsset.Rows[i]["领用前使用人员"] = drUseSYS_A1_40[0]["领用前使用人员"].ToString();
+                            dtAsset.Rows[i]["领用前使用部门"] = drUseRelation[0]["领用前使用部门"].ToString();
+                            dtAsset.Rows[i]["领用前使用人员"] = drUseRelation[0]["领用前使用人员"].ToString();
 
                         }
                     }
@@ -3195,7 +3183,7 @@ namespace Callemex.Asm
             string strSql = "select ASM_R2_10 from ASM_R2 where ASM_R2_20 in (" + recordId + ")";
             string assetIds = "";
             StringBuilder strbAssetIds = new StringBuilder();
-            using (IDataReader sdr = DataAccessor.ExecuteReader(strSql.ToString()))
+            using (IDataReader sdr = DataAccessor.ExecuteReader(strSql))
             {
                 while (sdr.Read())
                 {
@@ -3490,15 +3478,15 @@ namespace Callemex.Asm
 
                 //资产
                 DataTable dtAsset = null;
-                string[] ayryBill = strRevertId.Split(',');
-                if (ayryBill.Length > 0)
+                string[] billIds = strRevertId.Split(',');
+                if (billIds.Length > 0)
                 {
                     AssetBLL assetBll = new AssetBLL();
-                    for (int i = 0; i < ayryBill.Length; i++)
+                    for (int i = 0; i < billIds.Length; i++)
                     {
-                        string strAssetQuery = "SELECT ASM_R10_10 FROM ASM_R10 WHERE ASM_R10_20=" + ayryBill[i];
-                        string strWhere = assetBll.GetAssetSQL(strAssetQuery);
-                        DataTable dt = DataAccessor.ExecuteDataSet(strWhere).Tables[0];
+                        string strAssetQuery = "SELECT ASM_R10_10 FROM ASM_R10 WHERE ASM_R10_20=" + billIds[i];
+                        string strAssetSql = assetBll.GetAssetSQL(strAssetQuery);
+                        DataTable dt = DataAccessor.ExecuteDataSet(strAssetSql).Tables[0];
                         DataColumn dc = new DataColumn("id");
                         dc.DataType = typeof(System.String);
                         dt.Columns.Add(dc);
@@ -3509,7 +3497,7 @@ namespace Callemex.Asm
                         }
                         foreach (DataRow dr in dt.Rows)
                         {
-                            dr["id"] = ayryBill[i];
+                            dr["id"] = billIds[i];
                             dtAsset.Rows.Add(dr.ItemArray);
                         }
                         dc = null;
@@ -3532,16 +3520,16 @@ namespace Callemex.Asm
                     dc2.DataType = typeof(System.String);
                     dtAsset.Columns.Add(dc2);
 
-                    DataRow[] drUseSYS_A1_40 = null;
+                    DataRow[] drUseRelation = null;
 
                     for (int i = 0; i < dtAsset.Rows.Count; i++)
                     {
-                        string assetId = dtAsset.Rows[i]["资产编号"].ToString();
-                        drUseSYS_A1_40 = dtRelation.Select(" 资产编号='" + assetId + "'");
-                        if (null != drUseSYS_A1_40 && drUseSYS_A1_40.Length > 0)
+                        string assetCode = dtAsset.Rows[i]["资产编号"].ToString();
+                        drUseRelation = dtRelation.Select(" 资产编号='" + assetCode + "'");
+                        if (null != drUseRelation && drUseRelation.Length > 0)
                         {
-                            dtAsset.Rows[i]["退库前使用部门"] = drUseSYS_A1_40[0]["退库前使用部门"].ToString();
-                            dtAsset.Rows[i]["退库前使用人员"] = drUseSYS_A1_40[0]["退库前使用人员"].ToString();
+                            dtAsset.Rows[i]["退库前使用部门"] = drUseRelation[0]["退库前使用部门"].ToString();
+                            dtAsset.Rows[i]["退库前使用人员"] = drUseRelation[0]["退库前使用人员"].ToString();
 
                         }
                     }
