@@ -122,8 +122,8 @@ namespace Callemex.Asm {
                     msAsset.categoryName = reader["ASM_C4_90"].ToString();
                     msAsset.measureUnit = reader["BAS_A1_40"].ToString();
 
-                    decimal asset =Convert.ToDecimal(msAsset.quantity) - Convert.ToDecimal(msAsset.hasStockCount);
-                    msAsset.diffQuantity = asset.ToString();
+                    decimal diffQuantity =Convert.ToDecimal(msAsset.quantity) - Convert.ToDecimal(msAsset.hasStockCount);
+                    msAsset.diffQuantity = diffQuantity.ToString();
 
                    
                     msAssetList.Add(msAsset);
@@ -248,7 +248,7 @@ namespace Callemex.Asm {
         public bool checkReBatch(string keyIds, string unionBatchId)
         {
             bool result = false;
-            int n = 0;
+            int count = 0;
             if (!string.IsNullOrEmpty(keyIds))
             {
                 string cmdText = "select count(*) from asm_r13 where asm_r13_10='" + SqlEscape(unionBatchId) + "' and asm_r13_20 in(" + SqlInList(keyIds) + ")";
@@ -257,7 +257,7 @@ namespace Callemex.Asm {
                 {
                     if (dr.Read())
                     {
-                        n = int.Parse(dr[0].ToString());
+                        count = int.Parse(dr[0].ToString());
                     }
                 }
                 finally
@@ -265,7 +265,7 @@ namespace Callemex.Asm {
                     if (dr != null) dr.Dispose();
                 }
             }
-            if (n == 0)
+            if (count == 0)
             {
                 result = true;
             }
@@ -377,20 +377,20 @@ namespace Callemex.Asm {
 
         public List<MsUnionBatch> GetUnionBatchList(MsUnionBatch msUBatch, MsQuery msQuery)
         {
-            List<MsUnionBatch> msUnternBatchList = new List<MsUnionBatch>();
+            List<MsUnionBatch> msUnionBatchList = new List<MsUnionBatch>();
 
             //数据过滤
             string sqlWhere = " 1=1 ";
             if (null != msUBatch)
             {
-                String wText = msUBatch.queryText;
-                if (!string.IsNullOrEmpty(wText))
+                String queryText = msUBatch.queryText;
+                if (!string.IsNullOrEmpty(queryText))
                 {
-                    wText = wText.Replace("$$unionBatchId$$", "ASM_C3_10");
-                    wText = wText.Replace("$$unionBatchName$$", "ASM_C3_20");
-                    wText = wText.Replace("$$unionBatchDt$$", "ASM_C3_20");
+                    queryText = queryText.Replace("$$unionBatchId$$", "ASM_C3_10");
+                    queryText = queryText.Replace("$$unionBatchName$$", "ASM_C3_20");
+                    queryText = queryText.Replace("$$unionBatchDt$$", "ASM_C3_20");
 
-                    sqlWhere = sqlWhere + " AND " + wText;
+                    sqlWhere = sqlWhere + " AND " + queryText;
                 }
             }
 
@@ -429,12 +429,12 @@ namespace Callemex.Asm {
                     msUnionBatch.unionBatchUserName = reader["uBatchUserName"].ToString();
                     msUnionBatch.unionBatchMemo = reader["uBatchMemo"].ToString();
 
-                    msUnternBatchList.Add(msUnionBatch);
+                    msUnionBatchList.Add(msUnionBatch);
                     msUnionBatch = null;
                 }
             }
             user = null;
-            return msUnternBatchList;
+            return msUnionBatchList;
         }
 
         /// <summary>
@@ -512,10 +512,10 @@ namespace Callemex.Asm {
             cmdTextList.Add(appSql.ToString());
             appSql.Remove(0, appSql.ToString().Length);
 
-            int num = Callemex.Utils.DataAccessor.ExecuteNonQuery(cmdTextList);
+            int rowCount = Callemex.Utils.DataAccessor.ExecuteNonQuery(cmdTextList);
             cmdTextList = null;
             appSql = null;
-            if (num > 0)
+            if (rowCount > 0)
             {
                 return true;
             }
@@ -597,8 +597,8 @@ namespace Callemex.Asm {
         public string CheckStockState(string astIds, string batchId)
         {
             string result = "1";
-            string sqlWhere = "select ASM_C4_360 from asm_C4 where ASM_C4_20 in(" + SqlInList(astIds) + ") and ASM_C4_10='" + SqlEscape(batchId) + "'";
-            using (IDataReader reader = DataAccessor.ExecuteReader(sqlWhere))
+            string sqlText = "select ASM_C4_360 from asm_C4 where ASM_C4_20 in(" + SqlInList(astIds) + ") and ASM_C4_10='" + SqlEscape(batchId) + "'";
+            using (IDataReader reader = DataAccessor.ExecuteReader(sqlText))
             {
                 while (reader.Read())
                 {
@@ -618,8 +618,8 @@ namespace Callemex.Asm {
         {
             MsStock msStock = new MsStock();
             string result = "1";
-            string sqlWhere = "select ASM_B8_70 from ASM_B8 where ASM_B8_10 in(" + SqlInList(BatchIds) + ")";
-            using (IDataReader reader = DataAccessor.ExecuteReader(sqlWhere))
+            string sqlText = "select ASM_B8_70 from ASM_B8 where ASM_B8_10 in(" + SqlInList(BatchIds) + ")";
+            using (IDataReader reader = DataAccessor.ExecuteReader(sqlText))
             {
                 while (reader.Read())
                 {
