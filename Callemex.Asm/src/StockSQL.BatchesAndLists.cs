@@ -37,16 +37,16 @@ namespace Callemex.Asm
                 StringBuilder strBuilder = new StringBuilder();
                 string[] sysFields = SessionExt.GetSysFieldSQL("ASM_C4");
                 //必须添加的参数判断
-                int msRc = -1;
+                int rowCount = -1;
                 string querySql = "select count(*) from asm_c4 where asm_c4_10=" + batchId + " and asm_c4_20 in (" + assetIds + ")";
                 using (IDataReader idr = DataAccessor.ExecuteReader(querySql))
                 {
                     if (idr.Read())
                     {
-                        msRc = int.Parse(idr[0].ToString());
+                        rowCount = int.Parse(idr[0].ToString());
                     }
                 }
-                if (msRc == 0)
+                if (rowCount == 0)
                 {
                     strBuilder.Append(" INSERT INTO ASM_C4 (ASM_C4_10,ASM_C4_20, ASM_C4_30,ASM_C4_40,ASM_C4_50, ");
                     strBuilder.Append(" ASM_C4_60,ASM_C4_70,ASM_C4_80, ASM_C4_90,ASM_C4_100,ASM_C4_110, ASM_C4_120,");
@@ -142,9 +142,9 @@ namespace Callemex.Asm
 
                     querySql = strBuilder.ToString();
                     sqlList.Add(querySql);
-                    msRc = DataAccessor.ExecuteNonQuery(sqlList);
+                    rowCount = DataAccessor.ExecuteNonQuery(sqlList);
 
-                    if (msRc > 0)
+                    if (rowCount > 0)
                     {
                         msResult.resultBool = true;
                         msResult.resultMsg = "增加盘点资产成功！";
@@ -185,9 +185,9 @@ namespace Callemex.Asm
                 List<string> sqlList = new List<string>();
                 string querySql = "delete asm_c4 where asm_c4_10=" + batchId + " and asm_c4_20 in(" + assetIds + ")";
                 sqlList.Add(querySql);
-                int msRc = DataAccessor.ExecuteNonQuery(sqlList);
+                int rowCount = DataAccessor.ExecuteNonQuery(sqlList);
 
-                if (msRc > 0)
+                if (rowCount > 0)
                 {
                     msResult.resultBool = true;
                     msResult.resultMsg = "删除成功！";
@@ -359,10 +359,10 @@ namespace Callemex.Asm
             MsResult msResult = new MsResult();
             try
             {
-                string sqlList = "UPDATE ASM_A1 SET ASM_A1_340='034002' ";
-                int msRc = DataAccessor.ExecuteNonQuery(sqlList);
+                string sqlText = "UPDATE ASM_A1 SET ASM_A1_340='034002' ";
+                int rowCount = DataAccessor.ExecuteNonQuery(sqlText);
 
-                if (msRc > 0)
+                if (rowCount > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "更新成功！";
@@ -571,10 +571,10 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetStockAstIds(string stockRecId)
         {
-            string strString = "";
-            if (string.IsNullOrEmpty(stockRecId)) return strString;
-            strString = getStockAstIds(stockRecId);
-            return strString;
+            string result = "";
+            if (string.IsNullOrEmpty(stockRecId)) return result;
+            result = getStockAstIds(stockRecId);
+            return result;
         }
 
         /// <summary>
@@ -584,10 +584,10 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetBatchNumber(string batchid)
         {
-            string strString = "";
-            if (string.IsNullOrEmpty(batchid)) return strString;
-            strString = getBatchNumber(batchid);
-            return strString;
+            string result = "";
+            if (string.IsNullOrEmpty(batchid)) return result;
+            result = getBatchNumber(batchid);
+            return result;
         }
 
         /// <summary>
@@ -597,10 +597,10 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetBatchMemo(string batchid)
         {
-            string strString = "";
-            if (string.IsNullOrEmpty(batchid)) return strString;
-            strString = getBatchMemo(batchid);
-            return strString;
+            string result = "";
+            if (string.IsNullOrEmpty(batchid)) return result;
+            result = getBatchMemo(batchid);
+            return result;
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace Callemex.Asm
         /// </summary>
         public DataSet GetStockAstList(MsQuery msQuery)
         {
-            DataSet dstString = new DataSet(); ;
+            DataSet dsStock = new DataSet(); ;
             
             string querySql =" 1=1 ";
             //搜索替换
@@ -639,13 +639,13 @@ namespace Callemex.Asm
             string unionBatchId = msQuery.baseMeno1;
             if (!string.IsNullOrEmpty(unionBatchId))
             {
-                dstString = GetIndexStockAstList(msQuery, unionBatchId);
+                dsStock = GetIndexStockAstList(msQuery, unionBatchId);
             }
             else
             {
-                dstString = getStockAsts(querySql, msQuery.baseMeno2);
+                dsStock = getStockAsts(querySql, msQuery.baseMeno2);
             }
-            return dstString;
+            return dsStock;
         }
 
         /// <summary>
@@ -693,37 +693,37 @@ namespace Callemex.Asm
             DataSet resultDst = DataAccessor.ExecuteDataSet(sbSql.ToString());
             sbSql.Clear();
             DataTable dtbl = resultDst.Tables[0];
-            DataRow dRow, dRow1;
+            DataRow stockRow, reportRow;
             int m = dtbl.Rows.Count;
             for (int i = 0; i < m; i++)
             {
-                dRow = dtbl.Rows[i];
-                dRow1 = dstReport.NewRow();
-                dRow1["资产Id"] = dRow["assetId"].ToString();
-                dRow1["资产编号"] = dRow["assetCode"].ToString();
-                dRow1["旧资产编号"] = dRow["oriAssetCode"].ToString();
-                dRow1["资产名称"] = dRow["assetName"].ToString();
-                dRow1["资产类别"] = dRow["assetTypeName"].ToString();
-                dRow1["资产分类"] = dRow["categoryName"].ToString();
-                dRow1["资产状态"] = dRow["statusName"].ToString();
-                dRow1["使用部门"] = dRow["deptName"].ToString();
-                dRow1["使用人员"] = dRow["userName"].ToString();
-                dRow1["原值"] = dRow["oriWorth"].ToString();
-                dRow1["购置日期"] = dRow["insDT"].ToString();
-                dRow1["计量单位"] = dRow["unitName"].ToString();
-                dRow1["管理部门"] = dRow["adminDeptName"].ToString();
-                dRow1["设备编号"] = dRow["shebeiCode"].ToString();
-                dRow1["规格型号"] = dRow["strand"].ToString();
-                dRow1["存放地点"] = dRow["savePlace"].ToString();
-                dRow1["供应商名称"] = dRow["providerName"].ToString();
-                dRow1["盘点状态"] = dRow["stockStateName"].ToString();
-                dRow1["盘点时间"] = dRow["stockDate"].ToString();
-                dRow1["盘点说明"] = dRow["stockMemo"].ToString();
-                dRow1["应盘数量"] = dRow["YPCOUNTS"].ToString();
-                dRow1["实盘数量"] = dRow["SPCOUNTS"].ToString();
-                dRow1["差异数量"] = dRow["DIFFCOUNTS"].ToString();
+                stockRow = dtbl.Rows[i];
+                reportRow = dstReport.NewRow();
+                reportRow["资产Id"] = stockRow["assetId"].ToString();
+                reportRow["资产编号"] = stockRow["assetCode"].ToString();
+                reportRow["旧资产编号"] = stockRow["oriAssetCode"].ToString();
+                reportRow["资产名称"] = stockRow["assetName"].ToString();
+                reportRow["资产类别"] = stockRow["assetTypeName"].ToString();
+                reportRow["资产分类"] = stockRow["categoryName"].ToString();
+                reportRow["资产状态"] = stockRow["statusName"].ToString();
+                reportRow["使用部门"] = stockRow["deptName"].ToString();
+                reportRow["使用人员"] = stockRow["userName"].ToString();
+                reportRow["原值"] = stockRow["oriWorth"].ToString();
+                reportRow["购置日期"] = stockRow["insDT"].ToString();
+                reportRow["计量单位"] = stockRow["unitName"].ToString();
+                reportRow["管理部门"] = stockRow["adminDeptName"].ToString();
+                reportRow["设备编号"] = stockRow["shebeiCode"].ToString();
+                reportRow["规格型号"] = stockRow["strand"].ToString();
+                reportRow["存放地点"] = stockRow["savePlace"].ToString();
+                reportRow["供应商名称"] = stockRow["providerName"].ToString();
+                reportRow["盘点状态"] = stockRow["stockStateName"].ToString();
+                reportRow["盘点时间"] = stockRow["stockDate"].ToString();
+                reportRow["盘点说明"] = stockRow["stockMemo"].ToString();
+                reportRow["应盘数量"] = stockRow["YPCOUNTS"].ToString();
+                reportRow["实盘数量"] = stockRow["SPCOUNTS"].ToString();
+                reportRow["差异数量"] = stockRow["DIFFCOUNTS"].ToString();
 
-                dstReport.Rows.Add(dRow1);
+                dstReport.Rows.Add(reportRow);
             }
 
             return dstReport;
@@ -794,8 +794,7 @@ namespace Callemex.Asm
                 }
             }
             excelValue = querySql;
-            DataSet dstString = getIndexStockAsts(querySql, unionBatchId);
-            return dstString;
+            return getIndexStockAsts(querySql, unionBatchId);
         }
 
 
