@@ -68,14 +68,14 @@ namespace Callemex.Asm
                 sbSQLs.Clear();
 
                 //盘点次数加1
-                string[] rowIds = assetIdList.Split(',');
-                string rowId = string.Empty;
+                string[] assetIds = assetIdList.Split(',');
+                string assetId = string.Empty;
                 int stockNumber = 0;
-                for (int i = 0; i < rowIds.Length; i++)
+                for (int i = 0; i < assetIds.Length; i++)
                 {
-                    rowId = rowIds[i].ToString();
-                    stockNumber = getAssetStockNumber(rowId) + 1;
-                    sbSQLs.Append("UPDATE ASM_A1 SET ASM_A1_800=" + stockNumber + "  WHERE  ASM_A1_10 =" + rowId + "");
+                    assetId = assetIds[i];
+                    stockNumber = getAssetStockNumber(assetId) + 1;
+                    sbSQLs.Append("UPDATE ASM_A1 SET ASM_A1_800=" + stockNumber + "  WHERE  ASM_A1_10 =" + assetId + "");
                     list.Add(sbSQLs.ToString());
                     sbSQLs.Remove(0, sbSQLs.ToString().Length);
                 }
@@ -127,8 +127,7 @@ namespace Callemex.Asm
                 whereText = whereText.Replace("$$stockRecId$$", "ASM_C4_10");
                 query += "AND " + whereText;
             }
-            DataSet dsData = getStockAstForOut(query);
-            return dsData;
+            return getStockAstForOut(query);
         }
 
         /// <summary>
@@ -662,8 +661,8 @@ namespace Callemex.Asm
                     int listCount = lstFieldsDict.Count;
                     for (int i = 0; i < listCount; i++)
                     {
-                        DictLib tmp = lstFieldsDict[i];
-                        query = query.Replace(tmp.dictText, tmp.dictValue);
+                        DictLib fieldDict = lstFieldsDict[i];
+                        query = query.Replace(fieldDict.dictText, fieldDict.dictValue);
                     }
                 }
             }
