@@ -109,7 +109,7 @@ namespace Callemex.Asm
             {
                 StringBuilder sbSql = new StringBuilder();
                 //存放sql语句的List对象
-                List<string> DMLType_List = new List<string>();
+                List<string> sqlList = new List<string>();
                 string[] sSysField = SessionExt.GetSysFieldSQL("ASM_C3");
                 int newId = 0;
                 string dbUserId = loginUser.UserId;
@@ -126,11 +126,11 @@ namespace Callemex.Asm
                 sbSql.Append("'").Append(msStock.stockMemo.Replace("'", "''")).Append("',");
                 sbSql.Append("'").Append(msStock.batchEndDt.Replace("'", "''")).Append("',");
                 sbSql.Append(sSysField[1]).Append(")");
-                DMLType_List.Add(sbSql.ToString());
+                sqlList.Add(sbSql.ToString());
                 //清空sbSql
                 sbSql.Remove(0, sbSql.ToString().Length);
 
-                int iret = DataAccessor.ExecuteNonQuery(DMLType_List);
+                int iret = DataAccessor.ExecuteNonQuery(sqlList);
                 if (iret > 0)
                 {
                     msResult.resultNum = newId.ToString();
@@ -142,7 +142,7 @@ namespace Callemex.Asm
                     msResult.resultMsg = "保存失败！";
                 }
 
-                DMLType_List = null;
+                sqlList = null;
                 sbSql = null;
             }
             catch (Exception ex)
@@ -158,8 +158,7 @@ namespace Callemex.Asm
         {
             bool result = false;
             string sql = "SELECT * FROM ASM_C3 WHERE ASM_C3_20='" + EscapeSqlValue(batchNumer) + "'";
-            DataSet dSet = new DataSet();
-            dSet = DataAccessor.ExecuteDataSet(sql);
+            DataSet dSet = DataAccessor.ExecuteDataSet(sql);
             if (dSet != null && dSet.Tables[0].Rows.Count > 0)
             {
                 result = true;
@@ -360,20 +359,17 @@ namespace Callemex.Asm
             msStock.stockUserName = SysCommonInterface.GetNameStrByIdStr(msStock.stockUserId, NameType.USERNAME, "");
             msStock.upLoadUserName = SysCommonInterface.GetNameStrByIdStr(msStock.upLoadUserId, NameType.USERNAME, "");
 
-            string strAstIds = getStockAstIds(recId);
-            msStock.assetIds = strAstIds;
+            msStock.assetIds = getStockAstIds(recId);
 
             string stockBatchId = msStock.batchId;
-            string stockCount = getStockCount(stockBatchId);
-            msStock.stockCount = stockCount;
+            msStock.stockCount = getStockCount(stockBatchId);
             msStock.batchNumer = getBatchNumber(stockBatchId);
         }
 
         private void setStockObj(ref MsStock msStock)
         {
             string recId = msStock.recId;
-            string strAstIds = getStockAstIds(recId);
-            msStock.assetIds = strAstIds;
+            msStock.assetIds = getStockAstIds(recId);
         }
 
         //根据盘点批次id获取此次盘点对应的资产Id
