@@ -236,8 +236,7 @@ namespace Callemex.Asm
             StringBuilder sb = new StringBuilder();
             sb.Append("SELECT * FROM ASM_C4 ");
             sb.Append("WHERE ").Append(whereClause);
-            DataSet dsStockOut = Callemex.Utils.DataAccessor.ExecuteDataSet(sb.ToString());
-            return dsStockOut;
+            return Callemex.Utils.DataAccessor.ExecuteDataSet(sb.ToString());
         }
         #endregion
 

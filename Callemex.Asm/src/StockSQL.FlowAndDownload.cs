@@ -155,9 +155,9 @@ namespace Callemex.Asm
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append("UPDATE ASM_B8 SET ASM_B8_150 = '" + EscapeSqlLiteral(workFlowId) + "',ASM_B8_140='148003' WHERE ASM_B8_10='" + EscapeSqlLiteral(batchId) + "'");
-                int reuslt = Callemex.Utils.DataAccessor.ExecuteNonQuery(sb.ToString());
+                int result = Callemex.Utils.DataAccessor.ExecuteNonQuery(sb.ToString());
 
-                if (reuslt > 0)
+                if (result > 0)
                 {
                     msResult.resultNum = batchId;
                     msResult.resultMsg = "提交成功！";
@@ -203,9 +203,9 @@ namespace Callemex.Asm
                 sqLists.Add(sb.ToString());
                 sb.Clear();
 
-                int  reuslt = Callemex.Utils.DataAccessor.ExecuteNonQuery(sqLists);
+                int  result = Callemex.Utils.DataAccessor.ExecuteNonQuery(sqLists);
 
-                if (reuslt>0)
+                if (result>0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "删除成功！";
@@ -230,8 +230,8 @@ namespace Callemex.Asm
             DataTable dt = new DataTable();
             try
             {
-                string cmdTest = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230,  DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20='" + EscapeSqlLiteral(tableName) + "' AND " + showFiled + "='1' ORDER BY " + orderFiled;
-                dt = Callemex.Utils.DataAccessor.ExecuteDataSet(cmdTest).Tables[0];
+                string cmdText = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230,  DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20='" + EscapeSqlLiteral(tableName) + "' AND " + showFiled + "='1' ORDER BY " + orderFiled;
+                dt = Callemex.Utils.DataAccessor.ExecuteDataSet(cmdText).Tables[0];
             }
             catch
             { }
@@ -243,38 +243,38 @@ namespace Callemex.Asm
             List<MsAssetDict> lstMsAssetDict = new List<MsAssetDict>();
             try
             {
-                string cmdTest = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230,  DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20='" + EscapeSqlLiteral(tableName) + "' AND " + showFiled + "='1' ORDER BY " + orderFiled;
-                DataSet dtMs = Callemex.Utils.DataAccessor.ExecuteDataSet(cmdTest);
-                if (dtMs!=null)
+                string cmdText = " SELECT DIC_B1_10, DIC_B1_20, DIC_B1_30, DIC_B1_40, DIC_B1_50, DIC_B1_60, DIC_B1_70, DIC_B1_80, DIC_B1_90, DIC_B1_100, DIC_B1_110, DIC_B1_120, DIC_B1_130, DIC_B1_140, DIC_B1_150, DIC_B1_160, DIC_B1_170, DIC_B1_180, DIC_B1_190, DIC_B1_200, DIC_B1_210, DIC_B1_220, DIC_B1_230,  DIC_B1_240, DIC_B1_250, DIC_B1_260, DIC_B1_270, DIC_B1_280 FROM DIC_B1  WHERE DIC_B1_20='" + EscapeSqlLiteral(tableName) + "' AND " + showFiled + "='1' ORDER BY " + orderFiled;
+                DataSet dsMs = Callemex.Utils.DataAccessor.ExecuteDataSet(cmdText);
+                if (dsMs!=null)
                 {
-                    for (int i = 0; i < dtMs.Tables[0].Rows.Count; i++)
+                    for (int i = 0; i < dsMs.Tables[0].Rows.Count; i++)
                     {
                         MsAssetDict msAssetDict = new MsAssetDict();
-                        msAssetDict.assetDictId = dtMs.Tables[0].Rows[i]["DIC_B1_10"].ToString();
-                        msAssetDict.tableName = dtMs.Tables[0].Rows[i]["DIC_B1_20"].ToString();
-                        msAssetDict.columnName = dtMs.Tables[0].Rows[i]["DIC_B1_30"].ToString();
-                        msAssetDict.initChineseName = dtMs.Tables[0].Rows[i]["DIC_B1_40"].ToString();
-                        msAssetDict.chineseName = dtMs.Tables[0].Rows[i]["DIC_B1_50"].ToString();
-                        msAssetDict.engName = dtMs.Tables[0].Rows[i]["DIC_B1_60"].ToString();
-                        msAssetDict.columnType = dtMs.Tables[0].Rows[i]["DIC_B1_70"].ToString();
-                        msAssetDict.columnDisplayName = dtMs.Tables[0].Rows[i]["DIC_B1_80"].ToString();
-                        msAssetDict.isView = dtMs.Tables[0].Rows[i]["DIC_B1_90"].ToString();
-                        msAssetDict.isViewControl = dtMs.Tables[0].Rows[i]["DIC_B1_100"].ToString();
-                        msAssetDict.isOutput = dtMs.Tables[0].Rows[i]["DIC_B1_110"].ToString();
-                        msAssetDict.isListView = dtMs.Tables[0].Rows[i]["DIC_B1_120"].ToString();
-                        msAssetDict.sequence = dtMs.Tables[0].Rows[i]["DIC_B1_130"].ToString();
-                        msAssetDict.importChineseName = dtMs.Tables[0].Rows[i]["DIC_B1_140"].ToString();
-                        msAssetDict.importIsEffect = dtMs.Tables[0].Rows[i]["DIC_B1_150"].ToString();
-                        msAssetDict.importSequence = dtMs.Tables[0].Rows[i]["DIC_B1_160"].ToString();
-                        msAssetDict.tempTableName = dtMs.Tables[0].Rows[i]["DIC_B1_170"].ToString();
-                        msAssetDict.tempTableColumnName = dtMs.Tables[0].Rows[i]["DIC_B1_180"].ToString();
-                        msAssetDict.isRelationTable = dtMs.Tables[0].Rows[i]["DIC_B1_190"].ToString();
-                        msAssetDict.relationTableName = dtMs.Tables[0].Rows[i]["DIC_B1_200"].ToString();
-                        msAssetDict.relationFieldId = dtMs.Tables[0].Rows[i]["DIC_B1_210"].ToString();
-                        msAssetDict.relationFieldName = dtMs.Tables[0].Rows[i]["DIC_B1_220"].ToString();
-                        msAssetDict.relationTableByname = dtMs.Tables[0].Rows[i]["DIC_B1_230"].ToString();
-                        msAssetDict.isDisplay = dtMs.Tables[0].Rows[i]["DIC_B1_240"].ToString();
-                        msAssetDict.displayWidth = dtMs.Tables[0].Rows[i]["DIC_B1_250"].ToString();
+                        msAssetDict.assetDictId = dsMs.Tables[0].Rows[i]["DIC_B1_10"].ToString();
+                        msAssetDict.tableName = dsMs.Tables[0].Rows[i]["DIC_B1_20"].ToString();
+                        msAssetDict.columnName = dsMs.Tables[0].Rows[i]["DIC_B1_30"].ToString();
+                        msAssetDict.initChineseName = dsMs.Tables[0].Rows[i]["DIC_B1_40"].ToString();
+                        msAssetDict.chineseName = dsMs.Tables[0].Rows[i]["DIC_B1_50"].ToString();
+                        msAssetDict.engName = dsMs.Tables[0].Rows[i]["DIC_B1_60"].ToString();
+                        msAssetDict.columnType = dsMs.Tables[0].Rows[i]["DIC_B1_70"].ToString();
+                        msAssetDict.columnDisplayName = dsMs.Tables[0].Rows[i]["DIC_B1_80"].ToString();
+                        msAssetDict.isView = dsMs.Tables[0].Rows[i]["DIC_B1_90"].ToString();
+                        msAssetDict.isViewControl = dsMs.Tables[0].Rows[i]["DIC_B1_100"].ToString();
+                        msAssetDict.isOutput = dsMs.Tables[0].Rows[i]["DIC_B1_110"].ToString();
+                        msAssetDict.isListView = dsMs.Tables[0].Rows[i]["DIC_B1_120"].ToString();
+                        msAssetDict.sequence = dsMs.Tables[0].Rows[i]["DIC_B1_130"].ToString();
+                        msAssetDict.importChineseName = dsMs.Tables[0].Rows[i]["DIC_B1_140"].ToString();
+                        msAssetDict.importIsEffect = dsMs.Tables[0].Rows[i]["DIC_B1_150"].ToString();
+                        msAssetDict.importSequence = dsMs.Tables[0].Rows[i]["DIC_B1_160"].ToString();
+                        msAssetDict.tempTableName = dsMs.Tables[0].Rows[i]["DIC_B1_170"].ToString();
+                        msAssetDict.tempTableColumnName = dsMs.Tables[0].Rows[i]["DIC_B1_180"].ToString();
+                        msAssetDict.isRelationTable = dsMs.Tables[0].Rows[i]["DIC_B1_190"].ToString();
+                        msAssetDict.relationTableName = dsMs.Tables[0].Rows[i]["DIC_B1_200"].ToString();
+                        msAssetDict.relationFieldId = dsMs.Tables[0].Rows[i]["DIC_B1_210"].ToString();
+                        msAssetDict.relationFieldName = dsMs.Tables[0].Rows[i]["DIC_B1_220"].ToString();
+                        msAssetDict.relationTableByname = dsMs.Tables[0].Rows[i]["DIC_B1_230"].ToString();
+                        msAssetDict.isDisplay = dsMs.Tables[0].Rows[i]["DIC_B1_240"].ToString();
+                        msAssetDict.displayWidth = dsMs.Tables[0].Rows[i]["DIC_B1_250"].ToString();
                         lstMsAssetDict.Add(msAssetDict);
                     }
                 }
