@@ -34,7 +34,6 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetStockAstListSQL(MsQuery msQuery)
         {
-            string sqlText = string.Empty;
             string sqlwhere = " 1=1 ";
             if (msQuery != null && !string.IsNullOrEmpty(msQuery.queryText))
             {
@@ -74,8 +73,7 @@ namespace Callemex.Asm
             sqlString.Append(" LEFT JOIN BAS_A1 M ON M.BAS_A1_30=C.ASM_C4_330) ");
             sqlString.Append(" WHERE ").Append(sqlwhere).Append(" ) ");
              
-            sqlText = sqlString.ToString();
-            return sqlText;
+            return sqlString.ToString();
         }
 
         /// <summary>
@@ -87,7 +85,7 @@ namespace Callemex.Asm
         public MsResult DoHandStock(string batchId, string assetIds)
         {
             MsResult result = new MsResult();
-            StringBuilder bulder = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
             List<string> strList = new List<string>();
             if (string.IsNullOrEmpty(batchId) || string.IsNullOrEmpty(assetIds))
             {
@@ -107,14 +105,14 @@ namespace Callemex.Asm
                 string currentDate = DateLib.GetSysCurDateTime(FormatType.Long);
                 string memo = currentDate + " " + user.UserName + " 进行手工盘点.";
                 //更新ASM_R8(盘点状态、盘点日期、备注)
-                bulder.Append("UPDATE ASM_R8 SET ASM_R8_30='009002',ASM_R8_40='" + currentDate + "',ASM_R8_50='" + memo.Replace("'","''") + "' WHERE ASM_R8_20=" + batchId + " AND ASM_R8_10 IN (" + assetIds + ")");
-                strList.Add(bulder.ToString());
-                bulder.Remove(0, bulder.ToString().Length);
+                builder.Append("UPDATE ASM_R8 SET ASM_R8_30='009002',ASM_R8_40='" + currentDate + "',ASM_R8_50='" + memo.Replace("'","''") + "' WHERE ASM_R8_20=" + batchId + " AND ASM_R8_10 IN (" + assetIds + ")");
+                strList.Add(builder.ToString());
+                builder.Remove(0, builder.ToString().Length);
 
                 //更新ASM_A1(盘点日期,资产状态)
-                bulder.Append("UPDATE ASM_A1 SET ASM_A1_340='034001',ASM_A1_440='" + currentDate + "'  WHERE  ASM_A1_10 IN (" + assetIds + ")");
-                strList.Add(bulder.ToString());
-                bulder.Remove(0, bulder.ToString().Length);
+                builder.Append("UPDATE ASM_A1 SET ASM_A1_340='034001',ASM_A1_440='" + currentDate + "'  WHERE  ASM_A1_10 IN (" + assetIds + ")");
+                strList.Add(builder.ToString());
+                builder.Remove(0, builder.ToString().Length);
 
                 //【ASM_A1】更新盘点次数
                 string[] assetIdArray = assetIds.Split(',');
@@ -122,23 +120,23 @@ namespace Callemex.Asm
                 int stockNum = 0;
                 for (int i = 0; i < assetIdArray.Length; i++)
                 {
-                    assetId = assetIdArray[i].ToString();
+                    assetId = assetIdArray[i];
                     stockNum = getAssetStockNumber(assetId) + 1;
-                    bulder.Append("UPDATE ASM_A1 SET ASM_A1_800=" + stockNum + "  WHERE  ASM_A1_10 =" + assetId + "");
-                    strList.Add(bulder.ToString());
-                    bulder.Remove(0, bulder.ToString().Length);
+                    builder.Append("UPDATE ASM_A1 SET ASM_A1_800=" + stockNum + "  WHERE  ASM_A1_10 =" + assetId + "");
+                    strList.Add(builder.ToString());
+                    builder.Remove(0, builder.ToString().Length);
                 }
 
                 //更新ASM_C4(原盘数量赋给实盘数量,盘点状态,盘点时间,备注)
-                bulder.Append("UPDATE ASM_C4 SET ASM_C4_340=ASM_C4_100 ,");
-                bulder.Append(" ASM_C4_360='009002',ASM_C4_370='" + currentDate + "',ASM_C4_380='" + memo.Replace("'", "''") + "' ");
-                bulder.Append(" WHERE ASM_C4_10=" + batchId + " AND ASM_C4_20 IN (" + assetIds + ")");
-                strList.Add(bulder.ToString());
-                bulder.Remove(0, bulder.ToString().Length);
+                builder.Append("UPDATE ASM_C4 SET ASM_C4_340=ASM_C4_100 ,");
+                builder.Append(" ASM_C4_360='009002',ASM_C4_370='" + currentDate + "',ASM_C4_380='" + memo.Replace("'", "''") + "' ");
+                builder.Append(" WHERE ASM_C4_10=" + batchId + " AND ASM_C4_20 IN (" + assetIds + ")");
+                strList.Add(builder.ToString());
+                builder.Remove(0, builder.ToString().Length);
 
                 //批量执行sql
-                int num = DataAccessor.ExecuteNonQuery(strList);
-                if (num > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(strList);
+                if (rowCount > 0)
                 {
                     result.resultNum = "1";
                     result.resultMsg = "手工盘点成功！";
@@ -149,7 +147,7 @@ namespace Callemex.Asm
                     result.resultMsg = "操作失败！";
                 }
                 strList = null;
-                bulder = null;
+                builder = null;
             }
             catch (Exception ex)
             {
@@ -205,8 +203,8 @@ namespace Callemex.Asm
                 strList.Add(sql.ToString());
                 sql.Remove(0, sql.ToString().Length);
 
-                int num = DataAccessor.ExecuteNonQuery(strList);
-                if (num > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(strList);
+                if (rowCount > 0)
                 {
                     result.inum = 1;
                     result.resultNum = "1";
@@ -299,9 +297,9 @@ namespace Callemex.Asm
                 return result;
             }
 
-            string erpSql = "UPDATE ASM_B8 SET ASM_B8_80=" + userId + " WHERE ASM_B8_10=" + stockId + "";
-            int num = DataAccessor.ExecuteNonQuery(erpSql);
-            if (num <= 0)
+            string sql = "UPDATE ASM_B8 SET ASM_B8_80=" + userId + " WHERE ASM_B8_10=" + stockId + "";
+            int rowCount = DataAccessor.ExecuteNonQuery(sql);
+            if (rowCount <= 0)
             {
                 result.inum = -1;
                 result.resultNum = "-1";
@@ -320,8 +318,7 @@ namespace Callemex.Asm
         /// </summary>
         public string checkAssectCode(string batchId, string selIds)
         {
-            string strReturn=string.Empty;
-            return strReturn;
+            return string.Empty;
         }
 
         public string[] GetStockAstSumCount(MsQuery msQuery)
