@@ -211,16 +211,16 @@ namespace Callemex.Asm
             try
             {
                 List<string> sqlList = new List<string>();
-                string sqlno = "DELETE FROM ASM_C2 WHERE ASM_C2_10='" + SqlEscape(stockRecId) + "'";
-                sqlList.Add(sqlno);
+                string deleteSql = "DELETE FROM ASM_C2 WHERE ASM_C2_10='" + SqlEscape(stockRecId) + "'";
+                sqlList.Add(deleteSql);
                 string[] strSysFiled = SessionExt.GetSysFieldSQL("ASM_C2");
                 if (lstModAst != null && lstModAst.Count > 0)
                 {
-                    int i = lstModAst.Count;
+                    int modAstCount = lstModAst.Count;
                     StringBuilder sb = new StringBuilder();
-                    for (int ico = 0; ico < i; ico++)
+                    for (int i = 0; i < modAstCount; i++)
                     {
-                        MsModifyAst msModAst = lstModAst[ico];
+                        MsModifyAst msModAst = lstModAst[i];
 
                         sb.Append("INSERT INTO ASM_C2 (ASM_C2_10,ASM_C2_20,ASM_C2_30,ASM_C2_40,ASM_C2_50,ASM_C2_60,ASM_C2_70,");
                         sb.Append("ASM_C2_80,ASM_C2_90,ASM_C2_100,");
@@ -277,12 +277,12 @@ namespace Callemex.Asm
                 List<MsModifyAst> lstAsts = getUpdatedAsts(msQuery);
                 if (lstPrepAst != null && lstPrepAst.Count > 0)
                 {
-                    int i = lstPrepAst.Count;
+                    int prepAstCount = lstPrepAst.Count;
                     MsModifyAst msModAstOri;
                     List<string> compareResult = new List<string>();
                     List<string> sqlList = new List<string>();
                     string msgDesc = "";
-                    for (int index = 0; index < i; index++)
+                    for (int index = 0; index < prepAstCount; index++)
                     {
                         msModAstOri = lstPrepAst[index];
                         compareResult = compareChanged(msModAstOri, lstAsts);
@@ -338,7 +338,7 @@ namespace Callemex.Asm
             // 获取原来记录变更
             string sql = "UPDATE ASM_A1 SET ";
             bool changed = false;
-            string assetCodes = "";
+            string userId = "";
             if (msModAst.assetName != msAstParent.assetName)
             {
                 sql += "ASM_A1_50='" + msModAst.assetName.Replace("'", "''") + "'";
@@ -347,8 +347,8 @@ namespace Callemex.Asm
             if (msModAst.userLoginName != msAstParent.userLoginName)
             {
                 if (changed) sql += ",";
-                assetCodes = getUserIdByLoginName(msModAst.userLoginName);
-                sql += "ASM_A1_390='" + assetCodes + "'";
+                userId = getUserIdByLoginName(msModAst.userLoginName);
+                sql += "ASM_A1_390='" + userId + "'";
                 changed = true;
             }
 
@@ -419,12 +419,12 @@ namespace Callemex.Asm
         {
             int count = 0;
             string sql = " SELECT ISNULL(ASM_A1_800,0) AS COUNT FROM ASM_A1 WHERE ASM_A1_10='" + SqlEscape(assetId) + "' ";
-            using (IDataReader reader = DataAccessor.ExecuteReader(sql.ToString()))
+            using (IDataReader reader = DataAccessor.ExecuteReader(sql))
             {
                 while (reader.Read())
                 {
-                    Double ss = Convert.ToDouble(reader["COUNT"].ToString());
-                    count = Convert.ToInt32(ss);
+                    Double stockNumber = Convert.ToDouble(reader["COUNT"].ToString());
+                    count = Convert.ToInt32(stockNumber);
                 }
             }
             return count;
@@ -491,9 +491,7 @@ namespace Callemex.Asm
         //获取sql条件（excel导出时）
         public string GetExcelClause()
         {
-            string returStr = string.Empty;
-            returStr = excelValue;
-            return returStr;
+            return excelValue;
         }
         #region 盘点接口
         /// <summary>
@@ -673,8 +671,8 @@ namespace Callemex.Asm
                 return false;
             }
             List<string> ListSql = new List<string>();
-            string update_sql = "delete asm_r13 where asm_r13_10=" + SqlInList(unionBatchId) + " and asm_r13_20 in (" + SqlInList(stockRecId) + ")";
-            int ret = DataAccessor.ExecuteNonQuery(update_sql);
+            string deleteSql = "delete asm_r13 where asm_r13_10=" + SqlInList(unionBatchId) + " and asm_r13_20 in (" + SqlInList(stockRecId) + ")";
+            int ret = DataAccessor.ExecuteNonQuery(deleteSql);
             if (ret > 0)
             {
                 blRtn = true;
