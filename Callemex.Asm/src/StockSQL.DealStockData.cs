@@ -30,7 +30,7 @@ namespace Callemex.Asm
             }
             
             StringBuilder strSb = new StringBuilder();
-            string baseMeno1Sql = "'" + (Convert.ToString(msQuery.baseMeno1) ?? "").Replace("'", "''") + "'";
+            string baseMeno1Sql = "'" + (msQuery.baseMeno1 ?? "").Replace("'", "''") + "'";
             strSb.Append(" SELECT distinct * FROM (");
             strSb.Append(" (SELECT DISTINCT ASM_C4.ASM_C4_10, ASM_C4.ASM_C4_20 AS ASSETID,ASM_C4.ASM_C4_30 AS ASSETCODE,");
             strSb.Append("  ASM_C4.ASM_C4_40 AS ORIASSETCODE,ASM_C4.ASM_C4_50 AS assetName,");
