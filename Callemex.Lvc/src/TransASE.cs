@@ -70,11 +70,9 @@ namespace Callemex.Lvc
          * */
         public MsResult UpdateTemplate(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList, string _templateId)
         {
-            MsResult msResult = new MsResult();
             // A non-numeric id throws here, outside any try, and a null id converts to 0.
             int templateId = Convert.ToInt32(_templateId);
-            msResult = updateTemple(msTemp, msTempRelList, templateId);
-            return msResult;
+            return updateTemple(msTemp, msTempRelList, templateId);
         }
 
         private MsResult updateTemple(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList, int tempID)
@@ -102,7 +100,7 @@ namespace Callemex.Lvc
             {
                 for (int i = 0; i < msTempRelList.Count; i++)
                 {
-                    string assetDictId = msTempRelList[i].assetDictId.ToString();
+                    string assetDictId = msTempRelList[i].assetDictId;
                     build.Append("INSERT INTO INPLVC_R2(INP_R2_10,INP_R2_20,INP_R2_30,INP_R2_50) ");
                     build.Append(" VALUES (");
                     build.Append("'").Append(tempID).Append("',");
@@ -161,9 +159,7 @@ namespace Callemex.Lvc
          * */
         public MsResult SaveTemplate(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList)
         {
-            MsResult msResult = new MsResult();
-            msResult = saveNewTemple(msTemp, msTempRelList);
-            return msResult;
+            return saveNewTemple(msTemp, msTempRelList);
 
         }
 
@@ -307,9 +303,7 @@ namespace Callemex.Lvc
          * */
         public bool CheckTemplate(MsInputTemp msTemp)
         {
-            bool flag = false;
-            flag = getCheckTemplate(msTemp);
-            return flag;
+            return getCheckTemplate(msTemp);
         }
 
         private bool getCheckTemplate(MsInputTemp msTemp)
@@ -525,8 +519,7 @@ namespace Callemex.Lvc
                 {
                     // Emptying TMP_A2 on failure keeps unmapped rows from reaching the item
                     // register on a later run.
-                    string str = " TRUNCATE TABLE TMP_A2";
-                    DataAccessor.ExecuteNonQuery(str);
+                    DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                     tempRes.Add("-1");
                     tempRes.Add("映射字典编号或是Id失败！");
                 }
@@ -535,8 +528,7 @@ namespace Callemex.Lvc
             }
             catch (Exception exp)
             {
-                string str = " TRUNCATE TABLE TMP_A2";
-                DataAccessor.ExecuteNonQuery(str);
+                DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                 tempRes.Add("-990");
                 tempRes.Add("在映射字典编号或Id是出错，异常如下：" + exp.Message);
             }
@@ -604,16 +596,14 @@ namespace Callemex.Lvc
                 {
                     // A zero count here also means the table had no rows, and the table is cleared
                     // either way.
-                    string str = " DELETE FROM TMP_A2";
-                    DataAccessor.ExecuteNonQuery(str);
+                    DataAccessor.ExecuteNonQuery(" DELETE FROM TMP_A2");
                     tempRes.Add("-1");
                     tempRes.Add("清理临时字段失败！");
                 }
             }
             catch (Exception exp)
             {
-                string str = " DELETE FROM TMP_A2";
-                DataAccessor.ExecuteNonQuery(str);
+                DataAccessor.ExecuteNonQuery(" DELETE FROM TMP_A2");
                 tempRes.Add("-990");
                 tempRes.Add("在清理临时字段时出错，异常如下：" + exp.Message);
             }
@@ -626,26 +616,25 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public List<string> CopyIncreaseToAsset(string increaseFlag)
         {
-            int resRows = 0, maxIdAsset = 0;
+            int resRows = 0, importId = 0;
             List<string> res = new List<string>();
             try
             {
                 List<string> strList = new List<string>();
                 StringBuilder build = new StringBuilder();
                 string[] compareArr = increaseFlag.Split(',');
-                string sourceColumn = "A." + SqlColumn(compareArr[0].ToString());
-                string fileColumn = "T." + SqlColumn(compareArr[1].ToString());
+                string sourceColumn = "A." + SqlColumn(compareArr[0]);
+                string fileColumn = "T." + SqlColumn(compareArr[1]);
                 // GetMaxId is also how SaveTransInfo picks a new import key, so subtracting one
                 // here names the import row that was saved just before this step. If another
                 // import is saved in between, every link written below points at that other row.
-                maxIdAsset = DataUtils.GetMaxId("INPLVC_A1", "INP_A1_10") - 1;
+                importId = DataUtils.GetMaxId("INPLVC_A1", "INP_A1_10") - 1;
 
                 //导入 INPLVC_R1
-                string strLvc_R1 = string.Empty;
+                string existingAssetId = string.Empty;
                 string strAssetID = string.Empty;
-                string strLVC_A1 = string.Empty;
-                string str0 = string.Empty;
-                string str1 = string.Empty;
+                string linkExistingSql = string.Empty;
+                string linkNewSql = string.Empty;
                 string str8 = string.Empty;
                 string str9 = string.Empty;
                 // The full join pairs each staged row with an existing item whose chosen column
@@ -657,7 +646,7 @@ namespace Callemex.Lvc
                 for (int i = 0; i < ds_Id.Tables[0].Rows.Count; i++)
                 {
                     strAssetID = ds_Id.Tables[0].Rows[i][0].ToString();
-                    strLvc_R1 = ds_Id.Tables[0].Rows[i][1].ToString();
+                    existingAssetId = ds_Id.Tables[0].Rows[i][1].ToString();
                     str8 = ds_Id.Tables[0].Rows[i][2].ToString();
                     if (string.IsNullOrEmpty(str8))
                     {
@@ -670,15 +659,15 @@ namespace Callemex.Lvc
                     }
                     // Only links are written for matched rows, so the existing item is kept and no
                     // copy is inserted.
-                    if (strLvc_R1 != "" && strAssetID != "")
+                    if (existingAssetId != "" && strAssetID != "")
                     {
-                        strLVC_A1 = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxIdAsset + "','" + SqlText(strLvc_R1) + "','1')";
-                        strList.Add(strLVC_A1);
+                        linkExistingSql = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + importId + "','" + SqlText(existingAssetId) + "','1')";
+                        strList.Add(linkExistingSql);
                     }
-                    else if (strLvc_R1 == "")
+                    else if (existingAssetId == "")
                     {
-                        str0 = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxIdAsset + "','" + SqlText(strAssetID) + "','0')";
-                        strList.Add(str0);
+                        linkNewSql = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + importId + "','" + SqlText(strAssetID) + "','0')";
+                        strList.Add(linkNewSql);
                         build.Append(" INSERT INTO LVC_A1 (   ");
                         build.Append(" LVC_A1_10, LVC_A1_20, LVC_A1_30, LVC_A1_40, LVC_A1_50, LVC_A1_60, LVC_A1_70, LVC_A1_80, ");
                         build.Append(" LVC_A1_90, LVC_A1_100, LVC_A1_110, LVC_A1_120, LVC_A1_130, LVC_A1_140, LVC_A1_150,");
@@ -696,8 +685,7 @@ namespace Callemex.Lvc
                 }
                 // The truncate runs last in the same batch, so the staging table is only emptied
                 // after every link and insert has been sent.
-                str1 = " TRUNCATE TABLE TMP_A2";
-                strList.Add(str1);
+                strList.Add(" TRUNCATE TABLE TMP_A2");
 
                 resRows = DataAccessor.ExecuteNonQuery(strList);
                 strList = null;
@@ -713,21 +701,20 @@ namespace Callemex.Lvc
                     strList = new List<string>();
                     // On a zero total, the links and the import record stored under the same
                     // derived id are removed, so the import does not appear in the log.
-                    build.Append(" delete INPLVC_R1 where INP_R1_10=").Append(maxIdAsset);
+                    build.Append(" delete INPLVC_R1 where INP_R1_10=").Append(importId);
                     strList.Add(build.ToString());
                     build.Remove(0, build.ToString().Length);
-                    build.Append(" delete INPLVC_A1 where INP_A1_10=").Append(maxIdAsset);
+                    build.Append(" delete INPLVC_A1 where INP_A1_10=").Append(importId);
                     strList.Add(build.ToString());
                     build.Remove(0, build.ToString().Length);
-                    int compareRows = DataAccessor.ExecuteNonQuery(strList);
+                    DataAccessor.ExecuteNonQuery(strList);
                     res.Add("-1");
                     res.Add("操作失败:请稍后再试!");
                 }
             }
             catch (Exception exp)
             {
-                string str1 = " TRUNCATE TABLE TMP_A2";
-                DataAccessor.ExecuteNonQuery(str1);
+                DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                 res.Add("-990");
                 res.Add("拷贝数据时出错了，异常如下：" + exp.Message);
             }
@@ -746,13 +733,12 @@ namespace Callemex.Lvc
             List<string> strList = new List<string>();
             StringBuilder build = new StringBuilder();
             // The import record was saved just before this, so max minus one is its id.
-            int maxIdAsset = DataUtils.GetMaxId("INPLVC_A1", "INP_A1_10");
-            maxIdAsset = maxIdAsset - 1;
+            int importId = DataUtils.GetMaxId("INPLVC_A1", "INP_A1_10");
+            importId = importId - 1;
             //导入 INPLVC_R1
             string strAssetID = string.Empty;
-            string str0 = string.Empty;
-            string str2 = string.Empty;
-            string str3 = string.Empty;
+            string linkSql = string.Empty;
+            string errorMessage = string.Empty;
 
             string strSQL_ID = "SELECT TMP_A2_10  FROM TMP_A2";
             DataSet ds_Id = DataAccessor.ExecuteDataSet(strSQL_ID);
@@ -761,8 +747,8 @@ namespace Callemex.Lvc
             for (int i = 0; i < ds_Id.Tables[0].Rows.Count; i++)
             {
                 strAssetID = ds_Id.Tables[0].Rows[i][0].ToString();
-                str0 = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxIdAsset + "','" + SqlText(strAssetID) + "','0')";
-                strList.Add(str0);
+                linkSql = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + importId + "','" + SqlText(strAssetID) + "','0')";
+                strList.Add(linkSql);
             }
             // All staged rows are copied in a single INSERT ... SELECT with no per-row filter.
             build.Append(" INSERT INTO LVC_A1 (   ");
@@ -778,21 +764,19 @@ namespace Callemex.Lvc
             build.Remove(0, build.ToString().Length);
 
             // Clearing the staging table is part of the same batch, after the copy.
-            str3 = " DELETE FROM TMP_A2";
-            strList.Add(str3);
-            str2 = string.Empty;
+            strList.Add(" DELETE FROM TMP_A2");
+            errorMessage = string.Empty;
             try
             {
                 resRows = DataAccessor.ExecuteNonQuery(strList);
             }
-            catch (Exception exp1)
+            catch (Exception exp)
             {
                 // On an exception the staging table is cleared separately, and resRows is set
                 // negative so the cleanup branch below runs.
-                string tempS = " DELETE FROM TMP_A2 ";
-                int temp = DataAccessor.ExecuteNonQuery(tempS);
+                DataAccessor.ExecuteNonQuery(" DELETE FROM TMP_A2 ");
                 resRows = -999;
-                str2 = exp1.Message;
+                errorMessage = exp.Message;
             }
             if (resRows > 0)
             {
@@ -803,15 +787,15 @@ namespace Callemex.Lvc
             {
                 // The removal statements are placed in a fresh list, and only they are executed.
                 strList = new List<string>();
-                build.Append(" delete from INPLVC_R1 where INP_R1_10=").Append(maxIdAsset);
+                build.Append(" delete from INPLVC_R1 where INP_R1_10=").Append(importId);
                 strList.Add(build.ToString());
                 build.Remove(0, build.ToString().Length);
-                build.Append(" delete from INPLVC_A1 where INP_A1_10=").Append(maxIdAsset);
+                build.Append(" delete from INPLVC_A1 where INP_A1_10=").Append(importId);
                 strList.Add(build.ToString());
                 build.Remove(0, build.ToString().Length);
-                int compareRows = DataAccessor.ExecuteNonQuery(strList);
+                DataAccessor.ExecuteNonQuery(strList);
                 res.Add("-990");
-                res.Add("导入失败，出现以下异常：" + str2);
+                res.Add("导入失败，出现以下异常：" + errorMessage);
             }
             return res;
         }
@@ -914,7 +898,7 @@ namespace Callemex.Lvc
 
             if (result == "V")
             {
-                ExcelStandard objEX = new ExcelStandard();
+                ExcelStandard excelStandard = new ExcelStandard();
                 int importId = 0;
                 // A non-empty increaseFlag takes the compare-and-link path and logs the import as
                 // "026002". An empty one appends every staged row as a new item and logs "026001".
@@ -926,38 +910,38 @@ namespace Callemex.Lvc
                     {
                         // ConvertStringToInt turns non-numeric text into 0, so both error codes
                         // and messages stop the run at the test below.
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
                         // The saved import id is stored on msTrans so the later UpdateTransMeno
                         // calls can write the result text onto that record.
-                        msTrans.importId = assetTransList[0].ToString();
+                        msTrans.importId = assetTransList[0];
                     }
                     //根据物类ID、部门ID、人员ID，更新临时表编码名称
                     assetTransList = UpdateIDByName();
                     if (assetTransList != null && assetTransList.Count > 0)
                     {
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
                             msTrans.str90 = "执行映射方法出错，未导入成功！";
                             UpdateTransMeno(msTrans);
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
                     }
                     assetTransList = CleanTempField();
                     if (assetTransList != null && assetTransList.Count > 0)
                     {
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
                             msTrans.str90 = "处理临时表字段出错，未导入成功！";
                             UpdateTransMeno(msTrans);
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
                     }
@@ -965,27 +949,27 @@ namespace Callemex.Lvc
                     assetTransList = CopyIncreaseToAsset(increaseFlag);
                     if (assetTransList != null && assetTransList.Count > 0)
                     {
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
                             msTrans.str90 = "最后导入部分出错，未导入成功！";
                             UpdateTransMeno(msTrans);
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
-                        string strRes = objEX.inputrownum;
+                        string strRes = excelStandard.inputrownum;
                         // inputrownum is split at the underscore: the first part is reported as
                         // imported rows and the second as failed rows. "12_3" produces the
                         // partial-success text, and "12_0" produces the all-imported text. A value
                         // without an underscore throws here.
-                        string[] tempResSTr = strRes.Split('_');
-                        if (Convert.ToInt32(tempResSTr[1]) > 0)
+                        string[] rowCounts = strRes.Split('_');
+                        if (Convert.ToInt32(rowCounts[1]) > 0)
                         {
-                            msTrans.str90 = "导入成功" + tempResSTr[0] + "条，导入失败" + tempResSTr[1] + "条，请查看出错数据！";
+                            msTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                         }
                         else
                         {
-                            msTrans.str90 = "全部导入成功，共" + tempResSTr[0] + "条物品！";
+                            msTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条物品！";
                         }
                         UpdateTransMeno(msTrans);
                         result = msTrans.str90;
@@ -997,36 +981,36 @@ namespace Callemex.Lvc
                     assetTransList = SaveTransInfo(msTrans, "026001");
                     if (assetTransList != null && assetTransList.Count > 0)
                     {
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
-                        msTrans.importId = assetTransList[0].ToString();
+                        msTrans.importId = assetTransList[0];
                     }
                     //根据物类ID、部门ID、人员ID，更新临时表编码名称
                     assetTransList = UpdateIDByName();
                     if (assetTransList != null && assetTransList.Count > 0)
                     {
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
                             msTrans.str90 = "执行映射方法出错，未导入成功！";
                             UpdateTransMeno(msTrans);
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
                     }
                     assetTransList = CleanTempField();
                     if (assetTransList != null && assetTransList.Count > 0)
                     {
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
                             msTrans.str90 = "处理临时表字段出错，未导入成功！";
                             UpdateTransMeno(msTrans);
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
                     }
@@ -1034,22 +1018,22 @@ namespace Callemex.Lvc
                     assetTransList = CopyTempTableToAsset();
                     if (assetTransList != null && assetTransList.Count > 0)
                     {
-                        importId = ConvertStringToInt(assetTransList[0].ToString());
+                        importId = ConvertStringToInt(assetTransList[0]);
                         if (importId <= 0)
                         {
                             msTrans.str90 = "最后导入部分出错，未导入成功！";
-                            result = assetTransList[1].ToString();
+                            result = assetTransList[1];
                             return result;
                         }
-                        string strRes = objEX.inputrownum;
-                        string[] tempResSTr = strRes.Split('_');
-                        if (Convert.ToInt32(tempResSTr[1]) > 0)
+                        string strRes = excelStandard.inputrownum;
+                        string[] rowCounts = strRes.Split('_');
+                        if (Convert.ToInt32(rowCounts[1]) > 0)
                         {
-                            msTrans.str90 = "导入成功" + tempResSTr[0] + "条，导入失败" + tempResSTr[1] + "条，请查看出错数据！";
+                            msTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                         }
                         else
                         {
-                            msTrans.str90 = "全部导入成功，共" + tempResSTr[0] + "条物品！";
+                            msTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条物品！";
                         }
                         UpdateTransMeno(msTrans);
                         result = msTrans.str90;
@@ -1068,22 +1052,19 @@ namespace Callemex.Lvc
         public int GetAssetMaxID()
         {
             // The highest existing item id, derived the same way as the import id.
-            int resID = DataUtils.GetMaxId("LVC_A1", "LVC_A1_10") - 1;
-            return resID;
+            return DataUtils.GetMaxId("LVC_A1", "LVC_A1_10") - 1;
         }
 
         public DataTable GetCheckTempNameDataTable()
         {
-            DataTable dt = new DataTable();
             // Each relation is listed only if its dictionary field still exists.
             string strSQL = "SELECT INP_R2_10,INP_R2_20,INP_R2_30,DIC_B1_10 FROM DIC_B1,INPLVC_R2 WHERE INP_R2_20=DIC_B1_10 ";
-            dt = DataAccessor.ExecuteDataSet(strSQL).Tables[0];
-            return dt;
+            return DataAccessor.ExecuteDataSet(strSQL).Tables[0];
         }
 
         public string GetCheckTempName(string strCname, string strID)
         {
-            string tempID = string.Empty;
+            string columnName = string.Empty;
             string sqlText = "SELECT INP_R2_30 FROM DIC_B1,INPLVC_R2 WHERE INP_R2_20=DIC_B1_10 AND INP_R2_10='" + SqlText(strID) + "' AND DIC_B1_10='" + SqlText(strCname) + "'";
             using (IDataReader idr = Callemex.Utils.DataAccessor.ExecuteReader(sqlText))
             {
@@ -1091,10 +1072,10 @@ namespace Callemex.Lvc
                 // match.
                 while (idr.Read())
                 {
-                    tempID = idr["INP_R2_30"].ToString();
+                    columnName = idr["INP_R2_30"].ToString();
                 }
             }
-            return tempID;
+            return columnName;
         }
 
         public List<DictLib> GetAllTempName()
@@ -1336,18 +1317,18 @@ namespace Callemex.Lvc
             int resNum = 0;
             // The import id is checked once and reused in all three statements. A malformed id
             // becomes NULL, so nothing is deleted and the state update affects no row.
-            string str = SqlIdList(msTrans.importId);
+            string importId = SqlIdList(msTrans.importId);
             string strAssetId = string.Empty;
             try
             {
                 // Only items linked with '0' were created by this import. Items linked with '1'
                 // existed before it and must be kept.
-                string strSQL2 = "SELECT INP_R1_20  FROM INPLVC_R1 WHERE INP_R1_30='0' AND INP_R1_10=" + str;
-                DataSet temp1 = DataAccessor.ExecuteDataSet(strSQL2);
-                for (int i = 0; i < temp1.Tables[0].Rows.Count; i++)
+                string newItemsSql = "SELECT INP_R1_20  FROM INPLVC_R1 WHERE INP_R1_30='0' AND INP_R1_10=" + importId;
+                DataSet newItems = DataAccessor.ExecuteDataSet(newItemsSql);
+                for (int i = 0; i < newItems.Tables[0].Rows.Count; i++)
                 {
 
-                    strAssetId = temp1.Tables[0].Rows[i][0].ToString();
+                    strAssetId = newItems.Tables[0].Rows[i][0].ToString();
                     // Each item is deleted with its own statement, so a failure partway leaves the
                     // earlier deletions in place.
                     sqlDelAsset = "delete from LVC_A1 where LVC_A1_10=" + SqlIdList(strAssetId);
@@ -1356,12 +1337,12 @@ namespace Callemex.Lvc
 
                 // The links are removed only after the items they point to, because the SELECT
                 // above needs them.
-                sqlDelR1 = "delete from INPLVC_R1  WHERE INP_R1_30='0' AND INP_R1_10=" + str;
+                sqlDelR1 = "delete from INPLVC_R1  WHERE INP_R1_30='0' AND INP_R1_10=" + importId;
                 DataAccessor.ExecuteNonQuery(sqlDelR1);
 
                 // The state change is what marks the import as undone, and its row count alone
                 // decides success.
-                sqlTransUpdate = "UPDATE INPLVC_A1 SET INP_A1_50='405002' WHERE INP_A1_10=" + str;
+                sqlTransUpdate = "UPDATE INPLVC_A1 SET INP_A1_50='405002' WHERE INP_A1_10=" + importId;
                 resNum = DataAccessor.ExecuteNonQuery(sqlTransUpdate);
                 if (resNum > 0)
                 {
@@ -1397,8 +1378,7 @@ namespace Callemex.Lvc
                 msResult.resultMsg = "操作失败:缺少必要参数!";
                 return msResult;
             }
-            msResult = updateTransState(msTrans);
-            return msResult;
+            return updateTransState(msTrans);
         }
 
         private MsResult updateTransState(MsTrans msTrans)
