@@ -76,12 +76,10 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult UpdateTemplate(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList, string _templateId)
         {
-            MsResult msResult = new MsResult();
             // The template id arrives as text and must parse as an integer, otherwise Convert
             // throws before any SQL is built.
             int tempID = Convert.ToInt32(_templateId);
-            msResult = updateTemple(msTemp, msTempRelList, tempID);
-            return msResult;
+            return updateTemple(msTemp, msTempRelList, tempID);
         }
 
         /// <summary>
@@ -623,8 +621,7 @@ namespace Callemex.Lvc
                {
                    // TMP_A2 is shared by all imports; truncating it here discards every staged
                    // row, not only this batch's.
-                   string strSQL = " TRUNCATE TABLE TMP_A2";
-                   DataAccessor.ExecuteNonQuery(strSQL);
+                   DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                    resultList.Add("-1");
                    resultList.Add("映射字典编号或是Id失败！");
                }
@@ -634,8 +631,7 @@ namespace Callemex.Lvc
             }
             catch (Exception ex)
             {
-                string strSQL = " TRUNCATE TABLE TMP_A2";
-                DataAccessor.ExecuteNonQuery(strSQL);
+                DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                 resultList.Add("-990");
                 resultList.Add("在映射字典编号或Id是出错，异常如下：" + ex.Message);
             }
@@ -651,9 +647,9 @@ namespace Callemex.Lvc
             List<string> resultList = new List<string>();
             try
             {
-                string strSQL1 = "UPDATE INPLVC_A1 SET INP_A1_90='" + EscapeSql(mstrans.str90) + "' WHERE INP_A1_10='" + EscapeSql(mstrans.importId) + "'";
-                int recode1 = DataAccessor.ExecuteNonQuery(strSQL1);
-                if (recode1 > 0)
+                string strSQL = "UPDATE INPLVC_A1 SET INP_A1_90='" + EscapeSql(mstrans.str90) + "' WHERE INP_A1_10='" + EscapeSql(mstrans.importId) + "'";
+                int recode = DataAccessor.ExecuteNonQuery(strSQL);
+                if (recode > 0)
                 {
                     resultList.Add("1");
                     resultList.Add("更新导入记录表成功！");
@@ -725,16 +721,14 @@ namespace Callemex.Lvc
                 }
                 else
                 {
-                    string strSQL = " TRUNCATE TABLE TMP_A2";
-                    DataAccessor.ExecuteNonQuery(strSQL);
+                    DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                     resultList.Add("-1");
                     resultList.Add("清理临时字段失败！");
                 }
             }
             catch (Exception ex)
             {
-                string strSQL = " TRUNCATE TABLE TMP_A2";
-                DataAccessor.ExecuteNonQuery(strSQL);
+                DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                 resultList.Add("-990");
                 resultList.Add("在清理临时字段时出错，异常如下：" + ex.Message);
             }
@@ -754,8 +748,7 @@ namespace Callemex.Lvc
             //获得批次ID
             int maxId = DataUtils.GetMaxId("INPLVC_A1", "INP_A1_10") - 1;
             string tempID = string.Empty;
-            string sqlStr1 = string.Empty;
-            string sqlStr3 = string.Empty;
+            string linkSql = string.Empty;
 
             string sqlStr = "SELECT TMP_A2_10  FROM TMP_A2";
             DataSet ds = DataAccessor.ExecuteDataSet(sqlStr);
@@ -764,8 +757,8 @@ namespace Callemex.Lvc
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 tempID = ds.Tables[0].Rows[i][0].ToString();
-                sqlStr1 = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxId + "','" + tempID + "','0')";
-                list.Add(sqlStr1);
+                linkSql = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxId + "','" + tempID + "','0')";
+                list.Add(linkSql);
             }
 
             // Full import copies every staged row into LVC_A1, with the staged TMP_A2_10 becoming
@@ -783,8 +776,7 @@ namespace Callemex.Lvc
             sbSQL.Remove(0, sbSQL.ToString().Length);
 
             // The staging table is emptied in the same statement list as the copy.
-            sqlStr3 = " TRUNCATE TABLE TMP_A2";
-            list.Add(sqlStr3);
+            list.Add(" TRUNCATE TABLE TMP_A2");
 
             string errorMsg = string.Empty;
             try
@@ -795,8 +787,7 @@ namespace Callemex.Lvc
             {
                 // On an exception the staging table is still emptied and the result code forced to
                 // -999 so the cleanup branch below runs.
-                string strSQL = " TRUNCATE TABLE TMP_A2 ";
-                DataAccessor.ExecuteNonQuery(strSQL);
+                DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2 ");
                 recode = -999;
                 errorMsg = ex.Message;
             }
@@ -843,19 +834,18 @@ namespace Callemex.Lvc
                 // increaseFlag must hold two column names, "itemColumn,tempColumn"; the first is
                 // matched on LVC_A1 and the second on TMP_A2.
                 string[] strArray = increaseFlag.Split(',');
-                string aId = "A." + QuoteIdentifier(strArray[0].ToString());
-                string tId = "T." + QuoteIdentifier(strArray[1].ToString());
+                string itemColumn = "A." + QuoteIdentifier(strArray[0]);
+                string tempColumn = "T." + QuoteIdentifier(strArray[1]);
                 //获得批次ID
                 maxId = DataUtils.GetMaxId("INPLVC_A1", "INP_A1_10") - 1;
                 string assetID = string.Empty;
                 string tempID = string.Empty;
-                string sqlStr1 = string.Empty;
-                string sqlStr3 = string.Empty;
+                string linkSql = string.Empty;
                 string sqlStr = string.Empty;
 
                 // A FULL JOIN returns matched pairs plus unmatched rows from both sides; unmatched
                 // sides come back as empty strings after ToString.
-                sqlStr = "SELECT TMP_A2_10,LVC_A1_10,TMP_A2_810,TMP_A2_840  FROM TMP_A2 T Full JOIN  LVC_A1  A ON " + tId + " = " + aId;
+                sqlStr = "SELECT TMP_A2_10,LVC_A1_10,TMP_A2_810,TMP_A2_840  FROM TMP_A2 T Full JOIN  LVC_A1  A ON " + tempColumn + " = " + itemColumn;
                 DataSet ds = DataAccessor.ExecuteDataSet(sqlStr);
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
@@ -866,8 +856,8 @@ namespace Callemex.Lvc
                     // existing item is not changed.
                     if (assetID != "" && tempID != "")
                     {
-                        sqlStr1 = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxId + "','" + assetID + "','1')";
-                        list.Add(sqlStr1);
+                        linkSql = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxId + "','" + assetID + "','1')";
+                        list.Add(linkSql);
                     }
                     else
                     {
@@ -875,8 +865,8 @@ namespace Callemex.Lvc
                         // a new item; items with no staged row are skipped.
                         if (assetID == "")
                         {
-                            sqlStr1 = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxId + "','" + tempID + "','0')";
-                            list.Add(sqlStr1);
+                            linkSql = "INSERT INTO INPLVC_R1 (INP_R1_10,INP_R1_20,INP_R1_30) VALUES ('" + maxId + "','" + tempID + "','0')";
+                            list.Add(linkSql);
                             sbSQL.Append(" INSERT INTO LVC_A1 (   ");
                             sbSQL.Append(" LVC_A1_10, LVC_A1_20, LVC_A1_30, LVC_A1_40, LVC_A1_50, LVC_A1_60, LVC_A1_70, LVC_A1_80, ");
                             sbSQL.Append(" LVC_A1_90, LVC_A1_100, LVC_A1_110, LVC_A1_120, LVC_A1_130, LVC_A1_140, LVC_A1_150,");
@@ -893,8 +883,7 @@ namespace Callemex.Lvc
                         } 
                     }
                 }
-                sqlStr3 = " TRUNCATE TABLE TMP_A2";
-                list.Add(sqlStr3);
+                list.Add(" TRUNCATE TABLE TMP_A2");
                 // A return of zero or less, e.g. when nothing was inserted or linked, is treated
                 // as failure and removes the batch.
                 recode = DataAccessor.ExecuteNonQuery(list);
@@ -918,7 +907,7 @@ namespace Callemex.Lvc
                     list.Add(sbSQL.ToString());
                     sbSQL.Remove(0, sbSQL.ToString().Length);
 
-                    int ret = DataAccessor.ExecuteNonQuery(list);
+                    DataAccessor.ExecuteNonQuery(list);
                     resultList.Add("-1");
                     resultList.Add("操作失败:请稍后再试!");
 
@@ -927,8 +916,7 @@ namespace Callemex.Lvc
             }
             catch (Exception ex)
             {
-                string strSQL = " TRUNCATE TABLE TMP_A2";
-                DataAccessor.ExecuteNonQuery(strSQL);
+                DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                 resultList.Add("-990");
                 resultList.Add("拷贝数据时出错了，异常如下：" + ex.Message);
             }
@@ -1000,8 +988,7 @@ namespace Callemex.Lvc
             catch (Exception ex)
             {
                 result = "数据导入到临时表时出错，异常如下：" + ex.Message;
-                string strSQL = " TRUNCATE TABLE TMP_A2";
-                DataAccessor.ExecuteNonQuery(strSQL);
+                DataAccessor.ExecuteNonQuery(" TRUNCATE TABLE TMP_A2");
                 insertSQL = "";
                 resultList = null;
             }
@@ -1023,28 +1010,28 @@ namespace Callemex.Lvc
                     {
                         // The first item of each step's result is parsed; 0 or below stops the
                         // import and returns the step's message.
-                        recode = ConvertStringToInt((resultList)[0].ToString());
+                        recode = ConvertStringToInt(resultList[0]);
                         if (recode <= 0)
                         {
-                            result = (resultList)[1].ToString();
+                            result = resultList[1];
                             return result;
                         }
                         else {
                             // The new batch id is kept on msTrans so UpdateTransMeno can write the
                             // remark on the right batch.
-                            msTrans.importId = resultList[0].ToString();
+                            msTrans.importId = resultList[0];
                         }
                         //字典名称映射为ID
                         resultList = UpdateIDByName();
                         if (resultList != null && resultList.Count > 0)
                         {
-                            recode = ConvertStringToInt(resultList[0].ToString());
+                            recode = ConvertStringToInt(resultList[0]);
                             if (recode <= 0)
                             {
                                 //记录主表备注，说明原因
                                 msTrans.str90 = "执行映射方法出错，未导入成功！";
                                 UpdateTransMeno(msTrans);
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                                 return result;
                             }
                         }
@@ -1052,13 +1039,13 @@ namespace Callemex.Lvc
                         resultList = CleanTempField();
                         if (resultList != null && resultList.Count > 0)
                         {
-                            recode = ConvertStringToInt((resultList)[0].ToString());
+                            recode = ConvertStringToInt(resultList[0]);
                             if (recode <= 0)
                             {
                                 //记录主表备注，说明原因
                                 msTrans.str90 = "处理临时表字段出错，未导入成功！";
                                 UpdateTransMeno(msTrans);
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                                 return result;
                             }
                         }
@@ -1066,33 +1053,33 @@ namespace Callemex.Lvc
                         resultList = CopyIncreaseToAsset(increaseFlag);
                         if (resultList != null && resultList.Count > 0)
                         {
-                            recode = ConvertStringToInt((resultList)[0].ToString());
+                            recode = ConvertStringToInt(resultList[0]);
                             if (recode <= 0)
                             {
                                 //记录主表备注，说明原因
                                 msTrans.str90 = "最后导入部分出错，未导入成功！";
                                 UpdateTransMeno(msTrans);
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                                 return result;
                             }
                             else
                             {
                                 // inputrownum is expected as "succeeded_failed", e.g. "120_3"
                                 // gives the remark for 120 imported and 3 failed; without an
-                                // underscore strtt[1] throws.
-                                string jishu = excelStandard.inputrownum;//记数
-                                string[] strtt = jishu.Split('_');
+                                // underscore rowCounts[1] throws.
+                                string inputRowNum = excelStandard.inputrownum;//记数
+                                string[] rowCounts = inputRowNum.Split('_');
                                 //记录主表备注，说明原因
-                                if (Convert.ToInt32(strtt[1]) > 0)
+                                if (Convert.ToInt32(rowCounts[1]) > 0)
                                 {
-                                    msTrans.str90 = "导入成功" + strtt[0] + "条，导入失败" + strtt[1] + "条，请查看出错数据！";
+                                    msTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                                 }
                                 else
                                 {
-                                    msTrans.str90 = "全部导入成功，共" + strtt[0] + "条物品！";
+                                    msTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条物品！";
                                 }
                                 UpdateTransMeno(msTrans);
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                             }
                         }
                     }
@@ -1102,26 +1089,26 @@ namespace Callemex.Lvc
                     resultList = SaveTransInfo(msTrans,"026001");
                     if (resultList != null && resultList.Count > 0)
                     {
-                        recode = ConvertStringToInt((resultList)[0].ToString());
+                        recode = ConvertStringToInt(resultList[0]);
                         if (recode <= 0)
                         {
-                            result = (resultList)[1].ToString();
+                            result = resultList[1];
                             return result;
                         }
                         else {
-                            msTrans.importId = resultList[0].ToString();
+                            msTrans.importId = resultList[0];
                         }
                         //字典名称映射为ID
                         resultList = UpdateIDByName();
                         if (resultList != null && resultList.Count > 0)
                         {
-                            recode = ConvertStringToInt((resultList)[0].ToString());
+                            recode = ConvertStringToInt(resultList[0]);
                             if (recode <= 0)
                             {
                                 //记录主表备注，说明原因
                                 msTrans.str90 = "执行映射方法出错，未导入成功！";
                                 UpdateTransMeno(msTrans);
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                                 return result;
                             }
                         }
@@ -1129,13 +1116,13 @@ namespace Callemex.Lvc
                         resultList = CleanTempField();
                         if (resultList != null && resultList.Count > 0)
                         {
-                            recode = ConvertStringToInt((resultList)[0].ToString());
+                            recode = ConvertStringToInt(resultList[0]);
                             if (recode <= 0)
                             {
                                 //记录主表备注，说明原因
                                 msTrans.str90 = "处理临时表字段出错，未导入成功！";
                                 UpdateTransMeno(msTrans);
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                                 return result;
                             }
                         }
@@ -1143,29 +1130,29 @@ namespace Callemex.Lvc
                         resultList = CopyTempTableToAsset();
                         if (resultList != null && resultList.Count > 0)
                         {
-                            recode = ConvertStringToInt((resultList)[0].ToString());
+                            recode = ConvertStringToInt(resultList[0]);
                             if (recode <= 0)
                             {
                                 //记录主表备注，说明原因
                                 msTrans.str90 = "最后导入部分出错，未导入成功！";
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                                 return result;
                             }
                             else
                             {
-                                string jishu = excelStandard.inputrownum;//记数
-                                string[] strtt = jishu.Split('_');
+                                string inputRowNum = excelStandard.inputrownum;//记数
+                                string[] rowCounts = inputRowNum.Split('_');
                                 //记录主表备注，说明原因
-                                if (Convert.ToInt32(strtt[1]) > 0)
+                                if (Convert.ToInt32(rowCounts[1]) > 0)
                                 {
-                                    msTrans.str90 = "导入成功" + strtt[0] + "条，导入失败" + strtt[1] + "条，请查看出错数据！";
+                                    msTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                                 }
                                 else
                                 {
-                                    msTrans.str90 = "全部导入成功，共" + strtt[0] + "条物品！";
+                                    msTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条物品！";
                                 }
                                 UpdateTransMeno(msTrans);
-                                result = (resultList)[1].ToString();
+                                result = resultList[1];
                             }
                         }
                     }
@@ -1184,8 +1171,7 @@ namespace Callemex.Lvc
         {
             // GetMaxId returns the next free id, so one less is the highest item id currently
             // stored.
-            int maxId = DataUtils.GetMaxId("LVC_A1", "LVC_A1_10") - 1;
-            return maxId;
+            return DataUtils.GetMaxId("LVC_A1", "LVC_A1_10") - 1;
         }
         #endregion
 
@@ -1196,10 +1182,8 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public DataTable GetCheckTempNameDataTable()
         {
-            DataTable objDT = new DataTable();
             string strSQL = "SELECT INP_R2_10,INP_R2_20,INP_R2_30,DIC_B1_10 FROM DIC_B1,INPLVC_R2 WHERE INP_R2_20=DIC_B1_10 ";
-            objDT = DataAccessor.ExecuteDataSet(strSQL).Tables[0];
-            return objDT;
+            return DataAccessor.ExecuteDataSet(strSQL).Tables[0];
         }
 
         /// <summary>
@@ -1212,9 +1196,9 @@ namespace Callemex.Lvc
         {
             string strResult = string.Empty;
             //在模板关系表存储临时表名称
-            string strSQL1 = "SELECT INP_R2_30 FROM DIC_B1,INPLVC_R2 WHERE INP_R2_20=DIC_B1_10 AND INP_R2_10='" + EscapeSql(strID) + "' AND DIC_B1_10='" + EscapeSql(strCname) + "'";
+            string strSQL = "SELECT INP_R2_30 FROM DIC_B1,INPLVC_R2 WHERE INP_R2_20=DIC_B1_10 AND INP_R2_10='" + EscapeSql(strID) + "' AND DIC_B1_10='" + EscapeSql(strCname) + "'";
 
-            using (IDataReader reader = DataAccessor.ExecuteReader(strSQL1))
+            using (IDataReader reader = DataAccessor.ExecuteReader(strSQL))
             {
                 while (reader.Read())
                 {
@@ -1465,40 +1449,40 @@ namespace Callemex.Lvc
         public MsResult DelTransInfo(MsTrans msTrans)
         {
             MsResult msResult = new MsResult();
-            string strSQL1 = string.Empty;
-            string strSQL2 = string.Empty;
-            string strSQL3 = string.Empty;
-            int recordNum1 = 0;
-            int recordNum2 = 0;
+            string deleteLinksSql = string.Empty;
+            string deleteItemSql = string.Empty;
+            string updateStateSql = string.Empty;
+            int recordNum = 0;
+            int updatedRows = 0;
 
-            string impoId = msTrans.importId;
+            string importId = msTrans.importId;
             string assetId = string.Empty;
             try
             {
                 // Only items created by this batch (flag 0) are deleted; existing items it merely
                 // matched stay.
-                string sqlStr = "SELECT INP_R1_20  FROM INPLVC_R1 WHERE INP_R1_30=0 AND INP_R1_10='" + EscapeSql(impoId) + "'";
+                string sqlStr = "SELECT INP_R1_20  FROM INPLVC_R1 WHERE INP_R1_30=0 AND INP_R1_10='" + EscapeSql(importId) + "'";
                 DataSet objDS = DataAccessor.ExecuteDataSet(sqlStr);
                 for (int i = 0; i < objDS.Tables[0].Rows.Count; i++)
                 {
                     assetId = objDS.Tables[0].Rows[i][0].ToString();
 
-                    strSQL2 = "delete from LVC_A1 where LVC_A1_10='" + EscapeSql(assetId) + "'";
-                    DataAccessor.ExecuteNonQuery(strSQL2);
+                    deleteItemSql = "delete from LVC_A1 where LVC_A1_10='" + EscapeSql(assetId) + "'";
+                    DataAccessor.ExecuteNonQuery(deleteItemSql);
 
                 }
 
-                strSQL1 = "delete from INPLVC_R1  WHERE INP_R1_30=0 AND INP_R1_10='" + EscapeSql(impoId) + "'";
-                DataAccessor.ExecuteNonQuery(strSQL1);
+                deleteLinksSql = "delete from INPLVC_R1  WHERE INP_R1_30=0 AND INP_R1_10='" + EscapeSql(importId) + "'";
+                DataAccessor.ExecuteNonQuery(deleteLinksSql);
 
                 // After deletion the batch header stays and is set to state 405002.
-                strSQL3 = "UPDATE INPLVC_A1 SET INP_A1_50='405002' WHERE INP_A1_10='" + EscapeSql(impoId) + "'";
-                recordNum2 = DataAccessor.ExecuteNonQuery(strSQL3);
+                updateStateSql = "UPDATE INPLVC_A1 SET INP_A1_50='405002' WHERE INP_A1_10='" + EscapeSql(importId) + "'";
+                updatedRows = DataAccessor.ExecuteNonQuery(updateStateSql);
 
-                if (recordNum2 > 0)
+                if (updatedRows > 0)
                 {
 
-                    msResult.resultNum = recordNum1.ToString();
+                    msResult.resultNum = recordNum.ToString();
                     msResult.resultMsg = "完成删除！";
                 }
                 else
@@ -1507,7 +1491,7 @@ namespace Callemex.Lvc
                     msResult.resultMsg = "删除失败！";
                 }
 
-                strSQL1 = null;
+                deleteLinksSql = null;
             }
             catch (Exception e)
             {
@@ -1533,8 +1517,7 @@ namespace Callemex.Lvc
                 msResult.resultMsg = "操作失败:缺少必要参数!";
                 return msResult;
             }
-            msResult = updateTransState(msTrans);
-            return msResult;
+            return updateTransState(msTrans);
         }
 
         /// <summary>
@@ -1548,12 +1531,12 @@ namespace Callemex.Lvc
             try
             {
                 int recordNum = 0;
-                string impoId = msTrans.importId;
+                string importId = msTrans.importId;
                 // Submission sets the batch state to 405003.
-                string strSQL = "UPDATE INPLVC_A1 SET INP_A1_50='405003' WHERE INP_A1_10='" + EscapeSql(impoId) + "'";
-                int recordNum2 = DataAccessor.ExecuteNonQuery(strSQL);
+                string strSQL = "UPDATE INPLVC_A1 SET INP_A1_50='405003' WHERE INP_A1_10='" + EscapeSql(importId) + "'";
+                int updatedRows = DataAccessor.ExecuteNonQuery(strSQL);
 
-                if (recordNum2 > 0)
+                if (updatedRows > 0)
                 {
 
                     msResult.resultNum = recordNum.ToString();
@@ -1628,8 +1611,8 @@ namespace Callemex.Lvc
                     // Only the batch header rows are deleted here; their INPLVC_R1 rows and items
                     // are left as they are.
                     string strSQL = "delete from INPLVC_A1 where INP_A1_10 in (" + ToSqlInList(transIds) + ")";
-                    int recordNum2 = DataAccessor.ExecuteNonQuery(strSQL);
-                    if (recordNum2 > 0)
+                    int deletedRows = DataAccessor.ExecuteNonQuery(strSQL);
+                    if (deletedRows > 0)
                     {
                         msResult.resultNum = "1";
                         msResult.resultMsg = "删除成功！";
