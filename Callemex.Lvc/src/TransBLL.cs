@@ -41,9 +41,7 @@ namespace Callemex.Lvc
         /// </summary>
         public MsResult UpdateTemplate(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList, String _templateId)
         {
-            MsResult msResult = new MsResult();
-            msResult = assetProcessor.UpdateTemplate(msTemp, msTempRelList, _templateId);
-            return msResult;
+            return assetProcessor.UpdateTemplate(msTemp, msTempRelList, _templateId);
         }
 
         /// <summary>
@@ -51,9 +49,7 @@ namespace Callemex.Lvc
         /// </summary>
         public MsResult SaveTemplate(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList)
         {
-            MsResult msResult = new MsResult();
-            msResult = assetProcessor.SaveTemplate(msTemp, msTempRelList);
-            return msResult;
+            return assetProcessor.SaveTemplate(msTemp, msTempRelList);
         }
 
         /// <summary>
@@ -70,9 +66,7 @@ namespace Callemex.Lvc
         public bool CheckTemplate(MsInputTemp msTemp)
         {
             //根据输入模板名称检查模板名称是否存在
-            bool flag = false;
-            flag = assetProcessor.CheckTemplate(msTemp);
-            return flag;
+            return assetProcessor.CheckTemplate(msTemp);
         }
         #endregion
 
@@ -88,9 +82,7 @@ namespace Callemex.Lvc
         /// </summary>
         public string SaveExcelData(MsLvcTrans mstrans, DataTable objDT, List<MsLvcDict> msDicList, string fileName, string increaseFlag)
         {
-            string resultMsg = string.Empty;
-            resultMsg = getExcelDataCheck(mstrans, objDT, msDicList, fileName, increaseFlag);
-            return resultMsg;
+            return getExcelDataCheck(mstrans, objDT, msDicList, fileName, increaseFlag);
         }
         /// <summary>
         /// 根据不同的客户调用对应的Excel导入实现
@@ -105,12 +97,9 @@ namespace Callemex.Lvc
             //实例化Excel操作类型对象
             IExcelImport excelImport = (IExcelImport)CallemexFactory.CreateObject(assemblyName, typeName, ImportComponentType.REMOTING, null);
             //检查和处理Excel数据
-            DataTable objDT = new DataTable();
-            objDT = excelImport.CheckExcelData(excelDT, msDicList, fileName);
-            string resultMsg = string.Empty;
+            DataTable objDT = excelImport.CheckExcelData(excelDT, msDicList, fileName);
             //保存数据到临时表
-            resultMsg = ImportExcelToDB(mstrans, objDT, msDicList, increaseFlag);
-            return resultMsg;
+            return ImportExcelToDB(mstrans, objDT, msDicList, increaseFlag);
         }
 
         /// <summary>
@@ -118,16 +107,12 @@ namespace Callemex.Lvc
         /// </summary>
         private string ImportExcelToDB(MsLvcTrans mstrans, DataTable objDT, List<MsLvcDict> msDictList, string increaseFlag)
         {
-            string resultMsg = string.Empty;
-            resultMsg = assetProcessor.WriteToServerTmp(mstrans, objDT, msDictList, increaseFlag);
-            return resultMsg;
+            return assetProcessor.WriteToServerTmp(mstrans, objDT, msDictList, increaseFlag);
         }
 
         public int GetAssetMaxID()
         {
-            int maxid = 0;
-            maxid = assetProcessor.GetAssetMaxID();
-            return maxid;
+            return assetProcessor.GetAssetMaxID();
         }
         public DataTable GetCheckTempNameDataTable()
         {
@@ -135,8 +120,7 @@ namespace Callemex.Lvc
         }
         public string GetCheckTempName(string strCname, string strID)
         {
-            string errorStr = assetProcessor.GetCheckTempName(strCname, strID);
-            return errorStr;
+            return assetProcessor.GetCheckTempName(strCname, strID);
         }
         //验证一行
         public string checkRecrod(ref DataRow tmpDr, List<MsLvcDict> msDicList)
@@ -150,13 +134,13 @@ namespace Callemex.Lvc
                 {
                     try
                     {
-                        string e = tmpDr[msDicList[j].importChineseName].ToString();
-                        if (string.IsNullOrEmpty(e))
+                        string cellText = tmpDr[msDicList[j].importChineseName].ToString();
+                        if (string.IsNullOrEmpty(cellText))
                         {
-                            e = "0";
+                            cellText = "0";
                             tmpDr[msDicList[j].importChineseName] = 0;
                         }
-                        double a = Convert.ToDouble(e);
+                        double number = Convert.ToDouble(cellText);
                         flag = true;
                     }
                     catch (Exception ex)
@@ -171,14 +155,14 @@ namespace Callemex.Lvc
                 {
                     try
                     {
-                        string a = tmpDr[msDicList[j].importChineseName].ToString();
+                        string cellText = tmpDr[msDicList[j].importChineseName].ToString();
 
-                        if (!string.IsNullOrEmpty(a))
+                        if (!string.IsNullOrEmpty(cellText))
                         {
-                            a = Convert.ToDateTime(a).ToString("yyyy-MM-dd");
+                            cellText = Convert.ToDateTime(cellText).ToString("yyyy-MM-dd");
                         }
-                        DateTime d = System.DateTime.Parse(a.Trim() == "" ? "1900-01-01" : a.Trim());
-                        msg = d.Year.ToString();
+                        DateTime date = System.DateTime.Parse(cellText.Trim() == "" ? "1900-01-01" : cellText.Trim());
+                        msg = date.Year.ToString();
                         if (msg.Length != 4)
                         {
                             strError = msDicList[j].importChineseName + "错误！";
@@ -240,19 +224,16 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public List<DictLib> GetAllTempName()
         {
-            List<DictLib> dictList = assetProcessor.GetAllTempName();
-            return dictList;
+            return assetProcessor.GetAllTempName();
         }
 
         public List<DictLib> GetAllTempName(string tempType)
         {
-            List<DictLib> dictList = assetProcessor.GetAllTempName(tempType);
-            return dictList;
+            return assetProcessor.GetAllTempName(tempType);
         }
         public DataSet GetAstDicList()
         {
-            DataSet dSet = assetProcessor.GetAstDicList();
-            return dSet;
+            return assetProcessor.GetAstDicList();
         }
         #endregion
         /// <summary>
@@ -265,8 +246,7 @@ namespace Callemex.Lvc
         //获取Excel表多行多列数据到DataSet
         public DataSet GetExcelToDS(string sExcelPath,string sSheetName,string fileType)
         {            
-            DataSet dSet = assetProcessor.GetExcelToDS(sExcelPath, sSheetName, fileType);
-            return dSet;            
+            return assetProcessor.GetExcelToDS(sExcelPath, sSheetName, fileType);
         }
         public MsResult DelTransInfo(MsTrans msTrans)
         {
@@ -277,8 +257,7 @@ namespace Callemex.Lvc
                 result.resultMsg = "操作失败:缺少必要参数!";
                 return result;
             }
-            result = assetProcessor.DelTransInfo(msTrans);
-            return result;
+            return assetProcessor.DelTransInfo(msTrans);
         }
         public MsResult UpdateTransState(MsTrans msTrans)
         {
@@ -289,8 +268,7 @@ namespace Callemex.Lvc
                 result.resultMsg = "操作失败:缺少必要参数!";
                 return result;
             }
-            result = assetProcessor.UpdateTransState(msTrans);
-            return result;
+            return assetProcessor.UpdateTransState(msTrans);
         }
 
         public MsResult QueryOrderState(string orderIds)
