@@ -90,9 +90,7 @@ namespace Callemex.Lvc
             }
             // On a non-null item the processor's result is returned as is, including its own error
             // codes.
-            msResult = processor.SaveAsset(msAst);
-
-            return msResult;
+            return processor.SaveAsset(msAst);
         }
         /// <summary>
         /// 获取资产信息对象
