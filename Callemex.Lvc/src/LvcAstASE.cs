@@ -100,7 +100,7 @@ namespace Callemex.Lvc
         {
             MsResult res = new MsResult();
             // 参数非空验证
-            if (null == (object)msAst)
+            if (null == msAst)
             {
                 res.resultNum = "-999";
                 res.resultMsg = "操作失败:缺少必要参数!";
@@ -127,7 +127,7 @@ namespace Callemex.Lvc
 
             StringBuilder sql = new StringBuilder();
             string assetId = msAst.assetId;
-            string userID = !string.IsNullOrEmpty(loginUser.DeptId) ? loginUser.DeptId : "";
+            string deptId = !string.IsNullOrEmpty(loginUser.DeptId) ? loginUser.DeptId : "";
             string sysDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
 
             MsLvc oldAssetObj = null;
@@ -143,9 +143,8 @@ namespace Callemex.Lvc
             }
             else
             {
-                BaseLvcBLL busi = new BaseLvcBLL();
-                MsLvcCategory msType = null;
-                msType = busi.GetAstTypeObject(msAst.category, false);
+                BaseLvcBLL baseLvcBLL = new BaseLvcBLL();
+                MsLvcCategory msType = baseLvcBLL.GetAstTypeObject(msAst.category, false);
                 assetName = null != msType ? msType.str40 : "";
             }
             sql.Append("update LVC_A1 set ");
@@ -418,7 +417,7 @@ namespace Callemex.Lvc
             }
             sql.Append(" order by DIC_B1_130 ");
 
-            ds = (DataSet)DataAccessor.ExecuteDataSet(sql.ToString());
+            ds = DataAccessor.ExecuteDataSet(sql.ToString());
             if (ds != null)
             {
                 MsLvcDict lvcDict;
@@ -470,8 +469,7 @@ namespace Callemex.Lvc
             MsLvc msAsset = null;
 
             if (string.IsNullOrEmpty(assetId)) return msAsset;
-            msAsset = getAssetObject(assetId);
-            return msAsset;
+            return getAssetObject(assetId);
         }
         /// <summary>
         /// 获取实际的物品对象
@@ -853,10 +851,10 @@ namespace Callemex.Lvc
         /// <returns></returns>
         private DataSet getAssets(string whereClause)
         {
-            DataSet carSet = new DataSet();
-            DataTable carTable = new DataTable();
+            DataSet assetSet = new DataSet();
+            DataTable assetTable = new DataTable();
             //定义表结构DataTable对象的每个字段
-            initAssetTableColumns(ref carTable);
+            initAssetTableColumns(ref assetTable);
             //拼写DataTable查询字符串
             StringBuilder sql = new StringBuilder();
             sql.Append(" SELECT LVC_A1.LVC_A1_10 AS ASSETID,LVC_A1.LVC_A1_20 AS ASSETCODE,LVC_A1.LVC_A1_30 AS ASSETNAME");
@@ -869,27 +867,27 @@ namespace Callemex.Lvc
             sql.Remove(0, sql.ToString().Length);
 
             //把取出的结果放到DataTable表里
-            DataTable _Table = ds.Tables[0];
+            DataTable table = ds.Tables[0];
 
             //循环从DataTable里取数据
-            int tempInt = _Table.Rows.Count;
-            for (int i = 0; i < tempInt; i++)
+            int rowCount = table.Rows.Count;
+            for (int i = 0; i < rowCount; i++)
             {
-                DataRow dr = _Table.Rows[i];
+                DataRow dr = table.Rows[i];
                 //取数据
-                DataRow dataRow = carTable.NewRow();
+                DataRow dataRow = assetTable.NewRow();
                 dataRow["assetId"] = dr["ASSETID"].ToString();
                 dataRow["assetCode"] = dr["ASSETCODE"].ToString();
                 dataRow["assetName"] = dr["ASSETNAME"].ToString();
                 //将行加入表中
-                carTable.Rows.Add(dataRow);
+                assetTable.Rows.Add(dataRow);
             }
 
             ds = null;
             sql = null;
 
-            carSet.Tables.Add(carTable);
-            return carSet;
+            assetSet.Tables.Add(assetTable);
+            return assetSet;
         }
         /// <summary>
         /// 物品数据集列
@@ -1007,9 +1005,9 @@ namespace Callemex.Lvc
 
             if (!string.IsNullOrEmpty(code))
             {
-                int n = code.Length / 4;
+                int levelCount = code.Length / 4;
                 //外面的for循环由物品分类编号是由几个四位数构合而成的
-                for (int k = 1; k <= n; k++)
+                for (int k = 1; k <= levelCount; k++)
                 {
                     codeArryStr = codeArryStr + "'" + code.Substring(0, k * 4).Replace("'", "''") + "',";
                 }
@@ -1240,11 +1238,11 @@ namespace Callemex.Lvc
                         msLvc.string8 = ds.Tables[0].Rows[i]["LVC_A1_300Name"].ToString();
                         if (addressId != string.Empty)
                         {
-                            DataSet ds1 = GetStore(addressId, msLvc.assetId);
-                            if (null != ds1 && ds1.Tables.Count > 0 && ds1.Tables[0].Rows.Count > 0)
+                            DataSet storeDs = GetStore(addressId, msLvc.assetId);
+                            if (null != storeDs && storeDs.Tables.Count > 0 && storeDs.Tables[0].Rows.Count > 0)
                             {
-                                string instock = ds1.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : ds1.Tables[0].Rows[0]["instock"].ToString();
-                                string instockMoney = ds1.Tables[0].Rows[0]["instockMoney"].ToString() == string.Empty ? "0" : ds1.Tables[0].Rows[0]["instockMoney"].ToString();
+                                string instock = storeDs.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : storeDs.Tables[0].Rows[0]["instock"].ToString();
+                                string instockMoney = storeDs.Tables[0].Rows[0]["instockMoney"].ToString() == string.Empty ? "0" : storeDs.Tables[0].Rows[0]["instockMoney"].ToString();
                                 msLvc.string15 = instock;
                                 if (instock != "0")
                                 {
@@ -1364,11 +1362,11 @@ namespace Callemex.Lvc
                         msLvc.string8 = ds.Tables[0].Rows[i]["LVC_A1_300Name"].ToString();
                         if (addressId != string.Empty)
                         {
-                            DataSet ds1 = GetStore(addressId, msLvc.assetId);
-                            if (null != ds1 && ds1.Tables.Count > 0 && ds1.Tables[0].Rows.Count > 0)
+                            DataSet storeDs = GetStore(addressId, msLvc.assetId);
+                            if (null != storeDs && storeDs.Tables.Count > 0 && storeDs.Tables[0].Rows.Count > 0)
                             {
-                                string instock = ds1.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : ds1.Tables[0].Rows[0]["instock"].ToString();
-                                string instockMoney = ds1.Tables[0].Rows[0]["instockMoney"].ToString() == string.Empty ? "0" : ds1.Tables[0].Rows[0]["instockMoney"].ToString();
+                                string instock = storeDs.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : storeDs.Tables[0].Rows[0]["instock"].ToString();
+                                string instockMoney = storeDs.Tables[0].Rows[0]["instockMoney"].ToString() == string.Empty ? "0" : storeDs.Tables[0].Rows[0]["instockMoney"].ToString();
                                 msLvc.string15 = instock;
                                 if (instock != "0")
                                 {
