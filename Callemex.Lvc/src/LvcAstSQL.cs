@@ -649,8 +649,8 @@ namespace Callemex.Lvc
             {
                 List<MsLog> lsLogs = AssembleDeleteAssetLog(assetId, true);
                 string strSQL = "DELETE FROM LVC_A1 WHERE LVC_A1_10='" + SqlText(assetId) + "'  DELETE FROM LVC_R1 WHERE LVC_R1_10=" + SqlId(assetId) + "";
-                int iSpec = DataAccessor.ExecuteNonQuery(strSQL);
-                if (iSpec > 0)
+                int deletedRows = DataAccessor.ExecuteNonQuery(strSQL);
+                if (deletedRows > 0)
                 {
                     if (lsLogs != null && lsLogs.Count > 0)
                     {
@@ -767,8 +767,8 @@ namespace Callemex.Lvc
             List<string> ls = new List<string>();
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update LVC_A1 set LVC_A1_20 = '" + assetCode.Replace("'", "''") + "' where LVC_A1_10=" + SqlId(assetId) + "");
-            int iSpec = DataAccessor.ExecuteNonQuery(strSql.ToString());
-            if (iSpec > 0)
+            int updatedRows = DataAccessor.ExecuteNonQuery(strSql.ToString());
+            if (updatedRows > 0)
             {
                 ls.Add(assetId);
                 ls.Add("保存成功!");
@@ -932,9 +932,9 @@ namespace Callemex.Lvc
                     retValue = "物品存在入库单，不可删除";
                     return retValue;
                 }
-                string sql2 = string.Format("select * from LVC_B2 A left join LVC_R2 B on A.LVC_B2_10=B.LVC_R2_20 WHERE B.LVC_R2_10 in ({0}) ", idList);
-                DataSet ds2 = DataAccessor.ExecuteDataSet(sql2);
-                if (null != ds2 && ds2.Tables.Count > 0 && ds2.Tables[0].Rows.Count > 0)
+                string r2Sql = string.Format("select * from LVC_B2 A left join LVC_R2 B on A.LVC_B2_10=B.LVC_R2_20 WHERE B.LVC_R2_10 in ({0}) ", idList);
+                DataSet r2Ds = DataAccessor.ExecuteDataSet(r2Sql);
+                if (null != r2Ds && r2Ds.Tables.Count > 0 && r2Ds.Tables[0].Rows.Count > 0)
                 {//出库单存在
                     retValue = "物品存在出库单，不可删除";
                     return retValue;
