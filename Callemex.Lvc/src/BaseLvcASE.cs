@@ -41,7 +41,7 @@ namespace Callemex.Lvc
         }
         public bool SaveGYS(MsLvcProvider ms,ref string mid)
         {
-            bool bol = false;
+            bool success = false;
             try
             {
                 string id = ms.str10;
@@ -72,34 +72,34 @@ namespace Callemex.Lvc
                       "where LVC_A2_10="+toSqlNumber(ms.str10);
                 }
                 mid = id;
-                int i=DataAccessor.ExecuteNonQuery(s);
-                if (i > 0)
+                int rows=DataAccessor.ExecuteNonQuery(s);
+                if (rows > 0)
                 {
-                    bol = true;
+                    success = true;
                 }
                 else
                 {
-                    bol = false;
+                    success = false;
                 }
             }
             catch
             {
             }
-            return bol;
+            return success;
         }
         public bool DelGYS(string mid)
         {
-            bool bol = false;
+            bool success = false;
             try
             {
                 string s = string.Format("update LVC_A2 set LVC_A2_110='1' where LVC_A2_10={0}", toSqlNumber(mid));
-                int i = DataAccessor.ExecuteNonQuery(s);
-                if (i > 0) bol = true;
+                int rows = DataAccessor.ExecuteNonQuery(s);
+                if (rows > 0) success = true;
             }
             catch
             {
             }
-            return bol;
+            return success;
         }
         public DataSet GetGYSforName(string name)
         {
@@ -133,7 +133,7 @@ namespace Callemex.Lvc
                             s = "select * from LVC_A4 where len(LVC_A4_20)=4 and LVC_A4_110='0'";//根节点
                         else
                         {
-                            System.Collections.Hashtable h = new System.Collections.Hashtable();
+                            System.Collections.Hashtable codes = new System.Collections.Hashtable();
                             string codeStr = string.Empty;
                             if (!string.IsNullOrEmpty(where))
                             {
@@ -148,7 +148,7 @@ namespace Callemex.Lvc
                                 {
                                     while (drcode.Read())
                                     {
-                                        getUpAllLevelCode(drcode["LVC_A4_20"].ToString(), ref h);
+                                        getUpAllLevelCode(drcode["LVC_A4_20"].ToString(), ref codes);
                                     }
                                 }
                                 finally
@@ -156,9 +156,9 @@ namespace Callemex.Lvc
                                     if (drcode != null) drcode.Dispose();
                                 }
 
-                                if (h != null && h.Count > 0)
+                                if (codes != null && codes.Count > 0)
                                 {
-                                    foreach (System.Collections.DictionaryEntry code in h)
+                                    foreach (System.Collections.DictionaryEntry code in codes)
                                     {
                                         codeStr += "'" + code.Key.ToString() + "',";
                                     }
@@ -407,10 +407,10 @@ namespace Callemex.Lvc
         /// <param name="newAstTypeCode"></param>
         private void getSubTypesChangeSQL(ref List<string> lstCmdText, string oriAstTypeCode, string newAstTypeCode)
         {
-            int llength = oriAstTypeCode.Length;
+            int codeLength = oriAstTypeCode.Length;
 
             string strSQL = "SELECT LVC_A4_10 AS ASTTYPEID,LVC_A4_20 AS LAYCODE FROM LVC_A4 WHERE LVC_A4_20 LIKE '"
-                + oriAstTypeCode.Replace("'", "''") + "%' AND LEN(LVC_A4_20)>" + llength.ToString() + " ORDER BY LVC_A4_20 DESC";
+                + oriAstTypeCode.Replace("'", "''") + "%' AND LEN(LVC_A4_20)>" + codeLength.ToString() + " ORDER BY LVC_A4_20 DESC";
             string newLayCode = "";
             string updSQL = "";
             IDataReader dr = DataAccessor.ExecuteReader(strSQL);
@@ -418,7 +418,7 @@ namespace Callemex.Lvc
             {
                 while (dr.Read())
                 {
-                    newLayCode = newAstTypeCode + dr["LAYCODE"].ToString().Substring(llength);
+                    newLayCode = newAstTypeCode + dr["LAYCODE"].ToString().Substring(codeLength);
                     updSQL = "UPDATE LVC_A4 SET LVC_A4_20='" + newLayCode.Replace("'", "''") + "' WHERE LVC_A4_10=" + dr["ASTTYPEID"].ToString();
                     lstCmdText.Add(updSQL);
                 }
@@ -663,14 +663,14 @@ namespace Callemex.Lvc
                 System.Data.DataTable dt = DataAccessor.ExecuteDataSet(strSql).Tables[0];
                 List<string> lstCmd = new List<string>();
 
-                string strSql2 = string.Empty;
+                string updateSql = string.Empty;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         iOrder++;
-                        strSql2 = "UPDATE LVC_A4 SET LVC_A4_60=" + iOrder + " WHERE LVC_A4_10=" + dt.Rows[i]["LVC_A4_10"];
-                        lstCmd.Add(strSql2);
+                        updateSql = "UPDATE LVC_A4 SET LVC_A4_60=" + iOrder + " WHERE LVC_A4_10=" + dt.Rows[i]["LVC_A4_10"];
+                        lstCmd.Add(updateSql);
                     }
 
                     DataAccessor.ExecuteNonQuery(lstCmd);
@@ -762,7 +762,7 @@ namespace Callemex.Lvc
                         s = "select * from LVC_A5 where len(LVC_A5_20)=4 and LVC_A5_60='0' order by LVC_A5_170";//根节点
                     else
                     {
-                        System.Collections.Hashtable h = new System.Collections.Hashtable();
+                        System.Collections.Hashtable codes = new System.Collections.Hashtable();
                         string codeStr = string.Empty;
 
                         if (!string.IsNullOrEmpty(where))
@@ -778,7 +778,7 @@ namespace Callemex.Lvc
                             {
                                 while (drcode.Read())
                                 {
-                                    getUpAllLevelCode(drcode["LVC_A5_20"].ToString(), ref h);
+                                    getUpAllLevelCode(drcode["LVC_A5_20"].ToString(), ref codes);
                                 }
                             }
                             finally
@@ -786,9 +786,9 @@ namespace Callemex.Lvc
                                 if (drcode != null) drcode.Dispose();
                             }
 
-                            if (h != null && h.Count > 0)
+                            if (codes != null && codes.Count > 0)
                             {
-                                foreach (System.Collections.DictionaryEntry code in h)
+                                foreach (System.Collections.DictionaryEntry code in codes)
                                 {
                                     codeStr += "'" + code.Key.ToString() + "',";
                                 }
@@ -927,10 +927,10 @@ namespace Callemex.Lvc
         /// <param name="newAddrCode"></param>
         private void getSubAddrsChangeSQL(ref List<string> lstCmdText, string oriAddrLayCode, string newAddrCode)
         {
-            int llength = oriAddrLayCode.Length;
+            int codeLength = oriAddrLayCode.Length;
 
             string strSQL = "SELECT LVC_A5_10 AS ADDRID,LVC_A5_20 AS LAYCODE FROM LVC_A5 WHERE LVC_A5_20 LIKE '"
-                + oriAddrLayCode.Replace("'", "''") + "%' AND LEN(LVC_A5_20)>" + llength.ToString() + " ORDER BY LVC_A5_170 asc";
+                + oriAddrLayCode.Replace("'", "''") + "%' AND LEN(LVC_A5_20)>" + codeLength.ToString() + " ORDER BY LVC_A5_170 asc";
             string newLayCode = "";
             string updSQL = "";
 
@@ -939,7 +939,7 @@ namespace Callemex.Lvc
             {
                 while (dr.Read())
                 {
-                    newLayCode = newAddrCode + dr["LAYCODE"].ToString().Substring(llength);
+                    newLayCode = newAddrCode + dr["LAYCODE"].ToString().Substring(codeLength);
                     updSQL = "UPDATE LVC_A5 SET LVC_A5_20='" + newLayCode.Replace("'", "''") + "' WHERE LVC_A5_10=" + dr["ADDRID"].ToString();
                     lstCmdText.Add(updSQL);
                 }
@@ -993,11 +993,11 @@ namespace Callemex.Lvc
                             for (int i = 1; i <= newCode.Length / 4; i++)
                             {
                                 tempCode = newCode.Substring(0, newCode.Length - (i * 4));
-                                string temp = string.Empty;
+                                string upName = string.Empty;
                                 if (tempCode != oldCode && tempCode.Length >= 4)
                                 {
-                                    temp = ds.Tables[0].Select("LVC_A5_20='" + tempCode + "'")[0]["LVC_A5_40"].ToString();
-                                    tempDeptName = temp + "-" + tempDeptName;
+                                    upName = ds.Tables[0].Select("LVC_A5_20='" + tempCode + "'")[0]["LVC_A5_40"].ToString();
+                                    tempDeptName = upName + "-" + tempDeptName;
                                 }
                                 else if(tempCode == oldCode)
                                 {
@@ -1401,7 +1401,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public bool ClearASM()
         {
-            bool b = true;
+            bool success = true;
             try
             {
                 string sql = string.Empty;
@@ -1545,9 +1545,9 @@ namespace Callemex.Lvc
             }
             catch
             {
-                b = false;
+                success = false;
             }
-            return b;
+            return success;
         }
         /// <summary>
         /// 清空LVC数据
@@ -1555,7 +1555,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public bool ClearLVC()
         {
-            bool b = true;
+            bool success = true;
             try
             {
                 string sql = string.Empty;
@@ -1589,9 +1589,9 @@ namespace Callemex.Lvc
             }
             catch
             {
-                b = false;
+                success = false;
             }
-            return b;
+            return success;
         }
     }
 }
