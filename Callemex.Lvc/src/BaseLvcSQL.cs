@@ -122,7 +122,7 @@ namespace Callemex.Lvc
                     else
                     {
                         #region 
-                        Hashtable hstb = new Hashtable();
+                        Hashtable codes = new Hashtable();
                         string strLayCodes = string.Empty;
                         if (!string.IsNullOrEmpty(where))
                         {
@@ -134,12 +134,12 @@ namespace Callemex.Lvc
                             {
                                 while (reader.Read())
                                 {
-                                    getUpAllLevelCode(reader["LVC_A4_20"].ToString(), ref hstb);
+                                    getUpAllLevelCode(reader["LVC_A4_20"].ToString(), ref codes);
                                 }
                             }
-                            if (hstb != null && hstb.Count > 0)
+                            if (codes != null && codes.Count > 0)
                             {
-                                foreach (DictionaryEntry item in hstb)
+                                foreach (DictionaryEntry item in codes)
                                 {
                                     strLayCodes += "'" + item.Key.ToString() + "',";
                                 }
@@ -225,7 +225,7 @@ namespace Callemex.Lvc
         /// </summary>
         private bool addnewAstType(MsLvcCategory msAstType)
         {
-            LoginUser u = Callemex.Utils.Common.MsLoginUser;
+            LoginUser curUser = Callemex.Utils.Common.MsLoginUser;
             bool isSucc = false;
             StringBuilder sb = new StringBuilder();
             int astTypeId = 0;
@@ -597,7 +597,7 @@ namespace Callemex.Lvc
                     else
                     {
                         #region 
-                        Hashtable hstb = new Hashtable();
+                        Hashtable codes = new Hashtable();
                         string strLayCodes = string.Empty;
                         if (!string.IsNullOrEmpty(where))
                         {
@@ -609,12 +609,12 @@ namespace Callemex.Lvc
                             {
                                 while (reader.Read())
                                 {
-                                    getUpAllLevelCode(reader["LVC_A5_20"].ToString(), ref hstb);
+                                    getUpAllLevelCode(reader["LVC_A5_20"].ToString(), ref codes);
                                 }
                             }
-                            if (hstb != null && hstb.Count > 0)
+                            if (codes != null && codes.Count > 0)
                             {
-                                foreach (DictionaryEntry item in hstb)
+                                foreach (DictionaryEntry item in codes)
                                 {
                                     strLayCodes += "'" + item.Key.ToString() + "',";
                                 }
