@@ -106,8 +106,8 @@ namespace Callemex.Lvc
         /// <returns></returns>
         private List<MsInputRel> GetMsInputDetailByInputId(string Id)
         {
-            List<MsInputRel> Details_list = new List<MsInputRel>();//入库单明细
-            MsInputRel MsInputRel;//入库单明细
+            List<MsInputRel> details = new List<MsInputRel>();//入库单明细
+            MsInputRel inputRel;//入库单明细
             string inputId = string.Empty;
             try
             {
@@ -131,30 +131,30 @@ namespace Callemex.Lvc
                 {
                     while (reader.Read())
                     {
-                        MsInputRel = new Message.MsInputRel();
-                        MsInputRel.str10 = reader["lvc_r2_10"].ToString();//资产编号,物品Id
-                        MsInputRel.str20 = reader["lvc_r2_20"].ToString();//入库主表编号
-                        MsInputRel.str30 = reader["lvc_r2_30"].ToString();//数量
-                        MsInputRel.str40 = reader["lvc_r2_40"].ToString();//单价
-                        MsInputRel.str70 = reader["lvc_r2_70"].ToString();//批号
-                        MsInputRel.str80 = reader["lvc_r2_80"].ToString();//保质期
-                        MsInputRel.str90 = reader["lvc_r2_90"].ToString();//供应商
-                        MsInputRel.str100 = reader["lvc_r2_100"].ToString();//生产日期
-                        MsInputRel.str90Name = reader["supplierName"].ToString();//供应商
-                        MsInputRel.str130 = reader["lvc_r2_130"].ToString();//备注
-                        MsInputRel.str320 = reader["lvc_r2_320"].ToString();//自定义项1
-                        MsInputRel.str330 = reader["lvc_r2_330"].ToString();//自定义项2
-                        MsInputRel.str340 = reader["lvc_r2_340"].ToString();//自定义项3
-                        MsInputRel.baseMeno1 = reader["inputAssetCode"].ToString();//资产编码
-                        MsInputRel.baseMeno2 = reader["inputAssetName"].ToString();//资产名称
-                        Details_list.Add(MsInputRel);
+                        inputRel = new Message.MsInputRel();
+                        inputRel.str10 = reader["lvc_r2_10"].ToString();//资产编号,物品Id
+                        inputRel.str20 = reader["lvc_r2_20"].ToString();//入库主表编号
+                        inputRel.str30 = reader["lvc_r2_30"].ToString();//数量
+                        inputRel.str40 = reader["lvc_r2_40"].ToString();//单价
+                        inputRel.str70 = reader["lvc_r2_70"].ToString();//批号
+                        inputRel.str80 = reader["lvc_r2_80"].ToString();//保质期
+                        inputRel.str90 = reader["lvc_r2_90"].ToString();//供应商
+                        inputRel.str100 = reader["lvc_r2_100"].ToString();//生产日期
+                        inputRel.str90Name = reader["supplierName"].ToString();//供应商
+                        inputRel.str130 = reader["lvc_r2_130"].ToString();//备注
+                        inputRel.str320 = reader["lvc_r2_320"].ToString();//自定义项1
+                        inputRel.str330 = reader["lvc_r2_330"].ToString();//自定义项2
+                        inputRel.str340 = reader["lvc_r2_340"].ToString();//自定义项3
+                        inputRel.baseMeno1 = reader["inputAssetCode"].ToString();//资产编码
+                        inputRel.baseMeno2 = reader["inputAssetName"].ToString();//资产名称
+                        details.Add(inputRel);
                     }
                 }
             }
             catch (System.Exception e)
             {
             }
-            return Details_list;
+            return details;
         }
 
         public string ValidateInputStatus(string strInputIds)
@@ -291,9 +291,9 @@ namespace Callemex.Lvc
             List<string> cmds = new List<string>();
             string todayDate = DateTime.Now.ToString("yyyy-MM-dd");//得到当前系统时间 
             string[] sysFieldValues = SessionExt.GetSysFieldSQL("LVC_B2");
-            CommonCodeInterface cci = new CommonCodeInterface();
-            XElement xele = cci.CreateCode("052108");
-            string code = cci.ParseCode(xele); 
+            CommonCodeInterface commonCode = new CommonCodeInterface();
+            XElement codeXml = commonCode.CreateCode("052108");
+            string code = commonCode.ParseCode(codeXml); 
             sbSql.Append(" INSERT INTO LVC_B2 (LVC_B2_10,LVC_B2_20,LVC_B2_30,LVC_B2_40,LVC_B2_50,");
             sbSql.Append("LVC_B2_60,LVC_B2_70,LVC_B2_80,LVC_B2_90,LVC_B2_100,");
             sbSql.Append("LVC_B2_110,LVC_B2_120,LVC_B2_130,LVC_B2_140,LVC_B2_150,");
@@ -347,10 +347,10 @@ namespace Callemex.Lvc
             cmds.Add(sbSql.ToString());
             sbSql.Remove(0, sbSql.ToString().Length);
             string assetId = string.Empty;//物品主键Id
-            string sbumber = string.Empty;//数量
+            string quantity = string.Empty;//数量
             string bookingKey = string.Empty;//入库单主键
             string price = string.Empty;
-            string monry = string.Empty;
+            string amount = string.Empty;
             string meno = string.Empty;//备注
             if (msInput.msInputRelList != null)
             {
@@ -360,10 +360,10 @@ namespace Callemex.Lvc
                 {                    
                     if (!string.IsNullOrEmpty(msInput.msInputRelList[i].str30)) {
                         bookingKey = msInput.msInputRelList[i].str10;
-                        sbumber = msInput.msInputRelList[i].str30;
+                        quantity = msInput.msInputRelList[i].str30;
                         price = msInput.msInputRelList[i].str40;
                         meno = msInput.msInputRelList[i].str130;
-                        monry = msInput.msInputRelList[i].str270;
+                        amount = msInput.msInputRelList[i].str270;
                         sbSql.Append("insert into LVC_R2 (");
                         sbSql.Append("LVC_R2_05,LVC_R2_10,LVC_R2_20,LVC_R2_30,LVC_R2_40,");
                         sbSql.Append("LVC_R2_130,LVC_R2_270,");
@@ -373,10 +373,10 @@ namespace Callemex.Lvc
                         sbSql.Append(maxRelId + i).Append(",");
                         sbSql.Append(bookingKey).Append(",'");
                         sbSql.Append(maxId.ToString()).Append("','");
-                        sbSql.Append(sbumber).Append("','");
+                        sbSql.Append(quantity).Append("','");
                         sbSql.Append(price).Append("','");
                         sbSql.Append(meno).Append("',");
-                        sbSql.Append(monry).Append(",");
+                        sbSql.Append(amount).Append(",");
                         sbSql.Append(sysFieldRel[1]).Append(")");
                         cmds.Add(sbSql.ToString());
                         sbSql.Remove(0, sbSql.ToString().Length);
@@ -471,10 +471,10 @@ namespace Callemex.Lvc
             cmds.Add(sbSql.ToString());
             sbSql.Clear();
             string assetId = string.Empty;//物品主键Id
-            string sbumber = string.Empty;//数量
+            string quantity = string.Empty;//数量
             string bookingKey = string.Empty;//入库单主键
             string price = string.Empty;
-            string monry = string.Empty;
+            string amount = string.Empty;
             string meno = string.Empty;//备注
             if (msInput.msInputRelList != null)
             {
@@ -485,10 +485,10 @@ namespace Callemex.Lvc
                     if (!string.IsNullOrEmpty(msInput.msInputRelList[i].str30))
                     {
                         bookingKey = msInput.msInputRelList[i].str10;
-                        sbumber = msInput.msInputRelList[i].str30;
+                        quantity = msInput.msInputRelList[i].str30;
                         price = msInput.msInputRelList[i].str40;
                         meno = msInput.msInputRelList[i].str130;
-                        monry = msInput.msInputRelList[i].str270;
+                        amount = msInput.msInputRelList[i].str270;
                         sbSql.Append("insert into LVC_R2 (");
                         sbSql.Append("LVC_R2_05,LVC_R2_10,LVC_R2_20,LVC_R2_30,LVC_R2_40,");
                         sbSql.Append("LVC_R2_130,LVC_R2_270,");
@@ -498,10 +498,10 @@ namespace Callemex.Lvc
                         sbSql.Append(maxRelId + i).Append(",");
                         sbSql.Append(bookingKey).Append(",'");
                         sbSql.Append(msInput.str10).Append("','");
-                        sbSql.Append(sbumber).Append("','");
+                        sbSql.Append(quantity).Append("','");
                         sbSql.Append(price).Append("','");
                         sbSql.Append(meno).Append("',");
-                        sbSql.Append(monry).Append(",");
+                        sbSql.Append(amount).Append(",");
                         sbSql.Append(sysFieldRel[1]).Append(")");
                         cmds.Add(sbSql.ToString());
                         sbSql.Remove(0, sbSql.ToString().Length);
@@ -521,7 +521,7 @@ namespace Callemex.Lvc
 
             try
             {              
-                List<string> newCmds = cmds.ToList().Distinct().ToList();
+                List<string> newCmds = cmds.Distinct().ToList();
                 int cmdRightNum = DataAccessor.ExecuteNonQuery(newCmds);
                 if (cmdRightNum > 0)
                 {
@@ -619,8 +619,8 @@ namespace Callemex.Lvc
                             DataSet storeDs = logic.GetStore(msInput.str230, msAsset.assetId);
                             if (storeDs != null && storeDs.Tables.Count > 0 && storeDs.Tables[0].Rows.Count > 0)
                             {
-                                string qu = storeDs.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : storeDs.Tables[0].Rows[0]["instock"].ToString();
-                                msAsset.string15 = qu;
+                                string instock = storeDs.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : storeDs.Tables[0].Rows[0]["instock"].ToString();
+                                msAsset.string15 = instock;
                             }
                             else
                             {
