@@ -153,8 +153,8 @@ namespace Callemex.Lvc
                             DataSet msAssetStore = assetBLL.GetStore(msOutput.str230, msOutputRel.assetId);
                             if (msAssetStore != null && msAssetStore.Tables.Count > 0 && msAssetStore.Tables[0].Rows.Count > 0)
                             {
-                                string ct = msAssetStore.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : msAssetStore.Tables[0].Rows[0]["instock"].ToString();
-                                msOutputRel.string15 = ct;
+                                string instock = msAssetStore.Tables[0].Rows[0]["instock"].ToString() == string.Empty ? "0" : msAssetStore.Tables[0].Rows[0]["instock"].ToString();
+                                msOutputRel.string15 = instock;
                             }
                             else
                                 msOutputRel.string15 = "0";
@@ -266,8 +266,8 @@ namespace Callemex.Lvc
             string[] objSessionInfo = SessionExt.GetSysFieldSQL("LVC_B1");
             //生成出库单号
             CommonCodeInterface entCommonCode = new CommonCodeInterface();
-            XElement xele = entCommonCode.CreateCode("052107");
-            string outputMemo = entCommonCode.ParseCode(xele);
+            XElement codeXml = entCommonCode.CreateCode("052107");
+            string outputMemo = entCommonCode.ParseCode(codeXml);
 
             strSql.Append(" INSERT INTO LVC_B1 (LVC_B1_10,LVC_B1_20,LVC_B1_30,LVC_B1_40,LVC_B1_50,");
             strSql.Append("LVC_B1_60,LVC_B1_70,LVC_B1_80,LVC_B1_90,LVC_B1_100,");
@@ -279,8 +279,8 @@ namespace Callemex.Lvc
             strSql.Append("LVC_B1_360,LVC_B1_370,");
             strSql.Append(objSessionInfo[0]).Append(" )");
             strSql.Append(" VALUES (  ");
-            int mid = DataUtils.GetMaxId("LVC_B1", "LVC_B1_10");
-            strSql.Append(mid.ToString()).Append(",");
+            int outputId = DataUtils.GetMaxId("LVC_B1", "LVC_B1_10");
+            strSql.Append(outputId.ToString()).Append(",");
             strSql.Append(SqlNumber(msOutput.str20)).Append(",");    //出库单人 
             strSql.Append(SqlNumber(msOutput.str30)).Append(",'");    //出库部门
             strSql.Append(EscapeSql(msOutput.str40)).Append("','");    //出库日期 
@@ -325,7 +325,7 @@ namespace Callemex.Lvc
 
             string assetId = string.Empty; // LVC_R1_10低值易耗品Id
             string countStr = string.Empty; // LVC_R1_30数量
-            string stock = string.Empty; //起止区间
+            string price = string.Empty; //单价
             string detMemo = string.Empty;//备注
             string detSum = string.Empty;//出库金额
             // 获取出库单的明细表记录的系统属性
@@ -340,7 +340,7 @@ namespace Callemex.Lvc
                     {
                         assetId = msOutput.msOutputRelList[i].str10;
                         countStr = msOutput.msOutputRelList[i].str30;
-                        stock = msOutput.msOutputRelList[i].str40;
+                        price = msOutput.msOutputRelList[i].str40;
                         detMemo = msOutput.msOutputRelList[i].str130;
                         detSum = msOutput.msOutputRelList[i].str270;
 
@@ -353,9 +353,9 @@ namespace Callemex.Lvc
                         strSql.Append("values ( ");
                         strSql.Append(maxDetailId + i).Append(",");
                         strSql.Append(SqlNumber(assetId)).Append(",'");
-                        strSql.Append(mid.ToString()).Append("','");//出库Id
+                        strSql.Append(outputId.ToString()).Append("','");//出库Id
                         strSql.Append(EscapeSql(countStr)).Append("','");//出库数量
-                        strSql.Append(EscapeSql(stock)).Append("','");//起止区间
+                        strSql.Append(EscapeSql(price)).Append("','");//单价
                         strSql.Append(EscapeSql(detMemo)).Append("',");//备注
                         strSql.Append(SqlNumber(detSum)).Append(",");//出库金额
                         strSql.Append(detailField[1]).Append(")");
@@ -374,7 +374,7 @@ namespace Callemex.Lvc
             {
                 strSql.Append("update lvc_b1 set lvc_b1_80='408002',");
                 strSql.Append("lvc_b1_130='").Append(confimDate + "', lvc_b1_140='").Append(entLoginUser.UserId + "'");
-                strSql.Append(" where lvc_b1_10 in (").Append(mid);
+                strSql.Append(" where lvc_b1_10 in (").Append(outputId);
                 strSql.Append(")");
                 listSql.Add(strSql.ToString());
                 strSql.Remove(0, strSql.ToString().Length);
@@ -386,7 +386,7 @@ namespace Callemex.Lvc
                 int resultId = DataAccessor.ExecuteNonQuery(listSql);
                 if (resultId > 0)
                 {
-                    msResult.resultNum = mid.ToString();
+                    msResult.resultNum = outputId.ToString();
                     msResult.resultMsg = "保存成功!";
                 }
                 else
@@ -464,7 +464,7 @@ namespace Callemex.Lvc
             #region 出库明细表增加记录
             string assetId = string.Empty; // LVC_R1_10低值易耗品Id
             string countStr = string.Empty; // LVC_R1_30数量
-            string stock = string.Empty; //起止区间
+            string price = string.Empty; //单价
             string detMemo = string.Empty;//备注
             string detSum = string.Empty;//出库金额
             // 获取出库单的明细表记录的系统属性
@@ -479,7 +479,7 @@ namespace Callemex.Lvc
                     {
                         assetId = msOutput.msOutputRelList[i].str10;
                         countStr = msOutput.msOutputRelList[i].str30;
-                        stock = msOutput.msOutputRelList[i].str40;
+                        price = msOutput.msOutputRelList[i].str40;
                         detMemo = msOutput.msOutputRelList[i].str130;
                         detSum = msOutput.msOutputRelList[i].str270;
 
@@ -494,7 +494,7 @@ namespace Callemex.Lvc
                         strSql.Append(SqlNumber(assetId)).Append(",'");
                         strSql.Append(SqlNumber(msOutput.str10)).Append("','");//出库Id
                         strSql.Append(EscapeSql(countStr)).Append("','");//出库数量
-                        strSql.Append(EscapeSql(stock)).Append("','");//起止区间
+                        strSql.Append(EscapeSql(price)).Append("','");//单价
                         strSql.Append(EscapeSql(detMemo)).Append("',");//备注
                         strSql.Append(SqlNumber(detSum)).Append(",");//出库金额
                         strSql.Append(detailField[1]).Append(")");
@@ -780,14 +780,14 @@ namespace Callemex.Lvc
                 titleTb.TableName = "main";
                 ds.Tables.Add(titleTb.Copy());
 
-                string strA = string.Format(@"SELECT R.LVC_R1_30 as 出库数量,R.LVC_R1_40 as 单价,R.LVC_R1_130 as 备注,R.LVC_R1_270 as 出库金额,A.LVC_A1_20 as 物品编号,A.LVC_A1_30 as 物品名称,A.LVC_A1_50 as 品牌,A.LVC_A1_60 as 规格型号,A.LVC_A1_80 as 条码,B.LVC_A4_40 AS 物品分类,C.BAS_A1_40 AS 单位,
+                string detailSql = string.Format(@"SELECT R.LVC_R1_30 as 出库数量,R.LVC_R1_40 as 单价,R.LVC_R1_130 as 备注,R.LVC_R1_270 as 出库金额,A.LVC_A1_20 as 物品编号,A.LVC_A1_30 as 物品名称,A.LVC_A1_50 as 品牌,A.LVC_A1_60 as 规格型号,A.LVC_A1_80 as 条码,B.LVC_A4_40 AS 物品分类,C.BAS_A1_40 AS 单位,
                 D.BAS_A1_40 AS 禁用
                 FROM (((LVC_R1 R left join LVC_A1 A on R.LVC_R1_10=A.LVC_A1_10) LEFT JOIN LVC_A4 B ON A.LVC_A1_70=B.LVC_A4_10) LEFT JOIN BAS_A1 C ON (A.LVC_A1_300=C.BAS_A1_30 AND C.BAS_A1_20='015'))
                 LEFT JOIN BAS_A1 D ON (A.LVC_A1_110=D.BAS_A1_30 AND D.BAS_A1_20='051') WHERE LVC_A1_130 = '0' AND R.LVC_R1_20={0} ", mid);
-                DataSet dsA = DataAccessor.ExecuteDataSet(strA);
-                if (dsA != null && dsA.Tables.Count > 0 && dsA.Tables[0].Rows.Count > 0)
+                DataSet detailDs = DataAccessor.ExecuteDataSet(detailSql);
+                if (detailDs != null && detailDs.Tables.Count > 0 && detailDs.Tables[0].Rows.Count > 0)
                 {
-                    DataTable detailTb = dsA.Tables[0];
+                    DataTable detailTb = detailDs.Tables[0];
                     detailTb.TableName = "detail";
                     ds.Tables.Add(detailTb.Copy());
                 }
