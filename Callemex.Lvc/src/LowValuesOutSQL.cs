@@ -246,8 +246,8 @@ namespace Callemex.Lvc
             string[] strFiledArr = SessionExt.GetSysFieldSQL("LVC_B1");
 
             var commonCode = new CommonCodeInterface();
-            var xcode = commonCode.CreateCode("052107");
-            var strCode = commonCode.ParseCode(xcode);
+            var codeXml = commonCode.CreateCode("052107");
+            var strCode = commonCode.ParseCode(codeXml);
 
             strbSQL.Append(" INSERT INTO LVC_B1 ("); 
             strbSQL.Append("LVC_B1_10,LVC_B1_20,LVC_B1_30,LVC_B1_40,LVC_B1_50,");
@@ -311,10 +311,10 @@ namespace Callemex.Lvc
             strbSQL.Remove(0, strbSQL.ToString().Length);
 
             string asseid = string.Empty;
-            string peopelName = string.Empty;
-            string applyDept = string.Empty;
-            string applyCount = string.Empty;
-            string outputId = string.Empty;
+            string quantity = string.Empty;
+            string price = string.Empty;
+            string amount = string.Empty;
+            string itemId = string.Empty;
             string remark = string.Empty;
             if (msOutput.msOutputRelList != null)
             {
@@ -326,14 +326,14 @@ namespace Callemex.Lvc
                 {
                     if (!string.IsNullOrEmpty(msOutput.msOutputRelList[i].str30))
                     {
-                        outputId = msOutput.msOutputRelList[i].str10;
-                        peopelName = msOutput.msOutputRelList[i].str30;
-                        applyDept = msOutput.msOutputRelList[i].str40;
+                        itemId = msOutput.msOutputRelList[i].str10;
+                        quantity = msOutput.msOutputRelList[i].str30;
+                        price = msOutput.msOutputRelList[i].str40;
                         remark = msOutput.msOutputRelList[i].str130;
-                        applyCount = msOutput.msOutputRelList[i].str270;
+                        amount = msOutput.msOutputRelList[i].str270;
                         // One bad line fails the whole save, including the header, because nothing
                         // has run yet.
-                        if (!IsId(outputId) || !IsNumber(applyCount))
+                        if (!IsId(itemId) || !IsNumber(amount))
                         {
                             rel.resultNum = "-1";
                             rel.resultMsg = "保存失败!";
@@ -347,12 +347,12 @@ namespace Callemex.Lvc
                         strbSQL.Append(")");
                         strbSQL.Append("values ( ");
                         strbSQL.Append(R1ID + i).Append(",");
-                        strbSQL.Append(outputId).Append(",'");
+                        strbSQL.Append(itemId).Append(",'");
                         strbSQL.Append(maxID.ToString()).Append("','");
-                        strbSQL.Append(SqlText(peopelName)).Append("','");
-                        strbSQL.Append(SqlText(applyDept)).Append("','");
+                        strbSQL.Append(SqlText(quantity)).Append("','");
+                        strbSQL.Append(SqlText(price)).Append("','");
                         strbSQL.Append(SqlText(remark)).Append("',");
-                        strbSQL.Append(applyCount).Append(",");
+                        strbSQL.Append(amount).Append(",");
                         strbSQL.Append(relFieldArr[1]).Append(")");
                         listSQL.Add(strbSQL.ToString());
                         strbSQL.Remove(0, strbSQL.ToString().Length);
@@ -448,10 +448,10 @@ namespace Callemex.Lvc
             strbSQL.Clear();
 
             string asseid = string.Empty;
-            string peopelName = string.Empty;
-            string applyDept = string.Empty;
-            string outputId = string.Empty;
-            string applyCount = string.Empty;
+            string quantity = string.Empty;
+            string price = string.Empty;
+            string itemId = string.Empty;
+            string amount = string.Empty;
             string remark = string.Empty;
             if (msOutput.msOutputRelList != null)
             {
@@ -466,15 +466,15 @@ namespace Callemex.Lvc
                     // ids 10 and 12.
                     if (!string.IsNullOrEmpty(msOutput.msOutputRelList[i].str30))
                     {
-                        outputId = msOutput.msOutputRelList[i].str10;
-                        peopelName = msOutput.msOutputRelList[i].str30;
-                        applyDept = msOutput.msOutputRelList[i].str40;
+                        itemId = msOutput.msOutputRelList[i].str10;
+                        quantity = msOutput.msOutputRelList[i].str30;
+                        price = msOutput.msOutputRelList[i].str40;
                         remark = msOutput.msOutputRelList[i].str130;
-                        applyCount = msOutput.msOutputRelList[i].str270;
+                        amount = msOutput.msOutputRelList[i].str270;
                         // One invalid line aborts the whole save before anything is executed,
-                        // because the statements are only collected at this point. The line id and
-                        // quantity must be numeric, since they are written into the SQL unquoted.
-                        if (!IsId(outputId) || !IsNumber(applyCount))
+                        // because the statements are only collected at this point. The item id and
+                        // amount must be numeric, since they are written into the SQL unquoted.
+                        if (!IsId(itemId) || !IsNumber(amount))
                         {
                             rel.resultNum = "-1";
                             rel.resultMsg = "保存失败!";
@@ -487,12 +487,12 @@ namespace Callemex.Lvc
                         strbSQL.Append(")");
                         strbSQL.Append("values ( ");
                         strbSQL.Append(R1ID + i).Append(",");
-                        strbSQL.Append(outputId).Append(",'");
+                        strbSQL.Append(itemId).Append(",'");
                         strbSQL.Append(SqlText(msOutput.str10)).Append("','");
-                        strbSQL.Append(SqlText(peopelName)).Append("','");
-                        strbSQL.Append(SqlText(applyDept)).Append("','");
+                        strbSQL.Append(SqlText(quantity)).Append("','");
+                        strbSQL.Append(SqlText(price)).Append("','");
                         strbSQL.Append(SqlText(remark)).Append("',");  
-                        strbSQL.Append(applyCount).Append(",");
+                        strbSQL.Append(amount).Append(",");
                         strbSQL.Append(relFieldArr[1]).Append(")");
                         listSQL.Add(strbSQL.ToString());
                         strbSQL.Remove(0, strbSQL.ToString().Length);
@@ -658,7 +658,7 @@ namespace Callemex.Lvc
         //获取出库单明细
         private List<MsOutputRel> GetMsOutputDetailByOutputId(string Id)
         {
-            List<MsOutputRel> li = new List<MsOutputRel>();
+            List<MsOutputRel> details = new List<MsOutputRel>();
             MsOutputRel msOutputRel;
             string OutputId = string.Empty;
 
@@ -678,7 +678,7 @@ namespace Callemex.Lvc
                 // querying.
                 if (!IsId(OutputId))
                 {
-                    return li;
+                    return details;
                 }
                 StringBuilder strbSQL = new StringBuilder();
                 strbSQL.Append(" select lvc_r1.*,b.lvc_b1_60 as inputcode,J.LVC_A2_20 AS supplierName");
@@ -710,7 +710,7 @@ namespace Callemex.Lvc
                         msOutputRel.str340 = rd["lvc_r1_340"].ToString();
                         msOutputRel.baseMeno1 = rd["outputAssetCode"].ToString();
                         msOutputRel.baseMeno2 = rd["outputAssetName"].ToString();
-                        li.Add(msOutputRel);
+                        details.Add(msOutputRel);
                     }
 
                 }
@@ -718,7 +718,7 @@ namespace Callemex.Lvc
             catch (System.Exception)
             {
             }
-            return li;
+            return details;
         }
 
         #region 删除物品出库单
