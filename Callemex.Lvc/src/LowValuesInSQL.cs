@@ -47,9 +47,9 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult ConfirmInput(string strInputIds)
         {
-            LoginUser lu = Callemex.Utils.Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             string strDate = DateTime.Now.ToString("yyyy-MM-dd");
-            MsResult masg = new MsResult();
+            MsResult result = new MsResult();
             StringBuilder strSql = new StringBuilder();
             List<string> sqlArr = new List<string>();
 
@@ -70,7 +70,7 @@ namespace Callemex.Lvc
                 strSql.Append("update lvc_b2 set lvc_b2_80='407002',");
                 // The confirmation date is stored as a yyyy-MM-dd string taken from the local
                 // clock, together with the current login user's id.
-                strSql.Append("lvc_b2_130='" + strDate + "', lvc_b2_140='" + lu.UserId + "'");
+                strSql.Append("lvc_b2_130='" + strDate + "', lvc_b2_140='" + loginUser.UserId + "'");
                 strSql.Append(" where lvc_b2_10 in (" + strInputIds);
                 strSql.Append(")");
                 sqlArr.Add(strSql.ToString());
@@ -84,27 +84,27 @@ namespace Callemex.Lvc
                     // used, is reported as a save failure, not as an error.
                     if (rows > 0)
                     {
-                        masg.resultNum = "0";
-                        masg.resultMsg = "保存成功";
+                        result.resultNum = "0";
+                        result.resultMsg = "保存成功";
                     }
                     else
                     {
-                        masg.resultNum = "-1";
-                        masg.resultMsg = "保存失败";
+                        result.resultNum = "-1";
+                        result.resultMsg = "保存失败";
                     }
                 }
                 catch (Exception)
                 {
-                    masg.resultNum = "-999";
-                    masg.resultMsg = "操作失败:服务器忙,请稍后再试！";
+                    result.resultNum = "-999";
+                    result.resultMsg = "操作失败:服务器忙,请稍后再试！";
                 }
             }
             else
             {
-                masg.resultNum = "-1";
-                masg.resultMsg = "入库单明细为空，请填写入库单明细。";
+                result.resultNum = "-1";
+                result.resultMsg = "入库单明细为空，请填写入库单明细。";
             }
-            return masg;
+            return result;
         }
 
         /// <summary>
@@ -115,15 +115,15 @@ namespace Callemex.Lvc
         private List<MsInputRel> GetMsInputDetailByInputId(string Id)
         {
             List<MsInputRel> list = new List<MsInputRel>();
-            MsInputRel msMoveDetail;
-            string str = string.Empty;
+            MsInputRel inputRel;
+            string inputIds = string.Empty;
             if (string.IsNullOrEmpty(Id))
             {
-                str = "0";
+                inputIds = "0";
             }
             else
             {
-                str = SafeIdList(Id);
+                inputIds = SafeIdList(Id);
             }
             try
             {
@@ -136,29 +136,29 @@ namespace Callemex.Lvc
                 strB.Append(" inner join lvc_a1 a on a.lvc_a1_10=lvc_r2_10 ");
                 strB.Append(" inner join lvc_b2 b on lvc_r2_20=lvc_b2_10 ");
                 strB.Append(" LEFT JOIN LVC_A2 J ON LVC_R2_90 = J.LVC_A2_10 ");
-                // Uses IN, so str may hold one or more comma-separated numeric ids.
-                strB.Append("  where lvc_r2_20 in (" + str + ")");
+                // Uses IN, so inputIds may hold one or more comma-separated numeric ids.
+                strB.Append("  where lvc_r2_20 in (" + inputIds + ")");
                 using (IDataReader dr = DataAccessor.ExecuteReader(strB.ToString()))
                 {
                     while (dr.Read())
                     {
-                        msMoveDetail = new MsInputRel();
-                        msMoveDetail.str10 = dr["lvc_r2_10"].ToString();
-                        msMoveDetail.str20 = dr["lvc_r2_20"].ToString();
-                        msMoveDetail.str30 = dr["lvc_r2_30"].ToString();
-                        msMoveDetail.str40 = dr["lvc_r2_40"].ToString();
-                        msMoveDetail.str70 = dr["lvc_r2_70"].ToString();
-                        msMoveDetail.str80 = dr["lvc_r2_80"].ToString();
-                        msMoveDetail.str90 = dr["lvc_r2_90"].ToString();
-                        msMoveDetail.str100 = dr["lvc_r2_100"].ToString();
-                        msMoveDetail.str90Name = dr["supplierName"].ToString();
-                        msMoveDetail.str130 = dr["lvc_r2_130"].ToString();
-                        msMoveDetail.str320 = dr["lvc_r2_320"].ToString();
-                        msMoveDetail.str330 = dr["lvc_r2_330"].ToString();
-                        msMoveDetail.str340 = dr["lvc_r2_340"].ToString();
-                        msMoveDetail.baseMeno1 = dr["inputAssetCode"].ToString();
-                        msMoveDetail.baseMeno2 = dr["inputAssetName"].ToString();
-                        list.Add(msMoveDetail);
+                        inputRel = new MsInputRel();
+                        inputRel.str10 = dr["lvc_r2_10"].ToString();
+                        inputRel.str20 = dr["lvc_r2_20"].ToString();
+                        inputRel.str30 = dr["lvc_r2_30"].ToString();
+                        inputRel.str40 = dr["lvc_r2_40"].ToString();
+                        inputRel.str70 = dr["lvc_r2_70"].ToString();
+                        inputRel.str80 = dr["lvc_r2_80"].ToString();
+                        inputRel.str90 = dr["lvc_r2_90"].ToString();
+                        inputRel.str100 = dr["lvc_r2_100"].ToString();
+                        inputRel.str90Name = dr["supplierName"].ToString();
+                        inputRel.str130 = dr["lvc_r2_130"].ToString();
+                        inputRel.str320 = dr["lvc_r2_320"].ToString();
+                        inputRel.str330 = dr["lvc_r2_330"].ToString();
+                        inputRel.str340 = dr["lvc_r2_340"].ToString();
+                        inputRel.baseMeno1 = dr["inputAssetCode"].ToString();
+                        inputRel.baseMeno2 = dr["inputAssetName"].ToString();
+                        list.Add(inputRel);
                     }
                 }
             }
@@ -259,7 +259,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult DeleteInput(string strInputIds)
         {
-            MsResult masg = new MsResult();
+            MsResult result = new MsResult();
             StringBuilder strSql = new StringBuilder();
             List<string> sqlArr = new List<string>();
 
@@ -281,21 +281,21 @@ namespace Callemex.Lvc
                 // Any deletion counts as success.
                 if (rows > 0)
                 {
-                    masg.resultNum = "0";
-                    masg.resultMsg = "删除成功";
+                    result.resultNum = "0";
+                    result.resultMsg = "删除成功";
                 }
                 else
                 {
-                    masg.resultNum = "-1";
-                    masg.resultMsg = "删除失败";
+                    result.resultNum = "-1";
+                    result.resultMsg = "删除失败";
                 }
             }
             catch (Exception)
             {
-                masg.resultNum = "-999";
-                masg.resultMsg = "操作失败:服务器忙,请稍后再试！";
+                result.resultNum = "-999";
+                result.resultMsg = "操作失败:服务器忙,请稍后再试！";
             }
-            return masg;
+            return result;
         }
 
         /// <summary>
@@ -352,8 +352,7 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public MsResult SaveInput(MsInput msInput, string type)
         {
-            MsResult masg = new MsResult();
-            return masg;
+            return new MsResult();
         }
 
         /// <summary>
