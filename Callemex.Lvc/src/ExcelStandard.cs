@@ -45,10 +45,9 @@ namespace Callemex.Lvc
             string invSerialNumber = String.Empty;
             string reserveCode = String.Empty;
             string reserveRecordNum = String.Empty;
-            DataTable dtAll = new DataTable();
             int count = -1;
             int errorCount = -1;
-            int maxS = 0;
+            int maxSerial = 0;
             int maxBarCode = transBll.GetAssetMaxID();
             System.Data.DataTable dtTemp = excelDT.Clone();
             System.Data.DataTable dtTempError = excelDT.Clone();
@@ -89,18 +88,18 @@ namespace Callemex.Lvc
                 {
                     #region 到数据库
 
-                    string s = System.DateTime.Now.ToString("yyyyMMdd");
+                    string today = System.DateTime.Now.ToString("yyyyMMdd");
                     lock (ht)
                     {
-                    if (getFlag(ht, s))
+                    if (getFlag(ht, today))
                     {
-                        maxS = Convert.ToInt32(ht[s]);
+                        maxSerial = Convert.ToInt32(ht[today]);
                     }
                     else
                     {
                         LvcAstBLL requestProcessor = new LvcAstBLL();
-                        maxS = requestProcessor.GetMaxValueByDateTime(s);
-                        ht.Add(s, maxS);
+                        maxSerial = requestProcessor.GetMaxValueByDateTime(today);
+                        ht.Add(today, maxSerial);
                     }
 
 
@@ -167,16 +166,16 @@ namespace Callemex.Lvc
                     
                     count++;
 
-                    maxS = maxS + 1;
+                    maxSerial = maxSerial + 1;
 
                     dtTemp.Rows.Add(dr.ItemArray);
                     maxBarCode = maxBarCode + 1;
                     dtTemp.Rows[count]["assetID"] = maxBarCode;
                     useDate = DateTime.Now.ToString("yyyyMMdd");
-                    invSerialNumber = string.Format("{0:0000}", maxS);
+                    invSerialNumber = string.Format("{0:0000}", maxSerial);
                     dtTemp.Rows[count]["assetCode"] = useDate + invSerialNumber;
 
-                    ht[s] = maxS;
+                    ht[today] = maxSerial;
                     }
                     #endregion
                 }
@@ -195,8 +194,7 @@ namespace Callemex.Lvc
             #region 设定输出行的格式
             _inputrownum = dtTemp.Rows.Count.ToString() + "_" + dtTempError.Rows.Count.ToString();
             #endregion
-            dtAll = dtTemp;
-            return dtAll;
+            return dtTemp;
         }
         #region "type local method"
         /// <summary>
@@ -255,21 +253,21 @@ namespace Callemex.Lvc
                     maxLayCode = dataReader["MAXLAYCODE"].ToString();
                 }
             }
-            int temp = 1;
-            string s = string.Empty;
+            int nextNo = 1;
+            string nextLay = string.Empty;
             if (!string.IsNullOrEmpty(maxLayCode))
             {
                 string lay = maxLayCode.Substring(maxLayCode.Length - 4, 4);//得到最大层次码的后面四位
-                temp = Convert.ToInt32(lay) + 1;
+                nextNo = Convert.ToInt32(lay) + 1;
             }
-            s = string.Format("{0:0000}", temp);
+            nextLay = string.Format("{0:0000}", nextNo);
             if (!string.IsNullOrEmpty(upTypeId))
             {
-                sublayCode = upTypeLayCode + s;
+                sublayCode = upTypeLayCode + nextLay;
             }
             else
             {
-                sublayCode = s;
+                sublayCode = nextLay;
             }
             return sublayCode;
         }
