@@ -83,7 +83,7 @@ namespace Callemex.Lvc
             }
             string sql = "select dic_b1_10 as ID,dic_b1_20 as tableName,dic_b1_30 as columnName,dic_b1_40 as initChineseName,dic_b1_50 as chineseName,dic_b1_60 as engName,dic_b1_70 as columnType,dic_b1_80 as columnDisplayName,dic_b1_180 from dic_b1  where " + whereStr + " order by DIC_B1_130";
 
-            return DataAccessor.ExecuteDataSet(sql.ToString());
+            return DataAccessor.ExecuteDataSet(sql);
         }
         /// <summary>
         /// 根据ID得到模板
@@ -145,16 +145,16 @@ namespace Callemex.Lvc
         public List<MsAssetDict> GetColumnsByWhereStr(string whereStr)
         {
             List<MsAssetDict> assetlist = new List<MsAssetDict>();
-            StringBuilder whereClause = new StringBuilder();
+            StringBuilder sql = new StringBuilder();
             DataSet ds = new DataSet();
-            whereClause.Append(" select * from DIC_B1 ");
+            sql.Append(" select * from DIC_B1 ");
             if (!string.IsNullOrEmpty(whereStr))
             {
-                whereClause.Append(" where ").Append(whereStr);
+                sql.Append(" where ").Append(whereStr);
             }
-            whereClause.Append(" order by DIC_B1_130 ");
+            sql.Append(" order by DIC_B1_130 ");
            
-            ds = DataAccessor.ExecuteDataSet(whereClause.ToString());
+            ds = DataAccessor.ExecuteDataSet(sql.ToString());
             if (ds != null)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -231,11 +231,9 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public DataSet GetExcelInfo(string sql, string whereClause)
         {
-            DataSet ds = new DataSet();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(sql).Append(" where ").Append(whereClause);
-            ds = DataAccessor.ExecuteDataSet(strSql.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(strSql.ToString());
         }
     }
 }

@@ -65,7 +65,6 @@ namespace Callemex.Lvc
         public DataSet GetTemplateByTableName(MsQuery msQuery)
         {
             List<string> columnList = new List<string>();
-            DataSet ds = new DataSet();
             string whereStr = " 1=1 and DIC_B1_110='1'  ";
             if (msQuery != null && !string.IsNullOrEmpty(msQuery.queryText))
             {
@@ -75,8 +74,7 @@ namespace Callemex.Lvc
             }
             string sql = "select dic_b1_10 as ID,dic_b1_20 as tableName,dic_b1_30 as columnName,dic_b1_40 as initChineseName,dic_b1_50 as chineseName,dic_b1_60 as engName,dic_b1_70 as columnType,dic_b1_80 as columnDisplayName,dic_b1_180 from dic_b1  where " + whereStr + " order by DIC_B1_130";
 
-            ds = DataAccessor.ExecuteDataSet(sql.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(sql);
         }
         #endregion
 
@@ -108,22 +106,22 @@ namespace Callemex.Lvc
         /// <returns></returns>
         public string GetDicIDByTemp(string tempID)
         {
-            string vsql = string.Empty;
-            string isql = string.Empty;
+            string ids = string.Empty;
+            string columnIds = string.Empty;
             string strSql = "SELECT INP_R2_20,INP_R2_50  FROM INPLVC_R2 WHERE INP_R2_10='" + (tempID ?? string.Empty).Replace("'", "''") + "'";
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
             {
                 while (dr.Read())
                 {
-                    vsql = vsql + dr["INP_R2_20"].ToString() + ",";
+                    ids = ids + dr["INP_R2_20"].ToString() + ",";
 
                     //可以为空值
-                    isql = isql + dr["INP_R2_50"].ToString() + ",";
+                    columnIds = columnIds + dr["INP_R2_50"].ToString() + ",";
                 }
             }
-            vsql = vsql.Length > 0 ? vsql.Substring(0, vsql.Length - 1) : vsql;
-            isql = isql.Length > 0 ? isql.Substring(0, isql.Length - 1) : isql;
-            return vsql + "&" + isql;
+            ids = ids.Length > 0 ? ids.Substring(0, ids.Length - 1) : ids;
+            columnIds = columnIds.Length > 0 ? columnIds.Substring(0, columnIds.Length - 1) : columnIds;
+            return ids + "&" + columnIds;
         }
 
         /// <summary>
@@ -223,11 +221,9 @@ namespace Callemex.Lvc
         /// </summary>
         public DataSet GetExcelInfo(string sql, string whereClause)
         {
-            DataSet ds = new DataSet();
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append(sql).Append(" where ").Append(whereClause);
-            ds = DataAccessor.ExecuteDataSet(sbSql.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(sbSql.ToString());
         }
         #endregion
     }
