@@ -82,10 +82,10 @@ namespace Callemex.Lvc.WinForm
  
                 if (queryNode != null)
                 {
-                    string inadd = queryNode.Attributes["value"].Value;
-                    if (inadd != string.Empty)
+                    string defaultAddress = queryNode.Attributes["value"].Value;
+                    if (defaultAddress != string.Empty)
                     {
-                        string[] addinfo = inadd.Split(',');
+                        string[] addinfo = defaultAddress.Split(',');
                         txtAddress.Text = addinfo[0];
                         txtAddressId.Text = addinfo[1];
                     }
@@ -133,10 +133,9 @@ namespace Callemex.Lvc.WinForm
         {
             try
             {
-                MsInput input = new MsInput();
                 List<MsLvc> mlist = new List<MsLvc>();
                 LowValuesInBLL bll = new LowValuesInBLL();
-                input = bll.GetLowValuesIn(this.mId, ref mlist);
+                MsInput input = bll.GetLowValuesIn(this.mId, ref mlist);
                 if (input != null)
                 {
                     this.txtInCode.Text = input.str60;
@@ -158,11 +157,11 @@ namespace Callemex.Lvc.WinForm
                 {
                     list = mlist;
                     this.dataGridView1.DataSource = new BindingList<MsLvc>(list);
-                    foreach (MsLvc mmm in mlist)
+                    foreach (MsLvc item in mlist)
                     {
                         // Hashtable.Add throws on a repeated assetId. The catch below would then
                         // stop loading the remaining ids.
-                        htIds.Add(mmm.assetId, mmm.assetId);
+                        htIds.Add(item.assetId, item.assetId);
                     }
                 }
             }
@@ -208,8 +207,7 @@ namespace Callemex.Lvc.WinForm
                     //选择使用人之后，部门默认填写为人员的部门信息
                     if (!string.IsNullOrEmpty(this.txtUserId.Text))
                     {
-                        List<MsDept> listDeptInfo = new List<MsDept>();
-                        listDeptInfo = new SysCommonInterface().GetDeptInfoByUserIds(this.txtUserId.Text);
+                        List<MsDept> listDeptInfo = new SysCommonInterface().GetDeptInfoByUserIds(this.txtUserId.Text);
                         if (listDeptInfo!=null && listDeptInfo.Count > 0)
                         {
                             this.txtDeptId.Text = listDeptInfo[0].deptId;
@@ -257,23 +255,23 @@ namespace Callemex.Lvc.WinForm
         private void pbSelAddress_Click(object sender, EventArgs e)
         {
      
-            base_lvcaddress_select dep_select = new base_lvcaddress_select(this.txtAddress.Text, this.txtAddressId.Text, "0");
-            if (null != dep_select)
+            base_lvcaddress_select address_select = new base_lvcaddress_select(this.txtAddress.Text, this.txtAddressId.Text, "0");
+            if (null != address_select)
             {
-                if (dep_select.ShowDialog() == DialogResult.OK)
+                if (address_select.ShowDialog() == DialogResult.OK)
                 {
-                    this.txtAddressId.Text = dep_select.selectCode;
-                    this.txtAddress.Text = dep_select.selectName;
+                    this.txtAddressId.Text = address_select.selectCode;
+                    this.txtAddress.Text = address_select.selectName;
                     list.Clear();
                     htIds.Clear();
                     this.dataGridView1.DataSource = new BindingList<MsLvc>(list);
                     //把入库仓库保存到配置文件中去
-                    string inadd = dep_select.selectName +
-                        ","+ dep_select.selectCode;
-                    SaveXML(inadd);
+                    string defaultAddress = address_select.selectName +
+                        ","+ address_select.selectCode;
+                    SaveXML(defaultAddress);
 
                 }
-                dep_select.Dispose();
+                address_select.Dispose();
             }
         }
         #endregion
@@ -312,19 +310,19 @@ namespace Callemex.Lvc.WinForm
         private void pbSelProvider_Click(object sender, EventArgs e)
         {
   
-            base_lvcprovider_select dep_select = new base_lvcprovider_select();
-            if (null != dep_select)
+            base_lvcprovider_select provider_select = new base_lvcprovider_select();
+            if (null != provider_select)
             {
-                if (dep_select.ShowDialog() == DialogResult.OK)
+                if (provider_select.ShowDialog() == DialogResult.OK)
                 {
-                    this.txtProviderId.Text = dep_select.selId;
-                    this.txtProvider.Text = dep_select.selName;
+                    this.txtProviderId.Text = provider_select.selId;
+                    this.txtProvider.Text = provider_select.selName;
                     // txtProviderF remembers the last resolved supplier name, so txtProvider_Leave
                     // skips the lookup when the name is unchanged.
-                    this.txtProviderF.Text = dep_select.selName;
+                    this.txtProviderF.Text = provider_select.selName;
 
                 }
-                dep_select.Dispose();
+                provider_select.Dispose();
             }
         }
         #endregion
@@ -344,22 +342,22 @@ namespace Callemex.Lvc.WinForm
             {
                 if (mgt_list.ShowDialog() == DialogResult.OK)
                 {
-                    Hashtable hh = mgt_list.htIds;
-                    string ss = string.Empty;
+                    Hashtable selectedIds = mgt_list.htIds;
+                    string newIds = string.Empty;
 
                     // Only ids not already listed are added. They are joined with commas, so ids
                     // 5, 9 and 12 become "5,9,12".
-                    foreach (DictionaryEntry de in hh)
+                    foreach (DictionaryEntry de in selectedIds)
                     {
                         if (!htIds.Contains(de.Key))
                         {
                             htIds.Add(de.Key, de.Key);
-                            if (ss != string.Empty)
-                                ss += ",";
-                            ss += de.Key;
+                            if (newIds != string.Empty)
+                                newIds += ",";
+                            newIds += de.Key;
                         }
                     }
-                    BindGridView(ss);
+                    BindGridView(newIds);
                 }
                 mgt_list.Dispose();
             }
@@ -373,8 +371,8 @@ namespace Callemex.Lvc.WinForm
             if (ids != string.Empty)
             {
                 string strWhere = string.Format(" and LVC_A1_10 in ({0})", ids);
-                LvcAstBLL BLL = new LvcAstBLL();
-                List<MsLvc> mList = BLL.GetLvcAstList(strWhere,txtAddressId.Text);
+                LvcAstBLL lvcAstBLL = new LvcAstBLL();
+                List<MsLvc> mList = lvcAstBLL.GetLvcAstList(strWhere,txtAddressId.Text);
                 foreach (MsLvc m in mList)
                 {
                     list.Add(m);
@@ -434,18 +432,18 @@ namespace Callemex.Lvc.WinForm
             int iRow = this.dataGridView1.CurrentCell.RowIndex;
             int iCol = this.dataGridView1.CurrentCell.ColumnIndex;
 
-            string string15 = (this.dataGridView1.Rows[iRow].Cells["string15"].Value==null?"":this.dataGridView1.Rows[iRow].Cells["string15"].Value.ToString().Trim());
-            string string11 = (this.dataGridView1.Rows[iRow].Cells["string11"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string11"].Value.ToString().Trim());
-            string string12 = (this.dataGridView1.Rows[iRow].Cells["string12"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string12"].Value.ToString().Trim());
-            string string13 = (this.dataGridView1.Rows[iRow].Cells["string13"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string13"].Value.ToString().Trim());
-            string string14 = (this.dataGridView1.Rows[iRow].Cells["string14"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string14"].Value.ToString().Trim());
+            string instock = (this.dataGridView1.Rows[iRow].Cells["string15"].Value==null?"":this.dataGridView1.Rows[iRow].Cells["string15"].Value.ToString().Trim());
+            string quantity = (this.dataGridView1.Rows[iRow].Cells["string11"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string11"].Value.ToString().Trim());
+            string price = (this.dataGridView1.Rows[iRow].Cells["string12"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string12"].Value.ToString().Trim());
+            string amount = (this.dataGridView1.Rows[iRow].Cells["string13"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string13"].Value.ToString().Trim());
+            string remark = (this.dataGridView1.Rows[iRow].Cells["string14"].Value == null ? "" : this.dataGridView1.Rows[iRow].Cells["string14"].Value.ToString().Trim());
             // The warning cells are read without a null check, so rows are expected to carry both
             // limits.
             string warningBegin = this.dataGridView1.Rows[iRow].Cells["warningBegin"].Value.ToString().Trim();
             string warningEnd = this.dataGridView1.Rows[iRow].Cells["warningEnd"].Value.ToString().Trim();
             if (iCol == 5)
             {
-                string11 = (sender as TextBox).Text.Trim();
+                quantity = (sender as TextBox).Text.Trim();
                 // 0 and 0 means the item has no warning range, so no check is made.
                 if (warningBegin == "0" && warningEnd == "0")
                 {
@@ -453,12 +451,12 @@ namespace Callemex.Lvc.WinForm
                 }
                 else
                 {
-                    if (string11 != string.Empty)
+                    if (quantity != string.Empty)
                     {
                         // Warns when the new quantity alone, or stock plus the new quantity,
                         // exceeds the upper limit. For example, stock 40, limit 50 and quantity 15
                         // give 55 > 50, so the warning is shown.
-                        if (Convert.ToInt32(string11) > Convert.ToInt32(warningEnd) || Convert.ToInt32(string11) + Convert.ToInt32(string15) > Convert.ToInt32(warningEnd))
+                        if (Convert.ToInt32(quantity) > Convert.ToInt32(warningEnd) || Convert.ToInt32(quantity) + Convert.ToInt32(instock) > Convert.ToInt32(warningEnd))
                         {
                             string msg = string.Format("入库数量超出预警范围{0}-{1},是否入库?", warningBegin, warningEnd);
                             if (MessageBox.Show(msg, "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.Cancel)
@@ -475,29 +473,29 @@ namespace Callemex.Lvc.WinForm
             }
 
             if (iCol == 6)
-                string12 = (sender as TextBox).Text.Trim();
+                price = (sender as TextBox).Text.Trim();
             if (iCol == 7)
-                string13 = (sender as TextBox).Text.Trim();
+                amount = (sender as TextBox).Text.Trim();
             if (iCol==8)
-                string14=  (sender as TextBox).Text.Trim();
+                remark=  (sender as TextBox).Text.Trim();
             
             // Quantity changed: amount = quantity × price when a price exists. For example, 4 ×
             // 2.5 gives "10.0000". Without a price, price = amount ÷ quantity.
             if (iCol == 5)
             {
-                if (string11 != string.Empty)
+                if (quantity != string.Empty)
                 {
-                    if (string12 != string.Empty)
+                    if (price != string.Empty)
                     {
-                        decimal pp = Convert.ToDecimal(string11) * Convert.ToDecimal(string12);
-                        this.dataGridView1.Rows[iRow].Cells["string13"].Value = pp.ToString("0.0000");
+                        decimal computed = Convert.ToDecimal(quantity) * Convert.ToDecimal(price);
+                        this.dataGridView1.Rows[iRow].Cells["string13"].Value = computed.ToString("0.0000");
                     }
                     else
                     {
-                        if (string13 != string.Empty && string11 != "0")
+                        if (amount != string.Empty && quantity != "0")
                         {
-                            decimal pp = Convert.ToDecimal(string13) / Convert.ToDecimal(string11);
-                            this.dataGridView1.Rows[iRow].Cells["string12"].Value = pp.ToString("0.0000");
+                            decimal computed = Convert.ToDecimal(amount) / Convert.ToDecimal(quantity);
+                            this.dataGridView1.Rows[iRow].Cells["string12"].Value = computed.ToString("0.0000");
                         }
                     }
                 }
@@ -506,19 +504,19 @@ namespace Callemex.Lvc.WinForm
             // price, rounded to a whole number by "0". For example, 10 ÷ 3 gives "3".
             if (iCol == 6)
             {
-                if (string12 != string.Empty)
+                if (price != string.Empty)
                 {
-                    if (string11 != string.Empty)
+                    if (quantity != string.Empty)
                     {
-                        decimal pp = Convert.ToDecimal(string11) * Convert.ToDecimal(string12);
-                        this.dataGridView1.Rows[iRow].Cells["string13"].Value = pp.ToString("0.0000");
+                        decimal computed = Convert.ToDecimal(quantity) * Convert.ToDecimal(price);
+                        this.dataGridView1.Rows[iRow].Cells["string13"].Value = computed.ToString("0.0000");
                     }
                     else
                     {
-                        if (string13 != string.Empty && string12 != "0")
+                        if (amount != string.Empty && price != "0")
                         {
-                            decimal pp = Convert.ToDecimal(string13) / Convert.ToDecimal(string12);
-                            this.dataGridView1.Rows[iRow].Cells["string11"].Value = pp.ToString("0");
+                            decimal computed = Convert.ToDecimal(amount) / Convert.ToDecimal(price);
+                            this.dataGridView1.Rows[iRow].Cells["string11"].Value = computed.ToString("0");
                         }
                     }
                 }
@@ -527,26 +525,26 @@ namespace Callemex.Lvc.WinForm
             // quantity = amount ÷ price. The "0" checks avoid dividing by zero.
             if (iCol == 7)
             {
-                if (string13 != string.Empty)
+                if (amount != string.Empty)
                 {
-                    if (string11 != string.Empty && string11 != "0")
+                    if (quantity != string.Empty && quantity != "0")
                     {
-                        decimal pp = Convert.ToDecimal(string13) / Convert.ToDecimal(string11);
-                        this.dataGridView1.Rows[iRow].Cells["string12"].Value = pp.ToString("0.0000");
+                        decimal computed = Convert.ToDecimal(amount) / Convert.ToDecimal(quantity);
+                        this.dataGridView1.Rows[iRow].Cells["string12"].Value = computed.ToString("0.0000");
                     }
                     else
                     {
-                        if (string12 != string.Empty && string12 != "0")
+                        if (price != string.Empty && price != "0")
                         {
-                            decimal pp = Convert.ToDecimal(string13) / Convert.ToDecimal(string12);
-                            this.dataGridView1.Rows[iRow].Cells["string11"].Value = pp.ToString("0");
+                            decimal computed = Convert.ToDecimal(amount) / Convert.ToDecimal(price);
+                            this.dataGridView1.Rows[iRow].Cells["string11"].Value = computed.ToString("0");
                         }
                     }
                 }
             }
             if (iCol == 8)
             {
-                this.dataGridView1.Rows[iRow].Cells["string14"].Value = string14;
+                this.dataGridView1.Rows[iRow].Cells["string14"].Value = remark;
             }
             // The grid row index is used directly as the list index, so grid rows must stay in
             // list order.
@@ -569,29 +567,29 @@ namespace Callemex.Lvc.WinForm
         {
             if (e.RowIndex < 0)
                 return;
-            string asid = dataGridView1.Rows[e.RowIndex].Cells["assetId"].Value.ToString();
+            string assetId = dataGridView1.Rows[e.RowIndex].Cells["assetId"].Value.ToString();
             if (e.ColumnIndex == 1)
             {
-                lvc_mgt_edit edit1 = new lvc_mgt_edit(asid, "1");
-                edit1.ShowDialog();
-                edit1.Dispose();
+                lvc_mgt_edit editForm = new lvc_mgt_edit(assetId, "1");
+                editForm.ShowDialog();
+                editForm.Dispose();
             }
             if(e.ColumnIndex==9)
             {
                 if (MessageBox.Show("确定删除?", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
                 {
                     // The item is removed from both htIds and list so it can be added again later.
-                    htIds.Remove(asid);
-                    int ii = -1;
+                    htIds.Remove(assetId);
+                    int index = -1;
                     for (int i = 0; i < list.Count; i++)
                     {
-                        if (list[i].assetId == asid)
+                        if (list[i].assetId == assetId)
                         {
-                            ii = i;
+                            index = i;
                             break;
                         }
                     }
-                    list.RemoveAt(ii);
+                    list.RemoveAt(index);
                     this.dataGridView1.DataSource = new BindingList<MsLvc>(list);
  
                 }
@@ -621,19 +619,19 @@ namespace Callemex.Lvc.WinForm
         {
             if (txtCode.Text != string.Empty)
             {
-                LvcAstBLL BLL = new LvcAstBLL();
-                MsLvc mList = BLL.GetCodeLvc(txtCode.Text, txtAddressId.Text);
-                if (mList!=null)
+                LvcAstBLL lvcAstBLL = new LvcAstBLL();
+                MsLvc item = lvcAstBLL.GetCodeLvc(txtCode.Text, txtAddressId.Text);
+                if (item!=null)
                 {
-                        if (htIds.Contains(mList.assetId))
+                        if (htIds.Contains(item.assetId))
                         {
                             System.Windows.Forms.MessageBox.Show("扫描条码物品已存在当前列表!");
                             return;
                         }
                         else
                         {
-                            htIds.Add(mList.assetId, mList.assetId);
-                            list.Add(mList);
+                            htIds.Add(item.assetId, item.assetId);
+                            list.Add(item);
                         }
                     this.dataGridView1.DataSource = new BindingList<MsLvc>(list);
                 }
@@ -695,19 +693,19 @@ namespace Callemex.Lvc.WinForm
             mInput.msInputRelList = new List<MsInputRel>();
             foreach (MsLvc m in list)
             {
-                MsInputRel mm = new MsInputRel();
-                mm.str10 = m.assetId;
-                mm.str30 = m.string11;
+                MsInputRel inputRel = new MsInputRel();
+                inputRel.str10 = m.assetId;
+                inputRel.str30 = m.string11;
                 // An empty price or amount is sent as "0" and also written back into the list
                 // item.
                 if (m.string12 == string.Empty)
                     m.string12 = "0";
-                mm.str40 = m.string12;
-                mm.str130 = m.string14;
+                inputRel.str40 = m.string12;
+                inputRel.str130 = m.string14;
                 if (m.string13 == string.Empty)
                     m.string13 = "0";
-                mm.str270 = m.string13;
-                mInput.msInputRelList.Add(mm);
+                inputRel.str270 = m.string13;
+                mInput.msInputRelList.Add(inputRel);
             }
             LowValuesInBLL bll = new LowValuesInBLL();
             // Items over their stock limit do not block saving. The user confirms with OK, and
@@ -753,16 +751,16 @@ namespace Callemex.Lvc.WinForm
 
             foreach (MsInputRel info in mList)
             {
-                DataSet dsUp = bll.GetStore(addressId, info.str10);
-                if (dsUp != null && dsUp.Tables.Count > 0)
+                DataSet storeDs = bll.GetStore(addressId, info.str10);
+                if (storeDs != null && storeDs.Tables.Count > 0)
                 {
-                    if (dsUp.Tables[0].Rows.Count > 0)
+                    if (storeDs.Tables[0].Rows.Count > 0)
                     {
                         
-                        if (Convert.ToDecimal(dsUp.Tables[0].Rows[0]["instock"].ToString())
-                            + Convert.ToDecimal(info.str30) > Convert.ToDecimal(dsUp.Tables[0].Rows[0]["warningEnd"].ToString()))
+                        if (Convert.ToDecimal(storeDs.Tables[0].Rows[0]["instock"].ToString())
+                            + Convert.ToDecimal(info.str30) > Convert.ToDecimal(storeDs.Tables[0].Rows[0]["warningEnd"].ToString()))
                         {
-                            ret += string.Format("物料{0}超过库存上限;\n",dsUp.Tables[0].Rows[0]["assetCode"].ToString());
+                            ret += string.Format("物料{0}超过库存上限;\n",storeDs.Tables[0].Rows[0]["assetCode"].ToString());
                     }
                 }
             }
@@ -800,12 +798,12 @@ namespace Callemex.Lvc.WinForm
                         }
                         else
                         {
-                            MsLvcProvider gys = new MsLvcProvider();
-                            gys.str20 = txtProvider.Text;
-                            gys.str110 = "0";
+                            MsLvcProvider provider = new MsLvcProvider();
+                            provider.str20 = txtProvider.Text;
+                            provider.str110 = "0";
                             string retId = string.Empty;
-                            bool b = lvcBLL.SaveGYS(gys,ref retId);
-                            if (b)
+                            bool saved = lvcBLL.SaveGYS(provider,ref retId);
+                            if (saved)
                             {
                                 txtProviderF.Text = txtProvider.Text;
                                 txtProviderId.Text = retId;
