@@ -47,8 +47,7 @@ namespace Callemex.Lvc.WinForm
         private void LoadPage()
         {
             LvcAstBLL lvcBLL = new LvcAstBLL();
-            MsLvc mlvc = new MsLvc();
-            mlvc = lvcBLL.GetAssetObject(mId, eGetAstOper.ALL);
+            MsLvc mlvc = lvcBLL.GetAssetObject(mId, eGetAstOper.ALL);
             if (mlvc != null)
             {
                 txtWPBH.Text = mlvc.assetCode;
@@ -137,10 +136,10 @@ namespace Callemex.Lvc.WinForm
                                     memStream.WriteByte(byt);
                                 }
                                 memStream.Position = 0;
-                                Image imag = Image.FromStream(memStream);
+                                Image image = Image.FromStream(memStream);
                                 memStream.Close();
 
-                                pbImg.Image = imag;
+                                pbImg.Image = image;
                                 pbImg.Refresh();
                             }
                         }
@@ -196,10 +195,10 @@ namespace Callemex.Lvc.WinForm
                                         memStream.WriteByte(byt);
                                     }
                                     memStream.Position = 0;
-                                    Image imag = Image.FromStream(memStream);
+                                    Image image = Image.FromStream(memStream);
                                     memStream.Close();
 
-                                    pbImg.Image = imag;
+                                    pbImg.Image = image;
                                     pbImg.Refresh();
                                 }
                             }
@@ -240,15 +239,15 @@ namespace Callemex.Lvc.WinForm
             // The panel is cleared first so that repeated calls, such as after the attachment
             // dialog, do not stack duplicate links.
             flowLayoutPanel1.Controls.Clear();
-            MsAttach vo = new MsAttach();
+            MsAttach query = new MsAttach();
             // assetId is placed unquoted, so it must be the numeric record id.
-            vo.queryText = "$$attachType$$='" + attachType + "' AND $$actRecId$$=" + assetId;
-            AttachInterface lis = new AttachInterface();
-            List<MsAttach> ms = lis.GetAttaches(vo);
-            if (ms != null && ms.Count > 0)
+            query.queryText = "$$attachType$$='" + attachType + "' AND $$actRecId$$=" + assetId;
+            AttachInterface attachInterface = new AttachInterface();
+            List<MsAttach> attaches = attachInterface.GetAttaches(query);
+            if (attaches != null && attaches.Count > 0)
             {
                 LinkLabel linkLabel = null;
-                foreach (MsAttach attach in ms)
+                foreach (MsAttach attach in attaches)
                 {
                     linkLabel = new LinkLabel();
                     // The record id is added to the control name so that two attachments sharing a
@@ -268,31 +267,31 @@ namespace Callemex.Lvc.WinForm
             try
             {
                 LinkLabel lnk = (LinkLabel)sender;
-                MsAttach ma = (MsAttach)lnk.Tag;
-                string filePath = getUpLoadPath(ma);
+                MsAttach attach = (MsAttach)lnk.Tag;
+                string filePath = getUpLoadPath(attach);
                 if (File.Exists(filePath))
                 {
                     // If folderPath has no "/", LastIndexOf gives -1, so the whole path is used as
                     // the file name.
-                    int startIndex = ma.folderPath.LastIndexOf("/") + 1;
-                    int endIndex = ma.folderPath.Length;
-                    string fileName = ma.folderPath.Substring(startIndex, endIndex - startIndex);
+                    int startIndex = attach.folderPath.LastIndexOf("/") + 1;
+                    int endIndex = attach.folderPath.Length;
+                    string fileName = attach.folderPath.Substring(startIndex, endIndex - startIndex);
                     // The stored file name's stem is swapped for the display name while its
                     // extension is kept. For example, folderPath "up/x91.pdf" with fileName
                     // "report" gives "report.pdf".
-                    string saveFileName = fileName.Replace(fileName.Substring(0, fileName.LastIndexOf(".")), ma.fileName);
-                    SaveFileDialog sdi = new SaveFileDialog();
+                    string saveFileName = fileName.Replace(fileName.Substring(0, fileName.LastIndexOf(".")), attach.fileName);
+                    SaveFileDialog saveDialog = new SaveFileDialog();
                     // If the name has no ".", the Substring call above throws and the outer catch
                     // shows the message.
-                    string stype = fileName.Substring(fileName.LastIndexOf(".") + 1);
-                    sdi.Title = "保存";
-                    sdi.Filter = stype + "|*." + stype;
-                    sdi.FileName = saveFileName;
-                    if (sdi.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    string extension = fileName.Substring(fileName.LastIndexOf(".") + 1);
+                    saveDialog.Title = "保存";
+                    saveDialog.Filter = extension + "|*." + extension;
+                    saveDialog.FileName = saveFileName;
+                    if (saveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         try
                         {
-                            string fileAdd = sdi.FileName;
+                            string fileAdd = saveDialog.FileName;
                             // The existing target is deleted first because File.Copy without the
                             // overwrite flag throws when the destination exists.
                             if (File.Exists(fileAdd))
@@ -320,8 +319,7 @@ namespace Callemex.Lvc.WinForm
 
             string clientPath = msAttach.folderPath;
             string fileName = msAttach.fileName;
-            string upLoadPath = sysRootPath + clientPath;
-            return upLoadPath;
+            return sysRootPath + clientPath;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -392,8 +390,8 @@ namespace Callemex.Lvc.WinForm
             {
                 // A true result means the barcode is already in use. mId is passed with it; the
                 // check is skipped when the barcode is blank.
-                bool verific = lvcBLL.VerificationCode(txtTM.Text, mId);
-                if (verific == true)
+                bool codeExists = lvcBLL.VerificationCode(txtTM.Text, mId);
+                if (codeExists == true)
                 {
                     MessageBox.Show("条码" + txtTM.Text + "在物品管理系统已存在!");
                     return;
