@@ -49,7 +49,6 @@ namespace Callemex.Lvc.WinForm
                 inputTempInfo = new MsInputTemp();                
                 inputTempInfo.tempName = txtTemplateTitle.Text.Trim();
                 inputTempInfo.tempType = _templateType;
-                inputTempRelist = new List<MsInputTempRel>();
                 inputTempRelist = getDropDownListValue();
                 //判断是否存在重名
                 if (transBLL.CheckTemplate(inputTempInfo))
@@ -96,24 +95,24 @@ namespace Callemex.Lvc.WinForm
                 // the dictionary id, so every entry needs at least four parts or indexing throws.
                 // Example: "Name,a,b,17" gives column "Name" and id "17".
                 string[] arr = strSelectFields.Split('|');
-                string temp = string.Empty;
+                string entry = string.Empty;
                 string strReturn = string.Empty;
                 for (int i = 0; i <= arr.Length - 1; i++)
                 {
-                    temp = arr[i];
-                    string[] arrPara = temp.Split(',');//取出第一个参数显示值
+                    entry = arr[i];
+                    string[] arrPara = entry.Split(',');//取出第一个参数显示值
 
                     MsInputTempRel insertParm = new MsInputTempRel();
 
                     
-                    insertParm.inputColmnName = arrPara[0].ToString();
-                    insertParm.assetDictId = arrPara[3].ToString();
+                    insertParm.inputColmnName = arrPara[0];
+                    insertParm.assetDictId = arrPara[3];
                     if (_templateType == "090008" || _templateType == "090009") //绑定的临时框输入模板
                     {
                         // Only these two template types read a fifth part as a custom column name,
                         // falling back to the column name when it is absent.
                         if (arrPara.Length >= 5)
-                            insertParm.inputColmnCustomName = arrPara[4].ToString();
+                            insertParm.inputColmnCustomName = arrPara[4];
                         else
                             insertParm.inputColmnCustomName = insertParm.inputColmnName;
                     }
@@ -137,11 +136,9 @@ namespace Callemex.Lvc.WinForm
             inputTempInfo.tempName=txtTemplateTitle.Text.Trim();;
             inputTempInfo.tempType = _templateType;
             TransBLL transBLL = new TransBLL();
-            MsResult result = new MsResult();
             string str = string.Empty;
-            List<MsInputTempRel> inputTempRelist = new List<MsInputTempRel>();
-            inputTempRelist = getDropDownListValue();
-            result = transBLL.UpdateTemplate(inputTempInfo, inputTempRelist,_templateId);
+            List<MsInputTempRel> inputTempRelist = getDropDownListValue();
+            MsResult result = transBLL.UpdateTemplate(inputTempInfo, inputTempRelist,_templateId);
             MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             if (Convert.ToInt32(result.resultNum) > 0)
