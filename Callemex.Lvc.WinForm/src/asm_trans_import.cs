@@ -75,11 +75,10 @@ namespace Callemex.Lvc.WinForm
         private void initControl()
         {
             DictionaryInterface dc = new DictionaryInterface();
-            List<DictLib> _templateInfoes = new List<DictLib>();
             TransBLL _translb = new TransBLL();
             // "090009" is the template type used here and in btnSaveTemplate_Click. Listing and
             // saving must use the same value, or saved templates will not show in this list.
-            _templateInfoes = _translb.GetAllTempName("090009");//查询类型为物品的模板
+            List<DictLib> _templateInfoes = _translb.GetAllTempName("090009");//查询类型为物品的模板
             // The first entry has an empty value. comboBox1_SelectedIndexChanged treats an empty
             // value as "no template" and skips matching.
             _templateInfoes.Insert(0, new DictLib { dictText = "请选择", dictValue = string.Empty });
@@ -307,7 +306,7 @@ namespace Callemex.Lvc.WinForm
             // The "请选择" entry has an empty value: it opens the dialog with an empty id and name.
             if (this.comboBox1.SelectedValue != null && !this.comboBox1.SelectedValue.ToString().Equals(string.Empty))
             {
-                atempSave = new asm_template_save(this.comboBox1.SelectedValue.ToString(), ((DictLib)this.comboBox1.SelectedItem).dictText.ToString(), "090009", seletedValue);
+                atempSave = new asm_template_save(this.comboBox1.SelectedValue.ToString(), ((DictLib)this.comboBox1.SelectedItem).dictText, "090009", seletedValue);
             }
             else
             {
@@ -345,11 +344,11 @@ namespace Callemex.Lvc.WinForm
 
             if (tempID != string.Empty)
             {
-                TransBLL _tlb = new TransBLL();
-                DataTable dt = _tlb.GetCheckTempNameDataTable();//获取在模板里面的数据
+                TransBLL transBLL = new TransBLL();
+                DataTable dt = transBLL.GetCheckTempNameDataTable();//获取在模板里面的数据
 
                 int rowsCont = dataGridView1.Rows.Count;
-                string tname = string.Empty;
+                string headerName = string.Empty;
                 string colname = string.Empty;
                 for (int i = 0; i < rowsCont; i++)
                 {
@@ -367,26 +366,26 @@ namespace Callemex.Lvc.WinForm
                     // The filter is built by plain concatenation with no quotes around the values.
                     // A tempID or colname that is not a plain token changes or breaks the
                     // DataTable.Select expression.
-                    DataRow[] temp = dt.Select(" INP_R2_10=" + tempID + " AND DIC_B1_10=" + colname);
-                    if (temp != null && temp.Length > 0)
+                    DataRow[] templateRows = dt.Select(" INP_R2_10=" + tempID + " AND DIC_B1_10=" + colname);
+                    if (templateRows != null && templateRows.Length > 0)
                     {
-                        // tname is not cleared when there is no template row for this field. It is
+                        // headerName is not cleared when there is no template row for this field. It is
                         // reset only after a successful match below, so an unmatched value can
                         // carry over into the next row.
-                        tname = temp[0]["INP_R2_30"].ToString();
+                        headerName = templateRows[0]["INP_R2_30"].ToString();
                     }
-                    if (tname != "" && tname != null)
+                    if (headerName != "" && headerName != null)
                     {
                         for (int j = 0; j < comboBoxColumn.Items.Count; j++)
                         {
-                            string ctemp = ((DictLib)comboBoxColumn.Items[j]).dictText;
+                            string itemText = ((DictLib)comboBoxColumn.Items[j]).dictText;
                             // A field is matched to an Excel column by exact header text, so a
                             // renamed header in the sheet leaves that field unmatched.
-                            if (ctemp.Equals(tname))
+                            if (itemText.Equals(headerName))
                             {
-                                string valuetemp = ((DictLib)comboBoxColumn.Items[j]).dictValue;
-                                ((DataGridViewComboBoxCell)this.dataGridView1.Rows[i].Cells["importDateFieldName"]).Value = valuetemp;
-                                tname = string.Empty;
+                                string itemValue = ((DictLib)comboBoxColumn.Items[j]).dictValue;
+                                ((DataGridViewComboBoxCell)this.dataGridView1.Rows[i].Cells["importDateFieldName"]).Value = itemValue;
+                                headerName = string.Empty;
                                 break;
                             }
                         }
@@ -403,8 +402,7 @@ namespace Callemex.Lvc.WinForm
         private string GetTempNameByColumn(string filedId, string templateId)
         {
             TransBLL tBll = new TransBLL();
-            string columnName = tBll.GetCheckTempName(filedId, templateId);
-            return columnName;
+            return tBll.GetCheckTempName(filedId, templateId);
         }
         /// <summary>
         /// 全新导入
@@ -443,14 +441,14 @@ namespace Callemex.Lvc.WinForm
                 for (int i = 0; i < colSelected.Length; i++)
                 {
                     colItem = colSelected[i];
-                    string[] _temp = colItem.Split(',');
+                    string[] parts = colItem.Split(',');
                     MsLvcDict _lvcDict = new MsLvcDict();
-                    _lvcDict.importChineseName = _temp[0].ToString();
-                    _lvcDict.columnType = _temp[1].ToString();
-                    _lvcDict.tempTableColumnName = _temp[2].ToString();
+                    _lvcDict.importChineseName = parts[0];
+                    _lvcDict.columnType = parts[1];
+                    _lvcDict.tempTableColumnName = parts[2];
                     // fixedFieldName collects the dictionary ids in the same order as
                     // dictSelected, so position n in baseMeno10 belongs to entry n in the list.
-                    fixedFieldName += string.IsNullOrEmpty(fixedFieldName) ? _temp[3].ToString() : "," + _temp[3].ToString();
+                    fixedFieldName += string.IsNullOrEmpty(fixedFieldName) ? parts[3] : "," + parts[3];
                     dictSelected.Add(_lvcDict);
                 }
                 TransBLL _translb = new TransBLL();
@@ -476,25 +474,25 @@ namespace Callemex.Lvc.WinForm
             if (!string.IsNullOrEmpty(this.comKey))
             {
                 TransBLL _translb = new TransBLL();
-                string str = GetDataGridvViewComboBoxSelectedValue();
-                if (string.IsNullOrEmpty(str))
+                string selectedValue = GetDataGridvViewComboBoxSelectedValue();
+                if (string.IsNullOrEmpty(selectedValue))
                 {
                     MessageBox.Show("请给要导入的字段选择对应值！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                string[] colSelected = str.Split('|');
+                string[] colSelected = selectedValue.Split('|');
                 string colItem = string.Empty;
                 List<MsLvcDict> dictSelected = new List<MsLvcDict>();
                 string fixedFieldName = string.Empty;
                 for (int i = 0; i < colSelected.Length; i++)
                 {
                     colItem = colSelected[i];
-                    string[] _temp = colItem.Split(',');
+                    string[] parts = colItem.Split(',');
                     MsLvcDict _lvcDict = new MsLvcDict();
-                    _lvcDict.importChineseName = _temp[0].ToString();
-                    _lvcDict.columnType = _temp[1].ToString();
-                    _lvcDict.tempTableColumnName = _temp[2].ToString();
-                    fixedFieldName += string.IsNullOrEmpty(fixedFieldName) ? _temp[3].ToString() : "," + _temp[3].ToString();
+                    _lvcDict.importChineseName = parts[0];
+                    _lvcDict.columnType = parts[1];
+                    _lvcDict.tempTableColumnName = parts[2];
+                    fixedFieldName += string.IsNullOrEmpty(fixedFieldName) ? parts[3] : "," + parts[3];
                     dictSelected.Add(_lvcDict);
                 }
                 string _result = string.Empty;
