@@ -325,7 +325,7 @@ namespace Callemex.Lvc.WinForm
                 {
                     // EditedFormattedValue is read instead of Value because during
                     // CellContentClick the checkbox change is not yet committed to Value.
-                    DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell);
+                    DataGridViewCheckBoxCell cell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
                     string isSelected = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                     // The Contains checks keep the Hashtable free of duplicate adds, which would
                     // throw, and skip removing ids that are not there.
@@ -388,24 +388,23 @@ namespace Callemex.Lvc.WinForm
                     // so ".Xlsx" is accepted.
                     string fileType = ofd.SafeFileName.Substring(ofd.SafeFileName.LastIndexOf('.'));
                     attachType = fileType;
-                    if (!(fileType.ToString().ToUpper() == ".XLS" || fileType.ToString().ToUpper() == ".XLSX" || fileType.ToString().ToUpper() == ".CSV"))
+                    if (!(fileType.ToUpper() == ".XLS" || fileType.ToUpper() == ".XLSX" || fileType.ToUpper() == ".CSV"))
                     {
                         attachType = "";
                         MessageBox.Show("不支持上传该文件类型！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
                     //上传所有文件 包括附件文档
-                    string targetpath = getUpLoadPath(bllDictionaryBLL);
-                    string tragetFullName = targetpath;
+                    string targetFullName = getUpLoadPath(bllDictionaryBLL);
                     // A file with the same generated name is deleted first because File.Copy
                     // without overwrite throws when the target exists.
-                    if (System.IO.File.Exists(tragetFullName))
+                    if (System.IO.File.Exists(targetFullName))
                     {
-                        System.IO.File.Delete(tragetFullName);
+                        System.IO.File.Delete(targetFullName);
                     }
-                    System.IO.File.Copy(ofd.FileName, tragetFullName);
+                    System.IO.File.Copy(ofd.FileName, targetFullName);
 
-                    saveFilePath = tragetFullName;
+                    saveFilePath = targetFullName;
 
                     string strUpFileName = getFileName("");
                     // reName is the timestamped name set inside getUpLoadPath; here its extension
@@ -421,7 +420,7 @@ namespace Callemex.Lvc.WinForm
                     lvcTrans.saveFileName = reName;
                     lvcTrans.errorFileName = strErrorFileName;
 
-                    asm_trans_import asmTransImport = new asm_trans_import(lvcTrans, strErrorFileName, tragetFullName, getFileName("FULL"),reName);
+                    asm_trans_import asmTransImport = new asm_trans_import(lvcTrans, strErrorFileName, targetFullName, getFileName("FULL"),reName);
                     if (null != asmTransImport)
                     {
                         asmTransImport.ShowDialog();
@@ -464,8 +463,7 @@ namespace Callemex.Lvc.WinForm
             {
                 Directory.CreateDirectory(strPath + folderName);
             }
-            string saveFullName = strPath + folderName + reName;
-            return saveFullName;
+            return strPath + folderName + reName;
         }
         #endregion
 
@@ -523,8 +521,7 @@ namespace Callemex.Lvc.WinForm
                 ofd.Title = "请选择上传文件";
                 // The filter lets any file be picked; the extension is only checked on upload.
                 ofd.Filter = "文档|*";
-                DialogResult r = ofd.ShowDialog();
-                if (r != DialogResult.OK) return;
+                if (ofd.ShowDialog() != DialogResult.OK) return;
                 txtUploadPath.Text = ofd.FileName;
             }
             catch (Exception ex)
@@ -590,7 +587,7 @@ namespace Callemex.Lvc.WinForm
             DataGridViewCheckBoxCell cell = null;
             for (int i = 0; i < iRows; i++)
             {
-                cell = (DataGridViewCheckBoxCell)(this.dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell);
+                cell = this.dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
                 // Same EditedFormattedValue rule as in the click handler, so boxes that are still
                 // being edited count as ticked.
                 string isSelected = dataGridView1.Rows[i].Cells["isSelected"].EditedFormattedValue.ToString();
