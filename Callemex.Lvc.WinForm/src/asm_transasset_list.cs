@@ -47,8 +47,8 @@ namespace Callemex.Lvc.WinForm
             this.Controls.AddRange(new Control[] { btnRefresh, btnClose, dataGridView1, pager1 });
             this.Load += delegate
             {
-                SetControlStyle scs = new SetControlStyle();
-                scs.SetGridViewStyle(ref dataGridView1);
+                SetControlStyle setControlStyle = new SetControlStyle();
+                setControlStyle.SetGridViewStyle(ref dataGridView1);
             };
             BindDataGridView();
         }
@@ -73,20 +73,20 @@ namespace Callemex.Lvc.WinForm
         /// </summary>
         private int pager1_EventPaging(EventPagingArg e)
         {
-            PageParams pp = new PageParams();
-            pp.PageSize = this.pager1.PageSize;
-            pp.PageIndex = this.pager1.PageCurrent;
-            pp.TableName = new TransBLL().GetAssetListByFlagSQL(this.strimportDataType, this.strimportId);
-            pp.QueryFieldName = "*";
-            pp.QueryCondition = "";
-            pp.PrimaryKey = "assetId";
-            PageDataBLL pdbll = new PageDataBLL();
-            DataSet ds = pdbll.QueryDataTable(pp);
+            PageParams pageParams = new PageParams();
+            pageParams.PageSize = this.pager1.PageSize;
+            pageParams.PageIndex = this.pager1.PageCurrent;
+            pageParams.TableName = new TransBLL().GetAssetListByFlagSQL(this.strimportDataType, this.strimportId);
+            pageParams.QueryFieldName = "*";
+            pageParams.QueryCondition = "";
+            pageParams.PrimaryKey = "assetId";
+            PageDataBLL pageData = new PageDataBLL();
+            DataSet ds = pageData.QueryDataTable(pageParams);
             this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = ds.Tables[0];
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;
-            return pdbll.GetTotalCount(pp);
+            return pageData.GetTotalCount(pageParams);
         }
 
         private void btnRefresh_Click(object sender, EventArgs e)
