@@ -41,8 +41,8 @@ namespace Callemex.Asm
             //如果存在，则要排除已经盘点存在的资产-临完没有盘点的资产
             if (!string.IsNullOrEmpty(msAstQuery.baseMeno3) && msAstQuery.baseMeno3 != "0")
             {
-                string exitSql = "SELECT DISTINCT ASM_R1_10 FROM ASM_R1 UNION SELECT DISTINCT ASM_R1_20 AS ASM_R1_10 FROM ASM_R1";
-                IDataReader reader = DataAccessor.ExecuteReader(exitSql);
+                string relatedAssetSql = "SELECT DISTINCT ASM_R1_10 FROM ASM_R1 UNION SELECT DISTINCT ASM_R1_20 AS ASM_R1_10 FROM ASM_R1";
+                IDataReader reader = DataAccessor.ExecuteReader(relatedAssetSql);
                 StringBuilder objStr = new StringBuilder();
                 if (null != reader)
                 {
@@ -298,8 +298,8 @@ namespace Callemex.Asm
             //如果存在，则要排除已经盘点存在的资产-临完没有盘点的资产
             if (!string.IsNullOrEmpty(msQuery.baseMeno3) && msQuery.baseMeno3 != "0")
             {
-                string exitSql = "SELECT DISTINCT ASM_R1_10 FROM ASM_R1 UNION SELECT DISTINCT ASM_R1_20 AS ASM_R1_10 FROM ASM_R1";
-                IDataReader reader = DataAccessor.ExecuteReader(exitSql);
+                string relatedAssetSql = "SELECT DISTINCT ASM_R1_10 FROM ASM_R1 UNION SELECT DISTINCT ASM_R1_20 AS ASM_R1_10 FROM ASM_R1";
+                IDataReader reader = DataAccessor.ExecuteReader(relatedAssetSql);
                 StringBuilder objStr = new StringBuilder();
                 if (null != reader)
                 {
@@ -390,15 +390,15 @@ namespace Callemex.Asm
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
             string strWhere = " 1=1 ";
-            StringBuilder builder0 = new StringBuilder();
+            StringBuilder flowClause = new StringBuilder();
             string flowId = string.Empty;
             string businessOperType = "041001";//资产操作
             List<MsWorkFlow> lstWf = new List<MsWorkFlow>();
             lstWf = workFlowInterface.GetAuditPrv(loginUser, businessOperType, auditStatus);
             flowId = workFlowInterface.GetAuditFlowId(lstWf).pstring;
-            builder0.Append("  AND ASM_A1_70='0' and  ASM_A1_310 in (" + flowId + ") ");
+            flowClause.Append("  AND ASM_A1_70='0' and  ASM_A1_310 in (" + flowId + ") ");
 
-            strWhere += builder0.ToString();
+            strWhere += flowClause.ToString();
 
             //准备表头查询条件
             List<string> cHeaderNameList = new List<string>();
@@ -499,7 +499,7 @@ namespace Callemex.Asm
                 column.CellStyle.HorizontalAlign = HorizontalAlign.Center;
                 column.CellStyle.Wrap = DevExpress.Web.ASPxClasses.DefaultBoolean.False;
                 column.FooterCellStyle.HorizontalAlign = HorizontalAlign.Center;
-                column.VisibleIndex = Convert.ToInt32(i + 1);
+                column.VisibleIndex = i + 1;
 
                 if (colNameList[i].isDisplay == "1")
                 {
@@ -570,7 +570,7 @@ namespace Callemex.Asm
                 column.CellStyle.HorizontalAlign = HorizontalAlign.Center;
                 column.CellStyle.Wrap = DevExpress.Web.ASPxClasses.DefaultBoolean.False;
                 column.FooterCellStyle.HorizontalAlign = HorizontalAlign.Center;
-                column.VisibleIndex = Convert.ToInt32(i + 1);
+                column.VisibleIndex = i + 1;
 
                 column.Visible = true;
                 string strWidth = colNameList[i].displayWidth;
@@ -593,13 +593,13 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsAsset GetAssetObject(string assetId, eGetAstOper enOperType)
         {
-            MsAsset MsAsset = null;
+            MsAsset msAsset = null;
             if (string.IsNullOrEmpty(assetId))
             {
-                return MsAsset;
+                return msAsset;
             }
-            MsAsset = getAssetObject(assetId);
-            return MsAsset;
+            msAsset = getAssetObject(assetId);
+            return msAsset;
         }
         /// <summary>
         /// 保存资产
@@ -663,16 +663,16 @@ namespace Callemex.Asm
                     cmdSqlList.Add(builder.ToString());
                     builder.Clear();
                     //判断是否属于转备件类产品，如果是需要更新备件资产状态
-                    string assetUsageTypeStr = "SELECT ASM_A1_140,ASM_A1_150 FROM ASM_A1 WHERE ASM_A1_10="+assetId;
+                    string assetTypeSql = "SELECT ASM_A1_140,ASM_A1_150 FROM ASM_A1 WHERE ASM_A1_10="+assetId;
                     string assetTypeStr = string.Empty;
                     string assetUsageType = string.Empty;
-                    IDataReader dataReader0 = DataAccessor.ExecuteReader(assetUsageTypeStr);
-                    while (dataReader0.Read())
+                    IDataReader dataReader = DataAccessor.ExecuteReader(assetTypeSql);
+                    while (dataReader.Read())
                     {
-                        assetTypeStr = dataReader0["ASM_A1_140"].ToString();
-                        assetUsageType = dataReader0["ASM_A1_150"].ToString();
+                        assetTypeStr = dataReader["ASM_A1_140"].ToString();
+                        assetUsageType = dataReader["ASM_A1_150"].ToString();
                     }
-                    dataReader0.Close();
+                    dataReader.Close();
 
                     if (assetTypeStr.Equals("051001"))//备件
                     {
