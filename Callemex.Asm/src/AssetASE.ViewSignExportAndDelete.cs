@@ -222,8 +222,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetExpSignAstsByMain(string mainAstId)
         {
-            System.Data.DataSet ds = getExpSignAsts(mainAstId);
-            return ds;
+            return getExpSignAsts(mainAstId);
         }
         /// <summary>
         /// 判断 资产是否有图片
@@ -238,11 +237,11 @@ namespace Callemex.Asm
             string sql= "SELECT ASM_A1_10,ASM_A1_40 FROM ASM_A1 WHERE ASM_A1_10='" + EscapeSqlLiteral(assetId) + "'";
             int fileLength = 0;
 
-            using (IDataReader rr = Callemex.Utils.DataAccessor.ExecuteReader(sql))
+            using (IDataReader reader = Callemex.Utils.DataAccessor.ExecuteReader(sql))
             {
-                if (rr.Read() && null != rr[0])
+                if (reader.Read() && null != reader[0])
                 {
-                    fileLength = rr["ASM_A1_40"].ToString().Length;
+                    fileLength = reader["ASM_A1_40"].ToString().Length;
                 }
             }
             isHasImage = (fileLength > 0) ? true : false;
@@ -392,26 +391,26 @@ namespace Callemex.Asm
                         //更新入库资产图片信息
                         try
                         {
-                            string sq = " SELECT ASM_A1_40 FROM ASM_A1 WHERE ASM_A1_10='" + EscapeSqlLiteral(assetId) + "'";
-                            byte[] bb = null;
-                            using (IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader(sq))
+                            string imageSql = " SELECT ASM_A1_40 FROM ASM_A1 WHERE ASM_A1_10='" + EscapeSqlLiteral(assetId) + "'";
+                            byte[] imageBytes = null;
+                            using (IDataReader dr = Callemex.Utils.DataAccessor.ExecuteReader(imageSql))
                             {
                                 if (dr.Read())
                                 {
-                                    bb = (byte[])dr["ASM_A1_40"];
+                                    imageBytes = (byte[])dr["ASM_A1_40"];
                                 }
                             }
                             StringBuilder sbUpDate = new StringBuilder();
                             sbUpDate.Append(" UPDATE ASM_A1 SET ASM_A1_40=@sContent ");
                             sbUpDate.Append(" WHERE ASM_A1_10=" + msResult.resultNum);
                             IDataParameter paraContentImage = Callemex.Utils.DataAccessor.GetDataParameter("sContent", DataType.DbType_BLOB);
-                            paraContentImage.Value = bb;
+                            paraContentImage.Value = imageBytes;
                             IDataParameter[] iParaContentImages = new IDataParameter[] { paraContentImage };
                             Callemex.Utils.DataAccessor.ExecuteNonQuery(sbUpDate.ToString(), iParaContentImages);
                         }
                         catch { ;}
 
-                        Callemex.Message.MsResult flagAttche = saveAttcheFile(msResult.resultNum, assetId);
+                        saveAttcheFile(msResult.resultNum, assetId);
                     }
                     //删除原资产
                     Delete(assetId);
@@ -632,7 +631,7 @@ namespace Callemex.Asm
             try
             {
                 //添加清除日志表的Sql串
-                System.Collections.Generic.List<Callemex.Message.MsLog> sqlList = null;
+                System.Collections.Generic.List<Callemex.Message.MsLog> logList = null;
                 Callemex.Message.LoginUser msLogin = Callemex.Utils.Common.MsLoginUser;
                 string curDatetime = Callemex.Utils.DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.DateTime11);
                 if (string.IsNullOrEmpty(assetIds))
@@ -640,49 +639,49 @@ namespace Callemex.Asm
                     return ret;
                 }
                 assetIds = NormalizeIdList(assetIds);
-                System.Collections.Generic.List<string> strlsit = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> sqlList = new System.Collections.Generic.List<string>();
                 System.Text.StringBuilder str = new System.Text.StringBuilder();
                 str.Append("UPDATE ASM_A1 SET ASM_A1_70='1' ,ASM_A1_230=" + msLogin.UserId + ",ASM_A1_240='" + curDatetime + "' WHERE ASM_A1_10 in (" + assetIds + ")");
-                strlsit.Add(str.ToString());
+                sqlList.Add(str.ToString());
                 str.Clear();
 
                 string strSearchBakChidAst = "SELECT ASM_A1_10,ASM_A1_140,ASM_A1_150 FROM ASM_A1 WHERE ASM_A1_10 in (" + assetIds + ")";
-                string strSearchValue1 = string.Empty;
-                string strSearchValue2 = string.Empty;
-                string tempSearchValue = string.Empty;
+                string assetType = string.Empty;
+                string assetUsageType = string.Empty;
+                string rowAssetId = string.Empty;
                 System.Data.IDataReader readerSearch = Callemex.Utils.DataAccessor.ExecuteReader(strSearchBakChidAst);
                 while (readerSearch.Read())
                 {
-                    tempSearchValue = readerSearch["ASM_A1_10"].ToString();
-                    strSearchValue1 = readerSearch["ASM_A1_140"].ToString();
-                    strSearchValue2 = readerSearch["ASM_A1_150"].ToString();
-                    if (strSearchValue1.Equals("051001"))
+                    rowAssetId = readerSearch["ASM_A1_10"].ToString();
+                    assetType = readerSearch["ASM_A1_140"].ToString();
+                    assetUsageType = readerSearch["ASM_A1_150"].ToString();
+                    if (assetType.Equals("051001"))
                     {
-                        str.Append("  UPDATE ASM_R1 SET ASM_R1_30='2' WHERE ASM_R1_20=" + tempSearchValue);
-                        strlsit.Add(str.ToString());
+                        str.Append("  UPDATE ASM_R1 SET ASM_R1_30='2' WHERE ASM_R1_20=" + rowAssetId);
+                        sqlList.Add(str.ToString());
                         str.Clear();
                     }
-                    if (strSearchValue2.Equals("051001"))
+                    if (assetUsageType.Equals("051001"))
                     {
-                        str.Append("  UPDATE ASM_R1 SET ASM_R1_30='3' WHERE ASM_R1_20=" + tempSearchValue);
-                        strlsit.Add(str.ToString());
+                        str.Append("  UPDATE ASM_R1 SET ASM_R1_30='3' WHERE ASM_R1_20=" + rowAssetId);
+                        sqlList.Add(str.ToString());
                         str.Clear();
                     }
                 }
                 readerSearch.Close();
 
-                int result = Callemex.Utils.DataAccessor.ExecuteNonQuery(strlsit);
+                int result = Callemex.Utils.DataAccessor.ExecuteNonQuery(sqlList);
                 if (result > 0)
                 {
-                    sqlList = AssembleDeleteAssetLog(assetIds, false);
-                    if (null != sqlList && sqlList.Count > 0)
+                    logList = AssembleDeleteAssetLog(assetIds, false);
+                    if (null != logList && logList.Count > 0)
                     {
                         Callemex.Interface.SysLogInterface sysLog = new Interface.SysLogInterface();
-                        if (null != sqlList && sqlList.Count > 0)
+                        if (null != logList && logList.Count > 0)
                         {
-                            sysLog.AddOperateLog(sqlList);
+                            sysLog.AddOperateLog(logList);
                         }
-                        sqlList = null;
+                        logList = null;
                         sysLog = null;
                     }
                     ret.resultBool = true;
@@ -708,7 +707,7 @@ namespace Callemex.Asm
         {
             Callemex.Message.MsResult ret = new Callemex.Message.MsResult();
             ret.resultBool = false;
-            System.Collections.Generic.List<string> strlsit = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> sqlList = new System.Collections.Generic.List<string>();
             try
             {
                 if (string.IsNullOrEmpty(assetIds))
@@ -716,9 +715,9 @@ namespace Callemex.Asm
                     return ret;
                 }
                 assetIds = NormalizeIdList(assetIds);
-                strlsit.Add(" UPDATE ASM_A1 SET ASM_A1_70=1 WHERE ASM_A1_10 IN (" + assetIds + ")");
-                strlsit.Add(" DELETE FROM ASM_R1 WHERE ASM_R1_20 IN (" + assetIds + ")");
-                int result = Callemex.Utils.DataAccessor.ExecuteNonQuery(strlsit);
+                sqlList.Add(" UPDATE ASM_A1 SET ASM_A1_70=1 WHERE ASM_A1_10 IN (" + assetIds + ")");
+                sqlList.Add(" DELETE FROM ASM_R1 WHERE ASM_R1_20 IN (" + assetIds + ")");
+                int result = Callemex.Utils.DataAccessor.ExecuteNonQuery(sqlList);
                 if (result > 0)
                 {
                     ret.resultBool = true;
