@@ -278,7 +278,6 @@ namespace Callemex.Asm
         /// </summary>
         public string GetRealAssetCounts(string operType, MsQuery msAstQuery)
         {
-            string CountNum = string.Empty;
             SysRightInterface sysRightIF = new SysRightInterface();
             WorkFlowInterface workFlowIF = new WorkFlowInterface();
             DataSet ds = new DataSet();
@@ -326,9 +325,8 @@ namespace Callemex.Asm
             StringBuilder sbSql = new StringBuilder();
 
             sbSql.Append(tableSql).Append(" where ").Append(queryClause);
-            object obj = DataAccessor.ExecuteScalar(sbSql.ToString());
-            CountNum = obj.ToString();
-            return CountNum;
+            object count = DataAccessor.ExecuteScalar(sbSql.ToString());
+            return count.ToString();
         }
 
         /// <summary>
@@ -355,8 +353,8 @@ namespace Callemex.Asm
                     }
                     // When no row matches, nothing is logged and the result is -1. This differs
                     // from BatchEditAssetById, which reports success even if zero rows changed.
-                    int msResultInt = DataAccessor.ExecuteNonQuery(sql);
-                    if (msResultInt > 0)
+                    int rowCount = DataAccessor.ExecuteNonQuery(sql);
+                    if (rowCount > 0)
                     {
                         List<MsLog> logList = new List<MsLog>();
                         // The assets are read back after the update to fill the log. This
