@@ -427,7 +427,7 @@ namespace Callemex.Asm
             }
             if (msAstQuery != null && !string.IsNullOrEmpty(msAstQuery.baseMeno1))
             {
-                string tempStr = msAstQuery.baseMeno1.ToString();
+                string tempStr = msAstQuery.baseMeno1;
                 if (string.IsNullOrEmpty(tempStr))
                 {
                     tempStr = "0";
@@ -436,7 +436,7 @@ namespace Callemex.Asm
             }
             if (msAstQuery != null && !string.IsNullOrEmpty(msAstQuery.baseMeno2))
             {
-                string tempStr = msAstQuery.baseMeno2.ToString();
+                string tempStr = msAstQuery.baseMeno2;
                 if (string.IsNullOrEmpty(tempStr))
                 {
                     tempStr = "0";
