@@ -171,15 +171,15 @@ namespace Callemex.Asm
         /// <summary>
         /// 根据字典ID获取字典值
         /// </summary>
-        /// <param name="dicCoce"></param>
+        /// <param name="dicCode"></param>
         /// <returns></returns>
-        public string GetDicTextByDicCode(string dicCoce)
+        public string GetDicTextByDicCode(string dicCode)
         {
             string dicName = string.Empty;
-            if (!string.IsNullOrEmpty(dicCoce))
+            if (!string.IsNullOrEmpty(dicCode))
             {
                 DictionaryInterface dictInf = new DictionaryInterface();//字典接口
-                Callemex.Message.MsDict msd = dictInf.GetDictObject(dicCoce);
+                Callemex.Message.MsDict msd = dictInf.GetDictObject(dicCode);
                 dicName = msd == null ? "" : msd.dicName;
             }
             return dicName;
@@ -196,44 +196,44 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetDescNameById(string id, string tableName, string tableId, string codeName, string name)
         {
-            string name2 = String.Empty;
+            string fullName = String.Empty;
             string idlist = String.Empty;
-            string id2 = string.Empty;
+            string code = string.Empty;
             string sql = " select " + codeName + " from " + tableName + " where " + tableId + " = " + SqlNumber(id);
             DataSet ds = DataAccessor.ExecuteDataSet(sql);
             if (ds != null)
             {
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    id2 = ds.Tables[0].Rows[0][0].ToString();
+                    code = ds.Tables[0].Rows[0][0].ToString();
                 }
             }
-            if (!string.IsNullOrEmpty(id2))
+            if (!string.IsNullOrEmpty(code))
             {
-                int count = id2.Length / 4;
+                int count = code.Length / 4;
                 for (int i = 1; i <= count; i++)
                 {
-                    idlist += "'" + SqlText(id2.Substring(0, i * 4)) + "',";
+                    idlist += "'" + SqlText(code.Substring(0, i * 4)) + "',";
                 }
                 idlist = idlist.TrimEnd(',');
-                string sql2 = " select " + name + " from " + tableName + " where " + codeName + " in (" + idlist + ") order by " + codeName;
-                DataSet ds2 = DataAccessor.ExecuteDataSet(sql2);
-                if (ds2 != null)
+                string nameSql = " select " + name + " from " + tableName + " where " + codeName + " in (" + idlist + ") order by " + codeName;
+                DataSet nameSet = DataAccessor.ExecuteDataSet(nameSql);
+                if (nameSet != null)
                 {
-                    for (int i = 0; i < ds2.Tables[0].Rows.Count; i++)
+                    for (int i = 0; i < nameSet.Tables[0].Rows.Count; i++)
                     {
-                        if (i == ds2.Tables[0].Rows.Count - 1)
+                        if (i == nameSet.Tables[0].Rows.Count - 1)
                         {
-                            name2 += ds2.Tables[0].Rows[i][0].ToString();
+                            fullName += nameSet.Tables[0].Rows[i][0].ToString();
                         }
                         else
                         {
-                            name2 += ds2.Tables[0].Rows[i][0].ToString() + "--";
+                            fullName += nameSet.Tables[0].Rows[i][0].ToString() + "--";
                         }
                     }
                 }
             }
-            return name2;
+            return fullName;
         }
 
         /// <summary>
@@ -247,9 +247,7 @@ namespace Callemex.Asm
         public string GetDescNameById(string id, string tableName, string tableId, string name) //得到部门名称
         {
             string strSql = " select " + name + " from " + tableName + " where " + tableId + " = " + SqlNumber(id);
-            string descName;
-            descName = Convert.ToString(DataAccessor.ExecuteScalar(strSql));
-            return descName;
+            return Convert.ToString(DataAccessor.ExecuteScalar(strSql));
         }
 
         /// <summary>
@@ -723,11 +721,11 @@ namespace Callemex.Asm
 
                 msAst.imgGuid = !string.IsNullOrEmpty(msAst.imgGuid) ? msAst.imgGuid : "System.Byte[]";//图片Id
 
-                string[] assetId = mainAstId.Split(',');
-                for (int i = 0; i < assetId.Length; i++)
+                string[] assetIds = mainAstId.Split(',');
+                for (int i = 0; i < assetIds.Length; i++)
                 {
                     MsAsset msTempAst = null;
-                    msTempAst = GetAssetObject(assetId[i], eGetAstOper.TABLE);
+                    msTempAst = GetAssetObject(assetIds[i], eGetAstOper.TABLE);
                     List<MsLog> lisLog = AssembleEditAssetLog(msTempAst, msAst);
                     SysLogInterface syslog = new SysLogInterface();
                     if (lisLog != null && lisLog.Count > 0)
