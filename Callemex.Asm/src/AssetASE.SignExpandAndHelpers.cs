@@ -46,7 +46,7 @@ namespace Callemex.Asm
 
                 //获取out对象，用于拆分副签资产ID
                 string[] assets = keyAstIds.Split(',');
-                int ids = assets.Length;
+                int assetCount = assets.Length;
 
                 //拼接提示信息
                 MsAsset sAsset;
@@ -57,7 +57,7 @@ namespace Callemex.Asm
                 oriWorthDesc.Append(mAsset.oriWorthDesc);
                 string message = "";
 
-                for (int j = 0; j < ids; j++)
+                for (int j = 0; j < assetCount; j++)
                 {
                     sId = assets[j];
                     sAsset = getAssetObject(sId);
@@ -80,7 +80,7 @@ namespace Callemex.Asm
                 //创建资产编码的对象
                 CommonCodeInterface comType = new CommonCodeInterface();
                 // 2.增加副签关系，并修改副签资产的编码和原值
-                for (int i = 0; i < ids; i++)
+                for (int i = 0; i < assetCount; i++)
                 {
                     sId = assets[i];
 
@@ -151,7 +151,7 @@ namespace Callemex.Asm
 
                 //获取out对象，用于拆分扩容资产ID
                 string[] assets = keyAstIds.Split(',');
-                int ids = assets.Length;
+                int assetCount = assets.Length;
 
                 //拼接提示信息
                 MsAsset sAsset;
@@ -162,7 +162,7 @@ namespace Callemex.Asm
                 oriWorthDesc.Append(mAsset.oriWorthDesc);
                 string message = "";
 
-                for (int j = 0; j < ids; j++)
+                for (int j = 0; j < assetCount; j++)
                 {
                     sId = assets[j];
                     sAsset = getAssetObject(sId);
@@ -184,7 +184,7 @@ namespace Callemex.Asm
                 //创建资产编码的对象
                 CommonCodeInterface comType = new CommonCodeInterface();
                 // 2.增加扩容关系，并修改扩容资产的编码和原值
-                for (int i = 0; i < ids; i++)
+                for (int i = 0; i < assetCount; i++)
                 {
                     sId = assets[i];
 
@@ -267,11 +267,11 @@ namespace Callemex.Asm
 
             string sql = "SELECT ASM_R1_10 AS MAINASTID, ASM_R1_20 AS SUBASTID,ASM_R1_30 AS SUBTYPE FROM ASM_R1 WHERE ASM_R1_10=" + mainAstId +
                 " OR ASM_R1_20=" + mainAstId + " ORDER BY ASM_R1_20 ASC";
-            DataSet re = DataAccessor.ExecuteDataSet(sql);
-            if (re.Tables.Count > 0)
+            DataSet relationSet = DataAccessor.ExecuteDataSet(sql);
+            if (relationSet.Tables.Count > 0)
             {
-                DataTable temDt = re.Tables[0];
-                int j = temDt.Rows.Count;
+                DataTable temDt = relationSet.Tables[0];
+                int rowCount = temDt.Rows.Count;
                 DataRow temRow, newRow;
                 MsAsset temMsAsset;
                 string temMId = "";
@@ -279,7 +279,7 @@ namespace Callemex.Asm
                 string temSType = "";
                 string temSign = "";
 
-                for (int i = 0; i < j; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
                     temRow = temDt.Rows[i];
                     newRow = dt.NewRow();
@@ -528,18 +528,18 @@ namespace Callemex.Asm
                 ids = ids.TrimEnd(',');
 
                 sql = " select " + name + " from " + tableName + " where " + codeName + " in (" + ids + ") order by " + codeName;
-                DataSet os = DataAccessor.ExecuteDataSet(sql);
-                if (os != null)
+                DataSet nameSet = DataAccessor.ExecuteDataSet(sql);
+                if (nameSet != null)
                 {
-                    for (int i = 0; i < os.Tables[0].Rows.Count; i++)
+                    for (int i = 0; i < nameSet.Tables[0].Rows.Count; i++)
                     {
-                        if (i == os.Tables[0].Rows.Count - 1)
+                        if (i == nameSet.Tables[0].Rows.Count - 1)
                         {
-                            result = result + os.Tables[0].Rows[i][0].ToString();
+                            result = result + nameSet.Tables[0].Rows[i][0].ToString();
                         }
                         else
                         {
-                            result = result + os.Tables[0].Rows[i][0].ToString() + "--";
+                            result = result + nameSet.Tables[0].Rows[i][0].ToString() + "--";
                         }
                     }
                 }
@@ -868,9 +868,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetExcelClause()
         {
-            string result=string.Empty;
-            result=excelValue;
-            return result;
+            return excelValue;
         }
 
         /// <summary>
