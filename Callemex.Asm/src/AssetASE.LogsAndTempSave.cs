@@ -172,18 +172,18 @@ namespace Callemex.Asm
                         StringBuilder sb = new StringBuilder();
                         MsLog log = new MsLog();
 
-                        // These are reused across all fields, and each branch reassigns value1 and
-                        // value2 before use, so no value carries over from an earlier field.
+                        // These are reused across all fields, and each branch reassigns oldValue and
+                        // newValue before use, so no value carries over from an earlier field.
                         string resStr;
-                        string value1;
-                        string value2;
+                        string oldValue;
+                        string newValue;
                         DictionaryInterface dict;
 
                         try
                         {
                             resStr = string.Empty;
-                            value1 = string.Empty;
-                            value2 = string.Empty;
+                            oldValue = string.Empty;
+                            newValue = string.Empty;
                             dict = new DictionaryInterface();
 
                             // Each comparison calls Equals on the old value. A null field on
@@ -217,24 +217,24 @@ namespace Callemex.Asm
                             {
                                 if (!string.IsNullOrEmpty(oldAst.assetTypeNum))
                                 {
-                                    value1 = dict.GetDictObject(oldAst.assetTypeNum).dicName;
+                                    oldValue = dict.GetDictObject(oldAst.assetTypeNum).dicName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.assetTypeNum))
                                 {
-                                    value2 = dict.GetDictObject(newAst.assetTypeNum).dicName;
+                                    newValue = dict.GetDictObject(newAst.assetTypeNum).dicName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "assetType";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             // A change to or from "0" is not logged, so setting or clearing these
@@ -247,26 +247,26 @@ namespace Callemex.Asm
 
                                 if (!string.IsNullOrEmpty(oldAst.category) && !oldAst.category.Equals("0"))
                                 {
-                                    value1 = GetDescNameById(oldAst.category, "DIC_A4"
+                                    oldValue = GetDescNameById(oldAst.category, "DIC_A4"
                                         , "DIC_A4_10", "DIC_A4_20", "DIC_A4_40");
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.category) && !newAst.category.Equals("0"))
                                 {
-                                    value2 = GetDescNameById(newAst.category, "DIC_A4"
+                                    newValue = GetDescNameById(newAst.category, "DIC_A4"
                                         , "DIC_A4_10", "DIC_A4_20", "DIC_A4_40");
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "category";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.quantity.Equals(newAst.quantity))
@@ -281,27 +281,27 @@ namespace Callemex.Asm
                                 if (!string.IsNullOrEmpty(oldAst.useDeptId)
                                     && !oldAst.useDeptId.Equals("0"))
                                 {
-                                    value1 = GetDescNameById(oldAst.useDeptId, "SYS_A2"
+                                    oldValue = GetDescNameById(oldAst.useDeptId, "SYS_A2"
                                         , "SYS_A2_10", "SYS_A2_30", "SYS_A2_20");
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.useDeptId)
                                     && !newAst.useDeptId.Equals("0"))
                                 {
-                                    value2 = GetDescNameById(newAst.useDeptId, "SYS_A2"
+                                    newValue = GetDescNameById(newAst.useDeptId, "SYS_A2"
                                         , "SYS_A2_10", "SYS_A2_30", "SYS_A2_20");
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "useDeptId";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.useUserId.Equals(newAst.useUserId)
@@ -309,96 +309,96 @@ namespace Callemex.Asm
                             {
                                 if (!string.IsNullOrEmpty(oldAst.useUserId) && !oldAst.useUserId.Equals("0"))
                                 {
-                                    value1 = sysCommon.GetMsUserByUserId(oldAst.useUserId).userName;
+                                    oldValue = sysCommon.GetMsUserByUserId(oldAst.useUserId).userName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.useUserId) && !newAst.useUserId.Equals("0"))
                                 {
-                                    value2 = sysCommon.GetMsUserByUserId(newAst.useUserId).userName;
+                                    newValue = sysCommon.GetMsUserByUserId(newAst.useUserId).userName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "useUserId";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.status.Equals(newAst.status))
                             {
                                 if (!string.IsNullOrEmpty(oldAst.status))
                                 {
-                                    value1 = dict.GetDictObject(oldAst.status).dicName;
+                                    oldValue = dict.GetDictObject(oldAst.status).dicName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.status))
                                 {
-                                    value2 = dict.GetDictObject(newAst.status).dicName;
+                                    newValue = dict.GetDictObject(newAst.status).dicName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "status";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.isExpand.Equals(newAst.isExpand))
                             {
                                 if (!string.IsNullOrEmpty(oldAst.isExpand))
                                 {
-                                    value1 = dict.GetDictObject(oldAst.isExpand).dicName;
+                                    oldValue = dict.GetDictObject(oldAst.isExpand).dicName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.isExpand))
                                 {
-                                    value2 = dict.GetDictObject(newAst.isExpand).dicName;
+                                    newValue = dict.GetDictObject(newAst.isExpand).dicName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "isExpand";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.isSignature.Equals(newAst.isSignature))
                             {
                                 if (!string.IsNullOrEmpty(oldAst.isSignature))
                                 {
-                                    value1 = dict.GetDictObject(oldAst.isSignature).dicName;
+                                    oldValue = dict.GetDictObject(oldAst.isSignature).dicName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.isSignature))
                                 {
-                                    value2 = dict.GetDictObject(newAst.isSignature).dicName;
+                                    newValue = dict.GetDictObject(newAst.isSignature).dicName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "isSignature";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.adminDeptId.Equals(newAst.adminDeptId)
@@ -407,75 +407,75 @@ namespace Callemex.Asm
                                 if (!string.IsNullOrEmpty(oldAst.adminDeptId)
                                     && !oldAst.adminDeptId.Equals("0"))
                                 {
-                                    value1 = GetDescNameById(oldAst.adminDeptId, "SYS_A2"
+                                    oldValue = GetDescNameById(oldAst.adminDeptId, "SYS_A2"
                                         , "SYS_A2_10", "SYS_A2_30", "SYS_A2_20");
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.adminDeptId)
                                     && !newAst.adminDeptId.Equals("0"))
                                 {
-                                    value2 = GetDescNameById(newAst.adminDeptId, "SYS_A2"
+                                    newValue = GetDescNameById(newAst.adminDeptId, "SYS_A2"
                                         , "SYS_A2_10", "SYS_A2_30", "SYS_A2_20");
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "adminDeptId";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.addMode.Equals(newAst.addMode))
                             {
                                 if (!string.IsNullOrEmpty(oldAst.addMode))
                                 {
-                                    value1 = dict.GetDictObject(oldAst.addMode).dicName;
+                                    oldValue = dict.GetDictObject(oldAst.addMode).dicName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.addMode))
                                 {
-                                    value2 = dict.GetDictObject(newAst.addMode).dicName;
+                                    newValue = dict.GetDictObject(newAst.addMode).dicName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "addMode";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.exitMode.Equals(newAst.exitMode))
                             {
                                 if (!string.IsNullOrEmpty(oldAst.exitMode))
                                 {
-                                    value1 = dict.GetDictObject(oldAst.exitMode).dicName;
+                                    oldValue = dict.GetDictObject(oldAst.exitMode).dicName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.exitMode))
                                 {
-                                    value2 = dict.GetDictObject(newAst.exitMode).dicName;
+                                    newValue = dict.GetDictObject(newAst.exitMode).dicName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "exitMode";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.brand.Equals(newAst.brand))
@@ -500,24 +500,24 @@ namespace Callemex.Asm
                             {
                                 if (!string.IsNullOrEmpty(oldAst.measureUnit))
                                 {
-                                    value1 = dict.GetDictObject(oldAst.measureUnit).dicName;
+                                    oldValue = dict.GetDictObject(oldAst.measureUnit).dicName;
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.measureUnit))
                                 {
-                                    value2 = dict.GetDictObject(newAst.measureUnit).dicName;
+                                    newValue = dict.GetDictObject(newAst.measureUnit).dicName;
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "measureUnit";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.assetOriWorth.Equals(newAst.assetOriWorth))
@@ -567,26 +567,26 @@ namespace Callemex.Asm
                             {
                                 if (!string.IsNullOrEmpty(oldAst.addressId) && !oldAst.addressId.Equals("0"))
                                 {
-                                    value1 = GetDescNameById(oldAst.addressId, "DIC_A5"
+                                    oldValue = GetDescNameById(oldAst.addressId, "DIC_A5"
                                         , "DIC_A5_10", "DIC_A5_20", "DIC_A5_40");
                                 }
                                 else
                                 {
-                                    value1 = string.Empty;
+                                    oldValue = string.Empty;
                                 }
 
                                 if (!string.IsNullOrEmpty(newAst.addressId) && !newAst.addressId.Equals("0"))
                                 {
-                                    value2 = GetDescNameById(newAst.addressId, "DIC_A5"
+                                    newValue = GetDescNameById(newAst.addressId, "DIC_A5"
                                         , "DIC_A5_10", "DIC_A5_20", "DIC_A5_40");
                                 }
                                 else
                                 {
-                                    value2 = string.Empty;
+                                    newValue = string.Empty;
                                 }
 
                                 resStr = "addressId";
-                                sb.Append(ht[resStr]).Append(":").Append(value1).Append(" 改为 ").Append(value2).Append("；");
+                                sb.Append(ht[resStr]).Append(":").Append(oldValue).Append(" 改为 ").Append(newValue).Append("；");
                             }
 
                             if (!oldAst.dic3.Equals(newAst.dic3))
