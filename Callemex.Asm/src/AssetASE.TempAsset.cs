@@ -432,10 +432,10 @@ namespace Callemex.Asm
             MsResult msResult = new MsResult();
             try
             {
-                string[] imgId = imgGuid.Split(',');
-                string attGuid = imgId[0];
-                string maxNo = imgId[1];
-                byte[] content = getImgContent(attGuid, maxNo);
+                string[] guidParts = imgGuid.Split(',');
+                string attGuid = guidParts[0];
+                string fileLen = guidParts[1];
+                byte[] content = getImgContent(attGuid, fileLen);
                 string strSql = string.Empty;
                 int result;
                 //保存二进制图片
@@ -483,8 +483,8 @@ namespace Callemex.Asm
                 StringBuilder sql = new StringBuilder();
                 int result = 0;//判断插入语句是否成功
 
-                string sql_1 = "SELECT  ATT_B1_10, ATT_B1_20, ATT_B1_30, ATT_B1_40, ATT_B1_50, ATT_B1_60, ATT_B1_70 FROM ATT_B1 WHERE ATT_B1_30='" + firstIds.Replace("'", "''") + "'";
-                DataTable dt = DataAccessor.ExecuteDataSet(sql_1).Tables[0];
+                string attachSql = "SELECT  ATT_B1_10, ATT_B1_20, ATT_B1_30, ATT_B1_40, ATT_B1_50, ATT_B1_60, ATT_B1_70 FROM ATT_B1 WHERE ATT_B1_30='" + firstIds.Replace("'", "''") + "'";
+                DataTable dt = DataAccessor.ExecuteDataSet(attachSql).Tables[0];
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     string[] ids = otherAstIds.Split(',');
@@ -580,15 +580,15 @@ namespace Callemex.Asm
             List<string> result = new List<string>();
             List<MsAssetDict> columnLs = new List<MsAssetDict>();
             columnLs = GetColumnsByWhereStr("DIC_B1_20='ASM_A1' AND DIC_B1_120='1'");
-            string sqlq = BuilderSqlString(columnLs);
-            StringBuilder sbb = new StringBuilder();
+            string selectSql = BuilderSqlString(columnLs);
+            StringBuilder countSql = new StringBuilder();
 
 
             string joinSql = " count(*) from (select ";
-            sqlq = sqlq.Insert(sqlq.IndexOf("SELECT") + 6, joinSql);
-            sbb.Append(sqlq).Append(" where ").Append(strWhere).Append(") as A1all where ").Append(msAstQuery.baseMeno10);
+            selectSql = selectSql.Insert(selectSql.IndexOf("SELECT") + 6, joinSql);
+            countSql.Append(selectSql).Append(" where ").Append(strWhere).Append(") as A1all where ").Append(msAstQuery.baseMeno10);
 
-            object count = DataAccessor.ExecuteScalar(sbb.ToString());
+            object count = DataAccessor.ExecuteScalar(countSql.ToString());
 
 
             /******查询语句转换End*****/
