@@ -49,23 +49,23 @@ namespace Callemex.Asm
             List<MsAssetDict> assetDictList = new List<MsAssetDict>();
             assetDictList = GetColumnsByWhereStr("DIC_B1_20='ASM_A1' AND DIC_B1_120='1'");
 
-            string restr = BuilderSqlString(assetDictList);
+            string querySql = BuilderSqlString(assetDictList);
 
             StringBuilder assetListBuilder = new StringBuilder();
-            assetListBuilder.Append(restr).Append(" where ").Append(whereSql);
+            assetListBuilder.Append(querySql).Append(" where ").Append(whereSql);
             assetListBuilder.Append(" ORDER BY ASM_A1_10 ASC");
 
 
             if (msquery.tableName.Equals("ASM_A2") || msquery.tableName.Equals("asm_a2"))
             {
-                restr = assetListBuilder.ToString().Replace("ASM_A1", "ASM_A2").Replace("asm_a1", "asm_a2");
+                querySql = assetListBuilder.ToString().Replace("ASM_A1", "ASM_A2").Replace("asm_a1", "asm_a2");
             }
             else
             {
-                restr = assetListBuilder.ToString();
+                querySql = assetListBuilder.ToString();
             }
 
-            queryds = DataAccessor.ExecuteDataSet(restr);
+            queryds = DataAccessor.ExecuteDataSet(querySql);
 
 
 
@@ -345,12 +345,12 @@ namespace Callemex.Asm
 
             if (wftype.Equals("2"))
             {
-                string tmppTacheIds = String.Empty;
+                string tacheIds = String.Empty;
                 auditFlows = wi.GetAuditPrv(user, flowTypeId, msQuery.checkState);
-                tmppTacheIds = wi.GetAuditFlowId(auditFlows).pstring;
+                tacheIds = wi.GetAuditFlowId(auditFlows).pstring;
                 if (isMustFlow)  //强制按流程发布任务
                 {
-                    sqlStr = sqlStr + " AND ASM_A3_90 in (" + tmppTacheIds + ") ";
+                    sqlStr = sqlStr + " AND ASM_A3_90 in (" + tacheIds + ") ";
                 }
                 else
                 {
