@@ -33,11 +33,11 @@ namespace Callemex.Asm
                 CommonCodeInterface codeInterface = new CommonCodeInterface();
                 System.Xml.Linq.XElement paramXElement = null;
                 //新增资产ID
-                StringBuilder ascProcessInsertSql = new StringBuilder();
+                StringBuilder newAssetIds = new StringBuilder();
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
                 string sysdate = DateLib.GetSysCurDateTime(FormatType.FormatTypeTDate);
-                int num = 0;
+                int confirmedCount = 0;
                 if ((null != changeData) && (changeData.Rows.Count > 0))
                 {
                     for (int i = 0; i < changeData.Rows.Count; i++)
@@ -108,7 +108,7 @@ namespace Callemex.Asm
                                         #endregion
 
                                         #region   更新入库单状态
-                                        if (i == changeData.Rows.Count - 1 && num == i)
+                                        if (i == changeData.Rows.Count - 1 && confirmedCount == i)
                                         {
                                             strSql.Append(" UPDATE ASM_A3 SET ASM_A3_100='132002',ASM_A3_240='" + loginUser.UserId + "',ASM_A3_250='" + sysdate + "'" +
                                               " WHERE ASM_A3_10 IN (" + inStoreIds + ")");
@@ -122,8 +122,8 @@ namespace Callemex.Asm
                                         strSql.Clear();
                                         if (count > 0)
                                         {
-                                            num++;
-                                            ascProcessInsertSql.Append(newAssetID.ToString()).Append(",");
+                                            confirmedCount++;
+                                            newAssetIds.Append(newAssetID.ToString()).Append(",");
                                         }
                                         else
                                         {
@@ -152,11 +152,11 @@ namespace Callemex.Asm
                             #endregion
                         }
                     }
-                    if (num == changeData.Rows.Count)
+                    if (confirmedCount == changeData.Rows.Count)
                     {
                         #region 添加资产新增记录
                         MsQuery msQuery = new MsQuery();
-                        msQuery.queryText = " AND ASM_A1_10 IN (" + ascProcessInsertSql.ToString().TrimEnd(',') + ")";
+                        msQuery.queryText = " AND ASM_A1_10 IN (" + newAssetIds.ToString().TrimEnd(',') + ")";
                         List<MsAsset> listAssets = GetAssetObjList(msQuery);
                         StringBuilder strDesc = new StringBuilder();
                         if (null != listAssets && listAssets.Count > 0)
@@ -259,7 +259,7 @@ namespace Callemex.Asm
         public MsInStorage GetMsInStoreObj(MsQuery msquery)
         {
             String strQuery = msquery.queryText;
-            MsInStorage msResult = null;
+            MsInStorage inStore = null;
             if (!string.IsNullOrEmpty(strQuery))
             {
                 strQuery = strQuery.Replace("$$inUserId$$", "ASM_A3_30");
@@ -289,41 +289,40 @@ namespace Callemex.Asm
             {
                 while (dr.Read())
                 {
-                    string isprivatemiji = string.Empty;
-                    msResult = new MsInStorage();
-                    msResult.str10 = dr["ASM_A3_10"].ToString();
-                    msResult.str20 = dr["ASM_A3_20"].ToString();
-                    msResult.str30 = dr["ASM_A3_30"].ToString();
-                    msResult.str30Name = dr["inUserName"].ToString();
-                    msResult.str40 = dr["ASM_A3_40"].ToString();
-                    msResult.str40Name = dr["inDeptName"].ToString();
-                    msResult.str50 = dr["ASM_A3_50"].ToString();
-                    msResult.str50Name = dr["JBUserName"].ToString();
-                    msResult.str60 = dr["ASM_A3_60"].ToString();
-                    msResult.str70 = dr["ASM_A3_70"].ToString();
-                    msResult.str80 = dr["ASM_A3_80"].ToString();
-                    msResult.str90 = dr["ASM_A3_90"].ToString();
-                    msResult.str100 = dr["ASM_A3_100"].ToString();
-                    msResult.str100Name = dr["Status"].ToString();
-                    msResult.str110 = dr["ASM_A3_110"].ToString();
-                    msResult.str120 = dr["ASM_A3_120"].ToString();
-                    msResult.str130 = dr["ASM_A3_130"].ToString();
-                    msResult.str140 = dr["ASM_A3_140"].ToString();
-                    msResult.str150 = dr["ASM_A3_150"].ToString();
-                    msResult.str160 = dr["ASM_A3_160"].ToString();
-                    msResult.str170 = dr["ASM_A3_170"].ToString();
-                    msResult.str180 = dr["ASM_A3_180"].ToString();
-                    msResult.str190 = dr["ASM_A3_190"].ToString();
-                    msResult.str200 = dr["ASM_A3_200"].ToString();
-                    msResult.str210 = dr["ASM_A3_210"].ToString();
-                    msResult.str220 = dr["ASM_A3_220"].ToString();
-                    msResult.str230 = dr["ASM_A3_230"].ToString();
-                    msResult.str240 = dr["ASM_A3_240"].ToString();
-                    msResult.str240Name = dr["confirmPerson"].ToString();
-                    msResult.str250 = dr["ASM_A3_250"].ToString();
+                    inStore = new MsInStorage();
+                    inStore.str10 = dr["ASM_A3_10"].ToString();
+                    inStore.str20 = dr["ASM_A3_20"].ToString();
+                    inStore.str30 = dr["ASM_A3_30"].ToString();
+                    inStore.str30Name = dr["inUserName"].ToString();
+                    inStore.str40 = dr["ASM_A3_40"].ToString();
+                    inStore.str40Name = dr["inDeptName"].ToString();
+                    inStore.str50 = dr["ASM_A3_50"].ToString();
+                    inStore.str50Name = dr["JBUserName"].ToString();
+                    inStore.str60 = dr["ASM_A3_60"].ToString();
+                    inStore.str70 = dr["ASM_A3_70"].ToString();
+                    inStore.str80 = dr["ASM_A3_80"].ToString();
+                    inStore.str90 = dr["ASM_A3_90"].ToString();
+                    inStore.str100 = dr["ASM_A3_100"].ToString();
+                    inStore.str100Name = dr["Status"].ToString();
+                    inStore.str110 = dr["ASM_A3_110"].ToString();
+                    inStore.str120 = dr["ASM_A3_120"].ToString();
+                    inStore.str130 = dr["ASM_A3_130"].ToString();
+                    inStore.str140 = dr["ASM_A3_140"].ToString();
+                    inStore.str150 = dr["ASM_A3_150"].ToString();
+                    inStore.str160 = dr["ASM_A3_160"].ToString();
+                    inStore.str170 = dr["ASM_A3_170"].ToString();
+                    inStore.str180 = dr["ASM_A3_180"].ToString();
+                    inStore.str190 = dr["ASM_A3_190"].ToString();
+                    inStore.str200 = dr["ASM_A3_200"].ToString();
+                    inStore.str210 = dr["ASM_A3_210"].ToString();
+                    inStore.str220 = dr["ASM_A3_220"].ToString();
+                    inStore.str230 = dr["ASM_A3_230"].ToString();
+                    inStore.str240 = dr["ASM_A3_240"].ToString();
+                    inStore.str240Name = dr["confirmPerson"].ToString();
+                    inStore.str250 = dr["ASM_A3_250"].ToString();
                 }
             }
-            return msResult;
+            return inStore;
         }
         /// <summary>
         /// 保存资产入库单对象
@@ -361,7 +360,7 @@ namespace Callemex.Asm
             var msResult = new MsResult();
             StringBuilder strSql = new StringBuilder();//拼接Sql查询字符串
             int resultId = 0;
-            string[] strs = SessionExt.GetSysFieldSQL("ASM_A3");//获取安全机制的字段SQL
+            string[] sysFieldSql = SessionExt.GetSysFieldSQL("ASM_A3");//获取安全机制的字段SQL
             if (null == msinstore)
             {
                 msResult.resultNum = "-999";
@@ -384,7 +383,7 @@ namespace Callemex.Asm
                     strSql.Append(" ASM_A3_80, ASM_A3_90, ASM_A3_100, ASM_A3_110, ASM_A3_120, ASM_A3_130, ASM_A3_140,ASM_A3_150,");
                     strSql.Append("  ASM_A3_160, ASM_A3_170, ASM_A3_180, ASM_A3_190, ASM_A3_200,ASM_A3_210,ASM_A3_220,ASM_A3_230,");
                     strSql.Append(" ASM_A3_240,ASM_A3_250,");
-                    strSql.Append(strs[0]).Append(" )");
+                    strSql.Append(sysFieldSql[0]).Append(" )");
                     strSql.Append(" VALUES (  ");
                     resultId = DataUtils.GetMaxId("ASM_A3", "ASM_A3_10");
                     strSql.Append("'").Append(resultId.ToString()).Append("',");//入库单ID
@@ -428,7 +427,7 @@ namespace Callemex.Asm
                         strSql.Append("null,");
                         strSql.Append("'',");
                     }
-                    strSql.Append(strs[1]).Append(")");//获取安全机制在保存数据时的数据拼接
+                    strSql.Append(sysFieldSql[1]).Append(")");//获取安全机制在保存数据时的数据拼接
 
                     int result = DataAccessor.ExecuteNonQuery(strSql.ToString());
                     if (result > 0)//成功返回[1]
@@ -515,10 +514,10 @@ namespace Callemex.Asm
                     }
                     strSql.Append(" where ASM_A3_10=" + CheckIdList(msinstore.str10));
                 }
-                var i = DataAccessor.ExecuteNonQuery(strSql.ToString());
+                var rowCount = DataAccessor.ExecuteNonQuery(strSql.ToString());
                 strSql.Clear();
 
-                if (i > 0)//成功返回[1]
+                if (rowCount > 0)//成功返回[1]
                 {
                     msResult.resultNum = msinstore.str10.ToString();
                     msResult.resultMsg = "更新成功！";
@@ -595,12 +594,12 @@ namespace Callemex.Asm
             {
                 #region 步骤
                 double quantity = System.Convert.ToDouble(msAsset.quantity);
-                int intNum = System.Convert.ToInt32(quantity);
-                if (intNum > 1)
+                int splitCount = System.Convert.ToInt32(quantity);
+                if (splitCount > 1)
                 {
                     StringBuilder splitIds = new StringBuilder();
                     bool splitOk = true;
-                    for (int index = 0; index < intNum; index++)
+                    for (int index = 0; index < splitCount; index++)
                     {
                         msAsset.quantity = "1";//设置数量为1
                         msAsset.dic4 = "0";//设置为暂存资产
@@ -614,8 +613,8 @@ namespace Callemex.Asm
                             break;
                         }
                         splitIds.Append(msResult.resultNum).Append(",");
-                        string val = "update ASM_A2 set ASM_A2_40=(select ASM_A2_40 from asm_a2 where asm_a2_10='" + EscapeSqlText(assetId) + "') where asm_a2_10='" + msResult.resultNum + "'";
-                        DataAccessor.ExecuteNonQuery(val);
+                        string copyImageSql = "update ASM_A2 set ASM_A2_40=(select ASM_A2_40 from asm_a2 where asm_a2_10='" + EscapeSqlText(assetId) + "') where asm_a2_10='" + msResult.resultNum + "'";
+                        DataAccessor.ExecuteNonQuery(copyImageSql);
                     }
                     if (splitOk)
                     {
