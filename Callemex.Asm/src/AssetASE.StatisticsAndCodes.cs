@@ -408,7 +408,7 @@ namespace Callemex.Asm
             {
 
             }
-            code = prefix + string.Format("{0:0000}", code_int + 1).ToString();//流水码加一
+            code = prefix + string.Format("{0:0000}", code_int + 1);//流水码加一
 
             return code;
         }
@@ -436,7 +436,7 @@ namespace Callemex.Asm
             {
 
             }
-            code = tempCode + string.Format("{0:0000}", code_int + 1).ToString();
+            code = tempCode + string.Format("{0:0000}", code_int + 1);
 
             return code;
         }
@@ -464,7 +464,7 @@ namespace Callemex.Asm
             {
 
             }
-            code = tempCode + string.Format("{0:0000}", code_int + 1).ToString();
+            code = tempCode + string.Format("{0:0000}", code_int + 1);
 
             return code;
         }
@@ -496,7 +496,7 @@ namespace Callemex.Asm
             {
 
             }
-            code = assetCode + "-" + string.Format("{0:00}", code_int + 1).ToString();
+            code = assetCode + "-" + string.Format("{0:00}", code_int + 1);
 
             return code;
         }
