@@ -39,19 +39,18 @@ namespace Callemex.Asm
         /// <returns></returns>
         private EamMsResult EamAddnewAsset(List<EamMsAsset> msAstList, string mainAstId)
         {
-            var astCoen = new CommonCodeInterface();
+            var codeInterface = new CommonCodeInterface();
             EamMsResult result = new EamMsResult();
             List<string> msSqlList = new List<string>();
             StringBuilder sqlStr = new StringBuilder();
-            string[] selectSql = this.GetSysFieldSQL("ASM_A1");
+            string[] sysFieldSql = this.GetSysFieldSQL("ASM_A1");
             int maxId = 1;
             #region 1
             maxId = Callemex.Utils.DataUtils.GetMaxId("ASM_A1", "ASM_A1_10"); //基本信息ID
-            int maxId1 = maxId;
+            int nextAssetId = maxId;
             System.Xml.Linq.XElement requestNode = null;
-            foreach (EamMsAsset astT in msAstList)
+            foreach (EamMsAsset ast in msAstList)
             {
-                EamMsAsset ast = astT;//替换一下变量名
                 sqlStr.Append("INSERT INTO ASM_A1");// 
                 sqlStr.Append("(ASM_A1_10,ASM_A1_20,ASM_A1_30,ASM_A1_35,ASM_A1_40,ASM_A1_50,ASM_A1_60,ASM_A1_70,ASM_A1_80,ASM_A1_90,ASM_A1_100, ");//
                 sqlStr.Append("ASM_A1_110,ASM_A1_120,ASM_A1_130,ASM_A1_140,ASM_A1_150,ASM_A1_160,ASM_A1_170,ASM_A1_180,ASM_A1_190,ASM_A1_200,");//
@@ -63,7 +62,7 @@ namespace Callemex.Asm
                 sqlStr.Append("ASM_A1_710,ASM_A1_720,ASM_A1_730,ASM_A1_740,ASM_A1_750,ASM_A1_760,ASM_A1_770,ASM_A1_780,ASM_A1_790,ASM_A1_800,");//
                 sqlStr.Append("ASM_A1_810,ASM_A1_820,ASM_A1_830,ASM_A1_840,ASM_A1_850,ASM_A1_860,ASM_A1_870,ASM_A1_880,ASM_A1_890,ASM_A1_900,");//
                 sqlStr.Append("ASM_A1_910,ASM_A1_920,ASM_A1_930,ASM_A1_940,");
-                sqlStr.Append(selectSql[0]).Append(" )");
+                sqlStr.Append(sysFieldSql[0]).Append(" )");
                 sqlStr.Append(" VALUES (");//√
                 sqlStr.Append("'").Append(maxId).Append("',");//0.资产主键      
                 sqlStr.Append("'").Append(ast.assetCode.Replace("'", "''")).Append("',");//2.资产编号
@@ -160,7 +159,7 @@ namespace Callemex.Asm
                 sqlStr.Append("'").Append(ast.financeDeptName.Replace("'", "''")).Append("',");//26.报关监管方式
                 sqlStr.Append("'").Append("").Append("',");//26.设备二级分类
                 sqlStr.Append("'").Append("").Append("',");
-                sqlStr.Append(selectSql[1]).Append(")");
+                sqlStr.Append(sysFieldSql[1]).Append(")");
                 maxId++;
                 msSqlList.Add(sqlStr.ToString());
                 //清空SQL
@@ -172,31 +171,30 @@ namespace Callemex.Asm
             {
                 try
                 {
-                    foreach (EamMsAsset astT in msAstList)
+                    foreach (EamMsAsset ast in msAstList)
                     {
-                        var ast = astT;//替换一下变量名
                         if (string.IsNullOrEmpty(ast.assetCode))//资产编码为空时，增加逻辑
                         {
                             try
                             {
-                                requestNode = astCoen.CreateCode("052005", maxId1.ToString(), true); //资产编号
-                                ast.assetCode = astCoen.ParseCode(requestNode);
+                                requestNode = codeInterface.CreateCode("052005", nextAssetId.ToString(), true); //资产编号
+                                ast.assetCode = codeInterface.ParseCode(requestNode);
                                 if (!string.IsNullOrEmpty(ast.assetCode))
                                 {
-                                    UpdateAssetCode(maxId1.ToString(), ast.assetCode);
+                                    UpdateAssetCode(nextAssetId.ToString(), ast.assetCode);
                                     //写入[稽核验证]所需日志
                                     var logList = EamAssembleAddAssetLog(ast);
-                                    var e = new SysLogInterface();
+                                    var logInterface = new SysLogInterface();
                                     if (logList != null && logList.Count > 0)
                                     {//允许业务日志不保存
-                                        e.AddOperateLog(logList);
+                                        logInterface.AddOperateLog(logList);
                                     }
                                     logList = null;
-                                    e = null;
+                                    logInterface = null;
                                 }
                                 else
                                 {
-                                    DeleteAsset(maxId1.ToString());
+                                    DeleteAsset(nextAssetId.ToString());
                                     result.ResultNum = "-1";
                                     result.ResultMsg = "保存失败！";
                                     return result;
@@ -204,13 +202,13 @@ namespace Callemex.Asm
                             }
                             catch (Exception e)
                             {
-                                DeleteAsset(maxId1.ToString());
+                                DeleteAsset(nextAssetId.ToString());
                                 result.ResultNum = "-990";
                                 result.ResultMsg = e.Message;
                                 return result;
                             }
                         }
-                        maxId1++;
+                        nextAssetId++;
                     }
                     //成功时返回
                     result.ResultNum = maxId.ToString();//返回最大的Id(一般为一)
@@ -275,10 +273,10 @@ namespace Callemex.Asm
                     var useDept = string.Empty;
                     var useUser = string.Empty;
                     //查询资产类别
-                    var dictF = new DictionaryInterface();
+                    var dictInterface = new DictionaryInterface();
                     if (!string.IsNullOrEmpty(msAst.assetTypeNum))
                     {
-                        assetType = dictF.GetDictObject(msAst.assetTypeNum).dicName;//资产类别
+                        assetType = dictInterface.GetDictObject(msAst.assetTypeNum).dicName;//资产类别
                     }
                     if (!string.IsNullOrEmpty(msAst.category))
                     {
@@ -372,13 +370,13 @@ namespace Callemex.Asm
             SqlList.Add(sqlStr.ToString());
             sqlStr.Remove(0, sqlStr.ToString().Length);
             //维护 借用关系子表资产信息
-            string sOrganId = string.Empty;
-            string sDeptId = string.Empty;
+            string useDeptId = string.Empty;
+            string useUserId = string.Empty;
             string sAssetId = string.Empty;
             DataSet sDatSet = new AssetBLL().GetAssetDeptUserById(assetIds);
             var assetIdArr = assetIds.Split(',');
-            var sLengthAst = assetIdArr.Length;
-            for (int j = 0; j < sLengthAst; j++)
+            var assetCount = assetIdArr.Length;
+            for (int j = 0; j < assetCount; j++)
             {
                 sAssetId = assetIdArr[j];
                 if (sDatSet != null && sDatSet.Tables.Count > 0)
@@ -386,16 +384,16 @@ namespace Callemex.Asm
                     DataRow[] rows = sDatSet.Tables[0].Select(" ASM_A1_10=" + sAssetId.Trim());
                     if (rows.Length > 0)
                     {
-                        sOrganId = rows[0]["ASM_A1_100"].ToString();
-                        sDeptId = rows[0]["ASM_A1_110"].ToString();
+                        useDeptId = rows[0]["ASM_A1_100"].ToString();
+                        useUserId = rows[0]["ASM_A1_110"].ToString();
                     }
                 }
                 sqlStr.Append("INSERT INTO ASM_R3 (ASM_R3_10,ASM_R3_20,ASM_R3_30,ASM_R3_40,ASM_R3_50) VALUES (");
                 sqlStr.Append("'").Append(sAssetId.Trim().Replace("'", "''")).Append("',");//0.借用关系表资产ID
                 sqlStr.Append("'").Append(maxId.ToString()).Append("',");//0.借用关系表ID 
                 sqlStr.Append("'0',");//0.保存状态
-                sqlStr.Append("'").Append(sOrganId).Append("',");//0.借出公司   
-                sqlStr.Append("'").Append(sDeptId).Append("')");//0.借出部门
+                sqlStr.Append("'").Append(useDeptId).Append("',");//0.借出部门   
+                sqlStr.Append("'").Append(useUserId).Append("')");//0.借出人
                 //借用&&资产未归还
                 if (EamIsCheckAsset(sAssetId) && EamGetStatusById(sAssetId) == "001002")
                 {
@@ -449,9 +447,9 @@ namespace Callemex.Asm
             loginUserId = (loginUserId ?? "").Replace("'", "''");
             
             var commonCodeInterface = new CommonCodeInterface();
-            var RetCode = string.Empty;
+            var retCode = string.Empty;
             var requestNode = commonCodeInterface.CreateCode("052012"); //归还
-            RetCode = commonCodeInterface.ParseCode(requestNode);
+            retCode = commonCodeInterface.ParseCode(requestNode);
 
             //新增资产归还实体
             int maxId = 0;
@@ -471,7 +469,7 @@ namespace Callemex.Asm
             sqlstr.Append("'").Append(msRet.retMemo.Replace("'", "''")).Append("',");//归还备注
 
             sqlstr.Append("'").Append((msRet.retDeptId ?? "").Replace("'", "''")).Append("',");//归还部门
-            sqlstr.Append("'").Append(RetCode).Append("',");//单据编号
+            sqlstr.Append("'").Append(retCode).Append("',");//单据编号
             sqlstr.Append("'").Append("108001").Append("',");//单据类型单码
             sqlstr.Append("'").Append(msRet.string90.Replace("'", "''")).Append("',");//计划归还时间  
             sqlstr.Append("'").Append(msRet.string100.Replace("'", "''")).Append("',");//资产归还类型
