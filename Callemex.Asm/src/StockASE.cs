@@ -94,7 +94,7 @@ namespace Callemex.Asm
 
             LoginUser msLoginUser = Common.MsLoginUser;
 
-            string str = @" 1=1 ";
+            string rightWhere = @" 1=1 ";
             string strSql = @" where 1=1 ";
 
             List<MsBatchAsset> lstBthAset = null;
@@ -128,14 +128,14 @@ namespace Callemex.Asm
             sb.Append(strSql);
             sb.Append(" and c.ASM_C4_10=").Append(SqlIds(stockId));
 
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(rightWhere))
             {
-                if (str == "admin")
+                if (rightWhere == "admin")
                 {
                 }
                 else
                 {
-                    sb.Append(" and ").Append(str);
+                    sb.Append(" and ").Append(rightWhere);
                 }
             }
 
@@ -169,8 +169,8 @@ namespace Callemex.Asm
                     msBthAset.measureUnit = dataR["BAS_A1_40"].ToString();
 
                     //差异数量
-                    decimal diffC = Convert.ToDecimal(msBthAset.quantity) - Convert.ToDecimal(msBthAset.hasStockCount);
-                    msBthAset.diffQuantity = diffC.ToString();
+                    decimal diffQuantity = Convert.ToDecimal(msBthAset.quantity) - Convert.ToDecimal(msBthAset.hasStockCount);
+                    msBthAset.diffQuantity = diffQuantity.ToString();
 
                     lstBthAset.Add(msBthAset);
                 }
@@ -313,7 +313,7 @@ namespace Callemex.Asm
                 {
                     if (dataR.Read())
                     {
-                        num = int.Parse(((IDataRecord)dataR)[0].ToString());
+                        num = int.Parse(dataR[0].ToString());
 
                     }
                 }
@@ -468,15 +468,15 @@ namespace Callemex.Asm
             //角色类型
             SysRightInterface sri = new SysRightInterface();
 
-            string and = sri.SysMenuDataRight(loginUser, msQuery.menuId, "1", "ASM_C3");
-            if (!string.IsNullOrEmpty(and))
+            string rightWhere = sri.SysMenuDataRight(loginUser, msQuery.menuId, "1", "ASM_C3");
+            if (!string.IsNullOrEmpty(rightWhere))
             {
-                if (and == "admin")
+                if (rightWhere == "admin")
                 {
                 }
                 else
                 {
-                    con = con + " and " + and;
+                    con = con + " and " + rightWhere;
                 }
             }
             else
@@ -526,28 +526,28 @@ namespace Callemex.Asm
             {
                 while (dataR.Read())
                 {
-                    string depname = ((IDataRecord)dataR)["depname"].ToString();
+                    string depname = dataR["depname"].ToString();
 
                     //根据部门返回资产ID
                     lstsql = new List<string>();
                     sb.Append("select ASM_A1_10 from ASM_A1 where  ASM_A1_100='");
-                    sb.Append(((IDataRecord)dataR)[0].ToString()).Append("'").Append(" and ASM_A1_70=0");
+                    sb.Append(dataR[0].ToString()).Append("'").Append(" and ASM_A1_70=0");
                     lstsql.Add(sb.ToString());
                     sb.Clear();
-                    string str = "";
-                    using (IDataReader dataRR = DataAccessor.ExecuteReader(lstsql[0]))
+                    string assetIds = "";
+                    using (IDataReader assetReader = DataAccessor.ExecuteReader(lstsql[0]))
                     {
-                        while (dataRR.Read())
+                        while (assetReader.Read())
                         {
-                            str += str == "" ? ((IDataRecord)dataRR)[0].ToString() : "," + ((IDataRecord)dataRR)[0].ToString();
+                            assetIds += assetIds == "" ? assetReader[0].ToString() : "," + assetReader[0].ToString();
                         }
                     }
 
-                    int rnum = DataUtils.GetMaxId("ASM_B8", "ASM_B8_10");
-                    MsResult msr = UpdNewStockAssets(rnum.ToString(), str);
+                    int newBatchId = DataUtils.GetMaxId("ASM_B8", "ASM_B8_10");
+                    MsResult msr = UpdNewStockAssets(newBatchId.ToString(), assetIds);
                     if (msr.resultBool)
                     {
-                        if (!addnewStock(rnum, str,depname))
+                        if (!addnewStock(newBatchId, assetIds,depname))
                         {
                             return false;
                         }
@@ -569,25 +569,25 @@ namespace Callemex.Asm
             //增加盘点批次
             List<string> lAdd = new List<string>();
 
-            string[] arrBAdd = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_B8");
+            string[] sysFieldSql = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_B8");
 
             string logStockCode = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ff");
 
             strSql.Append("INSERT INTO ASM_B8 (ASM_B8_10,ASM_B8_30,ASM_B8_40,ASM_B8_50,ASM_B8_60,");
-            strSql.Append(arrBAdd[0]).Append(" )");
+            strSql.Append(sysFieldSql[0]).Append(" )");
             strSql.Append(" VALUES (  ");
             strSql.Append("'").Append(batchId.ToString()).Append("',");//盘点ID
             strSql.Append("'").Append(logStockCode).Append("',");//盘点批次号
             strSql.Append("'").Append("',");
             strSql.Append("'").Append(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")).Append("',");
             strSql.Append("'").Append(depname.Replace("'", "''")).Append("',");
-            strSql.Append(arrBAdd[1]).Append(")");
+            strSql.Append(sysFieldSql[1]).Append(")");
 
             strSqlList.Add(strSql.ToString()); strSql.Remove(0, strSql.ToString().Length);
 
-            int CardRechargeID = DataAccessor.ExecuteNonQuery(strSqlList);
+            int rowCount = DataAccessor.ExecuteNonQuery(strSqlList);
             strSqlList = null; strSql = null;
-            if (CardRechargeID > 0)
+            if (rowCount > 0)
             {
                 return true;
             }
@@ -611,12 +611,12 @@ namespace Callemex.Asm
                 {
                     LoginUser loginUser = Common.MsLoginUser;
 
-                    string[] arrO = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_C3");
+                    string[] sysFieldSql = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_C3");
                     int num = DataUtils.GetMaxId("ASM_C3", "ASM_C3_10");
 
                     string strSql = @"insert into asm_c3(asm_c3_10,asm_c3_20,asm_c3_30,asm_c3_40," +
-                                            arrO[0] + ") values(" + num + ",'" + msUBatch.unionBatchName.Replace("'", "''")
-                                            + "'," + loginUser.UserId + ",'" + msUBatch.unionBatchMemo.Replace("'", "''") + "'," + arrO[1] + ")";
+                                            sysFieldSql[0] + ") values(" + num + ",'" + msUBatch.unionBatchName.Replace("'", "''")
+                                            + "'," + loginUser.UserId + ",'" + msUBatch.unionBatchMemo.Replace("'", "''") + "'," + sysFieldSql[1] + ")";
 
                     int iNum = DataAccessor.ExecuteNonQuery(strSql);
 
@@ -754,7 +754,7 @@ namespace Callemex.Asm
 
                 StringBuilder strSql = new StringBuilder();
 
-                string[] arrC = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_C4");
+                string[] sysFieldSql = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_C4");
 
                 batchId = SqlIds(batchId);
                 assetIds = SqlIds(assetIds);
@@ -766,13 +766,13 @@ namespace Callemex.Asm
                 {
                     if (idrReader.Read())
                     {
-                        num = int.Parse(((IDataRecord)idrReader)[0].ToString());
+                        num = int.Parse(idrReader[0].ToString());
                     }
                 }
 
                 if (num == 0)
                 {
-                    strSql.Append(@" INSERT INTO ASM_C4 (ASM_C4_10,ASM_C4_20,ASM_C4_30,ASM_C4_40,ASM_C4_50, ASM_C4_60,ASM_C4_70,ASM_C4_80,ASM_C4_90,ASM_C4_100,ASM_C4_110,ASM_C4_120, ASM_C4_130,ASM_C4_140,ASM_C4_150,ASM_C4_160,ASM_C4_170,ASM_C4_180,ASM_C4_190, ASM_C4_200,ASM_C4_210,ASM_C4_220,ASM_C4_230,ASM_C4_240,ASM_C4_250,ASM_C4_260, ASM_C4_270,ASM_C4_280,ASM_C4_290,ASM_C4_300,ASM_C4_310,ASM_C4_320,ASM_C4_330,  ASM_C4_360,ASM_C4_470,ASM_C4_590, " + arrC[0] + ")  SELECT " + batchId + ", ASM_A1.ASM_A1_10 AS ASSETID,ASM_A1.ASM_A1_20 AS ASSETCODE,  ASM_A1.ASM_A1_30 AS ASSETOLDCODE,ASM_A1.ASM_A1_50 AS ASSETNAME,  ASM_A1.ASM_A1_60 AS ASSETTYPE,F.BAS_A1_40 AS ASSETTYPENAME,  S.DIC_A4_30 AS ASSETCATECODE,S.DIC_A4_40 AS ASSETCATENAME,ASM_A1.ASM_A1_90 AS AMOUNT,  ASM_A1.ASM_A1_100 AS USEDEPTID,I.DEPTNAME AS USEDEPTNAME,  ASM_A1.ASM_A1_110 AS USEUSERID,H.USERNAME AS USEUSERNAME,ASM_A1.ASM_A1_120 AS ASSETSTATUS,G.BAS_A1_40 AS ASSETSTATUSNAME,  ASM_A1.ASM_A1_160 AS ADMINDEPTID,K.DEPTNAME AS ADMINDEPTNAME,ASM_A1.ASM_A1_220 AS SERIALNO,ASM_A1.ASM_A1_210 AS MODELNO,  ASM_A1.ASM_A1_260 AS ADDRESSID,L.DIC_A5_40 AS ADDRESSNAME,ASM_A1.ASM_A1_270 AS ORIWORTH,  ASM_A1.ASM_A1_320 AS DIC2,ASM_A1.ASM_A1_290 AS DRAWDT, ASM_A1.ASM_A1_330 AS DIC3,ASM_A1.ASM_A1_660 AS RECORD,ASM_A1.ASM_A1_580 AS CONTRACTCODE, ASM_A1.ASM_A1_590 AS STORAGECODE,P.PVD_A1_20 AS SUPPLYUNITS,  ASM_A1.ASM_A1_80 AS ASSETCATEID,ASM_A1.ASM_A1_800 AS PUREWORTH,ASM_A1.ASM_A1_250 AS UNIT,  '009001' AS STOCKSTATE,B.BAS_A1_40 AS ADDMODENAME,ASM_A1.ASM_A1_590 AS str9, " + arrC[1] + " FROM ASM_A1  LEFT JOIN BAS_A1 F ON ASM_A1_60=F.BAS_A1_30 LEFT JOIN BAS_A1 G ON ASM_A1_120=G.BAS_A1_30 LEFT JOIN BAS_A1 B ON ASM_A1_170=B.BAS_A1_30  LEFT JOIN DIC_A4 S ON ASM_A1_80=S.DIC_A4_10 LEFT JOIN DIC_A5 L ON ASM_A1_260=L.DIC_A5_10  LEFT JOIN V_USER H ON ASM_A1_110=H.USERID LEFT JOIN V_DEPT I ON ASM_A1_100=I.DEPTID  LEFT JOIN V_DEPT K ON ASM_A1_160=K.DEPTID LEFT JOIN PVD_A1 P ON ASM_A1_300=P.PVD_A1_10  where asm_a1_10 in(" + assetIds + ")");
+                    strSql.Append(@" INSERT INTO ASM_C4 (ASM_C4_10,ASM_C4_20,ASM_C4_30,ASM_C4_40,ASM_C4_50, ASM_C4_60,ASM_C4_70,ASM_C4_80,ASM_C4_90,ASM_C4_100,ASM_C4_110,ASM_C4_120, ASM_C4_130,ASM_C4_140,ASM_C4_150,ASM_C4_160,ASM_C4_170,ASM_C4_180,ASM_C4_190, ASM_C4_200,ASM_C4_210,ASM_C4_220,ASM_C4_230,ASM_C4_240,ASM_C4_250,ASM_C4_260, ASM_C4_270,ASM_C4_280,ASM_C4_290,ASM_C4_300,ASM_C4_310,ASM_C4_320,ASM_C4_330,  ASM_C4_360,ASM_C4_470,ASM_C4_590, " + sysFieldSql[0] + ")  SELECT " + batchId + ", ASM_A1.ASM_A1_10 AS ASSETID,ASM_A1.ASM_A1_20 AS ASSETCODE,  ASM_A1.ASM_A1_30 AS ASSETOLDCODE,ASM_A1.ASM_A1_50 AS ASSETNAME,  ASM_A1.ASM_A1_60 AS ASSETTYPE,F.BAS_A1_40 AS ASSETTYPENAME,  S.DIC_A4_30 AS ASSETCATECODE,S.DIC_A4_40 AS ASSETCATENAME,ASM_A1.ASM_A1_90 AS AMOUNT,  ASM_A1.ASM_A1_100 AS USEDEPTID,I.DEPTNAME AS USEDEPTNAME,  ASM_A1.ASM_A1_110 AS USEUSERID,H.USERNAME AS USEUSERNAME,ASM_A1.ASM_A1_120 AS ASSETSTATUS,G.BAS_A1_40 AS ASSETSTATUSNAME,  ASM_A1.ASM_A1_160 AS ADMINDEPTID,K.DEPTNAME AS ADMINDEPTNAME,ASM_A1.ASM_A1_220 AS SERIALNO,ASM_A1.ASM_A1_210 AS MODELNO,  ASM_A1.ASM_A1_260 AS ADDRESSID,L.DIC_A5_40 AS ADDRESSNAME,ASM_A1.ASM_A1_270 AS ORIWORTH,  ASM_A1.ASM_A1_320 AS DIC2,ASM_A1.ASM_A1_290 AS DRAWDT, ASM_A1.ASM_A1_330 AS DIC3,ASM_A1.ASM_A1_660 AS RECORD,ASM_A1.ASM_A1_580 AS CONTRACTCODE, ASM_A1.ASM_A1_590 AS STORAGECODE,P.PVD_A1_20 AS SUPPLYUNITS,  ASM_A1.ASM_A1_80 AS ASSETCATEID,ASM_A1.ASM_A1_800 AS PUREWORTH,ASM_A1.ASM_A1_250 AS UNIT,  '009001' AS STOCKSTATE,B.BAS_A1_40 AS ADDMODENAME,ASM_A1.ASM_A1_590 AS str9, " + sysFieldSql[1] + " FROM ASM_A1  LEFT JOIN BAS_A1 F ON ASM_A1_60=F.BAS_A1_30 LEFT JOIN BAS_A1 G ON ASM_A1_120=G.BAS_A1_30 LEFT JOIN BAS_A1 B ON ASM_A1_170=B.BAS_A1_30  LEFT JOIN DIC_A4 S ON ASM_A1_80=S.DIC_A4_10 LEFT JOIN DIC_A5 L ON ASM_A1_260=L.DIC_A5_10  LEFT JOIN V_USER H ON ASM_A1_110=H.USERID LEFT JOIN V_DEPT I ON ASM_A1_100=I.DEPTID  LEFT JOIN V_DEPT K ON ASM_A1_160=K.DEPTID LEFT JOIN PVD_A1 P ON ASM_A1_300=P.PVD_A1_10  where asm_a1_10 in(" + assetIds + ")");
 
                     strSqlList.Add(strSql.ToString());
 
