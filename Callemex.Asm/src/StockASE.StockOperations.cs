@@ -40,7 +40,7 @@ namespace Callemex.Asm
             {
                 List<string> sqlLst = new List<string>();
                 string tempStr = string.Empty;
-                int iExecuteNonQuery = 0;
+                int rowCount = 0;
                 string batchNo = long.Parse(batchId.Trim()).ToString();
                 string idList = toNumericIdList(assetIds);
                 tempStr = "delete from asm_r8 where asm_r8_20=" + batchNo + " and asm_r8_10 in(" + idList + ")";
@@ -49,8 +49,8 @@ namespace Callemex.Asm
                 sqlLst.Add(tempStr);
                 tempStr = " UPDATE ASM_A1 SET ASM_A1_330='051000' WHERE ASM_a1_10 IN (" + idList + ") ";
                 sqlLst.Add(tempStr);
-                iExecuteNonQuery = DataAccessor.ExecuteNonQuery(sqlLst);
-                if (iExecuteNonQuery > 0)
+                rowCount = DataAccessor.ExecuteNonQuery(sqlLst);
+                if (rowCount > 0)
                 {
                     msResult.resultBool = true;
                     msResult.resultMsg = "删除成功！";
@@ -443,9 +443,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetStockCount(string batchId)
         {
-            int stockCount = 0;
-            stockCount = GetMaxStockCount(batchId);
-            return stockCount.ToString();
+            return GetMaxStockCount(batchId).ToString();
         }
 
         #endregion
@@ -578,8 +576,7 @@ namespace Callemex.Asm
                 }
             }
             excelValue = tempStr;
-            DataSet ds = getIndexStockAsts(tempStr, unionBatchId);
-            return ds;
+            return getIndexStockAsts(tempStr, unionBatchId);
         }
 
         /// <summary>
@@ -644,7 +641,7 @@ namespace Callemex.Asm
                 int iStockTimes = 0;
                 for (int i = 0; i < aryAllAstId.Length; i++)
                 {
-                    astId = aryAllAstId[i].ToString();
+                    astId = aryAllAstId[i];
                     iStockTimes = getAssetStockNumber(astId) + 1;
                     strBuilder.Append("UPDATE ASM_A1 SET ASM_A1_800=" + iStockTimes + "" + "  WHERE " + " ASM_A1_10 =" + astId + "");
                     lstSql.Add(strBuilder.ToString());
@@ -697,8 +694,7 @@ namespace Callemex.Asm
                     strFilter = strFilter + "AND" + " " + tempStr;
                 }
             }
-            DataSet ds = getStockAstForOut(strFilter);
-            return ds;
+            return getStockAstForOut(strFilter);
 
         }
 
@@ -743,8 +739,8 @@ namespace Callemex.Asm
             }
             LoginUser loginUser = Common.MsLoginUser;
             string sqlStr = "UPDATE ASM_B8 SET ASM_B8_80='" + toSqlText(loginUser.UserId) + "' WHERE ASM_B8_10='" + toSqlText(stockRecId) + "'";
-            int iExecuteNonQuery = DataAccessor.ExecuteNonQuery(sqlStr);
-            if (!(iExecuteNonQuery > 0))
+            int rowCount = DataAccessor.ExecuteNonQuery(sqlStr);
+            if (!(rowCount > 0))
             {
                 msResult.resultNum = "-1";
                 msResult.resultMsg = "操作失败！";
