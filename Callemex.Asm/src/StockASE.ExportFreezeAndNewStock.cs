@@ -28,7 +28,7 @@ namespace Callemex.Asm
         /// <param name="stockId">盘点单ID</param>
         public void OutAstsExcel(ref StringBuilder sb, MsBatchAsset msBthAst, String stockId)
         {
-            LoginUser lu = Callemex.Utils.Common.MsLoginUser;
+            LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             sb.Append("<body link=blue vlink=purple>");
 
             sb.Append(" <table x:str border=0 cellpadding=0 cellspacing=0 width=780 style='border-collapse:collapse;table-layout:fixed;width:780pt'>\n");
@@ -41,7 +41,7 @@ namespace Callemex.Asm
                 sb.Append("盘点部门 ");
                 sb.Append("</td>");
                 sb.Append(" <th COLSPAN=10 class=xl25 style='border: 0.25pt solid'>");
-                sb.Append(lu.DeptName);
+                sb.Append(loginUser.DeptName);
                 sb.Append("</th>");
                 sb.Append("</tr>\n");
                 sb.Append("<tr height=19 style='height:14.25pt'>");
@@ -295,19 +295,19 @@ namespace Callemex.Asm
         private MsResult addnewStock(MsStock msStock, LoginUser loginUser)
         {
             //返回对象
-            MsResult li = new MsResult();
+            MsResult result = new MsResult();
             try
             {
                 //初始化创建SQL语句的对象	
                 StringBuilder sb = new StringBuilder();
-                List<string> psList = new List<string>();
+                List<string> sqlList = new List<string>();
 
                 #region 向ASM_B8添加本次清单
                 //获取系统预留字段
                 string[] fieldNames = SessionExt.GetSysFieldSQL("ASM_B8");
 
                 //盘点单ID
-                int striD = 0;
+                int stockId = 0;
 
                 string operUserId = loginUser.UserId;
                 string curDateTime = DateLib.GetSysCurDateTime(FormatType.DateMinute);
@@ -315,15 +315,15 @@ namespace Callemex.Asm
                 sb.Append("INSERT INTO ASM_B8 (ASM_B8_10,ASM_B8_30,ASM_B8_40,ASM_B8_50,ASM_B8_60,");
                 sb.Append(fieldNames[0]).Append(" )");
                 sb.Append(" VALUES (  ");
-                striD = DataUtils.GetMaxId("ASM_B8", "ASM_B8_10"); //某盘点信息
-                sb.Append(striD.ToString()).Append(",");
+                stockId = DataUtils.GetMaxId("ASM_B8", "ASM_B8_10"); //某盘点信息
+                sb.Append(stockId.ToString()).Append(",");
                 sb.Append("'").Append(curDateTime).Append("',");  //序号
                 sb.Append(msStock.stockUserId).Append(","); //安排人
                 sb.Append("'").Append(curDateTime).Append("',");  //安排时间
                 sb.Append("'").Append((msStock.stockMemo ?? string.Empty).Replace("'", "''")).Append("',");  //备注
                 sb.Append(fieldNames[1]).Append(")");
 
-                psList.Add(sb.ToString());
+                sqlList.Add(sb.ToString());
                 sb.Remove(0, sb.ToString().Length);
 
 
@@ -344,39 +344,39 @@ namespace Callemex.Asm
                         assetId = toIdLiteral(assetIDStr[i]);
                         sb.Append("INSERT INTO ASM_R8 (ASM_R8_10,ASM_R8_20,ASM_R8_30,ASM_R8_40,ASM_R8_50) VALUES (");
                         sb.Append(assetId).Append(",");
-                        sb.Append(striD.ToString()).Append(",");
+                        sb.Append(stockId.ToString()).Append(",");
                         sb.Append("'009001','','')");
-                        psList.Add(sb.ToString());
+                        sqlList.Add(sb.ToString());
                         sb.Clear();
                     }
                 }
                 #endregion
 
                 //执行插入	
-                int rowCount = DataAccessor.ExecuteNonQuery(psList);
+                int rowCount = DataAccessor.ExecuteNonQuery(sqlList);
                 if (rowCount > 0)
                 {
-                    li.inum = striD;
-                    li.resultNum = striD.ToString();
-                    li.resultMsg = "保存成功！";
+                    result.inum = stockId;
+                    result.resultNum = stockId.ToString();
+                    result.resultMsg = "保存成功！";
                 }
                 else
                 {
-                    li.inum = -1;
-                    li.resultNum = "-1";
-                    li.resultMsg = "保存失败！";
+                    result.inum = -1;
+                    result.resultNum = "-1";
+                    result.resultMsg = "保存失败！";
                 }
 
-                psList = null;
+                sqlList = null;
                 sb = null;
             }
             catch (Exception e)
             {
-                li.inum = -990;
-                li.resultNum = "-990";
-                li.resultMsg = e.Message;
+                result.inum = -990;
+                result.resultNum = "-990";
+                result.resultMsg = e.Message;
             }
-            return li;
+            return result;
 
         }
 
@@ -394,7 +394,7 @@ namespace Callemex.Asm
         private MsResult saveAssetListByType(int recID, String operType, MsQuery msAstQuery)
         {
             //返回对象
-            MsResult li = new MsResult();
+            MsResult result = new MsResult();
             try
             {
                 string whereSql = " 1=1 ";
@@ -459,22 +459,22 @@ namespace Callemex.Asm
                 int rowCount = DataAccessor.ExecuteNonQuery(sb.ToString());
                 if (rowCount > 0)
                 {
-                    li.resultNum = recID.ToString();
-                    li.resultMsg = "保存成功！";
+                    result.resultNum = recID.ToString();
+                    result.resultMsg = "保存成功！";
                 }
                 else
                 {
-                    li.resultNum = "-1";
-                    li.resultMsg = "保存失败！";
+                    result.resultNum = "-1";
+                    result.resultMsg = "保存失败！";
                 }
                 sb = null;
             }
             catch (Exception e)
             {
-                li.resultNum = "-990";
-                li.resultMsg = e.Message;
+                result.resultNum = "-990";
+                result.resultMsg = e.Message;
             }
-            return li;
+            return result;
 
         }
 
@@ -714,19 +714,19 @@ namespace Callemex.Asm
         {
 
             //返回对象
-            MsResult li = new MsResult();
+            MsResult result = new MsResult();
             try
             {
                 //初始化创建SQL语句的对象	
                 StringBuilder sb = new StringBuilder();
-                List<string> psList = new List<string>();
+                List<string> sqlList = new List<string>();
 
                 #region 向ASM_C3添加本次清单
                 //获取系统预留字段
                 string[] fieldNames = SessionExt.GetSysFieldSQL("ASM_C3");
 
                 //批量盘点单ID
-                int striD = 0;
+                int batchId = 0;
 
                 string operUserId = loginUser.UserId;
                 string curDateTime = DateLib.GetSysCurDateTime(FormatType.Date);  //盘点日期
@@ -734,42 +734,42 @@ namespace Callemex.Asm
                 sb.Append("INSERT INTO ASM_C3 (ASM_C3_10,ASM_C3_20,ASM_C3_30,ASM_C3_40,ASM_C3_50, ");
                 sb.Append(fieldNames[0]).Append(" )");
                 sb.Append(" VALUES (");
-                striD = DataUtils.GetMaxId("ASM_C3", "ASM_C3_10"); //某盘点信息
-                sb.Append("'").Append(striD.ToString()).Append("',");
+                batchId = DataUtils.GetMaxId("ASM_C3", "ASM_C3_10"); //某盘点信息
+                sb.Append("'").Append(batchId.ToString()).Append("',");
                 sb.Append("'").Append((msStock.batchNumer ?? string.Empty).Replace("'", "''")).Append("',");
                 sb.Append("'").Append(operUserId).Append("',");
                 sb.Append("'").Append((msStock.stockMemo ?? string.Empty).Replace("'","''")).Append("',");
                 sb.Append("'").Append((msStock.batchEndDt ?? string.Empty).Replace("'", "''")).Append("',");
                 sb.Append(fieldNames[1]).Append(")");
 
-                psList.Add(sb.ToString());
+                sqlList.Add(sb.ToString());
                 sb.Remove(0, sb.ToString().Length);
 
 
                 #endregion
 
                 //执行插入	
-                int rowCount = DataAccessor.ExecuteNonQuery(psList);
+                int rowCount = DataAccessor.ExecuteNonQuery(sqlList);
                 if (rowCount > 0)
                 {
-                    li.resultNum = striD.ToString();
-                    li.resultMsg = "保存成功！";
+                    result.resultNum = batchId.ToString();
+                    result.resultMsg = "保存成功！";
                 }
                 else
                 {
-                    li.resultNum = "-1";
-                    li.resultMsg = "保存失败！";
+                    result.resultNum = "-1";
+                    result.resultMsg = "保存失败！";
                 }
 
-                psList = null;
+                sqlList = null;
                 sb = null;
             }
             catch (Exception e)
             {
-                li.resultNum = "-990";
-                li.resultMsg = e.Message;
+                result.resultNum = "-990";
+                result.resultMsg = e.Message;
             }
-            return li;
+            return result;
 
         }
         public bool HasExistBatch(string batchNumer)
