@@ -207,11 +207,9 @@ namespace Callemex.Asm
             msStock.buildUserName = SysCommonInterface.GetNameStrByIdStr(msStock.buildUserId, NameType.UserName, "");
             msStock.stockUserName = SysCommonInterface.GetNameStrByIdStr(msStock.stockUserId, NameType.UserName, "");
             msStock.upLoadUserName = SysCommonInterface.GetNameStrByIdStr(msStock.upLoadUserId, NameType.UserName, "");
-            string stockAssetIds = getStockAstIds(recId);
-            msStock.assetIds = stockAssetIds;
+            msStock.assetIds = getStockAstIds(recId);
             string batchId = msStock.batchId;
-            string siStockCount = getStockCount(batchId);
-            msStock.stockCount = siStockCount;
+            msStock.stockCount = getStockCount(batchId);
             msStock.batchNumer = getBatchNumber(batchId);
         }
         /// <summary>
@@ -221,8 +219,7 @@ namespace Callemex.Asm
         private void setStockObj(ref MsStock msStock)
         {
             string recId = msStock.recId;
-            string stockAssetIds = getStockAstIds(recId);
-            msStock.assetIds = stockAssetIds;
+            msStock.assetIds = getStockAstIds(recId);
         }
         /// <summary>
         /// 获取实盘的资产ID串
