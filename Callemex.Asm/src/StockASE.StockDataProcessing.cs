@@ -171,8 +171,7 @@ namespace Callemex.Asm
 
             strBuff.Append("SELECT * FROM ASM_C4 ");
             strBuff.Append("WHERE ").Append(whereClause);
-            DataSet dsResult = (DataSet)DataAccessor.ExecuteDataSet(strBuff.ToString());
-            return dsResult;
+            return DataAccessor.ExecuteDataSet(strBuff.ToString());
         }
 
         /// <summary>
@@ -276,7 +275,7 @@ namespace Callemex.Asm
             int dealRs = 1;
             if (msStockRelList != null && msStockRelList.Count > 0)
             {
-                int msXmlCnt = msStockRelList.Count;
+                int relCount = msStockRelList.Count;
                 MsStockRel stockitem;
                 List<string> dealList = new List<string>();
                 List<string> strSqlList = new List<string>();
@@ -286,25 +285,25 @@ namespace Callemex.Asm
                 string tmpRecid = "";
                 string tmpFlag = "";
                 int needUpdCnt = 0;
-                int foundNewAsset = 0;
+                int maxAssetId = 0;
                 int cntLimit = 0;
                 try
                 {
                     string queryStr = "SELECT MAX(ASM_A1_10) FROM ASM_A1";
                     Object objCount = DataAccessor.ExecuteScalar(queryStr);
-                    foundNewAsset = Convert.ToInt32(objCount);
+                    maxAssetId = Convert.ToInt32(objCount);
 
-                    string str2 = String.Format("SELECT MAX(ASM_R8_10) FROM ASM_R8 WHERE ASM_R8_20 = {0}", ToSqlLiteral(stockId));
-                    cntLimit = foundNewAsset + Convert.ToInt32(DataAccessor.ExecuteScalar(str2));
+                    string maxRelIdSql = String.Format("SELECT MAX(ASM_R8_10) FROM ASM_R8 WHERE ASM_R8_20 = {0}", ToSqlLiteral(stockId));
+                    cntLimit = maxAssetId + Convert.ToInt32(DataAccessor.ExecuteScalar(maxRelIdSql));
                 }
                 catch
                 {
-                    cntLimit = foundNewAsset;
+                    cntLimit = maxAssetId;
                 }
 
-                for (int msXmli = 0; msXmli < msXmlCnt; msXmli++)
+                for (int relIndex = 0; relIndex < relCount; relIndex++)
                 {
-                    stockitem = msStockRelList[msXmli];
+                    stockitem = msStockRelList[relIndex];
                     bool needUpdate = GetStockRelForUpd(stockId, stockitem);
                     if (needUpdate)
                     {
@@ -366,7 +365,7 @@ namespace Callemex.Asm
         /// <returns>true for update or false for insert</returns>
         private bool GetStockRelForUpd(string stockId, MsStockRel stockRel)
         {
-            bool rel = false;
+            bool needUpdate = false;
             string curStockDt = stockRel.stockDt;
             string assetCode = stockRel.assetCode;
             string oldStockDt = "";
@@ -382,14 +381,14 @@ namespace Callemex.Asm
             {
                 if (!oldStockDt.Trim().Equals(curStockDt.Trim()))
                 {
-                    rel = true;
+                    needUpdate = true;
                 }
             }
             else
             {
-                rel = true;
+                needUpdate = true;
             }
-            return rel;
+            return needUpdate;
         }
 
         /// <summary>
