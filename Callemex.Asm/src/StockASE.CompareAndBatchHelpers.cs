@@ -32,13 +32,13 @@ namespace Callemex.Asm
         {
             List<string> resAsts = new List<string>();
             string resFlag = string.Empty;
-            string ResId = string.Empty;
+            string assetId = string.Empty;
             string tionCount = "";
             string astCount = "";
 
             string astcode = msModifyAst.assetCode;
             string astname = msModifyAst.assetName;
-            int iReln = 0;
+            int rowCount = 0;
             stockId = toId(stockId);
 
 
@@ -47,18 +47,18 @@ namespace Callemex.Asm
             {
                 if (dr.Read() && null != dr[0])
                 {
-                    ResId = dr["ASTID"].ToString();
+                    assetId = dr["ASTID"].ToString();
                     astCount = dr["ASTCOUNTS"].ToString();
                 }
             }
 
             temp = "";
-            if(!string.IsNullOrEmpty(ResId))
+            if(!string.IsNullOrEmpty(assetId))
             {
-                int iReAut = 0;
+                int relCount = 0;
                 string resultType = null;
                 temp = " select count(*),c.asm_c4_100 from (asm_r8 left join asm_c4 c on c.asm_c4_10=asm_r8.asm_r8_20 and c.asm_c4_20=asm_r8.asm_r8_10) "
-                         + "where asm_r8_10=" + ResId
+                         + "where asm_r8_10=" + assetId
                          + " and asm_r8_20=" + stockId
                          + " group by c.asm_c4_100";
 
@@ -66,17 +66,17 @@ namespace Callemex.Asm
                 {
                     if (dr.Read() && null != dr[0])
                     {
-                        iReAut = int.Parse(dr[0].ToString());
+                        relCount = int.Parse(dr[0].ToString());
                         resultType = dr[1].ToString();
                     }
                 }
 
                 //状态判断
                 temp = "";
-                if (iReAut == 0)
+                if (relCount == 0)
                 {   //新增判断
                     List<string> lstSql = new List<string>();
-                    temp = "insert into asm_r8(asm_r8_10,asm_r8_20,asm_r8_30,asm_r8_40) values(" + ResId + "," + stockId + ",'009003','" + (msModifyAst.stockDt ?? "").Replace("'", "''") + "')";
+                    temp = "insert into asm_r8(asm_r8_10,asm_r8_20,asm_r8_30,asm_r8_40) values(" + assetId + "," + stockId + ",'009003','" + (msModifyAst.stockDt ?? "").Replace("'", "''") + "')";
                     lstSql.Add(temp);
                     //先把资产主表信息读出来 然后初始化盘点资产信息表sql
                     //临时数据表插入资产信息
@@ -122,7 +122,7 @@ namespace Callemex.Asm
                     strTmp.Append("LEFT JOIN SYS_A1 H ON ASM_A1.ASM_A1_110=H.SYS_A1_10) ");
                     strTmp.Append("LEFT JOIN SYS_A2 I ON ASM_A1.ASM_A1_100=I.SYS_A2_10) ");
                     strTmp.Append("LEFT JOIN SYS_A2 K ON ASM_A1.ASM_A1_160=K.SYS_A2_10) ");
-                    strTmp.Append("WHERE ASM_A1_10=").Append(ResId).Append(" ORDER BY ASM_A1_10 DESC");
+                    strTmp.Append("WHERE ASM_A1_10=").Append(assetId).Append(" ORDER BY ASM_A1_10 DESC");
 
                     lstSql.Add(strTmp.ToString());
 
@@ -142,57 +142,57 @@ namespace Callemex.Asm
                     {
                         temp = " update ASM_C4 set ASM_C4_340=iif(IsNull(ASM_C4_340), 0, ASM_C4_340)+" + dupCount
                               + " where ASM_C4_10=" + stockId
-                              + " and ASM_C4_20=" + ResId;
+                              + " and ASM_C4_20=" + assetId;
                         lstSql.Add(temp);
-                        temp = "update asm_r8 set asm_r8_40='" + (msModifyAst.stockDt ?? "").Replace("'", "''") + "' where asm_r8_10=" + ResId + " and asm_r8_20=" + stockId;
+                        temp = "update asm_r8 set asm_r8_40='" + (msModifyAst.stockDt ?? "").Replace("'", "''") + "' where asm_r8_10=" + assetId + " and asm_r8_20=" + stockId;
                         lstSql.Add(temp);
                     }
                     else
                     {
-                        temp = " update ASM_C4 set ASM_C4_340=1 where ASM_C4_10=" + stockId + " and ASM_C4_20=" + ResId;
+                        temp = " update ASM_C4 set ASM_C4_340=1 where ASM_C4_10=" + stockId + " and ASM_C4_20=" + assetId;
                         lstSql.Add(temp);
                     }
 
                     //更新数据
-                    iReln = DataAccessor.ExecuteNonQuery(lstSql);
+                    rowCount = DataAccessor.ExecuteNonQuery(lstSql);
                     lstSql = null;
                 }
 
                 temp = "";
                 //判断当前系统的盘点情况
-                temp = "select iif(IsNull(ASM_C4_100), 0, ASM_C4_100) as astCount,iif(IsNull(ASM_C4_340), 0, ASM_C4_340) as chcount from ASM_C4 where ASM_C4_10=" + stockId + " and ASM_C4_20=" + ResId;
-                double iCount = 0, iChCcount = 0;
+                temp = "select iif(IsNull(ASM_C4_100), 0, ASM_C4_100) as astCount,iif(IsNull(ASM_C4_340), 0, ASM_C4_340) as chcount from ASM_C4 where ASM_C4_10=" + stockId + " and ASM_C4_20=" + assetId;
+                double countedCount = 0, bookCount = 0;
 
                 using (IDataReader dr = DataAccessor.ExecuteReader(temp))
                 {
                     if (dr.Read() && null != dr[0])
                     {
-                        iChCcount = double.Parse(dr["astCount"].ToString());
-                        iCount = double.Parse(dr["chcount"].ToString());
+                        bookCount = double.Parse(dr["astCount"].ToString());
+                        countedCount = double.Parse(dr["chcount"].ToString());
                     }
                 }
-                if (iCount == iChCcount)
+                if (countedCount == bookCount)
                 {       //正常
                     resFlag = "009002";
 
                 }
-                else if (iCount > iChCcount)
+                else if (countedCount > bookCount)
                 {  //多选
                     resFlag = "009003";
 
                 }
-                else if (iCount < iChCcount)
+                else if (countedCount < bookCount)
                 {  //少选
                     resFlag = "009001";
                 }
 
-                if (iCount == 0 && iChCcount == 0)
+                if (countedCount == 0 && bookCount == 0)
                 {   //盘点人搜此资产无数据返回前台
                     resFlag = "-1";
                 }
 
                 resAsts.Add(resFlag);
-                resAsts.Add(ResId);
+                resAsts.Add(assetId);
                 resAsts.Add("T");
                 return resAsts;
             }
@@ -225,7 +225,7 @@ namespace Callemex.Asm
         {
             List<string> resAsts = new List<string>();
             string resFlag = string.Empty;
-            string ResId = "";
+            string assetId = "";
             string astcode = msModifyAst.assetCode;
 
             string temp = "SELECT ASM_A1_10 ASTID FROM ASM_A1 WHERE ASM_A1_20='" + (astcode ?? "").Replace("'", "''") + "'";
@@ -233,34 +233,34 @@ namespace Callemex.Asm
             {
                 if (dr.Read() && null != dr[0])
                 {
-                    ResId = dr["ASTID"].ToString();
+                    assetId = dr["ASTID"].ToString();
                 }
             }
 
-            if (!string.IsNullOrEmpty(ResId))
+            if (!string.IsNullOrEmpty(assetId))
             {
                 //验证是否在部门管理范围类
                 var query = from c in lstRel
-                            where c.assetId == ResId
+                            where c.assetId == assetId
                             select c;
                 foreach (MsStockRel r in query)
                 {
                     resFlag = "009002";
-                    ResId = r.assetId;
+                    assetId = r.assetId;
                     break;
                 }
 
                 if (resFlag == "009002")
                 {
                     resAsts.Add(resFlag);
-                    resAsts.Add(ResId);
+                    resAsts.Add(assetId);
                     return resAsts;
                 }
                 else
                 {
                     //不存在盘点范围内数据
                     resAsts.Add("009003");
-                    resAsts.Add(ResId);
+                    resAsts.Add(assetId);
                     return resAsts;
                 }
             }
@@ -327,8 +327,8 @@ namespace Callemex.Asm
                     sb = null;
                 }
 
-                int iReln = DataAccessor.ExecuteNonQuery(lstSql);
-                if (iReln > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(lstSql);
+                if (rowCount > 0)
                 {
                     rs.resultNum = "1";
                     rs.resultMsg = "变更资产数据保存成功！";
@@ -390,9 +390,9 @@ namespace Callemex.Asm
                     string sqlCh = "UPDATE ASM_C2 SET ASM_C2_100='1' WHERE ASM_C2_20 IN (" + toCodeList(assetCodes) + ")";
                     lstUpdateSql.Add(sqlCh);
 
-                    int iReon = 1;
-                    if (lstUpdateSql.Count > 0) iReon = DataAccessor.ExecuteNonQuery(lstUpdateSql);
-                    if (iReon > 0)
+                    int rowCount = 1;
+                    if (lstUpdateSql.Count > 0) rowCount = DataAccessor.ExecuteNonQuery(lstUpdateSql);
+                    if (rowCount > 0)
                     {
                         rs.resultNum = "1";
                         rs.resultMsg = "更新成功！";
@@ -537,11 +537,11 @@ namespace Callemex.Asm
         {
             string userId = "";
             string sql = "SELECT USERID FROM V_USER WHERE LOGINNAME='" + (loginName ?? "").Replace("'", "''") + "'";
-            using (IDataReader irdm = DataAccessor.ExecuteReader(sql))
+            using (IDataReader reader = DataAccessor.ExecuteReader(sql))
             {
-                if (irdm.Read() && null != irdm[0])
+                if (reader.Read() && null != reader[0])
                 {
-                    userId = irdm["USERID"].ToString();
+                    userId = reader["USERID"].ToString();
                 }
             }
             return userId;
@@ -589,7 +589,7 @@ namespace Callemex.Asm
 
 
                 //连接资产
-                StringBuilder sb1 = new StringBuilder();
+                StringBuilder assetIdList = new StringBuilder();
                 sb.Clear();
                 if (!string.IsNullOrEmpty(batchId) && stock != null)
                 {
@@ -599,7 +599,7 @@ namespace Callemex.Asm
                     {
                         while (ird.Read())
                         {
-                            sb1.Append(string.IsNullOrEmpty(ird["ASM_C4_20"].ToString()) ? ird["ASM_C4_20"].ToString() : "," + ird["ASM_C4_20"].ToString());
+                            assetIdList.Append(string.IsNullOrEmpty(ird["ASM_C4_20"].ToString()) ? ird["ASM_C4_20"].ToString() : "," + ird["ASM_C4_20"].ToString());
 
                         }
                         ird.Close();
@@ -609,7 +609,7 @@ namespace Callemex.Asm
                         if (ird != null) ird.Dispose();
                     }
 
-                    stock.assetIds = sb1.ToString().Trim(','); ;
+                    stock.assetIds = assetIdList.ToString().Trim(','); ;
                 }
             }
             catch (Exception ex)
@@ -629,7 +629,7 @@ namespace Callemex.Asm
         {
             int dCount = 0;
             string sqlCount = " SELECT iif(IsNull(ASM_A1_800), 0, ASM_A1_800)  AS pCOUNT FROM ASM_A1 WHERE ASM_A1_10=" + toId(assetId);
-            using (IDataReader irdCount = DataAccessor.ExecuteReader(sqlCount.ToString()))
+            using (IDataReader irdCount = DataAccessor.ExecuteReader(sqlCount))
             {
                 while (irdCount.Read())
                 {
@@ -718,9 +718,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetExcelClause()
         {
-            string excelPath = string.Empty;
-            excelPath = excelValue;
-            return excelPath;
+            return excelValue;
         }
 
         /// <summary>
@@ -811,9 +809,9 @@ namespace Callemex.Asm
 
             //保存过程记录更新
             string sql = "UPDATE ASM_B8 SET ASM_B8_80='" + (userId ?? "").Replace("'", "''") + "' WHERE ASM_B8_10='" + stockRecId.Replace("'", "''") + "'";
-            int iReln = DataAccessor.ExecuteNonQuery(sql);
+            int rowCount = DataAccessor.ExecuteNonQuery(sql);
 
-            if (!(iReln > 0))
+            if (!(rowCount > 0))
             {
                 resMsg.Add("-1");
                 resMsg.Add("操作失败:服务器忙,请稍后再试!");
@@ -821,12 +819,12 @@ namespace Callemex.Asm
             }
 
             //业务处理
-            MsResult mrs = this.dealStockData(stockRecId, msStock);
+            MsResult dealResult = this.dealStockData(stockRecId, msStock);
 
 
             resMsg.Clear();
-            resMsg.Add(mrs.resultNum);
-            resMsg.Add(mrs.resultMsg);
+            resMsg.Add(dealResult.resultNum);
+            resMsg.Add(dealResult.resultMsg);
             return resMsg;
         }
 
@@ -892,8 +890,8 @@ namespace Callemex.Asm
             }
             List<string> lstSql = new List<string>();
             string sql = "delete asm_r13 where asm_r13_10=" + toId(unionBatchId) + " and asm_r13_20 in (" + toIdList(stockRecId) + ")";
-            int iReln = DataAccessor.ExecuteNonQuery(sql);
-            if (iReln > 0)
+            int rowCount = DataAccessor.ExecuteNonQuery(sql);
+            if (rowCount > 0)
             {
                 ires = true;
             }
