@@ -34,9 +34,9 @@ namespace Callemex.Asm
             sb.Append("delete asm_r13  where ASM_R13_10 in(" + SqlLiteralList(unionBatchIds) + ")");
             sqlList.Add(sb.ToString());
             sb.Remove(0, sb.ToString().Length);
-            int resul = DataAccessor.ExecuteNonQuery(sqlList);
+            int rowCount = DataAccessor.ExecuteNonQuery(sqlList);
 
-            if (resul > 0)
+            if (rowCount > 0)
             {
                 isResult = true;
             }
@@ -184,10 +184,10 @@ namespace Callemex.Asm
 
              DataTable dt = new DataTable();
             DataSet ds = new DataSet();
-             string wherestr = " 1=1 ";
+             string whereClause = " 1=1 ";
             if (!string.IsNullOrEmpty(whereStr))
             {
-                wherestr += " AND " + whereStr;
+                whereClause += " AND " + whereStr;
             }
             StringBuilder sb = new StringBuilder();
             sb.Append(" SELECT distinct * FROM (");
@@ -287,7 +287,7 @@ namespace Callemex.Asm
             sb.Append(" left join asm_b8 b on b.asm_b8_10=asm_C4_10");
             sb.Append(" left join asm_r13 r on r.asm_r13_20=b.asm_b8_10");
             sb.Append(" where asm_r13_10 =").Append(ToSqlLiteral(msQuery.baseMeno1));
-              sb.Append(" and "+wherestr);
+              sb.Append(" and "+whereClause);
             sb.Append(")");
 
             try
@@ -354,32 +354,32 @@ namespace Callemex.Asm
             {
                 List<string> sqlList = new List<string>();
 
-                StringBuilder strSql1 = new StringBuilder();
+                StringBuilder strSql = new StringBuilder();
 
-                strSql1.Append(" UPDATE ASM_A1 SET ASM_A1_330='051000' WHERE ASM_A1_10 IN ");
-                strSql1.Append(" (SELECT ASM_C4_20 FROM ASM_C4 WHERE ASM_C4_10 in (" + SqlLiteralList(recId) + "))");
+                strSql.Append(" UPDATE ASM_A1 SET ASM_A1_330='051000' WHERE ASM_A1_10 IN ");
+                strSql.Append(" (SELECT ASM_C4_20 FROM ASM_C4 WHERE ASM_C4_10 in (" + SqlLiteralList(recId) + "))");
 
-                sqlList.Add(strSql1.ToString());
+                sqlList.Add(strSql.ToString());
 
-                strSql1.Clear(); 
+                strSql.Clear(); 
 
-                strSql1.Append("delete ASM_C4  where ASM_C4_10 in (" + SqlLiteralList(recId) + ")");
+                strSql.Append("delete ASM_C4  where ASM_C4_10 in (" + SqlLiteralList(recId) + ")");
 
-                sqlList.Add(strSql1.ToString());
+                sqlList.Add(strSql.ToString());
 
-                strSql1.Clear(); 
+                strSql.Clear(); 
 
-                strSql1.Append("delete ASM_B8  where ASM_B8_10 in(" + SqlLiteralList(recId) + ")");
+                strSql.Append("delete ASM_B8  where ASM_B8_10 in(" + SqlLiteralList(recId) + ")");
                 
-                sqlList.Add(strSql1.ToString());
+                sqlList.Add(strSql.ToString());
 
-                strSql1.Clear(); 
+                strSql.Clear(); 
 
-                strSql1.Append("delete ASM_R13  where ASM_R13_20 in(" + SqlLiteralList(recId) + ")");
+                strSql.Append("delete ASM_R13  where ASM_R13_20 in(" + SqlLiteralList(recId) + ")");
 
-                sqlList.Add(strSql1.ToString());
+                sqlList.Add(strSql.ToString());
 
-                strSql1.Clear();
+                strSql.Clear();
 
                 int res = DataAccessor.ExecuteNonQuery(sqlList);
 
@@ -529,21 +529,21 @@ namespace Callemex.Asm
         {
             StringBuilder strTable = new StringBuilder();
             StringBuilder strSql = new StringBuilder();
-            string str = string.Empty;
+            string columns = string.Empty;
             string strRelationTable = string.Empty;
             for (int i = 0; i < msAssetDictList.Count; i++)
             {
-                str += msAssetDictList[i].columnName + ",";
+                columns += msAssetDictList[i].columnName + ",";
                 if (msAssetDictList[i].isRelationTable == "1")
                 {
-                    str += msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].columnDisplayName + ",";
+                    columns += msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].columnDisplayName + ",";
                     strRelationTable = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname +
                         " ON " + msAssetDictList[i].columnName + " = " + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldId;
                     strTable.Append(strRelationTable).Append(" ");
                 }
             }
-            str = str.TrimEnd(',');
-            strSql.Append(" SELECT ").Append(str).Append(" FROM ASM_C4 ");
+            columns = columns.TrimEnd(',');
+            strSql.Append(" SELECT ").Append(columns).Append(" FROM ASM_C4 ");
             strSql.Append(strTable.ToString()).Append(" ");
             return strSql.ToString();
         }
