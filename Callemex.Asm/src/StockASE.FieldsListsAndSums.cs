@@ -31,7 +31,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsStock> GetStockList(MsQuery msQuery)
         {
-            List<MsStock> stockLista = new List<MsStock>();
+            List<MsStock> stockList = new List<MsStock>();
             string qryStr = " 1=1 ";
             if (msQuery != null && !String.IsNullOrEmpty(msQuery.queryText))
             {
@@ -58,23 +58,23 @@ namespace Callemex.Asm
                     msStock.stockMemo = reader["stockMemo"].ToString();
                     msStock.batchEndDt = reader["endDate"].ToString();
 
-                    stockLista.Add(msStock);
+                    stockList.Add(msStock);
                     msStock = null;
                 }
             }
             //绑定度量
-            MsStock ms = null;
-            if (stockLista.Count > 0)
+            MsStock stock = null;
+            if (stockList.Count > 0)
             {
-                int countNum = stockLista.Count;
+                int countNum = stockList.Count;
                 for (int i = 0; i < countNum; i++)
                 {
-                    ms = stockLista[i];
-                    setStockObj(ref ms);
+                    stock = stockList[i];
+                    setStockObj(ref stock);
                 }
             }
 
-            return stockLista;
+            return stockList;
         }
                 
         /// <summary>
@@ -107,7 +107,6 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetStockAstListSQL(MsQuery msQuery)
         {
-            string sql = string.Empty;
             string qryStr = " 1=1 ";
             if (msQuery != null && !String.IsNullOrEmpty(msQuery.queryText))
             {
@@ -149,8 +148,7 @@ namespace Callemex.Asm
             sbSql.Append(" LEFT JOIN BAS_A1 M ON M.BAS_A1_30=C.ASM_C4_330) ");
             sbSql.Append(" WHERE ").Append(qryStr).Append(" order by C.ASM_C4_20 desc) ");
 
-            sql = sbSql.ToString();
-            return sql;
+            return sbSql.ToString();
         }
 
         /// <summary>
@@ -317,12 +315,12 @@ namespace Callemex.Asm
                 sqlLists.Add(sbSql.ToString());
                 sbSql.Remove(0, sbSql.ToString().Length);
                 //更新资产表 ASM_A1 盘点次数
-                string[] assetId = assetIds.Split(',');
+                string[] assetIdArray = assetIds.Split(',');
                 string astId = string.Empty;
                 int num = 0;
-                for (int iA = 0; iA < assetId.Length; iA++)
+                for (int i = 0; i < assetIdArray.Length; i++)
                 {
-                    astId = assetId[iA].ToString();
+                    astId = assetIdArray[i];
                     num = getAssetStockNumber(astId) + 1;
                     sbSql.Append("UPDATE ASM_A1 SET ASM_A1_800=" + num + "  WHERE  ASM_A1_10 =" + astId);//更改盘点次数
                     sqlLists.Add(sbSql.ToString());
@@ -499,9 +497,9 @@ namespace Callemex.Asm
             }
             //修改盘点批次盘点人员
             string sqlUserUpdate = "UPDATE ASM_B8 SET ASM_B8_80="+userId+" WHERE ASM_B8_10="+stockId;
-            int result1 = DataAccessor.ExecuteNonQuery(sqlUserUpdate);
+            int rowCount = DataAccessor.ExecuteNonQuery(sqlUserUpdate);
 
-            if (!(result1 > 0))
+            if (!(rowCount > 0))
             {
                 msResult.inum = -1;
                 msResult.resultNum = "-1";
@@ -522,13 +520,13 @@ namespace Callemex.Asm
             {
                 string[] arrIds = selIds.Split(',');
                 //读取盘点资产
-                for (int q = 0; q < arrIds.Length; q++)
+                for (int i = 0; i < arrIds.Length; i++)
                 {
-                    if (!IsSafeIdList(batchId) || !IsSafeIdList(arrIds[q]))
+                    if (!IsSafeIdList(batchId) || !IsSafeIdList(arrIds[i]))
                     {
                         continue;
                     }
-                    string sqlCount = string.Format("select * from ASM_C4 where ASM_C4_10={0} and ASM_C4_20={1}",batchId,arrIds[q]);
+                    string sqlCount = string.Format("select * from ASM_C4 where ASM_C4_10={0} and ASM_C4_20={1}",batchId,arrIds[i]);
                     DataSet dsNowCount = DataAccessor.ExecuteDataSet(sqlCount);
                     if (dsNowCount != null && dsNowCount.Tables.Count > 0 && dsNowCount.Tables[0].Rows.Count > 0)
                     {
