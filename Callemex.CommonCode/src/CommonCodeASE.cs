@@ -890,7 +890,7 @@ namespace Callemex.CommonCode
          private string buildingDefaultCode(string componentName, string className)
          {
              IDefaultCommonCode tempDefaultCommonCode = (IDefaultCommonCode)CallemexFactory.CreateObject(componentName,
-                                 className, ImportComponentType.h, null);
+                                 className, ImportComponentType.DotNetDll, null);
              return tempDefaultCommonCode.BuilderCode();
          }
          #endregion

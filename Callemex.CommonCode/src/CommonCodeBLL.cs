@@ -26,7 +26,7 @@ namespace Callemex.CommonCode
             // The explicit cast throws InvalidCastException if the created object does not
             // implement ICommonCode. A null result passes the cast and only fails later, as a
             // NullReferenceException on the first forwarded call.
-            processor = (ICommonCode)Factory.CreateObject(assemblyFile, concreteClass, ImportComponentType.SystemAssemblyDDL, null);
+            processor = (ICommonCode)Factory.CreateObject(assemblyFile, concreteClass, ImportComponentType.DotNetDll, null);
         }
         /// <summary>
         /// Every method below except GetClickSel forwards to this field unchanged, with no argument

@@ -11,7 +11,7 @@ namespace Callemex.UserControlPager
         {
             string assemblyName = "Callemex.UserControlPager.exe";
             string typeName = "Callemex.UserControlPager.PageData";
-            ImportComponentType importComponentType = ImportComponentType.AppDomain;
+            ImportComponentType importComponentType = ImportComponentType.DotNetDll;
             object[] parameters = null;
             processor = (IPageData)Factory.CreateObject(assemblyName, typeName, importComponentType, parameters);
         }

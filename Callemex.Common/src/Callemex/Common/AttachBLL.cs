@@ -18,7 +18,7 @@ namespace Callemex.Common
             string packageName = "Callemex.Common.Attach";
             // The processor is created by assembly and type name, so renaming either string breaks
             // construction without a compile error.
-            attachProcessor = (IAttach)Factory.CreateObject(componentName, packageName, ImportComponentType.Assembly, null);
+            attachProcessor = (IAttach)Factory.CreateObject(componentName, packageName, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Callemex.Common
             String strDLLName = "Callemex.Common.dll";
             String strClassName = "Callemex.Common.Query";
             // The cast throws if the created object does not implement IQuery.
-            processor = (IQuery)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.ClrBLL, null);
+            processor = (IQuery)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.DotNetDll, null);
         }
 
         #region 成员方法

@@ -24,7 +24,7 @@ namespace Callemex.Common
             String strDLLName = "Callemex.Common.dll";
             String strClassName = "Callemex.Common.Register";
             // The cast throws if the created object does not implement IRegister.
-            processor = (IRegister)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.ClrBLL, null);
+            processor = (IRegister)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.DotNetDll, null);
         }
 
         #region 成员方法

@@ -25,7 +25,7 @@ namespace Callemex.Common
             String strClassName = "Callemex.Common.SetSqlPassword";
             // The cast throws if the created object does not implement ISetSqlPassword, so
             // construction fails before any method can be called.
-            processor = (ISetSqlPassword)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.ClrBLL, null);
+            processor = (ISetSqlPassword)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.DotNetDll, null);
         }
 
         #region 成员方法

@@ -11,7 +11,7 @@ namespace Callemex.Common
         {
             string entAssemblyFile = "Callemex.Common.dll";
             string entTypeName = "Callemex.Common.SysLog";
-            processor = (ISysLog)Factory.CreateObject(entAssemblyFile, entTypeName, ImportComponentType.FillInstance, null);
+            processor = (ISysLog)Factory.CreateObject(entAssemblyFile, entTypeName, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

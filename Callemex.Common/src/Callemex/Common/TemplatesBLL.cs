@@ -12,7 +12,7 @@ namespace Callemex.Common
            string filename = "Callemex.Common.dll";
            string classname = "Callemex.Common.Templates";
 
-           this.processor = (ITemplates)Callemex.Utils.Factory.CreateObject(filename, classname, Callemex.Utils.ImportComponentType.AssemblyClass);
+           this.processor = (ITemplates)Callemex.Utils.Factory.CreateObject(filename, classname, Callemex.Utils.ImportComponentType.DotNetDll);
        }
 
        public MsResult Add(MsTemplate msTemplate)
