@@ -25,7 +25,7 @@ namespace Callemex.Common
             MsResult results = new MsResult();
             LoginUser user = Callemex.Utils.Common.MsLoginUser;
             string[] tSysFieldSQL = SessionExt.GetSysFieldSQL("DIC_F1");
-            string sysDatetime = DateLib.GetSysCurDateTime(FormatType.DateTimeInt);//以整型为准，方便传输数据
+            string sysDatetime = DateLib.GetSysCurDateTime(FormatType.stamp);//以整型为准，方便传输数据
             // Row ids are consecutive from this value. If it returns 7, a list of three conditions
             // gets ids 7, 8 and 9.
             int iId = DataUtils.GetMaxId("DIC_F1", "DIC_F1_10");
@@ -59,7 +59,7 @@ namespace Callemex.Common
                     strSql.Append("'").Append(SqlText(mdQuery.controlValue)).Append("',");
                     strSql.Append("'").Append(SqlText(mdQuery.queryType)).Append("',");
                     strSql.Append(user.UserId).Append(",");
-                    // The date is the integer-style string from FormatType.DateTimeInt, stored as
+                    // The date is the integer-style string from FormatType.stamp, stored as
                     // quoted text.
                     strSql.Append("'").Append(sysDatetime).Append("',");//注意转换格式
                     strSql.Append("'").Append(SqlText(mdQuery.string1)).Append("',");

@@ -24,7 +24,7 @@ namespace Callemex.Common
            Callemex.Message.LoginUser loginUser = (Callemex.Message.LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
            string[] arrSysField = SessionExt.GetSysFieldSQL("DIC_F1"); 
            //新建一个序号 
-           string logtime = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.Standard);
+           string logtime = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.standard);
            int querytId = Callemex.Utils.DataUtils.GetMaxId("DIC_F1", "DIC_F1_10");
 
            List<string> sqls = new List<string>();

@@ -53,7 +53,7 @@ namespace Callemex.Common
                 buider.Append("'" + SqlText(msLog.functionCode) + "',");
                 buider.Append("'" + SqlText(msLog.pageUrl) + "',");
                 buider.Append("'" + SqlText(msLog.detail) + "',");
-                buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.DateAndTime) + "',");
+                buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 buider.Append("'" + SqlText(msLog.logDesc) + "',");
 
                 buider.Append("'" + loginUser.PosName.Replace("'", "''") + "',");
@@ -128,7 +128,7 @@ namespace Callemex.Common
                         buider.Append("'" + SqlText(item.functionCode) + "',");
                         buider.Append("'" + SqlText(item.pageUrl) + "',");
                         buider.Append("'" + SqlText(item.detail) + "',");
-                        buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.DateAndTime) + "',");
+                        buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                         buider.Append("'" + SqlText(item.logDesc) + "',");
                         buider.Append("'" + loginUser.PosName.Replace("'", "''") + "',");
                         buider.Append("'" + "" + "',");
@@ -194,7 +194,7 @@ namespace Callemex.Common
                 buider.Append("'" + SqlText(msLog.logOperaType) + "',");
                 buider.Append("'" + SqlText(msLog.loginName) + "',");
                 buider.Append("'" + SqlText(msLog.userName) + "',");
-                buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.DateAndTime) + "',");
+                buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 buider.Append("'" + SqlText(msLog.logDesc) + "',");
                 buider.Append(fieldValues[1] + ")");
 
@@ -253,7 +253,7 @@ namespace Callemex.Common
                 buider.Append("'" + SqlText(msLog.functionCode) + "',");
                 buider.Append("'" + SqlText(msLog.pageUrl) + "',");
                 buider.Append("'" + SqlText(msLog.detail) + "',");
-                buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.DateAndTime) + "',");
+                buider.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 buider.Append("'" + SqlText(msLog.logDesc) + "',");
                 buider.Append(fieldValues[1] + ")");
 

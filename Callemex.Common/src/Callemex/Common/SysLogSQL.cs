@@ -84,7 +84,7 @@ namespace Callemex.Common
                 strSql.Append("'" + EscapeSql(msLog.pageUrl) + "',");
                 strSql.Append("'" + EscapeSql(msLog.detail) + "',");
                 // The time is formatted as text, and the readers sort and filter on this text.
-                strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.Y4YMD_HMS) + "',");
+                strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 strSql.Append("'" + EscapeSql(msLog.logDesc) + "',");
                 strSql.Append("'" + lginUser.PosName.Replace("'", "''") + "',");
                 strSql.Append("'" + mac + "',");
@@ -185,7 +185,7 @@ namespace Callemex.Common
                             strSql.Append("'" + EscapeSql(msLog.functionCode) + "',");
                             strSql.Append("'" + EscapeSql(msLog.pageUrl) + "',");
                             strSql.Append("'" + EscapeSql(msLog.detail) + "',");
-                            strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.Y4YMD_HMS) + "',");
+                            strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                             strSql.Append("'" + EscapeSql(msLog.logDesc) + "',");
                             strSql.Append("'" + loginUser.PosName.Replace("'", "''") + "',");
                             strSql.Append("'" + mac + "',");
@@ -218,7 +218,7 @@ namespace Callemex.Common
                             strSql.Append("'" + EscapeSql(msLog.functionCode) + "',");
                             strSql.Append("'" + EscapeSql(msLog.pageUrl) + "',");
                             strSql.Append("'" + EscapeSql(msLog.detail) + "',");
-                            strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.Y4YMD_HMS) + "',");
+                            strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                             strSql.Append("'" + EscapeSql(msLog.logDesc) + "',");
                             strSql.Append("'" + loginUser.PosName.Replace("'", "''") + "',");
                             strSql.Append("'" + mac + "',");
@@ -361,7 +361,7 @@ namespace Callemex.Common
                 strSql.Append("'" + EscapeSql(msLog.logOperaType) + "',");
                 strSql.Append("'" + EscapeSql(msLog.loginName) + "',");
                 strSql.Append("'" + EscapeSql(msLog.userName) + "',");
-                strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.Y4YMD_HMS) + "',");
+                strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 strSql.Append("'" + EscapeSql(msLog.logDesc) + "',");
                 strSql.Append(fields[1]);
                 strSql.Append(")");
@@ -422,7 +422,7 @@ namespace Callemex.Common
                 strSql.Append("'" + EscapeSql(msLog.functionCode) + "',");
                 strSql.Append("'" + EscapeSql(msLog.pageUrl) + "',");
                 strSql.Append("'" + EscapeSql(msLog.detail) + "',");
-                strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.Y4YMD_HMS) + "',");
+                strSql.Append("'" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 strSql.Append("'" + EscapeSql(msLog.logDesc) + "',");
                 strSql.Append(fields[1]);
                 strSql.Append(")");
@@ -548,7 +548,7 @@ namespace Callemex.Common
                 if (!string.IsNullOrEmpty(msQuery.recordTime))
                 {
                     // The time columns are compared as text, so recordTime must use the same
-                    // format that the inserts write with FormatType.Y4YMD_HMS.
+                    // format that the inserts write with FormatType.second.
                     where1 += " and LOG_A1_80 >= '" + EscapeSql(msQuery.recordTime) + "'";
                     where2 += " and LOG_A2_50 >= '" + EscapeSql(msQuery.recordTime) + "'";
                     where3 += " and LOG_A3_80 >= '" + EscapeSql(msQuery.recordTime) + "'";

@@ -30,7 +30,7 @@ namespace Callemex.Common
             //INP_A2_50  创建人ID
             //INP_A2_60  创建时间
            int templateId = Callemex.Utils.DataUtils.GetMaxId("INP_A2", "INP_A2_10");
-           msTemplate.createDate = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.Standard);
+           msTemplate.createDate = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.standard);
            StringBuilder sbInsert = new StringBuilder();
            sbInsert.Append("INSERT INTO INP_A2(INP_A2_10,INP_A2_20,INP_A2_30,INP_A2_40,INP_A2_50,INP_A2_60,");
            sbInsert.Append(arrSysField[0]).Append(" )");
@@ -76,7 +76,7 @@ namespace Callemex.Common
            try
            {
                Callemex.Message.LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
-               string time = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.Standard);
+               string time = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.standard);
                sqlBuilder.Append("UPDATE INP_A2 SET ");
                sqlBuilder.Append("INP_A2_20='" + SqlText(msTemplate.tempName) + "',");
                sqlBuilder.Append("INP_A2_30='" + SqlText(msTemplate.tempDesc) + "',");

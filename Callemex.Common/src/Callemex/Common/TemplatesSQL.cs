@@ -22,7 +22,7 @@ namespace Callemex.Common
             LoginUser loginInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
             string[] objSysField = SessionExt.GetSysFieldSQL("INP_A2");
             int templateId = DataUtils.GetMaxId("INP_A2", "INP_A2_10");
-            msTemplate.createDate = DateLib.GetSysCurDateTime(FormatType.Format2);
+            msTemplate.createDate = DateLib.GetSysCurDateTime(FormatType.second);
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("INSERT INTO INP_A2(INP_A2_10,INP_A2_20,INP_A2_30,INP_A2_40,INP_A2_50,INP_A2_60,");
@@ -70,7 +70,7 @@ namespace Callemex.Common
             try
             {
                 LoginUser loginInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string createDate = DateLib.GetSysCurDateTime(FormatType.Format2);
+                string createDate = DateLib.GetSysCurDateTime(FormatType.second);
 
                 strSql.Append("UPDATE INP_A2 SET ");
                 strSql.Append("INP_A2_20='" + EscapeSql(msTemplate.tempName) + "',");
