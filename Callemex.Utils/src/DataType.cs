@@ -117,15 +117,15 @@ namespace Callemex.Utils
         /// <summary>
         /// 调用处使用的其他写法：除COM+外都按.NETDLL加载
         /// </summary>
-        DLL = DotNetDll, BizLogicComponent = DotNetDll, ReflectionCallemexSOAAseembly = DotNetDll, ClrBLL = DotNetDll,
+        DLL = DotNetDll, BizLogicComponent = DotNetDll, ReflectionCallemexSOAAseembly = DotNetDll,
         WEBSERVICE = DotNetDll, Remoting = DotNetDll, REMOTING = DotNetDll, LocalComponent = DotNetDll, Local = DotNetDll,
         RemoteComponent = DotNetDll, FileImport = DotNetDll, Code = DotNetDll, BLL = DotNetDll, Assembly = DotNetDll,
         SQL = DotNetDll, PluginAssembly = DotNetDll, Plugin = DotNetDll, None = DotNetDll, Implementation = DotNetDll,
-        DLLType = DotNetDll, DCOM = DotNetDll, CS = DotNetDll, BizComponent = DotNetDll, h = DotNetDll, WIN = DotNetDll,
-        SystemAssemblyDDL = DotNetDll, PROVIDERS = DotNetDll, LocalDLL = DotNetDll, LocalBLL = DotNetDll, Lib = DotNetDll,
-        JS = DotNetDll, IdentificationSystem = DotNetDll, FillInstance = DotNetDll, DllName = DotNetDll,
+        DLLType = DotNetDll, DCOM = DotNetDll, CS = DotNetDll, BizComponent = DotNetDll, WIN = DotNetDll,
+        PROVIDERS = DotNetDll, LocalDLL = DotNetDll, LocalBLL = DotNetDll, Lib = DotNetDll,
+        JS = DotNetDll, IdentificationSystem = DotNetDll, DllName = DotNetDll,
         ComputeDLLBLLByLocalInterface = DotNetDll, ClassType = DotNetDll, ClassLib = DotNetDll, CSHARP_DLL = DotNetDll,
-        Business = DotNetDll, AssemblyClass = DotNetDll, AspNetNamespace = DotNetDll, AppDomain = DotNetDll
+        Business = DotNetDll, AspNetNamespace = DotNetDll
     };
 
 
