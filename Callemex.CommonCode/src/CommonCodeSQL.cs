@@ -276,33 +276,33 @@ namespace Callemex.CommonCode
         {
            
             
-            string msg = string.Empty;
+            string codePart = string.Empty;
 
             string ruleUnit = msCodeRule.ruleUnit;
             switch (ruleUnit)
             {
                 case "055001":
                     // 日期
-                    msg = GetDateStrByFormat(msCodeRule.ruleContent);
+                    codePart = GetDateStrByFormat(msCodeRule.ruleContent);
                     break;
                 case "055002":
                     // 流水号
-                    msg = GetFlowNum(msCodeRule, resultCode);
+                    codePart = GetFlowNum(msCodeRule, resultCode);
                     break;
                 case "055003":
                     //固定值
-                    msg = msCodeRule.value;
+                    codePart = msCodeRule.value;
                     break;
                 case "055004":
                     // 随机数
-                    msg = GetRandomNum(msCodeRule.ruleContent, msCodeRule.length);
+                    codePart = GetRandomNum(msCodeRule.ruleContent, msCodeRule.length);
                     break;
                 default:
-                    msg = string.Empty;
+                    codePart = string.Empty;
                     break;
             }
 
-            return msg;
+            return codePart;
         }
 
         /// <summary>
@@ -382,15 +382,15 @@ namespace Callemex.CommonCode
             string resultCode = string.Empty;
             if (!string.IsNullOrEmpty(length))
             {
-                string[] a = new string[10];
-                for (int i = 0; i < a.Length; i++)
+                string[] symbols = new string[10];
+                for (int i = 0; i < symbols.Length; i++)
                 {
-                    a[i] = i.ToString();
+                    symbols[i] = i.ToString();
                 }
-                Random r = new Random();
+                Random random = new Random();
                 for (int i = 0; i < Convert.ToInt32(length); i++)
                 {
-                    resultCode = resultCode + a[r.Next(0, a.Length)];
+                    resultCode = resultCode + symbols[random.Next(0, symbols.Length)];
 
                 }
             }
@@ -407,19 +407,19 @@ namespace Callemex.CommonCode
             string resultCode = string.Empty;
             if (!string.IsNullOrEmpty(length))
             {
-                string[] a = new string[52];
-                for (int i = (int)'a'; i < (int)'z' + 1; i++)
+                string[] symbols = new string[52];
+                for (int i = 'a'; i < 'z' + 1; i++)
                 {
-                    a[i - 97] = Convert.ToString((char)i);
+                    symbols[i - 97] = Convert.ToString((char)i);
                 }
-                for (int i = (int)'A'; i < (int)'Z' + 1; i++)
+                for (int i = 'A'; i < 'Z' + 1; i++)
                 {
-                    a[i - 65 + 26] = Convert.ToString((char)i);
+                    symbols[i - 65 + 26] = Convert.ToString((char)i);
                 }
-                Random r = new Random();
+                Random random = new Random();
                 for (int i = 0; i < Convert.ToInt32(length); i++)
                 {
-                    resultCode = resultCode + a[r.Next(0, a.Length)];
+                    resultCode = resultCode + symbols[random.Next(0, symbols.Length)];
 
                 }
             }
@@ -436,23 +436,23 @@ namespace Callemex.CommonCode
             string resultCode = string.Empty;
             if (!string.IsNullOrEmpty(length))
             {
-                string[] a = new string[62];
-                for (int i = 0; i < a.Length; i++)
+                string[] symbols = new string[62];
+                for (int i = 0; i < symbols.Length; i++)
                 {
-                    a[i] = i.ToString();
+                    symbols[i] = i.ToString();
                 }
-                for (int i = (int)'a'; i < (int)'z' + 1; i++)
+                for (int i = 'a'; i < 'z' + 1; i++)
                 {
-                    a[i - 97 + 10] = Convert.ToString((char)i);
+                    symbols[i - 97 + 10] = Convert.ToString((char)i);
                 }
-                for (int i = (int)'A'; i < (int)'Z' + 1; i++)
+                for (int i = 'A'; i < 'Z' + 1; i++)
                 {
-                    a[i - 65 + 36] = Convert.ToString((char)i);
+                    symbols[i - 65 + 36] = Convert.ToString((char)i);
                 }
-                Random r = new Random();
+                Random random = new Random();
                 for (int i = 0; i < Convert.ToInt32(length); i++)
                 {
-                    resultCode = resultCode + a[r.Next(0, a.Length)];
+                    resultCode = resultCode + symbols[random.Next(0, symbols.Length)];
 
                 }
             }
@@ -466,31 +466,31 @@ namespace Callemex.CommonCode
         /// <param name="resultCode"></param>
         private string GetFlowNum(MsCodeRule msCodeRule, string resultCode)
         {
-            string msg = string.Empty;
+            string flowNum = string.Empty;
 
             switch (msCodeRule.ruleContent)
             {
                 case "056030":
                     // 无规律流水
-                    msg = GetUniqueFlowNum(msCodeRule);
+                    flowNum = GetUniqueFlowNum(msCodeRule);
                     break;
                 case "056031":
                     // 日循环流水
-                    msg = GetDateFlowNum(msCodeRule);
+                    flowNum = GetDateFlowNum(msCodeRule);
                     break;
                 case "056032":
                     // 固定值+流水
-                    msg = GetDefaultFlowNum(msCodeRule,resultCode);
+                    flowNum = GetDefaultFlowNum(msCodeRule,resultCode);
                     break;
                 case "056040":
                     // 属性累加流水
-                    msg = buildingMaxAttrCode(msCodeRule,resultCode);
+                    flowNum = buildingMaxAttrCode(msCodeRule,resultCode);
                     break;
                 default:
-                    msg = string.Empty;
+                    flowNum = string.Empty;
                     break;
             }
-            return msg;
+            return flowNum;
         }
 
         /// <summary>
@@ -892,7 +892,7 @@ namespace Callemex.CommonCode
 
         private string GetCurrentNum(string fileChar, string tempNum)
         {
-            string num = string.Empty;
+            string currentNum = string.Empty;
 
             int fileCharPosition = 0;
             if (!string.IsNullOrEmpty(tempNum))
@@ -905,10 +905,10 @@ namespace Callemex.CommonCode
                         break;
                     }
                 }
-                num = tempNum.Substring(fileCharPosition, (tempNum.Length - fileCharPosition));
+                currentNum = tempNum.Substring(fileCharPosition, (tempNum.Length - fileCharPosition));
             }
 
-            return num;
+            return currentNum;
         }
 
 
@@ -1012,7 +1012,7 @@ namespace Callemex.CommonCode
         public MsResult DeleteCodeInfo(string codeId)
         {
             MsResult msResult = new MsResult();
-            int num = -1;
+            int rowsAffected = -1;
             try
             {
                 if (string.IsNullOrEmpty(codeId))
@@ -1025,8 +1025,8 @@ namespace Callemex.CommonCode
                 execSqlList.Add("Delete from DIC_D1 WHERE DIC_D1_10='" + EscapeSql(codeId) + "'");
                 execSqlList.Add("Delete from DIC_D2 WHERE DIC_D2_20='" + EscapeSql(codeId) + "'");
 
-                num = DataAccessor.ExecuteNonQuery(execSqlList);
-                if (num > 0)
+                rowsAffected = DataAccessor.ExecuteNonQuery(execSqlList);
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "删除成功！";
@@ -1168,10 +1168,10 @@ namespace Callemex.CommonCode
                 insertSql.Append("'").Append(EscapeSql(msCodeInfo.categoryCode2)).Append("',");
                 insertSql.Append(sysField[1]).Append(")");
 
-                int num = DataAccessor.ExecuteNonQuery(insertSql.ToString());
+                int rowsAffected = DataAccessor.ExecuteNonQuery(insertSql.ToString());
                 insertSql.Remove(0, insertSql.ToString().Length);
 
-                if (num > 0)
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "保存成功！";
@@ -1217,9 +1217,9 @@ namespace Callemex.CommonCode
                 updateSql.Append(" DIC_D1_130='").Append(EscapeSql(msCodeInfo.categoryCode2)).Append("'");
                 updateSql.Append(" WHERE DIC_D1_10='").Append(EscapeSql(msCodeInfo.codeId)).Append("'");
 
-                int num = DataAccessor.ExecuteNonQuery(updateSql.ToString());
+                int rowsAffected = DataAccessor.ExecuteNonQuery(updateSql.ToString());
                 updateSql.Remove(0, updateSql.ToString().Length);
-                if (num > 0)
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "更新成功！";
@@ -1388,7 +1388,7 @@ namespace Callemex.CommonCode
             MsResult msResult = new MsResult();
             try
             {
-                int num = -1;
+                int rowsAffected = -1;
 
                 if (string.IsNullOrEmpty(ruleId))
                 {
@@ -1399,8 +1399,8 @@ namespace Callemex.CommonCode
                 List<string> execSqlList = new List<string>();
                 execSqlList.Add("Delete from DIC_D2 WHERE DIC_D2_10='" + EscapeSql(ruleId) + "'");
 
-                num = DataAccessor.ExecuteNonQuery(execSqlList);
-                if (num > 0)
+                rowsAffected = DataAccessor.ExecuteNonQuery(execSqlList);
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "删除成功！";
@@ -1460,7 +1460,7 @@ namespace Callemex.CommonCode
             MsResult msResult = new MsResult();
             try
             {
-                int num = -1;
+                int rowsAffected = -1;
 
                 if (string.IsNullOrEmpty(codeId))
                 {
@@ -1469,7 +1469,7 @@ namespace Callemex.CommonCode
                     return msResult;
                 }
 
-                Hashtable ht = new Hashtable();
+                Hashtable ruleIdBySeq = new Hashtable();
                 DataSet ds = new DataSet();
 
                 List<string> queryStr = new List<string>();
@@ -1486,7 +1486,7 @@ namespace Callemex.CommonCode
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
                     queryStr.Add(ds.Tables[0].Rows[i]["DIC_D2_130"].ToString());
-                    ht[ds.Tables[0].Rows[i]["DIC_D2_130"].ToString()] = ds.Tables[0].Rows[i]["DIC_D2_10"].ToString();
+                    ruleIdBySeq[ds.Tables[0].Rows[i]["DIC_D2_130"].ToString()] = ds.Tables[0].Rows[i]["DIC_D2_10"].ToString();
                     if (ds.Tables[0].Rows[i]["DIC_D2_10"].ToString() == ruleId)
                     {
                         currSeq = ds.Tables[0].Rows[i]["DIC_D2_130"].ToString();
@@ -1517,7 +1517,7 @@ namespace Callemex.CommonCode
                         }
                         if (!string.IsNullOrEmpty(queryRuleId))
                         {
-                            senqNum = ht[queryRuleId].ToString();
+                            senqNum = ruleIdBySeq[queryRuleId].ToString();
 
                             execSqlList.Add("update DIC_D2 set DIC_D2_130='" + EscapeSql(queryRuleId) + "' where DIC_D2_10='" + EscapeSql(ruleId) + "'");
                             execSqlList.Add("update DIC_D2 set DIC_D2_130='" + EscapeSql(currSeq) + "' where DIC_D2_10='" + EscapeSql(senqNum) + "'");
@@ -1529,14 +1529,14 @@ namespace Callemex.CommonCode
 
                 if (execSqlList.Count > 0)
                 {
-                    num = DataAccessor.ExecuteNonQuery(execSqlList);
+                    rowsAffected = DataAccessor.ExecuteNonQuery(execSqlList);
                 }
                 else
                 {
-                    num = 1;
+                    rowsAffected = 1;
                 }
 
-                if (num > 0)
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "设置顺序成功！";
@@ -1609,10 +1609,10 @@ namespace Callemex.CommonCode
 
                 insertSql.Append(sysField[1]).Append(")");
 
-                int num = DataAccessor.ExecuteNonQuery(insertSql.ToString());
+                int rowsAffected = DataAccessor.ExecuteNonQuery(insertSql.ToString());
                 insertSql.Remove(0, insertSql.ToString().Length);
 
-                if (num > 0)
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "保存成功！";
@@ -1669,9 +1669,9 @@ namespace Callemex.CommonCode
                 updateSql.Append(" DIC_D2_230='").Append(EscapeSql(msCodeRule.value)).Append("'");
                 updateSql.Append(" WHERE DIC_D2_10='").Append(EscapeSql(msCodeRule.ruleId)).Append("'");
 
-                int num = DataAccessor.ExecuteNonQuery(updateSql.ToString());
+                int rowsAffected = DataAccessor.ExecuteNonQuery(updateSql.ToString());
                 updateSql.Remove(0, updateSql.ToString().Length);
-                if (num > 0)
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "更新成功！";
@@ -2090,7 +2090,7 @@ namespace Callemex.CommonCode
             MsResult msResult = new MsResult();
             try
             {
-                int num = -1;
+                int rowsAffected = -1;
 
                 if (string.IsNullOrEmpty(ruleId))
                 {
@@ -2101,8 +2101,8 @@ namespace Callemex.CommonCode
                 List<string> execSqlList = new List<string>();
                 execSqlList.Add("Delete from DIC_D3 WHERE DIC_D3_10='" + EscapeSql(ruleId) + "'");
 
-                num = DataAccessor.ExecuteNonQuery(execSqlList);
-                if (num > 0)
+                rowsAffected = DataAccessor.ExecuteNonQuery(execSqlList);
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "删除成功！";
@@ -2159,9 +2159,9 @@ namespace Callemex.CommonCode
                 insertSql.Append("'").Append(EscapeSql(msCodeAttr.categoryCode1)).Append("',");
                 insertSql.Append("'").Append(EscapeSql(msCodeAttr.categoryCode2)).Append("')");
 
-                int num = DataAccessor.ExecuteNonQuery(insertSql.ToString());
+                int rowsAffected = DataAccessor.ExecuteNonQuery(insertSql.ToString());
 
-                if (num > 0)
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = "1";
                     msResult.resultMsg = "保存成功！";
@@ -2211,10 +2211,10 @@ namespace Callemex.CommonCode
 
                 updateSql.Append(" WHERE DIC_D3_10='").Append(EscapeSql(msCodeAttr.ruleId)).Append("' ");
 
-                int num = DataAccessor.ExecuteNonQuery(updateSql.ToString());
+                int rowsAffected = DataAccessor.ExecuteNonQuery(updateSql.ToString());
                 updateSql.Remove(0, updateSql.ToString().Length);
 
-                if (num > 0)
+                if (rowsAffected > 0)
                 {
                     msResult.resultNum = msCodeAttr.ruleId;
                     msResult.resultMsg = "更新成功！";
