@@ -34,7 +34,6 @@ namespace Callemex.CommonCode
          public XElement CreateCode(int codeId)
          {
              string tempResultCode = string.Empty;
-             string queryFlag = string.Empty;
              List<MsCodeRule> msCodeRuleList = new List<MsCodeRule>();
 
              MsCodeRule msQuery = new MsCodeRule();

@@ -766,28 +766,28 @@ namespace Callemex.CommonCode
             queryCodeAttrSql.Append(" SELECT * FROM DIC_D3 WHERE DIC_D3_20='").Append(EscapeSql(msCodeRule.rangType)).Append("'");
             queryCodeAttrSql.Append(" AND DIC_D3_120='051001' AND DIC_D3_10='").Append(EscapeSql(msCodeRule.ruleUnit)).Append("'");
 
-            using (IDataReader hdr1 = DataAccessor.ExecuteReader(queryCodeAttrSql.ToString()))
+            using (IDataReader attrReader = DataAccessor.ExecuteReader(queryCodeAttrSql.ToString()))
             {
-                while (hdr1.Read())
+                while (attrReader.Read())
                 {
 
                     sb = new StringBuilder();
-                    if (hdr1["DIC_D3_60"].ToString() == "1")
+                    if (attrReader["DIC_D3_60"].ToString() == "1")
                     {
-                        sb.Append(" SELECT ").Append(hdr1["DIC_D3_90"].ToString()).Append(" AS ")
-                            .Append(hdr1["DIC_D3_110"].ToString());
-                        sb.Append(" FROM ").Append(hdr1["DIC_D3_30"].ToString()).Append(" INNER JOIN ")
-                            .Append(hdr1["DIC_D3_70"].ToString());
-                        sb.Append(" ON ").Append(hdr1["DIC_D3_50"].ToString()).Append("=").Append(hdr1["DIC_D3_80"].ToString());
-                        sb.Append(" WHERE  ").Append(hdr1["DIC_D3_40"].ToString()).Append("='").Append(EscapeSql(id)).Append("'");
+                        sb.Append(" SELECT ").Append(attrReader["DIC_D3_90"].ToString()).Append(" AS ")
+                            .Append(attrReader["DIC_D3_110"].ToString());
+                        sb.Append(" FROM ").Append(attrReader["DIC_D3_30"].ToString()).Append(" INNER JOIN ")
+                            .Append(attrReader["DIC_D3_70"].ToString());
+                        sb.Append(" ON ").Append(attrReader["DIC_D3_50"].ToString()).Append("=").Append(attrReader["DIC_D3_80"].ToString());
+                        sb.Append(" WHERE  ").Append(attrReader["DIC_D3_40"].ToString()).Append("='").Append(EscapeSql(id)).Append("'");
 
                     }
                     else
                     {
-                        sb.Append(" SELECT ").Append(hdr1["DIC_D3_50"].ToString());
-                        sb.Append(" FROM ").Append(hdr1["DIC_D3_30"].ToString());
+                        sb.Append(" SELECT ").Append(attrReader["DIC_D3_50"].ToString());
+                        sb.Append(" FROM ").Append(attrReader["DIC_D3_30"].ToString());
                         sb.Append(" WHERE ");
-                        sb.Append(hdr1["DIC_D3_40"].ToString()).Append("='").Append(EscapeSql(id)).Append("'");
+                        sb.Append(attrReader["DIC_D3_40"].ToString()).Append("='").Append(EscapeSql(id)).Append("'");
                     }
                     sqlList.Add(sb.ToString());
                 }
@@ -830,20 +830,20 @@ namespace Callemex.CommonCode
 
             string queryCodeAttrSql = " SELECT * FROM DIC_D3 WHERE DIC_D3_20='" + EscapeSql(msCodeRule.rangType) + "' AND DIC_D3_120='051001' ";
 
-            using (IDataReader hdr1 = DataAccessor.ExecuteReader(queryCodeAttrSql))
+            using (IDataReader attrReader = DataAccessor.ExecuteReader(queryCodeAttrSql))
             {
-                while (hdr1.Read())
+                while (attrReader.Read())
                 {
                     sb = new StringBuilder();
 
                     int startLength = resultCode.Length - Convert.ToInt32(msCodeRule.startPosition) + 1;
                     int endLength = resultCode.Length + 1;
 
-                    sb.Append(" select isnull(max(isnull(substring(").Append(hdr1["DIC_D3_50"].ToString()).Append(",");
+                    sb.Append(" select isnull(max(isnull(substring(").Append(attrReader["DIC_D3_50"].ToString()).Append(",");
                     sb.Append(endLength.ToString()).Append(",").Append(msCodeRule.length).Append("),'')),'0') as maxValue ");
 
-                    sb.Append(" from ").Append(hdr1["DIC_D3_30"].ToString());
-                    sb.Append(" where substring(").Append(hdr1["DIC_D3_50"].ToString());
+                    sb.Append(" from ").Append(attrReader["DIC_D3_30"].ToString());
+                    sb.Append(" where substring(").Append(attrReader["DIC_D3_50"].ToString());
                     sb.Append(",").Append(msCodeRule.startPosition).Append(",").Append(startLength.ToString());
                     sb.Append(")='").Append(EscapeSql(resultCode)).Append("' ");
 
