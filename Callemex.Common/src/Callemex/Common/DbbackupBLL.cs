@@ -17,14 +17,14 @@ namespace Callemex.Common
         /// <summary>
         /// Loaded by class name from Callemex.Common.dll. Every method only forwards to it.
         /// </summary>
-        private IDbbackup assetProcessor;
+        private IDbbackup processor;
 
         public DbbackupBLL()
         {
             String strDLLName = "Callemex.Common.dll";
             String strClassName = "Callemex.Common.Dbbackup";
             // The cast throws if the created object does not implement IDbbackup.
-            assetProcessor = (IDbbackup)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.DotNetDll, null);
+            processor = (IDbbackup)Factory.CreateObject(strDLLName, strClassName, ImportComponentType.DotNetDll, null);
         }
 
         #region 成员方法
@@ -33,7 +33,7 @@ namespace Callemex.Common
         public void Release()
         {
             // After Release, any further call on this instance throws NullReferenceException.
-            this.assetProcessor = null;
+            this.processor = null;
         }
 
         /// <summary>
@@ -42,11 +42,7 @@ namespace Callemex.Common
         /// <returns></returns>
         public MsResult BackupDb()
         {
-            MsResult result = new MsResult();
-            // The new MsResult is replaced by the component's result, so it never reaches the
-            // caller.
-            result = assetProcessor.BackupDb();
-            return result;
+            return processor.BackupDb();
         }
 
         /// <summary>
@@ -55,8 +51,7 @@ namespace Callemex.Common
         /// <returns></returns>
         public List<MsBackup> GetDbBackupInfo()
         {
-            List<MsBackup> result = assetProcessor.GetDbBackupInfo();
-            return result;
+            return processor.GetDbBackupInfo();
         }
 
         /// <summary>
@@ -65,8 +60,7 @@ namespace Callemex.Common
         /// <returns></returns>
         public MsBackup GetDbBackupInfoById(string bkid)
         {
-            MsBackup result = assetProcessor.GetDbBackupInfoById(bkid);
-            return result;
+            return processor.GetDbBackupInfoById(bkid);
         }
 
         /// <summary>
@@ -77,8 +71,7 @@ namespace Callemex.Common
         {
             // Path checks and file replacement are done in the component. This class adds no check
             // of its own.
-            MsResult result = assetProcessor.RestoreDb(dbBackup);
-            return result;
+            return processor.RestoreDb(dbBackup);
         }
 
         /// <summary>
@@ -88,14 +81,14 @@ namespace Callemex.Common
         /// <returns></returns>
         public MsResult SaveBakDescription(MsBackup dbBackup)
         {
-            return assetProcessor.SaveBakDescription(dbBackup);
+            return processor.SaveBakDescription(dbBackup);
         }
 
         public string GetDbBackupInfoSQL()
         {
 
             // Returns SQL text for the caller to embed, not data.
-            return assetProcessor.GetDbBackupInfoSQL();
+            return processor.GetDbBackupInfoSQL();
         }
 
         #endregion
