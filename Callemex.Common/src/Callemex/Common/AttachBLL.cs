@@ -37,8 +37,7 @@ namespace Callemex.Common
                 msResult.resultMsg = "操作失败:缺少必要参数!";
                 return msResult;
             }
-            msResult = attachProcessor.SaveAttachData(msAttach);
-            return msResult;
+            return attachProcessor.SaveAttachData(msAttach);
         }
 
         /// <summary>
@@ -48,8 +47,7 @@ namespace Callemex.Common
         /// <returns></returns>
         public List<MsAttach> GetAttaches(MsAttach msQuery)
         {
-            List<MsAttach> lstMsAttachs = attachProcessor.GetAttaches(msQuery);
-            return lstMsAttachs;
+            return attachProcessor.GetAttaches(msQuery);
         }
 
         /// <summary>
