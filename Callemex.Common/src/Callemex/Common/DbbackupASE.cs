@@ -20,10 +20,10 @@ namespace Callemex.Common
         public MsResult BackupDb()
         {
             MsResult results = new MsResult();
-            string backpaths = string.Empty;
+            string backupFile = string.Empty;
             // These dictionary reads happen before the try, so an exception here reaches the
             // caller instead of becoming -990.
-            string backuppaths = GetBkpaths();
+            string backupFolder = GetBkpaths();
             string dbName = GetDbName();
             LoginUser user = Callemex.Utils.Common.MsLoginUser;
             try
@@ -31,18 +31,18 @@ namespace Callemex.Common
                 string rootpath = Callemex.Utils.Common.SysRootPath();//项目启动路径
                 string srcpaths = rootpath + "bin\\Architecture.mdb";//数据库源地址
 
-                // The name is dbName plus a timestamp to the millisecond. backuppaths is joined by
+                // The name is dbName plus a timestamp to the millisecond. backupFolder is joined by
                 // plain concatenation, so it must end with a path separator.
                 string filename = dbName + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".mdb";
-                backpaths = backuppaths + filename;
+                backupFile = backupFolder + filename;
                 // File.Copy without overwrite throws if the target exists, so an existing file of
                 // the same name is removed first.
-                if (File.Exists(backpaths))
+                if (File.Exists(backupFile))
                 {
-                    File.Delete(backpaths);
+                    File.Delete(backupFile);
                 }
-                File.Copy(srcpaths, backpaths);
-                if (File.Exists(backpaths))
+                File.Copy(srcpaths, backupFile);
+                if (File.Exists(backupFile))
                 {
                     StringBuilder strSql = new StringBuilder();
                     // The log id is read separately from the insert, and it is written as a quoted
@@ -52,7 +52,7 @@ namespace Callemex.Common
                     strSql.Append(" '" + maxid + "',");
                     strSql.Append(" '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',");
                     strSql.Append(" '" + SqlText(filename) + "',");
-                    strSql.Append(" '" + SqlText(backuppaths) + "',");
+                    strSql.Append(" '" + SqlText(backupFolder) + "',");
                     strSql.Append(" '" + user.UserId + "')");
                     int result = DataAccessor.ExecuteNonQuery(strSql.ToString());
                     strSql.Clear();
@@ -156,7 +156,7 @@ namespace Callemex.Common
             try
             {
                 string rootPath = Callemex.Utils.Common.SysRootPath();//项目启动路径
-                string srcPath = rootPath + "bin\\Architecture.mdb";//数据库目的地址
+                string dbPath = rootPath + "bin\\Architecture.mdb";//数据库目的地址
                 string backPath = dbBackup.bkPaths + dbBackup.bkfname;//备份文件地址
                 if (!IsInBackupFolder(GetBkpaths(), dbBackup.bkPaths, dbBackup.bkfname))
                 {
@@ -171,14 +171,14 @@ namespace Callemex.Common
                     return result;
                 }
                 // If the live file is missing, nothing is copied and the restore reports failure.
-                if (File.Exists(srcPath) && File.Exists(backPath))
+                if (File.Exists(dbPath) && File.Exists(backPath))
                 {
                     // The live file is deleted first because File.Copy does not overwrite. A
                     // failed copy after the delete leaves no live file.
-                    File.Delete(srcPath);
-                    File.Copy(backPath, srcPath);                    
+                    File.Delete(dbPath);
+                    File.Copy(backPath, dbPath);                    
                 }
-                if (File.Exists(srcPath))
+                if (File.Exists(dbPath))
                 {
                     result.inum = 1;
                     result.resultMsg = "数据库恢复成功！";
@@ -245,9 +245,7 @@ namespace Callemex.Common
             // plain string prefix.
             DictionaryInterface asDict = new DictionaryInterface();
             MsDict objDict = asDict.GetDictObject("040102");
-            string result = null;
-            result = objDict.dicValue;
-            return result;
+            return objDict.dicValue;
         }
         //数据库名称
         private string GetDbName()
@@ -255,18 +253,14 @@ namespace Callemex.Common
             // Dictionary code "040101" holds the name used as the backup file prefix.
             DictionaryInterface asDict = new DictionaryInterface();
             MsDict objDict = asDict.GetDictObject("040101");
-            string result = null;
-            result = objDict.dicValue;
-            return result;
+            return objDict.dicValue;
         }
 
         private string IsIncrementalBackup()
         {
             DictionaryInterface asDict = new DictionaryInterface();
             MsDict objDict = asDict.GetDictObject("040103");
-            string result = null;
-            result = objDict.dicValue;
-            return result;
+            return objDict.dicValue;
         }
         #endregion
 
