@@ -80,9 +80,9 @@ namespace Callemex.Common
                     }
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                result.resultMsg = e1.Message;
+                result.resultMsg = ex.Message;
                 return result;
             }
             // Codes from sp_backupdb: 1 success, -2 backup path missing, anything else, including
@@ -188,7 +188,7 @@ namespace Callemex.Common
             //按备份记录读取备份文件的路径和文件名
             MsBackup storedBackup = GetDbBackupInfoById(dbBackup.bkId);
             //杀死占用数据库的进程
-            int num = KillProcessByDbName();
+            KillProcessByDbName();
 
             string connString = DataAccessor.ConnectionString;
             // The connection string is rewritten to point at master because a database cannot be
@@ -332,11 +332,9 @@ namespace Callemex.Common
         /// </summary>
         private string GetBkpaths()
         {
-            DictionaryInterface di = new DictionaryInterface();
-            MsDict dd = di.GetDictObject("040102");
-            string paths = null;
-            paths = dd.dicValue;
-            return paths;
+            DictionaryInterface dictInterface = new DictionaryInterface();
+            MsDict dict = dictInterface.GetDictObject("040102");
+            return dict.dicValue;
         }
 
         /// <summary>
@@ -344,10 +342,9 @@ namespace Callemex.Common
         /// </summary>
         private string GetDbName()
         {
-            DictionaryInterface di = new DictionaryInterface();
-            MsDict dd = di.GetDictObject("040101");
-            string dbname = null;
-            dbname=dd.dicValue;
+            DictionaryInterface dictInterface = new DictionaryInterface();
+            MsDict dict = dictInterface.GetDictObject("040101");
+            string dbname = dict.dicValue;
             //存储数据库名
             currentDbName = dbname;
             return dbname;
@@ -355,11 +352,9 @@ namespace Callemex.Common
         
         private string IsIncrementalBackup()
         {
-            DictionaryInterface di = new DictionaryInterface();
-            MsDict dd = di.GetDictObject("040103");
-            string dbincrement = null;
-            dbincrement=dd.dicValue;
-            return dbincrement;
+            DictionaryInterface dictInterface = new DictionaryInterface();
+            MsDict dict = dictInterface.GetDictObject("040103");
+            return dict.dicValue;
         }
 
         /// <summary>
@@ -368,7 +363,7 @@ namespace Callemex.Common
         private int KillProcessByDbName()
         {
             int Return=0;
-            int num=0;
+            int rowsAffected=0;
 
             // Called first so currentDbName is set before the Replace below.
             GetDbName();
@@ -397,11 +392,11 @@ namespace Callemex.Common
 
             // This returns the rows-affected count, not the @Return parameter, which is never
             // marked as output.
-            num = command.ExecuteNonQuery();
+            rowsAffected = command.ExecuteNonQuery();
 
             connection.Close();
 
-            return num;
+            return rowsAffected;
 
         }
 
