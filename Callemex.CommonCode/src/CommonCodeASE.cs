@@ -690,9 +690,7 @@ namespace Callemex.CommonCode
          /// <returns></returns>
          private MsCodeRule GetMsRuleDate(string codeId)
          {
-             MsCodeRule tempMsCode = new MsCodeRule();
-             tempMsCode = GetCodeRuleByUnit(codeId, "055001");
-             return tempMsCode;
+             return GetCodeRuleByUnit(codeId, "055001");
          }
          /// <summary>
          /// 更新以前的流水段值 (开始位置和最后一次生成的编码)
@@ -780,9 +778,7 @@ namespace Callemex.CommonCode
          /// <param name="resultCode"></param>
          private string buildingMaxAttrCode(MsCodeRule msCodeRule, string resultCode)
          {
-             string returnValue = string.Empty;
              string maxAttrCode = string.Empty;
-             List<string> tempSqlList = new List<string>();
              maxAttrCode = GetMaxCodeSqlByType(msCodeRule, resultCode);
              string tempChar = string.Empty;
              string seqNum = string.Empty;
@@ -799,8 +795,7 @@ namespace Callemex.CommonCode
              {
                  tempChar += msCodeRule.fileChar;
              }
-             returnValue = GetFillString(msCodeRule.fillStyle, tempChar, seqNum);
-             return returnValue;
+             return GetFillString(msCodeRule.fillStyle, tempChar, seqNum);
          }
          /// <summary>
          /// 根据属性编码配置动态生成最大编码

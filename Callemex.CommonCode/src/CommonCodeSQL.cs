@@ -20,7 +20,6 @@ namespace Callemex.CommonCode
         {
             string resultCode = string.Empty;
 
-            string businessId = string.Empty;
             List<MsCodeRule> codeRuleList = new List<MsCodeRule>();
             MsCodeRule queryCodeRule = new MsCodeRule();
             queryCodeRule.codeId = codeId.ToString();
@@ -709,11 +708,7 @@ namespace Callemex.CommonCode
 
         private MsCodeRule GetMsRuleDate(string codeId)
         {
-            MsCodeRule msCodeRule = new MsCodeRule();
-
-            msCodeRule = GetCodeRuleByUnit(codeId, "055001");
-       
-            return msCodeRule;
+            return GetCodeRuleByUnit(codeId, "055001");
         }
         /// <summary>
         /// 更新当前最大值
@@ -798,16 +793,15 @@ namespace Callemex.CommonCode
 
         private string buildingMaxAttrCode(MsCodeRule msCodeRule, string resultCode)
         {
-            string currentNum = string.Empty;
-            string codeSql = string.Empty;
+            string maxAttrCode = string.Empty;
 
-            codeSql = GetMaxCodeSqlByType(msCodeRule,resultCode);
+            maxAttrCode = GetMaxCodeSqlByType(msCodeRule,resultCode);
           
             string fillNum = string.Empty;
             string seqNum = string.Empty;
-            if (codeSql != "0")
+            if (maxAttrCode != "0")
             {
-                seqNum = Convert.ToString(Convert.ToInt32(codeSql) + 1);
+                seqNum = Convert.ToString(Convert.ToInt32(maxAttrCode) + 1);
             }
             else
             {
@@ -818,9 +812,7 @@ namespace Callemex.CommonCode
             {
                 fillNum = fillNum + msCodeRule.fileChar;
             }
-            currentNum = GetFillString(msCodeRule.fillStyle, fillNum, seqNum);
-            
-            return currentNum;
+            return GetFillString(msCodeRule.fillStyle, fillNum, seqNum);
         }
         private string GetMaxCodeSqlByType(MsCodeRule msCodeRule,string resultCode)
         {
