@@ -234,22 +234,20 @@ namespace Callemex.Interface
         /// <returns></returns>
         public MsDict GetDictObject(string dictCode)
         {
-            MsDict st = null;
+            MsDict dict = null;
             if (string.IsNullOrEmpty(dictCode))
-                return st;
+                return dict;
 
-            st = dictionaryBLL.GetDictObject(dictCode);
-            return st;
+            dict = dictionaryBLL.GetDictObject(dictCode);
+            return dict;
         }
         public List<MsDict> GetMsDictList(string dictClassCode, string strDictCode)
         {
-            List<MsDict> lstDict = dictionaryBLL.GetMsDictList(dictClassCode, strDictCode);
-            return lstDict;
+            return dictionaryBLL.GetMsDictList(dictClassCode, strDictCode);
         }
         public List<MsDict> GetMsDictList(string dictClassCode, string filterDictCodes, string categoryCode1, string categoryCode2)
         {
-            List<MsDict> lstDict = dictionaryBLL.GetMsDictList(dictClassCode, filterDictCodes, categoryCode1, categoryCode2);
-            return lstDict;
+            return dictionaryBLL.GetMsDictList(dictClassCode, filterDictCodes, categoryCode1, categoryCode2);
         }
 
         /// <summary>
@@ -259,8 +257,7 @@ namespace Callemex.Interface
         /// <returns></returns>
         public string GetNameByCode(string dictCode)
         {
-            string name = dictionaryBLL.GetNameByCode(dictCode);
-            return name;
+            return dictionaryBLL.GetNameByCode(dictCode);
         }
         #endregion GetMsDict
 
@@ -331,9 +328,9 @@ namespace Callemex.Interface
         public string GetDictIdsByCodes(string codeSql)
         {
             string idStr = string.Empty;
-            string sqsStr = "SELECT BAS_A1_10 FROM BAS_A1 WHERE " + codeSql;
+            string sqlStr = "SELECT BAS_A1_10 FROM BAS_A1 WHERE " + codeSql;
 
-            using (IDataReader reader = DataAccessor.ExecuteReader(sqsStr))
+            using (IDataReader reader = DataAccessor.ExecuteReader(sqlStr))
             {
                 while (reader.Read())
                 {
@@ -604,8 +601,8 @@ namespace Callemex.Interface
                     typeLayCode = reader["TYPELAYCODE"].ToString();
                     typeName = reader["ASTTYPENAME"].ToString();
                     typeName = dealAstTypeName(typeLayCode, typeName);
-                    DictLib dd = new DictLib(typeName, typeId);
-                    list.Add(dd);
+                    DictLib astType = new DictLib(typeName, typeId);
+                    list.Add(astType);
                 }
             }
             return list;
