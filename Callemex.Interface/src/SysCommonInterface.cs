@@ -184,8 +184,8 @@ namespace Callemex.Interface
         /// <returns></returns>
         public MsResult AddNew(MsUser msUser)
         {
-            UserBLL ubll = new UserBLL();
-            return ubll.AddNew(msUser);
+            UserBLL userBLL = new UserBLL();
+            return userBLL.AddNew(msUser);
 
         }
 
