@@ -125,7 +125,7 @@ namespace Callemex.Utils
         protected override void OnPreInit(EventArgs e)
         {
 
-            //这里的判断Page.IsPostBack 可不能忘记了，本来你的程序这里就有问题
+            //只在页面首次加载时输出加载提示
             if (!Page.IsPostBack)
             {
                 string relativelyPath = RequestContext.GetRelativelyPath();
