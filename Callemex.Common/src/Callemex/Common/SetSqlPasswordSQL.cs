@@ -75,7 +75,7 @@ namespace Callemex.Common
                 msResult.resultMsg = "修改数据库密码成功！";
                 //------------
                 Common.FrameType = "BS";
-                ConfigLib AppConfig = new ConfigLib(eConfigFileType.Code);
+                ConfigLib AppConfig = new ConfigLib(eConfigFileType.SYSTEM);
                 DataAccessor.ConnectionString = new ConnectionInfo().GetConnectionString();
                 //再启动服务
                 StartService("UpdateService"); 
