@@ -17,10 +17,6 @@ namespace Callemex.Utils
         /// 工作流配置
         /// </summary>
         WORKFLOW,
-        /// <summary>
-        /// 代码中的系统配置写法
-        /// </summary>
-        Code = SYSTEM
     }
     /// <summary>
     /// 配置文件的节点类型
