@@ -43,11 +43,11 @@ namespace CALLEMEX.Common.UI.Controls
 
         private void CreateBrushes()
         {
-            int num;
+            int i;
             // Lit colours are lighter and less saturated copies. For example, luminosity 100 and
             // saturation 120 become 150 and 110, with luminosity capped at 240 and saturation
             // floored at 0.
-            int num2 = 50;
+            int luminosityBoost = 50;
             if (this.m_lgbDim != null)
             {
                 // Brushes are sized to ClientRectangle, so they are rebuilt on every resize and
@@ -58,27 +58,26 @@ namespace CALLEMEX.Common.UI.Controls
             {
                 this.m_lgbLit.Dispose();
             }
-            float[] array = new float[this.m_gradient.Count];
-            this.m_gradient.Keys.CopyTo(array, 0);
+            float[] positions = new float[this.m_gradient.Count];
+            this.m_gradient.Keys.CopyTo(positions, 0);
             // Dictionary order is not guaranteed, and blend positions must ascend.
-            Array.Sort<float>(array);
-            new ColorConverter();
+            Array.Sort<float>(positions);
             this.m_lgbDim = new LinearGradientBrush(this.ClientRectangle, Color.Black, Color.Black, 0f, false);
-            ColorBlend blend = new ColorBlend(this.m_gradient.Count);
+            ColorBlend dimBlend = new ColorBlend(this.m_gradient.Count);
             this.m_lgbLit = new LinearGradientBrush(this.ClientRectangle, Color.Black, Color.Black, 0f, false);
-            ColorBlend blend2 = new ColorBlend(this.m_gradient.Count);
-            for (num = 0; num < this.m_gradient.Count; num++)
+            ColorBlend litBlend = new ColorBlend(this.m_gradient.Count);
+            for (i = 0; i < this.m_gradient.Count; i++)
             {
-                float key = array[num];
-                blend2.Positions[num] = blend.Positions[num] = key;
-                blend.Colors[num] = this.m_gradient[key];
-                Util.HSLColor color = new Util.HSLColor(blend.Colors[num]);
-                color.Luminosity = Math.Min((double) 240.0, (double) (color.Luminosity + num2));
-                color.Saturation = Math.Max((double) 0.0, (double) (color.Saturation - 10.0));
-                blend2.Colors[num] = (Color) color;
+                float key = positions[i];
+                litBlend.Positions[i] = dimBlend.Positions[i] = key;
+                dimBlend.Colors[i] = this.m_gradient[key];
+                Util.HSLColor color = new Util.HSLColor(dimBlend.Colors[i]);
+                color.Luminosity = Math.Min(240.0, color.Luminosity + luminosityBoost);
+                color.Saturation = Math.Max(0.0, color.Saturation - 10.0);
+                litBlend.Colors[i] = (Color) color;
             }
-            this.m_lgbDim.InterpolationColors = blend;
-            this.m_lgbLit.InterpolationColors = blend2;
+            this.m_lgbDim.InterpolationColors = dimBlend;
+            this.m_lgbLit.InterpolationColors = litBlend;
         }
 
         /// <summary>
@@ -87,9 +86,9 @@ namespace CALLEMEX.Common.UI.Controls
         /// </summary>
         private float Normalize(float value)
         {
-            float num = (value - this.m_min) / (this.m_max - this.m_min);
-            num = Math.Max(0f, num);
-            return Math.Min(1f, num);
+            float normalized = (value - this.m_min) / (this.m_max - this.m_min);
+            normalized = Math.Max(0f, normalized);
+            return Math.Min(1f, normalized);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -103,30 +102,30 @@ namespace CALLEMEX.Common.UI.Controls
                 // (from bottom+6).
                 bottom -= this.Font.Height + 7;
             }
-            float num = this.m_normalizedOrigin * this.ClientRectangle.Right;
-            float num2 = this.m_normalizedValue * this.ClientRectangle.Right;
+            float originX = this.m_normalizedOrigin * this.ClientRectangle.Right;
+            float valueX = this.m_normalizedValue * this.ClientRectangle.Right;
 
-            float num3 = 0f;
-            float num4 = 0f;
+            float left = 0f;
+            float right = 0f;
             // Orders the two edges so the lit rectangle has non-negative width when Value is below
             // Origin. For example, origin 0.5 and value 0.2 at width 200 light 40 to 100.
-            if (num < num2)
+            if (originX < valueX)
             {
-                num3 = num;
-                num4 = num2;
+                left = originX;
+                right = valueX;
             }
             else
             {
-                num3 = num2;
-                num4 = num;
+                left = valueX;
+                right = originX;
             }
             DrawScale(e.Graphics, bottom);
 
             RectangleF clientRectangle =
                 this.ClientRectangle;
-            clientRectangle.Height = (float)bottom;
+            clientRectangle.Height = bottom;
             RectangleF rect =
-                RectangleF.FromLTRB(num3, 0, num4, (float)bottom);
+                RectangleF.FromLTRB(left, 0, right, bottom);
 
             this.m_lgbDim.ResetTransform();
 
@@ -136,43 +135,43 @@ namespace CALLEMEX.Common.UI.Controls
 
         private void DrawScale(Graphics graphics, int meterBottom)
         {
-            float num = this.m_max - this.m_min;
+            float range = this.m_max - this.m_min;
             // Spacing assumes at least two ticks. For example, width 221 with 5 ticks gives 55 px
             // per tick, and a range of 0 to 100 gives labels 25 apart.
-            float x = ((float) (this.ClientRectangle.Right - 1)) / ((float) (this.m_tickNum - 1));
-            float num3 = num / ((float) (this.m_tickNum - 1));
-            float num4 = this.m_min;
-            float num5 = 0f;
+            float tickSpacing = ((float) (this.ClientRectangle.Right - 1)) / ((float) (this.m_tickNum - 1));
+            float labelStep = range / ((float) (this.m_tickNum - 1));
+            float labelValue = this.m_min;
+            float tickX = 0f;
             for (int i = 0; i < this.m_tickNum; i++)
             {
-                float num7 = num5;
-                string s = CALLEMEX.Common.Util.NumericText.MinimizeText(num4);
+                float labelX = tickX;
+                string label = CALLEMEX.Common.Util.NumericText.MinimizeText(labelValue);
                 // The first label starts 2 px left of its tick, the last ends 4 px right of its
                 // tick, and the others are centred under theirs.
                 if (i > 0)
                 {
-                    SizeF ef = graphics.MeasureString(s, this.Font);
+                    SizeF labelSize = graphics.MeasureString(label, this.Font);
                     if (i == (this.m_tickNum - 1))
                     {
-                        num7 -= ef.Width - 4f;
+                        labelX -= labelSize.Width - 4f;
                     }
                     else
                     {
-                        num7 -= ef.Width / 2f;
+                        labelX -= labelSize.Width / 2f;
                     }
                 }
                 else
                 {
-                    num7 -= 2f;
+                    labelX -= 2f;
                 }
-                graphics.DrawLine(Pens.Black, num5, (float) (meterBottom + 1), num5, (float) (meterBottom + 5));
-                graphics.DrawString(s, this.Font, Brushes.Black, new PointF(num7, (float) (meterBottom + 6)));
-                num4 += num3;
-                num5 += x;
+                graphics.DrawLine(Pens.Black, tickX, meterBottom + 1, tickX, meterBottom + 5);
+                graphics.DrawString(label, this.Font, Brushes.Black, new PointF(labelX, meterBottom + 6));
+                labelValue += labelStep;
+                tickX += tickSpacing;
             }
             // Extra tick marking the origin, drawn even where it coincides with a scale tick.
-            float num8 = this.m_normalizedOrigin * this.ClientRectangle.Right;
-            graphics.DrawLine(Pens.Black, num8, (float) (meterBottom + 1), num8, (float) (meterBottom + 5));
+            float originX = this.m_normalizedOrigin * this.ClientRectangle.Right;
+            graphics.DrawLine(Pens.Black, originX, meterBottom + 1, originX, meterBottom + 5);
         }
 
         private void InitializeComponent()
@@ -336,9 +335,9 @@ namespace CALLEMEX.Common.UI.Controls
                 {
                     throw new ArgumentOutOfRangeException("Value must be between Min and Max");
                 }
-                float num = this.Normalize(value);
+                float normalized = this.Normalize(value);
                 this.m_origin = value;
-                this.m_normalizedOrigin = num;
+                this.m_normalizedOrigin = normalized;
                 this.Invalidate();
             }
         }
