@@ -94,7 +94,7 @@ namespace CALLEMEX.Common.UI.Controls
                 b7 = b7 << 8;
                 uint b8 = UInt32.Parse(txtByte8.Text, NumberStyles.HexNumber);
 
-                return (UInt64)(b1 | b2 | b3 | b4 | b5 | b6 | b7 | b8);
+                return b1 | b2 | b3 | b4 | b5 | b6 | b7 | b8;
             }
             set
             {
