@@ -22,7 +22,6 @@ namespace Callemex.UserControlPager
         {
             //计算当前页前面所需的记录总数
             int recordCountOfFront = param.PageSize * param.PageIndex;
-            DataSet ds = null;
             //查询总记录数
             if (param.IsQueryTotalCounts)
             {
@@ -63,8 +62,7 @@ namespace Callemex.UserControlPager
                 + " ) A ORDER BY " + param.PrimaryKey + " ASC " 
                 + " ) B   "
                 + "ORDER BY " + param.PrimaryKey + " DESC";
-            ds = DataAccessor.ExecuteDataSet(_commandText);
-            return ds;
+            return DataAccessor.ExecuteDataSet(_commandText);
         }
 
         //根据行数速度快
@@ -72,7 +70,6 @@ namespace Callemex.UserControlPager
         {
             //计算当前页前面所需的记录总数
             int recordCountOfFront = param.PageSize * (param.PageIndex - 1);
-            DataSet ds = null;
             //查询总记录数
             if (param.IsQueryTotalCounts)
             {
@@ -114,8 +111,7 @@ namespace Callemex.UserControlPager
             {
                 _commandText = _commandText + ")";
             }
-            ds = DataAccessor.ExecuteDataSet(_commandText);
-            return ds;
+            return DataAccessor.ExecuteDataSet(_commandText);
         }
         public DataSet QueryDataTableCS(PageParams param)
         { return null; }
