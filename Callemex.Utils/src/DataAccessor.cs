@@ -628,8 +628,7 @@ namespace Callemex.Utils
             }
             try
             {
-                int iValue = ExecuteNonQuery(arrCmdText);
-                return iValue;
+                return ExecuteNonQuery(arrCmdText);
             }
             catch 
             {
@@ -896,9 +895,7 @@ namespace Callemex.Utils
            
             PrepareCommand(cmd, conn, null, CommandType.Text, cmdText, null);
 
-            IDataReader reader = cmd.ExecuteReader();
-                
-            return reader;
+            return cmd.ExecuteReader();
             
         }
 
@@ -918,9 +915,7 @@ namespace Callemex.Utils
 
                 // CloseConnection makes disposing the reader close the connection, so callers must
                 // dispose the reader.
-                IDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-                return reader;
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch 
             {
