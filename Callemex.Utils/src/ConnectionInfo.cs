@@ -115,9 +115,7 @@ namespace Callemex.Utils
 
             dbType = IniReadValue("DBENVIROMENT", "DBTYPE", cfg_file_path);
 
-            DataBaseType dbt = (DataBaseType)Enum.Parse(typeof(DataBaseType), dbType);
-
-            return dbt;
+            return (DataBaseType)Enum.Parse(typeof(DataBaseType), dbType);
         }
 
         /// <summary>
