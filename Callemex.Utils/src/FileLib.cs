@@ -29,8 +29,7 @@ namespace Callemex.Utils
 
             // Returns full paths, not bare file names; pattern uses file wildcards such as
             // "*.png".
-            string[] AllImages = Directory.GetFiles(_logoPath, pattern);
-            return AllImages;
+            return Directory.GetFiles(_logoPath, pattern);
         }
     }
 }
