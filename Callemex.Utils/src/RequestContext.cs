@@ -49,8 +49,7 @@ namespace Callemex.Utils
         public static string GetPageFileName()
         {
             string scriptName = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"].ToString();
-            string pageFile = (scriptName == "") ? "" : scriptName.Substring(scriptName.LastIndexOf("/") + 1);
-            return pageFile;
+            return (scriptName == "") ? "" : scriptName.Substring(scriptName.LastIndexOf("/") + 1);
         }
 
         /// <summary>
@@ -104,8 +103,7 @@ namespace Callemex.Utils
         /// <returns></returns>
         public static string GetParamValueByName(string paramName, string defaultValue)
         {
-            string strParamValue = HttpContext.Current.Request.Params[paramName] != null ? HttpContext.Current.Request.Params[paramName].ToString() : defaultValue;
-            return strParamValue;
+            return HttpContext.Current.Request.Params[paramName] != null ? HttpContext.Current.Request.Params[paramName].ToString() : defaultValue;
         }
     }
 
