@@ -32,11 +32,11 @@ namespace Callemex.Utils
 
             object currentComponentInfo = null;
 
-            System.Reflection.Assembly ass = null;
+            System.Reflection.Assembly assembly = null;
             try
             {
                 //载入组件程序集
-                ass = System.Reflection.Assembly.LoadFrom(fullPath);
+                assembly = System.Reflection.Assembly.LoadFrom(fullPath);
             }
             catch
             {
@@ -54,17 +54,17 @@ namespace Callemex.Utils
                 strTypeName = fullClassName + "Class";
             }
 
-            Type[] types = ass.GetTypes();
+            Type[] types = assembly.GetTypes();
             for (int i = 0, count = types.Length; i < count; i++)
             {
                 Type type = types[i];
                 //创建实例
-                string t = strTypeName.Substring(strTypeName.LastIndexOf(".") + 1);
-                if (type.Name == t)
+                string shortTypeName = strTypeName.Substring(strTypeName.LastIndexOf(".") + 1);
+                if (type.Name == shortTypeName)
                 {
                     // The full name is matched ignoring case, and the arguments pick the
                     // constructor; null arguments select the parameterless one.
-                    currentComponentInfo = ass.CreateInstance(strTypeName, true, System.Reflection.BindingFlags.Default, null, constructorParams, null, null);
+                    currentComponentInfo = assembly.CreateInstance(strTypeName, true, System.Reflection.BindingFlags.Default, null, constructorParams, null, null);
 
                     break;
                 }

@@ -45,9 +45,9 @@ namespace Callemex.Utils
             for (int i = 0; i < types; i++)
             {
                 type = myDll.GetTypes()[i];
-                string className1;    //类名
-                className1 = realClass.Substring(realClass.LastIndexOf(".") + 1);
-                if (type.Name == className1)
+                string shortClassName;    //类名
+                shortClassName = realClass.Substring(realClass.LastIndexOf(".") + 1);
+                if (type.Name == shortClassName)
                 {
                     objReturn = myDll.CreateInstance(realClass, true, BindingFlags.Default, null, constructorParams, null, null);
                     break;
