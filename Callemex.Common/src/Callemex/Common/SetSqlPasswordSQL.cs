@@ -284,10 +284,8 @@ namespace Callemex.Common
         /// <returns></returns>
         public string GetSqlLoginName()
         {
-            string sLoginName = string.Empty;
             string path = getCondifFilePath();
-            sLoginName = IniReadValue("SQL Server", "USER ID", path);
-            return sLoginName;
+            return IniReadValue("SQL Server", "USER ID", path);
         }
 
         /// <summary>
@@ -329,7 +327,7 @@ namespace Callemex.Common
         public string IniReadValue(string Section, string Key, string filepath)
         {
             StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, filepath);
+            GetPrivateProfileString(Section, Key, "", temp, 255, filepath);
             return temp.ToString();
         }
 
