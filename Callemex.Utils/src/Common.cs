@@ -34,7 +34,7 @@ namespace Callemex.Utils
         /// <param name="ComObj"></param>
         public static void ReleaseComObject(object ComObj)
         {
-            int ref_count = System.Runtime.InteropServices.Marshal.ReleaseComObject(ComObj);
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(ComObj);
         }
 
         /// <summary>

@@ -259,7 +259,7 @@ namespace Callemex.Utils
         public string IniReadValue(string Section, string Key, string filepath)
         {
             StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, filepath);
+            GetPrivateProfileString(Section, Key, "", temp, 255, filepath);
             return temp.ToString();
         }
     }
