@@ -54,8 +54,7 @@ namespace Callemex.SysPlate
             int iRs = DataAccessor.ExecuteNonQuery(strCmdText);
             // True means at least one row was affected. Deleting IDs that do not exist returns
             // false.
-            bool blnReturn = iRs > 0 ? true : false;
-            return blnReturn;
+            return iRs > 0;
         }
 
 
@@ -69,8 +68,7 @@ namespace Callemex.SysPlate
         {
             string strCmdText = "UPDATE PSN_C3 SET PSN_C3_60='" + sqlText(effect) + "' WHERE PSN_C3_10 IN (" + sqlInList(keyIdArray) + ")";
             int iRs = DataAccessor.ExecuteNonQuery(strCmdText);
-            bool blnReturn = iRs > 0 ? true : false;
-            return blnReturn;
+            return iRs > 0;
         }
 
 
@@ -141,8 +139,7 @@ namespace Callemex.SysPlate
         /// <returns>返回系统级风格列表</returns>
         public DataSet GetSysLayOutList(string organId)
         {
-            DataSet dsResult = getSysLayOuts(organId);
-            return dsResult;
+            return getSysLayOuts(organId);
         }
 
         /// <summary>
@@ -314,8 +311,7 @@ namespace Callemex.SysPlate
             if (null == msLayOut) return false;
             // A null user falls back to the login user.
             if (null == loginUser) loginUser = Callemex.Utils.Common.GetLoginUser();
-            bool blnRs = copySysLayOut(msLayOut, loginUser);
-            return blnRs;
+            return copySysLayOut(msLayOut, loginUser);
         }
 
         /// <summary>
@@ -597,8 +593,7 @@ namespace Callemex.SysPlate
         /// <returns>结果集包含:attrId属性ID,xh序号,imgPath显示图片,title属性标题,attrDesc属性描述,attrType属性类型,showSign显示标识(0:显示 1:不显示),ctrlTypeDesc组件类型描述</returns>
         public DataSet GetStyleAttributes()
         {
-            DataSet dsResult = getStyleAttributes();
-            return dsResult;
+            return getStyleAttributes();
         }
 
         /// <summary>
@@ -1679,8 +1674,7 @@ namespace Callemex.SysPlate
 
         private IPlate createObject(string componentName, string className)
         {
-            IPlate result = (IPlate)Factory.CreateObject(componentName, className, ImportComponentType.Code);
-            return result;
+            return (IPlate)Factory.CreateObject(componentName, className, ImportComponentType.Code);
         }
 
         #region 根据设置格子号获取平台对象列表
