@@ -19,8 +19,7 @@ namespace Callemex.SysDictionary
             // The factory loads the implementation by assembly and type name on every call, so
             // each call pays the load cost and no state survives between calls.
             IDictionary Ibll = GetBllObj();
-            List<MsDictClass> dicTree = Ibll.GetDicTreeTable(dictType);
-            return dicTree;
+            return Ibll.GetDicTreeTable(dictType);
         }
 
         public List<MsDict> GetDicList(MsDictClass mdc, string sDicCode, string sDicName)
