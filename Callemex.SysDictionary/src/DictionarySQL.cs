@@ -173,7 +173,7 @@ namespace Callemex.SysDictionary
                 strSql = "update BAS_A1 set BAS_A1_120='n' where BAS_A1_20=" + (string.IsNullOrEmpty(md.dicId)
                     ? "'" + EscapeSql(md.dicTypeCode) + "'"
                     : "(select BAS_A1_20 from BAS_A1 where BAS_A1_10='" + EscapeSql(md.dicId) + "')");
-                int flag = DataAccessor.ExecuteNonQuery(strSql);
+                DataAccessor.ExecuteNonQuery(strSql);
 
             }
 
@@ -552,9 +552,7 @@ namespace Callemex.SysDictionary
             string strSql = "select BAS_A1_40 from BAS_A1 where BAS_A1_30='" + EscapeSql(engCode) + "'";
 
             object objRtn = DataAccessor.ExecuteScalar(strSql);
-            string strRtn = objRtn == null ? "" : objRtn.ToString();
-
-            return strRtn;
+            return objRtn == null ? "" : objRtn.ToString();
         }
 
         /// <summary>
