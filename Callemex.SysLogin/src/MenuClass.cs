@@ -17,8 +17,7 @@ namespace Callemex.SysLogin
         public List<MsMenuInformation> GetModMenusByMeunsId(string menuId, LoginUser msUser)
         {
             MenuBLL memubll = new MenuBLL();
-            List<MsMenuInformation> ilMenus = memubll.getMenuAllSubById(menuId, msUser);
-            return ilMenus;
+            return memubll.getMenuAllSubById(menuId, msUser);
         }
         /// <summary>
         /// 根据父菜单Id获取父菜单下的子菜单
