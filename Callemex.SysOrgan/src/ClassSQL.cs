@@ -281,9 +281,7 @@ namespace Callemex.SysOrgan
 
         public string GetClassXMLByName(string queryName, string sMatchType)
         {
-            string strXML = string.Empty;
-
-            return strXML;
+            return string.Empty;
         }
 
         public string GetClassesXMLByIds(string sClassIds)
