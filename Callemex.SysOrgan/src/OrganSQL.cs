@@ -130,9 +130,7 @@ namespace Callemex.SysOrgan
 
         public string GetOrganXMLByName(string queryName, string sMatchType)
         {
-            string strXML = string.Empty;
-
-            return strXML;
+            return string.Empty;
         }
         #endregion
 
