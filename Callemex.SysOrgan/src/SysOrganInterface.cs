@@ -257,9 +257,7 @@ namespace Callemex.SysOrgan
 		/// <returns></returns>
 		public static string GetPageDataRangeSQL(string tableName, string tabId)
 		{
-			string strWhere = string.Empty;
-
-			return strWhere;
+			return string.Empty;
 		}
 
 		/// <summary>
@@ -312,8 +310,7 @@ namespace Callemex.SysOrgan
 		public static string GetSubDeptIds(string parentDeptId)
 		{
 			DeptBLL deptBll = new DeptBLL();
-			string deptIds = deptBll.GetAllSubDept(parentDeptId);
-			return deptIds;
+			return deptBll.GetAllSubDept(parentDeptId);
 		}
 
 		/// <summary>
