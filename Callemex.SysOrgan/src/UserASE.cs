@@ -154,8 +154,7 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public String GetAllUsersByWhereXMLSQLCS(String organId, String effect, String whereXML)
         {
-            String retStr = String.Empty;
-            return retStr;
+            return String.Empty;
         }
 
         /// <summary>
