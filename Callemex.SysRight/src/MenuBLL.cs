@@ -299,9 +299,7 @@ namespace Callemex.SysRight
             // throws XmlException; an empty string also throws.
             XElement eFunctionList = XElement.Parse(sMenuXML);
 
-            List<DictLib> functionList = (from m in eFunctionList.Elements("MENU") select new DictLib(m.Element("MENUNAME").Value.Replace("\\u3000", "　"), m.Element("MENUBM").Value)).ToList();
-            
-            return functionList;
+            return (from m in eFunctionList.Elements("MENU") select new DictLib(m.Element("MENUNAME").Value.Replace("\\u3000", "　"), m.Element("MENUBM").Value)).ToList();
         }
 
         /// <summary>
