@@ -187,8 +187,7 @@ namespace Callemex.SysRight
         public string GetOperMenuIdsByUserId(string sUserId, string sUserType, string sOrganId) {
             MenuBLL menuBLL = new MenuBLL();
             // A new MenuBLL is created on each call, and its result is passed back unchanged.
-            string sESSMenuIds = menuBLL.GetOperMenuIdsByUserId(sUserId, sUserType, sOrganId);
-            return sESSMenuIds;
+            return menuBLL.GetOperMenuIdsByUserId(sUserId, sUserType, sOrganId);
         }
 
         /// <summary>
