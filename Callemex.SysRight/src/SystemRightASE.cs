@@ -1333,9 +1333,7 @@ namespace Callemex.SysRight
         /// <returns>权限条件</returns>
         private string GetWmsRightByRightId(string dataRightId, string userId)
         { 
-            string returnStr = string.Empty;
-            
-            return returnStr;
+            return string.Empty;
         }
 
         /// <summary>
@@ -3764,10 +3762,8 @@ namespace Callemex.SysRight
         /// <returns>组合权限DataSet</returns>
         public DataSet GetCombinationRightData()
         {
-            StringBuilder strSql = new StringBuilder();
             string cmdText = " SELECT ORG_C1_10 as combineId,ORG_C1_20 as combineName,ORG_C1_30 as combineLayer FROM ORG_C1 ";
-            DataSet ds = DataAccessor.ExecuteDataSet(cmdText);
-            return ds;
+            return DataAccessor.ExecuteDataSet(cmdText);
         }
         #endregion
 
