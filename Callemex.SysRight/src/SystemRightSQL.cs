@@ -3680,13 +3680,9 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public DataSet GetCombinationRightData()
         {
-            StringBuilder sqlStr = new StringBuilder();
-
             string sqlText = " SELECT ORG_C1_10 as combineId,ORG_C1_20 as combineName,ORG_C1_30 as combineLayer FROM ORG_C1 "; 
 
-            DataSet ds = DataAccessor.ExecuteDataSet(sqlText);
-            
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlText);
         }
 
         /// <summary>
