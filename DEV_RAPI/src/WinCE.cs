@@ -9,17 +9,17 @@ namespace DEV_RAPI
 
         public bool ToDevice(string strLocalFilePath, string strDeviceFilePath)
         {
-            Callemex.CeCtrl.RAPI raPI = new Callemex.CeCtrl.RAPI();
-            if (raPI.DevicePresent)
+            Callemex.CeCtrl.RAPI rapi = new Callemex.CeCtrl.RAPI();
+            if (rapi.DevicePresent)
             {
-                if (!raPI.Connected)
-                    raPI.Connect(); 
+                if (!rapi.Connected)
+                    rapi.Connect(); 
                 // True overwrites an existing target. Success is reported without checking the
                 // copy.
-                raPI.CopyFileToDevice(strLocalFilePath, strDeviceFilePath, true);
-                if (raPI.Connected)
-                    raPI.Disconnect();
-                raPI.Dispose();
+                rapi.CopyFileToDevice(strLocalFilePath, strDeviceFilePath, true);
+                if (rapi.Connected)
+                    rapi.Disconnect();
+                rapi.Dispose();
                 return true;
             }
             else
@@ -31,15 +31,15 @@ namespace DEV_RAPI
 
         public bool FromDevice(string strLocalFilePath, string strDeviceFilePath)
         {
-            Callemex.CeCtrl.RAPI raPI = new Callemex.CeCtrl.RAPI();
-            if (raPI.DevicePresent)
+            Callemex.CeCtrl.RAPI rapi = new Callemex.CeCtrl.RAPI();
+            if (rapi.DevicePresent)
             {
-                if (!raPI.Connected)
-                    raPI.Connect();
-                raPI.CopyFileFromDevice(strLocalFilePath, strDeviceFilePath, true);
-                if (raPI.Connected)
-                    raPI.Disconnect();
-                raPI.Dispose();
+                if (!rapi.Connected)
+                    rapi.Connect();
+                rapi.CopyFileFromDevice(strLocalFilePath, strDeviceFilePath, true);
+                if (rapi.Connected)
+                    rapi.Disconnect();
+                rapi.Dispose();
                 return true;
             }
             else
@@ -51,19 +51,19 @@ namespace DEV_RAPI
 
         public bool delFileMc(string strDeviceFilePath) 
         {
-            Callemex.CeCtrl.RAPI raPI = new Callemex.CeCtrl.RAPI();
-            if (raPI.DevicePresent)
+            Callemex.CeCtrl.RAPI rapi = new Callemex.CeCtrl.RAPI();
+            if (rapi.DevicePresent)
             {
-                if (!raPI.Connected)
-                    raPI.Connect();
+                if (!rapi.Connected)
+                    rapi.Connect();
                 // A missing file is not an error, and the method still returns true.
-                if (raPI.DeviceFileExists(strDeviceFilePath)) 
+                if (rapi.DeviceFileExists(strDeviceFilePath)) 
                 {
-                    raPI.DeleteDeviceFile(strDeviceFilePath);
+                    rapi.DeleteDeviceFile(strDeviceFilePath);
                 }
-                if (raPI.Connected)
-                    raPI.Disconnect();
-                raPI.Dispose();
+                if (rapi.Connected)
+                    rapi.Disconnect();
+                rapi.Dispose();
                 return true;
             }
             else
@@ -74,17 +74,17 @@ namespace DEV_RAPI
 
         public bool DeviecFileExist(string strDeviceFilePath)
         {
-            Callemex.CeCtrl.RAPI raPI = new Callemex.CeCtrl.RAPI();
-            if (raPI.DevicePresent)
+            Callemex.CeCtrl.RAPI rapi = new Callemex.CeCtrl.RAPI();
+            if (rapi.DevicePresent)
             {
-                if (!raPI.Connected)
-                    raPI.Connect();
+                if (!rapi.Connected)
+                    rapi.Connect();
                 bool bResult;
                 // Read before disconnecting, because the check needs the live connection.
-                bResult = raPI.DeviceFileExists(strDeviceFilePath);
-                if (raPI.Connected)
-                    raPI.Disconnect();
-                raPI.Dispose();
+                bResult = rapi.DeviceFileExists(strDeviceFilePath);
+                if (rapi.Connected)
+                    rapi.Disconnect();
+                rapi.Dispose();
                 return bResult;
             }
             else
