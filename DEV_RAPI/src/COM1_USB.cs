@@ -49,11 +49,11 @@ namespace DEV_RAPI
         {
             // Throws if the path is shorter than 5 characters. The 5 characters are the "NLS:\"
             // prefix that marks the source as being on the device.
-            string strTmp = strLocalFilePath.Substring(0, 5); //前5位 分别判断使用什么方式传输 com1或者usb
+            string strPrefix = strLocalFilePath.Substring(0, 5); //前5位 分别判断使用什么方式传输 com1或者usb
             bool bResult = false;
 
             //  判断是下载还是上传文件
-            if (strTmp.CompareTo("NLS:\\") == 0) // 判断是否是上传文件，首个字符请为NLS:\\
+            if (strPrefix.CompareTo("NLS:\\") == 0) // 判断是否是上传文件，首个字符请为NLS:\\
             {
                 // 先尝试 使用Com口传输
                 if (1 == NLS_RapiInit(1, 115200, true))
@@ -79,8 +79,8 @@ namespace DEV_RAPI
 
                         // USB needs a device path without the "NLS:\" prefix, e.g. "NLS:\a.txt"
                         // becomes "\a.txt".
-                        string LocalFilePathdd = strLocalFilePath.Substring(5);
-                        bResult = NLSUSB.UpFromDevice(LocalFilePathdd, strNlsPath, 1, false);
+                        string strDevicePath = strLocalFilePath.Substring(5);
+                        bResult = NLSUSB.UpFromDevice(strDevicePath, strNlsPath, 1, false);
                     }
                     catch
                     {
@@ -110,8 +110,8 @@ namespace DEV_RAPI
 
                         // In a download the prefix is stripped from the target path, so strNlsPath
                         // must also start with 5 prefix characters.
-                        string LocalFilePathdd = strNlsPath.Substring(5);
-                        bResult = NLSUSB.DownToDevice(strLocalFilePath, LocalFilePathdd, 1);
+                        string strDevicePath = strNlsPath.Substring(5);
+                        bResult = NLSUSB.DownToDevice(strLocalFilePath, strDevicePath, 1);
                     }
                     catch
                     {
