@@ -94,10 +94,10 @@ namespace DEV_RAPI
             try
             {
 
-                int i = 0;
+                int percent = 0;
                 // The send result is ignored; success is judged only by the target existing
                 // afterwards. The progress value goes to a local, not ProcPercent.
-                RequestSendFileEx(EasyFileHandle, strSourceFilePath, strTargetFilePath, ref i, 0, ref IsCancelFileTrans, IsReWrite);
+                RequestSendFileEx(EasyFileHandle, strSourceFilePath, strTargetFilePath, ref percent, 0, ref IsCancelFileTrans, IsReWrite);
             }
             catch (Exception ee)
             {
