@@ -39,10 +39,10 @@ namespace Callemex.SysDictionary
         public List<MsDictClass> GetDicTypeData(MsDictClass mdc)
         {
             String strSql = "";
-            List<MsDict> lt = this.GetDicTypeTree();
+            List<MsDict> dictGroups = this.GetDicTypeTree();
             // With no groups defined, categories are not filtered by group at all, only by code
             // and name.
-            if (lt.Count == 0)
+            if (dictGroups.Count == 0)
             {
                 strSql = "select BAS_A2_10,BAS_A2_20,BAS_A2_30,BAS_A2_50,BAS_A2_60,BAS_A2_70,BAS_A2_90 from BAS_A2  ";
                 strSql += " where BAS_A2_20 like '%" + EscapeSql(mdc.classCode) + "%'";
@@ -75,15 +75,15 @@ namespace Callemex.SysDictionary
             {
                 while (dr.Read())
                 {
-                    MsDictClass mdc1 = new MsDictClass();
-                    mdc1.classId = dr["BAS_A2_10"].ToString();
-                    mdc1.classCode = dr["BAS_A2_20"].ToString();
-                    mdc1.className = dr["BAS_A2_30"].ToString();
-                    mdc1.operSign = dr["BAS_A2_50"].ToString();
-                    mdc1.showSign = dr["BAS_A2_60"].ToString();
-                    mdc1.orderNo = dr["BAS_A2_70"].ToString();
-                    mdc1.groupCode = dr["BAS_A2_90"].ToString();
-                    mdcList.Add(mdc1);
+                    MsDictClass dictClass = new MsDictClass();
+                    dictClass.classId = dr["BAS_A2_10"].ToString();
+                    dictClass.classCode = dr["BAS_A2_20"].ToString();
+                    dictClass.className = dr["BAS_A2_30"].ToString();
+                    dictClass.operSign = dr["BAS_A2_50"].ToString();
+                    dictClass.showSign = dr["BAS_A2_60"].ToString();
+                    dictClass.orderNo = dr["BAS_A2_70"].ToString();
+                    dictClass.groupCode = dr["BAS_A2_90"].ToString();
+                    mdcList.Add(dictClass);
                 }
             }
             return mdcList;
@@ -95,8 +95,8 @@ namespace Callemex.SysDictionary
         public string GetDicTypeDataSQL(MsDictClass mdc)
         {
             String strSql = "";
-            List<MsDict> lt = this.GetDicTypeTree();
-            if (lt.Count == 0)
+            List<MsDict> dictGroups = this.GetDicTypeTree();
+            if (dictGroups.Count == 0)
             {
 
 
@@ -361,17 +361,17 @@ namespace Callemex.SysDictionary
                 string sql = string.Format("update BAS_A2 set bas_a2_60 = '{0}' where bas_a2_10 = '{1}'", newStatus, EscapeSql(mdc.classId));
                 if (DataAccessor.ExecuteNonQuery(sql) > 0)
                 {
-                    string tmpStr = string.Empty;
+                    string statusMsg = string.Empty;
                     if (newStatus == "1")
                     {
-                        tmpStr = "当前状态更改为-隐藏";
+                        statusMsg = "当前状态更改为-隐藏";
                     }
                     else
                     {
-                        tmpStr = "当前状态更改为-显示";
+                        statusMsg = "当前状态更改为-显示";
                     }
                     result.resultNum = "1";
-                    result.resultMsg = tmpStr;
+                    result.resultMsg = statusMsg;
                 }
                 else
                 {
