@@ -181,7 +181,7 @@ namespace Callemex.SysDictionary
                 string sql = (md.dicId == null || md.dicId == "")
                     ? "update BAS_A1 set BAS_A1_120='n' where BAS_A1_20='" + EscapeSql(md.dicTypeCode) + "'"
                     : "update BAS_A1 set BAS_A1_120='n' where BAS_A1_20=(select BAS_A1_20 from BAS_A1 where BAS_A1_10=" + Convert.ToInt32(md.dicId) + ")";
-                int jj = DataAccessor.ExecuteNonQuery(sql);
+                DataAccessor.ExecuteNonQuery(sql);
             }
             #endregion
 
@@ -190,14 +190,14 @@ namespace Callemex.SysDictionary
             { 
                 // The new id comes from DataUtils.GetMaxId. If that call throws, the id falls back
                 // to 0 and the insert still goes ahead with 0.
-                int maxIDObj = 0;
+                int newId = 0;
                 try
                 {
-                    maxIDObj = DataUtils.GetMaxId("BAS_A1", "BAS_A1_10");
+                    newId = DataUtils.GetMaxId("BAS_A1", "BAS_A1_10");
                 }
                 catch (Exception eMax)
                 {
-                    maxIDObj = 0;
+                    newId = 0;
                 }
  
                 // The next code is derived from the entry with the highest BAS_A1_10 in this type,
@@ -214,8 +214,8 @@ namespace Callemex.SysDictionary
                         // as a serial number. Convert.ToInt32 throws if that remainder is not
                         // numeric, and Substring throws if the code is shorter than three
                         // characters. These exceptions are not caught here.
-                        String tempStr = engCode.Substring(3, engCode.Length - 3);
-                        int nextSerial = Convert.ToInt32(tempStr) + 1;
+                        String serialText = engCode.Substring(3, engCode.Length - 3);
+                        int nextSerial = Convert.ToInt32(serialText) + 1;
                         // For codes of up to six characters, the serial is incremented and
                         // left-padded to three digits. For example, "051005" gives "005", then 6,
                         // then "006", and the final code becomes "051006". A serial of 999 gives
@@ -247,15 +247,15 @@ namespace Callemex.SysDictionary
                 // A new row always starts with BAS_A1_60 = '0', meaning not deleted. Columns
                 // BAS_A1_130 through BAS_A1_200 are not written on insert.
                 string insertSql = "insert into BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_50,BAS_A1_60,BAS_A1_70,BAS_A1_80,BAS_A1_90,BAS_A1_100,BAS_A1_110,BAS_A1_120,"
-                                 + sysField[0] + ") values (" + maxIDObj + ",'" + EscapeSql(md.dicTypeCode) + "','" + EscapeSql(engCode) + "','" + EscapeSql(md.dicName) + "','" + EscapeSql(md.dicValue) + "','0','" + EscapeSql(md.order) + "','"
+                                 + sysField[0] + ") values (" + newId + ",'" + EscapeSql(md.dicTypeCode) + "','" + EscapeSql(engCode) + "','" + EscapeSql(md.dicName) + "','" + EscapeSql(md.dicValue) + "','0','" + EscapeSql(md.order) + "','"
                                  + EscapeSql(md.remark1) + "','" + EscapeSql(md.remark2) + "','" + EscapeSql(md.categoryCode1) + "','" + EscapeSql(md.categoryCode2) + "','" + EscapeSql(md.selectedFlag) + "'," + sysField[1] +")";
-                int rr = DataAccessor.ExecuteNonQuery(insertSql);
-                if (0 < rr)
+                int insertedCount = DataAccessor.ExecuteNonQuery(insertSql);
+                if (0 < insertedCount)
                 {
                     // On success only dicId and engCode are filled in. Callers that need the other
                     // fields must read the row again.
                     mdRet = new MsDict();
-                    mdRet.dicId = maxIDObj.ToString();
+                    mdRet.dicId = newId.ToString();
                     mdRet.engCode = engCode;
                     return mdRet;
                 }
@@ -274,8 +274,8 @@ namespace Callemex.SysDictionary
                                  + "',BAS_A1_80='" + md.remark1.Replace("'", "''") + "',BAS_A1_90='" + md.remark2.Replace("'", "''") + "',BAS_A1_100='" + md.categoryCode1.Replace("'", "''")
                                  + "',BAS_A1_110='" + md.categoryCode2.Replace("'", "''") + "',BAS_A1_120='" + md.selectedFlag.Replace("'", "''")
                                  + "' where BAS_A1_10=" + Convert.ToInt32(md.dicId);
-                int r = DataAccessor.ExecuteNonQuery(updateSql);
-                if (0 < r)
+                int updatedCount = DataAccessor.ExecuteNonQuery(updateSql);
+                if (0 < updatedCount)
                  {
                     mdRet = new MsDict();
                     mdRet.dicId = md.dicId;
