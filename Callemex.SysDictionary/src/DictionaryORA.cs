@@ -58,36 +58,36 @@ namespace Callemex.SysDictionary
                 }
                 strSql += " and BAS_A1_30 like '%" + SqlText(sDicCode) + "%' and BAS_A1_40 like '%" + SqlText(sDicName) + "%' order by BAS_A1_70";
                 
-                List<MsDict> listSO = new List<MsDict>();
+                List<MsDict> dictList = new List<MsDict>();
                 using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
                 {
                     while (dr.Read())
                     {
-                        MsDict so = new MsDict();
-                        so.dicId = dr["BAS_A1_10"].ToString();
-                        so.engCode = dr["BAS_A1_30"].ToString();
-                        so.dicName = dr["BAS_A1_40"].ToString();
-                        so.dicValue = dr["BAS_A1_50"].ToString();
-                        so.status = dr["BAS_A1_60"].ToString();
-                        so.order = dr["BAS_A1_70"].ToString();
-                        so.remark1 = dr["BAS_A1_80"].ToString();
-                        so.remark2 = dr["BAS_A1_90"].ToString();
-                        so.categoryCode1 = dr["BAS_A1_100"].ToString();
-                        so.categoryCode2 = dr["BAS_A1_110"].ToString();
-                        so.selectedFlag = dr["BAS_A1_120"].ToString();
-                        so.categoryCode3 = dr["BAS_A1_130"].ToString();
-                        so.categoryCode4 = dr["BAS_A1_140"].ToString();
-                        so.categoryCode5 = dr["BAS_A1_150"].ToString();
-                        so.string1 = dr["BAS_A1_160"].ToString();
-                        so.string2 = dr["BAS_A1_170"].ToString();
-                        so.string3 = dr["BAS_A1_180"].ToString();
-                        so.string4 = dr["BAS_A1_190"].ToString();
-                        so.string5 = dr["BAS_A1_200"].ToString();
-                        listSO.Add(so);
+                        MsDict dict = new MsDict();
+                        dict.dicId = dr["BAS_A1_10"].ToString();
+                        dict.engCode = dr["BAS_A1_30"].ToString();
+                        dict.dicName = dr["BAS_A1_40"].ToString();
+                        dict.dicValue = dr["BAS_A1_50"].ToString();
+                        dict.status = dr["BAS_A1_60"].ToString();
+                        dict.order = dr["BAS_A1_70"].ToString();
+                        dict.remark1 = dr["BAS_A1_80"].ToString();
+                        dict.remark2 = dr["BAS_A1_90"].ToString();
+                        dict.categoryCode1 = dr["BAS_A1_100"].ToString();
+                        dict.categoryCode2 = dr["BAS_A1_110"].ToString();
+                        dict.selectedFlag = dr["BAS_A1_120"].ToString();
+                        dict.categoryCode3 = dr["BAS_A1_130"].ToString();
+                        dict.categoryCode4 = dr["BAS_A1_140"].ToString();
+                        dict.categoryCode5 = dr["BAS_A1_150"].ToString();
+                        dict.string1 = dr["BAS_A1_160"].ToString();
+                        dict.string2 = dr["BAS_A1_170"].ToString();
+                        dict.string3 = dr["BAS_A1_180"].ToString();
+                        dict.string4 = dr["BAS_A1_190"].ToString();
+                        dict.string5 = dr["BAS_A1_200"].ToString();
+                        dictList.Add(dict);
                     }
                 }
 
-                return listSO;
+                return dictList;
             }
             catch (Exception ex)
             {
@@ -126,17 +126,16 @@ namespace Callemex.SysDictionary
 
         public MsDict InsertDict(MsDict md)
         {
-            MsDict so = null;
             //查询最大码
             string strMaxSql = "select max(BAS_A1_10) from BAS_A1";
-            int i_macid = 0;
+            int maxId = 0;
             try
             {
-                i_macid = Convert.ToInt32(DataAccessor.ExecuteScalar(strMaxSql));
+                maxId = Convert.ToInt32(DataAccessor.ExecuteScalar(strMaxSql));
             }
             catch (Exception e)
             {
-                i_macid = 0;
+                maxId = 0;
             }
             string strSqlCount = "select * from BAS_A1 where BAS_A1_10=(select max(BAS_A1_10) from BAS_A1 where BAS_A1_20='" + SqlText(md.dicTypeCode) + "')";
             string strMaxNumA2 = string.Empty;
@@ -164,7 +163,7 @@ namespace Callemex.SysDictionary
             }
             
             string strSql = "insert into BAS_A1 (BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40,BAS_A1_60,BAS_A1_70,BAS_A1_80,BAS_A1_90) values ("
-                           + (i_macid + 1) + ",'" + md.dicTypeCode.Replace("'", "''") + "','" + strMaxNumA2 + "','" + SqlText(md.dicName) + "','0','" + SqlText(md.order) + "','" + SqlText(md.remark1) + "','" + SqlText(md.remark2) + "')";
+                           + (maxId + 1) + ",'" + md.dicTypeCode.Replace("'", "''") + "','" + strMaxNumA2 + "','" + SqlText(md.dicName) + "','0','" + SqlText(md.order) + "','" + SqlText(md.remark1) + "','" + SqlText(md.remark2) + "')";
             if (0 < DataAccessor.ExecuteNonQuery(strSql))
             {
                 return null;
@@ -180,17 +179,17 @@ namespace Callemex.SysDictionary
         public MsDictClass GetMdcObj(string id)
         {
             string strSql = "select top 1  BAS_A2_10 from BAS_A2";
-            MsDictClass so = null;
+            MsDictClass dictClass = null;
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
             {
                 while (dr.Read())
                 {
-                    so = new MsDictClass();
-                    so.classId = dr["BAS_A2_10"].ToString();
+                    dictClass = new MsDictClass();
+                    dictClass.classId = dr["BAS_A2_10"].ToString();
                 }
             }
             
-            return so;
+            return dictClass;
         }
 
         public List<MsDict> GetDictFuzzy(string engCode, string dicName)
@@ -215,43 +214,43 @@ namespace Callemex.SysDictionary
 
             strSql += " order by BAS_A1_70 ";
 
-            List<MsDict> listSO = new List<MsDict>();
+            List<MsDict> dictList = new List<MsDict>();
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
             {
                 while (dr.Read())
                 {
-                    MsDict so = new MsDict();
-                    so.dicId = dr["BAS_A1_10"].ToString();
-                    so.engCode = dr["BAS_A1_30"].ToString();
-                    so.dicName = dr["BAS_A1_40"].ToString();
-                    so.dicValue = dr["BAS_A1_50"].ToString();
-                    so.status = dr["BAS_A1_60"].ToString();
-                    so.order = dr["BAS_A1_70"].ToString();
-                    so.selectedFlag = dr["BAS_A1_120"].ToString();
-                    listSO.Add(so);
+                    MsDict dict = new MsDict();
+                    dict.dicId = dr["BAS_A1_10"].ToString();
+                    dict.engCode = dr["BAS_A1_30"].ToString();
+                    dict.dicName = dr["BAS_A1_40"].ToString();
+                    dict.dicValue = dr["BAS_A1_50"].ToString();
+                    dict.status = dr["BAS_A1_60"].ToString();
+                    dict.order = dr["BAS_A1_70"].ToString();
+                    dict.selectedFlag = dr["BAS_A1_120"].ToString();
+                    dictList.Add(dict);
                 }
             }
             
-            return listSO;
+            return dictList;
         }
 
         public MsDictClass GetMdcByTypeId(string mdCode)
         {
             string strSql = "select BAS_A2_10,BAS_A2_20,BAS_A2_30 from BAS_A2 where BAS_A2_20='" + SqlText(mdCode) + "' order by BAS_A2_70 ";
-            MsDictClass so = null;
+            MsDictClass dictClass = null;
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
             {
                 while (dr.Read())
                 {
-                    so = new MsDictClass();
-                    so.classId = dr["BAS_A2_10"].ToString();
-                    so.classCode = dr["BAS_A2_20"].ToString();
-                    so.className = dr["BAS_A2_30"].ToString();
+                    dictClass = new MsDictClass();
+                    dictClass.classId = dr["BAS_A2_10"].ToString();
+                    dictClass.classCode = dr["BAS_A2_20"].ToString();
+                    dictClass.className = dr["BAS_A2_30"].ToString();
 
                 }
             }
             
-            return so;
+            return dictClass;
         }
 
         public List<MsDict> GetMsTypeList(string sKeyWord)
@@ -265,20 +264,20 @@ namespace Callemex.SysDictionary
             {
                 strSql = "select BAS_A1_10,BAS_A1_40,BAS_A1_50 from BAS_A1 where BAS_A1_20=(select BAS_T1_20 from BAS_T1 where BAS_T1_10='" + SqlText(sKeyWord) + "')";
             }
-            List<MsDict> listSO = new List<MsDict>();
+            List<MsDict> dictList = new List<MsDict>();
             using (IDataReader dr = DataAccessor.ExecuteReader(strSql))
             {
                 while (dr.Read())
                 {
-                    MsDict so = new MsDict();
-                    so.dicId = dr["BAS_A1_10"].ToString();
-                    so.dicName = dr["BAS_A1_40"].ToString();
-                    so.dicValue = dr["BAS_A1_50"].ToString();
-                    listSO.Add(so);
+                    MsDict dict = new MsDict();
+                    dict.dicId = dr["BAS_A1_10"].ToString();
+                    dict.dicName = dr["BAS_A1_40"].ToString();
+                    dict.dicValue = dr["BAS_A1_50"].ToString();
+                    dictList.Add(dict);
                 }
             }
             
-            return listSO;
+            return dictList;
         }
 
         public MsTypeCode GetMsType(string sKeyWord)
