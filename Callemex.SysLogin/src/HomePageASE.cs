@@ -484,22 +484,22 @@ namespace Callemex.SysLogin
                 {
                     List<string> updateArr = new List<string>();
                     string sql = string.Empty;
-                    string updateId = string.Empty;
-                    string updateId1 = string.Empty;
-                    int str90 = !string.IsNullOrEmpty(msSty.str90) ? Convert.ToInt32(msSty.str90) : 0;
+                    string aboveId = string.Empty;
+                    string belowId = string.Empty;
+                    int oldOrderNo = !string.IsNullOrEmpty(msSty.str90) ? Convert.ToInt32(msSty.str90) : 0;
                     if (msSty.str130.Equals("0"))//上移
                     {
                         sql = "select a.psn_a1_10 from psn_a1 a inner join psn_a1 b on a.psn_a1_30=b.psn_a1_30 and a.psn_a1_35=b.psn_a1_35 and a.psn_a1_20=b.psn_a1_20 where b.psn_a1_10=" + msSty.str10 + " and a.psn_a1_90=" + (Convert.ToInt32(msSty.str90) - 1);
                         object obj = DataAccessor.ExecuteScalar(sql);
                         if (null != obj)
                         {
-                            updateId = obj.ToString();
+                            aboveId = obj.ToString();
                         }
-                        if (!string.IsNullOrEmpty(updateId))
+                        if (!string.IsNullOrEmpty(aboveId))
                         {
-                            sql = "update psn_a1 set psn_a1_90=" + str90 + " where psn_a1_10=" + updateId;
+                            sql = "update psn_a1 set psn_a1_90=" + oldOrderNo + " where psn_a1_10=" + aboveId;
                             updateArr.Add(sql);
-                            sql = "update psn_a1 set psn_a1_90=" + (str90 - 1) + " where psn_a1_10=" + msSty.str10;
+                            sql = "update psn_a1 set psn_a1_90=" + (oldOrderNo - 1) + " where psn_a1_10=" + msSty.str10;
                             updateArr.Add(sql);
                         }
                     }
@@ -509,13 +509,13 @@ namespace Callemex.SysLogin
                         object obj = DataAccessor.ExecuteScalar(sql);
                         if (null != obj)
                         {
-                            updateId1 = obj.ToString();
+                            belowId = obj.ToString();
                         }
-                        if (!string.IsNullOrEmpty(updateId1))
+                        if (!string.IsNullOrEmpty(belowId))
                         {
-                            sql = "update psn_a1 set psn_a1_90=" + str90 + " where psn_a1_10=" + updateId1;
+                            sql = "update psn_a1 set psn_a1_90=" + oldOrderNo + " where psn_a1_10=" + belowId;
                             updateArr.Add(sql);
-                            sql = "update psn_a1 set psn_a1_90=" + (str90 + 1) + " where psn_a1_10=" + msSty.str10;
+                            sql = "update psn_a1 set psn_a1_90=" + (oldOrderNo + 1) + " where psn_a1_10=" + msSty.str10;
                             updateArr.Add(sql);
                         }
                     }
@@ -551,24 +551,24 @@ namespace Callemex.SysLogin
         /// <returns></returns>
         private string getUserTypeByLoginName(string sLoginName)
         {
-            string rev = string.Empty;
+            string userType = string.Empty;
             if (string.IsNullOrEmpty(sLoginName))
             {
-                rev = "-999";
+                userType = "-999";
             }
             else if (sLoginName.ToUpper() == "SUPERADMIN")
             {
-                rev = "2";
+                userType = "2";
             }
             else if (sLoginName.ToUpper() == "ADMIN")
             {
-                rev = "1";
+                userType = "1";
             }
             else
             {
-                rev = "0";
+                userType = "0";
             }
-            return rev;
+            return userType;
         }
         /// <summary>
         /// 修改换肤主题
