@@ -54,7 +54,7 @@ namespace Callemex.SysLogin
                 LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 string sSql = @" SELECT  TOP 1 PSN_A1_60 FROM PSN_A1 WHERE PSN_A1_30=" + loginUser.UserId + @" AND PSN_A1_35='" + loginUser.UserType + @"'   AND PSN_A1_20='942003' AND PSN_A1_80=0  ORDER BY PSN_A1_90 DESC";
                 object obj = DataAccessor.ExecuteScalar(sSql);
-                string str190 = string.Empty;
+                string imgStyleCode = string.Empty;
                 if (null != obj)
                 {
                     string resultData = obj.ToString();
@@ -63,17 +63,17 @@ namespace Callemex.SysLogin
                         var num = Convert.ToInt16(resultData.Substring(resultData.Length - 1, 1));
                         if (num == 8)
                         {
-                            str190 = "943001";
+                            imgStyleCode = "943001";
                         }
                         else
                         {
-                            str190 = "94300" + (num + 1).ToString();
+                            imgStyleCode = "94300" + (num + 1).ToString();
                         }
                     }
                 }
                 else
                 {
-                    str190 = "943001";
+                    imgStyleCode = "943001";
                 }
 
                 string psnId = id;
@@ -92,7 +92,7 @@ namespace Callemex.SysLogin
                 sbSql.Append("'").Append(msStyle.str35.Replace("'", "''")).Append("',");//PSN_A1_35
                 sbSql.Append("'").Append(msStyle.str40.Replace("'", "''")).Append("',");//PSN_A1_40
                 sbSql.Append("'").Append(msStyle.str50.Replace("'", "''")).Append("',");//PSN_A1_50
-                sbSql.Append("'").Append(str190).Append("',");//PSN_A1_60
+                sbSql.Append("'").Append(imgStyleCode).Append("',");//PSN_A1_60
                 sbSql.Append("'").Append(msStyle.str70.Replace("'", "''")).Append("',");//PSN_A1_70
                 sbSql.Append("'").Append(msStyle.str80.Replace("'", "''")).Append("',");//PSN_A1_80
                 sbSql.Append("'").Append(psnId).Append("',");//PSN_A1_90
@@ -427,7 +427,7 @@ namespace Callemex.SysLogin
         /// <param name="logUser">访问人对象</param>
         private MsResult copySystemFolder(LoginUser logUser)
         {
-            MsResult msgResut = new MsResult();
+            MsResult msgResult = new MsResult();
             if (null != logUser)
             {
                 var sb = new StringBuilder();
@@ -491,20 +491,20 @@ namespace Callemex.SysLogin
                     var iResult = DataAccessor.ExecuteNonQuery(iSqlList);
                     if (iResult > 0)
                     {
-                        msgResut.resultBool = true;
-                        msgResut.resultNum = "1";
-                        msgResut.resultMsg = "复制系统收藏夹成功！";
+                        msgResult.resultBool = true;
+                        msgResult.resultNum = "1";
+                        msgResult.resultMsg = "复制系统收藏夹成功！";
 
                     }
                     else
                     {
-                        msgResut.resultBool = false;
-                        msgResut.resultNum = "-1";
-                        msgResut.resultMsg = "复制系统收藏夹失败！";
+                        msgResult.resultBool = false;
+                        msgResult.resultNum = "-1";
+                        msgResult.resultMsg = "复制系统收藏夹失败！";
                     }
                 }
             }
-            return msgResut;
+            return msgResult;
         }
 
         /// <summary>
@@ -605,8 +605,8 @@ namespace Callemex.SysLogin
                         object count = DataAccessor.ExecuteScalar(sSql);
                         if (null != count)
                         {
-                            int c = Convert.ToInt16(count.ToString());
-                            if (c > 0)
+                            int folderCount = Convert.ToInt16(count.ToString());
+                            if (folderCount > 0)
                             {
                                 msg.resultNum = "1";
                                 msg.resultMsg = "删除成功！";
@@ -660,8 +660,8 @@ namespace Callemex.SysLogin
                     List<string> sList = new List<string>();
                     string sSql = string.Empty;
                     string folderId = Convert.ToInt64(msSty.str10.Trim()).ToString();
-                    string idOne = string.Empty;
-                    string idTwo = string.Empty;
+                    string aboveId = string.Empty;
+                    string belowId = string.Empty;
                     string newStrNo = string.Empty;
                     int oldOrderNo = (!string.IsNullOrEmpty(msSty.str90)) ? Convert.ToInt32(msSty.str90) : 0;
                     if (msSty.str130.Equals("0"))
@@ -672,11 +672,11 @@ namespace Callemex.SysLogin
                         object obj = DataAccessor.ExecuteScalar(sSql);
                         if (null != obj)
                         {
-                            idOne = obj.ToString();
+                            aboveId = obj.ToString();
                         }
-                        if (!string.IsNullOrEmpty(idOne))
+                        if (!string.IsNullOrEmpty(aboveId))
                         {
-                            sSql = "update psn_a1 set psn_a1_90=" + oldOrderNo + " where psn_a1_10=" + idOne;
+                            sSql = "update psn_a1 set psn_a1_90=" + oldOrderNo + " where psn_a1_10=" + aboveId;
                             sList.Add(sSql);
                             sSql = "update psn_a1 set psn_a1_90=" + (oldOrderNo - 1) + " where psn_a1_10=" + folderId;
                             sList.Add(sSql);
@@ -690,11 +690,11 @@ namespace Callemex.SysLogin
                         object obj = DataAccessor.ExecuteScalar(sSql);
                         if (null != obj)
                         {
-                            idTwo = obj.ToString();
+                            belowId = obj.ToString();
                         }
-                        if (!string.IsNullOrEmpty(idTwo))
+                        if (!string.IsNullOrEmpty(belowId))
                         {
-                            sSql = "update psn_a1 set psn_a1_90=" + oldOrderNo + " where psn_a1_10=" + idTwo;
+                            sSql = "update psn_a1 set psn_a1_90=" + oldOrderNo + " where psn_a1_10=" + belowId;
                             sList.Add(sSql);
                             sSql = "update psn_a1 set psn_a1_90=" + (oldOrderNo + 1) + " where psn_a1_10=" + folderId;
                             sList.Add(sSql);
