@@ -483,18 +483,18 @@ namespace Callemex.SysOrgan
             if (!string.IsNullOrEmpty(dataWhere) && (dataWhere.IndexOf("in") > 0 || dataWhere.IndexOf("IN") > 0))
             {
                 string sqlstr = " SELECT SYS_A2_30 FROM SYS_A2 WHERE " + dataWhere;
-                using (IDataReader draeder = DataAccessor.ExecuteReader(sqlstr))
+                using (IDataReader levelReader = DataAccessor.ExecuteReader(sqlstr))
                 {
-                    while (draeder.Read())
+                    while (levelReader.Read())
                     {
-                        string pos = ((IDataRecord)draeder)["SYS_A2_30"].ToString();
-                        if (!hashTable.ContainsKey(pos))
+                        string levelCode = levelReader["SYS_A2_30"].ToString();
+                        if (!hashTable.ContainsKey(levelCode))
                         {
-                            hashTable.Add(pos, pos);
+                            hashTable.Add(levelCode, levelCode);
                         }
                     }
 
-                    draeder.Close();
+                    levelReader.Close();
                 }
             }
 
