@@ -827,8 +827,8 @@ namespace Callemex.SysOrgan
             if (!string.IsNullOrEmpty(deptCode))
             {
                 string newDeptCode = string.Empty;
-                int a = deptCode.Length / 4;
-                for (int i = 1; i <= a; i++)
+                int levelCount = deptCode.Length / 4;
+                for (int i = 1; i <= levelCount; i++)
                 {
                     newDeptCode = deptCode.Substring(0, i * 4);
                     if (!codeHashtable.ContainsKey(newDeptCode))
@@ -1595,24 +1595,24 @@ namespace Callemex.SysOrgan
         /// <summary>
         /// 修改下级部门编码
         /// </summary>
-        /// <param name="oleDeptId"></param>
+        /// <param name="oldDeptId"></param>
         /// <param name="newDeptCode"></param>
-        private void UpdateSubDept(ref List<string> lstCmdText, string oleDeptId, string newDeptCode)
+        private void UpdateSubDept(ref List<string> lstCmdText, string oldDeptId, string newDeptCode)
         {
             string sqlCmd = " select sys_a2_10,sys_a2_30 from sys_a2 where sys_a2_30 like (select sys_a2_30 from sys_a2 where sys_a2_10="
-                + oleDeptId + ")+'%'" + " order by sys_a2_30 ";
+                + oldDeptId + ")+'%'" + " order by sys_a2_30 ";
             DataSet ds = DataAccessor.ExecuteDataSet(sqlCmd);
             if (null != ds && ds.Tables.Count > 0)
             {
                 string updateSql = string.Empty;
                 string lastLevelCode = string.Empty;
                 //获取修改部门级次编码
-                string oleDeptLevelCode = ds.Tables[0].Rows[0]["sys_a2_30"].ToString();
+                string oldDeptLevelCode = ds.Tables[0].Rows[0]["sys_a2_30"].ToString();
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    if (oleDeptId != dr["sys_a2_10"].ToString())
+                    if (oldDeptId != dr["sys_a2_10"].ToString())
                     {
-                        lastLevelCode = newDeptCode + dr["sys_a2_30"].ToString().Substring(oleDeptLevelCode.Length);
+                        lastLevelCode = newDeptCode + dr["sys_a2_30"].ToString().Substring(oldDeptLevelCode.Length);
                         updateSql = "update sys_a2 set sys_a2_30='" + lastLevelCode + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
                         lstCmdText.Add(updateSql);
                     }
@@ -1671,12 +1671,12 @@ namespace Callemex.SysOrgan
             string space = string.Empty;
             if (!string.IsNullOrEmpty(menuCode))
             {
-                int ml = menuCode.Length;
-                if (ml > 6)
+                int codeLength = menuCode.Length;
+                if (codeLength > 6)
                 {
-                    int l = ml / 6;
-                    l = (l - 1) * 2;
-                    for (int i = 0; i < l; i++)
+                    int spaceCount = codeLength / 6;
+                    spaceCount = (spaceCount - 1) * 2;
+                    for (int i = 0; i < spaceCount; i++)
                     {
                         space += "\u3000";
                     }
@@ -1759,7 +1759,7 @@ namespace Callemex.SysOrgan
         private bool isChangeUpDept(string upDeptId, string deptId)
         {
             bool isChange = false;
-            string oleUpDeptId = string.Empty;
+            string oldUpDeptId = string.Empty;
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append(" SELECT SYS_A2_10 FROM SYS_A2 WHERE SYS_A2_30=");
             sbSql.Append("(SELECT mid(SYS_A2_30,1,LEN(SYS_A2_30)-4) AS UPDEPTCODE FROM SYS_A2 WHERE SYS_A2_10=");
@@ -1768,10 +1768,10 @@ namespace Callemex.SysOrgan
             {
                 if (dr.Read() && null != dr[0])
                 {
-                    oleUpDeptId = dr["SYS_A2_10"].ToString();
+                    oldUpDeptId = dr["SYS_A2_10"].ToString();
                 }
             }
-            if (oleUpDeptId == upDeptId)
+            if (oldUpDeptId == upDeptId)
             {
                 isChange = true;
             }
