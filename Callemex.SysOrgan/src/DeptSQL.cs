@@ -783,9 +783,8 @@ namespace Callemex.SysOrgan
                     if (!string.IsNullOrEmpty(strDeptRight))
                     {
                         //不包含默认部门
-                        string tt = strDeptRight.Replace("and sys_a2_10<>" + sqlValue(deptId), "");
-                        DataTable dtt = DataAccessor.ExecuteDataSet(tt).Tables[0];
-                        dtLayCode = dtt;
+                        string deptRightSql = strDeptRight.Replace("and sys_a2_10<>" + sqlValue(deptId), "");
+                        dtLayCode = DataAccessor.ExecuteDataSet(deptRightSql).Tables[0];
                     }
 
                 }
@@ -1155,12 +1154,12 @@ namespace Callemex.SysOrgan
                 }
 
                 //覆盖原有的层级名称
-                string newLayChinaeseName=string.Empty;
-                newLayChinaeseName = buildSubLayChineseNameByUpTypeId(msDept);
+                string newLayChineseName=string.Empty;
+                newLayChineseName = buildSubLayChineseNameByUpTypeId(msDept);
                 
                 // The full layer name is rewritten on every update, even when nothing moved, so
                 // renames propagate down to descendants.
-                this.UpdateSubDeptChineseName(ref lstCmdText, msDept.deptId, newLayChinaeseName);
+                this.UpdateSubDeptChineseName(ref lstCmdText, msDept.deptId, newLayChineseName);
 
                 string orderNo = msDept.deptOrder;
                 if (string.IsNullOrEmpty(orderNo))
@@ -1188,7 +1187,7 @@ namespace Callemex.SysOrgan
                 sbCmdText.Append(" sys_a2_60 ='").Append(escapeSql(orderNo)).Append("',");
                 sbCmdText.Append(" sys_a2_80 ='").Append(escapeSql(msDept.deptCode)).Append("',");
                 sbCmdText.Append(" sys_a2_90 ='").Append(escapeSql(msDept.deptShortName)).Append("',");
-                sbCmdText.Append(" sys_a2_100 ='").Append(escapeSql(newLayChinaeseName)).Append("',");
+                sbCmdText.Append(" sys_a2_100 ='").Append(escapeSql(newLayChineseName)).Append("',");
                 sbCmdText.Append(" sys_a2_110 ='").Append(escapeSql(msDept.string2)).Append("',");
                 sbCmdText.Append(" sys_a2_120 ='").Append(escapeSql(msDept.string3)).Append("',");
                 sbCmdText.Append(" sys_a2_150 ='").Append(escapeSql(msDept.categoryCode1)).Append("',");
@@ -1325,37 +1324,37 @@ namespace Callemex.SysOrgan
         /// 修改子层级编码；
         /// </summary>
         /// <param name="lstCmdText"></param>
-        /// <param name="oleDeptId"></param>
+        /// <param name="oldDeptId"></param>
         /// <param name="newDeptCode"></param>
-        private void UpdateSubDept(ref List<string> lstCmdText,string oleDeptId, string newDeptCode)
+        private void UpdateSubDept(ref List<string> lstCmdText,string oldDeptId, string newDeptCode)
         {
             
-            if (string.IsNullOrEmpty(oleDeptId))
+            if (string.IsNullOrEmpty(oldDeptId))
             {
                 return;
             }
             // The LIKE on the node's own code also returns deleted rows, so those are re-coded as
             // well.
-            string cmdText = " select sys_a2_10,sys_a2_30 from sys_a2 where sys_a2_30 like (select sys_a2_30 from sys_a2 where sys_a2_10=" + sqlValue(oleDeptId) + ")+'%'  order by sys_a2_30 ";
+            string cmdText = " select sys_a2_10,sys_a2_30 from sys_a2 where sys_a2_30 like (select sys_a2_30 from sys_a2 where sys_a2_10=" + sqlValue(oldDeptId) + ")+'%'  order by sys_a2_30 ";
             
             DataSet ds = DataAccessor.ExecuteDataSet(cmdText);
             if (ds != null && ds.Tables.Count > 0)
             {
                 string retStr = string.Empty;
-                string tmpStr = string.Empty;
+                string newLevelCode = string.Empty;
                 // The first row sorted by code is taken as the moved node itself, because its code
                 // is a prefix of every other row returned. This holds only if no other department
                 // shares that exact code.
                 string oldDeptCode = ds.Tables[0].Rows[0]["sys_a2_30"].ToString();
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    if (oleDeptId != dr["sys_a2_10"].ToString())
+                    if (oldDeptId != dr["sys_a2_10"].ToString())
                     {
                         // Each descendant keeps its suffix below the moved node and gets the new
                         // code as its prefix. Example: old "00020003", new "00050001", child
                         // "000200030004" becomes "000500010004".
-                        tmpStr = newDeptCode + dr["sys_a2_30"].ToString().Substring(oldDeptCode.Length);
-                        retStr = "update sys_a2 set sys_a2_30='" + tmpStr + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
+                        newLevelCode = newDeptCode + dr["sys_a2_30"].ToString().Substring(oldDeptCode.Length);
+                        retStr = "update sys_a2 set sys_a2_30='" + newLevelCode + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
                         lstCmdText.Add(retStr);
                     }
                 }
@@ -1363,27 +1362,27 @@ namespace Callemex.SysOrgan
             }
         }
 
-        private void UpdateSubDeptChineseName(ref List<string> lstCmdText, string oleDeptId, string newDeptChName)
+        private void UpdateSubDeptChineseName(ref List<string> lstCmdText, string oldDeptId, string newDeptChName)
         {
-            if (string.IsNullOrEmpty(oleDeptId))
+            if (string.IsNullOrEmpty(oldDeptId))
             {
                 return;
             }
             
             //更改选中节点的层级代码记录的中文名称
             //查找选中节点下的所有子节点，包含选中节点；
-            string cmdText = " select sys_a2_10,sys_a2_20,sys_a2_30,sys_a2_100 from sys_a2 where sys_a2_30 like (select sys_a2_30 from sys_a2 where sys_a2_10=" + sqlValue(oleDeptId) + ")+'%'  order by sys_a2_30 ";
+            string cmdText = " select sys_a2_10,sys_a2_20,sys_a2_30,sys_a2_100 from sys_a2 where sys_a2_30 like (select sys_a2_30 from sys_a2 where sys_a2_10=" + sqlValue(oldDeptId) + ")+'%'  order by sys_a2_30 ";
             
             DataSet ds = DataAccessor.ExecuteDataSet(cmdText);
             if (ds != null && ds.Tables.Count > 0)
             {
                 string retStr = string.Empty;
-                string tmpStr = string.Empty;
+                string newChineseName = string.Empty;
                 string oldDeptChName = ds.Tables[0].Rows[0]["sys_a2_100"].ToString();
                 string selDeptCode = ds.Tables[0].Rows[0]["sys_a2_30"].ToString();
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    if (oleDeptId != dr["sys_a2_10"].ToString())//遍历子节点，并且修改他们的名字
+                    if (oldDeptId != dr["sys_a2_10"].ToString())//遍历子节点，并且修改他们的名字
                     {
                         //保留子节点的名称信息
                         if (!string.IsNullOrEmpty(dr["sys_a2_100"].ToString()))
@@ -1394,14 +1393,14 @@ namespace Callemex.SysOrgan
                             string deptChineseName = dr["sys_a2_100"].ToString().Substring(oldDeptChName.Length);
                             if (deptChineseName.IndexOf('-') == 0)
                             {
-                                tmpStr = newDeptChName + dr["sys_a2_100"].ToString().Substring(oldDeptChName.Length);
-                                retStr = "update sys_a2 set sys_a2_100='" + escapeSql(tmpStr) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
+                                newChineseName = newDeptChName + dr["sys_a2_100"].ToString().Substring(oldDeptChName.Length);
+                                retStr = "update sys_a2 set sys_a2_100='" + escapeSql(newChineseName) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
                                 lstCmdText.Add(retStr);
                             }
                             else
                             {
-                                tmpStr = newDeptChName + "-" + dr["sys_a2_100"].ToString().Substring(oldDeptChName.Length);
-                                retStr = "update sys_a2 set sys_a2_100='" + escapeSql(tmpStr) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
+                                newChineseName = newDeptChName + "-" + dr["sys_a2_100"].ToString().Substring(oldDeptChName.Length);
+                                retStr = "update sys_a2 set sys_a2_100='" + escapeSql(newChineseName) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
                                 lstCmdText.Add(retStr);
                             }
                         }
@@ -1430,18 +1429,18 @@ namespace Callemex.SysOrgan
                                 }
                                 else if (partName == selDeptCode)
                                 {
-                                    tmpStr = newDeptChName + "-" + allParentName + dr["sys_a2_20"].ToString();
+                                    newChineseName = newDeptChName + "-" + allParentName + dr["sys_a2_20"].ToString();
                                     break;
                                 }
                             }
-                            retStr = "update sys_a2 set sys_a2_100='" + escapeSql(tmpStr) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
+                            retStr = "update sys_a2 set sys_a2_100='" + escapeSql(newChineseName) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
                             lstCmdText.Add(retStr);
                         }
                     }
                     else//修改的节点名称
                     {
-                        tmpStr = newDeptChName;
-                        retStr = "update sys_a2 set sys_a2_100='" + escapeSql(tmpStr) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
+                        newChineseName = newDeptChName;
+                        retStr = "update sys_a2 set sys_a2_100='" + escapeSql(newChineseName) + "' where sys_a2_10=" + dr["sys_a2_10"].ToString();
                         lstCmdText.Add(retStr);
                     }
                 }
