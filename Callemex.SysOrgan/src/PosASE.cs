@@ -18,31 +18,31 @@ namespace Callemex.SysOrgan
         {
             try
             {
-                MsPosition msProsition = new MsPosition();
+                MsPosition msPosition = new MsPosition();
                 //查询包括员工的信息
                 List<MsUser> listUser = new List<MsUser>();
-                string sql1 = " 1=1 and sys_a3_60='0' ";
+                string sql = " 1=1 and sys_a3_60='0' ";
                 if (!string.IsNullOrEmpty(positionId))
                 {
-                    sql1 += " and sys_a3_10=" + SafeIds(positionId);
+                    sql += " and sys_a3_10=" + SafeIds(positionId);
                 }
 
-                sql1 = "select *,bas_a1_40 as categoryName1 from sys_a3 LEFT JOIN BAS_A1 ON sys_a3.sys_a3_130=BAS_A1.BAS_A1_30 where " + sql1;
-                IDataReader drPosition = DataAccessor.ExecuteReader(sql1);
+                sql = "select *,bas_a1_40 as categoryName1 from sys_a3 LEFT JOIN BAS_A1 ON sys_a3.sys_a3_130=BAS_A1.BAS_A1_30 where " + sql;
+                IDataReader drPosition = DataAccessor.ExecuteReader(sql);
                 using (drPosition)
                 {
                     if (drPosition.Read())
                     {
-                        msProsition.posName = drPosition["sys_a3_20"].ToString();
-                        msProsition.posCode = drPosition["sys_a3_30"].ToString();
-                        msProsition.posDesc = drPosition["sys_a3_40"].ToString();
-                        msProsition.posOrder = drPosition["sys_a3_50"].ToString();
-                        msProsition.categoryCode1 = drPosition["sys_a3_130"].ToString();//职位类别
-                        msProsition.categoryName1 = drPosition["categoryName1"].ToString();//职位类别
+                        msPosition.posName = drPosition["sys_a3_20"].ToString();
+                        msPosition.posCode = drPosition["sys_a3_30"].ToString();
+                        msPosition.posDesc = drPosition["sys_a3_40"].ToString();
+                        msPosition.posOrder = drPosition["sys_a3_50"].ToString();
+                        msPosition.categoryCode1 = drPosition["sys_a3_130"].ToString();//职位类别
+                        msPosition.categoryName1 = drPosition["categoryName1"].ToString();//职位类别
                     }
                 }
-                sql1 = "select sys_a1_10 as userId,sys_a1_40 as userName from sys_r2 left join sys_a1 on sys_a1.sys_a1_10=sys_r2.sys_r2_10 where sys_a1_90='0' and sys_r2_20=" + SafeIds(positionId);
-                drPosition = DataAccessor.ExecuteReader(sql1);
+                sql = "select sys_a1_10 as userId,sys_a1_40 as userName from sys_r2 left join sys_a1 on sys_a1.sys_a1_10=sys_r2.sys_r2_10 where sys_a1_90='0' and sys_r2_20=" + SafeIds(positionId);
+                drPosition = DataAccessor.ExecuteReader(sql);
                 using (drPosition)
                 {
                     while (drPosition.Read())
@@ -55,9 +55,9 @@ namespace Callemex.SysOrgan
                 }
                 if (listUser.Count > 0)
                 {
-                    msProsition.lstUsers = listUser;
+                    msPosition.lstUsers = listUser;
                 }
-                return msProsition;
+                return msPosition;
             }
             catch (Exception coreEx)
             {
@@ -73,7 +73,7 @@ namespace Callemex.SysOrgan
             {
                 if (msPos != null)
                 {
-                    List<string> lstSk = new List<string>();
+                    List<string> lstSql = new List<string>();
                     StringBuilder sbSql = new StringBuilder();
                     string posOrder = msPos.posOrder;
                     if (string.IsNullOrEmpty(posOrder))
@@ -91,7 +91,7 @@ namespace Callemex.SysOrgan
                     sbSql.Append("'0',");//逻辑删除标志
                     sbSql.Append("'").Append((msPos.categoryCode1 ?? "").Replace("'", "''")).Append("'");//职位类别
                     sbSql.Append(")");
-                    lstSk.Add(sbSql.ToString());
+                    lstSql.Add(sbSql.ToString());
                     sbSql.Remove(0, sbSql.ToString().Length);
                     //职位所属机构
                     MsOrgan organObj = msPos.organObj;
@@ -105,7 +105,7 @@ namespace Callemex.SysOrgan
                             sbSql.Append(organId).Append(",");//机构ID
                             sbSql.Append(maxNoInt);//职位ID
                             sbSql.Append(")");
-                            lstSk.Add(sbSql.ToString());
+                            lstSql.Add(sbSql.ToString());
                             sbSql.Remove(0, sbSql.ToString().Length);
                         }
                     }
@@ -119,7 +119,7 @@ namespace Callemex.SysOrgan
                         {
                             //先把原来的删了后插入
                             string sqlDelR2 = "delete from sys_r2 where sys_r2_10 in(" + userIds + ")";
-                            lstSk.Add(sqlDelR2);
+                            lstSql.Add(sqlDelR2);
                             if (!string.IsNullOrEmpty(userIds))
                             {
                                 string[] userIdarry = userIds.Split(',');
@@ -130,14 +130,14 @@ namespace Callemex.SysOrgan
                                     sbSql.Append(maxNoInt).Append(",");//职位ID
                                     sbSql.Append("'0'");//默认为主职
                                     sbSql.Append(")");
-                                    lstSk.Add(sbSql.ToString());
+                                    lstSql.Add(sbSql.ToString());
                                     sbSql.Remove(0, sbSql.ToString().Length);
                                 }
                             }
                         }
                     }
 
-                    int rowsAffected = DataAccessor.ExecuteNonQuery(lstSk);
+                    int rowsAffected = DataAccessor.ExecuteNonQuery(lstSql);
                     if (rowsAffected > 0)
                     {
                         msResult.resultNum = maxNoInt.ToString();
@@ -171,14 +171,14 @@ namespace Callemex.SysOrgan
             msResult.resultBool = false;
             try
             {
-                List<string> lstSk = new List<string>();
+                List<string> lstSql = new List<string>();
                 string sql = "update sys_a3 set sys_a3_60='1' where sys_a3_10=" + SafeIds(positionId);
-                lstSk.Add(sql);
+                lstSql.Add(sql);
                 sql = "DELETE FROM SYS_R2 WHERE SYS_R2_20=" + SafeIds(positionId);
-                lstSk.Add(sql);
+                lstSql.Add(sql);
                 sql = "DELETE FROM SYS_R6 WHERE SYS_R6_20=" + SafeIds(positionId);
-                lstSk.Add(sql);
-                int rowsAffected = DataAccessor.ExecuteNonQuery(lstSk);
+                lstSql.Add(sql);
+                int rowsAffected = DataAccessor.ExecuteNonQuery(lstSql);
                 if (rowsAffected > 0)
                 {
                     msResult.resultBool = true;
@@ -209,7 +209,7 @@ namespace Callemex.SysOrgan
 
             try
             {
-                List<string> lstSk = new List<string>();
+                List<string> lstSql = new List<string>();
                 if (!string.IsNullOrEmpty(msPos.posId))
                 {
                     //修改主表内容
@@ -221,7 +221,7 @@ namespace Callemex.SysOrgan
                         + "' where sys_a3_10=" + SafeIds(msPos.posId);//职位ID
                     
                     //更新主表内容
-                    lstSk.Add(sql);
+                    lstSql.Add(sql);
                     //处理关联职位与员工的关系
                     MsUser userObj = msPos.userObj;
                     string userIds = userObj != null ? SafeIds(userObj.userIds) : null;
@@ -230,11 +230,11 @@ namespace Callemex.SysOrgan
                     if (userObj != null)
                     {
                         sql = "delete from sys_r2  where sys_r2_20 =" + SafeIds(msPos.posId);
-                        lstSk.Add(sql);
+                        lstSql.Add(sql);
                         if (!string.IsNullOrEmpty(userIds))
                         {
                             sql = "delete from sys_r2 where sys_r2_10 in(" + userIds + ")";
-                            lstSk.Add(sql);
+                            lstSql.Add(sql);
                             //处理职位与员工的关系
                             if (!string.IsNullOrEmpty(userIds))
                             {
@@ -246,12 +246,12 @@ namespace Callemex.SysOrgan
                                     + SafeIds(msPos.posId) + ",'0')";
                                     //默认为主职
                                     //插入新数据
-                                    lstSk.Add(sql);
+                                    lstSql.Add(sql);
                                 }
                             }
                         }
                     }
-                    int rowsAffected = DataAccessor.ExecuteNonQuery(lstSk);
+                    int rowsAffected = DataAccessor.ExecuteNonQuery(lstSql);
                     if (rowsAffected > 0)
                     {
                         msResult.resultBool = true;
@@ -265,7 +265,7 @@ namespace Callemex.SysOrgan
                         msResult.resultMsg = "更新失败！";
                     }
                     sql = null;
-                    lstSk = null;
+                    lstSql = null;
                     
                 }
 
@@ -392,13 +392,11 @@ namespace Callemex.SysOrgan
         /// </summary>
         public System.Data.DataSet GetExcelPosInfo()
         {
-            DataSet objDataSet = new DataSet();
             string sqlStr = string.Empty;
             sqlStr = " SELECT SYS_A3_10 AS PROID,SYS_A3_20 AS PRONAME,SYS_A3_30 AS PROCODE,SYS_A3_40 AS PRODESC,";
             sqlStr += " SYS_A3_70 AS PROLAYERCODE,SYS_A3_80,SYS_A3_90,SYS_A3_100 FROM SYS_A3 ";
             sqlStr += " WHERE SYS_A3_60='0'";
-            objDataSet = DataAccessor.ExecuteDataSet(sqlStr.ToString());
-            return objDataSet;
+            return DataAccessor.ExecuteDataSet(sqlStr.ToString());
         }
 
         /// <summary>
