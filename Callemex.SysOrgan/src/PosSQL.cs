@@ -26,7 +26,7 @@ namespace Callemex.SysOrgan
             {
                 MsPosition msPosition = new MsPosition();
                 List<MsUser> userList = new List<MsUser>();
-                string s_sql;
+                string sql;
 
                 // sys_a3_60 = '0' keeps only rows that are not marked deleted; Delete sets it to
                 // '1'.
@@ -42,14 +42,14 @@ namespace Callemex.SysOrgan
                 // The three joins to BAS_A1 look up a display name for each of the three category
                 // codes. LEFT JOIN keeps the position when a code has no match, and the name then
                 // comes back empty.
-                s_sql = @"select *,B1.BAS_A1_40 AS categoryName1,B2.BAS_A1_40 AS categoryName2,B3.BAS_A1_40 AS categoryName3 
+                sql = @"select *,B1.BAS_A1_40 AS categoryName1,B2.BAS_A1_40 AS categoryName2,B3.BAS_A1_40 AS categoryName3 
                             from sys_a3  
                          LEFT JOIN BAS_A1 B1 ON SYS_A3_130 = B1.BAS_A1_30
                          LEFT JOIN BAS_A1 B2 ON SYS_A3_140 = B2.BAS_A1_30
                          LEFT JOIN BAS_A1 B3 ON SYS_A3_150 = B3.BAS_A1_30
                          where " + sWhereClause;
 
-                using (IDataReader dataReader = DataAccessor.ExecuteReader(s_sql))
+                using (IDataReader dataReader = DataAccessor.ExecuteReader(sql))
                 {
                     // Only the first row is read; any further matches are ignored.
                     if (dataReader.Read())
@@ -71,8 +71,8 @@ namespace Callemex.SysOrgan
                 }
                 // This query is not guarded against an empty id. When positionId is null or empty,
                 // the SQL ends with "=" followed by nothing and the database call throws.
-                s_sql = @"select a1.sys_a1_10 userId,a1.sys_a1_40 userName from sys_r2 left join sys_a1 a1 on a1.sys_a1_10=sys_r2_10 where a1.sys_a1_90='0' and sys_r2_20=" + ToSqlIds(positionId);
-                using (IDataReader dataReader = DataAccessor.ExecuteReader(s_sql))
+                sql = @"select a1.sys_a1_10 userId,a1.sys_a1_40 userName from sys_r2 left join sys_a1 a1 on a1.sys_a1_10=sys_r2_10 where a1.sys_a1_90='0' and sys_r2_20=" + ToSqlIds(positionId);
+                using (IDataReader dataReader = DataAccessor.ExecuteReader(sql))
                 {
                     while (dataReader.Read())
                     {
@@ -357,8 +357,8 @@ namespace Callemex.SysOrgan
         {
             // Builds <POSES><POS>…</POS></POSES> with the name and code in CDATA. An empty result
             // still yields "<POSES></POSES>".
-            string AllInfo = "<POSES>";
-            string s_s = "";
+            string sPoses = "<POSES>";
+            string sPos = "";
             string sWhereClause = " 1=1 and sys_a3_60='0' ";
 
             if (!String.IsNullOrEmpty(sOrganId))
@@ -381,16 +381,16 @@ namespace Callemex.SysOrgan
             {
                 while (dataReader.Read())
                 {
-                    s_s = "<POS><POSID>" + dataReader["posId"].ToString()
+                    sPos = "<POS><POSID>" + dataReader["posId"].ToString()
                         + "</POSID><POSNAME><![CDATA[" + dataReader["posName"].ToString()
                         + "]]></POSNAME><POSCODE><![CDATA[" + dataReader["posCode"].ToString() + "]]></POSCODE></POS>";
 
-                    AllInfo = AllInfo + s_s;
+                    sPoses = sPoses + sPos;
                 }
             }
-            AllInfo = AllInfo + "</POSES>";
-            s_s = null;
-            return AllInfo;
+            sPoses = sPoses + "</POSES>";
+            sPos = null;
+            return sPoses;
         }
 
         /// <summary>
@@ -402,8 +402,8 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public string GetAllPosByOrganId(string sOrganId, string sFilterIds, string menuId)
         {
-            string AllInfo = "<POSES>";
-            string s_s = "";
+            string sPoses = "<POSES>";
+            string sPos = "";
             string sWhereClause = " 1=1 and sys_a3_60='0' ";
 
             if (!String.IsNullOrEmpty(sOrganId))
@@ -436,16 +436,16 @@ namespace Callemex.SysOrgan
             {
                 while (dataReader.Read())
                 {
-                    s_s = "<POS><POSID>" + dataReader["posId"].ToString()
+                    sPos = "<POS><POSID>" + dataReader["posId"].ToString()
                         + "</POSID><POSNAME><![CDATA[" + dataReader["posName"].ToString()
                         + "]]></POSNAME><POSCODE><![CDATA[" + dataReader["posCode"].ToString() + "]]></POSCODE></POS>";
 
-                    AllInfo = AllInfo + s_s;
+                    sPoses = sPoses + sPos;
                 }
             }
-            AllInfo = AllInfo + "</POSES>";
-            s_s = null;
-            return AllInfo;
+            sPoses = sPoses + "</POSES>";
+            sPos = null;
+            return sPoses;
         }
 
         /// <summary>
@@ -525,14 +525,14 @@ namespace Callemex.SysOrgan
             if (!string.IsNullOrEmpty(sOrganId))
             {
                 string posName = "";
-                string s_sql = " select sys_a3_20 from sys_a3 left join sys_r6 r6 on r6.sys_r6_20=sys_a3_10 where sys_a3_60='0' and r6.sys_r6_10=" + ToSqlIds(sOrganId);
+                string sql = " select sys_a3_20 from sys_a3 left join sys_r6 r6 on r6.sys_r6_20=sys_a3_10 where sys_a3_60='0' and r6.sys_r6_10=" + ToSqlIds(sOrganId);
                 string sSelfId = ToSqlIds(sPosId);
                 if (!string.IsNullOrEmpty(sSelfId))
                 {
-                    s_sql += " and sys_a3_10<>" + sSelfId;
+                    sql += " and sys_a3_10<>" + sSelfId;
                 }
 
-                using (IDataReader dataReader = DataAccessor.ExecuteReader(s_sql))
+                using (IDataReader dataReader = DataAccessor.ExecuteReader(sql))
                 {
                     while (dataReader.Read())
                     {
