@@ -63,12 +63,12 @@ namespace Callemex.SysOrgan
             builder.Append(" order by SYS_A2_60 ");
             using (IDataReader reader = DataAccessor.ExecuteReader(builder.ToString()))
             {
-                MsDept emp = null;
+                MsDept msDept = null;
                 while (reader.Read())
                 {
-                    emp = new MsDept();
-                    addDeptInfo(ref emp, reader);
-                    deptList.Add(emp);
+                    msDept = new MsDept();
+                    addDeptInfo(ref msDept, reader);
+                    deptList.Add(msDept);
                 }
                 reader.Close();
             }
@@ -224,12 +224,12 @@ namespace Callemex.SysOrgan
 
             using (IDataReader reader = DataAccessor.ExecuteReader(builder.ToString()))
             {
-                MsDept emp = null;
+                MsDept msDept = null;
                 while (reader.Read())
                 {
-                    emp = new MsDept();
-                    addDeptInfo(ref emp, reader, keydeptHt);
-                    deptList.Add(emp);
+                    msDept = new MsDept();
+                    addDeptInfo(ref msDept, reader, keydeptHt);
+                    deptList.Add(msDept);
                 }
             }
 
@@ -440,12 +440,12 @@ namespace Callemex.SysOrgan
 
             using (IDataReader reader = DataAccessor.ExecuteReader(builder.ToString()))
             {
-                MsDept emp = null;
+                MsDept msDept = null;
                 while (reader.Read())
                 {
-                    emp = new MsDept();
-                    addDeptInfo(ref emp, reader, keydeptHt);
-                    deptList.Add(emp);
+                    msDept = new MsDept();
+                    addDeptInfo(ref msDept, reader, keydeptHt);
+                    deptList.Add(msDept);
                 }
             }
 
@@ -521,12 +521,12 @@ namespace Callemex.SysOrgan
                 strBuilder.Append(" order by SYS_A2_60 ");
                 using (IDataReader reader = DataAccessor.ExecuteReader(strBuilder.ToString()))
                 {
-                    MsDept emp = null;
+                    MsDept msDept = null;
                     while (reader.Read())
                     {
-                        emp = new MsDept();
-                        addDeptInfo(ref emp, reader);
-                        deptList.Add(emp);
+                        msDept = new MsDept();
+                        addDeptInfo(ref msDept, reader);
+                        deptList.Add(msDept);
                     }
                 }
             }
@@ -638,12 +638,12 @@ namespace Callemex.SysOrgan
             if (null != result)
             {
                 deptCodes = result.ToString();
-                string mCode = string.Empty;
-                int num = deptCodes.Length;
-                for (; num >= 4; num -= 4)
+                string upCode = string.Empty;
+                int codeLength = deptCodes.Length;
+                for (; codeLength >= 4; codeLength -= 4)
                 {
-                    mCode = deptCodes.Substring(0, num);
-                    deptCode += string.IsNullOrEmpty(deptCode) ? "'" + mCode + "'" : ",'" + mCode + "'";
+                    upCode = deptCodes.Substring(0, codeLength);
+                    deptCode += string.IsNullOrEmpty(deptCode) ? "'" + upCode + "'" : ",'" + upCode + "'";
                 }
             }
 
