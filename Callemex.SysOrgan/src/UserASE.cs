@@ -682,9 +682,9 @@ namespace Callemex.SysOrgan
         {
             MsResult result = new MsResult();
             object[] reParam = new object[] { strParamsXML };
-            Reflector rector = new Reflector("Callemex.SysOrgan.dll", "Callemex.SysOrgan.CheckIsExistAssetBelongToUser", "isHasAssetBelongToUser", reParam, ImportComponentType.DllName, InstanceType.CreateNewObject, reParam);
-            result = (MsResult)rector.InvokeMethod();
-            rector = null;
+            Reflector reflector = new Reflector("Callemex.SysOrgan.dll", "Callemex.SysOrgan.CheckIsExistAssetBelongToUser", "isHasAssetBelongToUser", reParam, ImportComponentType.DllName, InstanceType.CreateNewObject, reParam);
+            result = (MsResult)reflector.InvokeMethod();
+            reflector = null;
             return result;
         }
         #endregion
@@ -700,7 +700,7 @@ namespace Callemex.SysOrgan
             msRst.resultBool = true;
             try
             {
-                Int32 intCp = 0;
+                Int32 userCount = 0;
                 String sqlSelect = " 1=1 and SYS_A1_90 = '0' ";
 
                 //判断用户Id是否存在
@@ -717,10 +717,10 @@ namespace Callemex.SysOrgan
                 {
                     if (drRst.Read())
                     {
-                        intCp = ((Int32.Parse(drRst["uCount"].ToString())));
+                        userCount = ((Int32.Parse(drRst["uCount"].ToString())));
                     }
                 }
-                if (intCp > 0)
+                if (userCount > 0)
                 {
                     msRst.resultNum = "-1";
                     msRst.resultMsg = "有效用户中已存在相同登录名！";
@@ -1442,7 +1442,7 @@ namespace Callemex.SysOrgan
            
             string sqlSelect = "SELECT SYS_A1_10,SYS_A1_240 FROM SYS_A1 WHERE SYS_A1_10='"+ userId.Replace("'", "''") +"'";
             
-            int BytesLenth = 0;
+            int imageLength = 0;
             using (IDataReader dr = DataAccessor.ExecuteReader(sqlSelect))
             {
                 if (dr.Read())
@@ -1451,8 +1451,8 @@ namespace Callemex.SysOrgan
                     {
                         try
                         {
-                            byte[] BytesRst = (byte[])dr["SYS_A1_240"];
-                            BytesLenth = BytesRst.Length;
+                            byte[] imageBytes = (byte[])dr["SYS_A1_240"];
+                            imageLength = imageBytes.Length;
                         }
                         catch
                         {                        
@@ -1460,7 +1460,7 @@ namespace Callemex.SysOrgan
                     }                    
                 }
             }
-            IsHasImageFlag = (BytesLenth > 0) ? true : false;
+            IsHasImageFlag = imageLength > 0;
             return IsHasImageFlag;
         }
 
