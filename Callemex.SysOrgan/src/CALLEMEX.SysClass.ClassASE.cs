@@ -36,10 +36,10 @@ namespace Callemex.SysOrgan
                 {
                     while (reader.Read())
                     {
-                        MsClass obj = new MsClass();
-                        obj.classId = reader["classId"].ToString();
-                        obj.className = reader["className"].ToString();
-                        listRet.Add(obj);
+                        MsClass msClass = new MsClass();
+                        msClass.classId = reader["classId"].ToString();
+                        msClass.className = reader["className"].ToString();
+                        listRet.Add(msClass);
                     }
                 }
             }
@@ -54,7 +54,7 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public MsClass GetClassObj(string classId)
         {
-            MsClass obj = new MsClass();
+            MsClass msClass = new MsClass();
             // For a null or empty id, the empty object is returned and lstUser stays unset.
             if (!string.IsNullOrEmpty(classId))
             {
@@ -65,9 +65,9 @@ namespace Callemex.SysOrgan
                     // read wins.
                     while (reader.Read())
                     {
-                        obj.className = reader["name"].ToString();
-                        obj.classDesc = reader["classDesc"].ToString();
-                        obj.classOrder = reader["classOrder"].ToString();
+                        msClass.className = reader["name"].ToString();
+                        msClass.classDesc = reader["classDesc"].ToString();
+                        msClass.classOrder = reader["classOrder"].ToString();
                     }
                 }
 
@@ -85,10 +85,10 @@ namespace Callemex.SysOrgan
                         listUser.Add(user);
                     }
                 }
-                obj.lstUser = listUser;
+                msClass.lstUser = listUser;
                  
             }
-            return obj;
+            return msClass;
         }
 
 
