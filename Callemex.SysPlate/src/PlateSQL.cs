@@ -652,8 +652,8 @@ namespace Callemex.SysPlate
             string strCmdText = "SELECT PSN_P1_20 AS TYPECODE FROM PSN_P1 ORDER BY PSN_P1_10 DESC";
             string tempCode="";
             string[] arrTempCode;
-            string strIcoverTmptCode = "";
-            int iIcoverTmptCode = 0;
+            string strSerial = "";
+            int iSerial = 0;
             bool blnFound = false;
             using (IDataReader dr = DataAccessor.ExecuteReader(strCmdText))
             {
@@ -668,13 +668,13 @@ namespace Callemex.SysPlate
                         arrTempCode = tempCode.Split('_');
                         if (arrTempCode.Length > 1)
                         {
-                            strIcoverTmptCode = arrTempCode[1];
+                            strSerial = arrTempCode[1];
                             // The part after the first underscore must be an integer, or int.Parse
                             // throws. For example "PSA_07" gives "PSA_08", and "PSA_09" gives
                             // "PSA_10". The "0#" format pads to two digits but does not cap, so
                             // "PSA_99" gives "PSA_100".
-                            iIcoverTmptCode = int.Parse(strIcoverTmptCode);
-                            strTypeCode = "PSA_" + (iIcoverTmptCode + 1).ToString("0#");
+                            iSerial = int.Parse(strSerial);
+                            strTypeCode = "PSA_" + (iSerial + 1).ToString("0#");
                             blnFound = true;
                             break;
                         }
@@ -1436,8 +1436,8 @@ namespace Callemex.SysPlate
             if (null == lstPlate || lstPlate.Count == 0) return msPlate;
             // Only the first panel with a matching ID is returned. null means no match or an empty
             // list.
-            var v = from ePlate in lstPlate where ePlate.plateId == plateId select ePlate;
-            foreach (MsPlate ePlate in v)
+            var matches = from ePlate in lstPlate where ePlate.plateId == plateId select ePlate;
+            foreach (MsPlate ePlate in matches)
             {
                 msPlate = ePlate;
                 break;
@@ -1690,9 +1690,9 @@ namespace Callemex.SysPlate
             if (null == lstPlate || lstPlate.Count == 0) return lstResult;
             // The sort compares orderNo as it is stored on MsPlate. If that is a string, "10"
             // sorts before "2".
-            var v = from ePlate in lstPlate where ePlate.cellIndex == cellIndex orderby ePlate.orderNo ascending select ePlate;
+            var matches = from ePlate in lstPlate where ePlate.cellIndex == cellIndex orderby ePlate.orderNo ascending select ePlate;
             MsPlate msPlate;
-            foreach (MsPlate ePlate in v)
+            foreach (MsPlate ePlate in matches)
             {
                 msPlate = ePlate;
                 lstResult.Add(msPlate);
