@@ -400,8 +400,8 @@ namespace Callemex.SysRight
             switch (userType)
             {
                 case "0": //当前账号为普通用户
-                    string roldIds = new SysCommonInterface().GetRoleIdsByUserId(oLgUser.UserId, oLgUser.UserType, oLgUser.OrganId);
-                    xml = getModManageMenuXML(roldIds);
+                    string roleIds = new SysCommonInterface().GetRoleIdsByUserId(oLgUser.UserId, oLgUser.UserType, oLgUser.OrganId);
+                    xml = getModManageMenuXML(roleIds);
                     break;
                 case "1"://当前账号为管理员
                     xml = getAdminManageMenuXML();
@@ -556,7 +556,7 @@ namespace Callemex.SysRight
         /// <returns></returns>
         private string getCSLayThreeByLayTwoCode(bool bFind, string sLayTwoCode, string sUserPurviewMenuIds)
         {
-            StringBuilder rstMenuXME = new StringBuilder();
+            StringBuilder rstMenuXML = new StringBuilder();
 
             StringBuilder sqlTextSB = new StringBuilder();
             sqlTextSB.Append(" SELECT PUR_B1_10 AS MENUID,PUR_B1_20 AS MENUNAME,PUR_B1_30 AS MENUCODE,");
@@ -573,18 +573,18 @@ namespace Callemex.SysRight
                     isExist = StringIsInStringArray(dr["MENUID"].ToString(), sUserPurviewMenuIds);//-----CSDE0801
                     if (isExist)
                     {
-                        rstMenuXME.Append("<LAYTHREE LEAF=\"").Append(dr["LEAF"].ToString()).Append("\">");
-                        rstMenuXME.Append("<ID>").Append(dr["MENUID"].ToString()).Append("</ID>");
-                        rstMenuXME.Append("<NAME><![CDATA[").Append(dr["MENUNAME"].ToString()).Append("]]></NAME>");
-                        rstMenuXME.Append("<PAGEURL><![CDATA[").Append(dr["PAGEURL"].ToString()).Append("]]></PAGEURL>");
-                        rstMenuXME.Append("<IMGURL><![CDATA[").Append(dr["IMGURL"].ToString()).Append("]]></IMGURL>");
-                        rstMenuXME.Append("</LAYTHREE>");
+                        rstMenuXML.Append("<LAYTHREE LEAF=\"").Append(dr["LEAF"].ToString()).Append("\">");
+                        rstMenuXML.Append("<ID>").Append(dr["MENUID"].ToString()).Append("</ID>");
+                        rstMenuXML.Append("<NAME><![CDATA[").Append(dr["MENUNAME"].ToString()).Append("]]></NAME>");
+                        rstMenuXML.Append("<PAGEURL><![CDATA[").Append(dr["PAGEURL"].ToString()).Append("]]></PAGEURL>");
+                        rstMenuXML.Append("<IMGURL><![CDATA[").Append(dr["IMGURL"].ToString()).Append("]]></IMGURL>");
+                        rstMenuXML.Append("</LAYTHREE>");
                     }
                     if (isExist && !bFind)
                         bFind = true;
                 }
             }
-            return rstMenuXME.ToString();
+            return rstMenuXML.ToString();
         }
 
         /// <summary>
@@ -785,8 +785,8 @@ namespace Callemex.SysRight
 
             rstMenuXML.Append("<MENUS>");
 
-            string RoldIds = new SysCommonInterface().GetRoleIdsByUserId(sUserId, sUserType, sOrganId);
-            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(RoldIds, sUserType);
+            string roleIds = new SysCommonInterface().GetRoleIdsByUserId(sUserId, sUserType, sOrganId);
+            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(roleIds, sUserType);
 
             string layOneMenuIds = getLayOneMenuIds(purViewMenuIdCollection);
 
@@ -816,8 +816,8 @@ namespace Callemex.SysRight
 
             rstMenuXML.Append("<MENUS>");
 
-            string RoldIds = new SysCommonInterface().GetRoleIdsByUserId(msUser);
-            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(RoldIds, msUser.UserType);
+            string roleIds = new SysCommonInterface().GetRoleIdsByUserId(msUser);
+            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(roleIds, msUser.UserType);
 
             string layOneMenuIds = getLayOneMenuIds(purViewMenuIdCollection);
 
@@ -851,8 +851,8 @@ namespace Callemex.SysRight
             List<MsMenuInformation> menuInfoList = new List<MsMenuInformation>();
             RoleBLL roleBLL = new RoleBLL();
 
-            string RoldIds = new SysCommonInterface().GetRoleIdsByUserId(sUserId, sUserType, sOrganId);
-            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(RoldIds, sUserType);
+            string roleIds = new SysCommonInterface().GetRoleIdsByUserId(sUserId, sUserType, sOrganId);
+            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(roleIds, sUserType);
 
             string layOneMenuIds = getLayOneMenuIds(purViewMenuIdCollection);
 
@@ -875,8 +875,8 @@ namespace Callemex.SysRight
             List<MsMenuInformation> menuInfoList = new List<MsMenuInformation>();
             RoleBLL roleBLL = new RoleBLL();
 
-            string RoldIds = new SysCommonInterface().GetRoleIdsByUserId(msUser);
-            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(RoldIds, msUser.UserType);
+            string roleIds = new SysCommonInterface().GetRoleIdsByUserId(msUser);
+            string purViewMenuIdCollection = roleBLL.GetOperMenusByRoleIds(roleIds, msUser.UserType);
 
             string layOneMenuIds = getLayOneMenuIds(purViewMenuIdCollection);
 
@@ -896,8 +896,8 @@ namespace Callemex.SysRight
         {
             string rstMenuIds = string.Empty;
             RoleBLL roleBLL = new RoleBLL();
-            string RoldIds = new SysCommonInterface().GetRoleIdsByUserId(sUserId, sUserType, sOrganId);
-            rstMenuIds = roleBLL.GetOperMenusByRoleIds(RoldIds, sUserType);
+            string roleIds = new SysCommonInterface().GetRoleIdsByUserId(sUserId, sUserType, sOrganId);
+            rstMenuIds = roleBLL.GetOperMenusByRoleIds(roleIds, sUserType);
 
             return rstMenuIds;
         }
@@ -1156,18 +1156,18 @@ namespace Callemex.SysRight
 
         public MsResult SaveMenuParament(MsMenuParament msMenuParament)
         {
-            MsResult msReuslt = new MsResult();
+            MsResult msResult = new MsResult();
 
             if (string.IsNullOrEmpty(msMenuParament.menuParamentId))     //新增
             {
-                msReuslt = addMenuParament(msMenuParament);
+                msResult = addMenuParament(msMenuParament);
             }
             else
             {
-                msReuslt = updateMenuParament(msMenuParament);
+                msResult = updateMenuParament(msMenuParament);
             }
 
-            return msReuslt;
+            return msResult;
         }
 
         public MsMenuParament GetMsMenuParamentById(string paramentId)
@@ -1478,7 +1478,7 @@ namespace Callemex.SysRight
             int layTwoMenuHasSub = 0;     //针对第二层菜单是否有子菜单判断
             using (IDataReader dr = DataAccessor.ExecuteReader(sqlSB.ToString()))
             {
-                string layTwoSgin = string.Empty;
+                string layTwoSign = string.Empty;
 
                 int layerCode = 0;  //用来存储菜单树级层
                 string layThreeXML = string.Empty;
@@ -1496,7 +1496,7 @@ namespace Callemex.SysRight
                         sbSubMenuXML.Append("<NAME><![CDATA[").Append(dr["MENUNAME"].ToString()).Append("]]></NAME>");
                         if (dr["LEAF"].ToString() == "0")
                         {
-                            layTwoSgin = "0";
+                            layTwoSign = "0";
                         }
                         else
                         {
@@ -1541,8 +1541,8 @@ namespace Callemex.SysRight
                 rstMenuXMLSB.Append("<MENUS>");
                 while (dr.Read())
                 {
-                    string sysSgin = dr["SYSSIGN"].ToString();
-                    if (sysSgin == "0")
+                    string sysSign = dr["SYSSIGN"].ToString();
+                    if (sysSign == "0")
                     {
                         rstMenuXMLSB.Append("<LAYONE OPER=\"").Append(dr["SYSSIGN"].ToString()).Append("\">");
                         rstMenuXMLSB.Append("<ID>").Append(dr["MENUID"].ToString()).Append("</ID>");
@@ -1808,7 +1808,7 @@ namespace Callemex.SysRight
 
         private string getLayThreeByLayTwoCode(bool bFind, string sLayTwoCode, string sUserPurviewMenuIds, DataSet menuData)
         {
-            StringBuilder rstMenuXME = new StringBuilder();
+            StringBuilder rstMenuXML = new StringBuilder();
 
             StringBuilder sqlTextSB = new StringBuilder();
             sqlTextSB.Append(" SELECT PUR_B1_10 AS MENUID,PUR_B1_20 AS MENUNAME,PUR_B1_30 AS MENUCODE,");
@@ -1826,19 +1826,19 @@ namespace Callemex.SysRight
                     isExist = StringIsInStringArray(dr["MENUID"].ToString(), sUserPurviewMenuIds);
                     if (isExist)
                     {
-                        rstMenuXME.Append("<LAYTHREE LEAF=\"").Append(dr["LEAF"].ToString()).Append("\">");
-                        rstMenuXME.Append("<ID>").Append(dr["MENUID"].ToString()).Append("</ID>");
-                        rstMenuXME.Append("<NAME><![CDATA[").Append(dr["MENUNAME"].ToString()).Append("]]></NAME>");
-                        rstMenuXME.Append("<PAGEURL><![CDATA[").Append(dr["PAGEURL"].ToString());
-                        rstMenuXME.Append(getMenuParaInfo(menuData, dr["MENUID"].ToString())).Append("]]></PAGEURL>");
-                        rstMenuXME.Append("<IMGURL><![CDATA[").Append(dr["IMGURL"].ToString()).Append("]]></IMGURL>");
-                        rstMenuXME.Append("</LAYTHREE>");
+                        rstMenuXML.Append("<LAYTHREE LEAF=\"").Append(dr["LEAF"].ToString()).Append("\">");
+                        rstMenuXML.Append("<ID>").Append(dr["MENUID"].ToString()).Append("</ID>");
+                        rstMenuXML.Append("<NAME><![CDATA[").Append(dr["MENUNAME"].ToString()).Append("]]></NAME>");
+                        rstMenuXML.Append("<PAGEURL><![CDATA[").Append(dr["PAGEURL"].ToString());
+                        rstMenuXML.Append(getMenuParaInfo(menuData, dr["MENUID"].ToString())).Append("]]></PAGEURL>");
+                        rstMenuXML.Append("<IMGURL><![CDATA[").Append(dr["IMGURL"].ToString()).Append("]]></IMGURL>");
+                        rstMenuXML.Append("</LAYTHREE>");
                     }
                     if (isExist && !bFind)
                         bFind = true;
                 }
             }
-            return rstMenuXME.ToString();
+            return rstMenuXML.ToString();
         }
 
         private string getMenuParaInfo(DataSet menuData, string menuId)
@@ -2019,14 +2019,14 @@ namespace Callemex.SysRight
 
             if (!string.IsNullOrEmpty(menuCode))
             {
-                int i = menuCode.Length;
+                int codeLength = menuCode.Length;
 
-                if (i > 6)
+                if (codeLength > 6)
                 {
-                    int num = i / 6;
-                    num = (num - 1) * 2;
+                    int spaceCount = codeLength / 6;
+                    spaceCount = (spaceCount - 1) * 2;
 
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < spaceCount; j++)
                     {
                         rstPreSpace += "　";  //“　”
                     }
