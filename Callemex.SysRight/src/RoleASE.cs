@@ -83,20 +83,20 @@ namespace Callemex.SysRight
                 {
                     XElement purXML = XElement.Parse(msRole.RoleXML);
 
-                    IEnumerable<XElement> empDet_Q1 =
+                    IEnumerable<XElement> elements =
                         from ele in purXML.Element("PURVIEW").Element("OPER").Elements("MENU")
                         select ele;
-                    foreach (XElement mde in empDet_Q1)
+                    foreach (XElement element in elements)
                     {
                         sbSql = new StringBuilder();
                         sbSql.Append("INSERT INTO PUR_R2 (PUR_R2_10,PUR_R2_20,PUR_R2_30,PUR_R2_40,PUR_R2_50,");
                         sbSql.Append(strArrSQL[0]).Append(" )");
                         sbSql.Append(" VALUES (  ");
                         sbSql.Append("'").Append(nMaxId).Append("',");
-                        sbSql.Append("'").Append(escapeSql(mde.Element("MENUID").Value)).Append("',");
+                        sbSql.Append("'").Append(escapeSql(element.Element("MENUID").Value)).Append("',");
                         // A DATARANGESIGN of "0" stores three empty scope columns. Otherwise the
                         // range type is stored in PUR_R2_30.
-                        string sDataRangeSign = mde.Element("DATARANGESIGN").Value;
+                        string sDataRangeSign = element.Element("DATARANGESIGN").Value;
                         //sign=0,代表无数据范围限制
                         if (sDataRangeSign == "0")
                         {
@@ -104,12 +104,12 @@ namespace Callemex.SysRight
                         }
                         else
                         {
-                            sbSql.Append("'").Append(escapeSql(mde.Element("DATARANGETYPE").Value)).Append("',");
+                            sbSql.Append("'").Append(escapeSql(element.Element("DATARANGETYPE").Value)).Append("',");
                             //type=5为自定义范围，若是其它范围，则无关范围ID
-                            if (mde.Element("DATARANGETYPE").Value == "5")
+                            if (element.Element("DATARANGETYPE").Value == "5")
                             {
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("TYPE").Value)).Append("',");
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("RANGEID").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(element.Element("CUSTOM").Element("TYPE").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(element.Element("CUSTOM").Element("RANGEID").Value)).Append("',");
                             }
                             else
                             {
@@ -234,19 +234,19 @@ namespace Callemex.SysRight
                 {
                     XElement purXML = XElement.Parse(msRole.RoleXML);
 
-                    IEnumerable<XElement> empDet_Q1 =
+                    IEnumerable<XElement> elements =
                         from ele in purXML.Element("PURVIEW").Element("OPER").Elements("MENU")
                         select ele;
 
-                    foreach (XElement mde in empDet_Q1)
+                    foreach (XElement element in elements)
                     {
                         sbSql = new StringBuilder();
                         sbSql.Append("INSERT INTO PUR_R2 (PUR_R2_10,PUR_R2_20,PUR_R2_30,PUR_R2_40,PUR_R2_50,");
                         sbSql.Append(strArrSQL1[0]).Append(" )");
                         sbSql.Append(" VALUES (  ");
                         sbSql.Append("'").Append(sRoleId).Append("',");
-                        sbSql.Append("'").Append(escapeSql(mde.Element("MENUID").Value)).Append("',");
-                        string sDataRangeSign = mde.Element("DATARANGESIGN").Value;
+                        sbSql.Append("'").Append(escapeSql(element.Element("MENUID").Value)).Append("',");
+                        string sDataRangeSign = element.Element("DATARANGESIGN").Value;
                         //sign=0,代表无数据范围限制
                         if (sDataRangeSign == "0")
                         {
@@ -254,12 +254,12 @@ namespace Callemex.SysRight
                         }
                         else
                         {
-                            sbSql.Append("'").Append(escapeSql(mde.Element("DATARANGETYPE").Value)).Append("',");
+                            sbSql.Append("'").Append(escapeSql(element.Element("DATARANGETYPE").Value)).Append("',");
                             //type=5为自定义范围，若是其它范围，则无关范围ID
-                            if (mde.Element("DATARANGETYPE").Value == "5")
+                            if (element.Element("DATARANGETYPE").Value == "5")
                             {
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("TYPE").Value)).Append("',");
-                                sbSql.Append("'").Append(escapeSql(mde.Element("CUSTOM").Element("RANGEID").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(element.Element("CUSTOM").Element("TYPE").Value)).Append("',");
+                                sbSql.Append("'").Append(escapeSql(element.Element("CUSTOM").Element("RANGEID").Value)).Append("',");
                             }
                             else
                             {
@@ -447,7 +447,7 @@ namespace Callemex.SysRight
         {
             string roleMenu = string.Empty;
             string sCommonMenu = string.Empty;
-            string sReualt = string.Empty;
+            string sResult = string.Empty;
             //获取业务角色
             if (!string.IsNullOrEmpty(roleIdStr))
             {
@@ -462,21 +462,21 @@ namespace Callemex.SysRight
             // For example, "3,5" and "9" give "3,5,9". Duplicates are not removed.
             if (string.IsNullOrEmpty(roleMenu))
             {
-                sReualt = sCommonMenu;
+                sResult = sCommonMenu;
             }
             else
             {
                 if (string.IsNullOrEmpty(sCommonMenu))
                 {
-                    sReualt = roleMenu;
+                    sResult = roleMenu;
                 }
                 else
                 {
-                    sReualt = roleMenu + "," + sCommonMenu;
+                    sResult = roleMenu + "," + sCommonMenu;
                 }
 
             }
-            return sReualt;
+            return sResult;
         }
 
         /// <summary>
@@ -578,13 +578,13 @@ namespace Callemex.SysRight
         {
             // Returns the MENUID of the last MENU child, or "0" when there is none.
             string sMenuId = "0";
-            IEnumerable<XElement> empDet_Q1 =
+            IEnumerable<XElement> elements =
                 from name in menuXML.Elements("MENU")
                 select name;
 
-            foreach (XElement mde in empDet_Q1)
+            foreach (XElement element in elements)
             {
-                sMenuId = this.getElementValueByName(mde, "MENUID");
+                sMenuId = this.getElementValueByName(element, "MENUID");
             }
             return sMenuId;
         }
@@ -597,17 +597,17 @@ namespace Callemex.SysRight
         private string getElementValueByName(XElement menuXML, string sElementName)
         {
             string sValue = string.Empty;
-            IEnumerable<XElement> empDet_Q1 =
+            IEnumerable<XElement> elements =
                 from eTag in menuXML.Elements(sElementName)
                 select eTag;
 
-            if (null != empDet_Q1)
+            if (null != elements)
             {
                 // Only the first matching child is read. A missing element yields an empty string,
                 // not null.
-                foreach (XElement mde in empDet_Q1)
+                foreach (XElement element in elements)
                 {
-                    sValue = mde.Value;
+                    sValue = element.Value;
                     break;
                 }
             }
@@ -625,15 +625,15 @@ namespace Callemex.SysRight
             // RoleXML is reparsed on every call and must be well-formed. A parse failure throws to
             // the caller.
             XElement strXEle = XElement.Parse(msRole.RoleXML);
-            IEnumerable<XElement> empDet_Q1 =
+            IEnumerable<XElement> elements =
                 from eTag in strXEle.Elements(sElementName)
                 select eTag;
 
-            if (null != empDet_Q1)
+            if (null != elements)
             {
-                foreach (XElement mde in empDet_Q1)
+                foreach (XElement element in elements)
                 {
-                    strValue = mde.Value;
+                    strValue = element.Value;
                     break;
                 }
             }
