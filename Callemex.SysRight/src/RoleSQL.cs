@@ -36,11 +36,11 @@ namespace Callemex.SysRight
 
                 // Element [0] is appended to the column list and element [1] to the VALUES list,
                 // so the two parts must stay in matching order.
-                string[] following = SessionExt.GetSysFieldSQL("PUR_A1");
+                string[] sysFieldA1 = SessionExt.GetSysFieldSQL("PUR_A1");
 
                 //角色信息
                 strsql.Append("INSERT INTO PUR_A1 (PUR_A1_10,PUR_A1_20,PUR_A1_30,PUR_A1_40,PUR_A1_50,PUR_A1_60,PUR_A1_70,PUR_A1_80,");
-                strsql.Append(following[0] + " )");
+                strsql.Append(sysFieldA1[0] + " )");
                 strsql.Append(" VALUES (  ");                
                 strsql.Append("'" + roleId.ToString() + "',");
                 // A value that is missing from RoleXML comes back as an empty string, so the
@@ -54,7 +54,7 @@ namespace Callemex.SysRight
                 // both read this column.
                 strsql.Append("'0',");
                 strsql.Append("'" + escapeSql(Convert.ToString(msRole.dataRightNum)) + "',");
-                strsql.Append( following[1] + ")");
+                strsql.Append( sysFieldA1[1] + ")");
 
                 listsql.Add(strsql.ToString());
 
@@ -69,22 +69,22 @@ namespace Callemex.SysRight
                 // PUR_R3 row for each id.
                 if (!string.IsNullOrEmpty(sModId))
                 {
-                    string[] following2 = SessionExt.GetSysFieldSQL("PUR_R3");
+                    string[] sysFieldR3 = SessionExt.GetSysFieldSQL("PUR_R3");
                     string[] sMenus = sModId.Split(',');
                     for (int i = 0; i < sMenus.Length; i++)
                     {
                         strsql = new StringBuilder();
                         strsql.Append("INSERT INTO PUR_R3(PUR_R3_10,PUR_R3_20,");
-                        strsql.Append(following2[0] + " )");
+                        strsql.Append(sysFieldR3[0] + " )");
                         strsql.Append(" VALUES (  ");
                         strsql.Append("'" + roleId + "',");
                         strsql.Append("'" + escapeSql(sMenus[i]) + "',");
-                        strsql.Append(following2[1] + ")");
+                        strsql.Append(sysFieldR3[1] + ")");
                         listsql.Add(strsql.ToString());
                     }
                 }
                 //menu info
-                string[] following3 = SessionExt.GetSysFieldSQL("PUR_R2");
+                string[] sysFieldR2 = SessionExt.GetSysFieldSQL("PUR_R2");
 
                 // The empty catch ends the menu loop at the first MENU that lacks a required
                 // child, or when OPER is missing. Rows already queued are kept, the row being
@@ -92,20 +92,20 @@ namespace Callemex.SysRight
                 try
                 {
                     //operate
-                    XElement tempMsg = XElement.Parse(msRole.RoleXML);
-                    IEnumerable<XElement> kidsMods = tempMsg.Element("PURVIEW").Element("OPER").Elements("MENU");
+                    XElement purXML = XElement.Parse(msRole.RoleXML);
+                    IEnumerable<XElement> kidsMods = purXML.Element("PURVIEW").Element("OPER").Elements("MENU");
                     foreach (XElement eModule in kidsMods)
                     {
                         strsql = new StringBuilder();
                         strsql.Append("INSERT INTO PUR_R2 (PUR_R2_10,PUR_R2_20,PUR_R2_30,PUR_R2_40,PUR_R2_50,");
-                        strsql.Append(following3[0] + " )");
+                        strsql.Append(sysFieldR2[0] + " )");
                         strsql.Append(" VALUES (  ");
                         strsql.Append("'" + roleId + "',");
                         strsql.Append("'" + escapeSql(eModule.Element("MENUID").Value) + "',");
-                        string sDataRnageSign = eModule.Element("DATARANGESIGN").Value;
+                        string sDataRangeSign = eModule.Element("DATARANGESIGN").Value;
                         // A DATARANGESIGN of "0" means no data range, so PUR_R2_30 to PUR_R2_50
                         // are written as empty strings.
-                        if (sDataRnageSign == "0")
+                        if (sDataRangeSign == "0")
                         {
                             strsql.Append("'','','',");
                         }
@@ -126,7 +126,7 @@ namespace Callemex.SysRight
                                 strsql.Append("'','',");
                             }
                         }
-                        strsql.Append(following3[1] + ")");
+                        strsql.Append(sysFieldR2[1] + ")");
                         listsql.Add(strsql.ToString());
                     }
                 }
@@ -142,14 +142,14 @@ namespace Callemex.SysRight
                     string sPurMenu = new MenuBLL().GetPurviewMenuId();
                     strsql = new StringBuilder();
                     strsql.Append("INSERT INTO PUR_R2 (PUR_R2_10,PUR_R2_20,PUR_R2_30,PUR_R2_40,PUR_R2_50,");
-                    strsql.Append(following3[0] + " )");
+                    strsql.Append(sysFieldR2[0] + " )");
                     strsql.Append(" VALUES (  ");
                     strsql.Append("'" + roleId + "',");
                     strsql.Append("'" + sPurMenu + "',");
                     // This writes NULLs, whereas Update writes empty strings for the same columns.
                     // GetRoleXMLById maps both to DATARANGESIGN "0".
                     strsql.Append("null,null,null,");
-                    strsql.Append(following3[1] + ")");
+                    strsql.Append(sysFieldR2[1] + ")");
                     listsql.Add(strsql.ToString());
                 }
 
@@ -255,8 +255,8 @@ namespace Callemex.SysRight
 
                 //角色模块
                 string sPurview = getElementValueByName(msRole, "PURVIEW");
-                XElement tempPurview = XElement.Parse(msRole.RoleXML).Element("PURVIEW");
-                string sModId = getElementValueByName(tempPurview, "MOD");
+                XElement purView = XElement.Parse(msRole.RoleXML).Element("PURVIEW");
+                string sModId = getElementValueByName(purView, "MOD");
 
                 // Module rows are replaced wholesale: the DELETE is queued before the inserts, so
                 // the order in the list must stay delete-then-insert.
@@ -265,23 +265,23 @@ namespace Callemex.SysRight
 
                 if (!string.IsNullOrEmpty(sModId))
                 {
-                    string[] following2 = SessionExt.GetSysFieldSQL("PUR_R3");
+                    string[] sysFieldR3 = SessionExt.GetSysFieldSQL("PUR_R3");
                     string[] sMenus = sModId.Split(',');
                     for (int i = 0; i < sMenus.Length; i++)
                     {
                         strsql = new StringBuilder();
                         strsql.Append("INSERT INTO PUR_R3(PUR_R3_10,PUR_R3_20,");
-                        strsql.Append(following2[0] + " )");
+                        strsql.Append(sysFieldR3[0] + " )");
                         strsql.Append(" VALUES (  ");
                         strsql.Append("'" + sRoleId + "',");
                         strsql.Append("'" + escapeSql(sMenus[i]) + "',");
-                        strsql.Append(following2[1] + ")");
+                        strsql.Append(sysFieldR3[1] + ")");
                         listsql.Add(strsql.ToString());
                     }
                 }
 
                 //角色菜单
-                string[] following3 = SessionExt.GetSysFieldSQL("PUR_R2");
+                string[] sysFieldR2 = SessionExt.GetSysFieldSQL("PUR_R2");
                 try
                 {
                     // The PUR_R2 DELETE is queued before the XML is parsed. A failure in the OPER
@@ -289,18 +289,18 @@ namespace Callemex.SysRight
                     sSql = "DELETE FROM PUR_R2 WHERE PUR_R2_10='" + sRoleId + "'";
                     listsql.Add(sSql);
 
-                    XElement tempMsg = XElement.Parse(msRole.RoleXML);
-                    IEnumerable<XElement> kidsMods = tempMsg.Element("PURVIEW").Element("OPER").Elements("MENU");
+                    XElement purXML = XElement.Parse(msRole.RoleXML);
+                    IEnumerable<XElement> kidsMods = purXML.Element("PURVIEW").Element("OPER").Elements("MENU");
                     foreach (XElement eModule in kidsMods)
                     {
                         strsql = new StringBuilder();
                         strsql.Append("INSERT INTO PUR_R2 (PUR_R2_10,PUR_R2_20,PUR_R2_30,PUR_R2_40,PUR_R2_50,");
-                        strsql.Append(following3[0] + " )");
+                        strsql.Append(sysFieldR2[0] + " )");
                         strsql.Append(" VALUES (  ");
                         strsql.Append("'" + sRoleId + "',");
                         strsql.Append("'" + escapeSql(eModule.Element("MENUID").Value) + "',");
-                        string sDataRnageSign = eModule.Element("DATARANGESIGN").Value;
-                        if (sDataRnageSign == "0")
+                        string sDataRangeSign = eModule.Element("DATARANGESIGN").Value;
+                        if (sDataRangeSign == "0")
                         {
                             strsql.Append("'','','',");
                         }
@@ -317,7 +317,7 @@ namespace Callemex.SysRight
                                 strsql.Append("'','',");
                             }
                         }
-                        strsql.Append(following3[1] + ")");
+                        strsql.Append(sysFieldR2[1] + ")");
                         listsql.Add(strsql.ToString());
                     }
                 }
@@ -331,14 +331,14 @@ namespace Callemex.SysRight
                     string sPurMenu = new MenuBLL().GetPurviewMenuId();
                     strsql = new StringBuilder();
                     strsql.Append("INSERT INTO PUR_R2 (PUR_R2_10,PUR_R2_20,PUR_R2_30,PUR_R2_40,PUR_R2_50,");
-                    strsql.Append(following3[0] + " )");
+                    strsql.Append(sysFieldR2[0] + " )");
                     strsql.Append(" VALUES (  ");
                     strsql.Append("'" + sRoleId + "',");
                     strsql.Append("'" + sPurMenu + "',");
                     // This writes empty strings where AddNew writes NULL. Reading back treats both
                     // as no data range.
                     strsql.Append("'','','',");
-                    strsql.Append(following3[1] + ")");
+                    strsql.Append(sysFieldR2[1] + ")");
                     listsql.Add(strsql.ToString());
                 }
 
