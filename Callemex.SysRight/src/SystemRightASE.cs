@@ -39,7 +39,7 @@ namespace Callemex.SysRight
             if (string.IsNullOrEmpty(roleIds) || 
                 string.IsNullOrEmpty(menuId)) return " 1 = 0  ";
 
-            string combinatioinId = string.Empty;
+            string combinationId = string.Empty;
             string functionTableName = string.Empty;
 
             StringBuilder sbSql = new StringBuilder();
@@ -53,12 +53,12 @@ namespace Callemex.SysRight
             {
                 while (myReader.Read())
                 {
-                    combinatioinId = myReader["ORG_C3_30"].ToString();
+                    combinationId = myReader["ORG_C3_30"].ToString();
                     functionTableName = myReader["ORG_D1_100"].ToString();
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinatioinId, functionTableName, "");
+            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
 
             return returnValue;
         }
@@ -87,7 +87,7 @@ namespace Callemex.SysRight
                 string.IsNullOrEmpty(menuId) ||
                 string.IsNullOrEmpty(tableName)) return " 1 = 0 ";
 
-            string combinatioinId = string.Empty;
+            string combinationId = string.Empty;
             string functionTableName = string.Empty;
 
             StringBuilder sbSql = new StringBuilder();
@@ -101,12 +101,12 @@ namespace Callemex.SysRight
             {
                 while (myReader.Read())
                 {
-                    combinatioinId = myReader["ORG_C3_30"].ToString();
+                    combinationId = myReader["ORG_C3_30"].ToString();
                     functionTableName = myReader["ORG_D1_100"].ToString();
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinatioinId, functionTableName, tableName);
+            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
 
             return returnValue;
         }
@@ -218,7 +218,7 @@ namespace Callemex.SysRight
             if (string.IsNullOrEmpty(roleIds) ||
                 string.IsNullOrEmpty(functionId)) return " 1 = 0 ";
 
-            string combinatioinId = string.Empty;
+            string combinationId = string.Empty;
             string functionTableName = string.Empty;
 
             StringBuilder sbSql = new StringBuilder();
@@ -231,12 +231,12 @@ namespace Callemex.SysRight
             {
                 while (myReader.Read())
                 {
-                    combinatioinId = myReader["ORG_D3_30"].ToString();
+                    combinationId = myReader["ORG_D3_30"].ToString();
                     functionTableName = myReader["ORG_D1_100"].ToString();
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinatioinId, functionTableName, "");
+            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
 
             return returnValue;
         }
@@ -264,7 +264,7 @@ namespace Callemex.SysRight
             if (string.IsNullOrEmpty(roleIds) ||
                 string.IsNullOrEmpty(functionId)) return " 1 = 0 ";
 
-            string combinatioinId = string.Empty;
+            string combinationId = string.Empty;
             string functionTableName = string.Empty;
 
             StringBuilder sbSql = new StringBuilder();
@@ -277,12 +277,12 @@ namespace Callemex.SysRight
             {
                 while (myReader.Read())
                 {
-                    combinatioinId = myReader["ORG_D3_30"].ToString();
+                    combinationId = myReader["ORG_D3_30"].ToString();
                     functionTableName = myReader["ORG_D1_100"].ToString();
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinatioinId, functionTableName, tableName);
+            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
 
             return returnValue;
         }
@@ -354,7 +354,7 @@ namespace Callemex.SysRight
             if (string.IsNullOrEmpty(roleIds) ||
                 string.IsNullOrEmpty(pageUrl)) return " 1 = 0 ";
 
-            string combinatioinId = string.Empty;
+            string combinationId = string.Empty;
             string functionTableName = string.Empty;
 
             StringBuilder sbSql = new StringBuilder();
@@ -368,12 +368,12 @@ namespace Callemex.SysRight
             {
                 while (myReader.Read())
                 {
-                    combinatioinId = myReader["ORG_D3_30"].ToString();
+                    combinationId = myReader["ORG_D3_30"].ToString();
                     functionTableName = myReader["ORG_D1_100"].ToString();
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinatioinId, functionTableName, "");
+            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
 
             return returnValue;
         }
@@ -401,7 +401,7 @@ namespace Callemex.SysRight
             if (string.IsNullOrEmpty(roleIds) ||
                 string.IsNullOrEmpty(pageUrl)) return " 1 = 0 ";
 
-            string combinatioinId = string.Empty;
+            string combinationId = string.Empty;
             string functionTableName = string.Empty;
 
             StringBuilder sbSql = new StringBuilder();
@@ -415,12 +415,12 @@ namespace Callemex.SysRight
             {
                 while (myReader.Read())
                 {
-                    combinatioinId = myReader["ORG_D3_30"].ToString();
+                    combinationId = myReader["ORG_D3_30"].ToString();
                     functionTableName = myReader["ORG_D1_100"].ToString();
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinatioinId, functionTableName, tableName);
+            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
 
             return returnValue;
         }
@@ -4152,19 +4152,19 @@ namespace Callemex.SysRight
         /// <summary>
         /// 列表展现 选择权限（by菜单ID）
         /// </summary>
-        /// <param name="combinatioinId">组合权限</param>
+        /// <param name="combinationId">组合权限</param>
         /// <returns>返回一个选择权限LIST</returns>
-        public List<DictLib> GetMsDataRightByCombineId(string combinatioinId)
+        public List<DictLib> GetMsDataRightByCombineId(string combinationId)
         {
             List<DictLib> lstDictLibs = new List<DictLib>();
 
-            if (string.IsNullOrEmpty(combinatioinId)) return lstDictLibs;
+            if (string.IsNullOrEmpty(combinationId)) return lstDictLibs;
             StringBuilder strSql = new StringBuilder();
 
             strSql.Append(" SELECT distinct ORG_C5_20,B1.BAS_A1_40 as dataRightCodeName ");
             strSql.Append(" FROM ORG_C5 LEFT JOIN BAS_A1 B1 ON ORG_C5_20 = B1.BAS_A1_30 ");
             strSql.Append(" WHERE ORG_C5_70 = '051001' AND ORG_C5_60 IN (SELECT ORG_C1_40 FROM ORG_C1 ");
-            strSql.Append(" WHERE ORG_C1_10=").Append(combinatioinId).Append(") ");
+            strSql.Append(" WHERE ORG_C1_10=").Append(combinationId).Append(") ");
 
             DictLib dictLib = null;
             using (IDataReader orderReader = DataAccessor.ExecuteReader(strSql.ToString()))
