@@ -451,7 +451,7 @@ namespace Callemex.SysRight
             DataSet ds = DataAccessor.ExecuteDataSet(sqlString);
             if (ds != null && ds.Tables.Count > 0)
             {
-                string logiStr = string.Empty;
+                string logicStr = string.Empty;
                 string typeValue = string.Empty;
                 string typeCode = string.Empty;
                 string selectPage = string.Empty;
@@ -471,7 +471,7 @@ namespace Callemex.SysRight
                     //管理员
                     if (typeCode == "044001")
                     {
-                        returnValue += logiStr + " (" + selectPage.Replace("PARAM1", rightData) + ") ";
+                        returnValue += logicStr + " (" + selectPage.Replace("PARAM1", rightData) + ") ";
                     }
                     else
                     {
@@ -480,7 +480,7 @@ namespace Callemex.SysRight
                         {
                             rightData = getRightDataByType(loginUser, dr["ORG_C5_20"].ToString(), rightTypeCode);
 
-                            returnValue += logiStr + " (" + selectPage.Replace("PARAM1", rightData) + ") ";
+                            returnValue += logicStr + " (" + selectPage.Replace("PARAM1", rightData) + ") ";
                         }
                         else if (rightTypeCode == "912009" || rightTypeCode == "912010" ||
                             rightTypeCode == "912011" || rightTypeCode == "912012" || rightTypeCode=="912013")
@@ -489,7 +489,7 @@ namespace Callemex.SysRight
                             {
                                 rightData = getMenuRightByType(loginUser, rightTypeCode, tableName);
 
-                                returnValue += logiStr + " (" + rightData + ") ";
+                                returnValue += logicStr + " (" + rightData + ") ";
                             }
                             else
                             {
@@ -497,11 +497,11 @@ namespace Callemex.SysRight
                                 {
                                     rightData = getMenuRightByType(loginUser, rightTypeCode, functionTableName);
 
-                                    returnValue += logiStr + " (" + rightData + ") ";
+                                    returnValue += logicStr + " (" + rightData + ") ";
                                 }
                                 else
                                 {
-                                    returnValue += logiStr + " 1 = 0 ";
+                                    returnValue += logicStr + " 1 = 0 ";
                                 }
                             }
                         }
@@ -512,7 +512,7 @@ namespace Callemex.SysRight
 
                             if (arrTypeValue.Length == 1)
                             {
-                                returnValue += logiStr + " (" + selectPage.Replace("PARAM1", typeValue) + ") ";
+                                returnValue += logicStr + " (" + selectPage.Replace("PARAM1", typeValue) + ") ";
                             }
                             else
                             {
@@ -525,12 +525,12 @@ namespace Callemex.SysRight
 
                                 sql = sql.Replace("@", " or ");
 
-                                returnValue += logiStr + "(" + sql + ")";
+                                returnValue += logicStr + "(" + sql + ")";
                             }
                         }
                     }
 
-                    logiStr = getLogicStr(dr["ORG_C2_60"].ToString());
+                    logicStr = getLogicStr(dr["ORG_C2_60"].ToString());
                 }
                 returnValue += ")";
 
@@ -1265,12 +1265,11 @@ namespace Callemex.SysRight
                     {
                         //限制为本人所在机构
                         case "1":
-                            MsOrgan msOgan = new MsOrgan();
-                            msOgan = new SysCommonInterface().GetOrganByUserId(userId);
+                            MsOrgan msOrgan = new SysCommonInterface().GetOrganByUserId(userId);
                             string organId = string.Empty;
-                            if (msOgan != null)
+                            if (msOrgan != null)
                             {
-                                organId = msOgan.organId;
+                                organId = msOrgan.organId;
                             }
                             if (!string.IsNullOrEmpty(organId))
                             {
@@ -2081,40 +2080,40 @@ namespace Callemex.SysRight
         {
             SysCommonInterface sysCommonInterface = new SysCommonInterface();
             string strCode = string.Empty;
-            string strWhese = string.Empty;
+            string strWhere = string.Empty;
             List<string> artIdList = new List<string>();
             string where1 = " BAS_A1_30 ";
             //物料大类
             if (!string.IsNullOrEmpty(msRoleRight.typeCode1))
             {
-                strWhese = strWhese + where1 + " like '" + msRoleRight.typeCode1 + "%',";
+                strWhere = strWhere + where1 + " like '" + msRoleRight.typeCode1 + "%',";
             }
             //产品族
             if (!string.IsNullOrEmpty(msRoleRight.typeCode2))
             {
-                strWhese = strWhese + where1 + " like '" + msRoleRight.typeCode2 + "%',";
+                strWhere = strWhere + where1 + " like '" + msRoleRight.typeCode2 + "%',";
             }
             //大分类
             if (!string.IsNullOrEmpty(msRoleRight.typeCode3))
             {
-                strWhese = strWhese + where1 + " like '" + msRoleRight.typeCode3 + "%',";
+                strWhere = strWhere + where1 + " like '" + msRoleRight.typeCode3 + "%',";
             }
             //中分类
             if (!string.IsNullOrEmpty(msRoleRight.typeCode4))
             {
-                strWhese = strWhese + where1 + " like '" + msRoleRight.typeCode4 + "%',";
+                strWhere = strWhere + where1 + " like '" + msRoleRight.typeCode4 + "%',";
             }
             //小分类
             if (!string.IsNullOrEmpty(msRoleRight.typeCode5))
             {
-                strWhese = strWhese + where1 + " like '" + msRoleRight.typeCode5 + "%',";
+                strWhere = strWhere + where1 + " like '" + msRoleRight.typeCode5 + "%',";
             }
 
-            strWhese = strWhese.TrimEnd(',');//去除最后一个,
-            strWhese = strWhese.Replace(",", " or ");
+            strWhere = strWhere.TrimEnd(',');//去除最后一个,
+            strWhere = strWhere.Replace(",", " or ");
 
            
-            strCode = new DictionaryInterface().GetDictIdsByCodes(strWhese);
+            strCode = new DictionaryInterface().GetDictIdsByCodes(strWhere);
 
             if (msRoleRight.rightCode == "044005")
             {
