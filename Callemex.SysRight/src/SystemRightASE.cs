@@ -2894,7 +2894,7 @@ namespace Callemex.SysRight
         private string getStairFunctionCode()
         {
             string functionCode = string.Empty;
-            long msgId = 1;
+            long nextFunctionCode = 1;
             //取得最大的一级菜单的功能编码
             string cmdText = "SELECT ORG_D1_20 AS FUNCTIONCODE FROM ORG_D1 WHERE LEN(ORG_D1_20)=6 ORDER BY ORG_D1_20 DESC";
             DataSet dsResults = DataAccessor.ExecuteDataSet(cmdText.ToString());
@@ -2903,19 +2903,19 @@ namespace Callemex.SysRight
                 string maxFunctionCode = dsResults.Tables[0].Rows[0]["FUNCTIONCODE"].ToString();
                 for (int i = 0; i < maxFunctionCode.Length; i++)
                 {
-                    string s = maxFunctionCode.Substring(i, 1);
-                    if (s != "0")
+                    string digit = maxFunctionCode.Substring(i, 1);
+                    if (digit != "0")
                     {
-                        string snext = maxFunctionCode.Substring(i);
-                        msgId = Convert.ToInt64(snext) + 1;
-                        functionCode = string.Format("{0:000000}", msgId);
+                        string serial = maxFunctionCode.Substring(i);
+                        nextFunctionCode = Convert.ToInt64(serial) + 1;
+                        functionCode = string.Format("{0:000000}", nextFunctionCode);
                         break;
                     }
                 }
             }
             if (string.IsNullOrEmpty(functionCode))
             {
-                functionCode = string.Format("{0:000000}", msgId);
+                functionCode = string.Format("{0:000000}", nextFunctionCode);
             }
             return functionCode;
         }
