@@ -478,24 +478,22 @@ namespace Callemex.SysRight
                         }
                         else
                         {
-                            string[] role3 = sParam.Split(',');
-                            if (role3.Length == 1)
+                            string[] arrParam = sParam.Split(',');
+                            if (arrParam.Length == 1)
                             {
                                 rightData += logicStr + " (" + sRightSqlText.Replace("PARAM1", sParam) + ") ";
                             }
                             else
                             {
-                                string s3 = string.Empty;
-                                string sr3 = string.Empty;
+                                string conditions = string.Empty;
 
-                                foreach (var item in role3)
+                                foreach (var item in arrParam)
                                 {
-                                    sr3 = item;
-                                    s3 += " (" + sRightSqlText.Replace("PARAM1", sr3) + ")@";
+                                    conditions += " (" + sRightSqlText.Replace("PARAM1", item) + ")@";
                                 }
-                                s3 = s3.TrimEnd('@');
-                                s3 = s3.Replace("@", " or ");
-                                rightData += logicStr + "(" + s3 + ")";
+                                conditions = conditions.TrimEnd('@');
+                                conditions = conditions.Replace("@", " or ");
+                                rightData += logicStr + "(" + conditions + ")";
 
                             }
 
@@ -2804,7 +2802,7 @@ namespace Callemex.SysRight
         private string getStairFunctionCode()
         {
             string retResult = string.Empty;
-            long _nextFunctionCode = 1;
+            long nextFunctionCode = 1;
             
 
             //1.查询表中最大6位编码（最大的一级节点编码）             
@@ -2816,12 +2814,12 @@ namespace Callemex.SysRight
 
                 for (int i = 0; i < dbFunCode.Length; i++)
                 {
-                    string aa = dbFunCode.Substring(i, 1);
-                    if (aa != "0")
+                    string digit = dbFunCode.Substring(i, 1);
+                    if (digit != "0")
                     {
-                        string v = dbFunCode.Substring(i);
-                        _nextFunctionCode = Convert.ToInt64(v) + 1;
-                        retResult = string.Format("{0:000000}", _nextFunctionCode);
+                        string serial = dbFunCode.Substring(i);
+                        nextFunctionCode = Convert.ToInt64(serial) + 1;
+                        retResult = string.Format("{0:000000}", nextFunctionCode);
                         break;
                     }
                 }
@@ -2829,7 +2827,7 @@ namespace Callemex.SysRight
 
             if (string.IsNullOrEmpty(retResult))
             {
-                retResult = string.Format("{0:000000}", _nextFunctionCode);
+                retResult = string.Format("{0:000000}", nextFunctionCode);
             }
 
             return retResult;
@@ -2844,15 +2842,15 @@ namespace Callemex.SysRight
         {
             string retResult = string.Empty;
 
-            long _nextFunctionCode = 1;
+            long nextFunctionCode = 1;
 
             int len = sCurUpFunctionCode.Length;
-            int len1 = len + 6;
+            int subCodeLength = len + 6;
 
             string dbFunCode = string.Empty;
             StringBuilder sbSqlText = new StringBuilder();
             sbSqlText.Append("SELECT ORG_D1_20 AS FUNCTIONCODE FROM ORG_D1 WHERE ORG_D1_20 LIKE '").Append(sCurUpFunctionCode);
-            sbSqlText.Append("%' AND LEN(ORG_D1_20) =").Append(len1).Append(" ORDER BY ORG_D1_20 DESC");
+            sbSqlText.Append("%' AND LEN(ORG_D1_20) =").Append(subCodeLength).Append(" ORDER BY ORG_D1_20 DESC");
 
             DataSet ds = DataAccessor.ExecuteDataSet(sbSqlText.ToString());
             if (ds != null && ds.Tables.Count > 0)
@@ -2865,7 +2863,7 @@ namespace Callemex.SysRight
                 }
                 else
                 {
-                    retResult = string.Format("{0:000000}", _nextFunctionCode);
+                    retResult = string.Format("{0:000000}", nextFunctionCode);
                 }
             }
 
