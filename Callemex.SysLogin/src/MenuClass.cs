@@ -16,8 +16,8 @@ namespace Callemex.SysLogin
         /// <returns>子菜单集合</returns>
         public List<MsMenuInformation> GetModMenusByMeunsId(string menuId, LoginUser msUser)
         {
-            MenuBLL memubll = new MenuBLL();
-            return memubll.getMenuAllSubById(menuId, msUser);
+            MenuBLL menuBll = new MenuBLL();
+            return menuBll.getMenuAllSubById(menuId, msUser);
         }
         /// <summary>
         /// 根据父菜单Id获取父菜单下的子菜单
@@ -27,7 +27,6 @@ namespace Callemex.SysLogin
         /// <returns>子菜单以json的字符串返回</returns>
         public string BuildMenusByMeunsid(string meunsId, LoginUser loginUser)
         {
-            string sMsMenuinformationJson = "";
             List<MsMenuInformation> ilMenus = GetModMenusByMeunsId(meunsId, loginUser);
             if (ilMenus == null) return "";
             int iMenuCount = ilMenus.Count;
@@ -67,8 +66,7 @@ namespace Callemex.SysLogin
                     sEachMenu.Add(sEach);
                 }
             }
-            sMsMenuinformationJson = string.Join(",", sEachMenu.ToArray());
-            return sMsMenuinformationJson;
+            return string.Join(",", sEachMenu.ToArray());
         }
         /// <summary>
         /// 转义用于单引号脚本字符串中的文本
