@@ -361,7 +361,6 @@ namespace Callemex.SysLogin
         /// <returns></returns>
         private string getMenuParaInfo(DataTable menuData, string menuId)
         {
-            string hrefPara = string.Empty;
             string tem = "tabid=" + menuId;
             if (null != menuData && menuData.Rows.Count > 0)
             {
@@ -371,8 +370,7 @@ namespace Callemex.SysLogin
                     tem += "&" + row["PUR_B2_30"].ToString() + "=" + row["PUR_B2_40"].ToString();
                 }
             }
-            hrefPara = "?" + Base64Lib.Encode(tem);
-            return hrefPara;
+            return "?" + Base64Lib.Encode(tem);
         }
         /// <summary>
         /// 设置当前对象显示隐藏状态
