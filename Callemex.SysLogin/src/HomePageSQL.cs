@@ -514,7 +514,6 @@ namespace Callemex.SysLogin
         /// <returns></returns>
         private string getMenuParaInfo(DataTable menuData, string menuId)
         {
-            string strParam = string.Empty;
             string sParamTmp = "tabid=" + menuId;
             if (null != menuData && menuData.Rows.Count > 0 && !string.IsNullOrEmpty(menuId))
             {
@@ -524,8 +523,7 @@ namespace Callemex.SysLogin
                     sParamTmp += "&" + row["PUR_B2_30"].ToString() + "=" + row["PUR_B2_40"].ToString();
                 }
             }
-            strParam = "?" + Base64Lib.Encode(sParamTmp);
-            return strParam;
+            return "?" + Base64Lib.Encode(sParamTmp);
         }
 
         /// <summary>
