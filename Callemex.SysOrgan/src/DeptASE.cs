@@ -1417,8 +1417,6 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public DataSet GetDeptInfo()
         {
-            System.Data.DataSet resultDs = new DataSet();
-
             string sbSql = string.Empty;
 
             sbSql = " SELECT SYS_A2_10 AS DEPTID,SYS_A2_20 AS DEPTNAME,SYS_A2_30 AS DEPTLAYERCODE,SYS_A2_40 AS DEPTDESC,";
@@ -1427,9 +1425,7 @@ namespace Callemex.SysOrgan
             sbSql += " WHERE SYS_A2_70='0'";
 
 
-            resultDs = DataAccessor.ExecuteDataSet(sbSql.ToString());
-
-            return resultDs;
+            return DataAccessor.ExecuteDataSet(sbSql.ToString());
 
         }
 
@@ -1440,7 +1436,6 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public DataSet GetDeptInfoChineseHeader(Callemex.Message.MsQuery msquery)
         {
-            System.Data.DataSet resultDs = new DataSet();
             string sbSql = string.Empty;
 
             sbSql = " SELECT SYS_A2_30 AS 部门层级编码,SYS_A2_20 AS 部门名称,SYS_A2_40 AS 部门描述,SYS_A2_60 AS 顺序号,SYS_A2_80 AS 部门编码,";
@@ -1451,9 +1446,7 @@ namespace Callemex.SysOrgan
 
             sbSql += " WHERE SYS_A2_70='0' ";
 
-            resultDs = DataAccessor.ExecuteDataSet(sbSql.ToString());
-
-            return resultDs;
+            return DataAccessor.ExecuteDataSet(sbSql.ToString());
         }
 
         /// <summary>
