@@ -218,18 +218,14 @@ namespace Callemex.SysOrgan
         /// </summary>
         public DataSet GetDeptInfo()
         {
-            DataSet ds = new DataSet();
-            ds = processor.GetDeptInfo();
-            return ds;
+            return processor.GetDeptInfo();
         }
         /// <summary>
         /// 导出部门对应表（中文表头）
         /// </summary>
         public DataSet GetDeptInfoChineseHeader(MsQuery msquery)
         {
-            DataSet ds = new DataSet();
-            ds = processor.GetDeptInfoChineseHeader(msquery);
-            return ds;
+            return processor.GetDeptInfoChineseHeader(msquery);
         }
     }
 }
