@@ -2347,16 +2347,13 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public DataSet GetDeptInfo()
         {
-            DataSet ds = new DataSet();
             string cmdText = string.Empty;
 
             cmdText = " SELECT SYS_A2_10 AS DEPTID,SYS_A2_20 AS DEPTNAME,SYS_A2_30 AS DEPTLAYERCODE,SYS_A2_40 AS DEPTDESC,";
             cmdText += " S.SYS_A1_40 AS RESPONSEPERSON,SYS_A2_80 AS DEPTCODE,SYS_A2_90 AS ABBREVIATION,SYS_A2_100 AS DEPTLAYERNAME FROM SYS_A2 ";
             cmdText += " LEFT JOIN SYS_A1 S ON S.SYS_A1_10=SYS_A2_50 ";
             cmdText += " WHERE SYS_A2_70='0'";
-            ds = DataAccessor.ExecuteDataSet(cmdText.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(cmdText.ToString());
         }
 
         /// <summary>
@@ -2366,7 +2363,6 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public DataSet GetDeptInfoChineseHeader(MsQuery msquery)
         {
-            DataSet ds = new DataSet();
             string cmdText = string.Empty;
 
             cmdText = " SELECT SYS_A2_30 AS 部门层级编码,SYS_A2_20 AS 部门名称,SYS_A2_40 AS 部门描述,SYS_A2_60 AS 顺序号,SYS_A2_80 AS 部门编码,";
@@ -2395,9 +2391,7 @@ namespace Callemex.SysOrgan
 
             #endregion
 
-            ds = DataAccessor.ExecuteDataSet(cmdText.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(cmdText.ToString());
         }
         #endregion
 
