@@ -90,9 +90,7 @@ namespace Callemex.SysOrgan
         /// </summary>
         public DataSet GetExcelPosInfo()
         {
-            DataSet ds = new DataSet();
-            ds = assetProcessor.GetExcelPosInfo();
-            return ds;
+            return assetProcessor.GetExcelPosInfo();
         }
 
         /// <summary>
