@@ -155,10 +155,8 @@ namespace Callemex.SysOrgan
         }
         public DataSet GetCategoryList()
         {
-            DataSet ds = new DataSet();
             string strSQL = "SELECT DIC_A4_10 as id, DIC_A4_20 AS typeCode,DIC_A4_30 as code,DIC_A4_40 as name FROM DIC_A4 ";
-            ds = DataAccessor.ExecuteDataSet(strSQL);
-            return ds;
+            return DataAccessor.ExecuteDataSet(strSQL);
         }
         /// <summary>
         /// 获取存放条码位置信息列表
@@ -235,7 +233,6 @@ namespace Callemex.SysOrgan
         {
             if (string.IsNullOrEmpty(deptId)) return null;
 
-            DataSet dsDept = new DataSet();
             StringBuilder strSQL = new StringBuilder();
             // "BS" runs against the web database, which uses substring(). Any other frame type
             // uses mid() for the desktop database. Both take the first 8 characters of the given
@@ -261,8 +258,7 @@ namespace Callemex.SysOrgan
                       .Append(" (SELECT mid(SYS_A2_30,1,8) as deptShortName FROM SYS_A2 WHERE SYS_A2_10=")
                       .Append(ToSqlInteger(deptId, "deptId")).Append(")+'%'");
             }
-            dsDept = DataAccessor.ExecuteDataSet(strSQL.ToString());
-            return dsDept;
+            return DataAccessor.ExecuteDataSet(strSQL.ToString());
         }
         /// <summary>
         /// 根据区教育局部门ID获取该区所有学校,包括(小学、初中、高中)
@@ -273,7 +269,6 @@ namespace Callemex.SysOrgan
         {
             if (string.IsNullOrEmpty(deptId)) return null;
 
-            DataSet dsUser = new DataSet();
             StringBuilder strSQL = new StringBuilder();
             // Both branches match departments by the same 8-character prefix as
             // GetDistrictDeptTableById. The BS branch reads the V_UDP view and returns department,
@@ -294,8 +289,7 @@ namespace Callemex.SysOrgan
                       .Append(" (SELECT mid(SYS_A2_30,1,8) as deptShortName FROM SYS_A2 WHERE SYS_A2_10=")
                       .Append(ToSqlInteger(deptId, "deptId")).Append(")+'%')");
             }
-            dsUser = DataAccessor.ExecuteDataSet(strSQL.ToString());
-            return dsUser;
+            return DataAccessor.ExecuteDataSet(strSQL.ToString());
         }
 
         /// <summary>
