@@ -1257,7 +1257,6 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public DataSet GetUserInfo(String organId, String effect, String menuId, String whereXML)
         {
-            DataSet ds = new DataSet();
             List<MsUser> msUserList = new List<MsUser>();
             String whereClause = " 1=1 ";
 
@@ -1336,9 +1335,7 @@ namespace Callemex.SysOrgan
                   + " LEFT JOIN BAS_A1 B4 ON SYS_A1_150 = B4.BAS_A1_30 "
                   + " where " + whereClause + "  order by sys_a1_80 asc";
 
-            ds = DataAccessor.ExecuteDataSet(sqlSelect.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlSelect.ToString());
         }
 
         /// <summary>
@@ -1350,7 +1347,6 @@ namespace Callemex.SysOrgan
         /// <returns></returns>
         public DataSet GetUserInfoChineseHeader(String organId, String effect, String menuId, String whereXML)
         {
-            DataSet ds = new DataSet();
             String whereClause = " 1=1 ";
 
             if (!String.IsNullOrEmpty(organId))
@@ -1425,9 +1421,7 @@ namespace Callemex.SysOrgan
                   + " LEFT JOIN BAS_A1 B5 ON SYS_A1_120 = B5.BAS_A1_30 "
                   + " where " + whereClause + " order by sys_a1_80 asc";
 
-            ds = DataAccessor.ExecuteDataSet(sqlSelect.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlSelect.ToString());
         }
 
         /// <summary>
