@@ -230,18 +230,14 @@ namespace Callemex.SysOrgan
         /// </summary>
         public DataSet GetUserInfo(string organId, string effect, string menuId, string whereXML)
         {
-            DataSet ds = new DataSet();
-            ds = processor.GetUserInfo(organId, effect, menuId, whereXML);
-            return ds;
+            return processor.GetUserInfo(organId, effect, menuId, whereXML);
         }
         /// <summary>
         /// 导出人员对应表（中文表头）
         /// </summary>
         public DataSet GetUserInfoChineseHeader(string organId, string effect, string menuId, string whereXML)
         {
-            DataSet ds = new DataSet();
-            ds = processor.GetUserInfoChineseHeader(organId, effect,menuId, whereXML);
-            return ds;
+            return processor.GetUserInfoChineseHeader(organId, effect,menuId, whereXML);
         }
 
         public bool IsHasImage(string userId)
