@@ -894,12 +894,9 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public string GetOperMenuIdsByUserId(string sUserId, string sUserType, string sOrganId)
         {
-            string rstMenuIds = string.Empty;
             RoleBLL roleBLL = new RoleBLL();
             string roleIds = new SysCommonInterface().GetRoleIdsByUserId(sUserId, sUserType, sOrganId);
-            rstMenuIds = roleBLL.GetOperMenusByRoleIds(roleIds, sUserType);
-
-            return rstMenuIds;
+            return roleBLL.GetOperMenusByRoleIds(roleIds, sUserType);
         }
 
         public string GetUserPurviewMenuXML(string sUserId, string sUserType, string sOrganId)
@@ -1290,22 +1287,18 @@ namespace Callemex.SysRight
 
         public DataSet GetAllParamentData()
         {
-            DataSet ds = new DataSet();
             StringBuilder sqlTextSB = new StringBuilder();
             sqlTextSB.Append(" SELECT PUR_B1_10 AS menuId,PUR_B1_20 AS menuName,PUR_B1_30 AS menuLayer ");
             sqlTextSB.Append(" FROM PUR_B1 WHERE PUR_B1_50 = 0 AND PUR_B1_80='0' ORDER BY PUR_B1_30 ASC,PUR_B1_40 ASC ");
-            ds = DataAccessor.ExecuteDataSet(sqlTextSB.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlTextSB.ToString());
         }
 
         public DataSet GetAllMenuData()
         {
-            DataSet ds = new DataSet();
             StringBuilder sqlTextSB = new StringBuilder();
             sqlTextSB.Append(" SELECT PUR_B1_10 AS menuId,PUR_B1_20 AS menuName,PUR_B1_30 AS menuLayer ");
             sqlTextSB.Append(" FROM PUR_B1  ORDER BY PUR_B1_30 ASC,PUR_B1_40 ASC ");
-            ds = DataAccessor.ExecuteDataSet(sqlTextSB.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlTextSB.ToString());
         }
         #endregion
 
@@ -1843,7 +1836,6 @@ namespace Callemex.SysRight
 
         private string getMenuParaInfo(DataSet menuData, string menuId)
         {
-            string rstMenuParaInfo = string.Empty;
             string paraInfo = "tabid=" + menuId;
             if (menuData != null && menuData.Tables.Count > 0)
             {
@@ -1853,20 +1845,14 @@ namespace Callemex.SysRight
                     paraInfo = paraInfo + "&" + dr["PUR_B2_30"].ToString() + "=" + dr["PUR_B2_40"].ToString();
                 }
             }
-            rstMenuParaInfo = "?" + Callemex.Utils.Base64Lib.Encode(paraInfo);
-
-            return rstMenuParaInfo;
+            return "?" + Callemex.Utils.Base64Lib.Encode(paraInfo);
         }
 
         private DataSet getMenuParamData()
         {
-            DataSet paraDataSet = new DataSet();
-
             string sqlCmdText = "SELECT PUR_B2_20,PUR_B2_30,PUR_B2_40 FROM PUR_B2 ";
 
-            paraDataSet = DataAccessor.ExecuteDataSet(sqlCmdText);
-
-            return paraDataSet;
+            return DataAccessor.ExecuteDataSet(sqlCmdText);
         }
 
         private string getMenuXMLById(string sMenuId)
