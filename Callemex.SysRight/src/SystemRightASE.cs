@@ -30,8 +30,6 @@ namespace Callemex.SysRight
         /// <returns>当前页面数据权限</returns>
         public string SysMenuDataRight(LoginUser loginUser, string menuId, string sequence)
         {
-            string returnValue = string.Empty;
-
             if (string.IsNullOrEmpty(sequence)) sequence = "1";
 
             string roleIds = getUserRoleIds(loginUser.UserId);
@@ -58,9 +56,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
-
-            return returnValue;
+            return getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
         }
 
         /// <summary>
@@ -77,8 +73,6 @@ namespace Callemex.SysRight
         /// <returns>当前页面数据权限</returns>
         public string SysMenuDataRight(LoginUser loginUser, string menuId, string sequence, string tableName)
         {
-            string returnValue = string.Empty;
-
             if (string.IsNullOrEmpty(sequence)) sequence = "1";
 
             string roleIds = getUserRoleIds(loginUser.UserId);
@@ -106,9 +100,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
-
-            return returnValue;
+            return getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
         }
 
         /// <summary>
@@ -209,8 +201,6 @@ namespace Callemex.SysRight
         /// <returns>当前页面数据权限</returns>
         public string SysUserDataRight(LoginUser loginUser, string functionId, string sequence)
         {
-            string returnValue = string.Empty;
-
             if (string.IsNullOrEmpty(sequence)) sequence = "1";
 
             string roleIds = getUserRoleIds(loginUser.UserId);
@@ -236,9 +226,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
-
-            return returnValue;
+            return getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
         }
 
         /// <summary>
@@ -255,8 +243,6 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public string SysUserDataRight(LoginUser loginUser, string functionId, string sequence,string tableName)
         {
-            string returnValue = string.Empty;
-
             if (string.IsNullOrEmpty(sequence)) sequence = "1";
 
             string roleIds = getUserRoleIds(loginUser.UserId);
@@ -282,9 +268,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
-
-            return returnValue;
+            return getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
         }
 
         /// <summary>
@@ -345,8 +329,6 @@ namespace Callemex.SysRight
         /// <returns>当前页面数据权限</returns>
         public string SysUserDataRightByPageUrl(LoginUser loginUser, string pageUrl, string sequence)
         {
-            string returnValue = string.Empty;
-
             if (string.IsNullOrEmpty(sequence)) sequence = "1";
 
             string roleIds = getUserRoleIds(loginUser.UserId);
@@ -373,9 +355,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
-
-            return returnValue;
+            return getRightInfoByCombinateId(loginUser, combinationId, functionTableName, "");
         }
 
         /// <summary>
@@ -392,8 +372,6 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public string SysUserDataRightByPageUrl(LoginUser loginUser, string pageUrl, string sequence, string tableName)
         {
-            string returnValue = string.Empty;
-
             if (string.IsNullOrEmpty(sequence)) sequence = "1";
 
             string roleIds = getUserRoleIds(loginUser.UserId);
@@ -420,9 +398,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            returnValue = getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
-
-            return returnValue;
+            return getRightInfoByCombinateId(loginUser, combinationId, functionTableName, tableName);
         }
 
         #endregion
@@ -1134,13 +1110,11 @@ namespace Callemex.SysRight
         /// <returns>相关数据权限的DataSet</returns>
         public DataSet DataRightDataSet()
         {
-            DataSet dsData = new DataSet();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT ORG_C1_10 AS dataRightId,ORG_C1_20 AS dataRightName, ");
             strSql.Append(" ORG_C1_30 AS rightGradeNum,ORG_C1_40 AS appRangeNumber ");
             strSql.Append(" FROM ORG_C1 ORDER BY ORG_C1_30 ");
-            dsData = DataAccessor.ExecuteDataSet(strSql.ToString());
-            return dsData;
+            return DataAccessor.ExecuteDataSet(strSql.ToString());
         }
 
         /// <summary>
@@ -2309,7 +2283,6 @@ namespace Callemex.SysRight
         /// <returns>功能维护DataSet</returns>
         public DataSet FunctionDataSet(string TypeNumber)
         {
-            DataSet ds = new DataSet();
             StringBuilder strSql = new StringBuilder();
             TypeNumber = "931001";
             try
@@ -2326,8 +2299,7 @@ namespace Callemex.SysRight
             strSql.Append(" and len(P.ORG_D1_20)>len(ORG_D1.ORG_D1_20) and P.ORG_D1_90=0 ) as isParent ");
             strSql.Append(" FROM ORG_D1 WHERE ORG_D1_90 = 0 and ORG_D1_120='" + TypeNumber + "' ORDER BY ORG_D1_80,ORG_D1_30 ");
 
-            ds = DataAccessor.ExecuteDataSet(strSql.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(strSql.ToString());
         }
         #endregion
 
@@ -2339,15 +2311,13 @@ namespace Callemex.SysRight
         /// <returns>功能维护DataSet</returns>
         public DataSet FunctionDataSet()
         {
-            DataSet ds = new DataSet();
             StringBuilder strSql = new StringBuilder();
 
             strSql.Append(" SELECT ORG_D1_10 AS functionId,ORG_D1_20 AS functionLayer,ORG_D1_40 AS functionName, ");
             strSql.Append(" (select count(P.ORG_D1_10) from ORG_D1 P    where P.ORG_D1_20 like ORG_D1.ORG_D1_20+'%' ");
             strSql.Append(" and len(P.ORG_D1_20)>len(ORG_D1.ORG_D1_20) and P.ORG_D1_90=0 ) as isParent ");
             strSql.Append(" FROM ORG_D1 WHERE ORG_D1_90 = 0  ORDER BY ORG_D1_80,ORG_D1_30 ");
-            ds = DataAccessor.ExecuteDataSet(strSql.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(strSql.ToString());
         }
 
         #endregion
@@ -2366,12 +2336,10 @@ namespace Callemex.SysRight
         /// <returns>功能模块列表DataSet</returns>
         public DataSet SelectFunctionDataSet()
         {
-            DataSet ds = new DataSet();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT ORG_D1_10 AS functionId,ORG_D1_20 AS functionLayer,ORG_D1_40 AS functionName ");
             strSql.Append(" FROM ORG_D1 WHERE ORG_D1_90 = 0 AND ORG_D1_70='051001' ORDER BY ORG_D1_80,ORG_D1_30 ");
-            ds = DataAccessor.ExecuteDataSet(strSql.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(strSql.ToString());
         }
         #endregion
 
