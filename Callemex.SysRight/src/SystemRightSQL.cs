@@ -27,7 +27,6 @@ namespace Callemex.SysRight
         /// <returns>返回一个where子句,如果子句为空表示添加菜单时无权限设置</returns>
         public string SysMenuDataRight(LoginUser loginUser, string menuId, string sequence)
         {
-            string sMenuData = string.Empty;
             if (string.IsNullOrEmpty(sequence))
             {
                 sequence = "1";
@@ -55,9 +54,7 @@ namespace Callemex.SysRight
                 }
 
             }
-            sMenuData = getRightInfoByCombinateId(loginUser, menuData, functionTableName, string.Empty);
-
-            return sMenuData;
+            return getRightInfoByCombinateId(loginUser, menuData, functionTableName, string.Empty);
         }
 
         /// <summary>
@@ -70,7 +67,6 @@ namespace Callemex.SysRight
 
         public string SysMenuDataRight(LoginUser loginUser, string menuId, string sequence, string tableName)
         {
-            string sMenuData = string.Empty;
             if (string.IsNullOrEmpty(sequence))
             {
                 sequence = "1";
@@ -99,9 +95,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            sMenuData = getRightInfoByCombinateId(loginUser, menuData, functionTableName, tableName);
-
-            return sMenuData;
+            return getRightInfoByCombinateId(loginUser, menuData, functionTableName, tableName);
         }
 
         /// <summary>
@@ -197,7 +191,6 @@ namespace Callemex.SysRight
         /// <returns>返回一个where子句,如果子句为空表示添加菜单时无权限设置</returns>
         public string SysUserDataRight(LoginUser loginUser, string functionId, string sequence)
         {
-            string functionData = string.Empty;
             if (string.IsNullOrEmpty(sequence))
             {
                 sequence = "1";
@@ -227,9 +220,7 @@ namespace Callemex.SysRight
             }
 
 
-            functionData = getRightInfoByCombinateId(loginUser, menuData, functionTableName, string.Empty);
-
-            return functionData;
+            return getRightInfoByCombinateId(loginUser, menuData, functionTableName, string.Empty);
         }
 
         /// <summary>
@@ -242,8 +233,6 @@ namespace Callemex.SysRight
 
         public string SysUserDataRight(LoginUser loginUser, string functionId, string sequence, string tableName)
         {
-            string functionData = string.Empty;
-
             if (string.IsNullOrEmpty(sequence))
             {
                 sequence = "1";
@@ -272,9 +261,7 @@ namespace Callemex.SysRight
                 }
             }
 
-            functionData = getRightInfoByCombinateId(loginUser, menuData, functionTableName, tableName);
-
-            return functionData;
+            return getRightInfoByCombinateId(loginUser, menuData, functionTableName, tableName);
         }
 
         /// <summary>
@@ -322,7 +309,6 @@ namespace Callemex.SysRight
         /// <returns>返回一个where子句,如果子句为空表示添加菜单时无权限设置</returns>
         public string SysUserDataRightByPageUrl(LoginUser loginUser, string pageUrl, string sequence)
         {
-            string functionData = string.Empty;
             if (string.IsNullOrEmpty(sequence))
             {
                 sequence = "1";
@@ -351,9 +337,7 @@ namespace Callemex.SysRight
                 }
 
             }
-            functionData = getRightInfoByCombinateId(loginUser, menuData, functionTableName, string.Empty);
-
-            return functionData;
+            return getRightInfoByCombinateId(loginUser, menuData, functionTableName, string.Empty);
         }
 
         /// <summary>
@@ -366,7 +350,6 @@ namespace Callemex.SysRight
 
         public string SysUserDataRightByPageUrl(LoginUser loginUser, string pageUrl, string sequence, string tableName)
         {
-            string functionData = string.Empty;
             if (string.IsNullOrEmpty(sequence))
             {
                 sequence = "1";
@@ -396,9 +379,7 @@ namespace Callemex.SysRight
 
             }
 
-            functionData = getRightInfoByCombinateId(loginUser, menuData, functionTableName, tableName);
-
-            return functionData;
+            return getRightInfoByCombinateId(loginUser, menuData, functionTableName, tableName);
         }
 
         #endregion
@@ -1129,14 +1110,11 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public DataSet DataRightDataSet()
         {
-            DataSet ds = new DataSet();
             StringBuilder sqlText = new StringBuilder();
             sqlText.Append(" SELECT ORG_C1_10 AS dataRightId,ORG_C1_20 AS dataRightName, ");
             sqlText.Append(" ORG_C1_30 AS rightGradeNum,ORG_C1_40 AS appRangeNumber ");
             sqlText.Append(" FROM ORG_C1 ORDER BY ORG_C1_30 ");
-            ds = DataAccessor.ExecuteDataSet(sqlText.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlText.ToString());
         }
 
         public string GetSystemDataRight(LoginUser loginUser, NameType nameType)
@@ -2246,7 +2224,6 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public DataSet FunctionDataSet(string TypeNumber)
         {
-            DataSet ds = new DataSet();
             StringBuilder sqlText = new StringBuilder();
             TypeNumber = "931001";
             try
@@ -2260,9 +2237,7 @@ namespace Callemex.SysRight
             sqlText.Append(" (select count(P.ORG_D1_10) from ORG_D1 P    where P.ORG_D1_20 like ORG_D1.ORG_D1_20+'%' ");
             sqlText.Append(" and len(P.ORG_D1_20)>len(ORG_D1.ORG_D1_20) and P.ORG_D1_90=0 ) as isParent ");
             sqlText.Append(" FROM ORG_D1 WHERE ORG_D1_90 = 0 and ORG_D1_120='" + TypeNumber + "' ORDER BY ORG_D1_80,ORG_D1_30 ");
-            ds = DataAccessor.ExecuteDataSet(sqlText.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlText.ToString());
 
         }
 
@@ -2272,15 +2247,12 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public DataSet FunctionDataSet()
         {
-            DataSet ds = new DataSet();
             StringBuilder sqlText = new StringBuilder();
             sqlText.Append(" SELECT ORG_D1_10 AS functionId,ORG_D1_20 AS functionLayer,ORG_D1_40 AS functionName, ");
             sqlText.Append(" (select count(P.ORG_D1_10) from ORG_D1 P    where P.ORG_D1_20 like ORG_D1.ORG_D1_20+'%' ");
             sqlText.Append(" and len(P.ORG_D1_20)>len(ORG_D1.ORG_D1_20) and P.ORG_D1_90=0 ) as isParent ");
             sqlText.Append(" FROM ORG_D1 WHERE ORG_D1_90 = 0  ORDER BY ORG_D1_80,ORG_D1_30 ");
-            ds = DataAccessor.ExecuteDataSet(sqlText.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlText.ToString());
 
         }
 
@@ -2290,13 +2262,10 @@ namespace Callemex.SysRight
         /// <returns></returns>
         public DataSet SelectFunctionDataSet()
         {
-            DataSet ds = new DataSet();
             StringBuilder sqlText = new StringBuilder();
             sqlText.Append(" SELECT ORG_D1_10 AS functionId,ORG_D1_20 AS functionLayer,ORG_D1_40 AS functionName ");
             sqlText.Append(" FROM ORG_D1 WHERE ORG_D1_90 = 0 AND ORG_D1_70='051001' ORDER BY ORG_D1_80,ORG_D1_30 ");
-            ds = DataAccessor.ExecuteDataSet(sqlText.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlText.ToString());
 
         }
 
