@@ -34,9 +34,9 @@ namespace Callemex.SysLogin
             string strLoginName = oElement.Element("LOGINNAME").Value;
             string strPassword = oElement.Element("PASSWORD").Value;
             string strEPass = oElement.Element("EPASS").Value;
-            SysCommonInterface resultObject = new SysCommonInterface();
+            SysCommonInterface commonInterface = new SysCommonInterface();
             //返回结果集合
-            List<string> listResult = resultObject.VerifyUserLoginInfo(strLoginName, strPassword, strEPass);
+            List<string> listResult = commonInterface.VerifyUserLoginInfo(strLoginName, strPassword, strEPass);
 
             string strUserInfoXML = string.Empty;
             string strUserID = string.Empty;
@@ -51,7 +51,7 @@ namespace Callemex.SysLogin
             {
                 strUserID = listResult[2];
                 strUserNo = listResult[3];
-                strUserInfoXML = resultObject.GetLoginUserSessionInfo(strUserID, strUserNo);
+                strUserInfoXML = commonInterface.GetLoginUserSessionInfo(strUserID, strUserNo);
                 strbResult.Append("<RESULT>").Append(strRESULTSESSION.ToString()).Append(strUserInfoXML).Append("</RESULT>");
             }
             else/*验证失败，返回错误描述*/
