@@ -361,16 +361,16 @@ namespace Callemex.SysLogin
         /// <returns></returns>
         private string getMenuParaInfo(DataTable menuData, string menuId)
         {
-            string tem = "tabid=" + menuId;
+            string paraInfo = "tabid=" + menuId;
             if (null != menuData && menuData.Rows.Count > 0)
             {
                 DataRow[] menuPara = menuData.Select("PUR_B2_20='" + menuId + "'");
                 foreach (DataRow row in menuPara)
                 {
-                    tem += "&" + row["PUR_B2_30"].ToString() + "=" + row["PUR_B2_40"].ToString();
+                    paraInfo += "&" + row["PUR_B2_30"].ToString() + "=" + row["PUR_B2_40"].ToString();
                 }
             }
-            return "?" + Base64Lib.Encode(tem);
+            return "?" + Base64Lib.Encode(paraInfo);
         }
         /// <summary>
         /// 设置当前对象显示隐藏状态
