@@ -514,16 +514,16 @@ namespace Callemex.SysLogin
         /// <returns></returns>
         private string getMenuParaInfo(DataTable menuData, string menuId)
         {
-            string sParamTmp = "tabid=" + menuId;
+            string paraInfo = "tabid=" + menuId;
             if (null != menuData && menuData.Rows.Count > 0 && !string.IsNullOrEmpty(menuId))
             {
                 var rows = menuData.Select("PUR_B2_20='" + menuId + "'");
                 foreach (var row in rows)
                 {
-                    sParamTmp += "&" + row["PUR_B2_30"].ToString() + "=" + row["PUR_B2_40"].ToString();
+                    paraInfo += "&" + row["PUR_B2_30"].ToString() + "=" + row["PUR_B2_40"].ToString();
                 }
             }
-            return "?" + Base64Lib.Encode(sParamTmp);
+            return "?" + Base64Lib.Encode(paraInfo);
         }
 
         /// <summary>
