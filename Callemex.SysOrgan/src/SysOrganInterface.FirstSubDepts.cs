@@ -15,7 +15,7 @@ namespace Callemex.SysOrgan
     {
         public List<Callemex.Message.MsDept> GetFistSubDeptInfoByIDInLevel(string id, string level, string deptName, string pageUrl)
         {
-            List<Callemex.Message.MsDept> entitys = new List<MsDept>();
+            List<Callemex.Message.MsDept> entities = new List<MsDept>();
             Callemex.Message.LoginUser logUser = Callemex.Utils.Common.GetLoginUser();
 
             try
@@ -42,7 +42,7 @@ namespace Callemex.SysOrgan
                     sql.Append(" AND SYS_A2_30 <= ").Append(int.Parse(level)).Append("*4");
                 }
 
-                Hashtable hastContainsDept = new Hashtable();
+                Hashtable hasRightDeptCode = new Hashtable();
 
                 if (!string.IsNullOrEmpty(pageUrl))
                 {
@@ -59,9 +59,9 @@ namespace Callemex.SysOrgan
                         {
                             for (int i = 0; i < dtHierarchy.Rows.Count; i++)
                             {
-                                if (!hastContainsDept.ContainsKey(dtHierarchy.Rows[i]["SYS_A2_30"].ToString()))
+                                if (!hasRightDeptCode.ContainsKey(dtHierarchy.Rows[i]["SYS_A2_30"].ToString()))
                                 {
-                                    hastContainsDept.Add(dtHierarchy.Rows[i]["SYS_A2_30"].ToString(), dtHierarchy.Rows[i]["SYS_A2_30"].ToString());
+                                    hasRightDeptCode.Add(dtHierarchy.Rows[i]["SYS_A2_30"].ToString(), dtHierarchy.Rows[i]["SYS_A2_30"].ToString());
                                 }
                                 getUpAllDeptCode(dtHierarchy.Rows[i]["SYS_A2_30"].ToString(), ref hasHierarchyDeptCode);
                             }
@@ -154,9 +154,9 @@ namespace Callemex.SysOrgan
                     msdept.categoryName3 = dr["categoryName3"].ToString();
                     msdept.isHasChild = dr["isParent"].ToString();
 
-                    if (hastContainsDept != null && hastContainsDept.Count > 0)
+                    if (hasRightDeptCode != null && hasRightDeptCode.Count > 0)
                     {
-                        if (hastContainsDept.ContainsKey(dr["SYS_A2_30"].ToString()))
+                        if (hasRightDeptCode.ContainsKey(dr["SYS_A2_30"].ToString()))
                         {
                             msdept.baseMeno1 = "1";             //允许进行操作
                         }
@@ -166,7 +166,7 @@ namespace Callemex.SysOrgan
                         msdept.baseMeno1 = "1";             //允许进行操作
                     }
 
-                    entitys.Add(msdept);
+                    entities.Add(msdept);
 
                 }
             }
@@ -174,13 +174,13 @@ namespace Callemex.SysOrgan
             {
             }
 
-            return entitys;
+            return entities;
 
         }
 
         public List<Callemex.Message.MsDept> GetFistSubDeptInfoByIDInLevel(string id, string level, string deptName, string pageUrl, string hidDeptId)
         {
-            List<Callemex.Message.MsDept> entitys = new List<MsDept>();
+            List<Callemex.Message.MsDept> entities = new List<MsDept>();
             Callemex.Message.LoginUser logUser = Callemex.Utils.Common.GetLoginUser();
 
             try
@@ -207,7 +207,7 @@ namespace Callemex.SysOrgan
                     sql.Append(" AND SYS_A2_30 <= ").Append(int.Parse(level)).Append("*4");
                 }
 
-                Hashtable hastContainsDept = new Hashtable();
+                Hashtable hasRightDeptCode = new Hashtable();
 
                 if (!string.IsNullOrEmpty(pageUrl))
                 {
@@ -224,9 +224,9 @@ namespace Callemex.SysOrgan
                         {
                             for (int i = 0; i < dtHierarchy.Rows.Count; i++)
                             {
-                                if (!hastContainsDept.ContainsKey(dtHierarchy.Rows[i]["SYS_A2_30"].ToString()))
+                                if (!hasRightDeptCode.ContainsKey(dtHierarchy.Rows[i]["SYS_A2_30"].ToString()))
                                 {
-                                    hastContainsDept.Add(dtHierarchy.Rows[i]["SYS_A2_30"].ToString(), dtHierarchy.Rows[i]["SYS_A2_30"].ToString());
+                                    hasRightDeptCode.Add(dtHierarchy.Rows[i]["SYS_A2_30"].ToString(), dtHierarchy.Rows[i]["SYS_A2_30"].ToString());
                                 }
                                 getUpAllDeptCode(dtHierarchy.Rows[i]["SYS_A2_30"].ToString(), ref hasHierarchyDeptCode);
                             }
@@ -294,7 +294,7 @@ namespace Callemex.SysOrgan
                     dt = dtAll;
                 }
                 sql.Clear();
-                Hashtable hastContainsDhtId = new Hashtable();
+                Hashtable hasExcludedDeptCode = new Hashtable();
                 if (!string.IsNullOrEmpty(hidDeptId))
                 {
                     sql.Append(" SELECT SYS_A2_30 FROM SYS_A2 where ");
@@ -305,9 +305,9 @@ namespace Callemex.SysOrgan
                         {
                             foreach (DataRow dr in dtId.Rows)
                             {
-                                if (!hastContainsDhtId.ContainsKey(dr["SYS_A2_30"].ToString()))
+                                if (!hasExcludedDeptCode.ContainsKey(dr["SYS_A2_30"].ToString()))
                                 {
-                                    hastContainsDhtId.Add(dr["SYS_A2_30"].ToString(), dr["SYS_A2_30"].ToString());
+                                    hasExcludedDeptCode.Add(dr["SYS_A2_30"].ToString(), dr["SYS_A2_30"].ToString());
                                 }
                             }
                         }
@@ -319,7 +319,7 @@ namespace Callemex.SysOrgan
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    if (!hastContainsDhtId.ContainsKey(dr["SYS_A2_30"].ToString()))
+                    if (!hasExcludedDeptCode.ContainsKey(dr["SYS_A2_30"].ToString()))
                     {
                         msdept = null;
                         msdept = new MsDept();
@@ -344,9 +344,9 @@ namespace Callemex.SysOrgan
                         msdept.categoryName3 = dr["categoryName3"].ToString();
                         msdept.isHasChild = dr["isParent"].ToString();
 
-                        if (hastContainsDept != null && hastContainsDept.Count > 0)
+                        if (hasRightDeptCode != null && hasRightDeptCode.Count > 0)
                         {
-                            if (hastContainsDept.ContainsKey(dr["SYS_A2_30"].ToString()))
+                            if (hasRightDeptCode.ContainsKey(dr["SYS_A2_30"].ToString()))
                             {
                                 msdept.baseMeno1 = "1";             //允许进行操作
                             }
@@ -355,24 +355,24 @@ namespace Callemex.SysOrgan
                         {
                             msdept.baseMeno1 = "1";             //允许进行操作
                         }
-                        entitys.Add(msdept);
+                        entities.Add(msdept);
                     }
 
                 }
-                hastContainsDhtId = null;
+                hasExcludedDeptCode = null;
                 sql = null;
             }
             catch
             {
             }
 
-            return entitys;
+            return entities;
 
         }
 
         public List<Callemex.Message.MsDept> GetFistSubDeptInfoById(string id)
         {
-            List<Callemex.Message.MsDept> entitys = new List<MsDept>();
+            List<Callemex.Message.MsDept> entities = new List<MsDept>();
             try
             {
 
@@ -423,7 +423,7 @@ namespace Callemex.SysOrgan
                         msdept.categoryName3 = rdr["categoryName3"].ToString();
                         msdept.isHasChild = rdr["isParent"].ToString();
 
-                        entitys.Add(msdept);
+                        entities.Add(msdept);
                     }
                 }
 
@@ -435,7 +435,7 @@ namespace Callemex.SysOrgan
             {
             }
 
-            return entitys;
+            return entities;
 
         }
 
@@ -443,7 +443,7 @@ namespace Callemex.SysOrgan
 
         public List<Callemex.Message.MsDept> GetFistSubDeptInfoById(string id, MsQuery msquery)
         {
-            List<Callemex.Message.MsDept> entitys = new List<MsDept>();
+            List<Callemex.Message.MsDept> entities = new List<MsDept>();
             try
             {
                 StringBuilder sql = new StringBuilder();
@@ -532,7 +532,7 @@ namespace Callemex.SysOrgan
                     msdept.categoryName2 = dr["categoryName2"].ToString();
                     msdept.categoryName3 = dr["categoryName3"].ToString();
                     msdept.isHasChild = dr["isParent"].ToString();
-                    entitys.Add(msdept);
+                    entities.Add(msdept);
                 }
 
             }
@@ -540,7 +540,7 @@ namespace Callemex.SysOrgan
             {
             }
 
-            return entitys;
+            return entities;
 
         }
     }
