@@ -150,8 +150,8 @@ namespace Callemex.SysLogin
                 buildSql.Append(" PSN_A1_250='" + msStyle.str250.Replace("'", "''") + "',PSN_A1_260='" + msStyle.str260.Replace("'", "''") + "',");
                 buildSql.Append(" PSN_A1_270='" + msStyle.str270.Replace("'", "''") + "',PSN_A1_280='" + msStyle.str280.Replace("'", "''") + "' ");
                 buildSql.Append("  where PSN_A1_10=" + msStyle.str10);
-                int iselect = DataAccessor.ExecuteNonQuery(buildSql.ToString());
-                if (iselect > 0)
+                int result = DataAccessor.ExecuteNonQuery(buildSql.ToString());
+                if (result > 0)
                 {
                     msR.resultNum = msStyle.str10;
                     msR.resultMsg = "修改成功！";
@@ -235,10 +235,10 @@ namespace Callemex.SysLogin
                     buffer.Append(" and psn_a1_30=").Append(msStyle.str30);
                     buffer.Append(" and psn_a1_35='").Append(SqlText(msStyle.str35)).Append("' ");
                 }
-                object iselect = DataAccessor.ExecuteScalar(buffer.ToString());
-                if (null != iselect)
+                object count = DataAccessor.ExecuteScalar(buffer.ToString());
+                if (null != count)
                 {
-                    int sCount = Convert.ToInt32(iselect.ToString());
+                    int sCount = Convert.ToInt32(count.ToString());
                     if (sCount > 0)
                     {
                         msR.resultNum = "-1";
