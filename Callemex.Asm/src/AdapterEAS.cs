@@ -6,19 +6,11 @@ namespace Callemex.Asm
     {
         public Callemex.Message.MsResult InputAsset(string keyIdArray)
         {
-            Callemex.Message.MsResult rstResult = new Callemex.Message.MsResult();
-
-            
-
-            return rstResult;
+            return new Callemex.Message.MsResult();
         }
         public Callemex.Message.MsResult InputMove(string keyIdArray)
         {
-            Callemex.Message.MsResult rstResult = new Callemex.Message.MsResult();
-
-            
-
-            return rstResult;
+            return new Callemex.Message.MsResult();
         }
     }
 }
