@@ -216,9 +216,7 @@ namespace Callemex.Asm
         //调拨单导入久其
         public MsResult InputMove(string keyIdArray)
         {
-            MsResult result = new MsResult();
-
-            return result;
+            return new MsResult();
         }
 
         //根据资产类别名称获取资产总类ID
