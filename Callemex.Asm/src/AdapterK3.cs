@@ -18,16 +18,14 @@ namespace Callemex.Asm
         public MsResult InputAsset(string keyIdArray)
         {
             // Returns an empty result without importing anything.
-            MsResult msResult = new MsResult();
-            return msResult;
+            return new MsResult();
 
         }
 
         public MsResult InputMove(string keyIdArray)
         {
             // Returns an empty result without importing anything.
-            MsResult msResult = new MsResult();
-            return msResult;
+            return new MsResult();
         }
         
     }
