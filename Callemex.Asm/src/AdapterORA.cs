@@ -11,14 +11,12 @@ namespace Callemex.Asm   // 系统管理的业务实现层
     {
         public MsResult InputAsset(string keyIdArray)
         {
-            MsResult finalResult = new MsResult();
-            return finalResult;
+            return new MsResult();
         }
 
         public MsResult InputMove(string keyIdArray)
         {
-            MsResult finalResult = new MsResult();
-            return finalResult;
+            return new MsResult();
         }
     }
 }
