@@ -136,8 +136,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsDraw> GetAstDrawInfo(string mainAstId)
         {
-            List<MsDraw> msDrawList = this.processor.GetAstDrawInfo(mainAstId);
-            return msDrawList;
+            return this.processor.GetAstDrawInfo(mainAstId);
         }
         /// <summary>
         /// 获取资产的退库情况
@@ -146,8 +145,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsRevert> GetAstRevInfo(string mainAstId)
         {
-            List<MsRevert> msRevertList = this.processor.GetAstRevInfo(mainAstId);
-            return msRevertList;
+            return this.processor.GetAstRevInfo(mainAstId);
         }
 
         /// <summary>
