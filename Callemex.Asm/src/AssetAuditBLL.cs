@@ -15,9 +15,7 @@ namespace Callemex.Asm
 
             // The "as" cast yields null when the loaded type does not implement IAssetAudit, so
             // callers then fail with a NullReferenceException on first use.
-            IAssetAudit result = Factory.CreateObject(assemblyPath, typeName) as IAssetAudit ;
-
-            return result;
+            return Factory.CreateObject(assemblyPath, typeName) as IAssetAudit ;
         }
 
         public static string GetAuditInfo(string userId)
@@ -25,8 +23,7 @@ namespace Callemex.Asm
             IAssetAudit assetAudit =createObject();
             // The second argument is fixed at "6" here, so this list is always requested with that
             // value; the other getters pass only the user id.
-            string dt = assetAudit.GetAuditInfo(userId, "6");
-            return dt;
+            return assetAudit.GetAuditInfo(userId, "6");
         }
 
 
@@ -37,8 +34,7 @@ namespace Callemex.Asm
         public string GetMaintainInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetMaintainInfo(userId);
-            return tabJson;
+            return assetAudit.GetMaintainInfo(userId);
         }
 
 
@@ -46,8 +42,7 @@ namespace Callemex.Asm
         public string GetDecompoundInfo(string userId)
         {
             IAssetAudit auditAudit = createObject();
-            string tabJson = auditAudit.GetDecompoundInfo(userId);
-            return tabJson;
+            return auditAudit.GetDecompoundInfo(userId);
         }
 
 
@@ -56,23 +51,20 @@ namespace Callemex.Asm
             IAssetAudit assetAudit = createObject();
             // The interface member is spelled GetRepiarInfo, and this call must keep that spelling
             // to compile.
-            string tabJson = assetAudit.GetRepiarInfo(userId);
-            return tabJson;
+            return assetAudit.GetRepiarInfo(userId);
         }
 
         public static string GetMoveInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetMoveInfo(userId);
-            return tabJson;
+            return assetAudit.GetMoveInfo(userId);
         }
 
 
         public static string GetRetireInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetRetireInfo(userId);
-            return tabJson;
+            return assetAudit.GetRetireInfo(userId);
         }
       /// <summary>
         /// 购建申请审核登记
@@ -82,8 +74,7 @@ namespace Callemex.Asm
         public string GetBuyInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetBuyInfo(userId);
-            return tabJson;
+            return assetAudit.GetBuyInfo(userId);
         }
         /// <summary>
         /// 获取资产报废登记
@@ -93,15 +84,13 @@ namespace Callemex.Asm
         public static string GetScrapInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetScrapInfo(userId);
-            return tabJson;
+            return assetAudit.GetScrapInfo(userId);
         }
 
         public static string GetBorrowInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetBorrowInfo(userId);
-            return tabJson;
+            return assetAudit.GetBorrowInfo(userId);
         }
 
           /// <summary>
@@ -111,8 +100,7 @@ namespace Callemex.Asm
         public static string GetNewAddInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetNewAddInfo(userId);
-            return tabJson;
+            return assetAudit.GetNewAddInfo(userId);
         }
         
         /// <summary>
@@ -123,15 +111,13 @@ namespace Callemex.Asm
         public static string GetWaitRepairInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetWaitRepairInfo(userId);
-            return tabJson;
+            return assetAudit.GetWaitRepairInfo(userId);
         }
 
         public string GetOutRetairTimeData(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetOutRetairTimeData(userId);
-            return tabJson;
+            return assetAudit.GetOutRetairTimeData(userId);
         }
         /// <summary>
         /// 车辆保险登记
@@ -141,8 +127,7 @@ namespace Callemex.Asm
         public string GetCarInsuranceInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetCarInsuranceInfo(userId);
-            return tabJson;
+            return assetAudit.GetCarInsuranceInfo(userId);
         }
         /// <summary>
         /// 车辆年检登记
@@ -152,8 +137,7 @@ namespace Callemex.Asm
         public string GetCarSurveyInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetCarSurveyInfo(userId);
-            return tabJson;
+            return assetAudit.GetCarSurveyInfo(userId);
         }
         /// <summary>
         /// 车辆出租申请及登记
@@ -163,8 +147,7 @@ namespace Callemex.Asm
         public string GetCarRentInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetCarRentInfo(userId);
-            return tabJson;
+            return assetAudit.GetCarRentInfo(userId);
         }
         /// <summary>
         /// 车辆租赁申请及登记
@@ -174,8 +157,7 @@ namespace Callemex.Asm
         public string GetCarContractInfo(string userId)
         {
             IAssetAudit assetAudit = createObject();
-            string tabJson = assetAudit.GetCarContractInfo(userId);
-            return tabJson;
+            return assetAudit.GetCarContractInfo(userId);
         }
     
     }
