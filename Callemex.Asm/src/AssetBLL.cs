@@ -52,8 +52,7 @@ namespace Callemex.Asm
         /// <returns>资产信息列表</returns>
         public DataSet GetAssetList(MsQuery msAstQuery)
         {
-            DataSet dSet = this.assetProcessor.GetAssetList( msAstQuery);
-            return dSet;
+            return this.assetProcessor.GetAssetList( msAstQuery);
         }
 
 
@@ -67,8 +66,7 @@ namespace Callemex.Asm
         /// <returns>资产信息列表</returns>
         public DataSet GetAssetListByType(string operType, MsQuery msAstQuery)
         {
-            DataSet dSet = this.assetProcessor.GetAssetList(operType, msAstQuery);
-            return dSet;
+            return this.assetProcessor.GetAssetList(operType, msAstQuery);
         }
 
         /// <summary>
@@ -88,8 +86,7 @@ namespace Callemex.Asm
         /// <returns>资产信息列表</returns>
         public DataSet GetAssetSum(string operType, MsQuery msQuery)
         {
-            DataSet dSet = this.assetProcessor.GetAssetSum(operType, msQuery);
-            return dSet;
+            return this.assetProcessor.GetAssetSum(operType, msQuery);
         }
         /// <summary>
         /// 资产查询方法
@@ -98,8 +95,7 @@ namespace Callemex.Asm
         /// <returns>资产信息列表</returns>
         public DataSet GetAssetListByType(string operType, MsQuery msAstQuery, bool isRight)
         {
-            DataSet dSet = this.assetProcessor.GetAssetList(operType, msAstQuery, isRight);
-            return dSet;
+            return this.assetProcessor.GetAssetList(operType, msAstQuery, isRight);
         }
 
         /// <summary>
@@ -415,8 +411,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetAllAstIds(MsQuery msQuery)
         {
-            string astIds = this.assetProcessor.GetAllAstIds(msQuery);
-            return astIds;
+            return this.assetProcessor.GetAllAstIds(msQuery);
         }
         /// <summary>
         /// 根据主资产编号查询已扩展（优化）资产
@@ -425,8 +420,7 @@ namespace Callemex.Asm
         /// <returns>扩展的资产信息集</returns>
         public DataSet GetExpSignAstsByMain(string mainAstId)
         {
-            DataSet dSet = this.assetProcessor.GetExpSignAstsByMain(mainAstId);
-            return dSet;
+            return this.assetProcessor.GetExpSignAstsByMain(mainAstId);
         }
         public bool IsHasImage(string assetId)
         {
@@ -443,8 +437,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetExpSignAstIds()
         {
-            string expSignAstIds = this.assetProcessor.GetExpSignAstIds();
-            return expSignAstIds;
+            return this.assetProcessor.GetExpSignAstIds();
         }
         #endregion
 
@@ -693,8 +686,7 @@ namespace Callemex.Asm
             sql_stockAssetAll = sql_stockAssetAll.Remove(sql_stockAssetAll.IndexOf("where rownum"));
             msAstQuery.baseMeno10 = sql_stockAssetAll;
 
-            DataSet dSet = this.assetProcessor.GetAssetList(operType, msAstQuery);
-            return dSet;
+            return this.assetProcessor.GetAssetList(operType, msAstQuery);
         }
 
 
@@ -864,8 +856,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetExcelClause()
         {
-            string where = assetProcessor.GetExcelClause();
-            return where;
+            return assetProcessor.GetExcelClause();
         }
 
         /// <summary>
@@ -875,8 +866,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetAssetIdByWhere(string strwhere)
         {
-            string assetids = assetProcessor.GetAssetIdByWhere(strwhere);
-            return assetids;
+            return assetProcessor.GetAssetIdByWhere(strwhere);
         }
 
         #region 资产同义词维护
@@ -1107,8 +1097,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetAssetAstList(MsQuery msQuery)
         {
-            DataSet dSet = assetProcessor.GetAssetAstList(msQuery);
-            return dSet;
+            return assetProcessor.GetAssetAstList(msQuery);
         }
 
         /// <summary>
