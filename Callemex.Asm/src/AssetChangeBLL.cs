@@ -66,9 +66,7 @@ namespace Callemex.Asm
         #region search
         public List<MsAssetChange> GetAssetChangeInfoList(MsQuery msQuery)
         {
-            List<MsAssetChange> listResult = assetProcessor.GetAssetChangeInfoList(msQuery);
-
-            return listResult;
+            return assetProcessor.GetAssetChangeInfoList(msQuery);
         }
         /// <summary>
         /// 获取资产变更信息(返回实体)
