@@ -186,8 +186,7 @@ namespace Callemex.Asm
                 }
             }
             string sql = "SELECT A.DIC_A6_10 as dicValue,A.DIC_A6_30 as dicName,B.BAS_A1_40 FROM DIC_A6 A LEFT JOIN BAS_A1 B ON A.DIC_A6_20=B.BAS_A1_30 WHERE DIC_A6_90='0' AND" + sqlWhere;
-            DataSet ds = DataAccessor.ExecuteDataSet(sql);
-            return ds;
+            return DataAccessor.ExecuteDataSet(sql);
         }
 
         /// <summary>
