@@ -53,8 +53,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<DictLib> GetBigAstTypes(bool bAllowHeader, string headText, string headValue)
         {
-            List<DictLib> upTrees = this.astTypeProcessor.GetBigAstTypes(bAllowHeader, headText, headValue);
-            return upTrees;
+            return this.astTypeProcessor.GetBigAstTypes(bAllowHeader, headText, headValue);
         }
 
         /// <summary>
@@ -121,8 +120,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetStairAstType()
         {
-            string stairAstTypeId = this.astTypeProcessor.GetStairAstType();
-            return stairAstTypeId;
+            return this.astTypeProcessor.GetStairAstType();
         }
         /// <summary>
         /// 获取资产分类树状结构
