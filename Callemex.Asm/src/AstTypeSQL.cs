@@ -1529,8 +1529,7 @@ namespace Callemex.Asm
         }
         public bool ClearASM()
         {
-            bool isOK = true;
-            return isOK;
+            return true;
         }
 
         #region 会计主体设置
