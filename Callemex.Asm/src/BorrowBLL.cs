@@ -64,8 +64,7 @@ namespace Callemex.Asm
         public System.Data.DataSet GetBorrowInfoList(MsQuery msQuery, string pageSign)
         {
             // No check is made on msQuery or pageSign; any null handling is up to the processor.
-            System.Data.DataSet ds = assetProcessor.GetBorrowInfoList(msQuery,pageSign);
-            return ds;
+            return assetProcessor.GetBorrowInfoList(msQuery,pageSign);
         }
 
         /// <summary>
@@ -118,8 +117,7 @@ namespace Callemex.Asm
         public List<MsRet> GetRetInfoList(string borRecId)
         {
             // borRecId is not checked here, unlike GetRetAstIds.
-            List<MsRet> msRetList = assetProcessor.GetRetInfoList(borRecId);
-            return msRetList;
+            return assetProcessor.GetRetInfoList(borRecId);
         }
 
         /// <summary>
@@ -144,8 +142,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public System.Data.DataSet GetAstBorInfo(string mainAstId)
         {
-            System.Data.DataSet ds = assetProcessor.GetAstBorInfo(mainAstId);
-            return ds;
+            return assetProcessor.GetAstBorInfo(mainAstId);
         }
 
         /// <summary>
@@ -271,8 +268,7 @@ namespace Callemex.Asm
 
         public System.Data.DataSet GetAstBorrowInfo(string assetId)
         {
-            System.Data.DataSet ds = assetProcessor.GetAstBorrowInfo(assetId);
-            return ds;
+            return assetProcessor.GetAstBorrowInfo(assetId);
         }
 
         public string GetRetInfoListSQL(string borRecId)
