@@ -919,9 +919,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetAstBorInfo(string mainAstId)
         {
-            DataSet ds= getAstBorInfo(mainAstId);
-
-            return ds;
+            return getAstBorInfo(mainAstId);
         }
 
 
