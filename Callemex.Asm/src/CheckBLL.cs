@@ -57,8 +57,7 @@ namespace Callemex.Asm
         /// <returns>记录集合</returns>
         public List<MsCheck> GetCheckList(Callemex.Message.MsQuery msQuery)
         {
-            List<MsCheck> lstChecks = assetProcessor.GetCheckList(msQuery);
-            return lstChecks;
+            return assetProcessor.GetCheckList(msQuery);
         }
 
         /// <summary>
@@ -85,8 +84,7 @@ namespace Callemex.Asm
         /// <returns>记录集</returns>
         public DataSet GetCheckAstList(Callemex.Message.MsQuery msQuery)
         {
-            DataSet lstAsts = assetProcessor.GetCheckAstList(msQuery);
-            return lstAsts;
+            return assetProcessor.GetCheckAstList(msQuery);
         }
 
         /// <summary>
@@ -112,8 +110,7 @@ namespace Callemex.Asm
         /// </summary> 
         public DataSet GetCheckAstsByUser(Callemex.Message.MsQuery msQuery, string pageType)
         {
-            DataSet ds = assetProcessor.GetCheckAstsByUser(msQuery, pageType);
-            return ds;
+            return assetProcessor.GetCheckAstsByUser(msQuery, pageType);
         }
         /// <summary>
         /// 执行库存盘点过程中的确认操作
@@ -122,8 +119,7 @@ namespace Callemex.Asm
         public MsResult DoCheckConfirm(List<DictLib> lstKey)
         {
             // The key list is passed on as given, including null or empty, with no check here.
-            MsResult msResult = assetProcessor.DoCheckConfirm(lstKey);
-            return msResult;
+            return assetProcessor.DoCheckConfirm(lstKey);
         }
         /// <summary>
         /// 获取库存盘点资产ID列表
