@@ -127,9 +127,7 @@ namespace Callemex.Asm
                 newWhereClause += "AND " + orgWhereClause;
             }
 
-            DataSet ds = getCheckAsts(newWhereClause);
-
-            return ds;
+            return getCheckAsts(newWhereClause);
         }
 
         public MsResult DoManualCheck(string checkRecId, string assetIds)
