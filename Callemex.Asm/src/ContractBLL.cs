@@ -37,8 +37,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SaveContract(MsContract mscont)
         {
-            MsResult msResult = assetProcessor.SaveContract(mscont);
-            return msResult;
+            return assetProcessor.SaveContract(mscont);
         }
 
         /// <summary>
@@ -48,8 +47,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteContract(string contIds)
         {
-            MsResult msResult = assetProcessor.DeleteContract(contIds);
-            return msResult;
+            return assetProcessor.DeleteContract(contIds);
         }
 
         /// <summary>
@@ -59,8 +57,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsContract GetContractObj(MsQuery msQuery)
         {
-            MsContract msCont = assetProcessor.GetContractObj(msQuery);
-            return msCont;
+            return assetProcessor.GetContractObj(msQuery);
         }
 
         /// <summary>
@@ -71,8 +68,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult UpdateContractStatus(string contId, string status)
         {
-            MsResult msResult = assetProcessor.UpdateContractStatus(contId, status);
-            return msResult;
+            return assetProcessor.UpdateContractStatus(contId, status);
         }
 
         /// <summary>
@@ -82,8 +78,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsContract> GetContractInfoList(MsQuery msQuery, bool isMustFlow)
         {
-            List<MsContract> tmpParas = assetProcessor.GetContractInfoList(msQuery, isMustFlow);
-            return tmpParas;
+            return assetProcessor.GetContractInfoList(msQuery, isMustFlow);
         }
 
         /// <summary>
@@ -93,8 +88,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteContractByFlowId(string workFlowId)
         {
-            MsResult msResult = assetProcessor.DeleteContractByFlowId(workFlowId);
-            return msResult;
+            return assetProcessor.DeleteContractByFlowId(workFlowId);
         }
 
         /// <summary>
@@ -105,8 +99,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult ValidateContractCodeRepeat(string contId, string contCode)
         {
-            MsResult msResult = assetProcessor.ValidateContractCodeRepeat(contId, contCode);
-            return msResult;
+            return assetProcessor.ValidateContractCodeRepeat(contId, contCode);
         }
         #endregion
 
@@ -118,8 +111,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataTable GetPayConditionInfo(MsQuery msquery)
         {
-            DataTable retDt = assetProcessor.GetPayConditionInfo(msquery);
-            return retDt;
+            return assetProcessor.GetPayConditionInfo(msquery);
         }
 
         /// <summary>
@@ -129,8 +121,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeletePayConditionById(MsQuery msquery)
         {
-            MsResult msResult = assetProcessor.DeletePayConditionById(msquery);
-            return msResult;
+            return assetProcessor.DeletePayConditionById(msquery);
         }
 
         /// <summary>
@@ -140,8 +131,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SavePayCondition(MsPayCondition mscondition)
         {
-            MsResult msResult = assetProcessor.SavePayCondition(mscondition);
-            return msResult;
+            return assetProcessor.SavePayCondition(mscondition);
         }
 
         /// <summary>
@@ -151,8 +141,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult validatePayRatePass100(MsPayCondition mscondition)
         {
-            MsResult msResult = assetProcessor.validatePayRatePass100(mscondition);
-            return msResult;
+            return assetProcessor.validatePayRatePass100(mscondition);
         }
 
         #endregion
