@@ -43,8 +43,7 @@ namespace Callemex.Asm
         /// </summary>
         public string GetStairAddrs()
         {
-            string sStair = addrProcessor.GetStairAddrs();
-            return sStair;
+            return addrProcessor.GetStairAddrs();
         }
         #endregion
 
