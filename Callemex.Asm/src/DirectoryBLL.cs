@@ -157,8 +157,7 @@ namespace Callemex.Asm
         //获得实例对象
         private IDirectory GetBllObj()
         {
-            IDirectory dar = (IDirectory)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.Directory", ImportComponentType.Local, null);
-            return dar;
+            return (IDirectory)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.Directory", ImportComponentType.Local, null);
         }
     }
 }
