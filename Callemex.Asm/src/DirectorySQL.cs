@@ -459,8 +459,7 @@ namespace Callemex.Asm
                 if (!string.IsNullOrEmpty(ms.str20)) conditionStr = conditionStr + "AND dic_a7_20 LIKE '%" + ms.str20.Replace("'", "''") + "%' ";
             }
             string sql = " SELECT A.dic_a7_10 as dicValue,A.dic_a7_20 as dicCode,  B.dic_a4_40 as machineType,A.dic_a7_40 as dicName,  A.DIC_A7_50 as brand,A.DIC_A7_60 AS xinghao, A.DIC_A7_70 AS Price,A.DIC_A7_80 AS paramas, A.DIC_A7_90 AS position,A.DIC_A7_100 as remark from dic_a7 A LEFT JOIN dic_a4 B ON A.dic_a7_30=B.dic_a4_10  WHERE dic_a7_120='0' AND" + conditionStr;
-            DataSet directoryDataSet = DataAccessor.ExecuteDataSet(sql);
-            return directoryDataSet;
+            return DataAccessor.ExecuteDataSet(sql);
         }
 
         /// <summary>
