@@ -43,8 +43,7 @@ namespace Callemex.Asm
         /// <returns>返回符合条件的SQL语句表达式集合</returns>
         public List<string> ExecuteSqlLanguage()
         {
-            List<string> arSqlList = new List<string>();
-            return arSqlList;
+            return new List<string>();
         }
 
         /// <summary>
@@ -53,8 +52,7 @@ namespace Callemex.Asm
         /// <returns>返回符合条件的SQL语句表达式集合</returns>
         public List<string> CleanTemporarilyField()
         {
-            List<string> arSqlList = new List<string>();
-            return arSqlList;
+            return new List<string>();
         }
 
         /// <summary>
@@ -65,8 +63,7 @@ namespace Callemex.Asm
         /// <param name="maxInp">临时表中数据编码截止位置</param>
         public List<string> DataSynchronization(string asmColumn, string tmpColumn, int maxInp)
         {
-            List<string> arSqlList = new List<string>();
-            return arSqlList;
+            return new List<string>();
         }
 
         /// <summary>
