@@ -45,8 +45,7 @@ namespace Callemex.Asm
         /// <returns>sql语句集合</returns>
         public List<string> ExecuteSqlLanguage()
         {
-            List<string> sqlCommond = new List<string>();
-            return sqlCommond;
+            return new List<string>();
         }
 
       
@@ -56,8 +55,7 @@ namespace Callemex.Asm
         /// <returns>sql语句集合</returns>
         public List<string> CleanTemporarilyField()
         {
-            List<string> sqlCommond = new List<string>();
-            return sqlCommond;
+            return new List<string>();
         }
 
 
@@ -70,8 +68,7 @@ namespace Callemex.Asm
         /// <returns>sql语句集合</returns>
         public List<string> DataSynchronization(string asmColumn, string tmpColumn, int maxInp)
         {
-            List<string> sqlCommond = new List<string>();
-            return sqlCommond;
+            return new List<string>();
         }
         
         /// <summary>
