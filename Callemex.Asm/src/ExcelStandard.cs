@@ -41,9 +41,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<string> ExecuteSqlLanguage()
         {
-            List<string> list = new List<string>();
-
-            return list;
+            return new List<string>();
         }
 
         /// <summary>
@@ -52,9 +50,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<string> CleanTemporarilyField()
         {
-            List<string> list = new List<string>();
-
-            return list;
+            return new List<string>();
         }
 
         /// <summary>
@@ -64,9 +60,7 @@ namespace Callemex.Asm
         public List<string> DataSynchronization(string asmColumn, string tmpColumn, int maxInp)
         {
 
-            List<string> list = new List<string>();
-
-            return list;
+            return new List<string>();
         }
 
         /// <summary>
@@ -1466,8 +1460,7 @@ namespace Callemex.Asm
                                    + "FROM (SYS_R1 LEFT JOIN SYS_A1 ON SYS_R1.SYS_R1_10 = SYS_A1.SYS_A1_10) LEFT JOIN SYS_A2 ON SYS_R1.SYS_R1_20 = SYS_A2.SYS_A2_10 "
                                    + "WHERE (((SYS_A1.SYS_A1_40)='" + EscapeSql(userName) + "') and SYS_A1.SYS_A1_90='0' AND ((SYS_A2.SYS_A2_20)='" + EscapeSql(deptName) + "'));";
 
-            int result = Convert.ToInt32(DataAccessor.ExecuteScalar(sql));
-            return result;
+            return Convert.ToInt32(DataAccessor.ExecuteScalar(sql));
         }
 
         private bool HasExistField20(List<MsAssetDict> msDictList)
