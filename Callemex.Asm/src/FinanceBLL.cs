@@ -37,9 +37,7 @@ namespace Callemex.Asm
 
         public DataSet GetOutputAstList(MsQuery msQuery)
         {
-            DataSet ds = finaProcessor.GetOutputAstList(msQuery);
-            
-            return ds;
+            return finaProcessor.GetOutputAstList(msQuery);
 
         }
         /// <summary>
@@ -105,23 +103,18 @@ namespace Callemex.Asm
         public List<DictLib> GetBatchDicts()
         {
             
-            List<DictLib> dictFAClassicList = finaProcessor.GetBatchDicts();
-            return dictFAClassicList;
+            return finaProcessor.GetBatchDicts();
         }
         /// <summary>
         /// 批次框图关闭后,需要重新查询批次信息
         /// </summary>
         public List<MsFinBatch> GetBatchInfo(MsQuery msQuery)
         {
-            List<MsFinBatch> LstFinBatch = finaProcessor.GetBatchInfo(msQuery);
-
-            return LstFinBatch;
+            return finaProcessor.GetBatchInfo(msQuery);
         }
         public DataSet GetCompareAstsList(MsQuery msQuery)
         {
-            DataSet ds = finaProcessor.GetCompareAstsList(msQuery);
-
-            return ds;
+            return finaProcessor.GetCompareAstsList(msQuery);
 
         }
         /// <summary>
@@ -130,8 +123,7 @@ namespace Callemex.Asm
         /// </summary>
         public MsResult SaveInputData(DataTable datatable, string HDDept)
         {
-            MsResult ms = finaProcessor.SaveInputData(datatable, HDDept);
-            return ms;
+            return finaProcessor.SaveInputData(datatable, HDDept);
         }
         /// <summary>
         /// Writes a side-by-side comparison of book data (7 columns) against finance data (6
@@ -239,28 +231,24 @@ namespace Callemex.Asm
         //更新批次信息
         public MsResult updateFinanceBatch(MsFinBatch msFinance)
         {
-            MsResult ms = finaProcessor.updateFinanceBatch(msFinance);
-            return ms;
+            return finaProcessor.updateFinanceBatch(msFinance);
         }
         //删除批次条目
         public MsResult delFinanceBatch(string checkBatchIds)
         {
-            MsResult ms = finaProcessor.delFinanceBatch(checkBatchIds);
-            return ms;
+            return finaProcessor.delFinanceBatch(checkBatchIds);
         }
         //修改批次抬头
         public MsResult updateFinanceBatchInfo(MsFinBatch msFinance)
         {
-            MsResult ms  = finaProcessor.updateFinanceBatchInfo(msFinance);
-            return ms;
+            return finaProcessor.updateFinanceBatchInfo(msFinance);
         }
         #endregion
 
         //判断财务盘点批次状态，根据批次状态，来确定数据是否能编辑
         public string CheckFinCheckState(string checkBatchIds)
         {
-            string strResult = finaProcessor.CheckFinCheckState(checkBatchIds);
-            return strResult;
+            return finaProcessor.CheckFinCheckState(checkBatchIds);
         }               
     }
 }
