@@ -34,8 +34,7 @@ namespace Callemex.Asm
                 queryStr = queryStr.Replace("$$configPrjType$$", "A.ASM_A1_60");
                 whereClause += " AND " + queryStr;
             }
-            DataSet ds = getOutPutAssets(whereClause);
-            return ds;
+            return getOutPutAssets(whereClause);
         }
 
         public List<DictLib> GetBatchDicts()
@@ -109,8 +108,7 @@ namespace Callemex.Asm
         }
         public DataSet GetCompareAstsList(MsQuery msQuery)
         {
-            DataSet ds = getCompareAsts(msQuery);
-            return ds;
+            return getCompareAsts(msQuery);
         }
         public MsResult SaveInputData(DataTable datatable,String HDDept)
         {
