@@ -57,8 +57,7 @@ namespace Callemex.Asm
        public List<MsIdle> GetIdleInfoList(Callemex.Message.MsQuery msQuery)
        {
           
-           List<MsIdle> msIdleList = assetProcessor.GetIdleInfoList(msQuery);
-           return msIdleList;
+           return assetProcessor.GetIdleInfoList(msQuery);
        }
        #endregion
 
@@ -174,8 +173,7 @@ namespace Callemex.Asm
        /// <returns></returns>
        public List<MsIdle> GetAstIdleInfo(string mainAstId)
        { 
-           List<MsIdle> msIdlelist = assetProcessor.GetAstIdleInfo(mainAstId);
-           return msIdlelist;
+           return assetProcessor.GetAstIdleInfo(mainAstId);
        }
     }
 }
