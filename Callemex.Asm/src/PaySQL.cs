@@ -626,8 +626,7 @@ namespace Callemex.Asm
                 {
                     sql += queryText;
                 }
-                DataTable dt = DataAccessor.ExecuteDataSet(sql).Tables[0];
-                return dt;
+                return DataAccessor.ExecuteDataSet(sql).Tables[0];
             }
             catch (Exception)
             {
