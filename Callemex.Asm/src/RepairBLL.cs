@@ -126,8 +126,7 @@ namespace Callemex.Asm
         {
             // No argument check is done here; null and empty values are passed to the server
             // unchanged.
-            List<MsRepairReg> listRepairReg = assetProcessor.GetRepairRegInfoList(msQuery);
-            return listRepairReg;
+            return assetProcessor.GetRepairRegInfoList(msQuery);
         }
         /// <summary>
         /// 获取设备ID串
@@ -149,8 +148,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsRepairReg> GetRepairRegListByAstId(string sAstId)
         {
-            List<MsRepairReg> listRepairReg = assetProcessor.GetRepairRegListByAstId(sAstId);
-            return listRepairReg;
+            return assetProcessor.GetRepairRegListByAstId(sAstId);
         }
         /// <summary>
         /// 根据维修申请ID获取维修申请实体
@@ -159,8 +157,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsRepairReg GetRepRegById(string sId)
         {
-            MsRepairReg msRepairReg = assetProcessor.GetRepRegById(sId);
-            return msRepairReg;
+            return assetProcessor.GetRepRegById(sId);
         }
         /// <summary>
         /// 更新维修状态
@@ -251,13 +248,11 @@ namespace Callemex.Asm
         {
             // The returned string is passed through unchanged; its meaning is decided by the
             // server.
-            string strnum = assetProcessor.ValidateRepairStatus(repairIds);
-            return strnum;
+            return assetProcessor.ValidateRepairStatus(repairIds);
         }
         public DataTable GetRepairRegAstIdsRelationDt(string repairIds)
         {
-            DataTable dtRepair = assetProcessor.GetRepairRegAstIdsRelationDt(repairIds);
-            return dtRepair;
+            return assetProcessor.GetRepairRegAstIdsRelationDt(repairIds);
         }
         /// <summary>
         /// 循环完成多记录的维修确认
@@ -268,8 +263,7 @@ namespace Callemex.Asm
         {
             // All rows in the table are sent in a single remote call, and the server confirms the
             // records one by one.
-            MsResult msResult = assetProcessor.ConfirmRepair(dtRepair);
-            return msResult;
+            return assetProcessor.ConfirmRepair(dtRepair);
         }
 
         #endregion
@@ -298,8 +292,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsHeavyRepair> GetHeavyRepairInfoList(MsQuery msQuery)
         {
-            List<MsHeavyRepair> lisHeavyRepair = assetProcessor.GetHeavyRepairInfoList(msQuery);
-            return lisHeavyRepair;
+            return assetProcessor.GetHeavyRepairInfoList(msQuery);
         }
         /// <summary>
         /// 根据ID查找MsHeavyRepair实体对象
@@ -371,13 +364,11 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsHeavyRepair> GetHeavyRepairListByAstId(string sAstId)
         {
-            List<MsHeavyRepair> listRepairReg = assetProcessor.GetHeavyRepairListByAstId(sAstId);
-            return listRepairReg;
+            return assetProcessor.GetHeavyRepairListByAstId(sAstId);
         }
         public DataTable GetHeavyRepairIdAndAssetsId(string havRepairId)
         {
-            DataTable dt = assetProcessor.GetHeavyRepairIdAndAssetsId(havRepairId);
-            return dt;
+            return assetProcessor.GetHeavyRepairIdAndAssetsId(havRepairId);
         }
 
         /// <summary>
@@ -405,18 +396,15 @@ namespace Callemex.Asm
         }
         public DataTable GetHeavyRepairRegAstIdsRelationDt(string repairIds)
         {
-            DataTable dtRepair = assetProcessor.GetHeavyRepairRegAstIdsRelationDt(repairIds);
-            return dtRepair;
+            return assetProcessor.GetHeavyRepairRegAstIdsRelationDt(repairIds);
         }
         public string ValidateHeavyRepairStatus(string repairIds)
         {
-            string strnum = assetProcessor.ValidateHeavyRepairStatus(repairIds);
-            return strnum;
+            return assetProcessor.ValidateHeavyRepairStatus(repairIds);
         }
         public MsResult ConfirmHeavyRepair(System.Data.DataTable dtRepair)
         {
-            MsResult msResult = assetProcessor.ConfirmHeavyRepair(dtRepair);
-            return msResult;
+            return assetProcessor.ConfirmHeavyRepair(dtRepair);
         }
         /// <summary>
         /// 根据流程ID批量删除并保留上一流程
