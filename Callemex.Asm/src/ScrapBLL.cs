@@ -106,8 +106,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SetScrapStatus(string assetIds)
         {
-            MsResult ret = assetProcessor.SetScrapStatus(assetIds);
-            return ret;
+            return assetProcessor.SetScrapStatus(assetIds);
         }
         /// <summary>
         /// 根据ID获取报废对象
@@ -189,8 +188,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsScrap GetScrapById(string sId)
         {
-            MsScrap tmpR = assetProcessor.GetScrapById(sId);
-            return tmpR;
+            return assetProcessor.GetScrapById(sId);
         }
         #endregion
 
