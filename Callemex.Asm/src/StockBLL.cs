@@ -62,8 +62,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsBatchAsset GetStockDetail(MsBatchAsset msBthAst)
         {
-            MsBatchAsset ret = assetProcessor.GetStockDetail(msBthAst);
-            return ret;
+            return assetProcessor.GetStockDetail(msBthAst);
         }
 
         /// <summary>
@@ -71,24 +70,21 @@ namespace Callemex.Asm
         /// </summary>
         public MsResult DelBatch(string stockRecId, string unionBatchId)
         {
-            MsResult msResult = assetProcessor.DelBatch(stockRecId, unionBatchId);
-            return msResult;
+            return assetProcessor.DelBatch(stockRecId, unionBatchId);
         }
         /// <summary>
         /// 根据联批次id获取该联批次下的批次列表
         /// </summary>
         public List<MsStock> GetBatchListByUnion(string unionBatchId)
         {
-            List<MsStock> ret = assetProcessor.GetBatchListByUnion(unionBatchId);
-            return ret;
+            return assetProcessor.GetBatchListByUnion(unionBatchId);
         }
         /// <summary>
         /// 根据联批次id获取该联批次下的批次列表
         /// </summary>
         public List<MsStock> GetBatchListByUnion(string unionBatchId, MsQuery msquery)
         {
-            List<MsStock> ret = assetProcessor.GetBatchListByUnion(unionBatchId, msquery);
-            return ret;
+            return assetProcessor.GetBatchListByUnion(unionBatchId, msquery);
         }
         /// <summary>
         /// 获取联批次列表
@@ -97,8 +93,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsUnionBatch> GetUnionBatchList(MsUnionBatch msUBatch, MsQuery msQuery)
         {
-            List<MsUnionBatch> ret = assetProcessor.GetUnionBatchList(msUBatch, msQuery);
-            return ret;
+            return assetProcessor.GetUnionBatchList(msUBatch, msQuery);
         }
         /// <summary>
         /// 批次下的资产是否重复
@@ -108,8 +103,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public bool checkReBatch(string keyIds, string unionBatchId)
         {
-            bool ret = assetProcessor.checkReBatch(keyIds, unionBatchId);
-            return ret;
+            return assetProcessor.checkReBatch(keyIds, unionBatchId);
         }
         /// <summary>
         /// 添加批次资产 
@@ -119,24 +113,21 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult AddNewBatchForUnion(string keyIds, string unionBatchId)
         {
-            MsResult msResult = assetProcessor.AddNewBatchForUnion(keyIds, unionBatchId);
-            return msResult;
+            return assetProcessor.AddNewBatchForUnion(keyIds, unionBatchId);
         }
         /// <summary>
         /// 创建联批次
         /// </summary>
         public MsResult AddNewUnionBatch(MsUnionBatch msUBatch)
         {
-            MsResult msResult = assetProcessor.AddNewUnionBatch(msUBatch);
-            return msResult;
+            return assetProcessor.AddNewUnionBatch(msUBatch);
         }
         /// <summary>
         /// 根据联批次id更新联批次信息
         /// </summary>
         public MsResult UpdUnionBatch(MsUnionBatch msUBatch)
         {
-            MsResult msResult = assetProcessor.UpdUnionBatch(msUBatch);
-            return msResult;
+            return assetProcessor.UpdUnionBatch(msUBatch);
         }
         #endregion
         #region  账外资产导入
@@ -148,9 +139,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string CheckStockState(string astIds, string batchId)
         {
-            string ret = assetProcessor.CheckStockState(astIds, batchId);
-
-            return ret;
+            return assetProcessor.CheckStockState(astIds, batchId);
         }
         /// <summary>
         /// 将资产插入到batch_stock表中
@@ -160,8 +149,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult UpdNewStockAssets(string batchId, string assetIds)
         {
-            MsResult msResult = assetProcessor.UpdNewStockAssets(batchId, assetIds);
-            return msResult;
+            return assetProcessor.UpdNewStockAssets(batchId, assetIds);
         }
 
         #endregion
@@ -173,8 +161,7 @@ namespace Callemex.Asm
         /// <param name="assetIds"></param>
         public MsResult DeleteStockAssets(string batchId, string assetIds)
         {
-            MsResult msResult = assetProcessor.DeleteStockAssets(batchId, assetIds);
-            return msResult;
+            return assetProcessor.DeleteStockAssets(batchId, assetIds);
         }
         /// <summary>
         /// 保存账外信息,包括批次和资产信息
@@ -304,8 +291,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsStock> GetStockList(MsQuery msQuery, bool isMustFlow)
         {
-            List<MsStock> ret = assetProcessor.GetStockList(msQuery, isMustFlow);
-            return ret;
+            return assetProcessor.GetStockList(msQuery, isMustFlow);
         }
         /// <summary>
         /// 取得账外资产列表
@@ -323,16 +309,14 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsStock> GetBatchStockList(MsQuery msQuery)
         {
-            List<MsStock> ret = assetProcessor.GetBatchStockList(msQuery);
-            return ret;
+            return assetProcessor.GetBatchStockList(msQuery);
         }
         /// <summary>
         /// 盘点重置后，调用存储过程来实现盘点前完好，盘点中出去设备依然可见
         /// </summary>
         public MsResult UpdateResetStock()
         {
-            MsResult ret = assetProcessor.UpdateResetStock();
-            return ret;
+            return assetProcessor.UpdateResetStock();
         }
 
         /// <summary>
@@ -395,13 +379,11 @@ namespace Callemex.Asm
         /// </summary>
         public DataSet GetStockAstList(MsQuery msQuery)
         {
-            DataSet ret = assetProcessor.GetStockAstList(msQuery);
-            return ret;
+            return assetProcessor.GetStockAstList(msQuery);
         }
         public DataSet GetIndexStockAstList(MsQuery msQuery, string batchId)
         {
-            DataSet ret = assetProcessor.GetIndexStockAstList(msQuery, batchId);
-            return ret;
+            return assetProcessor.GetIndexStockAstList(msQuery, batchId);
         }
         /// <summary>
         /// 根据主键获取批次对象
@@ -456,8 +438,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetStockAstForOut(MsQuery msQuery)
         {
-            DataSet ret = assetProcessor.GetStockAstForOut(msQuery);
-            return ret;
+            return assetProcessor.GetStockAstForOut(msQuery);
         }
 
         /// <summary>
@@ -467,8 +448,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsModifyAst> GetStoctUpdateAsts(MsQuery msQuery, string updateStatus)
         {
-            List<MsModifyAst> ret = assetProcessor.GetStoctUpdateAsts(msQuery, updateStatus);
-            return ret;
+            return assetProcessor.GetStoctUpdateAsts(msQuery, updateStatus);
         }
 
         /// <summary>
@@ -704,8 +684,7 @@ namespace Callemex.Asm
         {
             string sPath = RequestContext.GetRelativelyPath();
             string fileVirtualPath = sPath + "uploadfile/";
-            string fileRealPath = System.Web.HttpContext.Current.Server.MapPath(fileVirtualPath);
-            return fileRealPath;
+            return System.Web.HttpContext.Current.Server.MapPath(fileVirtualPath);
         }
 
         /// <summary>
@@ -907,8 +886,7 @@ namespace Callemex.Asm
         /// </summary>
         public bool deleteStockBatch(string batchId)
         {
-            bool ret = assetProcessor.deleteStockByRecID(batchId);
-            return ret;
+            return assetProcessor.deleteStockByRecID(batchId);
         }
 
         #region 联批次导入
@@ -949,8 +927,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string CheckStockBatchState(string BatchIds)
         {
-            string ret = assetProcessor.CheckStockBatchState(BatchIds);
-            return ret;
+            return assetProcessor.CheckStockBatchState(BatchIds);
         }
 
         /// <summary>
@@ -1012,8 +989,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsStock> GetStockList(MsQuery msQuery)
         {
-            List<MsStock> ret = assetProcessor.GetStockList(msQuery);
-            return ret;
+            return assetProcessor.GetStockList(msQuery);
         }
         /// <summary>
         /// 查询账外批次列表的SQL语句
