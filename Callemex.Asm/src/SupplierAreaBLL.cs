@@ -39,8 +39,7 @@ namespace Callemex.Asm
         /// </summary>
         public string GetStairSupplierArea()
         {
-            string xmlMessage = astSupplierProcessor.GetStairSupplierArea();
-            return xmlMessage;
+            return astSupplierProcessor.GetStairSupplierArea();
         }
 
         /// <summary>
