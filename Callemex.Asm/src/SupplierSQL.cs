@@ -95,9 +95,7 @@ namespace Callemex.Asm
             // Supplier categories are the BAS_A1 rows whose BAS_A1_20 code is '013'.
             string sSql = "select * from BAS_A1 where BAS_A1_20='013'";
 
-            DataSet ds = DataAccessor.ExecuteDataSet(sSql);
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sSql);
         }
         #endregion
 
@@ -516,9 +514,7 @@ namespace Callemex.Asm
                    " WHERE PVD_A1_110='0' AND" + sSql;
                                          //只要非删除的供应商
 
-            DataSet ds = DataAccessor.ExecuteDataSet(sSql);
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sSql);
         }
         #endregion
     }
