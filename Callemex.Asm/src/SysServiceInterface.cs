@@ -380,8 +380,7 @@ namespace Callemex.Asm
         {
             string dict = string.Empty;
             DictionaryInterface intf = new DictionaryInterface();
-            MsDict dictObject = intf.GetDictObject("120001");            
-            return dictObject;
+            return intf.GetDictObject("120001");
         }
 
 
