@@ -538,8 +538,7 @@ namespace Callemex.Asm
         {
             string sql = "SELECT INP_R2_20 AS assetID,INP_R2_30 AS tempName "; 
             sql+=" FROM INP_R2 WHERE INP_R2_10=" + ToSqlId(tempID);
-            DataSet ds = DataAccessor.ExecuteDataSet(sql);
-            return ds;
+            return DataAccessor.ExecuteDataSet(sql);
         }
 
         /// <summary>
@@ -583,8 +582,7 @@ namespace Callemex.Asm
         /// </summary>
         public int GetAssetMaxID()
         {
-            int JSQid = DataUtils.GetMaxId("ASM_A1", "ASM_A1_10") - 1;
-            return JSQid;
+            return DataUtils.GetMaxId("ASM_A1", "ASM_A1_10") - 1;
         }
 
         /// <summary>
