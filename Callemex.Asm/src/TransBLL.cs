@@ -41,8 +41,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<Message.MsTrans> GetTransAstList()
         {
-            List<Message.MsTrans> assetTransList = assetProcessor.GetTransAstList();
-            return assetTransList;
+            return assetProcessor.GetTransAstList();
         }
 
         /// <summary>
@@ -51,8 +50,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<Message.MsTrans> GetTransAstList(MsQuery msquery)
         {
-            List<Message.MsTrans> assetTransList = assetProcessor.GetTransAstList(msquery);
-            return assetTransList;
+            return assetProcessor.GetTransAstList(msquery);
         }
 
         /// <summary>
@@ -178,8 +176,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetAstDicList()
         {
-            DataSet ds = assetProcessor.GetAstDicList();
-            return ds;
+            return assetProcessor.GetAstDicList();
         }
 
 
@@ -189,8 +186,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetAstDicList(MsQuery msquery)
         {
-            DataSet ds = assetProcessor.GetAstDicList(msquery);
-            return ds;
+            return assetProcessor.GetAstDicList(msquery);
         }
 
         /// <summary>
@@ -199,8 +195,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetExcelToDS(String sExcelPath, String sSheetName)
         {
-            DataSet ds = assetProcessor.GetExcelToDS(sExcelPath, sSheetName);
-            return ds;
+            return assetProcessor.GetExcelToDS(sExcelPath, sSheetName);
         }
 
         /// <summary>
@@ -209,8 +204,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetExcelToDS(string sExcelPath, string sSheetName, string fileType)
         {
-            DataSet ds = assetProcessor.GetExcelToDS(sExcelPath, sSheetName, fileType);
-            return ds;
+            return assetProcessor.GetExcelToDS(sExcelPath, sSheetName, fileType);
         }
 
         /// <summary>
@@ -220,8 +214,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetTempToDS(string tempID)
         {
-            DataSet ds = assetProcessor.GetTempToDS(tempID);
-            return ds;
+            return assetProcessor.GetTempToDS(tempID);
         }
 
         /// <summary>
@@ -233,8 +226,7 @@ namespace Callemex.Asm
         {
             // The record ID is passed along with the name, presumably so the processor can leave
             // the record being edited out of the duplicate check.
-            string tempId = assetProcessor.GetCheckTempName(strCname, strID);
-            return tempId;
+            return assetProcessor.GetCheckTempName(strCname, strID);
         }
 
         /// <summary>
@@ -243,8 +235,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string GetConnString()
         {
-            string connString = getConnString();
-            return connString;
+            return getConnString();
         }
 
         /// <summary>
@@ -363,8 +354,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<Callemex.Message.DictLib> GetAllTempName()
         {
-            List<Callemex.Message.DictLib> tempList = assetProcessor.GetAllTempName();
-            return tempList;
+            return assetProcessor.GetAllTempName();
         }
 
         /// <summary>
@@ -373,8 +363,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<Callemex.Message.DictLib> GetAllTempName(string tempType)
         {
-            List<Callemex.Message.DictLib> tempList = assetProcessor.GetAllTempName(tempType);
-            return tempList;
+            return assetProcessor.GetAllTempName(tempType);
         }
 
         /// <summary>
@@ -695,8 +684,7 @@ namespace Callemex.Asm
         /// </summary>
         public DataSet GetGirdSumAndCount(string baseSql)
         {
-            DataSet countAndSum = assetProcessor.GetGirdSumAndCount(baseSql);
-            return countAndSum;
+            return assetProcessor.GetGirdSumAndCount(baseSql);
         }
     }
 }
