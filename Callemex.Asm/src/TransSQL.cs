@@ -398,8 +398,7 @@ namespace Callemex.Asm
 
             string tempSQL = "SELECT INP_R2_20 AS assetID,INP_R2_30 AS tempName " +
                 " FROM INP_R2 WHERE INP_R2_10='" + SqlEscape(tempID) + "'";
-            DataSet dsTemp = DataAccessor.ExecuteDataSet(tempSQL);
-            return dsTemp;
+            return DataAccessor.ExecuteDataSet(tempSQL);
         }
 
         /// <summary>
