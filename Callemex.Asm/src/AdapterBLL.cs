@@ -65,9 +65,7 @@ namespace Callemex.Asm
         private string getDictValue(string dictCode)
         {
             string dictValue = string.Empty;
-            MsDict msDict = new MsDict();
-
-            msDict = new Callemex.Interface.DictionaryInterface().GetDictObject(dictCode);
+            MsDict msDict = new Callemex.Interface.DictionaryInterface().GetDictObject(dictCode);
             if (null != msDict)
             {
                 dictValue = msDict.dicValue;
