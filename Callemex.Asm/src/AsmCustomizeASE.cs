@@ -171,8 +171,7 @@ namespace Callemex.Asm
 
 
 
-            System.Data.DataTable dtAssets = new DataTable();
-            dtAssets = GetStockObject(assetQuery, whereStr);
+            System.Data.DataTable dtAssets = GetStockObject(assetQuery, whereStr);
 
 
             for (int i = 0; i < dtAssets.Rows.Count; i++)
