@@ -137,8 +137,7 @@ namespace Callemex.Asm
             .Append(" <td class=xl25 style='border: 0.5pt solid'>生产厂家</td>")
             .Append(" <td class=xl25 style='border: 0.5pt solid'>购置日期</td>")
             .Append("</tr>\n");
-            DataTable dt = new DataTable();
-            dt = GetStockObject(assetQuery, whereStr);
+            DataTable dt = GetStockObject(assetQuery, whereStr);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 sb.Append("<tr height=19 style='height:14.25pt'>");
