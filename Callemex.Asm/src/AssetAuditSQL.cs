@@ -56,9 +56,7 @@ namespace Callemex.Asm
 
             strHtml.Append("</tr>");
 
-            List<MsDict> msDictList = new List<MsDict>();
-
-            msDictList = GetDictListByType("041");
+            List<MsDict> msDictList = GetDictListByType("041");
 
             List<MsWorkFlow> msWorkFlowList = new List<MsWorkFlow>();
 
@@ -396,9 +394,7 @@ namespace Callemex.Asm
             // more-address, POPMODE 1. The method must end by appending "</RECORDS></PLATEDATA>".
             buildPlateXMLHeader(ref strHtml, "", "", "", "");
 
-            List<MsDict> msDictList = new List<MsDict>();
-
-            msDictList = GetDictListByType("041");
+            List<MsDict> msDictList = GetDictListByType("041");
 
             List<MsWorkFlow> msWorkFlowList = new List<MsWorkFlow>();
 
@@ -516,9 +512,7 @@ namespace Callemex.Asm
 
             buildPlateXMLHeader(ref strHtml, "", "", "", "");
 
-            List<MsDict> msDictList = new List<MsDict>();
-
-            msDictList = GetDictListByType("041");
+            List<MsDict> msDictList = GetDictListByType("041");
 
             List<MsWorkFlow> msWorkFlowList = new List<MsWorkFlow>();
 
@@ -628,8 +622,7 @@ namespace Callemex.Asm
             string menuId = string.Empty;
             string workFlowType = string.Empty;
             buildPlateXMLHeader(ref strHtml, "", "", "", "");
-            List<MsDict> msDictList = new List<MsDict>();
-            msDictList = GetDictListByType("041");
+            List<MsDict> msDictList = GetDictListByType("041");
             List<MsWorkFlow> msWorkFlowList = new List<MsWorkFlow>();
             string workFlowField = string.Empty;
 
@@ -732,8 +725,7 @@ namespace Callemex.Asm
             string workFlowType = string.Empty;
             string str28Name = string.Empty;
             buildPlateXMLHeader(ref strHtml, "", "", "", "");
-            List<MsDict> msDictList = new List<MsDict>();
-            msDictList = GetDictListByType("041");
+            List<MsDict> msDictList = GetDictListByType("041");
             List<MsWorkFlow> msWorkFlowList = new List<MsWorkFlow>();
             string workFlowField = string.Empty;
 
@@ -1478,9 +1470,7 @@ namespace Callemex.Asm
         {
             StringBuilder strHtml = new StringBuilder();
 
-            MsDict msDict = new MsDict();
-
-            msDict = GetAuditInfo(msDictList, workFlowType);
+            MsDict msDict = GetAuditInfo(msDictList, workFlowType);
 
             MsWorkFlow msWorkFlow = null;
 
@@ -1494,9 +1484,7 @@ namespace Callemex.Asm
 
             string Url = msDict.remark2 + strBase64Key1;
 
-            DataSet ds = new DataSet();
-
-            ds = DataAccessor.ExecuteDataSet(cmdText.ToString());
+            DataSet ds = DataAccessor.ExecuteDataSet(cmdText.ToString());
 
             // Produces one table row per run of equal workflow-field values. Each row is compared
             // only with the row before it, so equal values that are not adjacent produce separate
