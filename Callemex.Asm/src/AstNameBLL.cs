@@ -42,9 +42,7 @@ namespace Callemex.Asm
         public MsResult AddNewAstName(MsAssetsName ms)
         {
             IAstName idal = this.GetBllObj();
-            MsResult result = new MsResult();
-            // The freshly constructed MsResult is discarded and overwritten here.
-            result = idal.AddNewAstName(ms);
+            MsResult result = idal.AddNewAstName(ms);
             idal = null;
             return result;
         }
