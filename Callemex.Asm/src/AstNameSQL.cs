@@ -24,9 +24,7 @@ namespace Callemex.Asm
             {
                 sql = sql + "  and DIC_A6_20 in('" + ms.str20.Replace("'", "''") + "')";
             }
-            DataSet ds = new DataSet ();
-            ds = DataAccessor.ExecuteDataSet(sql);
-            return ds;
+            return DataAccessor.ExecuteDataSet(sql);
         }
         
         /// <summary>
