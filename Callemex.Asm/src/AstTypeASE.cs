@@ -1426,8 +1426,7 @@ namespace Callemex.Asm
             sqlSB.Append(" (SELECT DIC_A4_20 FROM DIC_A4 WHERE DIC_A4_110 = 0 AND DIC_A4_10 = ").Append(categoryId).Append(")+'%' ");
             sqlSB.Append(queryWhere);
             DataSet dsResult = DataAccessor.ExecuteDataSet(sqlSB.ToString());
-            DataTable dtResult = new DataTable();
-            dtResult = dsResult.Tables[0].Clone();//表结构
+            DataTable dtResult = dsResult.Tables[0].Clone();//表结构
             #region 用于查询分类的模糊查询
             if (!string.IsNullOrEmpty(queryText))
             {
@@ -1524,8 +1523,7 @@ namespace Callemex.Asm
             sqlSB.Append(" (SELECT DIC_A5_20 FROM DIC_A5 WHERE DIC_A5_60 = 0 AND DIC_A5_10 = ").Append(addressId).Append(")+'%' ");
             sqlSB.Append(queryWhere);
             DataSet dsResult = DataAccessor.ExecuteDataSet(sqlSB.ToString());
-            DataTable dtResult = new DataTable();
-            dtResult = dsResult.Tables[0].Clone();//表结构
+            DataTable dtResult = dsResult.Tables[0].Clone();//表结构
             #region 用于查询地址的模糊查询
             if (!string.IsNullOrEmpty(queryText))
             {
