@@ -226,9 +226,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetTypeInfo()
         {
-            DataSet ds = new DataSet();
-            ds = this.astTypeProcessor.GetTypeInfo();
-            return ds;
+            return this.astTypeProcessor.GetTypeInfo();
         }
         /// <summary>
         /// 获取资产类型Excel信息
@@ -236,16 +234,12 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetTypeInfoForExportExcel()
         {
-            DataSet ds = new DataSet();
-            ds = this.astTypeProcessor.GetTypeInfoForExportExcel();
-            return ds;
+            return this.astTypeProcessor.GetTypeInfoForExportExcel();
         }
 
         public MsResult DeleteNullAsset()
         {
-            MsResult msResult = new MsResult();
-            msResult = this.astTypeProcessor.DeleteNullAsset();
-            return msResult;
+            return this.astTypeProcessor.DeleteNullAsset();
         }
 
         /// <summary>
@@ -377,9 +371,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public DataSet GetFinanceDeptInfoChineseHeader(MsQuery msquery)
         {
-            DataSet ds = new DataSet();
-            ds = this.astTypeProcessor.GetFinanceDeptInfoChineseHeader(msquery);
-            return ds;
+            return this.astTypeProcessor.GetFinanceDeptInfoChineseHeader(msquery);
         }
 
         /// <summary>
