@@ -1202,8 +1202,7 @@ namespace Callemex.Asm
             sbCategory.Append(" (SELECT DIC_A4_20 FROM DIC_A4 WHERE DIC_A4_110 = 0 AND DIC_A4_10 = ").Append(categoryId).Append(")+'%' ");
             sbCategory.Append(sqlWhere);
             DataSet ds = DataAccessor.ExecuteDataSet(sbCategory.ToString());
-            DataTable dtCategory = new DataTable();
-            dtCategory = ds.Tables[0].Clone();
+            DataTable dtCategory = ds.Tables[0].Clone();
             if (!string.IsNullOrEmpty(queryText))
             {
                 StringBuilder sbFindSql = new StringBuilder();
@@ -1274,8 +1273,7 @@ namespace Callemex.Asm
             sbAddress.Append(" (SELECT DIC_A5_20 FROM DIC_A5 WHERE DIC_A5_60 = 0 AND DIC_A5_10 = ").Append(addressId).Append(")+'%' ");
             sbAddress.Append(sqlWhere);
             DataSet ds = DataAccessor.ExecuteDataSet(sbAddress.ToString());
-            DataTable dtAddress = new DataTable();
-            dtAddress = ds.Tables[0].Clone();
+            DataTable dtAddress = ds.Tables[0].Clone();
             if (!string.IsNullOrEmpty(queryText))
             {
                 StringBuilder sbFindSql = new StringBuilder();
