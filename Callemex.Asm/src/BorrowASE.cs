@@ -918,8 +918,7 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> users = new List<MsUser>();
-                users = ws.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> users = ws.GetUserInfoByTypeId(NameType.Dept, deptIds);
                 foreach (MsUser user in users)
                 {
                     retVal = retVal + user.userId + ",";
@@ -1125,8 +1124,7 @@ namespace Callemex.Asm
                             //step2:根据工作流Id获取节点关系列表,并设置当前活动节点.
                             msWorkFlow = wf.ShowMsWorkFlowById(msWorkFlowList, s_currWfmId);
                             //得到流程节点列表中活动节点的信息,用于处理联合查和修改
-                            List<MsFlowNode> msFlowNode = new List<MsFlowNode>();
-                            msFlowNode = msWorkFlow.msFlowNodeList;
+                            List<MsFlowNode> msFlowNode = msWorkFlow.msFlowNodeList;
                             msBorrow.currWfmStatus = msFlowNode[0].currWfmStatus;
                             msBorrow.activeTacheName = msFlowNode[0].activeTacheName;
                             msBorrow.tacheId = msFlowNode[0].tacheId;
