@@ -149,8 +149,7 @@ namespace Callemex.Asm
 
                         thisMswf = WfInferface.ShowMsWorkFlowById(listWorkFlow, sWorkFlowId);
 
-                        List<MsFlowNode> mfnList = new List<MsFlowNode>();
-                        mfnList = thisMswf.msFlowNodeList;
+                        List<MsFlowNode> mfnList = thisMswf.msFlowNodeList;
                         if (mfnList.Count > 0)
                         {
                             retDtRow["currWfmId"] = sWorkFlowId;//当前流程Id
@@ -1057,8 +1056,7 @@ namespace Callemex.Asm
             }
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> subUsers = new List<MsUser>();
-                subUsers = mySysCommon.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> subUsers = mySysCommon.GetUserInfoByTypeId(NameType.Dept, deptIds);
                 foreach (MsUser mu in subUsers)
                 {
                     isDeptUser = isDeptUser + mu.userId + ",";
@@ -1326,8 +1324,7 @@ namespace Callemex.Asm
                     LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                     string listType = "041003";
                     WorkFlowInterface WfInferface = new WorkFlowInterface();
-                    List<MsWorkFlow> listWorkFlow = new List<MsWorkFlow>();
-                    listWorkFlow = WfInferface.GetAuditPrv(loginUser, listType, "");
+                    List<MsWorkFlow> listWorkFlow = WfInferface.GetAuditPrv(loginUser, listType, "");
                     string auditFlag = WfInferface.WorkFlowTypeValue(listType).pstring;
                     if (auditFlag.Equals("2"))
                     {
@@ -1336,8 +1333,7 @@ namespace Callemex.Asm
                         if (!string.IsNullOrEmpty(paperTypeId) && paperTypeId != "0" && paperTypeId != "-1")
                         {
                             thisMswf = WfInferface.ShowMsWorkFlowById(listWorkFlow, paperTypeId);
-                            List<MsFlowNode> mfnList = new List<MsFlowNode>();
-                            mfnList = thisMswf.msFlowNodeList;
+                            List<MsFlowNode> mfnList = thisMswf.msFlowNodeList;
                             if (mfnList.Count > 0)
                             {
                                 mbIns.currWfmStatus = mfnList[0].currWfmStatus;
@@ -1501,10 +1497,7 @@ namespace Callemex.Asm
 
             builder.Append(" ORDER BY B.ASM_B3_40 DESC");
 
-            DataSet ds = new DataSet();
-            ds = DataAccessor.ExecuteDataSet(builder.ToString());
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(builder.ToString());
         }
 
         #endregion
