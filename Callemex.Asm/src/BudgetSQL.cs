@@ -1279,8 +1279,7 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> users = new List<MsUser>();
-                users = sysComInterface.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> users = sysComInterface.GetUserInfoByTypeId(NameType.Dept, deptIds);
                 foreach (MsUser user in users)
                 {
                     userIds = userIds + user.userId + ",";
