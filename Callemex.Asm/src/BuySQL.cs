@@ -566,8 +566,7 @@ namespace Callemex.Asm
                             if (!string.IsNullOrEmpty(assetFlowStr) && assetFlowStr != "0" && assetFlowStr != "-1")
                             {
                                 assetFlow = workFlowInterface.ShowMsWorkFlowById(prvTacheIdList, assetFlowStr);
-                                List<MsFlowNode> flowNode = new List<MsFlowNode>();
-                                flowNode = assetFlow.msFlowNodeList;
+                                List<MsFlowNode> flowNode = assetFlow.msFlowNodeList;
                                 if (null != flowNode && flowNode.Count > 0)
                                 {
                                     msBuy.currWfmStatus = flowNode[0].currWfmStatus;
