@@ -631,8 +631,7 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(allDept))
             {
-                List<MsUser> lstSubUsers = new List<MsUser>();
-                lstSubUsers = syscomm.GetUserInfoByTypeId(NameType.IDept, allDept);
+                List<MsUser> lstSubUsers = syscomm.GetUserInfoByTypeId(NameType.IDept, allDept);
                 foreach (MsUser userInfo in lstSubUsers)
                 {
                     users = users + userInfo.userId + ",";
