@@ -167,8 +167,7 @@ namespace Callemex.Asm
                         {
                             workFlow = workflow.ShowMsWorkFlowById(lstMsWorkFlow, flowid);
 
-                            List<MsFlowNode> lstMsFlowNode = new List<MsFlowNode>();
-                            lstMsFlowNode = workFlow.msFlowNodeList;
+                            List<MsFlowNode> lstMsFlowNode = workFlow.msFlowNodeList;
 
                             if (lstMsFlowNode != null && lstMsFlowNode.Count > 0)
                             {
@@ -281,8 +280,7 @@ namespace Callemex.Asm
                         {
                             workFlow = workflow.ShowMsWorkFlowById(lstMsWorkFlow, flowid);
 
-                            List<MsFlowNode> lstMsFlowNode = new List<MsFlowNode>();
-                            lstMsFlowNode = workFlow.msFlowNodeList;
+                            List<MsFlowNode> lstMsFlowNode = workFlow.msFlowNodeList;
 
 
                             //当前节点
@@ -1075,8 +1073,7 @@ namespace Callemex.Asm
                     LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                     string wfType = "041015";
                     WorkFlowInterface workflow = new WorkFlowInterface();
-                    List<MsWorkFlow> lstMsWorkFlow = new List<MsWorkFlow>();
-                    lstMsWorkFlow = workflow.GetAuditPrv(user, wfType, "");
+                    List<MsWorkFlow> lstMsWorkFlow = workflow.GetAuditPrv(user, wfType, "");
                     string isOpenWF = workflow.WorkFlowTypeValue(wfType).pstring;
                     if (isOpenWF.Equals("2"))
                     {
@@ -1087,8 +1084,7 @@ namespace Callemex.Asm
                         {
                             workFlow = workflow.ShowMsWorkFlowById(lstMsWorkFlow, flowid);
 
-                            List<MsFlowNode> lstMsFlowNode = new List<MsFlowNode>();
-                            lstMsFlowNode = workFlow.msFlowNodeList;
+                            List<MsFlowNode> lstMsFlowNode = workFlow.msFlowNodeList;
 
                             if (lstMsFlowNode != null && lstMsFlowNode.Count > 0)
                             {
