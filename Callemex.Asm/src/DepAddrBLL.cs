@@ -206,11 +206,8 @@ namespace Callemex.Asm
         /// </summary>
         public DataSet GetAddrInfo()
         {
-            // This DataSet is replaced by the processor's result, so the caller gets whatever the
-            // processor returns, including null.
-            DataSet dsReturn = new DataSet();
-            dsReturn = addrProcessor.GetAddrInfo();
-            return dsReturn;
+            // The caller gets whatever the processor returns, including null.
+            return addrProcessor.GetAddrInfo();
         } 
     }
 }
