@@ -35,11 +35,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public List<MsDepreciation> GetAstDepInfo(string depAstId)
         {
-            List<MsDepreciation> msDepList = new List<MsDepreciation>();
-
-            msDepList = assetProcessor.GetAstDepInfo(depAstId);
-            
-            return msDepList;
+            return assetProcessor.GetAstDepInfo(depAstId);
         }
 
        
