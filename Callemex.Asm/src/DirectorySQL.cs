@@ -518,9 +518,7 @@ namespace Callemex.Asm
                 sql = " and 1<>1";
             }
             string itemSql = "select *,dic_I1_40 as lawyer from PVD_A1 left join BAS_A1 on BAS_A1_30=PVD_A1_30 left join dic_I1 as a on pvd_a1_140=a.dic_I1_10 where PVD_A1_110='0'" + sql;
-            DataSet dataSet = new DataSet();
-            dataSet = DataAccessor.ExecuteDataSet(itemSql);
-            return dataSet;
+            return DataAccessor.ExecuteDataSet(itemSql);
         }
 
         /// <summary>
