@@ -144,9 +144,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteTemplate(string tempID)
         {
-            MsResult msResult = new MsResult();
-            msResult = deleteTemplate(tempID);
-            return msResult;
+            return deleteTemplate(tempID);
         }
 
         /// <summary>
@@ -562,8 +560,7 @@ namespace Callemex.Asm
             List<DictLib> list = new List<DictLib>();
             DictLib p;
             string strSql = "SELECT DIC_B1_30,DIC_B1_50,DIC_B1_60,DIC_B1_80 FROM DIC_B1 WHERE DIC_B1_20='" + sqlText(tableName) + "'";
-            DataSet ds = new DataSet();
-            ds = DataAccessor.ExecuteDataSet(strSql);
+            DataSet ds = DataAccessor.ExecuteDataSet(strSql);
             if (null != ds)
             {
                 string strValue = string.Empty;
