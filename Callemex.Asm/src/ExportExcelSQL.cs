@@ -132,9 +132,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteTemplate(string tempID)
         {
-            MsResult msResult = new MsResult();
-            msResult = deleteTemplate(tempID);
-            return msResult;
+            return deleteTemplate(tempID);
         }
 
         /// <summary>
@@ -558,8 +556,7 @@ namespace Callemex.Asm
             DictLib msDict;
             //字段
             string sql = "SELECT DIC_B1_30,DIC_B1_50,DIC_B1_60,DIC_B1_80 FROM DIC_B1 WHERE DIC_B1_20='" + quoteSql(tableName) + "'";
-            DataSet ds = new DataSet();
-            ds = DataAccessor.ExecuteDataSet(sql);
+            DataSet ds = DataAccessor.ExecuteDataSet(sql);
             if (ds != null)
             {
                 string name = string.Empty;
