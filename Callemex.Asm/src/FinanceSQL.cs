@@ -674,8 +674,7 @@ namespace Callemex.Asm
             }
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> users = new List<MsUser>();
-                users = commonInterface.GetUserInfoByTypeId(NameType.deptId, deptIds);
+                List<MsUser> users = commonInterface.GetUserInfoByTypeId(NameType.deptId, deptIds);
                 foreach (MsUser user in users)
                 {
                     subUserIds += user.userId + ",";
