@@ -152,8 +152,7 @@ namespace Callemex.Asm
                        MsWorkFlow workFlow = new MsWorkFlow();
                        string workFlowId = dataReader["ASM_B14_60"].ToString();
                        workFlow = workFlowFace.ShowMsWorkFlowById(listMsWorkFlow, workFlowId);
-                       List<MsFlowNode> flowNodeData = new List<MsFlowNode>();
-                       flowNodeData = workFlow.msFlowNodeList;
+                       List<MsFlowNode> flowNodeData = workFlow.msFlowNodeList;
                        if (flowNodeData != null && flowNodeData.Count > 0)
                        {
                           idle.currWfmStatus = flowNodeData[0].currWfmStatus;
