@@ -696,8 +696,7 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(subDeptIds))
             {
-                List<MsUser> listUser = new List<MsUser>();
-                listUser = sc.GetUserInfoByTypeId(NameType.DEPT, subDeptIds);
+                List<MsUser> listUser = sc.GetUserInfoByTypeId(NameType.DEPT, subDeptIds);
                 foreach (MsUser msUser in listUser)
                 {
                     userIds = userIds + msUser.userId + ",";
