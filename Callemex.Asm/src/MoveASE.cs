@@ -241,8 +241,7 @@ namespace Callemex.Asm
                         if (!string.IsNullOrEmpty(flowId) && flowId != "0")
                         {
                             msworkflow = wfF.ShowMsWorkFlowById(mswkf, flowId);
-                            List<MsFlowNode> listNodes = new List<MsFlowNode>();
-                            listNodes = msworkflow.msFlowNodeList;
+                            List<MsFlowNode> listNodes = msworkflow.msFlowNodeList;
                             msFilt.currWfmStatus = listNodes[0].currWfmStatus;
                             msFilt.activeTacheName = listNodes[0].activeTacheName;   //节点名称
                             msFilt.tacheId = listNodes[0].tacheId;
