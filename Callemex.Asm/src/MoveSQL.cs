@@ -161,9 +161,7 @@ namespace Callemex.Asm
                         {
                             msWfm = wfi.ShowMsWorkFlowById(msWorkFlowList, flowId);
 
-                            List<MsFlowNode> msFlowNodelist = new List<MsFlowNode>();
-
-                            msFlowNodelist = msWfm.msFlowNodeList;
+                            List<MsFlowNode> msFlowNodelist = msWfm.msFlowNodeList;
 
                             if (msFlowNodelist != null && msFlowNodelist.Count > 0)
                             {
@@ -301,9 +299,7 @@ namespace Callemex.Asm
                         {
                             msWfm = wfi.ShowMsWorkFlowById(msWorkFlowList, flowId);
 
-                            List<MsFlowNode> msFlowNodelist = new List<MsFlowNode>();
-
-                            msFlowNodelist = msWfm.msFlowNodeList;
+                            List<MsFlowNode> msFlowNodelist = msWfm.msFlowNodeList;
 
                             msFlit.currWfmStatus = msFlowNodelist[0].currWfmStatus;
                             msFlit.activeTacheName = msFlowNodelist[0].activeTacheName;
@@ -1184,9 +1180,7 @@ namespace Callemex.Asm
             sb.Append(" ORDER BY B.ASM_B4_60 DESC");
 
             #endregion
-            DataSet dsResult = new DataSet();
-            dsResult = DataAccessor.ExecuteDataSet(sb.ToString());
-            return dsResult;
+            return DataAccessor.ExecuteDataSet(sb.ToString());
         }
  
         /// <summary>
