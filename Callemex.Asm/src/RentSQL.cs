@@ -130,8 +130,7 @@ namespace Callemex.Asm
                         MsWorkFlow workFlow = new MsWorkFlow();
                         string rentWFlowId = rdr["ASM_B15_60"].ToString();
                         workFlow = workFlowInterface.ShowMsWorkFlowById(lstWorkFlow, rentWFlowId);
-                        List<MsFlowNode> lstMsFlowNode = new List<MsFlowNode>();
-                        lstMsFlowNode = workFlow.msFlowNodeList;
+                        List<MsFlowNode> lstMsFlowNode = workFlow.msFlowNodeList;
                         result.currWfmStatus = lstMsFlowNode[0].currWfmStatus;
                         result.activeTacheName = lstMsFlowNode[0].activeTacheName;
                         result.tacheId = lstMsFlowNode[0].tacheId;
