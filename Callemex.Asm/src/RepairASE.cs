@@ -529,8 +529,7 @@ namespace Callemex.Asm
             }
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> userList = new List<MsUser>();
-                userList = commonF.GetUserInfoByTypeId(NameType.DEPART, deptIds);
+                List<MsUser> userList = commonF.GetUserInfoByTypeId(NameType.DEPART, deptIds);
                 foreach (MsUser ms in userList)
                 {
                     result = result + ms.userId + ",";
@@ -1734,8 +1733,7 @@ namespace Callemex.Asm
                     string WorkFlowTypeDAX = "041014";
                     WorkFlowInterface workInf = new WorkFlowInterface();
 
-                    List<MsWorkFlow> workFlowList = new List<MsWorkFlow>();
-                    workFlowList = workInf.GetAuditPrv(loginUser, WorkFlowTypeDAX, "");
+                    List<MsWorkFlow> workFlowList = workInf.GetAuditPrv(loginUser, WorkFlowTypeDAX, "");
                     string isFlow = workInf.WorkFlowTypeValue(WorkFlowTypeDAX).pstring;
                     if (isFlow.Equals("2"))
                     {
@@ -2059,9 +2057,7 @@ namespace Callemex.Asm
             sqlstr.Append(" WHERE A.ASM_A1_70='0' AND ");
             sqlstr.Append(string.IsNullOrEmpty(repairSql) ? " 1=1 " : repairSql);
             sqlstr.Append(" ORDER BY B.ASM_B11_30 DESC");
-            DataSet ds = new DataSet();
-            ds = DataAccessor.ExecuteDataSet(sqlstr.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlstr.ToString());
         }
         #endregion
 
@@ -2100,9 +2096,7 @@ namespace Callemex.Asm
             sqlstr.Append(" WHERE A.ASM_A1_70='0' AND ");
             sqlstr.Append(heavySql).Append(" AND ").Append(sysdata);
             sqlstr.Append(" ORDER BY B.ASM_B19_30 DESC");
-            DataSet ds = new DataSet();
-            ds = DataAccessor.ExecuteDataSet(sqlstr.ToString());
-            return ds;
+            return DataAccessor.ExecuteDataSet(sqlstr.ToString());
         }
         #endregion
 
