@@ -167,11 +167,8 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult UpdateRepairStatus(string repairId, string status)
         {
-            // The new MsResult is always replaced by the server's result, so a null returned by
-            // the server reaches the caller.
-            MsResult msgRes = new MsResult();
-            msgRes = assetProcessor.UpdateRepairStatus(repairId, status);
-            return msgRes;
+            // A null returned by the server reaches the caller.
+            return assetProcessor.UpdateRepairStatus(repairId, status);
         }
         /// <summary>
         /// 更新工作流程中状态和批复工作流ID
@@ -181,9 +178,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult UpdateAuditStatus(string idleRecId, string workFlowId)
         {
-            MsResult msgRes = new MsResult();
-            msgRes = assetProcessor.UpdateAuditStatus(idleRecId, workFlowId);
-            return msgRes;
+            return assetProcessor.UpdateAuditStatus(idleRecId, workFlowId);
         }
         /// <summary>
         /// 根据流程ID批量删除并保留上一流程
@@ -192,9 +187,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteRepairByFlowId(string workFlowId)
         {
-            MsResult msgRes = new MsResult();
-            msgRes = assetProcessor.DeleteRepairByFlowId(workFlowId);
-            return msgRes;
+            return assetProcessor.DeleteRepairByFlowId(workFlowId);
         }
         /// <summary>
         /// 根据ID删除
@@ -203,9 +196,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteById(string recordId)
         {
-            MsResult msgRes = new MsResult();
-            msgRes = assetProcessor.DeleteById(recordId);
-            return msgRes;
+            return assetProcessor.DeleteById(recordId);
         }
         /// <summary>
         /// 通过申请单号获得设备ID
@@ -379,9 +370,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult UpdateHeavyRepairAuditStatus(string idleRecId, string workFlowId)
         {
-            MsResult msgRes = new MsResult();
-            msgRes = assetProcessor.UpdateHeavyRepairAuditStatus(idleRecId, workFlowId);
-            return msgRes;
+            return assetProcessor.UpdateHeavyRepairAuditStatus(idleRecId, workFlowId);
         }
         /// <summary>
         /// 根据ID删除
@@ -390,9 +379,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteByHeavyRepairId(string recordId)
         {
-            MsResult msgRes = new MsResult();
-            msgRes = assetProcessor.DeleteByHeavyRepairId(recordId);
-            return msgRes;
+            return assetProcessor.DeleteByHeavyRepairId(recordId);
         }
         public DataTable GetHeavyRepairRegAstIdsRelationDt(string repairIds)
         {
@@ -413,9 +400,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteHeavyRepairByFlowId(string workFlowId)
         {
-            MsResult msgRes = new MsResult();
-            msgRes = assetProcessor.DeleteHeavyRepairByFlowId(workFlowId);
-            return msgRes;
+            return assetProcessor.DeleteHeavyRepairByFlowId(workFlowId);
         }
         #endregion
         #region 维修报表相关
