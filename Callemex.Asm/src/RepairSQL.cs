@@ -275,8 +275,7 @@ namespace Callemex.Asm
                         if (!string.IsNullOrEmpty(strTemp) && strTemp != "0")
                         {
                             m_msworkflow = WFInterface.ShowMsWorkFlowById(l_msworkflow, strTemp);
-                            List<MsFlowNode> flowNodeList = new List<MsFlowNode>();
-                            flowNodeList = m_msworkflow.msFlowNodeList;
+                            List<MsFlowNode> flowNodeList = m_msworkflow.msFlowNodeList;
                             if (flowNodeList != null && flowNodeList.Count > 0)
                             {
                                 msRepairReg.currWfmStatus = flowNodeList[0].currWfmStatus;
@@ -591,8 +590,7 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(deptIds))
             {
                 //下面的所有部门里面的人员
-                List<MsUser> user = new List<MsUser>();
-                user = common.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> user = common.GetUserInfoByTypeId(NameType.Dept, deptIds);
                 foreach (MsUser msuser in user)
                 {
                     result += msuser.userId + ",";
@@ -1063,8 +1061,7 @@ namespace Callemex.Asm
                     LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
                     string FromTypeId = "041005";
                     WorkFlowInterface WFInterface = new WorkFlowInterface();
-                    List<MsWorkFlow> l_msworkflow = new List<MsWorkFlow>();
-                    l_msworkflow = WFInterface.GetAuditPrv(loginUser, FromTypeId, "");
+                    List<MsWorkFlow> l_msworkflow = WFInterface.GetAuditPrv(loginUser, FromTypeId, "");
                     string WorkFlowType = WFInterface.WorkFlowTypeValue(FromTypeId).pstring;
                     if (WorkFlowType.Equals("2"))
                     {
@@ -1073,8 +1070,7 @@ namespace Callemex.Asm
                         if (!string.IsNullOrEmpty(strTemp) && strTemp != "0" && strTemp != "-1")
                         {
                             m_msworkflow = WFInterface.ShowMsWorkFlowById(l_msworkflow, strTemp);
-                            List<MsFlowNode> flowNodeList = new List<MsFlowNode>();
-                            flowNodeList = m_msworkflow.msFlowNodeList;
+                            List<MsFlowNode> flowNodeList = m_msworkflow.msFlowNodeList;
 
                             regRepairObj.currWfmStatus = flowNodeList[0].currWfmStatus;
                             regRepairObj.activeTacheName = flowNodeList[0].activeTacheName;
@@ -1638,8 +1634,7 @@ namespace Callemex.Asm
                         if (!string.IsNullOrEmpty(strTemp) && strTemp != "0")
                         {
                             m_msworkflow = WFInterface.ShowMsWorkFlowById(l_msworkflow, strTemp);
-                            List<MsFlowNode> flowNodeList = new List<MsFlowNode>();
-                            flowNodeList = m_msworkflow.msFlowNodeList;
+                            List<MsFlowNode> flowNodeList = m_msworkflow.msFlowNodeList;
                             if (flowNodeList != null && flowNodeList.Count > 0)
                             {
 
@@ -1915,8 +1910,7 @@ namespace Callemex.Asm
                     LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
                     string FromTypeId = "041014";
                     WorkFlowInterface WFInterface = new WorkFlowInterface();
-                    List<MsWorkFlow> l_msworkflow = new List<MsWorkFlow>();
-                    l_msworkflow = WFInterface.GetAuditPrv(loginUser, FromTypeId, "");
+                    List<MsWorkFlow> l_msworkflow = WFInterface.GetAuditPrv(loginUser, FromTypeId, "");
                     string WorkFlowType = WFInterface.WorkFlowTypeValue(FromTypeId).pstring;
                     if (WorkFlowType.Equals("2"))
                     {
@@ -1925,8 +1919,7 @@ namespace Callemex.Asm
                         if (!string.IsNullOrEmpty(strTemp) && strTemp != "0" && strTemp != "-1")
                         {
                             m_msworkflow = WFInterface.ShowMsWorkFlowById(l_msworkflow, strTemp);
-                            List<MsFlowNode> flowNodeList = new List<MsFlowNode>();
-                            flowNodeList = m_msworkflow.msFlowNodeList;
+                            List<MsFlowNode> flowNodeList = m_msworkflow.msFlowNodeList;
 
                             heavyRepairObj.currWfmStatus = flowNodeList[0].currWfmStatus;
                             heavyRepairObj.activeTacheName = flowNodeList[0].activeTacheName;
@@ -2255,10 +2248,7 @@ namespace Callemex.Asm
             strSqlBuilder.Append(string.IsNullOrEmpty(whereClause) ? " 1=1 " : whereClause).Append(" AND ").Append(sysMenuDataRight);
             strSqlBuilder.Append(" ORDER BY B.ASM_B11_30 DESC");
 
-            DataSet dataSet = new DataSet();
-            dataSet = DataAccessor.ExecuteDataSet(strSqlBuilder.ToString());
-
-            return dataSet;
+            return DataAccessor.ExecuteDataSet(strSqlBuilder.ToString());
         }
 
         /// <summary>
@@ -2299,10 +2289,7 @@ namespace Callemex.Asm
             strSqlBuilder.Append(whereClause).Append(" AND ").Append(sysMenuDataRight);
             strSqlBuilder.Append(" ORDER BY B.ASM_B19_30 DESC");
 
-            DataSet dataSet = new DataSet();
-            dataSet = DataAccessor.ExecuteDataSet(strSqlBuilder.ToString());
-
-            return dataSet;
+            return DataAccessor.ExecuteDataSet(strSqlBuilder.ToString());
         }
 
         //web端的新增维修单
