@@ -178,8 +178,7 @@ namespace Callemex.Asm
                     LoginUser loginUser = Common.MsLoginUser;
                     string faultTypeId = "041004";  //流程类型 处置
                     WorkFlowInterface workFlowInterface = new WorkFlowInterface();
-                    List<MsWorkFlow> msWorkFlow = new List<MsWorkFlow>();
-                    msWorkFlow = workFlowInterface.GetAuditPrv(loginUser, faultTypeId, "");
+                    List<MsWorkFlow> msWorkFlow = workFlowInterface.GetAuditPrv(loginUser, faultTypeId, "");
                     MsResult msResult = workFlowInterface.WorkFlowTypeValue(faultTypeId);
                     string values = msResult.pstring;
                     if (values.Equals("2"))  //和自动安装的流程走一样的流程
@@ -190,8 +189,7 @@ namespace Callemex.Asm
                         {
                             //获取具体的流程
                             msWorkFlowItem = workFlowInterface.ShowMsWorkFlowById(msWorkFlow, msWorkFlowStringId);
-                            List<MsFlowNode> listMsFlowNode = new List<MsFlowNode>();
-                            listMsFlowNode = msWorkFlowItem.msFlowNodeList;
+                            List<MsFlowNode> listMsFlowNode = msWorkFlowItem.msFlowNodeList;
                             result.currWfmStatus = listMsFlowNode[0].currWfmStatus;
                             result.activeTacheName = listMsFlowNode[0].activeTacheName;
                             result.tacheId = listMsFlowNode[0].tacheId;
@@ -1523,11 +1521,7 @@ namespace Callemex.Asm
             sbSql.Append(queryText);
             sbSql.Append(" ORDER BY B.ASM_B5_40 DESC");
 
-            DataSet dsResult = new DataSet();
-
-            dsResult = DataAccessor.ExecuteDataSet(sbSql.ToString());
-            
-            return dsResult;
+            return DataAccessor.ExecuteDataSet(sbSql.ToString());
         }
         #endregion
 
