@@ -183,8 +183,7 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(wfId) && wfId != "0" && wfId != "-1")
             {
               wm = wfBLL.ShowMsWorkFlowById(wfList, wfId);
-              List<MsFlowNode> msfn = new List<MsFlowNode>();
-              msfn = wm.msFlowNodeList;
+              List<MsFlowNode> msfn = wm.msFlowNodeList;
               if (msfn != null && msfn.Count > 0)
               {
                 retObj.currWfmStatus = msfn[0].currWfmStatus;
@@ -266,8 +265,7 @@ namespace Callemex.Asm
           LoginUser lu = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
           string scrapWorkFlowType = "041004";
           WorkFlowInterface wfBLL = new WorkFlowInterface();
-          List<MsWorkFlow> wfList = new List<MsWorkFlow>();
-          wfList = wfBLL.GetAuditPrv(lu, scrapWorkFlowType, "");
+          List<MsWorkFlow> wfList = wfBLL.GetAuditPrv(lu, scrapWorkFlowType, "");
           string approvalState = wfBLL.WorkFlowTypeValue(scrapWorkFlowType).pstring;
           if (approvalState.Equals("2"))
           {
@@ -276,8 +274,7 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(wfId) && wfId != "0" && wfId != "-1")
             {
               wm = wfBLL.ShowMsWorkFlowById(wfList, wfId);
-              List<MsFlowNode> msfn = new List<MsFlowNode>();
-              msfn = wm.msFlowNodeList;
+              List<MsFlowNode> msfn = wm.msFlowNodeList;
               if (msfn != null && msfn.Count > 0)
               {
                 msScrap.currWfmStatus = msfn[0].currWfmStatus;
@@ -1553,9 +1550,7 @@ namespace Callemex.Asm
       sbSql.Append(" WHERE A.ASM_A1_70='0' AND ");
       sbSql.Append(queryText).Append(" AND ").Append(rightSql);
       sbSql.Append(" ORDER BY B.ASM_B5_40 DESC");
-      DataSet ds = new DataSet();
-      ds = DataAccessor.ExecuteDataSet(sbSql.ToString());
-      return ds;
+      return DataAccessor.ExecuteDataSet(sbSql.ToString());
     }
     #endregion
 
