@@ -48,12 +48,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult UpdBatchInfo(MsStock msStock)
         {
-            // This instance is replaced on the next line, so the result is exactly what the
-            // processor returns.
-            MsResult msResult = new MsResult();
-            msResult = assetProcessor.UpdBatchInfo(msStock);
-
-            return msResult;
+            return assetProcessor.UpdBatchInfo(msStock);
         }
         /// <summary>
         /// 根据批次明细获取批次下的资产列表
