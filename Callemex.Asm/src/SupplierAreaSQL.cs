@@ -1083,8 +1083,7 @@ namespace Callemex.Asm
             strSqlBuilder.Append(whereStr);
             DataSet ds = DataAccessor.ExecuteDataSet(strSqlBuilder.ToString());
 
-            DataTable dt = new DataTable();
-            dt = ds.Tables[0].Clone();//复制表结构
+            DataTable dt = ds.Tables[0].Clone();//复制表结构
           
             if (!string.IsNullOrEmpty(queryText))
             {
