@@ -51,11 +51,7 @@ namespace Callemex.Asm
             // the category.
             string sSql = "select * ,BAS_A1_40 from pvd_a1 left join BAS_A1 on BAS_A1_30=PVD_A1_30 where PVD_A1_110=0";
 
-            DataSet ds = new DataSet();
-
-            ds = DataAccessor.ExecuteDataSet(sSql);
-            
-            return ds;
+            return DataAccessor.ExecuteDataSet(sSql);
         }
 
         /// <summary>
@@ -77,11 +73,7 @@ namespace Callemex.Asm
                 sSql += " and PVD_A1_260='" + EscapeSql(msVar.str260) + "' ";
             }
 
-            DataSet ds = new DataSet();
-
-            ds = DataAccessor.ExecuteDataSet(sSql);
-
-            return ds;
+            return DataAccessor.ExecuteDataSet(sSql);
         }
 
         #endregion
