@@ -1514,9 +1514,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SaveTemplate(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList)
         {
-            MsResult msResult = new MsResult();
-            msResult = saveNewTemple(msTemp, msTempRelList);
-            return msResult;
+            return saveNewTemple(msTemp, msTempRelList);
         }
 
         /// <summary>
