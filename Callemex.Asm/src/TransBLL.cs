@@ -151,10 +151,7 @@ namespace Callemex.Asm
             // The component that deletes the record is chosen by operatetype, so each operation
             // type needs a dictionary entry that names an IExcelImport class.
             Callemex.Interface.DictionaryInterface di = new Callemex.Interface.DictionaryInterface();
-            // This MsDict is replaced straight away by the lookup result, so the null check below
-            // tests the lookup, not this object.
-            MsDict dict = new MsDict();
-            dict = di.GetDictObject(operatetype);
+            MsDict dict = di.GetDictObject(operatetype);
             string dllName = string.Empty;
             string className = string.Empty;
             if (null != dict)
@@ -247,11 +244,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SaveExcelData(DataTable objDT, List<Message.MsAssetDict> msDicList, string fileName,MsQuery msquery)
         {
-            MsResult result = new MsResult();
             // Checking and staging both happen in getExcelDataCheck; this overload picks the
             // import component from msquery.baseMeno3.
-            result = getExcelDataCheck(objDT, msDicList, fileName,msquery);
-            return result;
+            return getExcelDataCheck(objDT, msDicList, fileName,msquery);
         }
 
         /// <summary>
@@ -265,9 +260,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SaveExcelData(Message.MsTrans mstrans, DataTable objDT, List<Message.MsAssetDict> msDicList, string fileName, string increaseFlag)
         {
-            MsResult result = new MsResult();
-            result = getExcelDataCheck(mstrans, objDT, msDicList, fileName, increaseFlag);
-            return result;
+            return getExcelDataCheck(mstrans, objDT, msDicList, fileName, increaseFlag);
         }
 
 
@@ -298,14 +291,11 @@ namespace Callemex.Asm
             IExcelImport excelImport =
                (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent);
 
-            DataTable dt = new DataTable();
-            dt = excelImport.CheckExcelData(excelDT, msDicList, fileName, increaseFlag);
+            DataTable dt = excelImport.CheckExcelData(excelDT, msDicList, fileName, increaseFlag);
 
-            MsResult result = new MsResult();
             // The record and increaseFlag go to staging as well as to checking, so the same flag
             // controls both steps.
-            result = excelImport.WriteToServerTmp(mstrans,dt, msDicList, increaseFlag);
-            return result;
+            return excelImport.WriteToServerTmp(mstrans,dt, msDicList, increaseFlag);
         }
 
 
@@ -318,9 +308,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult UpdateTemplate(Message.MsInputTemp msTemp, List<Message.MsInputTempRel> msTempRelList, string _templateId)
         {
-            MsResult result = new MsResult();
-            result = assetProcessor.UpdateTemplate(msTemp, msTempRelList, _templateId);
-            return result;
+            return assetProcessor.UpdateTemplate(msTemp, msTempRelList, _templateId);
         }
 
         /// <summary>
@@ -343,9 +331,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SaveTemplate(Message.MsInputTemp msTemp, List<Message.MsInputTempRel> msTempRelList)
         {
-            MsResult result = new MsResult();
-            result = assetProcessor.SaveTemplate(msTemp, msTempRelList);
-            return result;
+            return assetProcessor.SaveTemplate(msTemp, msTempRelList);
         }
 
         /// <summary>
@@ -418,12 +404,9 @@ namespace Callemex.Asm
             IExcelImport excelImport =
                (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent);
 
-            DataTable dt = new DataTable();
-            dt = excelImport.CheckExcelData(excelDT, msDicList, fileName);
+            DataTable dt = excelImport.CheckExcelData(excelDT, msDicList, fileName);
 
-            MsResult result = new MsResult();
-            result = excelImport.WriteToServerTmp(dt, msDicList, msquery);
-            return result;
+            return excelImport.WriteToServerTmp(dt, msDicList, msquery);
         }
 
 
@@ -541,9 +524,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public Hashtable GetAssetType()
         {
-            Hashtable htItems=new Hashtable();
-            htItems = assetProcessor.GetAssetType();
-            return htItems;
+            return assetProcessor.GetAssetType();
         }
 
         /// <summary>
@@ -561,9 +542,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public Hashtable GetStockCode()
         {
-            Hashtable htItems = new Hashtable();
-            htItems = assetProcessor.GetStockCode();
-            return htItems;
+            return assetProcessor.GetStockCode();
         }
 
         public int GetAssetMaxID()
@@ -674,9 +653,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult DeleteTemplateById(string templateId)
         {
-            MsResult result = new MsResult();
-            result = assetProcessor.DeleteTemplateById(templateId);
-            return result;
+            return assetProcessor.DeleteTemplateById(templateId);
         }
         /// <summary>
         /// baseSql is sent to the processor as it is, so callers must pass only SQL built by the
