@@ -529,9 +529,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public MsResult SaveTemplate(MsInputTemp msTemp, List<MsInputTempRel> msTempRelList)
         {
-            MsResult msResult = new MsResult();
-            msResult = saveNewTemple(msTemp, msTempRelList);
-            return msResult;
+            return saveNewTemple(msTemp, msTempRelList);
         }
 
         /// <summary>
