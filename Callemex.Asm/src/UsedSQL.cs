@@ -438,8 +438,7 @@ namespace Callemex.Asm
 
            if (!string.IsNullOrEmpty(strDeptIds))
            {
-               List<MsUser> recUserList = new List<MsUser>();
-               recUserList = objComm.GetUserInfoByTypeId(NameType.DEPT, strDeptIds);
+               List<MsUser> recUserList = objComm.GetUserInfoByTypeId(NameType.DEPT, strDeptIds);
                foreach (MsUser recUser in recUserList)
                {
                    strRet = strRet + recUser.userId + ",";
