@@ -413,9 +413,7 @@ namespace Callemex.Asm
         /// </summary>
         public MsStock GetStockInfo(string stockRecId)
         {
-            MsStock ret = null;
-            ret = assetProcessor.GetStockInfo(stockRecId);
-            return ret;
+            return assetProcessor.GetStockInfo(stockRecId);
         }
         /// <summary>
         /// 账外资产的保存
