@@ -1501,9 +1501,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public bool CheckTemplate(MsInputTemp msTemp)
         {
-            bool flag = false;
-            flag = getCheckTemplate(msTemp);
-            return flag;
+            return getCheckTemplate(msTemp);
         }
         
         /// <summary>
