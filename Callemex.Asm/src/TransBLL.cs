@@ -320,9 +320,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public bool CheckTemplate(Message.MsInputTemp msTemp)
         {
-            bool result = false;
-            result = assetProcessor.CheckTemplate(msTemp);
-            return result;
+            return assetProcessor.CheckTemplate(msTemp);
         }
 
         /// <summary>
@@ -547,9 +545,7 @@ namespace Callemex.Asm
 
         public int GetAssetMaxID()
         {
-            int maxId = 0;
-            maxId = assetProcessor.GetAssetMaxID();
-            return maxId;
+            return assetProcessor.GetAssetMaxID();
         }
 
         /// <summary>
