@@ -516,9 +516,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public bool CheckTemplate(MsInputTemp msTemp)
         {
-            bool IsRightTempName = false;
-            IsRightTempName = getCheckTemplate(msTemp);
-            return IsRightTempName;
+            return getCheckTemplate(msTemp);
         }
 
         /// <summary>
