@@ -15,10 +15,10 @@ namespace Callemex.Asm
         /// </summary>
        public DataSet GetAllSupplierBLL()
         {
-            ISupplier suppLRL=GetBllObj();
+            ISupplier processor=GetBllObj();
 
-            DataSet ds = suppLRL.GetAllSupplierDAL();
-            suppLRL = null;
+            DataSet ds = processor.GetAllSupplierDAL();
+            processor = null;
             return ds;
         }
 
@@ -30,9 +30,9 @@ namespace Callemex.Asm
         /// <returns>返回的结果集</returns>
         public DataSet GetConditionSupplierBLL(MsSupplier ms)
         {
-            ISupplier suppLRL = GetBllObj();
-             DataSet return_ds= suppLRL.GetConditionSupplierDAL(ms);
-             suppLRL = null;
+            ISupplier processor = GetBllObj();
+             DataSet return_ds= processor.GetConditionSupplierDAL(ms);
+             processor = null;
              return return_ds;
         }
 
@@ -41,10 +41,10 @@ namespace Callemex.Asm
         /// </summary>
         public DataSet GetdsSupplierTypeBLL()
         {
-            ISupplier suppLRL = GetBllObj();
+            ISupplier processor = GetBllObj();
 
-            DataSet ds = suppLRL.GetdsSupplierTypeDAL();
-            suppLRL = null;
+            DataSet ds = processor.GetdsSupplierTypeDAL();
+            processor = null;
             return  ds;
        }
         /// <summary>
@@ -52,10 +52,10 @@ namespace Callemex.Asm
         /// </summary>
         public MsResult AddNewSupplierBLL(MsSupplier ms)
        {
-            ISupplier suppLRL = GetBllObj();
-           MsResult a= suppLRL.AddNewSupplier(ms);
-            suppLRL=null;
-            return a;
+            ISupplier processor = GetBllObj();
+           MsResult result= processor.AddNewSupplier(ms);
+            processor=null;
+            return result;
        }
 
         /// <summary>
@@ -65,10 +65,10 @@ namespace Callemex.Asm
         /// <returns>返回实体对象</returns>
         public MsSupplier GetSupplierMessageBLL(MsSupplier ms)
         {
-            ISupplier suppLRL = GetBllObj();
+            ISupplier processor = GetBllObj();
 
-            ms=suppLRL.GetSupplierMessageDAL(ms);
-            suppLRL = null;
+            ms=processor.GetSupplierMessageDAL(ms);
+            processor = null;
             return ms;
 
         }
@@ -80,9 +80,9 @@ namespace Callemex.Asm
         /// <returns>返回消息对象</returns>
         public MsResult DeleteSupplierBLL(MsSupplier ms)
         {
-            ISupplier suppLRL = GetBllObj();
-            MsResult return_ms = suppLRL.DeleteSupplierDAL(ms);
-            suppLRL = null;
+            ISupplier processor = GetBllObj();
+            MsResult return_ms = processor.DeleteSupplierDAL(ms);
+            processor = null;
             return return_ms;
         }
         /// <summary>
@@ -102,9 +102,9 @@ namespace Callemex.Asm
        public DataSet GetCSupplierBLL(MsSupplier ms)
         {
 
-            ISupplier CtorLRL = GetBllObj();
-            DataSet ds = CtorLRL.GetCSupplierDAL(ms);
-            CtorLRL = null;
+            ISupplier processor = GetBllObj();
+            DataSet ds = processor.GetCSupplierDAL(ms);
+            processor = null;
             return ds;
         }
 
@@ -122,9 +122,9 @@ namespace Callemex.Asm
             {
                 return result;
             }
-            ISupplier SLRL = GetBllObj();
-            result = SLRL.GetSupplierObject(supplierId);
-            SLRL = null;
+            ISupplier processor = GetBllObj();
+            result = processor.GetSupplierObject(supplierId);
+            processor = null;
             return result;
         }
         
@@ -133,9 +133,9 @@ namespace Callemex.Asm
         /// </summary>
         public MsResult ValidateIsHasAssetInThisSupplier(MsSupplier ms)
         {
-            ISupplier CtorLRL = GetBllObj();
-            MsResult result= CtorLRL.ValidateIsHasAssetInThisSupplier(ms);
-            CtorLRL = null;
+            ISupplier processor = GetBllObj();
+            MsResult result= processor.ValidateIsHasAssetInThisSupplier(ms);
+            processor = null;
             return result;
         }
 
@@ -145,9 +145,9 @@ namespace Callemex.Asm
         public DataSet GetCSupplierBLL(MsAddress ms)
         {
 
-            ISupplier CtorLRL = GetBllObj();
-            DataSet ds = CtorLRL.GetCSupplierDAL(ms);
-            CtorLRL = null;
+            ISupplier processor = GetBllObj();
+            DataSet ds = processor.GetCSupplierDAL(ms);
+            processor = null;
             return ds;
         }
         /// <summary>
@@ -164,9 +164,9 @@ namespace Callemex.Asm
             {
                 return result;
             }
-            ISupplier SLRL = GetBllObj();
-            result = SLRL.GetSupplierObjectlist(supplierId);
-            SLRL = null;
+            ISupplier processor = GetBllObj();
+            result = processor.GetSupplierObjectlist(supplierId);
+            processor = null;
             return result;
         }
     }
