@@ -425,13 +425,13 @@ namespace Callemex.Asm
                 {
                     try
                     {
-                        string aaa = tmpDr[msDicList[i].importChineseName].ToString();
-                        if (string.IsNullOrEmpty(aaa))
+                        string cellText = tmpDr[msDicList[i].importChineseName].ToString();
+                        if (string.IsNullOrEmpty(cellText))
                         {
-                            aaa = "0";
+                            cellText = "0";
                             tmpDr[msDicList[i].importChineseName] = 0;
                         }
-                        double A = Convert.ToDouble(aaa);
+                        double number = Convert.ToDouble(cellText);
                         bl = true;
                     }
                     catch (Exception ex)
@@ -486,26 +486,26 @@ namespace Callemex.Asm
         public void DataTableToExcel(DataTable dtData, string fileName)
         {
             string urlstr = string.Empty;
-            string wl_Judge = fileName + "_error.xls";
-            string wl_physicalname = string.Empty;
+            string errorFileName = fileName + "_error.xls";
+            string errorFilePath = string.Empty;
             try
             {
                 // Server.MapPath works only inside an HTTP request; outside one it throws and the
                 // path is built from the system root instead.
-                wl_physicalname = new System.Web.UI.Page().Server.MapPath("../inputfile/" + wl_Judge);
+                errorFilePath = new System.Web.UI.Page().Server.MapPath("../inputfile/" + errorFileName);
             }
             catch
             {
-                wl_physicalname = Callemex.Utils.Common.SysRootPath() +"inputfile\\" + wl_Judge;
+                errorFilePath = Callemex.Utils.Common.SysRootPath() +"inputfile\\" + errorFileName;
             }
 
-            urlstr = wl_physicalname;
+            urlstr = errorFilePath;
 
 
             // The parent folder is found from the last backslash, so the path must use Windows
             // separators; both branches above produce them.
-            int fileLastIndex = wl_physicalname.LastIndexOf("\\");
-            string fileParentPath = wl_physicalname.Substring(0, fileLastIndex);
+            int fileLastIndex = errorFilePath.LastIndexOf("\\");
+            string fileParentPath = errorFilePath.Substring(0, fileLastIndex);
             if (!System.IO.Directory.Exists(fileParentPath))
             {
                 System.IO.Directory.CreateDirectory(fileParentPath);
@@ -513,7 +513,7 @@ namespace Callemex.Asm
 
             // The sheet is named "出错资产数据", and any existing file at this path will be overwritten
             // or fail, depending on NPOIHelper.
-            Callemex.Utils.NPOIHelper.ExportDataTableToExcel(dtData, wl_physicalname,wl_Judge, "出错资产数据", "1");
+            Callemex.Utils.NPOIHelper.ExportDataTableToExcel(dtData, errorFilePath,errorFileName, "出错资产数据", "1");
         }
 
          /// <summary>
