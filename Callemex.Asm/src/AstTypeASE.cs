@@ -1164,11 +1164,9 @@ namespace Callemex.Asm
                         msResult.resultNum = curTypeId;
                         msResult.resultMsg = "更新成功！";
                         subLayCode = (!string.IsNullOrEmpty(subLayCode)) ? subLayCode : oleLayCode;
-                        string hasChild = "";
-                        hasChild = isHasChildType(subLayCode) ? "1" : "0";
+                        string hasChild = isHasChildType(subLayCode) ? "1" : "0";
                         msResult.baseMeno1 = hasChild;
-                        string upTypeIds1 = GetAllCategoryById(curTypeId.ToString());
-                        msResult.baseMeno2 = upTypeIds1;
+                        msResult.baseMeno2 = GetAllCategoryById(curTypeId.ToString());
                     }
                     else
                     {
@@ -1451,9 +1449,9 @@ namespace Callemex.Asm
                 }
 
                 tSql = "DIC_A4_20 in (" + (string.IsNullOrEmpty(sSql) ? "''" : sSql) + ")";
-                DataRow[] aa = dsResult.Tables[0].Select(tSql);
+                DataRow[] matchedRows = dsResult.Tables[0].Select(tSql);
 
-                foreach (DataRow dr in aa)
+                foreach (DataRow dr in matchedRows)
                 {
                     dtResult.Rows.Add(dr.ItemArray);
                 }
@@ -1485,8 +1483,8 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(deptCode))
             {
                 string doCode = string.Empty;
-                int num = deptCode.Length / 4;
-                for (int i = 1; i <= num; i++)
+                int levelCount = deptCode.Length / 4;
+                for (int i = 1; i <= levelCount; i++)
                 {
                     doCode = deptCode.Substring(0, i * 4);
                     if (!codeHashtable.ContainsKey(doCode))
@@ -1548,9 +1546,9 @@ namespace Callemex.Asm
                 }
 
                 tSql = "DIC_A5_20 in (" + (string.IsNullOrEmpty(sSql) ? "''" : sSql) + ")";
-                DataRow[] aa = dsResult.Tables[0].Select(tSql);
+                DataRow[] matchedRows = dsResult.Tables[0].Select(tSql);
 
-                foreach (DataRow dr in aa)
+                foreach (DataRow dr in matchedRows)
                 {
                     dtResult.Rows.Add(dr.ItemArray);
                 }
@@ -2697,7 +2695,7 @@ namespace Callemex.Asm
         public List<MsDept> GetAllDeptInfoByLevel(string level, string isctrlUser, string categoryCode, string deptName, string pageUrl)
         {
             List<MsDept> lstResult = new List<MsDept>();
-            List<MsDept> lstResult1 = new List<MsDept>();
+            List<MsDept> matchedDepts = new List<MsDept>();
             Hashtable htDeptCode = new Hashtable();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             #region 获取机构及分类
@@ -2795,35 +2793,35 @@ namespace Callemex.Asm
                         getUpAllDeptCode(iReader["DIC_H2_30"].ToString(), ref htDeptCode);
                     }
                 }
-                string values1 = string.Empty;
+                string deptCodes = string.Empty;
                 if (null != htDeptCode && htDeptCode.Count > 0)
                 {
                     foreach (DictionaryEntry de in htDeptCode)
                     {
-                        values1 = values1 + de.Key.ToString() + ","; ;
+                        deptCodes = deptCodes + de.Key.ToString() + ","; ;
                     }
-                    values1 = values1.TrimEnd(',');
+                    deptCodes = deptCodes.TrimEnd(',');
                 }
-                string[] aa = values1.Split(',');
-                foreach (string s in aa)
+                string[] deptCodeArray = deptCodes.Split(',');
+                foreach (string s in deptCodeArray)
                 {
-                    foreach (MsDept msDept2 in lstResult)
+                    foreach (MsDept dept in lstResult)
                     {
-                        if (msDept2.deptLevelCode.Equals(s))
+                        if (dept.deptLevelCode.Equals(s))
                         {
-                            lstResult1.Add(msDept2);
+                            matchedDepts.Add(dept);
                         }
                     }
                 }
             }
             else
             {
-                lstResult1 = lstResult;
+                matchedDepts = lstResult;
             }
 
             #endregion
 
-            return lstResult1;
+            return matchedDepts;
         }
 
 
@@ -2836,7 +2834,7 @@ namespace Callemex.Asm
         public List<MsDept> GetAllDeptInfoByLevel(string level, string isctrlUser, string categoryCode, string deptName, string pageUrl, string hidDeptId)
         {
             List<MsDept> lstResult = new List<MsDept>();
-            List<MsDept> lstResult1 = new List<MsDept>();
+            List<MsDept> matchedDepts = new List<MsDept>();
             Hashtable htDeptCode = new Hashtable();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
             #region 获取机构及分类
@@ -2915,33 +2913,33 @@ namespace Callemex.Asm
                         getUpAllDeptCode(iReader["DIC_H2_30"].ToString(), ref htDeptCode);
                     }
                 }
-                string values1 = string.Empty;
+                string deptCodes = string.Empty;
                 if (null != htDeptCode && htDeptCode.Count > 0)
                 {
                     foreach (DictionaryEntry de in htDeptCode)
                     {
-                        values1 = values1 + de.Key.ToString() + ","; ;
+                        deptCodes = deptCodes + de.Key.ToString() + ","; ;
                     }
-                    values1 = values1.TrimEnd(',');
+                    deptCodes = deptCodes.TrimEnd(',');
                 }
-                string[] aa = values1.Split(',');
-                foreach (string s in aa)
+                string[] deptCodeArray = deptCodes.Split(',');
+                foreach (string s in deptCodeArray)
                 {
                     foreach (MsDept msDept in lstResult)
                     {
                         if (msDept.deptLevelCode.Equals(s))
                         {
-                            lstResult1.Add(msDept);
+                            matchedDepts.Add(msDept);
                         }
                     }
                 }
             }
             else
             {
-                lstResult1 = lstResult;
+                matchedDepts = lstResult;
             }
             #endregion
-            return lstResult1;
+            return matchedDepts;
         }
         /// <summary>
         /// 获取全部一级部门
@@ -3131,8 +3129,8 @@ namespace Callemex.Asm
                         }
                         tempDeptCode = tempDeptCode.TrimEnd(',');
                     }
-                    DataRow[] dd = string.IsNullOrEmpty(tempDeptCode) ? new DataRow[0] : dtResult1.Select("DIC_H2_30 in (" + tempDeptCode + ")");
-                    foreach (DataRow dr in dd)
+                    DataRow[] matchedRows = string.IsNullOrEmpty(tempDeptCode) ? new DataRow[0] : dtResult1.Select("DIC_H2_30 in (" + tempDeptCode + ")");
+                    foreach (DataRow dr in matchedRows)
                     {
                         dtNew.Rows.Add(dr.ItemArray);
                     }
@@ -3232,7 +3230,7 @@ namespace Callemex.Asm
 
                 sbSql.Append(" order by DIC_H2_60 ");
                 DataTable dtResult = DataAccessor.ExecuteDataSet(sbSql.ToString()).Tables[0];
-                DataTable dtResult1 = dtResult.Clone();
+                DataTable dtMatched = dtResult.Clone();
                 Hashtable htDeptCode = new Hashtable();
                 if (!string.IsNullOrEmpty(deptName))
                 {
@@ -3248,30 +3246,30 @@ namespace Callemex.Asm
                             getUpAllDeptCode(iReader["DIC_H2_30"].ToString(), ref htDeptCode);
                         }
                     }
-                    string values1 = string.Empty;
+                    string deptCodes = string.Empty;
                     if (null != htDeptCode && htDeptCode.Count > 0)
                     {
                         foreach (DictionaryEntry de in htDeptCode)
                         {
-                            values1 = values1 + "'" + de.Key.ToString() + "',";
+                            deptCodes = deptCodes + "'" + de.Key.ToString() + "',";
                         }
-                        values1 = values1.TrimEnd(',');
+                        deptCodes = deptCodes.TrimEnd(',');
                     }
-                    DataRow[] dd = string.IsNullOrEmpty(values1) ? new DataRow[0] : dtResult.Select("DIC_H2_30 in (" + values1 + ")");
-                    foreach (DataRow dr in dd)
+                    DataRow[] matchedRows = string.IsNullOrEmpty(deptCodes) ? new DataRow[0] : dtResult.Select("DIC_H2_30 in (" + deptCodes + ")");
+                    foreach (DataRow dr in matchedRows)
                     {
-                        dtResult1.Rows.Add(dr.ItemArray);
+                        dtMatched.Rows.Add(dr.ItemArray);
                     }
                     #endregion
                 }
                 else
                 {
-                    dtResult1 = dtResult;
+                    dtMatched = dtResult;
                 }
 
 
                 MsDept msDept;
-                foreach (DataRow dr in dtResult1.Rows)
+                foreach (DataRow dr in dtMatched.Rows)
                 {
                     #region 数据列映射
                     msDept = null;
@@ -3352,8 +3350,8 @@ namespace Callemex.Asm
             {
                 StringBuilder sb = new StringBuilder();
                 string doCode = string.Empty;
-                int num = levelCode.Length / 4;
-                for (int i = 1; i <= num; i++)
+                int levelCount = levelCode.Length / 4;
+                for (int i = 1; i <= levelCount; i++)
                 {
                     doCode = levelCode.Substring(0, i * 4);
                     if (!ht.ContainsKey(doCode))
@@ -3411,8 +3409,8 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(deptCode))
             {
                 string doCode = string.Empty;
-                int num = deptCode.Length / 4;
-                for (int i = 1; i <= num; i++)
+                int levelCount = deptCode.Length / 4;
+                for (int i = 1; i <= levelCount; i++)
                 {
                     doCode = deptCode.Substring(0, i * 4);
                     if (!codeHashtable.ContainsKey(doCode))
