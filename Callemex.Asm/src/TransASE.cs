@@ -591,7 +591,7 @@ namespace Callemex.Asm
         public MsResult WriteToServerTmp(DataTable objDT, List<MsAssetDict> msDictList, string increaseFlag)
         {
 
-            string flag = string.Empty;
+            string stageStatus = string.Empty;
             MsResult msResult = new MsResult();
             List<string> lstSql = new List<string>();
 
@@ -650,11 +650,11 @@ namespace Callemex.Asm
                 }
 
                 DataAccessor.ExecuteNonQuery(lstSql);
-                flag = "V";
+                stageStatus = "V";
             }
             catch (Exception ex)
             {
-                flag = "数据导入到临时表时出错，异常如下：" + ex.Message;
+                stageStatus = "数据导入到临时表时出错，异常如下：" + ex.Message;
                 strSQLs = " TRUNCATE TABLE TMP_A2";
                 DataAccessor.ExecuteNonQuery(strSQLs);
                 strSQLs = "";
@@ -664,7 +664,7 @@ namespace Callemex.Asm
             {
             }
             /***************************************************数据写入临时表完成************************/
-            if (flag == "V")
+            if (stageStatus == "V")
             {
                 int resultNum = 0;
                 MsTrans msTrans = (MsTrans)HttpContext.Current.Session["msTrans"];
@@ -704,17 +704,17 @@ namespace Callemex.Asm
                         UpdateTransMeno(msTrans);
                         return msResult;
                     }
-                    string[] num = ((string)(HttpContext.Current.Session["inputexcel"])).Split('_');
-                    if (Convert.ToInt32(num[1]) > 0)
+                    string[] rowCounts = ((string)(HttpContext.Current.Session["inputexcel"])).Split('_');
+                    if (Convert.ToInt32(rowCounts[1]) > 0)
                     {
-                        msTrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                        msTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                     }
                     else
                     {
-                        msTrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                        msTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                     }
                     UpdateTransMeno(msTrans);
-                    flag = msResult.resultMsg;
+                    stageStatus = msResult.resultMsg;
                 }
                 else
                 {
@@ -751,17 +751,17 @@ namespace Callemex.Asm
                         msTrans.str90 = "最后导入部分出错，未导入成功！";
                         return msResult;
                     }
-                    string[] num = ((string)(HttpContext.Current.Session["inputexcel"])).Split('_');
-                    if (Convert.ToInt32(num[1]) > 0)
+                    string[] rowCounts = ((string)(HttpContext.Current.Session["inputexcel"])).Split('_');
+                    if (Convert.ToInt32(rowCounts[1]) > 0)
                     {
-                        msTrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                        msTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                     }
                     else
                     {
-                        msTrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                        msTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                     }
                     UpdateTransMeno(msTrans);
-                    flag = msResult.resultMsg;
+                    stageStatus = msResult.resultMsg;
                     msResult = UpdateMaxID();
                 }
             }
@@ -775,7 +775,7 @@ namespace Callemex.Asm
         public MsResult WriteToServerTmp(Callemex.Asm.Message.MsTrans mstrans, DataTable objDT, List<MsAssetDict> msDictList, string increaseFlag)
         {
 
-            string flag = string.Empty;
+            string stageStatus = string.Empty;
             MsResult msResult = new MsResult();
             List<string> lstSql = new List<string>();
 
@@ -835,11 +835,11 @@ namespace Callemex.Asm
                 }
 
                 DataAccessor.ExecuteNonQuery(lstSql);
-                flag = "V";
+                stageStatus = "V";
             }
             catch (Exception ex)
             {
-                flag = "数据导入到临时表时出错，异常如下：" + ex.Message;
+                stageStatus = "数据导入到临时表时出错，异常如下：" + ex.Message;
                 strSQLs = " DELETE FROM TMP_A2";
                 DataAccessor.ExecuteNonQuery(strSQLs);
                 strSQLs = "";
@@ -849,7 +849,7 @@ namespace Callemex.Asm
             {
             }
             /***************************************************数据写入临时表完成************************/
-            if (flag == "V")
+            if (stageStatus == "V")
             {
                 ExcelStandard es = new ExcelStandard();
                 int resultNum = 0;
@@ -889,17 +889,17 @@ namespace Callemex.Asm
                         UpdateTransMeno(mstrans);
                         return msResult;
                     }
-                    string[] num = es.inputrownum.Split('_');
-                    if (Convert.ToInt32(num[1]) > 0)
+                    string[] rowCounts = es.inputrownum.Split('_');
+                    if (Convert.ToInt32(rowCounts[1]) > 0)
                     {
-                        mstrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                        mstrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                     }
                     else
                     {
-                        mstrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                        mstrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                     }
                     UpdateTransMeno(mstrans);
-                    flag = msResult.resultMsg;
+                    stageStatus = msResult.resultMsg;
                 }
                 else
                 {
@@ -936,16 +936,16 @@ namespace Callemex.Asm
                         mstrans.str90 = "最后导入部分出错，未导入成功！";
                         return msResult;
                     }
-                    string[] num = es.inputrownum.Split('_');
-                    if (num.Length > 1)
+                    string[] rowCounts = es.inputrownum.Split('_');
+                    if (rowCounts.Length > 1)
                     {
-                        if (Convert.ToInt32(num[1]) > 0)
+                        if (Convert.ToInt32(rowCounts[1]) > 0)
                         {
-                            mstrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                            mstrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                         }
                         else
                         {
-                            mstrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                            mstrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                         }
                     }
                     else
@@ -955,7 +955,7 @@ namespace Callemex.Asm
                       
                     
                     UpdateTransMeno(mstrans);
-                    flag = msResult.resultMsg;
+                    stageStatus = msResult.resultMsg;
                     msResult = UpdateMaxID();
                     if (!string.IsNullOrEmpty(mstrans.str90))
                     {
@@ -1259,7 +1259,7 @@ namespace Callemex.Asm
             catch (Exception ex)
             {
                 string sql6 = " DELETE FROM TMP_A2 ";
-                int iResult2 = DataAccessor.ExecuteNonQuery(sql6);
+                DataAccessor.ExecuteNonQuery(sql6);
                 iResult = -999;
                 err = ex.Message;
             }
@@ -1277,7 +1277,7 @@ namespace Callemex.Asm
                 sb.Append(" delete from INP_A1 where INP_A1_10=").Append(inpID);
                 lsSql.Add(sb.ToString());
                 sb.Remove(0, sb.ToString().Length);
-                int iResult2 = DataAccessor.ExecuteNonQuery(lsSql);
+                DataAccessor.ExecuteNonQuery(lsSql);
                 msResult.resultNum = "-990";
                 msResult.resultMsg = "导入失败，出现以下异常：" + err;//导入失败
             }
@@ -1411,7 +1411,7 @@ namespace Callemex.Asm
                     sb.Append(" delete from INP_A1 where INP_A1_10=").Append(inpID);
                     lsSql.Add(sb.ToString());
                     sb.Remove(0, sb.ToString().Length);
-                    int iResult2 = DataAccessor.ExecuteNonQuery(lsSql);
+                    DataAccessor.ExecuteNonQuery(lsSql);
                     msResult.resultNum = "-1";
                     msResult.resultMsg = "操作失败！";
                 }
