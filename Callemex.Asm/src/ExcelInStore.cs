@@ -76,8 +76,8 @@ namespace Callemex.Asm
         public DataTable CheckExcelData(DataTable excelDT, List<MsAssetDict> msDicList, string fileName)
         {
             TransBLL transbll = new TransBLL();
-            AsmCustomizeBLL asm2001 = new AsmCustomizeBLL();
-            CommonCodeInterface CC = new CommonCodeInterface();
+            AsmCustomizeBLL asmCustomize = new AsmCustomizeBLL();
+            CommonCodeInterface codeInterface = new CommonCodeInterface();
             
             XElement code = null;
 
@@ -161,7 +161,7 @@ namespace Callemex.Asm
                             }
                             else
                             {
-                                maxID = asm2001.GetMaxValueByDateTime(dateKey);
+                                maxID = asmCustomize.GetMaxValueByDateTime(dateKey);
                                 ht.Add(dateKey, maxID);
                             }
 
@@ -204,8 +204,8 @@ namespace Callemex.Asm
                                         //插入ID值
                                         rightExcelDT.Rows[rightRow]["assetID"] = maxassetId;
                                         //生成资产编码
-                                        code = CC.CreateCode("052005", maxassetId.ToString(), true);
-                                        rightExcelDT.Rows[rightRow]["assetCode"] = CC.ParseCode(code);
+                                        code = codeInterface.CreateCode("052005", maxassetId.ToString(), true);
+                                        rightExcelDT.Rows[rightRow]["assetCode"] = codeInterface.ParseCode(code);
                                     }
                                     ht[dateKey] = maxID;
                                 }
@@ -219,8 +219,8 @@ namespace Callemex.Asm
 
                                     ++maxassetId;
                                     rightExcelDT.Rows[rightRow]["assetID"] = maxassetId;
-                                    code = CC.CreateCode("052005", maxassetId.ToString(), true);
-                                    rightExcelDT.Rows[rightRow]["assetCode"] = CC.ParseCode(code);
+                                    code = codeInterface.CreateCode("052005", maxassetId.ToString(), true);
+                                    rightExcelDT.Rows[rightRow]["assetCode"] = codeInterface.ParseCode(code);
 
                                     ht[dateKey] = maxID;
                                 }
@@ -234,8 +234,8 @@ namespace Callemex.Asm
 
                                 ++maxassetId;
                                 rightExcelDT.Rows[rightRow]["assetID"] = maxassetId;
-                                code = CC.CreateCode("052005", maxassetId.ToString(), true);
-                                rightExcelDT.Rows[rightRow]["assetCode"] = CC.ParseCode(code);
+                                code = codeInterface.CreateCode("052005", maxassetId.ToString(), true);
+                                rightExcelDT.Rows[rightRow]["assetCode"] = codeInterface.ParseCode(code);
 
                                 ht[dateKey] = maxID;
                             }
@@ -1074,7 +1074,7 @@ namespace Callemex.Asm
                         queryValue.Append(" delete INP_A1 where INP_A1_10='" + EscapeSql(transId) + "'");
                         SQLlist.Add(queryValue.ToString());
                         queryValue.Clear();
-                        int rtResult = DataAccessor.ExecuteNonQuery(SQLlist);
+                        DataAccessor.ExecuteNonQuery(SQLlist);
                         msResult.resultNum = "-1";
                         msResult.resultMsg = "操作失败！";
                     }
@@ -1174,7 +1174,7 @@ namespace Callemex.Asm
                     catch (Exception ex)
                     {
                         string cleanTemSql = " TRUNCATE TABLE TMP_A2 ";
-                        int f = DataAccessor.ExecuteNonQuery(cleanTemSql);
+                        DataAccessor.ExecuteNonQuery(cleanTemSql);
                         rt = -999;
                         errorMsg = ex.Message;
                     }
@@ -1194,7 +1194,7 @@ namespace Callemex.Asm
                         queueSQL.Add(strbd.ToString());
                         strbd.Remove(0, strbd.ToString().Length);
 
-                        int  ddd= DataAccessor.ExecuteNonQuery(queueSQL);
+                        DataAccessor.ExecuteNonQuery(queueSQL);
 
                         resultMsg.resultNum = "-990";
                         resultMsg.resultMsg = "导入失败，出现以下异常：" + errorMsg;
@@ -1439,7 +1439,7 @@ namespace Callemex.Asm
             catch (Exception ex)
             {
                 string cleanTemSql = " DELETE FROM TMP_A2 WHERE TMP_A2_2047='" + EscapeSql(transId) + "'";
-                int f = DataAccessor.ExecuteNonQuery(cleanTemSql);
+                DataAccessor.ExecuteNonQuery(cleanTemSql);
                 rt = -999;
                 errorMsg = ex.Message;
             }
@@ -1459,7 +1459,7 @@ namespace Callemex.Asm
                 queueSQL.Add(strbd.ToString());
                 strbd.Remove(0, strbd.ToString().Length);
 
-                int ddd = DataAccessor.ExecuteNonQuery(queueSQL);
+                DataAccessor.ExecuteNonQuery(queueSQL);
 
                 resultMsg.resultNum = "-990";
                 resultMsg.resultMsg = "导入失败，出现以下异常：" + errorMsg;
