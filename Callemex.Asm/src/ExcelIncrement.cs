@@ -1857,7 +1857,7 @@ namespace Callemex.Asm
                         copySql.Append(" delete INP_A1 where INP_A1_10=" + transId);
                         copyCommand.Add(copySql.ToString());
                         copySql.Clear();
-                        int resultDelNum = DataAccessor.ExecuteNonQuery(copyCommand);
+                        DataAccessor.ExecuteNonQuery(copyCommand);
                         result.resultNum = "-1";
                         result.resultMsg = "操作失败！";
                     }
@@ -2012,7 +2012,7 @@ namespace Callemex.Asm
                         copySql.Append(" DELETE FROM INP_A1 WHERE INP_A1_10=" + transId);
                         copyCommand.Add(copySql.ToString());
                         copySql.Clear();
-                        int resultDelNum = DataAccessor.ExecuteNonQuery(copyCommand);
+                        DataAccessor.ExecuteNonQuery(copyCommand);
                         result.resultNum = "-1";
                         result.resultMsg = "操作失败！";
                     }
@@ -2114,7 +2114,7 @@ namespace Callemex.Asm
             {
                 //异常另行处理
                 string strDelTmp1 = " DELETE FROM TMP_A2 WHERE TMP_A2_2047=" + transId;
-                int exeNum = DataAccessor.ExecuteNonQuery(strDelTmp1);
+                DataAccessor.ExecuteNonQuery(strDelTmp1);
                 resultNum = -999;
                 exMessage = ex.Message;
             }
@@ -2135,7 +2135,7 @@ namespace Callemex.Asm
                 copySql.Remove(0, copySql.ToString().Length);
 
                 //执行删除，要先删明细后删主表
-                int resultDelNum = DataAccessor.ExecuteNonQuery(copyCommand);
+                DataAccessor.ExecuteNonQuery(copyCommand);
                 result.resultNum = "-990";
                 result.resultMsg = "导入失败，出现以下异常：" + exMessage;
             }
@@ -2222,7 +2222,7 @@ namespace Callemex.Asm
                 {
                     //异常另行处理
                     string strDelTmp1 = " DELETE FROM TMP_A2 ";
-                    int exeNum = DataAccessor.ExecuteNonQuery(strDelTmp1);
+                    DataAccessor.ExecuteNonQuery(strDelTmp1);
                     resultNum = -999;
                     exMessage = ex.Message;
                 }
@@ -2243,7 +2243,7 @@ namespace Callemex.Asm
                     copySql.Remove(0, copySql.ToString().Length);
 
                     //执行删除，要先删明细后删主表
-                    int resultDelNum = DataAccessor.ExecuteNonQuery(copyCommand);
+                    DataAccessor.ExecuteNonQuery(copyCommand);
                     result.resultNum = "-990";
                     result.resultMsg = "导入失败，出现以下异常：" + exMessage;
                 }
@@ -2272,9 +2272,9 @@ namespace Callemex.Asm
                 Object obj = DataAccessor.ExecuteScalar(" select top 1 asm_a1_20 from asm_a1 where  asm_a1_20 <> ''  order by asm_a1_10 DESC ");
                 maxnum = obj.ToString().Trim();
                 string warrantSql = "update DIC_D2 set DIC_D2_220='" + SqlEscape(maxnum) + "' where DIC_D2_20=1   ";
-                int Num = DataAccessor.ExecuteNonQuery(warrantSql);
+                int rowCount = DataAccessor.ExecuteNonQuery(warrantSql);
 
-                if (Num > 0)
+                if (rowCount > 0)
                 {
                     msupdate.resultNum = "1";
                     msupdate.resultMsg = "更新编码规则的最大值成功！";
