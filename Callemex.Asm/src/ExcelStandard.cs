@@ -558,14 +558,14 @@ namespace Callemex.Asm
                                 UpdateTransMeno(exciteTrans);
                                 return rs;
                             }
-                            string[] num = ((string)System.Web.HttpContext.Current.Session["inputexcel"]).Split('_');
-                            if (Convert.ToInt32(num[1]) > 0)
+                            string[] rowCounts = ((string)System.Web.HttpContext.Current.Session["inputexcel"]).Split('_');
+                            if (Convert.ToInt32(rowCounts[1]) > 0)
                             {
-                                exciteTrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                                exciteTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                             }
                             else
                             {
-                                exciteTrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                                exciteTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                             }
                             UpdateTransMeno(exciteTrans);
                             result = rs.resultMsg;
@@ -608,14 +608,14 @@ namespace Callemex.Asm
                                 exciteTrans.str90 = "最后导入部分出错，未导入成功！";
                                 return rs;
                             }
-                            string[] num = ((string)System.Web.HttpContext.Current.Session["inputexcel"]).Split('_');
-                            if (Convert.ToInt32(num[1]) > 0)
+                            string[] rowCounts = ((string)System.Web.HttpContext.Current.Session["inputexcel"]).Split('_');
+                            if (Convert.ToInt32(rowCounts[1]) > 0)
                             {
-                                exciteTrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                                exciteTrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                             }
                             else
                             {
-                                exciteTrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                                exciteTrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                             }
                             UpdateTransMeno(exciteTrans);
                             result = rs.resultMsg;
@@ -1190,14 +1190,14 @@ namespace Callemex.Asm
                             UpdateTransMeno(mstrans);
                             return rs;
                         }
-                        string[] num = excelStandard.inputrownum.Split('_');
-                        if (Convert.ToInt32(num[1]) > 0)
+                        string[] rowCounts = excelStandard.inputrownum.Split('_');
+                        if (Convert.ToInt32(rowCounts[1]) > 0)
                         {
-                            mstrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                            mstrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                         }
                         else
                         {
-                            mstrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                            mstrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                         }
                         UpdateTransMeno(mstrans);
                         importResult = rs.resultMsg;
@@ -1239,16 +1239,16 @@ namespace Callemex.Asm
                             mstrans.str90 = "最后导入部分出错，未导入成功！";
                             return rs;
                         }
-                        string[] num = excelStandard.inputrownum.Split('_');
-                        if (num.Length > 1)
+                        string[] rowCounts = excelStandard.inputrownum.Split('_');
+                        if (rowCounts.Length > 1)
                         {
-                            if (Convert.ToInt32(num[1]) > 0)
+                            if (Convert.ToInt32(rowCounts[1]) > 0)
                             {
-                                mstrans.str90 = "导入成功" + num[0] + "条，导入失败" + num[1] + "条，请查看出错数据！";
+                                mstrans.str90 = "导入成功" + rowCounts[0] + "条，导入失败" + rowCounts[1] + "条，请查看出错数据！";
                             }
                             else
                             {
-                                mstrans.str90 = "全部导入成功，共" + num[0] + "条资产！";
+                                mstrans.str90 = "全部导入成功，共" + rowCounts[0] + "条资产！";
                             }
                         }
                         else
@@ -2178,7 +2178,7 @@ namespace Callemex.Asm
                         strbuilder.Append(" delete INP_A1 where INP_A1_10=").Append(transId);
                         slist.Add(strbuilder.ToString());
                         strbuilder.Clear();
-                        int res = DataAccessor.ExecuteNonQuery(slist);
+                        DataAccessor.ExecuteNonQuery(slist);
                         msresult.resultNum = "-1";
                         msresult.resultMsg = "操作失败！";
                     }
@@ -2313,7 +2313,7 @@ namespace Callemex.Asm
                         strbuilder.Append(" delete INP_A1 where INP_A1_10=").Append(transId);
                         slist.Add(strbuilder.ToString());
                         strbuilder.Clear();
-                        int res = DataAccessor.ExecuteNonQuery(slist);
+                        DataAccessor.ExecuteNonQuery(slist);
                         msresult.resultNum = "-1";
                         msresult.resultMsg = "操作失败！";
                     }
@@ -2406,7 +2406,7 @@ namespace Callemex.Asm
             catch (Exception e)
             {
                 string sqlClearAgain = " DELETE FROM TMP_A2 WHERE TMP_A2_2047=" + transId;
-                int result2 = DataAccessor.ExecuteNonQuery(sqlClearAgain);
+                DataAccessor.ExecuteNonQuery(sqlClearAgain);
                 i = -999;
                 res = e.Message;
             }
@@ -2425,7 +2425,7 @@ namespace Callemex.Asm
                 builCon.Append(" delete INP_A1 where INP_A1_10=").Append(lastId);
                 slist.Add(builCon.ToString());
                 builCon.Remove(0, builCon.ToString().Length);
-                int res2 = DataAccessor.ExecuteNonQuery(slist);
+                DataAccessor.ExecuteNonQuery(slist);
 
                 msresult.resultNum = "-990";
                 msresult.resultMsg = "导入失败，出现以下异常：" + res;
@@ -2510,7 +2510,7 @@ namespace Callemex.Asm
                 catch (Exception e)
                 {
                     string sqlClearAgain = " DELETE FROM TMP_A2 ";
-                    int result2 = DataAccessor.ExecuteNonQuery(sqlClearAgain);
+                    DataAccessor.ExecuteNonQuery(sqlClearAgain);
                     i = -999;
                     res = e.Message;
                 }
@@ -2529,7 +2529,7 @@ namespace Callemex.Asm
                     builCon.Append(" delete from INP_A1 where INP_A1_10=").Append(lastId);
                     slist.Add(builCon.ToString());
                     builCon.Remove(0, builCon.ToString().Length);
-                    int res2 = DataAccessor.ExecuteNonQuery(slist);
+                    DataAccessor.ExecuteNonQuery(slist);
 
                     msresult.resultNum = "-990";
                     msresult.resultMsg = "导入失败，出现以下异常：" + res;
