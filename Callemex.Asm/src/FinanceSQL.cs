@@ -641,7 +641,7 @@ namespace Callemex.Asm
                 sbSql.Append("delete ASM_D3  where ASM_D3_10 in(" + batchRecId + ")");
                 tSqlList.Add(sbSql.ToString());
                 sbSql.Remove(0, sbSql.ToString().Length);
-                int result1 = DataAccessor.ExecuteNonQuery(tSqlList);
+                DataAccessor.ExecuteNonQuery(tSqlList);
 
                 
                 result.resultNum = "-990";
