@@ -221,7 +221,7 @@ namespace Callemex.Asm
                             }
                         }
                     }
-                    int result = DataAccessor.ExecuteNonQuery(lstCmdText);
+                    DataAccessor.ExecuteNonQuery(lstCmdText);
                     builder.Clear();
                     lstCmdText.Clear();
                     dtAssets = null;
@@ -578,7 +578,7 @@ namespace Callemex.Asm
                             builder.Clear();
                         }
                     }
-                    int result = DataAccessor.ExecuteNonQuery(lstCmdText);
+                    DataAccessor.ExecuteNonQuery(lstCmdText);
                     builder.Clear();
                     lstCmdText.Clear();
                     dtAssets = null;
