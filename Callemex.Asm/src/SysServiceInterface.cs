@@ -69,31 +69,31 @@ namespace Callemex.Asm
         }
         private string getDeptIdByName(DataTable deptTable, string deptLayerName)
         {
-            string str = string.Empty;
+            string deptId = string.Empty;
             string[] strArray = deptLayerName.Split(new char[] { '|' });
             string deptName = strArray[strArray.Length - 1];
             DataRow[] rowArray = deptTable.Select("SYS_A2_20 = '" + escapeSql(deptName) + "'");
             if ((rowArray != null) && (rowArray.Length > 0))
             {
-                str = rowArray[0]["SYS_A2_10"].ToString();
+                deptId = rowArray[0]["SYS_A2_10"].ToString();
             }
             else
             {
-                str = "0";
+                deptId = "0";
             }
-            return str;
+            return deptId;
         }
         private string getNewUserPassword()
         {
             string mycode = string.Empty;
-            string str2 = "DEFAULT_PASSWORD";
+            string password = "DEFAULT_PASSWORD";
             DictionaryInterface intf = new DictionaryInterface();
             MsDict msDictObject = intf.GetMsDictObject("906005");
             if (null != msDictObject)
             {
-                str2 = msDictObject.dicValue;
+                password = msDictObject.dicValue;
             }
-            mycode = EncryptLib.MD5Encrypt(str2, EncryptLib.KeyMD5);
+            mycode = EncryptLib.MD5Encrypt(password, EncryptLib.KeyMD5);
             return mycode;
         }
         private List<MsUser> getOtherSysUserTable()
@@ -102,19 +102,19 @@ namespace Callemex.Asm
             string configDomainAddress = this.getConfigDomainAddress();
             DirectoryEntry searchRoot = new DirectoryEntry(configDomainAddress, "LDAP_USER_PLACEHOLDER", "LDAP_PASSWORD_PLACEHOLDER", AuthenticationTypes.None);
             MsUser item = null;
-            DirectorySearcher searcher2 = new DirectorySearcher();
-            searcher2.SearchRoot = searchRoot;
-            searcher2.Filter = "(uid=*)";
-            searcher2.SearchScope = SearchScope.Subtree;
-            foreach (SearchResult result in searcher2.FindAll())
+            DirectorySearcher searcher = new DirectorySearcher();
+            searcher.SearchRoot = searchRoot;
+            searcher.Filter = "(uid=*)";
+            searcher.SearchScope = SearchScope.Subtree;
+            foreach (SearchResult result in searcher.FindAll())
             {
                 item = new MsUser();
-                string str3 = result.GetDirectoryEntry().Name.ToString();
-                if (str3.IndexOf('=') > 0)
+                string loginName = result.GetDirectoryEntry().Name.ToString();
+                if (loginName.IndexOf('=') > 0)
                 {
-                    str3 = str3.Substring(str3.IndexOf('=') + 1);
+                    loginName = loginName.Substring(loginName.IndexOf('=') + 1);
                 }
-                item.userLgName = str3;
+                item.userLgName = loginName;
                 item.userEmail = Convert.ToString(result.GetDirectoryEntry().Properties["mail"].Value);
                 try
                 {
@@ -175,21 +175,21 @@ namespace Callemex.Asm
         }
         private string getHasAssetUsers(string userIds)
         {
-            string str = string.Empty;
+            string assetUserIds = string.Empty;
             if (string.IsNullOrEmpty(userIds))
             {
-                return str;
+                return assetUserIds;
             }
             string query = "SELECT DISTINCT ASM_A1_110 FROM ASM_A1 WHERE ASM_A1_110 IN (" + userIds + ")";
             using (IDataReader reader = DataAccessor.ExecuteReader(query))
             {
                 while (reader.Read())
                 {
-                    str = str + reader["ASM_A1_110"].ToString() + ",";
+                    assetUserIds = assetUserIds + reader["ASM_A1_110"].ToString() + ",";
                 }
-                str = str.TrimEnd(new char[] { ',' });
+                assetUserIds = assetUserIds.TrimEnd(new char[] { ',' });
             }
-            return str;
+            return assetUserIds;
         }
         private void updateUserDeptInfo(string userId, string deptId)
         {
@@ -220,7 +220,7 @@ namespace Callemex.Asm
         }
         private string getCurDeptCode(string parentDeptCode)
         {
-            string str = string.Empty;
+            string newDeptCode = string.Empty;
             string sqlQuery = string.Empty;
             if (!string.IsNullOrEmpty(parentDeptCode))
             {
@@ -234,26 +234,26 @@ namespace Callemex.Asm
             {
                 while (reader.Read())
                 {
-                    string str3 = reader["code"].ToString();
-                    if (string.IsNullOrEmpty(str3))
+                    string maxCode = reader["code"].ToString();
+                    if (string.IsNullOrEmpty(maxCode))
                     {
-                        str = parentDeptCode + "0001";
+                        newDeptCode = parentDeptCode + "0001";
                     }
                     else
                     {
-                        str3 = str3.Substring(parentDeptCode.Length, 4);
-                        if (!string.IsNullOrEmpty(str3))
+                        maxCode = maxCode.Substring(parentDeptCode.Length, 4);
+                        if (!string.IsNullOrEmpty(maxCode))
                         {
-                            str = parentDeptCode + string.Format("{0:0000}", Convert.ToInt32(str3) + 1);
+                            newDeptCode = parentDeptCode + string.Format("{0:0000}", Convert.ToInt32(maxCode) + 1);
                         }
                     }
                 }
             }
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(newDeptCode))
             {
-                str = str + parentDeptCode + "0001";
+                newDeptCode = newDeptCode + parentDeptCode + "0001";
             }
-            return str;
+            return newDeptCode;
         }
         private void addDept(string organId, string deptCode, string deptName)
         {
@@ -335,28 +335,28 @@ namespace Callemex.Asm
         }
         private string getOrganId()
         {
-            string str = "1";
-            string str2 = "select SYS_A4_10 from SYS_A4";
-            using (IDataReader reader = DataAccessor.ExecuteReader(str2.ToString()))
+            string organId = "1";
+            string sql = "select SYS_A4_10 from SYS_A4";
+            using (IDataReader reader = DataAccessor.ExecuteReader(sql.ToString()))
             {
                 while (reader.Read())
                 {
-                    str = reader["SYS_A4_10"].ToString();
+                    organId = reader["SYS_A4_10"].ToString();
                 }
             }
-            return str;
+            return organId;
         }
         private string getConnString()
         {
-            string str = string.Empty;
+            string connString = string.Empty;
             try
             {
-                str = new ConnectionInfo().GetInterfaceConnectionString();
+                connString = new ConnectionInfo().GetInterfaceConnectionString();
             }
             catch
             {
             }
-            return str;
+            return connString;
         }
         private void writeStr(string msg)
         {
@@ -393,7 +393,7 @@ namespace Callemex.Asm
             List<MsDept> list = new List<MsDept>();
             MsDept item = null;
             StringBuilder builder = new StringBuilder();
-            SearchResult result3 = null;
+            SearchResult searchResult = null;
             try
             {
                 searcher.Filter = "(objectClass=sydevia-company)";
@@ -404,13 +404,13 @@ namespace Callemex.Asm
                 writeStr(" 开始获取部门 " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
                 for (int i = 0; i < total; i++)
                 {
-                    result3 = results[i];
+                    searchResult = results[i];
                     item = new MsDept();
-                    item.deptCode = result3.GetDirectoryEntry().Properties["description"].Value.ToString().Trim();
-                    item.string2 = result3.GetDirectoryEntry().Properties["uid"].Value.ToString().Trim();
+                    item.deptCode = searchResult.GetDirectoryEntry().Properties["description"].Value.ToString().Trim();
+                    item.string2 = searchResult.GetDirectoryEntry().Properties["uid"].Value.ToString().Trim();
                     try
                     {
-                        item.deptName = result3.GetDirectoryEntry().Properties["cn"][0].ToString().Trim();//cn 机构层级名称
+                        item.deptName = searchResult.GetDirectoryEntry().Properties["cn"][0].ToString().Trim();//cn 机构层级名称
                     }
                     catch
                     {
@@ -418,7 +418,7 @@ namespace Callemex.Asm
                     }
                     try
                     {
-                        item.string3 = result3.GetDirectoryEntry().Properties["upcode"].Value.ToString().Trim();
+                        item.string3 = searchResult.GetDirectoryEntry().Properties["upcode"].Value.ToString().Trim();
                     }
                     catch
                     {
@@ -435,44 +435,44 @@ namespace Callemex.Asm
                 searcher = null;
                 results = null;
                 writeStr(" 部门list组装完成           " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
-                int num2 = DataAccessor.ExecuteNonQuery("DELETE FROM OUT_A2");
-                if (num2 >= 0)
+                int rowCount = DataAccessor.ExecuteNonQuery("DELETE FROM OUT_A2");
+                if (rowCount >= 0)
                 {
                     int maxId = DataUtils.GetMaxId("OUT_A2", "OUT_A2_10");
-                    List<string> list2 = new List<string>();
+                    List<string> sqlList = new List<string>();
                     for (int i = 0; i < list.Count; i++)
                     {
                         maxId++;
                         builder.Append(" insert into OUT_A2(OUT_A2_10,OUT_A2_20,OUT_A2_60,OUT_A2_70,OUT_A2_80,OUT_A2_110,OUT_A2_120,OUT_A2_130)");
                         builder.Append(" values('" + maxId + "','" + escapeSql(list[i].deptName) + "','" + maxId + "','0','" + escapeSql(list[i].deptCode) + "', ");
                         builder.Append(" '" + escapeSql(list[i].string2) + "','" + escapeSql(list[i].string3) + "','" + escapeSql(list[i].string4) + "') ");
-                        list2.Add(builder.ToString());
+                        sqlList.Add(builder.ToString());
                         builder.Clear();
                     }
                     writeStr(" 插入部门SQL拼装完成   " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
-                    num2 = DataAccessor.ExecuteNonQuery(list2);
+                    rowCount = DataAccessor.ExecuteNonQuery(sqlList);
                     writeStr(" 部门插入成功               " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
                     builder.Append(" update sys_a2 set sys_a2_110=out_a2_110,sys_a2_120=out_a2_120 from out_a2 where sys_a2_80=out_a2_80 ");
-                    num2 = DataAccessor.ExecuteNonQuery(builder.ToString());
+                    rowCount = DataAccessor.ExecuteNonQuery(builder.ToString());
                     builder.Clear();
                     writeStr(" 根据机构编码更新LDAP部门编号到资产系统    " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
                 }
-                if (num2 > 0)
+                if (rowCount > 0)
                 {
                     List<MsLog> logList = new List<MsLog>();
-                    MsLog item2 = new MsLog();
-                    item2.logOperaType = "907001";
-                    item2.functionCode = "908012";
-                    item2.detail = "LDAP部门同步";
-                    item2.logDesc = "自动从LDAP获取部门成功！";
-                    logList.Add(item2);
+                    MsLog log = new MsLog();
+                    log.logOperaType = "907001";
+                    log.functionCode = "908012";
+                    log.detail = "LDAP部门同步";
+                    log.logDesc = "自动从LDAP获取部门成功！";
+                    logList.Add(log);
                     SysLogInterface intf = new SysLogInterface();
                     if (logList != null && logList.Count > 0)
                     {
                         intf.AddOperateLog(logList);
                     }
                     logList = null;
-                    item2 = null;
+                    log = null;
                     intf = null;
                     result.pstring = list.Count.ToString();
                     result.inum = 1;
@@ -488,20 +488,20 @@ namespace Callemex.Asm
             }
             catch (Exception exception)
             {
-                List<MsLog> list2 = new List<MsLog>();
-                MsLog item2 = new MsLog();
-                item2.logOperaType = "907002";
-                item2.functionCode = "908012";
-                item2.detail = "LDAP部门同步发生异常";
-                item2.logDesc = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
-                list2.Add(item2);
+                List<MsLog> errorLogs = new List<MsLog>();
+                MsLog log = new MsLog();
+                log.logOperaType = "907002";
+                log.functionCode = "908012";
+                log.detail = "LDAP部门同步发生异常";
+                log.logDesc = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+                errorLogs.Add(log);
                 SysLogInterface intf = new SysLogInterface();
-                if (list2 != null && list2.Count > 0)
+                if (errorLogs != null && errorLogs.Count > 0)
                 {
-                    intf.AddOperateLog(list2);
+                    intf.AddOperateLog(errorLogs);
                 }
-                list2 = null;
-                item2 = null;
+                errorLogs = null;
+                log = null;
                 intf = null;
                 result.resultNum = "-990";
                 result.resultMsg = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
@@ -511,7 +511,7 @@ namespace Callemex.Asm
                 item = null;
                 list = null;
                 builder = null;
-                result3 = null;
+                searchResult = null;
             }
             return result;
         }
@@ -524,7 +524,7 @@ namespace Callemex.Asm
             searcher.SearchRoot = entry;
             List<MsUser> list = new List<MsUser>();
             MsUser item = null;
-            SearchResult result3 = null;
+            SearchResult searchResult = null;
             StringBuilder builder = new StringBuilder();
 
             try
@@ -544,40 +544,40 @@ namespace Callemex.Asm
                 writeStr(" 成功获取用户            " + total + "条    " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
                 for (int i = 0; i < total; i++)
                 {
-                    result3 = srcl[i];
-                    string str = string.Empty;
+                    searchResult = srcl[i];
+                    string subCompany = string.Empty;
                     try
                     {
-                        str = result3.GetDirectoryEntry().Properties["subCompany"][0].ToString().Trim();
+                        subCompany = searchResult.GetDirectoryEntry().Properties["subCompany"][0].ToString().Trim();
                     }
                     catch
                     {
-                        str = string.Empty;
+                        subCompany = string.Empty;
                     }
-                    if (string.IsNullOrEmpty(str))
+                    if (string.IsNullOrEmpty(subCompany))
                     {
-                        str = "0";
+                        subCompany = "0";
                     }
-                    bool flag = false;
+                    bool isNumeric = false;
                     try
                     {
-                        Convert.ToInt64(str);
-                        flag = true;
+                        Convert.ToInt64(subCompany);
+                        isNumeric = true;
                     }
                     catch
                     {
-                        flag = false;
+                        isNumeric = false;
                         continue;
                     }
-                    if (!flag)
+                    if (!isNumeric)
                     {
                         continue;
                     }
                     item = new MsUser();
-                    item.userLgName = result3.GetDirectoryEntry().Properties["uid"].Value.ToString().Trim();
+                    item.userLgName = searchResult.GetDirectoryEntry().Properties["uid"].Value.ToString().Trim();
                     try
                     {
-                        item.userName = result3.GetDirectoryEntry().Properties["cn"][0].ToString().Trim().Replace(" ", "");
+                        item.userName = searchResult.GetDirectoryEntry().Properties["cn"][0].ToString().Trim().Replace(" ", "");
                     }
                     catch
                     {
@@ -585,7 +585,7 @@ namespace Callemex.Asm
                     }
                     try
                     {
-                        item.string1 = result3.GetDirectoryEntry().Properties["groupReserve1"][0].ToString().Trim();
+                        item.string1 = searchResult.GetDirectoryEntry().Properties["groupReserve1"][0].ToString().Trim();
                     }
                     catch
                     {
@@ -593,7 +593,7 @@ namespace Callemex.Asm
                     }
                     try
                     {
-                        item.string2 = str;
+                        item.string2 = subCompany;
                     }
                     catch
                     {
@@ -601,7 +601,7 @@ namespace Callemex.Asm
                     }
                     try
                     {
-                        item.string3 = result3.GetDirectoryEntry().Properties["company"][0].ToString().Trim();
+                        item.string3 = searchResult.GetDirectoryEntry().Properties["company"][0].ToString().Trim();
                     }
                     catch
                     {
@@ -620,11 +620,11 @@ namespace Callemex.Asm
                 srcl = null;
                 writeStr(" 用户list 拼装完成          " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
                 
-                int num4 = DataAccessor.ExecuteNonQuery("DELETE FROM OUT_A1");
-                if (num4 >= 0)
+                int rowCount = DataAccessor.ExecuteNonQuery("DELETE FROM OUT_A1");
+                if (rowCount >= 0)
                 {
                     int maxId = DataUtils.GetMaxId("OUT_A1", "OUT_A1_10");
-                    List<string> list2 = new List<string>();
+                    List<string> sqlList = new List<string>();
                     for (int i = 0; i < list.Count; i++)
                     {
                         maxId++;
@@ -633,38 +633,38 @@ namespace Callemex.Asm
                         builder.Append(" values('" + maxId + "','" + escapeSql(list[i].userLgName) + "','DEFAULT_PWD_HASH','" + escapeSql(list[i].userName) + "', ");
                         builder.Append(" '','" + maxId + "','0', '910001','" + escapeSql(list[i].string1) + "',");
                         builder.Append(" '" + escapeSql(list[i].string2) + "','" + escapeSql(list[i].string3) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "') ");
-                        list2.Add(builder.ToString());
+                        sqlList.Add(builder.ToString());
                         builder.Clear();
                     }
                     writeStr(" 插入人员SQL拼装完成   " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"));
-                    num4 = DataAccessor.ExecuteNonQuery(list2);
-                    list2.Clear();
-                    list2 = null;
+                    rowCount = DataAccessor.ExecuteNonQuery(sqlList);
+                    sqlList.Clear();
+                    sqlList = null;
 
                     list.Clear();
                 }
 
-                if (num4 > 0)
+                if (rowCount > 0)
                 {
                     result.pstring = total.ToString();
                     result.inum = 1;
                     result.resultNum = "1";
                     result.resultMsg = "人员保存成功！";
 
-                    List<MsLog> list3 = new List<MsLog>();
-                    MsLog item2 = new MsLog();
-                    item2.logOperaType = "907001";
-                    item2.functionCode = "908011";
-                    item2.detail = "LDAP人员同步";
-                    item2.logDesc = "自动从LDAP获取人员" + total + "条！";
-                    list3.Add(item2);
+                    List<MsLog> logs = new List<MsLog>();
+                    MsLog log = new MsLog();
+                    log.logOperaType = "907001";
+                    log.functionCode = "908011";
+                    log.detail = "LDAP人员同步";
+                    log.logDesc = "自动从LDAP获取人员" + total + "条！";
+                    logs.Add(log);
                     SysLogInterface intf = new SysLogInterface();
-                    if (list3 != null && list3.Count > 0)
+                    if (logs != null && logs.Count > 0)
                     {
-                        intf.AddOperateLog(list3);
+                        intf.AddOperateLog(logs);
                     }
-                    list3 = null;
-                    item2 = null;
+                    logs = null;
+                    log = null;
                     intf = null;
                 }
                 else
@@ -676,20 +676,20 @@ namespace Callemex.Asm
             }
             catch (Exception exception)
             {
-                List<MsLog> list2 = new List<MsLog>();
-                MsLog item2 = new MsLog();
-                item2.logOperaType = "907002";
-                item2.functionCode = "908011";
-                item2.detail = "LDAP人员同步发生异常";
-                item2.logDesc = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
-                list2.Add(item2);
+                List<MsLog> errorLogs = new List<MsLog>();
+                MsLog log = new MsLog();
+                log.logOperaType = "907002";
+                log.functionCode = "908011";
+                log.detail = "LDAP人员同步发生异常";
+                log.logDesc = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+                errorLogs.Add(log);
                 SysLogInterface intf = new SysLogInterface();
-                if (list2 != null && list2.Count > 0)
+                if (errorLogs != null && errorLogs.Count > 0)
                 {
-                    intf.AddOperateLog(list2);
+                    intf.AddOperateLog(errorLogs);
                 }
-                list2 = null;
-                item2 = null;
+                errorLogs = null;
+                log = null;
                 intf = null;
                 result.resultNum = "-990";
                 result.resultMsg = exception.Message.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
@@ -699,7 +699,7 @@ namespace Callemex.Asm
                 builder = null;
                 list = null;
                 item = null;
-                result3 = null;
+                searchResult = null;
             }
             return result;
         }
@@ -711,9 +711,9 @@ namespace Callemex.Asm
 
         public string IniReadValue(string Section, string Key, string filepath)
         {
-            StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, filepath);
-            return temp.ToString();
+            StringBuilder buffer = new StringBuilder(255);
+            int i = GetPrivateProfileString(Section, Key, "", buffer, 255, filepath);
+            return buffer.ToString();
         }
 
         [DllImport("kernel32")]
