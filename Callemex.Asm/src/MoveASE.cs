@@ -754,10 +754,10 @@ namespace Callemex.Asm
                 string arrAssetIds = mRel != null ? mRel.assetIds : "";
                 if (null != msmove)
                 {
-                    string order200 = string.IsNullOrEmpty(msmove.int160) ? "null" : msmove.int160;
-                    string order201 = string.IsNullOrEmpty(msmove.int170) ? "null" : msmove.int170;
-                    string order202 = string.IsNullOrEmpty(msmove.int180) ? "null" : msmove.int180;
-                    string order203 = string.IsNullOrEmpty(msmove.int190) ? "null" : msmove.int190;
+                    string int160 = string.IsNullOrEmpty(msmove.int160) ? "null" : msmove.int160;
+                    string int170 = string.IsNullOrEmpty(msmove.int170) ? "null" : msmove.int170;
+                    string int180 = string.IsNullOrEmpty(msmove.int180) ? "null" : msmove.int180;
+                    string int190 = string.IsNullOrEmpty(msmove.int190) ? "null" : msmove.int190;
                     //修改
                     if (msmove.isCheck.Equals("1"))
                     {
@@ -771,9 +771,9 @@ namespace Callemex.Asm
 
                         strB.Append(" ASM_B4_120='").Append(msmove.string120.Replace("'", "''")).Append("',ASM_B4_130='").Append(msmove.string130.Replace("'", "''")).Append("' ,");
 
-                        strB.Append(" ASM_B4_160=" + order200 + ",ASM_B4_170=" + order201 + " ,");
+                        strB.Append(" ASM_B4_160=" + int160 + ",ASM_B4_170=" + int170 + " ,");
 
-                        strB.Append(" ASM_B4_180=" + order202 + ",ASM_B4_190=" + order203 + " ,");
+                        strB.Append(" ASM_B4_180=" + int180 + ",ASM_B4_190=" + int190 + " ,");
 
                         strB.Append(" ASM_B4_210='" + msmove.category210.Replace("'", "''") + "' ,");
                         strB.Append(" ASM_B4_220='" + msmove.category220.Replace("'", "''") + "',");
@@ -798,9 +798,9 @@ namespace Callemex.Asm
 
                         strB.Append(" ASM_B4_120='").Append(msmove.string120.Replace("'", "''")).Append("',ASM_B4_130='").Append(msmove.string130.Replace("'", "''")).Append("' ,");
 
-                        strB.Append(" ASM_B4_160=" + order200 + ",ASM_B4_170=" + order201 + ",");
+                        strB.Append(" ASM_B4_160=" + int160 + ",ASM_B4_170=" + int170 + ",");
 
-                        strB.Append(" ASM_B4_180=" + order202 + ",ASM_B4_190=" + order203 + " ,");
+                        strB.Append(" ASM_B4_180=" + int180 + ",ASM_B4_190=" + int190 + " ,");
 
                         strB.Append(" ASM_B4_210='" + msmove.category210.Replace("'", "''") + "' ,");
                         strB.Append(" ASM_B4_220='" + msmove.category220.Replace("'", "''") + "',");
