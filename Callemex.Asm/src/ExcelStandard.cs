@@ -262,7 +262,7 @@ namespace Callemex.Asm
                             else
                                 userID = FindUserIdByDeptForRepeatName(deptValue, userValue);
 
-                            dr[userName] = (object)userID;
+                            dr[userName] = userID;
 
                         }
                         else if (!string.IsNullOrEmpty(userName) && string.IsNullOrEmpty(deptAllName))
@@ -1552,7 +1552,7 @@ namespace Callemex.Asm
                     msTrans.importWay = "026002";
                 }
                 msTrans.importUserId = !string.IsNullOrEmpty(user.UserId) ? user.UserId : "";
-                msTrans.importDate = DateLib.GetSysCurDateTime((FormatType)Enum.Parse(typeof(FormatType), "SysLongDateTime"));
+                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.SysLongDateTime);
 
 
                 //做更新前准备
