@@ -219,14 +219,14 @@ namespace Callemex.Asm.AssetCommon
                     {
                         double quantity = 0;
                         double assetOriWorth = 0;
-                        double num1 = 0;
+                        double netWorth = 0;
 
                         first = firstRow["DIC_A4_20"].ToString();
                         firstId = firstRow["DIC_A4_10"].ToString();
 
-                        sum(ds_data, "", first, ref quantity, ref assetOriWorth, ref num1);
+                        sum(ds_data, "", first, ref quantity, ref assetOriWorth, ref netWorth);
 
-                        if (quantity == 0 && assetOriWorth == 0 && num1 == 0)
+                        if (quantity == 0 && assetOriWorth == 0 && netWorth == 0)
                         {
                             continue;
                         }
@@ -238,7 +238,7 @@ namespace Callemex.Asm.AssetCommon
                         newRow["资产分类"] = firstRow["DIC_A4_40"].ToString();
                         newRow["数量"] = quantity;
                         newRow["原值"] = assetOriWorth;
-                        newRow["净值"] = num1;
+                        newRow["净值"] = netWorth;
                         addNewRow(ref newTable, newRow);
 
 
@@ -247,14 +247,14 @@ namespace Callemex.Asm.AssetCommon
 
                             quantity = 0;
                             assetOriWorth = 0;
-                            num1 = 0;
+                            netWorth = 0;
 
                             second = secondRow["DIC_A4_20"].ToString();
                             secondId = secondRow["DIC_A4_10"].ToString();
 
-                            sum(ds_data, first, secondRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref num1);
+                            sum(ds_data, first, secondRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref netWorth);
 
-                            if (quantity == 0 && assetOriWorth == 0 && num1 == 0)
+                            if (quantity == 0 && assetOriWorth == 0 && netWorth == 0)
                             {
                                 continue;
                             }
@@ -267,7 +267,7 @@ namespace Callemex.Asm.AssetCommon
                             newRow["资产分类"] = secondRow["DIC_A4_40"].ToString();
                             newRow["数量"] = quantity;
                             newRow["原值"] = assetOriWorth;
-                            newRow["净值"] = num1;
+                            newRow["净值"] = netWorth;
                             addNewRow(ref newTable, newRow);
 
 
@@ -275,11 +275,11 @@ namespace Callemex.Asm.AssetCommon
                             {
                                 quantity = 0;
                                 assetOriWorth = 0;
-                                num1 = 0;
+                                netWorth = 0;
 
-                                sum(ds_data, second, thirdRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref num1);
+                                sum(ds_data, second, thirdRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref netWorth);
 
-                                if (quantity == 0 && assetOriWorth == 0 && num1 == 0)
+                                if (quantity == 0 && assetOriWorth == 0 && netWorth == 0)
                                 {
                                     continue;
                                 }
@@ -291,7 +291,7 @@ namespace Callemex.Asm.AssetCommon
                                 newRow["资产分类"] = thirdRow["DIC_A4_40"].ToString();
                                 newRow["数量"] = quantity;
                                 newRow["原值"] = assetOriWorth;
-                                newRow["净值"] = num1;
+                                newRow["净值"] = netWorth;
                                 addNewRow(ref newTable, newRow);
                             }
                         }
@@ -303,7 +303,7 @@ namespace Callemex.Asm.AssetCommon
         }
 
 
-        private void sum(DataSet ds, string pcode, string code, ref double quantity, ref double assetOriWorth, ref double num1)
+        private void sum(DataSet ds, string pcode, string code, ref double quantity, ref double assetOriWorth, ref double netWorth)
         {
 
             DataRow[] dr = null;
@@ -333,7 +333,7 @@ namespace Callemex.Asm.AssetCommon
 
                 if (DBNull.Value != dr[i]["num1"])
                 {
-                    num1 += Convert.ToDouble(dr[i]["num1"]);
+                    netWorth += Convert.ToDouble(dr[i]["num1"]);
                 }
             }
         }
@@ -570,14 +570,14 @@ namespace Callemex.Asm.AssetCommon
                     {
                         double quantity = 0;
                         double assetOriWorth = 0;
-                        double num1 = 0;
+                        double netWorth = 0;
 
                         first = firstRow["DIC_A4_20"].ToString();
                         firstId = firstRow["DIC_A4_10"].ToString();
 
-                        sum(ds_data, "", first, ref quantity, ref assetOriWorth, ref num1);
+                        sum(ds_data, "", first, ref quantity, ref assetOriWorth, ref netWorth);
 
-                        if (quantity == 0 && assetOriWorth == 0 && num1 == 0)
+                        if (quantity == 0 && assetOriWorth == 0 && netWorth == 0)
                         {
                             continue;
                         }
@@ -589,7 +589,7 @@ namespace Callemex.Asm.AssetCommon
                         newRow["资产分类"] = firstRow["DIC_A4_40"].ToString();
                         newRow["数量"] = quantity;
                         newRow["原值"] = assetOriWorth;
-                        newRow["净值"] = num1;
+                        newRow["净值"] = netWorth;
                         addNewRow(ref newTable, newRow);
 
 
@@ -598,14 +598,14 @@ namespace Callemex.Asm.AssetCommon
 
                             quantity = 0;
                             assetOriWorth = 0;
-                            num1 = 0;
+                            netWorth = 0;
 
                             second = secondRow["DIC_A4_20"].ToString();
                             secondId = secondRow["DIC_A4_10"].ToString();
 
-                            sum(ds_data, first, secondRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref num1);
+                            sum(ds_data, first, secondRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref netWorth);
 
-                            if (quantity == 0 && assetOriWorth == 0 && num1 == 0)
+                            if (quantity == 0 && assetOriWorth == 0 && netWorth == 0)
                             {
                                 continue;
                             }
@@ -618,7 +618,7 @@ namespace Callemex.Asm.AssetCommon
                             newRow["资产分类"] = secondRow["DIC_A4_40"].ToString();
                             newRow["数量"] = quantity;
                             newRow["原值"] = assetOriWorth;
-                            newRow["净值"] = num1;
+                            newRow["净值"] = netWorth;
                             addNewRow(ref newTable, newRow);
 
 
@@ -626,11 +626,11 @@ namespace Callemex.Asm.AssetCommon
                             {
                                 quantity = 0;
                                 assetOriWorth = 0;
-                                num1 = 0;
+                                netWorth = 0;
 
-                                sum(ds_data, second, thirdRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref num1);
+                                sum(ds_data, second, thirdRow["DIC_A4_20"].ToString(), ref quantity, ref assetOriWorth, ref netWorth);
 
-                                if (quantity == 0 && assetOriWorth == 0 && num1 == 0)
+                                if (quantity == 0 && assetOriWorth == 0 && netWorth == 0)
                                 {
                                     continue;
                                 }
@@ -642,7 +642,7 @@ namespace Callemex.Asm.AssetCommon
                                 newRow["资产分类"] = thirdRow["DIC_A4_40"].ToString();
                                 newRow["数量"] = quantity;
                                 newRow["原值"] = assetOriWorth;
-                                newRow["净值"] = num1;
+                                newRow["净值"] = netWorth;
                                 addNewRow(ref newTable, newRow);
                             }
                         }
@@ -663,16 +663,16 @@ namespace Callemex.Asm.AssetCommon
         {
             string sqlQueryDeptId = "select sys_a2_10 from sys_a2 where sys_a2_30 like (select sys_a2_30 from sys_a2 where sys_a2_10 ='" + SqlText(deptId) + "')+";
             sqlQueryDeptId += "'%'";
-            string deptId1 = string.Empty;
+            string deptIds = string.Empty;
             using (IDataReader reader = DataAccessor.ExecuteReader(sqlQueryDeptId))
             {
                 while (reader.Read())
                 {
-                    deptId1 = deptId1 + reader["sys_a2_10"].ToString() + ",";
+                    deptIds = deptIds + reader["sys_a2_10"].ToString() + ",";
                 }
             }
-            deptId1 = deptId1.TrimEnd(',');
-            return deptId1;
+            deptIds = deptIds.TrimEnd(',');
+            return deptIds;
         }
 
         private static string SqlText(string value)
