@@ -1686,17 +1686,17 @@ namespace Callemex.Asm
                         string sqlText2="SELECT ASM_R4_10 FROM ASM_R4 WHERE ASM_R4_20=" + tempIds[i] + "";
                         string tempSql = assetBLL.GetAssetSQL(sqlText2);
 
-                        System.Data.DataTable cc = DataAccessor.ExecuteDataSet(tempSql).Tables[0];
+                        System.Data.DataTable assetTable = DataAccessor.ExecuteDataSet(tempSql).Tables[0];
                         System.Data.DataColumn dataC = new System.Data.DataColumn("id", typeof(System.String));
-                        cc.Columns.Add(dataC);
+                        assetTable.Columns.Add(dataC);
 
                         if (null ==dataTable2)
                         {
-                            dataTable2 = cc.Clone();
+                            dataTable2 = assetTable.Clone();
                         }
 
 
-                        foreach (System.Data.DataRow dr in cc.Rows)
+                        foreach (System.Data.DataRow dr in assetTable.Rows)
                         {
                             dr["id"] = tempIds[i];
                             dataTable2.Rows.Add(dr.ItemArray);
@@ -1818,16 +1818,16 @@ namespace Callemex.Asm
                     string sqlText2 = "SELECT ASM_R4_10 FROM ASM_R4 WHERE ASM_R4_20=" + tempIds[i];
                     string tempSql = assetBLL.GetAssetSQL(sqlText2);
 
-                    System.Data.DataTable cc = DataAccessor.ExecuteDataSet(tempSql).Tables[0];
+                    System.Data.DataTable assetTable = DataAccessor.ExecuteDataSet(tempSql).Tables[0];
                     System.Data.DataColumn dataC = new System.Data.DataColumn("id", typeof(System.String));
-                    cc.Columns.Add(dataC);
+                    assetTable.Columns.Add(dataC);
 
                     if (null == dataTable2)
                     {
-                        dataTable2 = cc.Clone();
+                        dataTable2 = assetTable.Clone();
                     }
 
-                    foreach (System.Data.DataRow dr in cc.Rows)
+                    foreach (System.Data.DataRow dr in assetTable.Rows)
                     {
                         dr["id"] = tempIds[i];
                         dataTable2.Rows.Add(dr.ItemArray);
