@@ -759,14 +759,14 @@ namespace Callemex.Asm
                 string strUserId = string.Empty;
                 string regRelString = string.Empty;
                 ds = assetBLL.GetAssetDeptUserById(assetIds);//根据资产Id获取资产的部门和领用人
-                string[] str = assetIds.Split(new char[] { ',' });
-                int a = str.Length;
-                for (int i = 0; i < a; i++)
+                string[] assetIdArray = assetIds.Split(new char[] { ',' });
+                int assetCount = assetIdArray.Length;
+                for (int i = 0; i < assetCount; i++)
                 {
-                    regRelString = str[i];
+                    regRelString = assetIdArray[i];
                     if (ds != null && ds.Tables.Count > 0)
                     {
-                        DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + str[i]);
+                        DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + assetIdArray[i]);
                         if(rows.Length >0)
                         {
                             strDeptId = rows[0]["ASM_A1_100"].ToString();
@@ -1323,14 +1323,14 @@ namespace Callemex.Asm
                 string strUserId = string.Empty;
                 string heavyRelString = string.Empty;
                 DataSet ds = assetBLL.GetAssetDeptUserById(assetIds);//根据资产Id获取资产的部门和领用人
-                string[] str = assetIds.Split(new char[] { ',' });
-                int a = str.Length;
-                for (int i = 0; i < a; i++)
+                string[] assetIdArray = assetIds.Split(new char[] { ',' });
+                int assetCount = assetIdArray.Length;
+                for (int i = 0; i < assetCount; i++)
                 {
-                    heavyRelString = str[i];
+                    heavyRelString = assetIdArray[i];
                     if (ds != null && ds.Tables.Count > 0)
                     {
-                        DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + str[i]);
+                        DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + assetIdArray[i]);
                         if (rows.Length > 0)
                         {
                             strDeptId = rows[0]["ASM_A1_100"].ToString();
@@ -2362,17 +2362,17 @@ namespace Callemex.Asm
             string strUserId = string.Empty;
             string regRelString = string.Empty;
             DataSet ds = assetBLL.GetAssetDeptUserById(assetIds);//根据资产Id获取资产的部门和领用人
-            string[] str = assetIds.Split(new char[] { ',' });
+            string[] assetIdArray = assetIds.Split(new char[] { ',' });
             string[] assetIdother = msReapirReg.string220.Split(new char[] { ',' });
-            int a = str.Length;
-            for (int i = 0; i < a; i++)
+            int assetCount = assetIdArray.Length;
+            for (int i = 0; i < assetCount; i++)
             {
-                regRelString = str[i];
+                regRelString = assetIdArray[i];
                 if (regRelString != "0")
                 {
                     if (ds != null && ds.Tables.Count > 0)
                     {
-                        DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + str[i]);
+                        DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + assetIdArray[i]);
                         if (rows.Length > 0)
                         {
                             strDeptId = rows[0]["ASM_A1_100"].ToString();
@@ -2488,18 +2488,18 @@ namespace Callemex.Asm
         }
         private  string GetStatusById(string assetId)
         {
-            string str = string.Empty;
+            string status = string.Empty;
             var strsql = string.Format("select asm_a1_120 from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' ");
             DataSet dt = DataAccessor.ExecuteDataSet(strsql);
             if (dt.Tables[0].Rows.Count >= 1)
             {
-                str = dt.Tables[0].Rows[0]["asm_a1_120"].ToString();
+                status = dt.Tables[0].Rows[0]["asm_a1_120"].ToString();
             }
             else
             {
-                str = "";
+                status = "";
             }
-            return str;
+            return status;
 
         }
 
@@ -2561,14 +2561,14 @@ namespace Callemex.Asm
             string strUserId = string.Empty;
             string regRelString = string.Empty;
             DataSet ds = new AssetBLL().GetAssetDeptUserById(assetIds);//根据资产Id获取资产的部门和领用人
-            string[] str = assetIds.Split(new char[] { ',' });
-            int a = str.Length;
-            for (int i = 0; i < a; i++)
+            string[] assetIdArray = assetIds.Split(new char[] { ',' });
+            int assetCount = assetIdArray.Length;
+            for (int i = 0; i < assetCount; i++)
             {
-                regRelString = str[i];
+                regRelString = assetIdArray[i];
                 if (ds != null && ds.Tables.Count > 0)
                 {
-                    DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + str[i]);
+                    DataRow[] rows = ds.Tables[0].Select(" ASM_A1_10=" + assetIdArray[i]);
                     if (rows.Length > 0)
                     {
                         strDeptId = rows[0]["ASM_A1_100"].ToString();
@@ -2652,18 +2652,18 @@ namespace Callemex.Asm
         }
         private  string EamGetStatusById(string assetId)
         {
-            string str = string.Empty;
+            string status = string.Empty;
             var strsql = string.Format("select asm_a1_120 from asm_a1 where asm_a1_10 in (" + assetId + ") and asm_a1_70='0' ");
             DataSet dt = DataAccessor.ExecuteDataSet(strsql);
             if (dt.Tables[0].Rows.Count >= 1)
             {
-                str = dt.Tables[0].Rows[0]["asm_a1_120"].ToString();
+                status = dt.Tables[0].Rows[0]["asm_a1_120"].ToString();
             }
             else
             {
-                str = "";
+                status = "";
             }
-            return str;
+            return status;
 
         }
 
