@@ -672,8 +672,8 @@ namespace Callemex.Asm
 
 
             string Aid = "";
-            string c2 = string.Empty;
-            string c3 = string.Empty;
+            string deptId = string.Empty;
+            string userId = string.Empty;
             string assetId = msRevert.assetIds;
             DataSet ds = new AssetBLL().GetAssetDeptUserById(assetId);
 
@@ -689,16 +689,16 @@ namespace Callemex.Asm
                         DataRow[] dr = ds.Tables[0].Select(" ASM_A1_10=" + Aid);
                         if (dr.Length > 0)
                         {
-                            c2 = dr[0]["ASM_A1_100"].ToString();
-                            c3 = dr[0]["ASM_A1_110"].ToString();
+                            deptId = dr[0]["ASM_A1_100"].ToString();
+                            userId = dr[0]["ASM_A1_110"].ToString();
                         }
                     }
                     Aid = ids[i];
                     strSql.Append("INSERT INTO ASM_R10 (ASM_R10_10,ASM_R10_20,ASM_R10_30,ASM_R10_40) VALUES (");
                     strSql.Append("'").Append(Aid).Append("',");
                     strSql.Append("'").Append(maxId.ToString()).Append("',");
-                    strSql.Append("'").Append(c2).Append("',");
-                    strSql.Append("'").Append(c3).Append("')");
+                    strSql.Append("'").Append(deptId).Append("',");
+                    strSql.Append("'").Append(userId).Append("')");
                     lstBatchSql.Add(strSql.ToString());
                     strSql.Remove(0, strSql.ToString().Length);
 
