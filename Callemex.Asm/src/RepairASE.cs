@@ -1519,16 +1519,16 @@ namespace Callemex.Asm
                 object obj = DataAccessor.ExecuteScalar(sqlStr);
                 if (!string.IsNullOrEmpty(obj.ToString()))
                 {
-                    decimal d = new decimal(0);
+                    decimal addedWorth = new decimal(0);
                     try
                     {
-                        d = Convert.ToDecimal(obj);
+                        addedWorth = Convert.ToDecimal(obj);
                     }
                     catch
                     {
                     }
 
-                    sqlStr = "UPDATE ASM_A1 SET ASM_A1_270=ASM_A1_270+'" + d + "' WHERE ASM_A1_10 IN (" + assetIds + ")";
+                    sqlStr = "UPDATE ASM_A1 SET ASM_A1_270=ASM_A1_270+'" + addedWorth + "' WHERE ASM_A1_10 IN (" + assetIds + ")";
                     sqlArr.Add(sqlStr);
                 }
 
