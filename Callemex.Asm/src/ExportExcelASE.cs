@@ -221,11 +221,11 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string BuilderSqlStringAllChinese(List<MsAssetDict> msAssetDictList,string tablename)
         {
-            StringBuilder tableName = new StringBuilder();
-            StringBuilder strSql = new StringBuilder();
+            StringBuilder selectSql = new StringBuilder();
+            StringBuilder joinSql = new StringBuilder();
             string strColumn = string.Empty;
             string strLeftTableJoin = string.Empty;
-            StringBuilder sbIf = new StringBuilder();
+            StringBuilder openParens = new StringBuilder();
             for (int i = 0; i < msAssetDictList.Count; i++)
             {
                 if (msAssetDictList[i].isRelationTable != "1")
@@ -237,8 +237,8 @@ namespace Callemex.Asm
                     strColumn += msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].chineseName + ",";
                     strLeftTableJoin = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname + " ON " + msAssetDictList[i].tableName + "." + msAssetDictList[i].columnName + " = " + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldId + ") ";
                     //多级左连接
-                    strSql.Append(strLeftTableJoin).Append(" ");
-                    sbIf.Append(" (");
+                    joinSql.Append(strLeftTableJoin).Append(" ");
+                    openParens.Append(" (");
                 }
             }
             if (tablename == "ASM_C4" && strColumn.IndexOf("ASM_C4_340") > -1)
@@ -247,11 +247,11 @@ namespace Callemex.Asm
             }
             strColumn = strColumn.TrimEnd(',');
 
-            tableName.Append(" SELECT " + strColumn + " FROM " + sbIf + tablename);
-            tableName.Append(strSql).Append(" ");
-            sbIf = null;
-            strSql = null;
-            return tableName.ToString();
+            selectSql.Append(" SELECT " + strColumn + " FROM " + openParens + tablename);
+            selectSql.Append(joinSql).Append(" ");
+            openParens = null;
+            joinSql = null;
+            return selectSql.ToString();
         }
         /// <summary>
         /// 根据条件获取字段数据源
@@ -313,9 +313,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string BuilderSqlString(List<MsAssetDict> msAssetDictList, string tableName)
         {
-            StringBuilder table_Name = new StringBuilder();
-            StringBuilder strSql = new StringBuilder();
-            StringBuilder strSql1 = new StringBuilder();
+            StringBuilder selectSql = new StringBuilder();
+            StringBuilder joinSql = new StringBuilder();
+            StringBuilder openParens = new StringBuilder();
             string strColumn = string.Empty;
             string strLeftTableJoin = string.Empty;
             for (int i = 0; i < msAssetDictList.Count; i++)
@@ -329,15 +329,15 @@ namespace Callemex.Asm
                     strColumn += msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldName + " AS " + msAssetDictList[i].columnDisplayName + ",";
                     strLeftTableJoin = " LEFT JOIN " + msAssetDictList[i].relationTableName + " " + msAssetDictList[i].relationTableByname + " ON " + msAssetDictList[i].tableName + "." + msAssetDictList[i].columnName + " = " + msAssetDictList[i].relationTableByname + "." + msAssetDictList[i].relationFieldId + ") ";
                     //多级左连接
-                    strSql.Append(strLeftTableJoin).Append(" ");
-                    strSql1.Append(" (");
+                    joinSql.Append(strLeftTableJoin).Append(" ");
+                    openParens.Append(" (");
                 }
             }
             strColumn = strColumn.TrimEnd(',');
 
-            table_Name.Append(" SELECT " + strColumn + " FROM " + strSql1 + tableName);
-            table_Name.Append(strSql).Append(" ");
-            return table_Name.ToString();
+            selectSql.Append(" SELECT " + strColumn + " FROM " + openParens + tableName);
+            selectSql.Append(joinSql).Append(" ");
+            return selectSql.ToString();
         }
         /// <summary>
         /// 删除模板
