@@ -720,8 +720,8 @@ namespace Callemex.Asm
                 string flitDt = DateLib.GetSysCurDateTime(FormatType.ymdhm);//实际盘点日期
                 sbSql.Append("UPDATE ASM_D1 SET ASM_D1_70='"+flitDt+"',ASM_D1_80='"+finBn+"' WHERE ASM_D1_10='" + (msFinance.str10 ?? "").Replace("'", "''")+"'");
                 tSqlList.Add(sbSql.ToString());
-                int IResult = DataAccessor.ExecuteNonQuery(tSqlList);
-                if (IResult > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(tSqlList);
+                if (rowCount > 0)
                 {
                     result.resultNum = retValue.ToString();
                     result.resultMsg = "完成财务核对！";
@@ -799,8 +799,8 @@ namespace Callemex.Asm
                 sbSql.Append(" ASM_D1_60='" + (msFinance.str60 ?? "").Replace("'", "''") + "'");
                 sbSql.Append(" WHERE ASM_D1_10='").Append((msFinance.str10 ?? "").Replace("'", "''")).Append("'");
                 tSqlList.Add(sbSql.ToString());
-                int IResult = DataAccessor.ExecuteNonQuery(tSqlList);
-                if (IResult > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(tSqlList);
+                if (rowCount > 0)
                 {
                     result.resultNum = msFinance.str10.ToString();
                     result.resultMsg = "保存成功！";
