@@ -156,7 +156,7 @@ namespace Callemex.Asm
             WorkFlowInterface wfF = new WorkFlowInterface();
             string strWorkId = "041006";
             List<MsWorkFlow> mswkf = new List<MsWorkFlow>();
-            string IsChild = wfF.WorkFlowTypeValue(strWorkId).pstring;
+            string isFlow = wfF.WorkFlowTypeValue(strWorkId).pstring;
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT distinct ASM_B4.* ");
             strSql.Append(" ,A.SYS_A2_20 AS receDeptName,B.SYS_A1_40 AS receUserName,C.BAS_A1_40 AS flitStatus ");
@@ -171,12 +171,12 @@ namespace Callemex.Asm
             strSql.Append(" LEFT JOIN SYS_A1 E ON ASM_B4_230=E.SYS_A1_10");
             strSql.Append(" LEFT JOIN SYS_A1 F ON ASM_B4_200=F.SYS_A1_10");
             strSql.Append(" WHERE ");
-            if (IsChild.Equals("2"))
+            if (isFlow.Equals("2"))
             {
-                string s = string.Empty;
+                string auditFlowIds = string.Empty;
                 mswkf = wfF.GetAuditPrv(logUser, strWorkId, msQuery.checkState);//获取当前用户审批权限
-                s = wfF.GetAuditFlowId(mswkf).pstring;
-                strQuery += " AND ASM_B4_80 in (" + s + ") ";
+                auditFlowIds = wfF.GetAuditFlowId(mswkf).pstring;
+                strQuery += " AND ASM_B4_80 in (" + auditFlowIds + ") ";
                 strSql.Append(strQuery);
             }
             else
@@ -234,7 +234,7 @@ namespace Callemex.Asm
                     msFilt.string280 = dr["ASM_B4_280"].ToString();
                     msFilt.string290 = dr["ASM_B4_290"].ToString();
 
-                    if (IsChild.Equals("2"))
+                    if (isFlow.Equals("2"))
                     {
                         MsWorkFlow msworkflow = new MsWorkFlow();
                         string flowId = dr["ASM_B4_80"].ToString();
