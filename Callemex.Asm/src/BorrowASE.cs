@@ -854,9 +854,9 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string getRetCount(string borRecId)
         {
-            string num = "0";
+            string retCount = "0";
             if (string.IsNullOrEmpty(borRecId))
-                return num;
+                return retCount;
 
             string sql = "SELECT COUNT(ASM_B7_10) AS RETCOUNT FROM ASM_B7 WHERE ASM_B7_20=" + borRecId;
 
@@ -865,7 +865,7 @@ namespace Callemex.Asm
                 if (read.Read() && null != read[0])
                     return read["RETCOUNT"].ToString();
             }
-            return num;
+            return retCount;
         }
 
         /// <summary>
