@@ -549,8 +549,8 @@ namespace Callemex.Asm
                 sbSql.Append("'").Append(orderCode.Replace("'", "''")).Append("',");                
                 sbSql.Append(sysField[1]).Append(")");
 
-                int flag = DataAccessor.ExecuteNonQuery(sbSql.ToString());
-                if (flag > 0)
+                int rowCount = DataAccessor.ExecuteNonQuery(sbSql.ToString());
+                if (rowCount > 0)
                 {
                     msResult.resultNum = maxAddrId.ToString();
                     msResult.resultMsg = "保存成功！";
@@ -858,11 +858,11 @@ namespace Callemex.Asm
                     getSubAddrsChangeSQL(ref lstUpdateSQL, oleLayCode, newSubLayCode);
                 }
 
-                int flag = DataAccessor.ExecuteNonQuery(lstUpdateSQL);
+                int rowCount = DataAccessor.ExecuteNonQuery(lstUpdateSQL);
 
-                if (flag > 0)
+                if (rowCount > 0)
                 {
-                    if (flag > 0)
+                    if (rowCount > 0)
                     {
                         msResult.resultNum = addressId;
                         msResult.resultMsg = "更新成功!";
