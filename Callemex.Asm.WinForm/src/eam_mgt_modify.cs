@@ -129,7 +129,7 @@ namespace Callemex.Asm.WinForm
 
         private void attachLink_LinkClicked(object sender, EventArgs e)
         {
-            string str;
+            string message;
             try
             {
                 MsAttach att;
@@ -138,20 +138,20 @@ namespace Callemex.Asm.WinForm
                 string upLoadPath = this.getUpLoadPath(att);
                 if (File.Exists(upLoadPath))
                 {
-                    SaveFileDialog dialog1 = new SaveFileDialog();
-                    int num = att.folderPath.LastIndexOf(@"/") + 1;
+                    SaveFileDialog saveDialog = new SaveFileDialog();
+                    int nameStart = att.folderPath.LastIndexOf(@"/") + 1;
                     int length = att.folderPath.Length;
-                    string str2 = att.folderPath.Substring(num, (length - num));
-                    string str3 = str2.Replace(str2.Substring(0, str2.LastIndexOf(".")), att.fileName);
-                    string str4 = str2.Substring(str2.LastIndexOf(".") + 1);
-                    dialog1.Title = "保存";
-                    dialog1.Filter = (str4 + @"|*.") + str4;
-                    dialog1.FileName = str3;
-                    if (dialog1.ShowDialog() == DialogResult.OK)
+                    string storedName = att.folderPath.Substring(nameStart, (length - nameStart));
+                    string saveName = storedName.Replace(storedName.Substring(0, storedName.LastIndexOf(".")), att.fileName);
+                    string extension = storedName.Substring(storedName.LastIndexOf(".") + 1);
+                    saveDialog.Title = "保存";
+                    saveDialog.Filter = (extension + @"|*.") + extension;
+                    saveDialog.FileName = saveName;
+                    if (saveDialog.ShowDialog() == DialogResult.OK)
                     {
                         try
                         {
-                            string fileName = dialog1.FileName;
+                            string fileName = saveDialog.FileName;
                             if (File.Exists(fileName))
                             {
                                 File.Delete(fileName);
@@ -160,17 +160,17 @@ namespace Callemex.Asm.WinForm
                         }
                         catch (Exception exception)
                         {
-                            str = exception.Message;
-                            MessageBox.Show(str, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            message = exception.Message;
+                            MessageBox.Show(message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
-                    dialog1.Dispose();
+                    saveDialog.Dispose();
                 }
             }
-            catch (Exception exception2)
+            catch (Exception outerException)
             {
-                str = exception2.Message;
-                MessageBox.Show(str, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                message = outerException.Message;
+                MessageBox.Show(message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -210,10 +210,9 @@ namespace Callemex.Asm.WinForm
 
         private string getUpLoadPath(MsAttach msAttach)
         {
-            string str = Callemex.Utils.Common.SysRootPath();
+            string rootPath = Callemex.Utils.Common.SysRootPath();
             string folderPath = msAttach.folderPath;
-            string fileName = msAttach.fileName;
-            return (str + folderPath);
+            return (rootPath + folderPath);
         }
 
         private static string SqlEscape(string value)
@@ -847,8 +846,7 @@ namespace Callemex.Asm.WinForm
         {
             this.flowLayoutPanel1.Controls.Clear();
             MsAttach msg = new MsAttach();
-            string[] textArray1 = new string[] { @"$$attachType$$='", attachType, @"' AND $$actRecId$$ in (", assetId.Split(new char[] { ',' })[0], ")" };
-            msg.queryText = string.Concat(textArray1);
+            msg.queryText = string.Concat(new string[] { @"$$attachType$$='", attachType, @"' AND $$actRecId$$ in (", assetId.Split(new char[] { ',' })[0], ")" });
             IList<MsAttach> attaches = new AttachInterface().GetAttaches(msg);
             if ((attaches != null) && (attaches.Count > 0))
             {
@@ -881,9 +879,9 @@ namespace Callemex.Asm.WinForm
                             MemoryStream stream = new MemoryStream();
                             if (buffer.Length > 0)
                             {
-                                foreach (byte num in buffer)
+                                foreach (byte imageByte in buffer)
                                 {
-                                    stream.WriteByte(num);
+                                    stream.WriteByte(imageByte);
                                 }
                                 stream.Position = 0;
                                 Image image = Image.FromStream(stream);
@@ -909,9 +907,8 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                string keyValue = e.KeyValue.ToString();
-                string str2 = e.KeyData.ToString();
-                if (!new string[] { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0", "Decimal", "OemPeriod" }.Contains<string>(str2))
+                string keyName = e.KeyData.ToString();
+                if (!new string[] { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0", "Decimal", "OemPeriod" }.Contains<string>(keyName))
                 {
                     this.bsoriWorth = true;
                     this.sold_worth = this.txtOriginalValue.Text.Trim();
@@ -961,8 +958,7 @@ namespace Callemex.Asm.WinForm
                 if (this.txtOriginalValue.Text.Length > 0)
                 {
                     this.txtOriginalValue.Text = this.sold_worth;
-                    int num = this.txtOriginalValue.Text.Length + 1;
-                    this.txtOriginalValue.SelectionStart = num;
+                    this.txtOriginalValue.SelectionStart = this.txtOriginalValue.Text.Length + 1;
                 }
             }
         }
@@ -971,9 +967,8 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                string keyValue = e.KeyValue.ToString();
-                string str2 = e.KeyData.ToString();
-                if (!new string[] { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" }.Contains<string>(str2))
+                string keyName = e.KeyData.ToString();
+                if (!new string[] { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" }.Contains<string>(keyName))
                 {
                     this.bmonth = true;
                     this.old_userMonthText = this.txtUseMonth.Text.Trim();
@@ -997,8 +992,7 @@ namespace Callemex.Asm.WinForm
                 if (this.txtUseMonth.Text.Length > 0)
                 {
                     this.txtUseMonth.Text = this.old_userMonthText;
-                    int num = this.txtUseMonth.Text.Length + 1;
-                    this.txtUseMonth.SelectionStart = num;
+                    this.txtUseMonth.SelectionStart = this.txtUseMonth.Text.Length + 1;
                 }
             }
         }
@@ -1010,27 +1004,22 @@ namespace Callemex.Asm.WinForm
 
         public void WriteToDICA4(string category)
         {
-            List<string> list = new List<string>();
-            string str = string.Empty;
-            string str2 = string.Empty;
-            string str3 = string.Empty;
+            string insertSql = string.Empty;
             try
             {
                 if (category != "")
                 {
                     string queryText = SqlEscape(category);
-                    int num = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + queryText + "' and dic_a4_110='0' "));
-                    object objA = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
-                    int num2 = (objA.ToString() == "") ? 1 : (Convert.ToInt32(objA) + 1);
-                    object obj3 = DataAccessor.ExecuteScalar("SELECT max(dic_a4_20) from dic_a4  where Len(dic_a4_20)=4 ");
-                    int num3 = (obj3.ToString() == "") ? 1 : (Convert.ToInt32(obj3) + 1);
-                    string str4 = string.Empty;
-                    str4 = num3.ToString();
-                    str4 = str4.PadLeft(4, '0');
-                    if (num == 0)
+                    int categoryCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + queryText + "' and dic_a4_110='0' "));
+                    object maxId = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
+                    int newId = (maxId.ToString() == "") ? 1 : (Convert.ToInt32(maxId) + 1);
+                    object maxCode = DataAccessor.ExecuteScalar("SELECT max(dic_a4_20) from dic_a4  where Len(dic_a4_20)=4 ");
+                    int newCodeNumber = (maxCode.ToString() == "") ? 1 : (Convert.ToInt32(maxCode) + 1);
+                    string newCode = newCodeNumber.ToString().PadLeft(4, '0');
+                    if (categoryCount == 0)
                     {
-                        str3 = string.Concat(new object[] { "Insert into dic_a4(dic_a4_10,dic_a4_20,dic_a4_40,dic_a4_110) values(", num2, ",'", str4, "','", queryText, "','0')" });
-                        DataAccessor.ExecuteNonQuery(str3);
+                        insertSql = string.Concat(new object[] { "Insert into dic_a4(dic_a4_10,dic_a4_20,dic_a4_40,dic_a4_110) values(", newId, ",'", newCode, "','", queryText, "','0')" });
+                        DataAccessor.ExecuteNonQuery(insertSql);
                     }
                 }
             }
@@ -1042,73 +1031,69 @@ namespace Callemex.Asm.WinForm
         public void WriteToUserDept(string user, string dept)
         {
             List<string> list = new List<string>();
-            string str = string.Empty;
-            string str2 = string.Empty;
-            string str3 = string.Empty;
-            string str4 = string.Empty;
-            string str5 = string.Empty;
-            string str6 = string.Empty;
-            string str7 = string.Empty;
-            object obj2 = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
-            int num = (obj2.ToString() == "") ? 2 : (Convert.ToInt32(obj2) + 1);
-            object obj3 = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
-            int num2 = (obj3.ToString() == "") ? 1 : (Convert.ToInt32(obj3) + 1);
-            object obj4 = DataAccessor.ExecuteScalar("SELECT max(sys_a2_30) from sys_a2  where Len(sys_a2_30)=4 ");
-            int num3 = (obj4.ToString() == "") ? 1 : (Convert.ToInt32(obj4) + 1);
-            string str8 = string.Empty;
-            str8 = num3.ToString();
-            str8 = str8.PadLeft(4, '0');
+            string deptSql = string.Empty;
+            string userSql = string.Empty;
+            string userDeptSql = string.Empty;
+            string deptOrganSql = string.Empty;
+            string userOrganSql = string.Empty;
+            object maxUserId = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
+            int newUserId = (maxUserId.ToString() == "") ? 2 : (Convert.ToInt32(maxUserId) + 1);
+            object maxDeptId = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
+            int newDeptId = (maxDeptId.ToString() == "") ? 1 : (Convert.ToInt32(maxDeptId) + 1);
+            object maxDeptCode = DataAccessor.ExecuteScalar("SELECT max(sys_a2_30) from sys_a2  where Len(sys_a2_30)=4 ");
+            int newDeptCodeNumber = (maxDeptCode.ToString() == "") ? 1 : (Convert.ToInt32(maxDeptCode) + 1);
+            string newDeptCode = newDeptCodeNumber.ToString().PadLeft(4, '0');
             try
             {
                 if ((user != "") && (dept != ""))
                 {
-                    string queryText = SqlEscape(user);
-                    string str9 = SqlEscape(dept);
-                    int num4 = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + str9 + "' and sys_a2_70='0' "));
+                    string escapedUser = SqlEscape(user);
+                    string escapedDept = SqlEscape(dept);
+                    int deptCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + escapedDept + "' and sys_a2_70='0' "));
                     if (this.isExitUser(user, dept) == 0)
                     {
-                        str3 = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + num + ",'" + queryText + "','B002C1B0A649F1DD','" + queryText + "','0')";
-                        str7 = "INSERT INTO SYS_R3(SYS_R3_10,SYS_R3_20) VALUES (" + num + ",'1')";
-                        if (num4 == 0)
+                        userSql = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + newUserId + ",'" + escapedUser + "','B002C1B0A649F1DD','" + escapedUser + "','0')";
+                        userOrganSql = "INSERT INTO SYS_R3(SYS_R3_10,SYS_R3_20) VALUES (" + newUserId + ",'1')";
+                        if (deptCount == 0)
                         {
-                            str = "INSERT INTO SYS_A2(SYS_A2_10,SYS_A2_20,SYS_A2_30,SYS_A2_50,SYS_A2_60,SYS_A2_70) VALUES (" + num2 + ",'" + str9 + "','" + str8 + "','-1'," + num2 + ",'0')";
-                            list.Add(str);
-                            str5 = "INSERT INTO SYS_R1(SYS_R1_10,SYS_R1_20,SYS_R1_30) VALUES (" + num + "," + num2 + ",'0')";
-                            str6 = "INSERT INTO SYS_R5(SYS_R5_10,SYS_R5_20) VALUES ('1'," + num2 + ")";
-                            list.Add(str6);
+                            deptSql = "INSERT INTO SYS_A2(SYS_A2_10,SYS_A2_20,SYS_A2_30,SYS_A2_50,SYS_A2_60,SYS_A2_70) VALUES (" + newDeptId + ",'" + escapedDept + "','" + newDeptCode + "','-1'," + newDeptId + ",'0')";
+                            list.Add(deptSql);
+                            userDeptSql = "INSERT INTO SYS_R1(SYS_R1_10,SYS_R1_20,SYS_R1_30) VALUES (" + newUserId + "," + newDeptId + ",'0')";
+                            deptOrganSql = "INSERT INTO SYS_R5(SYS_R5_10,SYS_R5_20) VALUES ('1'," + newDeptId + ")";
+                            list.Add(deptOrganSql);
                         }
                         else
                         {
-                            string str10 = DataAccessor.ExecuteScalar("SELECT sys_a2_10 from sys_a2 where sys_a2_20='" + str9 + "' and sys_a2_70='0' ").ToString();
-                            str5 = "INSERT INTO SYS_R1(SYS_R1_10,SYS_R1_20,SYS_R1_30) VALUES (" + num + "," + str10 + ",'0')";
+                            string deptId = DataAccessor.ExecuteScalar("SELECT sys_a2_10 from sys_a2 where sys_a2_20='" + escapedDept + "' and sys_a2_70='0' ").ToString();
+                            userDeptSql = "INSERT INTO SYS_R1(SYS_R1_10,SYS_R1_20,SYS_R1_30) VALUES (" + newUserId + "," + deptId + ",'0')";
                         }
-                        list.Add(str3);
-                        list.Add(str7);
-                        list.Add(str5);
+                        list.Add(userSql);
+                        list.Add(userOrganSql);
+                        list.Add(userDeptSql);
                         DataAccessor.ExecuteNonQuery(list);
                         list.Clear();
                     }
                 }
                 else if ((user == "") && (dept != ""))
                 {
-                    int num5 = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlEscape(dept) + "' and sys_a2_70='0' "));
-                    if (num5 == 0)
+                    int namedDeptCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlEscape(dept) + "' and sys_a2_70='0' "));
+                    if (namedDeptCount == 0)
                     {
-                        str = "INSERT INTO SYS_A2(SYS_A2_10,SYS_A2_20,SYS_A2_30,SYS_A2_50,SYS_A2_60,SYS_A2_70) VALUES (" + num2 + ",'" + SqlEscape(dept) + "','" + str8 + "','-1'," + num2 + ",'0')";
-                        list.Add(str);
-                        str6 = "INSERT INTO SYS_R5(SYS_R5_10,SYS_R5_20) VALUES ('1'," + num2 + ")";
-                        list.Add(str6);
+                        deptSql = "INSERT INTO SYS_A2(SYS_A2_10,SYS_A2_20,SYS_A2_30,SYS_A2_50,SYS_A2_60,SYS_A2_70) VALUES (" + newDeptId + ",'" + SqlEscape(dept) + "','" + newDeptCode + "','-1'," + newDeptId + ",'0')";
+                        list.Add(deptSql);
+                        deptOrganSql = "INSERT INTO SYS_R5(SYS_R5_10,SYS_R5_20) VALUES ('1'," + newDeptId + ")";
+                        list.Add(deptOrganSql);
                         DataAccessor.ExecuteNonQuery(list);
                         list.Clear();
                     }
                 }
                 else if ((user != "") && (dept == ""))
                 {
-                    int num6 = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlEscape(user) + "' and  sys_a1_90='0'"));
-                    if (num6 == 0)
+                    int namedUserCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlEscape(user) + "' and  sys_a1_90='0'"));
+                    if (namedUserCount == 0)
                     {
-                        str3 = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + num + ",'" + SqlEscape(user) + "','B002C1B0A649F1DD','" + SqlEscape(user) + "','0')";
-                        DataAccessor.ExecuteNonQuery(str3);
+                        userSql = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + newUserId + ",'" + SqlEscape(user) + "','B002C1B0A649F1DD','" + SqlEscape(user) + "','0')";
+                        DataAccessor.ExecuteNonQuery(userSql);
                         list.Clear();
                     }
                 }
@@ -1121,22 +1106,21 @@ namespace Callemex.Asm.WinForm
         public int isExitUser(string userName, string deptName)
         {
             string queryText = "SELECT Count(*) FROM (SYS_R1 LEFT JOIN SYS_A1 ON SYS_R1.SYS_R1_10 = SYS_A1.SYS_A1_10) LEFT JOIN SYS_A2 ON SYS_R1.SYS_R1_20 = SYS_A2.SYS_A2_10 WHERE (((SYS_A1.SYS_A1_20)='" + SqlEscape(userName) + "') AND ((SYS_A2.SYS_A2_20)='" + SqlEscape(deptName) + "'));";
-            int num = Convert.ToInt32(DataAccessor.ExecuteScalar(queryText));
-            return num;
+            return Convert.ToInt32(DataAccessor.ExecuteScalar(queryText));
         }
 
         public event ReturnListid rl;
 
         private void linkImg_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            eam_image_upload date = new eam_image_upload();
-            if ((null != date) && (DialogResult.OK == date.ShowDialog()))
+            eam_image_upload upload = new eam_image_upload();
+            if ((null != upload) && (DialogResult.OK == upload.ShowDialog()))
             {
-                if (!string.IsNullOrEmpty(date.strImgGuid))
+                if (!string.IsNullOrEmpty(upload.strImgGuid))
                 {
-                    this.strImgGuid = date.strImgGuid;
-                    this.strImgLength = date.strImgLength;
-                    string cmdText = "SELECT ATT_A3_20 AS IMGCONTENT FROM ATT_A3 WHERE ATT_A3_10='" + SqlEscape(date.strImgGuid) + "'";
+                    this.strImgGuid = upload.strImgGuid;
+                    this.strImgLength = upload.strImgLength;
+                    string cmdText = "SELECT ATT_A3_20 AS IMGCONTENT FROM ATT_A3 WHERE ATT_A3_10='" + SqlEscape(upload.strImgGuid) + "'";
                     IDataReader reader = DataAccessor.ExecuteReader(cmdText);
                     try
                     {
@@ -1144,9 +1128,9 @@ namespace Callemex.Asm.WinForm
                         {
                             byte[] buffer = (byte[]) reader["IMGCONTENT"];
                             MemoryStream stream = new MemoryStream();
-                            foreach (byte num in buffer)
+                            foreach (byte imageByte in buffer)
                             {
-                                stream.WriteByte(num);
+                                stream.WriteByte(imageByte);
                             }
                             stream.Position = 0;
                             Image image = Image.FromStream(stream);
@@ -1161,7 +1145,7 @@ namespace Callemex.Asm.WinForm
                     }
                 }
             }
-            date.Dispose();
+            upload.Dispose();
         }
 
         private void linkAttach_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -1197,11 +1181,11 @@ namespace Callemex.Asm.WinForm
             }
             if (string.IsNullOrEmpty(this.strUserId) && (this.txtUserName.Text != ""))
             {
-                int num2 = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlEscape(this.txtUserName.Text) + "' and sys_a1_90='0' "));
-                if (num2 == 0)
+                int userCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlEscape(this.txtUserName.Text) + "' and sys_a1_90='0' "));
+                if (userCount == 0)
                 {
-                    object obj2 = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
-                    this.strUserId = ((obj2.ToString() == "") ? 2 : (Convert.ToInt32(obj2) + 1)).ToString();
+                    object maxUserId = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
+                    this.strUserId = ((maxUserId.ToString() == "") ? 2 : (Convert.ToInt32(maxUserId) + 1)).ToString();
                 }
                 else
                 {
@@ -1210,11 +1194,11 @@ namespace Callemex.Asm.WinForm
             }
             if (string.IsNullOrEmpty(this.strDeptId) && (this.txtDeptName.Text != ""))
             {
-                int num3 = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlEscape(this.txtDeptName.Text) + "' and sys_a2_70='0'"));
-                if (num3 == 0)
+                int deptCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlEscape(this.txtDeptName.Text) + "' and sys_a2_70='0'"));
+                if (deptCount == 0)
                 {
-                    object obj3 = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
-                    this.strDeptId = ((obj3.ToString() == "") ? 1 : (Convert.ToInt32(obj3) + 1)).ToString();
+                    object maxDeptId = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
+                    this.strDeptId = ((maxDeptId.ToString() == "") ? 1 : (Convert.ToInt32(maxDeptId) + 1)).ToString();
                 }
                 else
                 {
@@ -1223,11 +1207,11 @@ namespace Callemex.Asm.WinForm
             }
             if (string.IsNullOrEmpty(this.strCategory) && (this.txtCategory.Text != ""))
             {
-                int num4 = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + SqlEscape(this.txtCategory.Text) + "' and dic_a4_110='0' "));
-                if (num4 == 0)
+                int categoryCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + SqlEscape(this.txtCategory.Text) + "' and dic_a4_110='0' "));
+                if (categoryCount == 0)
                 {
-                    object obj4 = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
-                    this.strCategory = ((obj4.ToString() == "") ? 1 : (Convert.ToInt32(obj4) + 1)).ToString();
+                    object maxCategoryId = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
+                    this.strCategory = ((maxCategoryId.ToString() == "") ? 1 : (Convert.ToInt32(maxCategoryId) + 1)).ToString();
                 }
                 else
                 {
@@ -1295,16 +1279,16 @@ namespace Callemex.Asm.WinForm
             try
             {
                 this.beforeSave();
-                MsResult result2 = dbl.SaveModifyBatchAsset(msAst, this.strAssetId);
-                int num5 = Convert.ToInt32(result2.resultNum);
-                if (btnType.Equals("2") && (num5 > 0))
+                MsResult saveResult = dbl.SaveModifyBatchAsset(msAst, this.strAssetId);
+                int savedId = Convert.ToInt32(saveResult.resultNum);
+                if (btnType.Equals("2") && (savedId > 0))
                 {
-                    this.strAssetId = result2.resultNum;
-                    this.cbState.SelectedValue = result2.baseMeno2;
+                    this.strAssetId = saveResult.resultNum;
+                    this.cbState.SelectedValue = saveResult.baseMeno2;
                     this.strImgGuid = string.Empty;
                     this.strImgLength = string.Empty;
                 }
-                MessageBox.Show(result2.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(saveResult.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 if (this.rl != null)
                 {
                     this.rl();
@@ -1334,9 +1318,8 @@ namespace Callemex.Asm.WinForm
             sys_range_select select = new sys_range_select(empId, this.txtUserName.Text, this.strUserId);
             if (select.ShowDialog() == DialogResult.OK)
             {
-                string[] strArray = select.SelectIds.Split(new char[] { ',' });
-                string[] strArray2 = select.SelectNames.Split(new char[] { ',' });
-                if (strArray.Length > 1)
+                string[] ids = select.SelectIds.Split(new char[] { ',' });
+                if (ids.Length > 1)
                 {
                     MessageBox.Show("使用人员只能选一人，请重新选择！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
@@ -1365,9 +1348,8 @@ namespace Callemex.Asm.WinForm
             sys_range_select select = new sys_range_select(empId, this.txtDeptName.Text, this.strDeptId);
             if (select.ShowDialog() == DialogResult.OK)
             {
-                string[] strArray = select.SelectIds.Split(new char[] { ',' });
-                string[] strArray2 = select.SelectNames.Split(new char[] { ',' });
-                if (strArray.Length > 1)
+                string[] ids = select.SelectIds.Split(new char[] { ',' });
+                if (ids.Length > 1)
                 {
                     MessageBox.Show("使用部门只能选一个，请重新选择！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
@@ -1387,9 +1369,8 @@ namespace Callemex.Asm.WinForm
             sys_range_select select = new sys_range_select(empId, this.txtMDeptName.Text, this.strMDeptId);
             if (select.ShowDialog() == DialogResult.OK)
             {
-                string[] strArray = select.SelectIds.Split(new char[] { ',' });
-                string[] strArray2 = select.SelectNames.Split(new char[] { ',' });
-                if (strArray.Length > 1)
+                string[] ids = select.SelectIds.Split(new char[] { ',' });
+                if (ids.Length > 1)
                 {
                     MessageBox.Show("使用部门只能选一个，请重新选择！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
@@ -1415,7 +1396,7 @@ namespace Callemex.Asm.WinForm
                     try
                     {
                         dict = editPageLabelInfo[i];
-                        string str = string.Format("lbl_{0}", dict.engName);
+                        string labelName = string.Format("lbl_{0}", dict.engName);
                         foreach (Control control in this.panel2.Controls)
                         {
                             try
@@ -1423,7 +1404,7 @@ namespace Callemex.Asm.WinForm
                                 Label label = (Label) control;
                                 if (null != label)
                                 {
-                                    if (label.Name == str)
+                                    if (label.Name == labelName)
                                     {
                                         label.Text = dict.chineseName + @"：";
                                         break;
@@ -1506,11 +1487,11 @@ namespace Callemex.Asm.WinForm
 
         private void initControl()
         {
-            DictionaryInterface interface2 = new DictionaryInterface();
-            interface2.BindComboBox(ref this.cbAddType, "020", true, "---请选择---");
-            interface2.BindComboBox(ref this.cbAssetType, "003", true, "---请选择---");
-            interface2.BindComboBox(ref this.cbState, "001", true, "---请选择---");
-            interface2.BindComboBox(ref this.cbUnit, "015", true, "---请选择---");
+            DictionaryInterface dictInterface = new DictionaryInterface();
+            dictInterface.BindComboBox(ref this.cbAddType, "020", true, "---请选择---");
+            dictInterface.BindComboBox(ref this.cbAssetType, "003", true, "---请选择---");
+            dictInterface.BindComboBox(ref this.cbState, "001", true, "---请选择---");
+            dictInterface.BindComboBox(ref this.cbUnit, "015", true, "---请选择---");
             if (this.cbUnit.Items.Contains("个"))
             {
                 this.cbUnit.SelectedItem = "个";
