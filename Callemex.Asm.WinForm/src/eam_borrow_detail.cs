@@ -239,14 +239,14 @@ namespace Callemex.Asm.WinForm
                 tScreenRect = new Rectangle();
                 tScreenRect = Screen.GetWorkingArea(this);
                 //资产id
-                string idB = this.dataGridViewBorrow.Rows[e.RowIndex].Cells["idB"].Value.ToString();
+                string assetId = this.dataGridViewBorrow.Rows[e.RowIndex].Cells["idB"].Value.ToString();
                 //借用id
                 string borrowIdB = this.dataGridViewBorrow.Rows[e.RowIndex].Cells["borrowIdB"].Value.ToString();
                 DataGridViewColumn dc = this.dataGridViewBorrow.Columns[e.ColumnIndex];
                 if (dc.Name == "ASSETCODEB")
                 {
                     eam_mgtframe_view mgtframe = null;
-                    mgtframe = new eam_mgtframe_view(idB);
+                    mgtframe = new eam_mgtframe_view(assetId);
                     if (null != mgtframe)
                     {
                         mgtframe.Height = (int)(tScreenRect.Height * 0.8);
@@ -268,10 +268,10 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (dc is DataGridViewCheckBoxColumn)
                 {
-                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewBorrow.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewBorrow.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     string isSelected = this.dataGridViewBorrow.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                     //资产ID_借用id
-                    string assetIdandid = idB + "_" + borrowIdB;
+                    string assetIdandid = assetId + "_" + borrowIdB;
                     if (isSelected.Equals("True") && !htIds.Contains(assetIdandid))
                     {
                         htIds.Add(assetIdandid, assetIdandid);//将选中的内容添加到自定义的ArrayList列表内
@@ -327,7 +327,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (dc is DataGridViewCheckBoxColumn)
                 {
-                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewBorrowRet.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewBorrowRet.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     string isSelected = this.dataGridViewBorrowRet.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                     //资产ID_借用id
                     string assetIdandid = assetId + "_" + borrowId;
@@ -387,7 +387,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (dc is DataGridViewCheckBoxColumn)
                 {
-                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewMove.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewMove.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     string isSelected = this.dataGridViewMove.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                     //资产ID_调拨id
                     string assetIdandid = assetId + "_" + moveId;
@@ -447,7 +447,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (dc is DataGridViewCheckBoxColumn)
                 {
-                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewRepair.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewRepair.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     string isSelected = this.dataGridViewRepair.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                     //资产ID_维修id
                     string assetIdandid = assetId + "_" + repairId;
@@ -507,7 +507,7 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (dc is DataGridViewCheckBoxColumn)
                 {
-                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewScrap.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewScrap.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     string isSelected = this.dataGridViewScrap.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                     //资产ID_处置id
                     string assetIdandid = assetId + "_" + scrapId;
@@ -569,7 +569,7 @@ namespace Callemex.Asm.WinForm
                     }
                     else if (dc is DataGridViewCheckBoxColumn)
                     {
-                        DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewApply.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                        DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewApply.Rows[e.RowIndex].Cells[e.ColumnIndex];
                         string isSelected = this.dataGridViewApply.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                         //资产ID_领用id
                         string assetIdandid = assetId + "_" + applyId;
@@ -641,7 +641,7 @@ namespace Callemex.Asm.WinForm
                     //选择列
                     else if (dc is DataGridViewCheckBoxColumn)
                     {
-                        DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewRevert.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                        DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)this.dataGridViewRevert.Rows[e.RowIndex].Cells[e.ColumnIndex];
                         string isSelected = this.dataGridViewRevert.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                         //资产id_退库id
                         string assetIdandid = assetId + "_" + revertId;
@@ -1167,7 +1167,7 @@ namespace Callemex.Asm.WinForm
                 {
 
 
-                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrow.Rows[i].Cells["isSelectedB"] as DataGridViewCheckBoxCell;
+                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrow.Rows[i].Cells["isSelectedB"];
 
                     string isSelected = dataGridViewBorrow.Rows[i].Cells["isSelectedB"].EditedFormattedValue.ToString();
                     if (isSelected.Equals("True"))
@@ -1187,7 +1187,7 @@ namespace Callemex.Asm.WinForm
                 {
 
 
-                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrowRet.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrowRet.Rows[i].Cells["isSelected"];
 
                     string isSelected = dataGridViewBorrowRet.Rows[i].Cells["isSelected"].EditedFormattedValue.ToString();
                     if (isSelected.Equals("True"))
@@ -1207,7 +1207,7 @@ namespace Callemex.Asm.WinForm
                 {
 
 
-                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"] as DataGridViewCheckBoxCell;
+                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"];
 
                     string isSelected = dataGridViewMove.Rows[i].Cells["isSelectedMove"].EditedFormattedValue.ToString();
                     if (isSelected.Equals("True"))
@@ -1227,7 +1227,7 @@ namespace Callemex.Asm.WinForm
                 {
 
 
-                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"] as DataGridViewCheckBoxCell;
+                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"];
 
                     string isSelected = dataGridViewRepair.Rows[i].Cells["isSelectedRepair"].EditedFormattedValue.ToString();
                     if (isSelected.Equals("True"))
@@ -1247,7 +1247,7 @@ namespace Callemex.Asm.WinForm
                 {
 
 
-                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"] as DataGridViewCheckBoxCell;
+                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"];
 
                     string isSelected = dataGridViewScrap.Rows[i].Cells["isSelectedScrap"].EditedFormattedValue.ToString();
                     if (isSelected.Equals("True"))
@@ -1267,7 +1267,7 @@ namespace Callemex.Asm.WinForm
                 {
 
 
-                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"] as DataGridViewCheckBoxCell;
+                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"];
 
                     string isSelected = dataGridViewApply.Rows[i].Cells["isSelectedApply"].EditedFormattedValue.ToString();
                     if (isSelected.Equals("True"))
@@ -1285,7 +1285,7 @@ namespace Callemex.Asm.WinForm
                 DataGridViewCheckBoxCell cbChecked = null;
                 for (int i = 0; i < iRow; i++)
                 {
-                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"] as DataGridViewCheckBoxCell;
+                    cbChecked = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"];
 
                     string isSelected = dataGridViewRevert.Rows[i].Cells["isSelectedRevert"].EditedFormattedValue.ToString();
                     if (isSelected.Equals("True"))
@@ -1335,28 +1335,24 @@ namespace Callemex.Asm.WinForm
         {
             bool isChecked = chkAllPage.Checked;
             DataGridViewCheckBoxCell checkCell = null;
-            string idBordrowmove = string.Empty;
-            string idBorrIdRet = string.Empty;
-            string idmove = string.Empty;
-            string idApply = string.Empty;
-            string idScrap = string.Empty;
-            string idMovemove = string.Empty;
-            string idApplyIdApply = string.Empty;
-            string idmoveId = string.Empty;
-            string idrevert = string.Empty;
-            string idrevertId = string.Empty;
+            string assetId = string.Empty;
+            string borrowId = string.Empty;
+            string moveOrScrapId = string.Empty;
+            string applyId = string.Empty;
+            string repairId = string.Empty;
+            string revertId = string.Empty;
             if (cmbState.Text == "借用")
             {
                 int iRow = dataGridViewBorrow.Rows.Count;
                 for (int i = 0; i < iRow; i++)
                 {
-                    checkCell = (DataGridViewCheckBoxCell)dataGridViewBorrow.Rows[i].Cells["isSelectedB"] as DataGridViewCheckBoxCell;
+                    checkCell = (DataGridViewCheckBoxCell)dataGridViewBorrow.Rows[i].Cells["isSelectedB"];
                     //资产id
-                    idBordrowmove = dataGridViewBorrow.Rows[i].Cells["idB"].Value.ToString();
-                    idBorrIdRet = dataGridViewBorrow.Rows[i].Cells["borrowIdB"].Value.ToString();
+                    assetId = dataGridViewBorrow.Rows[i].Cells["idB"].Value.ToString();
+                    borrowId = dataGridViewBorrow.Rows[i].Cells["borrowIdB"].Value.ToString();
 
                     //资产ID_借用id
-                    string assetIdandid = idBordrowmove + "_" + idBorrIdRet;
+                    string assetIdandid = assetId + "_" + borrowId;
                     if (isChecked)
                     {
                         checkCell.Value = "1";
@@ -1380,13 +1376,13 @@ namespace Callemex.Asm.WinForm
                 int iRow = dataGridViewBorrowRet.Rows.Count;
                 for (int i = 0; i < iRow; i++)
                 {
-                    checkCell = (DataGridViewCheckBoxCell)dataGridViewBorrowRet.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                    checkCell = (DataGridViewCheckBoxCell)dataGridViewBorrowRet.Rows[i].Cells["isSelected"];
                     //资产id
-                    idBordrowmove = dataGridViewBorrowRet.Rows[i].Cells["id"].Value.ToString();
-                    idBorrIdRet = dataGridViewBorrowRet.Rows[i].Cells["borrowId"].Value.ToString();
+                    assetId = dataGridViewBorrowRet.Rows[i].Cells["id"].Value.ToString();
+                    borrowId = dataGridViewBorrowRet.Rows[i].Cells["borrowId"].Value.ToString();
 
                     //资产ID_借用id
-                    string assetIdandid = idBordrowmove + "_" + idBorrIdRet;
+                    string assetIdandid = assetId + "_" + borrowId;
                     if (isChecked)
                     {
                         checkCell.Value = "1";
@@ -1410,12 +1406,12 @@ namespace Callemex.Asm.WinForm
                 int iRow = dataGridViewMove.Rows.Count;
                 for (int i = 0; i < iRow; i++)
                 {
-                    checkCell = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"] as DataGridViewCheckBoxCell;
+                    checkCell = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"];
                     //资产id
-                    idBordrowmove = dataGridViewMove.Rows[i].Cells["idMove"].Value.ToString();
-                    idMovemove = dataGridViewMove.Rows[i].Cells["moveId"].Value.ToString();
+                    assetId = dataGridViewMove.Rows[i].Cells["idMove"].Value.ToString();
+                    moveOrScrapId = dataGridViewMove.Rows[i].Cells["moveId"].Value.ToString();
                     //资产ID_调拨id
-                    string assetIdandid = idBordrowmove + "_" + idMovemove;
+                    string assetIdandid = assetId + "_" + moveOrScrapId;
                     if (isChecked)
                     {
                         checkCell.Value = "1";
@@ -1439,12 +1435,12 @@ namespace Callemex.Asm.WinForm
                 int iRow = dataGridViewRepair.Rows.Count;
                 for (int i = 0; i < iRow; i++)
                 {
-                    checkCell = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"] as DataGridViewCheckBoxCell;
+                    checkCell = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"];
                     //资产id
-                    idBordrowmove = dataGridViewRepair.Rows[i].Cells["idRepair"].Value.ToString();
-                    idmoveId = dataGridViewRepair.Rows[i].Cells["repairId"].Value.ToString();
+                    assetId = dataGridViewRepair.Rows[i].Cells["idRepair"].Value.ToString();
+                    repairId = dataGridViewRepair.Rows[i].Cells["repairId"].Value.ToString();
                     //资产ID_维修id
-                    string assetIdandid = idBordrowmove + "_" + idmoveId;
+                    string assetIdandid = assetId + "_" + repairId;
                     if (isChecked)
                     {
                         checkCell.Value = "1";
@@ -1468,12 +1464,12 @@ namespace Callemex.Asm.WinForm
                 int iRow = dataGridViewScrap.Rows.Count;
                 for (int i = 0; i < iRow; i++)
                 {
-                    checkCell = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"] as DataGridViewCheckBoxCell;
+                    checkCell = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"];
                     //资产id
-                    idBordrowmove = dataGridViewScrap.Rows[i].Cells["idScrap"].Value.ToString();
-                    idMovemove = dataGridViewScrap.Rows[i].Cells["scrapId"].Value.ToString();
+                    assetId = dataGridViewScrap.Rows[i].Cells["idScrap"].Value.ToString();
+                    moveOrScrapId = dataGridViewScrap.Rows[i].Cells["scrapId"].Value.ToString();
                     //资产ID_处置id
-                    string assetIdandid = idBordrowmove + "_" + idMovemove;
+                    string assetIdandid = assetId + "_" + moveOrScrapId;
                     if (isChecked)
                     {
                         checkCell.Value = "1";
@@ -1497,12 +1493,12 @@ namespace Callemex.Asm.WinForm
                 int iRow = dataGridViewApply.Rows.Count;
                 for (int i = 0; i < iRow; i++)
                 {
-                    checkCell = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"] as DataGridViewCheckBoxCell;
+                    checkCell = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"];
                     //资产id
-                    idBordrowmove = dataGridViewApply.Rows[i].Cells["idApply"].Value.ToString();
-                    idApplyIdApply = dataGridViewApply.Rows[i].Cells["applyId"].Value.ToString();
+                    assetId = dataGridViewApply.Rows[i].Cells["idApply"].Value.ToString();
+                    applyId = dataGridViewApply.Rows[i].Cells["applyId"].Value.ToString();
                     //资产ID_领用id
-                    string assetIdandid = idBordrowmove + "_" + idApplyIdApply;
+                    string assetIdandid = assetId + "_" + applyId;
                     if (isChecked)
                     {
                         checkCell.Value = "1";
@@ -1526,12 +1522,12 @@ namespace Callemex.Asm.WinForm
                 int iRow = dataGridViewRevert.Rows.Count;
                 for (int i = 0; i < iRow; i++)
                 {
-                    checkCell = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"] as DataGridViewCheckBoxCell;
+                    checkCell = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"];
                     //资产id
-                    idBordrowmove = dataGridViewRevert.Rows[i].Cells["idRevert"].Value.ToString();
-                    idrevertId = dataGridViewRevert.Rows[i].Cells["revertId"].Value.ToString();
+                    assetId = dataGridViewRevert.Rows[i].Cells["idRevert"].Value.ToString();
+                    revertId = dataGridViewRevert.Rows[i].Cells["revertId"].Value.ToString();
                     //资产ID_退库id
-                    string assetIdandid = idBordrowmove + "_" + idrevertId;
+                    string assetIdandid = assetId + "_" + revertId;
                     if (isChecked)
                     {
                         checkCell.Value = "1";
@@ -1573,14 +1569,14 @@ namespace Callemex.Asm.WinForm
 
                         if (dt != null && dt.Rows.Count > 0)
                         {
-                            string idBorrowmove = string.Empty;
+                            string assetId = string.Empty;
                             string borrowId = string.Empty;
                             string idAll = string.Empty;
                             foreach (DataRow dr in dt.Rows)
                             {
-                                idBorrowmove = dr["ASSETID"].ToString();
+                                assetId = dr["ASSETID"].ToString();
                                 borrowId = dr["borrowId"].ToString();
-                                idAll = idBorrowmove + "_" + borrowId;
+                                idAll = assetId + "_" + borrowId;
                                 if (!htIds.Contains(idAll))
                                 {
                                     htIds.Add(idAll, idAll);//将选中的内容添加到自定义的ArrayList列表内
@@ -1605,7 +1601,7 @@ namespace Callemex.Asm.WinForm
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dgvShown.Rows[i].Cells[checkColumn] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dgvShown.Rows[i].Cells[checkColumn];
                         if (isChecked)
                         {
                             checkCell.Value = "1";
@@ -1628,14 +1624,14 @@ namespace Callemex.Asm.WinForm
 
                         if (dt != null && dt.Rows.Count > 0)
                         {
-                            string idBorrowmove = string.Empty;
+                            string assetId = string.Empty;
                             string moveId = string.Empty;
                             string idAll = string.Empty;
                             foreach (DataRow dr in dt.Rows)
                             {
-                                idBorrowmove = dr["ASSETID"].ToString();
+                                assetId = dr["ASSETID"].ToString();
                                 moveId = dr["moveId"].ToString();
-                                idAll = idBorrowmove + "_" + moveId;
+                                idAll = assetId + "_" + moveId;
                                 if (!htIds.Contains(idAll))
                                 {
                                     htIds.Add(idAll, idAll);//将选中的内容添加到自定义的ArrayList列表内
@@ -1656,7 +1652,7 @@ namespace Callemex.Asm.WinForm
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"];
                         if (isChecked)
                         {
                             checkCell.Value = "1";
@@ -1679,14 +1675,14 @@ namespace Callemex.Asm.WinForm
 
                         if (dt != null && dt.Rows.Count > 0)
                         {
-                            string idBorrowmove = string.Empty;
+                            string assetId = string.Empty;
                             string repairId = string.Empty;
                             string idAll = string.Empty;
                             foreach (DataRow dr in dt.Rows)
                             {
-                                idBorrowmove = dr["ASSETID"].ToString();
+                                assetId = dr["ASSETID"].ToString();
                                 repairId = dr["repairId"].ToString();
-                                idAll = idBorrowmove + "_" + repairId;
+                                idAll = assetId + "_" + repairId;
                                 if (!htIds.Contains(idAll))
                                 {
                                     htIds.Add(idAll, idAll);//将选中的内容添加到自定义的ArrayList列表内
@@ -1707,7 +1703,7 @@ namespace Callemex.Asm.WinForm
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"];
                         if (isChecked)
                         {
                             checkCell.Value = "1";
@@ -1730,14 +1726,14 @@ namespace Callemex.Asm.WinForm
 
                         if (dt != null && dt.Rows.Count > 0)
                         {
-                            string idBorrowmove = string.Empty;
+                            string assetId = string.Empty;
                             string scrapId = string.Empty;
                             string idAll = string.Empty;
                             foreach (DataRow dr in dt.Rows)
                             {
-                                idBorrowmove = dr["ASSETID"].ToString();
+                                assetId = dr["ASSETID"].ToString();
                                 scrapId = dr["SCRAPID"].ToString();
-                                idAll = idBorrowmove + "_" + scrapId;
+                                idAll = assetId + "_" + scrapId;
                                 if (!htIds.Contains(idAll))
                                 {
                                     htIds.Add(idAll, idAll);//将选中的内容添加到自定义的ArrayList列表内
@@ -1758,7 +1754,7 @@ namespace Callemex.Asm.WinForm
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"];
                         if (isChecked)
                         {
                             checkCell.Value = "1";
@@ -1781,14 +1777,14 @@ namespace Callemex.Asm.WinForm
 
                         if (dt != null && dt.Rows.Count > 0)
                         {
-                            string idBorrowmove = string.Empty;
+                            string assetId = string.Empty;
                             string applyId = string.Empty;
                             string idAll = string.Empty;
                             foreach (DataRow dr in dt.Rows)
                             {
-                                idBorrowmove = dr["ASSETID"].ToString();
+                                assetId = dr["ASSETID"].ToString();
                                 applyId = dr["applyId"].ToString();
-                                idAll = idBorrowmove + "_" + applyId;
+                                idAll = assetId + "_" + applyId;
                                 if (!htIds.Contains(idAll))
                                 {
                                     htIds.Add(idAll, idAll);//将选中的内容添加到自定义的ArrayList列表内
@@ -1809,7 +1805,7 @@ namespace Callemex.Asm.WinForm
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"];
                         if (isChecked)
                         {
                             checkCell.Value = "1";
@@ -1832,14 +1828,14 @@ namespace Callemex.Asm.WinForm
 
                         if (dt != null && dt.Rows.Count > 0)
                         {
-                            string idBorrowmove = string.Empty;
+                            string assetId = string.Empty;
                             string revertId = string.Empty;
                             string idAll = string.Empty;
                             foreach (DataRow dr in dt.Rows)
                             {
-                                idBorrowmove = dr["ASSETID"].ToString();
+                                assetId = dr["ASSETID"].ToString();
                                 revertId = dr["revertId"].ToString();
-                                idAll = idBorrowmove + "_" + revertId;
+                                idAll = assetId + "_" + revertId;
                                 if (!htIds.Contains(idAll))
                                 {
                                     htIds.Add(idAll, idAll);//将选中的内容添加到自定义的ArrayList列表内
@@ -1860,7 +1856,7 @@ namespace Callemex.Asm.WinForm
                     DataGridViewCheckBoxCell checkCell = null;
                     for (int i = 0; i < iRow; i++)
                     {
-                        checkCell = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"] as DataGridViewCheckBoxCell;
+                        checkCell = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"];
                         if (isChecked)
                         {
                             checkCell.Value = "1";
@@ -1956,19 +1952,19 @@ namespace Callemex.Asm.WinForm
 
                 int iRow = dataGridViewBorrow.Rows.Count;
                 DataGridViewCheckBoxCell cbChecked = null;
-                string idBorrowBorrow = string.Empty;
-                string idBorrowIdBorrow = string.Empty;
-                string idBorrowBorrowmove = string.Empty;
+                string assetId = string.Empty;
+                string borrowId = string.Empty;
+                string assetIdandid = string.Empty;
                 for (int i = 0; i < iRow; i++)
                 {
                     //资产id
-                    idBorrowBorrow = dataGridViewBorrow.Rows[i].Cells["idB"].Value.ToString();
-                    idBorrowIdBorrow = dataGridViewBorrow.Rows[i].Cells["borrowIdB"].Value.ToString();
+                    assetId = dataGridViewBorrow.Rows[i].Cells["idB"].Value.ToString();
+                    borrowId = dataGridViewBorrow.Rows[i].Cells["borrowIdB"].Value.ToString();
                     //资产ID_借用id
-                    idBorrowBorrowmove = idBorrowBorrow + "_" + idBorrowIdBorrow;
-                    if (htIds.Contains(idBorrowBorrowmove))
+                    assetIdandid = assetId + "_" + borrowId;
+                    if (htIds.Contains(assetIdandid))
                     {
-                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrow.Rows[i].Cells["isSelectedB"] as DataGridViewCheckBoxCell;
+                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrow.Rows[i].Cells["isSelectedB"];
 
                         cbChecked.Value = "1";
 
@@ -1989,19 +1985,19 @@ namespace Callemex.Asm.WinForm
 
                 int iRow = dataGridViewBorrowRet.Rows.Count;
                 DataGridViewCheckBoxCell cbChecked = null;
-                string idBorrowBorrow = string.Empty;
-                string idBorrowIdBorrow = string.Empty;
-                string idBorrowBorrowmove = string.Empty;
+                string assetId = string.Empty;
+                string borrowId = string.Empty;
+                string assetIdandid = string.Empty;
                 for (int i = 0; i < iRow; i++)
                 {
                     //资产id
-                    idBorrowBorrow = dataGridViewBorrowRet.Rows[i].Cells["id"].Value.ToString();
-                    idBorrowIdBorrow = dataGridViewBorrowRet.Rows[i].Cells["borrowId"].Value.ToString();
+                    assetId = dataGridViewBorrowRet.Rows[i].Cells["id"].Value.ToString();
+                    borrowId = dataGridViewBorrowRet.Rows[i].Cells["borrowId"].Value.ToString();
                     //资产ID_借用id
-                    idBorrowBorrowmove = idBorrowBorrow + "_" + idBorrowIdBorrow;
-                    if (htIds.Contains(idBorrowBorrowmove))
+                    assetIdandid = assetId + "_" + borrowId;
+                    if (htIds.Contains(assetIdandid))
                     {
-                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrowRet.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewBorrowRet.Rows[i].Cells["isSelected"];
 
                         cbChecked.Value = "1";
 
@@ -2025,13 +2021,13 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < iRow; i++)
                 {
                     //资产id
-                    string idBordrowmove = dataGridViewMove.Rows[i].Cells["idMove"].Value.ToString();
+                    string assetId = dataGridViewMove.Rows[i].Cells["idMove"].Value.ToString();
                     //资产ID_调拨id
-                    string assetIdandid = idBordrowmove + "_" + dataGridViewMove.Rows[i].Cells["moveId"].Value.ToString();
+                    string assetIdandid = assetId + "_" + dataGridViewMove.Rows[i].Cells["moveId"].Value.ToString();
 
                     if (htIds.Contains(assetIdandid))
                     {
-                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"] as DataGridViewCheckBoxCell;
+                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewMove.Rows[i].Cells["isSelectedMove"];
 
                         cbChecked.Value = "1";
 
@@ -2055,13 +2051,13 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < iRow; i++)
                 {
                     //资产id
-                    string idBordrowmove = dataGridViewRepair.Rows[i].Cells["idRepair"].Value.ToString();
+                    string assetId = dataGridViewRepair.Rows[i].Cells["idRepair"].Value.ToString();
                     //资产ID_维修id
-                    string assetIdandid = idBordrowmove + "_" + dataGridViewRepair.Rows[i].Cells["repairId"].Value.ToString();
+                    string assetIdandid = assetId + "_" + dataGridViewRepair.Rows[i].Cells["repairId"].Value.ToString();
 
                     if (htIds.Contains(assetIdandid))
                     {
-                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"] as DataGridViewCheckBoxCell;
+                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewRepair.Rows[i].Cells["isSelectedRepair"];
 
                         cbChecked.Value = "1";
 
@@ -2085,13 +2081,13 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < iRow; i++)
                 {
                     //资产id
-                    string idBordrowmove = dataGridViewScrap.Rows[i].Cells["idScrap"].Value.ToString();
+                    string assetId = dataGridViewScrap.Rows[i].Cells["idScrap"].Value.ToString();
                     //资产ID_处置id
-                    string assetIdandid = idBordrowmove + "_" + dataGridViewScrap.Rows[i].Cells["scrapId"].Value.ToString();
+                    string assetIdandid = assetId + "_" + dataGridViewScrap.Rows[i].Cells["scrapId"].Value.ToString();
 
                     if (htIds.Contains(assetIdandid))
                     {
-                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"] as DataGridViewCheckBoxCell;
+                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewScrap.Rows[i].Cells["isSelectedScrap"];
 
                         cbChecked.Value = "1";
 
@@ -2112,19 +2108,19 @@ namespace Callemex.Asm.WinForm
 
                 int iRow = dataGridViewApply.Rows.Count;
                 DataGridViewCheckBoxCell cbChecked = null;
-                string idBorrowBorrow = string.Empty;
-                string idBorrowIdBorrow = string.Empty;
-                string idBorrowBorrowmove = string.Empty;
+                string assetId = string.Empty;
+                string applyId = string.Empty;
+                string assetIdandid = string.Empty;
                 for (int i = 0; i < iRow; i++)
                 {
                     //资产id
-                    idBorrowBorrow = dataGridViewApply.Rows[i].Cells["idApply"].Value.ToString();
-                    idBorrowIdBorrow = dataGridViewApply.Rows[i].Cells["applyId"].Value.ToString();
+                    assetId = dataGridViewApply.Rows[i].Cells["idApply"].Value.ToString();
+                    applyId = dataGridViewApply.Rows[i].Cells["applyId"].Value.ToString();
                     //资产ID_领用id
-                    idBorrowBorrowmove = idBorrowBorrow + "_" + idBorrowIdBorrow;
-                    if (htIds.Contains(idBorrowBorrowmove))
+                    assetIdandid = assetId + "_" + applyId;
+                    if (htIds.Contains(assetIdandid))
                     {
-                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"] as DataGridViewCheckBoxCell;
+                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewApply.Rows[i].Cells["isSelectedApply"];
 
                         cbChecked.Value = "1";
 
@@ -2145,19 +2141,19 @@ namespace Callemex.Asm.WinForm
 
                 int iRow = dataGridViewRevert.Rows.Count;
                 DataGridViewCheckBoxCell cbChecked = null;
-                string idBorrowBorrow = string.Empty;
-                string idBorrowIdBorrow = string.Empty;
-                string idBorrowBorrowmove = string.Empty;
+                string assetId = string.Empty;
+                string revertId = string.Empty;
+                string assetIdandid = string.Empty;
                 for (int i = 0; i < iRow; i++)
                 {
                     //资产id
-                    idBorrowBorrow = dataGridViewRevert.Rows[i].Cells["Idrevert"].Value.ToString();
-                    idBorrowIdBorrow = dataGridViewRevert.Rows[i].Cells["revertId"].Value.ToString();
+                    assetId = dataGridViewRevert.Rows[i].Cells["Idrevert"].Value.ToString();
+                    revertId = dataGridViewRevert.Rows[i].Cells["revertId"].Value.ToString();
                     //资产ID_退库id
-                    idBorrowBorrowmove = idBorrowBorrow + "_" + idBorrowIdBorrow;
-                    if (htIds.Contains(idBorrowBorrowmove))
+                    assetIdandid = assetId + "_" + revertId;
+                    if (htIds.Contains(assetIdandid))
                     {
-                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"] as DataGridViewCheckBoxCell;
+                        cbChecked = (DataGridViewCheckBoxCell)dataGridViewRevert.Rows[i].Cells["isSelectedRevert"];
 
                         cbChecked.Value = "1";
 
