@@ -80,7 +80,7 @@ namespace Callemex.Asm.WinForm.apply
             }
             else if (dgvc is DataGridViewCheckBoxColumn)
             {
-                DataGridViewCheckBoxCell checkboxCell = (DataGridViewCheckBoxCell)dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                DataGridViewCheckBoxCell checkboxCell = (DataGridViewCheckBoxCell)dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
         
                 string s = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                 // EditedFormattedValue holds the tick as it stands after this click, which the
@@ -105,7 +105,7 @@ namespace Callemex.Asm.WinForm.apply
             DataGridViewCheckBoxCell checkboxCell = null;
             for (int i = 0; i < rowLen; i++)
             {
-                checkboxCell = (DataGridViewCheckBoxCell)dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                checkboxCell = (DataGridViewCheckBoxCell)dataGridView1.Rows[i].Cells["isSelected"];
                 string s = dataGridView1.Rows[i].Cells["isSelected"].EditedFormattedValue.ToString();
                 if (s.Equals("True"))
                 {
@@ -204,7 +204,7 @@ namespace Callemex.Asm.WinForm.apply
                     string idvalue = dataGridView1.Rows[i].Cells["assetId"].Value.ToString();
                     if (htIds.Contains(idvalue))
                     {
-                        checkboxCell = (DataGridViewCheckBoxCell)dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                        checkboxCell = (DataGridViewCheckBoxCell)dataGridView1.Rows[i].Cells["isSelected"];
                         checkboxCell.Value = "1";
                     }
                 }
