@@ -478,17 +478,17 @@ namespace Callemex.Asm.WinForm
         private void linkImg_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             //图片上传窗口
-            eam_image_upload eas = new eam_image_upload();
-            if (null != eas)
+            eam_image_upload upload = new eam_image_upload();
+            if (null != upload)
             {
-                if (DialogResult.OK == eas.ShowDialog())
+                if (DialogResult.OK == upload.ShowDialog())
                 {//图片上传成功后 爒新窗体
 
-                    if (!string.IsNullOrEmpty(eas.strImgGuid))
+                    if (!string.IsNullOrEmpty(upload.strImgGuid))
                     {
-                        strImgGuid = eas.strImgGuid;
-                        strImgLength = eas.strImgLength;
-                        string sql = "SELECT ATT_A3_20 AS IMGCONTENT FROM ATT_A3 WHERE ATT_A3_10='" + SqlValue(eas.strImgGuid) + "'";
+                        strImgGuid = upload.strImgGuid;
+                        strImgLength = upload.strImgLength;
+                        string sql = "SELECT ATT_A3_20 AS IMGCONTENT FROM ATT_A3 WHERE ATT_A3_10='" + SqlValue(upload.strImgGuid) + "'";
 
                         IDataReader sdr = Callemex.Utils.DataAccessor.ExecuteReader(sql);
                         try
@@ -514,7 +514,7 @@ namespace Callemex.Asm.WinForm
                         }
                     }
                 }
-                eas.Dispose();
+                upload.Dispose();
             }
         }
         /// <summary>
@@ -663,11 +663,11 @@ namespace Callemex.Asm.WinForm
             //使用者和使用部门为''时插入数据split
             if (string.IsNullOrEmpty(strUserId) && this.txtUserName.Text != "")
             {
-                int i = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlValue(this.txtUserName.Text) + "' and sys_a1_90='0' "));
-                if (i == 0)
+                int userCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlValue(this.txtUserName.Text) + "' and sys_a1_90='0' "));
+                if (userCount == 0)
                 {
-                    object s = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
-                    strUserId = (s.ToString() == "" ? 2 : Convert.ToInt32(s) + 1).ToString();
+                    object maxUserId = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
+                    strUserId = (maxUserId.ToString() == "" ? 2 : Convert.ToInt32(maxUserId) + 1).ToString();
                 }
                 else
                 {
@@ -676,11 +676,11 @@ namespace Callemex.Asm.WinForm
             }
             if (string.IsNullOrEmpty(strDeptId) && this.txtDeptName.Text!="")
             {
-                int i = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlValue(this.txtDeptName.Text) + "' and sys_a2_70='0'"));
-                if (i == 0)
+                int deptCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlValue(this.txtDeptName.Text) + "' and sys_a2_70='0'"));
+                if (deptCount == 0)
                 {
-                    object s = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
-                    strDeptId = (s.ToString() == "" ? 1 : Convert.ToInt32(s) + 1).ToString();
+                    object maxDeptId = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
+                    strDeptId = (maxDeptId.ToString() == "" ? 1 : Convert.ToInt32(maxDeptId) + 1).ToString();
                 }
                 else
                 {
@@ -689,11 +689,11 @@ namespace Callemex.Asm.WinForm
             }
             if (this.txtCategory.Text != "")
             {
-                int i = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + SqlValue(this.txtCategory.Text) + "' and dic_a4_110='0' "));
-                if (i == 0)
+                int categoryCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + SqlValue(this.txtCategory.Text) + "' and dic_a4_110='0' "));
+                if (categoryCount == 0)
                 {
-                    object s = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
-                    strCategory = (s.ToString() == "" ? 1 : Convert.ToInt32(s) + 1).ToString();
+                    object maxCategoryId = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
+                    strCategory = (maxCategoryId.ToString() == "" ? 1 : Convert.ToInt32(maxCategoryId) + 1).ToString();
                 }
                 else
                 {
@@ -811,27 +811,20 @@ namespace Callemex.Asm.WinForm
 
         public void WriteToDICA4(string category)
         {
-            List<string> sqlAy = new List<string>();
-            string sql1 = string.Empty;
-            string sql2 = string.Empty;
             string sql = string.Empty;
             try
             {
-                string cateory = "";
                 if (category != "")
                 {
-                    cateory = category;
-                    int t = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + SqlValue(cateory) + "' and dic_a4_110='0' "));
-                    object code = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
-                    int id = (code.ToString() == "" ? 1 : Convert.ToInt32(code) + 1);
-                    object code2 = DataAccessor.ExecuteScalar("SELECT max(dic_a4_20) from dic_a4  where Len(dic_a4_20)=4 ");
-                    int id2 = (code2.ToString() == "" ? 1 : Convert.ToInt32(code2) + 1);
-                    string codeID = string.Empty; ;
-                    codeID = id2.ToString();
-                    codeID = codeID.PadLeft(4, '0');
-                    if (t == 0)
+                    int categoryCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from dic_a4 where dic_a4_40='" + SqlValue(category) + "' and dic_a4_110='0' "));
+                    object maxId = DataAccessor.ExecuteScalar("SELECT max(dic_a4_10) from dic_a4 ");
+                    int newId = (maxId.ToString() == "" ? 1 : Convert.ToInt32(maxId) + 1);
+                    object maxCode = DataAccessor.ExecuteScalar("SELECT max(dic_a4_20) from dic_a4  where Len(dic_a4_20)=4 ");
+                    int newCodeNumber = (maxCode.ToString() == "" ? 1 : Convert.ToInt32(maxCode) + 1);
+                    string newCode = newCodeNumber.ToString().PadLeft(4, '0');
+                    if (categoryCount == 0)
                     {
-                        sql = "Insert into dic_a4(dic_a4_10,dic_a4_20,dic_a4_40,dic_a4_110) values(" + id + ",'" + codeID + "','" + SqlValue(cateory) + "','0')";
+                        sql = "Insert into dic_a4(dic_a4_10,dic_a4_20,dic_a4_40,dic_a4_110) values(" + newId + ",'" + newCode + "','" + SqlValue(category) + "','0')";
                         DataAccessor.ExecuteNonQuery(sql);
                     }
                 }
@@ -843,61 +836,54 @@ namespace Callemex.Asm.WinForm
         public void WriteToUserDept(string user, string dept)
         {
             List<string> sqlAy = new List<string>();
-            string sql1 = string.Empty;
-            string sql2 = string.Empty;
-            string sql = string.Empty;
-            string sqla = string.Empty;
-            string sqlb = string.Empty;
-            string sqlc = string.Empty;
-            string sqld = string.Empty;
-            object userid = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
-            int iuserid = (userid.ToString() == "" ? 2 : Convert.ToInt32(userid) + 1);
-            object deptid = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
-            int ideptid = (deptid.ToString() == "" ? 1 : Convert.ToInt32(deptid) + 1);
-            object deptid2 = DataAccessor.ExecuteScalar("SELECT max(sys_a2_30) from sys_a2  where Len(sys_a2_30)=4 ");
-            int ideptid2 = (deptid2.ToString() == "" ? 1 : Convert.ToInt32(deptid2) + 1);
-            string sdeptid = string.Empty;
-            sdeptid = ideptid2.ToString();
-            sdeptid = sdeptid.PadLeft(4, '0');
+            string userSql = string.Empty;
+            string userOrganSql = string.Empty;
+            string deptSql = string.Empty;
+            string relationSql = string.Empty;
+            object maxUserId = DataAccessor.ExecuteScalar("SELECT max(sys_a1_10) from sys_a1 ");
+            int newUserId = (maxUserId.ToString() == "" ? 2 : Convert.ToInt32(maxUserId) + 1);
+            object maxDeptId = DataAccessor.ExecuteScalar("SELECT max(sys_a2_10) from sys_a2 ");
+            int deptId = (maxDeptId.ToString() == "" ? 1 : Convert.ToInt32(maxDeptId) + 1);
+            object maxDeptCode = DataAccessor.ExecuteScalar("SELECT max(sys_a2_30) from sys_a2  where Len(sys_a2_30)=4 ");
+            int newDeptCodeNumber = (maxDeptCode.ToString() == "" ? 1 : Convert.ToInt32(maxDeptCode) + 1);
+            string newDeptCode = newDeptCodeNumber.ToString().PadLeft(4, '0');
             try
             {
                 if (dept != "")
                 {
-                    string sdept = dept;
-                    int t = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlValue(sdept) + "' and sys_a2_70='0' "));
-                    if (t == 0)
+                    int deptCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a2 where sys_a2_20='" + SqlValue(dept) + "' and sys_a2_70='0' "));
+                    if (deptCount == 0)
                     {
-                        sqlb = "INSERT INTO SYS_A2(SYS_A2_10,SYS_A2_20,SYS_A2_30,SYS_A2_50,SYS_A2_60,SYS_A2_70) VALUES (" + ideptid + ",'" + SqlValue(sdept) + "','" + sdeptid + "','-1'," + ideptid + ",'0')";
-                        sqlc = "INSERT INTO SYS_R5(SYS_R5_10,SYS_R5_20) VALUES ('1'," + ideptid + ")";
-                        sqlAy.Add(sqlb);
-                        sqlAy.Add(sqlc);
+                        deptSql = "INSERT INTO SYS_A2(SYS_A2_10,SYS_A2_20,SYS_A2_30,SYS_A2_50,SYS_A2_60,SYS_A2_70) VALUES (" + deptId + ",'" + SqlValue(dept) + "','" + newDeptCode + "','-1'," + deptId + ",'0')";
+                        relationSql = "INSERT INTO SYS_R5(SYS_R5_10,SYS_R5_20) VALUES ('1'," + deptId + ")";
+                        sqlAy.Add(deptSql);
+                        sqlAy.Add(relationSql);
                         DataAccessor.ExecuteNonQuery(sqlAy);
                         sqlAy.Clear();
                     }
                     else
                     {
-                        string tempdeptid = DataAccessor.ExecuteScalar("SELECT sys_a2_10 from sys_a2 where sys_a2_20='" + SqlValue(sdept) + "' and sys_a2_70='0' ").ToString();
-                        ideptid = Convert.ToInt32(tempdeptid);
+                        string existingDeptId = DataAccessor.ExecuteScalar("SELECT sys_a2_10 from sys_a2 where sys_a2_20='" + SqlValue(dept) + "' and sys_a2_70='0' ").ToString();
+                        deptId = Convert.ToInt32(existingDeptId);
                     }
                     if (user != "")
                     {
-                        string suser = user;
-                        if (isExitUser(suser, sdept) == 0)
+                        if (isExitUser(user, dept) == 0)
                         {
-                            int ty = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlValue(suser) + "' and  sys_a1_90='0'"));
-                            if (ty == 0)
+                            int userCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlValue(user) + "' and  sys_a1_90='0'"));
+                            if (userCount == 0)
                             {
-                                sql1 = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + iuserid + ",'" + SqlValue(suser) + "','B002C1B0A649F1DD','" + SqlValue(suser) + "','0')";
+                                userSql = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + newUserId + ",'" + SqlValue(user) + "','B002C1B0A649F1DD','" + SqlValue(user) + "','0')";
                             }
                             else
                             {
-                                sql1 = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + iuserid + ",'" + SqlValue(suser) + ty + "','B002C1B0A649F1DD','" + SqlValue(suser) + "','0')";
+                                userSql = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + newUserId + ",'" + SqlValue(user) + userCount + "','B002C1B0A649F1DD','" + SqlValue(user) + "','0')";
                             }
-                            sql2 = "INSERT INTO SYS_R3(SYS_R3_10,SYS_R3_20) VALUES (" + iuserid + ",'1')";
-                            sqlc = "INSERT INTO SYS_R1(SYS_R1_10,SYS_R1_20,SYS_R1_30) VALUES (" + iuserid + "," + ideptid + ",'0')";
-                            sqlAy.Add(sql1);
-                            sqlAy.Add(sql2);
-                            sqlAy.Add(sqlc);
+                            userOrganSql = "INSERT INTO SYS_R3(SYS_R3_10,SYS_R3_20) VALUES (" + newUserId + ",'1')";
+                            relationSql = "INSERT INTO SYS_R1(SYS_R1_10,SYS_R1_20,SYS_R1_30) VALUES (" + newUserId + "," + deptId + ",'0')";
+                            sqlAy.Add(userSql);
+                            sqlAy.Add(userOrganSql);
+                            sqlAy.Add(relationSql);
                             DataAccessor.ExecuteNonQuery(sqlAy);
                             sqlAy.Clear();
                         }
@@ -907,13 +893,13 @@ namespace Callemex.Asm.WinForm
                 {
                     if (user != "")
                     {
-                        int ty = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlValue(user) + "' and  sys_a1_90='0'"));
-                        if (ty == 0)
+                        int userCount = Convert.ToInt32(DataAccessor.ExecuteScalar("SELECT Count(1) from sys_a1 where sys_a1_40='" + SqlValue(user) + "' and  sys_a1_90='0'"));
+                        if (userCount == 0)
                         {
-                            sql1 = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + iuserid + ",'" + SqlValue(user) + "','B002C1B0A649F1DD','" + SqlValue(user) + "','0')";
-                            sql2 = "INSERT INTO SYS_R3(SYS_R3_10,SYS_R3_20) VALUES (" + iuserid + ",'1')";
-                            sqlAy.Add(sql1);
-                            sqlAy.Add(sql2);
+                            userSql = "INSERT INTO SYS_A1(SYS_A1_10,SYS_A1_20,SYS_A1_30,SYS_A1_40,SYS_A1_90) VALUES (" + newUserId + ",'" + SqlValue(user) + "','B002C1B0A649F1DD','" + SqlValue(user) + "','0')";
+                            userOrganSql = "INSERT INTO SYS_R3(SYS_R3_10,SYS_R3_20) VALUES (" + newUserId + ",'1')";
+                            sqlAy.Add(userSql);
+                            sqlAy.Add(userOrganSql);
                             DataAccessor.ExecuteNonQuery(sqlAy);
                             sqlAy.Clear();
                         }
@@ -927,8 +913,7 @@ namespace Callemex.Asm.WinForm
         public int isExitUser(string userName, string deptName)
         {
             string sql = "SELECT Count(*) FROM (SYS_R1 LEFT JOIN SYS_A1 ON SYS_R1.SYS_R1_10 = SYS_A1.SYS_A1_10) LEFT JOIN SYS_A2 ON SYS_R1.SYS_R1_20 = SYS_A2.SYS_A2_10 WHERE (((SYS_A1.SYS_A1_40)='" + SqlValue(userName) + "')  and SYS_A1.SYS_A1_90='0' AND ((SYS_A2.SYS_A2_20)='" + SqlValue(deptName) + "'));";
-            int t = Convert.ToInt32(DataAccessor.ExecuteScalar(sql));
-            return t;
+            return Convert.ToInt32(DataAccessor.ExecuteScalar(sql));
         }
 
         /// <summary>
