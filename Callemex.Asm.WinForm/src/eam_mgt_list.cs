@@ -321,9 +321,9 @@ namespace Callemex.Asm.WinForm
             frm = new eam_mgt_edit("", "", "");
 
             frm.rl += new eam_mgt_edit.ReturnListid(BindGridView);
-            Rectangle ScreenArea;
-            ScreenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
-            frm.Height = (int)(ScreenArea.Height * 0.8);
+            Rectangle screenArea;
+            screenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
+            frm.Height = (int)(screenArea.Height * 0.8);
            
             if (null != frm)
             {
@@ -344,8 +344,8 @@ namespace Callemex.Asm.WinForm
         {
             if (e.RowIndex >= 0)
             {
-                Rectangle ScreenArea;
-                ScreenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
+                Rectangle screenArea;
+                screenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
 
                 AssetBLL assetBll = new AssetBLL();
                 MsResult msResult = new MsResult();
@@ -367,16 +367,16 @@ namespace Callemex.Asm.WinForm
                 {
                     lblValue = (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ?? ((DataGridViewLinkColumn)dvc).Text).ToString();  //查看（Mono 的链接格不给出列文字）
 
-                    int strIndex = strAssetCode.IndexOf('-');
-                    int strTemp = 0;
+                    int dashIndex = strAssetCode.IndexOf('-');
+                    int quantity = 0;
 
                     try
                     {
-                        strTemp = Convert.ToInt32(strQuantity);
+                        quantity = Convert.ToInt32(strQuantity);
                     }
                     catch
                     {
-                        strTemp = 0;
+                        quantity = 0;
                     }
 
                     if (lblValue.Equals("修改"))
@@ -389,7 +389,7 @@ namespace Callemex.Asm.WinForm
 
                             if (null != medt)
                             {
-                                medt.Height = (int)(ScreenArea.Height * 0.8);
+                                medt.Height = (int)(screenArea.Height * 0.8);
                                 medt.ShowDialog();
                                 medt.Dispose();
                             }
@@ -432,7 +432,7 @@ namespace Callemex.Asm.WinForm
                         //判断是否占用或着冻结不可拆分
                         if (!strIsZhanyong.Equals("051001") && !strIsFroze.Equals("051001"))
                         {
-                            if (strTemp > 1 && strIndex < 0)
+                            if (quantity > 1 && dashIndex < 0)
                             {
                                 //判断是否超出100条限制
                                 #region 判断
@@ -457,11 +457,11 @@ namespace Callemex.Asm.WinForm
                                 MessageBox.Show(msResult.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 BindGridView();
                             }
-                            else if (!(strTemp > 1))
+                            else if (!(quantity > 1))
                             {
                                 MessageBox.Show("资产数量不大于1，不可进行拆分!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
-                            else if (strIndex > 0)
+                            else if (dashIndex > 0)
                             {
                                 MessageBox.Show("副签资产不可拆分！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
@@ -478,8 +478,8 @@ namespace Callemex.Asm.WinForm
 
                         if (null != medt)
                         {
-                            medt.Height = (int)(ScreenArea.Height * 0.8);
-                            medt.Width = (int)(ScreenArea.Width * 0.65);
+                            medt.Height = (int)(screenArea.Height * 0.8);
+                            medt.Width = (int)(screenArea.Width * 0.65);
                             medt.ShowDialog();
                             medt.Dispose();
                         }
@@ -489,8 +489,8 @@ namespace Callemex.Asm.WinForm
                 else if (dvc is DataGridViewCheckBoxColumn)
                 {
                     DataGridViewCheckBoxCell cell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
-                    string v = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
-                    if (v.Equals("True"))
+                    string checkedText = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
+                    if (checkedText.Equals("True"))
                     {
                         if (!htIds.Contains(strAssetId))
                         {
@@ -498,7 +498,7 @@ namespace Callemex.Asm.WinForm
                             htIds.Add(strAssetId, strAssetId + "," + strAssetCode + "," + strIsZhanyong + "," + strIsFroze + "," + strQuantity);
                         }
                     }
-                    else if (v.Equals("False"))
+                    else if (checkedText.Equals("False"))
                     {
                         if (htIds.Contains(strAssetId))
                         {
@@ -599,8 +599,8 @@ namespace Callemex.Asm.WinForm
         private void btnDeleteBatch_Click(object sender, EventArgs e)
         {
             //获取选择资产信息
-            string str = GetSelectedId();
-            if (string.IsNullOrEmpty(str))
+            string selectedIds = GetSelectedId();
+            if (string.IsNullOrEmpty(selectedIds))
             {
                 MessageBox.Show("请勾选要删除的记录！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -610,11 +610,11 @@ namespace Callemex.Asm.WinForm
             string msg = ValidateIsCanOperate(htIds);
             if (string.IsNullOrEmpty(msg))
             {
-                int rowCount = str.Split(new Char[] { ',' }).Length;
+                int rowCount = selectedIds.Split(new Char[] { ',' }).Length;
                 if (DialogResult.Yes == MessageBox.Show("确定要删除选中的" + rowCount + "条记录？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     AssetBLL assetBll = new AssetBLL();
-                    MsResult msResult = assetBll.DeleteAssets(str);
+                    MsResult msResult = assetBll.DeleteAssets(selectedIds);
                     MessageBox.Show(msResult.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     BindGridView();
@@ -636,12 +636,12 @@ namespace Callemex.Asm.WinForm
         /// <param name="e"></param>
         private void btnExportExcel_Click(object sender, EventArgs e)
         {
-            string str = GetSelectedId();
+            string selectedIds = GetSelectedId();
             string strClause = string.Empty;
 
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(selectedIds))
             {
-                strClause = "1=1 AND ASM_A1_10 IN (" + str + ")";
+                strClause = "1=1 AND ASM_A1_10 IN (" + selectedIds + ")";
             }
             else
             {
@@ -650,14 +650,14 @@ namespace Callemex.Asm.WinForm
             }
 
             excel_export_edit frm = null;
-            Rectangle ScreenArea;
-            ScreenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
+            Rectangle screenArea;
+            screenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
 
             frm = new excel_export_edit("090001", strClause);
 
             if (null != frm)
             {
-                frm.Height = (int)(ScreenArea.Height * 0.8);
+                frm.Height = (int)(screenArea.Height * 0.8);
                 frm.ShowDialog();
                 frm.Dispose();
             }
@@ -669,19 +669,19 @@ namespace Callemex.Asm.WinForm
         /// <returns>选定行的Id集合</returns>
         private string GetSelectedId()
         {
-            string brandId = string.Empty;
+            string selectedIds = string.Empty;
             StringBuilder sb = new StringBuilder();
 
             if (htIds != null && htIds.Count > 0)
             {
-                foreach (DictionaryEntry obj in htIds)
+                foreach (DictionaryEntry entry in htIds)
                 {
-                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? obj.Key.ToString() : "," + obj.Key.ToString());
+                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? entry.Key.ToString() : "," + entry.Key.ToString());
                 }
-                brandId = sb.ToString().Trim(new Char[] { ',' });
+                selectedIds = sb.ToString().Trim(new Char[] { ',' });
             }
 
-            return brandId;
+            return selectedIds;
         }
 
         /// <summary>
@@ -719,9 +719,9 @@ namespace Callemex.Asm.WinForm
             if (htIds != null && htIds.Count > 0)
             {
                 string[] values = null;
-                foreach (DictionaryEntry obj in htIds)
+                foreach (DictionaryEntry entry in htIds)
                 {
-                    values = obj.Value.ToString().Split(new Char[] { ',' });
+                    values = entry.Value.ToString().Split(new Char[] { ',' });
                     if (values[2].ToString().Equals("051001") || values[3].Equals("051001"))
                     {
                         string assetCode = values[1].ToString();
@@ -763,11 +763,11 @@ namespace Callemex.Asm.WinForm
             {
                 frm = new eam_mgtquery_search("1", htParams["operType"].ToString(), "");
 
-                Rectangle ScreenArea;
-                ScreenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
+                Rectangle screenArea;
+                screenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
                 if (null != frm)
                 {
-                    frm.Height = (int)(ScreenArea.Height * 0.8);
+                    frm.Height = (int)(screenArea.Height * 0.8);
                     if (DialogResult.OK == frm.ShowDialog())
                     {
                         strQueryClause = frm.strClause;
@@ -793,9 +793,9 @@ namespace Callemex.Asm.WinForm
                     if (htIds.Count == 1)
                     {
                         string[] event_value = null;
-                        foreach (DictionaryEntry obj in htIds)
+                        foreach (DictionaryEntry entry in htIds)
                         {
-                            event_value = obj.Value.ToString().Split(new Char[] { ',' });
+                            event_value = entry.Value.ToString().Split(new Char[] { ',' });
                         }
 
                         if (event_value[1].IndexOf('-') > 0)//副签或扩容不能进行相关资产操作
@@ -821,9 +821,9 @@ namespace Callemex.Asm.WinForm
 
                             if (null != frm)
                             {
-                                Rectangle ScreenArea;
-                                ScreenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
-                                frm.Height = (int)(ScreenArea.Height * 0.8);
+                                Rectangle screenArea;
+                                screenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
+                                frm.Height = (int)(screenArea.Height * 0.8);
                                 frm.ShowDialog();
                                 frm.Dispose();
 
@@ -874,7 +874,7 @@ namespace Callemex.Asm.WinForm
         private void chkAllPage_CheckedChanged(Object sender, EventArgs e)
         {
             int rows = dataGridView1.Rows.Count;
-            bool IsChecked = chkAllPage.Checked;
+            bool isChecked = chkAllPage.Checked;
 
             DataGridViewCheckBoxCell cell = null;
 
@@ -892,7 +892,7 @@ namespace Callemex.Asm.WinForm
                 strIsZhanyong = dataGridView1.Rows[i].Cells["isZhanYongCode"].Value.ToString();
                 strIsFroze = dataGridView1.Rows[i].Cells["isFrozenCode"].Value.ToString();
                 strQuantity = dataGridView1.Rows[i].Cells["quantity"].Value.ToString();
-                if (IsChecked)
+                if (isChecked)
                 {
                     cell.Value = "1";
                     if (!htIds.Contains(strAssetId))
@@ -916,8 +916,8 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                bool IsChecked = chkAll.Checked;
-                if (IsChecked)//全部选中 
+                bool isChecked = chkAll.Checked;
+                if (isChecked)//全部选中 
                 {
                     AssetBLL dao = new AssetBLL();
                     MsQuery query = new MsQuery();
@@ -961,7 +961,7 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < rows; i++)
                 {
                     cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
-                    if (IsChecked)
+                    if (isChecked)
                     {
                         cell.Value = "1";
                     }
@@ -1046,104 +1046,104 @@ namespace Callemex.Asm.WinForm
            
 
             System.Collections.ArrayList al = GetCheckedItemsText();//资产状态
-            string[] list = (string[])al.ToArray(typeof(string));
-            System.Collections.ArrayList x = new System.Collections.ArrayList();
-            string strTemp = " 1=1 ";//查询条件Sql
+            string[] statusNames = (string[])al.ToArray(typeof(string));
+            System.Collections.ArrayList statusCodes = new System.Collections.ArrayList();
+            string queryCondition = " 1=1 ";//查询条件Sql
 
-            foreach (string item in list)
+            foreach (string item in statusNames)
             {
                 if (item.Equals("在库"))
                 {
-                    x.Add("001001");
+                    statusCodes.Add("001001");
                 }
                 else if (item.Equals("使用"))
                 {
-                    x.Add("001002");
+                    statusCodes.Add("001002");
                 }
                 else if (item.Equals("借用"))
                 {
-                    x.Add("001003");
+                    statusCodes.Add("001003");
                 }
                 else if (item.Equals("维修"))
                 {
-                    x.Add("001004");
+                    statusCodes.Add("001004");
                 }
                 else if (item.Equals("处置"))
                 {
-                    x.Add("001005");
+                    statusCodes.Add("001005");
                 }
                 else if (item.Equals("待处置"))
                 {
-                    x.Add("001006");
+                    statusCodes.Add("001006");
                 }
             }
 
-            string strList = string.Join(",", (string[])x.ToArray(typeof(string)));//资产状态集合
+            string strList = string.Join(",", (string[])statusCodes.ToArray(typeof(string)));//资产状态集合
             if (!string.IsNullOrEmpty(strList))
             {
                 strList = strList.Replace(",", "\',\'");
-                strTemp = strTemp + " AND $$status$$ in (\'" + strList + "\')";//资产状态
+                queryCondition = queryCondition + " AND $$status$$ in (\'" + strList + "\')";//资产状态
             }
 
             if (!string.IsNullOrEmpty(strAssetCode))
             {
-                strTemp = strTemp + "AND $$assetCode$$ LIKE \'%" + strAssetCode.Replace("'", "''") + "%' ";//资产编号
+                queryCondition = queryCondition + "AND $$assetCode$$ LIKE \'%" + strAssetCode.Replace("'", "''") + "%' ";//资产编号
             }
 
             if (!string.IsNullOrEmpty(strAssetName))
             {
-                strTemp = strTemp + "AND $$assetName$$ LIKE \'%" + strAssetName.Replace("'", "''") + "%' ";//资产名称
+                queryCondition = queryCondition + "AND $$assetName$$ LIKE \'%" + strAssetName.Replace("'", "''") + "%' ";//资产名称
             }
 
             if (!string.IsNullOrEmpty(strOperateUserId))
             {
-                strTemp = strTemp + "AND $$useUserId$$ IN (" + strOperateUserId + ") ";//资产使用人ID
+                queryCondition = queryCondition + "AND $$useUserId$$ IN (" + strOperateUserId + ") ";//资产使用人ID
             }
 
             if (!string.IsNullOrEmpty(strOperateDeptId))
             {
-                strTemp = strTemp + "AND $$useDeptId$$ IN (" + strOperateDeptId + ") ";//资产使用部门ID
+                queryCondition = queryCondition + "AND $$useDeptId$$ IN (" + strOperateDeptId + ") ";//资产使用部门ID
             }
 
             if (!string.IsNullOrEmpty(strCategory))
             {
-                strTemp = strTemp + "AND $$category$$ IN (" + strCategory + ")";//资产分类
+                queryCondition = queryCondition + "AND $$category$$ IN (" + strCategory + ")";//资产分类
             }
 
             if (!string.IsNullOrEmpty(strAssetType))
             {
-                strTemp = strTemp + "AND $$assetType$$ IN (\'" + strAssetType + "\')";//资产类别
+                queryCondition = queryCondition + "AND $$assetType$$ IN (\'" + strAssetType + "\')";//资产类别
             }
 
             if (!string.IsNullOrEmpty(strStart) && !string.IsNullOrEmpty(strEnd))//购置日期
             {
-                strTemp = strTemp + "AND $$insDt$$>=\'" + strStart + "\' AND $$insDt$$<=\'" + strEnd + "\' ";
+                queryCondition = queryCondition + "AND $$insDt$$>=\'" + strStart + "\' AND $$insDt$$<=\'" + strEnd + "\' ";
             }
             else
             {
                 if (!string.IsNullOrEmpty(strStart))//开始日期
                 {
-                    strTemp = strTemp + "AND $$insDt$$>=\'" + strStart + "\' ";
+                    queryCondition = queryCondition + "AND $$insDt$$>=\'" + strStart + "\' ";
                 }
                 if (!string.IsNullOrEmpty(strEnd))//结束日期
                 {
-                    strTemp = strTemp + "AND $$insDt$$<=\'" + strEnd + "\' ";
+                    queryCondition = queryCondition + "AND $$insDt$$<=\'" + strEnd + "\' ";
                 }
             }
 
             query.tableName = "ASM_A1";
             query.rangType = "028001";
 
-            string strTemp2 = strQueryClause;
-            string strTemp3 = string.IsNullOrEmpty(strQueryClause) ? strStatusClause : "";
+            string advancedClause = strQueryClause;
+            string statusClause = string.IsNullOrEmpty(strQueryClause) ? strStatusClause : "";
 
-            if (strQueryClause == "" && strTemp3 == "")
+            if (strQueryClause == "" && statusClause == "")
             {
-                query.queryText = strTemp2 + strTemp3 + strTemp;
+                query.queryText = advancedClause + statusClause + queryCondition;
             }
             else
             {
-                query.queryText = strTemp2 + strTemp3 + " AND " + strTemp;
+                query.queryText = advancedClause + statusClause + " AND " + queryCondition;
             }
 
             return query;
@@ -1246,9 +1246,9 @@ namespace Callemex.Asm.WinForm
             if (htIds != null && htIds.Count > 0)
             {
                 string[] values = null;
-                foreach (DictionaryEntry obj in htIds)
+                foreach (DictionaryEntry entry in htIds)
                 {
-                    values = obj.Value.ToString().Split(new Char[] { ',' });
+                    values = entry.Value.ToString().Split(new Char[] { ',' });
                     string assetCode = values[1].ToString();
                     if (values[3].Equals("051000"))
                     {
@@ -1342,7 +1342,7 @@ namespace Callemex.Asm.WinForm
         {
             string strSelectFlag = "0";//多选--0，单选--1
             sys_range_select frm = new sys_range_select(strSelectFlag, txtUserName.Text, txt_hidUserId.Text.Trim());//选择人员
-            if (((Form)frm).ShowDialog() == DialogResult.OK)
+            if (frm.ShowDialog() == DialogResult.OK)
             {
                 txt_hidUserId.Text = frm.SelectIds;
                 txtUserName.Text = (frm.SelectNames);//选择显示人员的名称
@@ -1359,11 +1359,8 @@ namespace Callemex.Asm.WinForm
         {
             string strSelectFlag = "1";//多选--0，单选--1
             sys_range_select frm = new sys_range_select(strSelectFlag, txtDeptName.Text, txt_hidDeptId.Text.Trim());//选择部门
-            if (((Form)frm).ShowDialog() == DialogResult.OK)
+            if (frm.ShowDialog() == DialogResult.OK)
             {
-                string[] ss = frm.SelectIds.Split(new Char[] { ',' });
-                string[] s = frm.SelectNames.Split(new Char[] { ',' });
-
                 txt_hidDeptId.Text = frm.SelectIds;
                 txtDeptName.Text = (frm.SelectNames).Trim();
             }
@@ -1378,8 +1375,8 @@ namespace Callemex.Asm.WinForm
         private void btnModifyBatch_Click(object sender, EventArgs e)
         {
             //获取选择资产信息
-            string str = GetSelectedId();
-            if (string.IsNullOrEmpty(str))
+            string selectedIds = GetSelectedId();
+            if (string.IsNullOrEmpty(selectedIds))
             {
                 MessageBox.Show("请勾选要修改的记录！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -1389,14 +1386,14 @@ namespace Callemex.Asm.WinForm
             string msg = ValidateIsCanOperate(htIds);
             if (string.IsNullOrEmpty(msg))
             {
-                int rowCount = str.Split(new Char[] { ',' }).Length;
+                int rowCount = selectedIds.Split(new Char[] { ',' }).Length;
                 if (DialogResult.Yes == MessageBox.Show("确定要修改选中的" + rowCount + "条记录？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
-                    eam_mgt_Modify medt = new eam_mgt_Modify(str, "", "");
+                    eam_mgt_Modify medt = new eam_mgt_Modify(selectedIds, "", "");
                     medt.rl += new eam_mgt_Modify.ReturnListid(BindGridView);
-                    Rectangle ScreenArea;
-                    ScreenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
-                    medt.Height = (int)(ScreenArea.Height * 0.8);
+                    Rectangle screenArea;
+                    screenArea = System.Windows.Forms.Screen.GetWorkingArea(this);
+                    medt.Height = (int)(screenArea.Height * 0.8);
                     if (null != medt)
                     {
                         medt.ShowDialog();
