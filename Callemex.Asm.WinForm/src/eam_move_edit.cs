@@ -114,26 +114,26 @@ namespace Callemex.Asm.WinForm
                 MsQuery msq = new MsQuery();
                 msq.queryText += " ASM_A1_20='" + txtacccode.Text.Replace("'", "''") + "'  and ASM_A1_90=1 ";
                 DataSet dt = bll.GetAssetList(msq);
-                String iid = "";
+                String scannedId = "";
                 String state = "";
                 try
                 {
-                   iid= dt.Tables[0].Rows[0]["assetId"].ToString();
+                   scannedId= dt.Tables[0].Rows[0]["assetId"].ToString();
                    state = dt.Tables[0].Rows[0]["status"].ToString();
                 }
                 catch { }
-                if (iid != "" && state == "001002")
+                if (scannedId != "" && state == "001002")
                 {
-                    string asset_ID = dt.Tables[0].Rows[0]["assetId"].ToString();
-                    string asset_Code = dt.Tables[0].Rows[0]["assetCode"].ToString();
-                    string asset_stuut = dt.Tables[0].Rows[0]["dic7Name"].ToString();
-                    string asset_stuut_num = dt.Tables[0].Rows[0]["dic3"].ToString();
-                    string vali_day = dt.Tables[0].Rows[0]["quantity"].ToString();
-                    if (cjIds.Contains(asset_ID) == false)
+                    string assetId = dt.Tables[0].Rows[0]["assetId"].ToString();
+                    string assetCode = dt.Tables[0].Rows[0]["assetCode"].ToString();
+                    string isZhanyong = dt.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string isFrozen = dt.Tables[0].Rows[0]["dic3"].ToString();
+                    string quantity = dt.Tables[0].Rows[0]["quantity"].ToString();
+                    if (cjIds.Contains(assetId) == false)
                     {
-                        cjIds.Add(asset_ID, asset_ID + "," + asset_Code + "," + asset_stuut + "," + asset_stuut_num + "," + vali_day + "," + state);
+                        cjIds.Add(assetId, assetId + "," + assetCode + "," + isZhanyong + "," + isFrozen + "," + quantity + "," + state);
                     }
-                    MsQuery msqq = new MsQuery();
+                    MsQuery gridQuery = new MsQuery();
                     if (this._beforeassetIds == "")
                     {
                         this._assetIds = this.GetSelectedIdByCj();
@@ -142,10 +142,10 @@ namespace Callemex.Asm.WinForm
                     {
                         this._assetIds = this.GetSelectedIdByCj() + "," + this._beforeassetIds;
                     }
-                    msqq.queryText += " ASM_A1_10 in (" + this._assetIds + ") and ASM_A1_90=1";
+                    gridQuery.queryText += " ASM_A1_10 in (" + this._assetIds + ") and ASM_A1_90=1";
                     dataGridView1.DataSource = null;
                     this.dataGridView1.Rows.Clear();
-                    this.BindGridView(msqq);
+                    this.BindGridView(gridQuery);
                 }
 
 
@@ -177,11 +177,11 @@ namespace Callemex.Asm.WinForm
         private void pbSelUser_Click(object sender, EventArgs e)
         {
             string gridTypes = "0";
-            sys_range_select gus = new sys_range_select(gridTypes, txtUserName.Text, hid_txtUserId.Text.Trim());
-            if (gus.ShowDialog() == DialogResult.OK)
+            sys_range_select userSelect = new sys_range_select(gridTypes, txtUserName.Text, hid_txtUserId.Text.Trim());
+            if (userSelect.ShowDialog() == DialogResult.OK)
             {
-                string[] selIds = gus.SelectIds.Split(',');
-                string[] selNames = gus.SelectNames.Split(',');
+                string[] selIds = userSelect.SelectIds.Split(',');
+                string[] selNames = userSelect.SelectNames.Split(',');
                 //验证选择用户个数
                 if (selIds.Length > 1)
                 {
@@ -189,8 +189,8 @@ namespace Callemex.Asm.WinForm
                 }
                 else
                 {
-                    hid_txtUserId.Text = gus.SelectIds;
-                    txtUserName.Text = gus.SelectNames;
+                    hid_txtUserId.Text = userSelect.SelectIds;
+                    txtUserName.Text = userSelect.SelectNames;
                     if (!string.IsNullOrEmpty(hid_txtUserId.Text.Trim()))
                     {
                         List<MsDept> lstDept = new List<MsDept>();
@@ -207,18 +207,18 @@ namespace Callemex.Asm.WinForm
                 }
                 this.pbSelDept.Focus();
             }
-            gus.Dispose();
+            userSelect.Dispose();
         }
 
 
         private void pbSelDept_Click(object sender, EventArgs e)
         {
             string gridTypes = "1";
-            sys_range_select gus = new sys_range_select(gridTypes, txtDeptName.Text, hid_txtDeptId.Text.Trim());
-            if (gus.ShowDialog() == DialogResult.OK)
+            sys_range_select deptSelect = new sys_range_select(gridTypes, txtDeptName.Text, hid_txtDeptId.Text.Trim());
+            if (deptSelect.ShowDialog() == DialogResult.OK)
             {
-                string[] selIds = gus.SelectIds.Split(',');
-                string[] selNames = gus.SelectNames.Split(',');
+                string[] selIds = deptSelect.SelectIds.Split(',');
+                string[] selNames = deptSelect.SelectNames.Split(',');
                 //验证选择部门个数
                 if (selIds.Length > 1)
                 {
@@ -226,13 +226,13 @@ namespace Callemex.Asm.WinForm
                 }
                 else
                 {
-                    hid_txtDeptId.Text = gus.SelectIds;
-                    txtDeptName.Text = gus.SelectNames.Trim();
+                    hid_txtDeptId.Text = deptSelect.SelectIds;
+                    txtDeptName.Text = deptSelect.SelectNames.Trim();
                 }
 
 
             }
-            gus.Dispose();
+            deptSelect.Dispose();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -323,12 +323,12 @@ namespace Callemex.Asm.WinForm
             msa.queryText = "$$attachType$$='" + attachType + "' AND $$actRecId$$=" + assetId;
             //end填入条件
             //执行查询方法
-            AttachInterface bill = new AttachInterface();
-            List<MsAttach> list = bill.GetAttaches(msa);
-            if (list != null && list.Count > 0)
+            AttachInterface attachInterface = new AttachInterface();
+            List<MsAttach> attaches = attachInterface.GetAttaches(msa);
+            if (attaches != null && attaches.Count > 0)
             {
                 LinkLabel linkLab = null;
-                foreach (MsAttach item in list)
+                foreach (MsAttach item in attaches)
                 {
                     //文件名亦是控件名称
                     linkLab = new LinkLabel();
@@ -347,28 +347,28 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                LinkLabel l = (LinkLabel)sender;
-                MsAttach msAttach = (MsAttach)l.Tag;
+                LinkLabel link = (LinkLabel)sender;
+                MsAttach msAttach = (MsAttach)link.Tag;
                 string filePath = getUpLoadPath(msAttach);
                 //判断文件是否存在
                 if (System.IO.File.Exists(filePath))
                 {
-                    int bg = msAttach.folderPath.LastIndexOf("/") + 1;
-                    int ls = msAttach.folderPath.Length;
-                    string fileName = msAttach.folderPath.Substring(bg, ls - bg);
+                    int nameStart = msAttach.folderPath.LastIndexOf("/") + 1;
+                    int pathLength = msAttach.folderPath.Length;
+                    string fileName = msAttach.folderPath.Substring(nameStart, pathLength - nameStart);
                     string newfileName = fileName.Replace(fileName.Substring(0, fileName.LastIndexOf(".")), msAttach.fileName);
 
                     //附件下载
-                    SaveFileDialog _saveFileDialog = new SaveFileDialog();
+                    SaveFileDialog saveDialog = new SaveFileDialog();
                     string fileType = fileName.Substring(fileName.LastIndexOf(".") + 1);
-                    _saveFileDialog.Title = "保存";
-                    _saveFileDialog.Filter = fileType + "|*." + fileType; //过滤文本的类型                
-                    _saveFileDialog.FileName = newfileName;            //获取或设置文件对话框中显示的默认文件名  
-                    if (_saveFileDialog.ShowDialog() == DialogResult.OK)
+                    saveDialog.Title = "保存";
+                    saveDialog.Filter = fileType + "|*." + fileType; //过滤文本的类型                
+                    saveDialog.FileName = newfileName;            //获取或设置文件对话框中显示的默认文件名  
+                    if (saveDialog.ShowDialog() == DialogResult.OK)
                     {
                         try
                         {
-                            string userFilePath = _saveFileDialog.FileName;
+                            string userFilePath = saveDialog.FileName;
                             //如果有同名的文件，则删除
                             if (System.IO.File.Exists(userFilePath))
                             {
@@ -381,7 +381,7 @@ namespace Callemex.Asm.WinForm
                             MessageBox.Show(oe.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
-                    _saveFileDialog.Dispose();
+                    saveDialog.Dispose();
                 }
             }
             catch (Exception ex)
@@ -496,10 +496,10 @@ namespace Callemex.Asm.WinForm
                 pager1.Bind();
                 MsQuery msQuery = GetQueryClause();
                 string tableName = assetbll.GetAssetListSQL(msQuery);
-                string PrimaryKey = "*";
-                string QueryFieldName = "assetId";
-                string QueryCondition = "";
-                BindAccessGrid(tableName, PrimaryKey, QueryFieldName, QueryCondition);
+                string primaryKey = "*";
+                string queryFieldName = "assetId";
+                string queryCondition = "";
+                BindAccessGrid(tableName, primaryKey, queryFieldName, queryCondition);
 
                 assetbll = null;
                 msQuery = null;
@@ -520,10 +520,10 @@ namespace Callemex.Asm.WinForm
                 pager1.PageSize = 20;
                 pager1.Bind();
                 string tableName = assetbll.GetAssetListSQL(msQuery);
-                string PrimaryKey = "*";
-                string QueryFieldName = "assetId";
-                string QueryCondition = "";
-                BindAccessGrid(tableName, PrimaryKey, QueryFieldName, QueryCondition);
+                string primaryKey = "*";
+                string queryFieldName = "assetId";
+                string queryCondition = "";
+                BindAccessGrid(tableName, primaryKey, queryFieldName, queryCondition);
                 htIds.Clear();
             }
             catch (Exception ex)
@@ -557,21 +557,21 @@ namespace Callemex.Asm.WinForm
                     return;
                 }
 
-                MsMove applay = new MsMove();
-                applay.flitRecId = _strOrderId;
-                applay.receUserId = string.IsNullOrEmpty(hid_txtUserId.Text.Trim()) ? "0" : hid_txtUserId.Text.Trim();
-                applay.receDeptId = hid_txtDeptId.Text.Trim();
-                applay.flitDt = DateTime.Now.ToString();
-                applay.string130 = txtAddress.Text.Trim().Replace("'", "''");
-                applay.flitMemo = txtMeno.Text.Trim().Replace("'", "''");
-                applay.isCheck = btnType;
+                MsMove move = new MsMove();
+                move.flitRecId = _strOrderId;
+                move.receUserId = string.IsNullOrEmpty(hid_txtUserId.Text.Trim()) ? "0" : hid_txtUserId.Text.Trim();
+                move.receDeptId = hid_txtDeptId.Text.Trim();
+                move.flitDt = DateTime.Now.ToString();
+                move.string130 = txtAddress.Text.Trim().Replace("'", "''");
+                move.flitMemo = txtMeno.Text.Trim().Replace("'", "''");
+                move.isCheck = btnType;
                 MsMoveRel rel = new MsMoveRel();
                 rel.assetIds = _assetIds;
-                applay.flitRel = rel;
+                move.flitRel = rel;
                 MsResult mess = new MsResult();
-                MoveBLL assetbill = new MoveBLL();
+                MoveBLL moveBll = new MoveBLL();
                 string operType = _operType;
-                mess = assetbill.SaveFlitInfo(applay, operType);
+                mess = moveBll.SaveFlitInfo(move, operType);
                 if (mess.inum > 0)
                 {
                     _strOrderId = mess.resultNum;
@@ -598,13 +598,13 @@ namespace Callemex.Asm.WinForm
 
         private int pager1_EventPaging(EventPagingArg e)
         {
-            AssetBLL assetbill = new AssetBLL();
+            AssetBLL assetBll = new AssetBLL();
             MsQuery msQuery = GetQueryClause();
-            string tableName = assetbill.GetAssetListSQL(msQuery);
-            string PrimaryKey = "*";
-            string QueryFieldName = "assetId";
-            string QueryCondition = "";
-            return BindAccessGrid(tableName, PrimaryKey, QueryFieldName, QueryCondition);
+            string tableName = assetBll.GetAssetListSQL(msQuery);
+            string primaryKey = "*";
+            string queryFieldName = "assetId";
+            string queryCondition = "";
+            return BindAccessGrid(tableName, primaryKey, queryFieldName, queryCondition);
         }
 
 
@@ -678,27 +678,27 @@ namespace Callemex.Asm.WinForm
         private void addBtn_Click(object sender, EventArgs e)
         {
             this.dataGridView1.ClearSelection();
-            eam_move_selectList list = null;
-            list = new eam_move_selectList(_assetIds);
-            if (list.ShowDialog() == DialogResult.OK)
+            eam_move_selectList selectForm = null;
+            selectForm = new eam_move_selectList(_assetIds);
+            if (selectForm.ShowDialog() == DialogResult.OK)
             {
-                String selectIds = list.SelectIds;
-                String[] aStr = selectIds.Split(',');
-                if (aStr.Length > 0)
+                String selectIds = selectForm.SelectIds;
+                String[] ids = selectIds.Split(',');
+                if (ids.Length > 0)
                 {
-                    _assetIds = string.Join(",", aStr) + "," + _assetIds;
+                    _assetIds = string.Join(",", ids) + "," + _assetIds;
                     _assetIds = _assetIds.Trim(',');
-                    for (int i = 0; i < aStr.Length; i++)
+                    for (int i = 0; i < ids.Length; i++)
                     {
-                        if (!cjIds.Contains(aStr[i]))
+                        if (!cjIds.Contains(ids[i]))
                         {
-                            cjIds.Add(aStr[i], aStr[i]);
+                            cjIds.Add(ids[i], ids[i]);
                         }
                     }
                     this.BindGridView();
                 }
             }
-            list.Dispose();
+            selectForm.Dispose();
         }
 
         private void delBtn_Click(object sender, EventArgs e)
@@ -707,22 +707,22 @@ namespace Callemex.Asm.WinForm
             string[] selId = id.Split(',');
             string[] assId = this._assetIds.Split(',');
             string[] befassId = this._beforeassetIds.Split(',');
-            ArrayList arl1 = new ArrayList(assId);
-            ArrayList arl2 = new ArrayList(befassId);
+            ArrayList remainingIds = new ArrayList(assId);
+            ArrayList remainingBeforeIds = new ArrayList(befassId);
             for (int i = 0; i < selId.Length; i++)
             {
                 for (int j = 0; j < assId.Length; j++)
                 {
                     if (selId[i] == assId[j])
                     {
-                        arl1.Remove(selId[i]);
+                        remainingIds.Remove(selId[i]);
                         cjIds.Remove(selId[i]);
                         htIds.Remove(selId[i]);
-                        arl2.Remove(selId[i]);
+                        remainingBeforeIds.Remove(selId[i]);
                     }
                 }
             }
-            this._beforeassetIds = string.Join(",", (string[])arl2.ToArray(typeof(string)));
+            this._beforeassetIds = string.Join(",", (string[])remainingBeforeIds.ToArray(typeof(string)));
             this._assetIds = (this.GetSelectedIdByCj() + "," + this._beforeassetIds).Trim(',');
             this.BindGridView();
         }
