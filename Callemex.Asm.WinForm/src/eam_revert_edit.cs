@@ -154,8 +154,8 @@ namespace  Callemex.Asm.WinForm
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
-                            string _deptId = string.IsNullOrEmpty(builder.ToString()) ? dt.Rows[i]["assetsId"].ToString() : "," + dt.Rows[i]["assetsId"].ToString();
-                            builder.Append(_deptId);
+                            string assetIdPart = string.IsNullOrEmpty(builder.ToString()) ? dt.Rows[i]["assetsId"].ToString() : "," + dt.Rows[i]["assetsId"].ToString();
+                            builder.Append(assetIdPart);
                         }
                         _assetIds = builder.ToString();
                     }
@@ -525,39 +525,39 @@ namespace  Callemex.Asm.WinForm
         {
             if (e.RowIndex >= 0)
             {
-                Rectangle r1 = new Rectangle();//按工作区大小设置弹出窗体
-                r1 = System.Windows.Forms.Screen.GetWorkingArea(this);
+                Rectangle workingArea = new Rectangle();//按工作区大小设置弹出窗体
+                workingArea = System.Windows.Forms.Screen.GetWorkingArea(this);
                 AssetBLL asset = new AssetBLL();
                 DataGridViewColumn dataGridViewColumn = dataGridView1.Columns[e.ColumnIndex];
                 string strAssetCode = string.Empty;
                 string strAssetId = string.Empty;
-                string strAssetCode2 = string.Empty;
+                string rowAssetCode = string.Empty;
 
                 strAssetId = dataGridView1.Rows[e.RowIndex].Cells["assetId"].Value.ToString();//资产id
-                strAssetCode2 = dataGridView1.Rows[e.RowIndex].Cells["assetCode"].Value.ToString();//资产编号
+                rowAssetCode = dataGridView1.Rows[e.RowIndex].Cells["assetCode"].Value.ToString();//资产编号
                 if (dataGridViewColumn is DataGridViewLinkColumn)
                 {
                     strAssetCode = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();//资产编号
-                    eam_mgtframe_view _frm = null;
-                    _frm = new eam_mgtframe_view(strAssetId);
-                    if (null != _frm)
+                    eam_mgtframe_view assetView = null;
+                    assetView = new eam_mgtframe_view(strAssetId);
+                    if (null != assetView)
                     {
-                        _frm.Height = (int)(r1.Height * 0.8);
-                        _frm.Width = (int)(r1.Width * 0.65);
-                        _frm.ShowDialog();
-                        _frm.Dispose();
+                        assetView.Height = (int)(workingArea.Height * 0.8);
+                        assetView.Width = (int)(workingArea.Width * 0.65);
+                        assetView.ShowDialog();
+                        assetView.Dispose();
                     }
                 }
                 else if (dataGridViewColumn is DataGridViewCheckBoxColumn)
                 {
                     DataGridViewCheckBoxCell checkCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
-                    string curVule = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
-                    if (curVule.Equals("True") && !htIds.Contains(strAssetId))
+                    string checkedText = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
+                    if (checkedText.Equals("True") && !htIds.Contains(strAssetId))
                     {
-                        htIds.Add(strAssetId, strAssetId + "," + strAssetCode2);
+                        htIds.Add(strAssetId, strAssetId + "," + rowAssetCode);
 
                     }
-                    else if (curVule.Equals("False") && htIds.Contains(strAssetId))
+                    else if (checkedText.Equals("False") && htIds.Contains(strAssetId))
                     {
                         htIds.Remove(strAssetId);
                     }
@@ -587,8 +587,8 @@ namespace  Callemex.Asm.WinForm
                 dataGridView1.Rows[0].Selected = false;
             }
             //通过设置方法统一设置DataGridView的样式
-            SetControlStyle setStype = new SetControlStyle();
-            setStype.SetGridViewStyle(ref dataGridView1);
+            SetControlStyle controlStyle = new SetControlStyle();
+            controlStyle.SetGridViewStyle(ref dataGridView1);
             txtacccode.Focus();
 
             this.KeyPreview = true;
@@ -666,7 +666,7 @@ namespace  Callemex.Asm.WinForm
                             cjIds.Add(strassetId, strassetId + "," + strassetCode + "," + strIsZhanyong + "," + strIsFrozen + "," + strQuantity + "," + strAssetstatus);
 
                         }
-                        MsQuery msQuery1 = new MsQuery();
+                        MsQuery gridQuery = new MsQuery();
                         if (_strOrderId == "")
                         {
                             if (_beforeassetIds == "")
@@ -682,12 +682,12 @@ namespace  Callemex.Asm.WinForm
                         {
                             _assetIds = GetSelectedIdByCj()+ "," + _assetIds;
                         }
-                        msQuery1.queryText += " ASM_A1_10 in (" + _assetIds + ")" + " and ASM_A1_90=1";
+                        gridQuery.queryText += " ASM_A1_10 in (" + _assetIds + ")" + " and ASM_A1_90=1";
 
                         dataGridView1.DataSource = null;
 
                         dataGridView1.Rows.Clear();
-                        BindGridView(msQuery1);
+                        BindGridView(gridQuery);
                     
                 }
             }
@@ -703,9 +703,9 @@ namespace  Callemex.Asm.WinForm
             StringBuilder sb = new StringBuilder();
             if (cjIds != null && cjIds.Count > 0)
             {
-                foreach (DictionaryEntry Entry in cjIds)
+                foreach (DictionaryEntry entry in cjIds)
                 {
-                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? Entry.Key.ToString() : "," + Entry.Key.ToString());
+                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? entry.Key.ToString() : "," + entry.Key.ToString());
                 }
                 strChkId = sb.ToString().Trim(',');
             }
@@ -760,9 +760,9 @@ namespace  Callemex.Asm.WinForm
             StringBuilder sb = new StringBuilder();
             if (htIds != null && htIds.Count > 0)
             {
-                foreach (DictionaryEntry Entry in htIds)
+                foreach (DictionaryEntry entry in htIds)
                 {
-                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? Entry.Key.ToString() : "," + Entry.Key.ToString());
+                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? entry.Key.ToString() : "," + entry.Key.ToString());
                 }
                 strChkId = sb.ToString().Trim(',');
             }
@@ -778,32 +778,31 @@ namespace  Callemex.Asm.WinForm
             
             //资产
             string[] strDelAssetIdArr = strDelAssetId.Split(',');//选中的资产id
-            string[] strLevel1AssetIdArr = _assetIds.Split(',');
+            string[] assetIdArr = _assetIds.Split(',');
 
 
-            string[] strLevel1Arr = _beforeassetIds.Split(',');
+            string[] beforeAssetIdArr = _beforeassetIds.Split(',');
 
-            ArrayList al = new ArrayList(strLevel1AssetIdArr);
-            ArrayList al1 = new ArrayList(strLevel1Arr);
+            ArrayList remainingIds = new ArrayList(assetIdArr);
+            ArrayList remainingBeforeIds = new ArrayList(beforeAssetIdArr);
 
             //遍历删除选中数据
             for (int i = 0; i < strDelAssetIdArr.Length; i++)
             {
-                    for (int j = 0; j < strLevel1AssetIdArr.Length; j++)
+                    for (int j = 0; j < assetIdArr.Length; j++)
                     {
-                        if (strDelAssetIdArr[i] == strLevel1AssetIdArr[j])
+                        if (strDelAssetIdArr[i] == assetIdArr[j])
                         {
-                            al.Remove(strDelAssetIdArr[i]);
+                            remainingIds.Remove(strDelAssetIdArr[i]);
                             cjIds.Remove(strDelAssetIdArr[i]);
                             htIds.Remove(strDelAssetIdArr[i]);
-                            al1.Remove(strDelAssetIdArr[i]);
+                            remainingBeforeIds.Remove(strDelAssetIdArr[i]);
                         }
                     }
             }
 
 
-            string[] array1 = (string[])al1.ToArray(typeof(string));
-            _beforeassetIds = String.Join(",", array1);
+            _beforeassetIds = String.Join(",", (string[])remainingBeforeIds.ToArray(typeof(string)));
             _assetIds = GetSelectedIdByCj() + "," + _beforeassetIds;
             _assetIds = _assetIds.Trim(',');
 
@@ -813,11 +812,11 @@ namespace  Callemex.Asm.WinForm
 
         private void btnReport_Click(object sender, EventArgs e)
         {
-            string _retId=this._strOrderId;
-            string _assetIds=this._assetIds;
-            if (!string.IsNullOrEmpty(_retId) && !string.IsNullOrEmpty(_assetIds))
+            string revertId=this._strOrderId;
+            string assetIds=this._assetIds;
+            if (!string.IsNullOrEmpty(revertId) && !string.IsNullOrEmpty(assetIds))
             {
-                ViewReportRevert(_retId);
+                ViewReportRevert(revertId);
             }
         }
 
@@ -839,11 +838,11 @@ namespace  Callemex.Asm.WinForm
                 report.GetDataSource("asset").Enabled = true;
                 report.Dictionary.UpdateRelations();
 
-                DataBand db1 = report.FindObject("Data1") as DataBand;
-                db1.DataSource = report.GetDataSource("revert");
+                DataBand masterBand = report.FindObject("Data1") as DataBand;
+                masterBand.DataSource = report.GetDataSource("revert");
 
-                DataBand db2 = report.FindObject("Data2") as DataBand;
-                db2.DataSource = report.GetDataSource("asset");
+                DataBand detailBand = report.FindObject("Data2") as DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
                 report.Show();
 
                 report.Dispose();
