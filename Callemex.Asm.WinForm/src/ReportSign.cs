@@ -61,8 +61,8 @@ namespace Callemex.Asm.WinForm
                     // as-cast keeps that null, so the next line throws and the catch reports it.
                     DataBand db = report.FindObject("Data1") as DataBand;
                     db.DataSource = report.GetDataSource("apply");
-                    DataBand db1 = report.FindObject("Data2") as DataBand;
-                    db1.DataSource = report.GetDataSource("asset");
+                    DataBand detailBand = report.FindObject("Data2") as DataBand;
+                    detailBand.DataSource = report.GetDataSource("asset");
                     // Design blocks until the designer window closes, so Dispose runs only after
                     // editing is finished.
                     report.Design();
@@ -136,8 +136,8 @@ namespace Callemex.Asm.WinForm
                     report.Dictionary.UpdateRelations();
                     DataBand db = report.FindObject("Data1") as DataBand;
                     db.DataSource = report.GetDataSource("revert");
-                    DataBand db1 = report.FindObject("Data2") as DataBand;
-                    db1.DataSource = report.GetDataSource("asset");
+                    DataBand detailBand = report.FindObject("Data2") as DataBand;
+                    detailBand.DataSource = report.GetDataSource("asset");
                     report.Design();
                     report.Dispose();
                 }
@@ -209,8 +209,8 @@ namespace Callemex.Asm.WinForm
                     report.Dictionary.UpdateRelations();
                     DataBand db = report.FindObject("Data1") as DataBand;
                     db.DataSource = report.GetDataSource("borrow");
-                    DataBand db1 = report.FindObject("Data2") as DataBand;
-                    db1.DataSource = report.GetDataSource("asset");
+                    DataBand detailBand = report.FindObject("Data2") as DataBand;
+                    detailBand.DataSource = report.GetDataSource("asset");
                     report.Design();
                     report.Dispose();
                 }
@@ -250,8 +250,8 @@ namespace Callemex.Asm.WinForm
                     report.Dictionary.UpdateRelations();
                     DataBand db = report.FindObject("Data1") as DataBand;
                     db.DataSource = report.GetDataSource("borReturn");
-                    DataBand db1 = report.FindObject("Data2") as DataBand;
-                    db1.DataSource = report.GetDataSource("asset");
+                    DataBand detailBand = report.FindObject("Data2") as DataBand;
+                    detailBand.DataSource = report.GetDataSource("asset");
                     report.Design();
                     report.Dispose();
                 }
@@ -324,8 +324,8 @@ namespace Callemex.Asm.WinForm
                     report.Dictionary.UpdateRelations();
                     DataBand db = report.FindObject("Data1") as DataBand;
                     db.DataSource = report.GetDataSource("move");
-                    DataBand db1 = report.FindObject("Data2") as DataBand;
-                    db1.DataSource = report.GetDataSource("asset");
+                    DataBand detailBand = report.FindObject("Data2") as DataBand;
+                    detailBand.DataSource = report.GetDataSource("asset");
                     report.Design();
                     report.Dispose();
                 }
@@ -394,8 +394,8 @@ namespace Callemex.Asm.WinForm
                     report.Dictionary.UpdateRelations();
                     DataBand db = report.FindObject("Data1") as DataBand;
                     db.DataSource = report.GetDataSource("repair");
-                    DataBand db1 = report.FindObject("Data2") as DataBand;
-                    db1.DataSource = report.GetDataSource("asset");
+                    DataBand detailBand = report.FindObject("Data2") as DataBand;
+                    detailBand.DataSource = report.GetDataSource("asset");
                     report.Design();
                     report.Dispose();
                 }
@@ -465,8 +465,8 @@ namespace Callemex.Asm.WinForm
                     report.Dictionary.UpdateRelations();
                     DataBand db = report.FindObject("Data1") as DataBand;
                     db.DataSource = report.GetDataSource("scrap");
-                    DataBand db1 = report.FindObject("Data2") as DataBand;
-                    db1.DataSource = report.GetDataSource("asset");
+                    DataBand detailBand = report.FindObject("Data2") as DataBand;
+                    detailBand.DataSource = report.GetDataSource("asset");
                     report.Design();
                     report.Dispose();
                 }

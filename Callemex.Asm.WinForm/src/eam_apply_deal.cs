@@ -462,10 +462,10 @@ namespace Callemex.Asm.WinForm
                 report.GetDataSource("apply").Enabled = true;
                 report.GetDataSource("asset").Enabled = true;
                 report.Dictionary.UpdateRelations();
-                FastReport.DataBand db1 = report.FindObject("Data1") as FastReport.DataBand;
-                db1.DataSource = report.GetDataSource("apply");
-                FastReport.DataBand db2 = report.FindObject("Data2") as FastReport.DataBand;
-                db2.DataSource = report.GetDataSource("asset");
+                FastReport.DataBand masterBand = report.FindObject("Data1") as FastReport.DataBand;
+                masterBand.DataSource = report.GetDataSource("apply");
+                FastReport.DataBand detailBand = report.FindObject("Data2") as FastReport.DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
                 report.Show();
                 report.Dispose();
             }

@@ -978,8 +978,8 @@ namespace Callemex.Asm.WinForm
                 DataBand db = report.FindObject("Data1") as DataBand;
                 db.DataSource = report.GetDataSource("borrow");
 
-                DataBand db2 = report.FindObject("Data2") as DataBand;
-                db2.DataSource = report.GetDataSource("asset");
+                DataBand detailBand = report.FindObject("Data2") as DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
 
                 report.Show();
                 report.Dispose();

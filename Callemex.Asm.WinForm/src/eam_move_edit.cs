@@ -754,10 +754,10 @@ namespace Callemex.Asm.WinForm
             report.GetDataSource("asset").Enabled = true;
             report.Dictionary.UpdateRelations();
             //将主子表绑定到报表对象的相应Band
-            DataBand band1 = report.FindObject("Data1") as DataBand;
-            band1.DataSource = report.GetDataSource("move");
-            DataBand band2 = report.FindObject("Data2") as DataBand;
-            band2.DataSource = report.GetDataSource("asset");
+            DataBand masterBand = report.FindObject("Data1") as DataBand;
+            masterBand.DataSource = report.GetDataSource("move");
+            DataBand detailBand = report.FindObject("Data2") as DataBand;
+            detailBand.DataSource = report.GetDataSource("asset");
 
             report.Show();
             report.Dispose();

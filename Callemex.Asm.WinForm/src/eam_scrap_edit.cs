@@ -889,10 +889,10 @@ namespace Callemex.Asm.WinForm
                 reportPublics.GetDataSource("asset").Enabled = true;
 
                 reportPublics.Dictionary.UpdateRelations();
-                FastReport.DataBand db1 = reportPublics.FindObject("Data1") as FastReport.DataBand;
-                db1.DataSource = reportPublics.GetDataSource("scrap");
-                FastReport.DataBand db2 = reportPublics.FindObject("Data2") as FastReport.DataBand;
-                db2.DataSource = reportPublics.GetDataSource("asset");
+                FastReport.DataBand masterBand = reportPublics.FindObject("Data1") as FastReport.DataBand;
+                masterBand.DataSource = reportPublics.GetDataSource("scrap");
+                FastReport.DataBand detailBand = reportPublics.FindObject("Data2") as FastReport.DataBand;
+                detailBand.DataSource = reportPublics.GetDataSource("asset");
                 reportPublics.Show();
                 reportPublics.Dispose();
 
