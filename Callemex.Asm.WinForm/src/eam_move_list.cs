@@ -28,18 +28,18 @@ namespace Callemex.Asm.WinForm
             this.dataGridView1.AutoGenerateColumns = false;
             try
             {
-                string ps = Callemex.SysLogin.WinForm.HomeForm.pageParams;
-                if (!string.IsNullOrEmpty(ps))
+                string pageParams = Callemex.SysLogin.WinForm.HomeForm.pageParams;
+                if (!string.IsNullOrEmpty(pageParams))
                 {
                     // pageParams is parsed as "key=value&key=value". A pair without '=' throws
                     // IndexOutOfRangeException, and a repeated key throws from Hashtable.Add.
                     // Either error is caught below and shown as a message.
                     htParams.Clear();
-                    string[] _param = ps.Split('&');
-                    foreach (string _key in _param)
+                    string[] pairs = pageParams.Split('&');
+                    foreach (string pair in pairs)
                     {
-                        string[] _par = _key.Split('=');
-                        htParams.Add(_par[0], _par[1]);
+                        string[] keyValue = pair.Split('=');
+                        htParams.Add(keyValue[0], keyValue[1]);
                     }
                 }
                 // The status clause and the clear-query flag must be set before the first bind,
@@ -209,7 +209,7 @@ namespace Callemex.Asm.WinForm
                 Rectangle r = new Rectangle();
                 r = Screen.GetWorkingArea(this);
 
-                AssetBLL BLL = new AssetBLL();
+                AssetBLL assetBll = new AssetBLL();
                 DataGridViewColumn col = this.dataGridView1.Columns[e.ColumnIndex];
                 string assetCode = string.Empty;
                 string assetId = string.Empty;
@@ -242,20 +242,20 @@ namespace Callemex.Asm.WinForm
                 //列选择事件
                 else if (col is DataGridViewCheckBoxColumn)
                 {
-                    DataGridViewCheckBoxCell temp = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    DataGridViewCheckBoxCell checkCell = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
                     // EditedFormattedValue is read instead of Value because CellContentClick fires
                     // before the checkbox edit is committed, so Value still holds the state from
                     // before the click. The formatted value is "True" or "False", even though the
                     // column stores "1" and "0".
-                    string strVlue = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
-                    if (strVlue.Equals("True") && !htIds.Contains(assetId))
+                    string checkedText = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
+                    if (checkedText.Equals("True") && !htIds.Contains(assetId))
                     {
                         // Each selection entry is keyed by assetId and holds
                         // "id,code,dic7,dic3,quantity" as one string. The Contains check guards
                         // Hashtable.Add, which throws on a duplicate key.
                         htIds.Add(assetId, assetId + "," + assetCode + "," + dic7Name + "," + dic3+","+quantity);
                     }
-                    else if (strVlue.Equals("False") && htIds.Contains(assetId))
+                    else if (checkedText.Equals("False") && htIds.Contains(assetId))
                     {
                         htIds.Remove(assetId);
                     }
@@ -317,8 +317,8 @@ namespace Callemex.Asm.WinForm
                 pager1.PageCurrent = 1;
                 pager1.PageSize = 20;
                 pager1.Bind();
-                MsQuery msQuery2 = GetQueryClause();
-                string strTableName = assetBLL.GetAssetListSQL(msQuery2);
+                MsQuery pageQuery = GetQueryClause();
+                string strTableName = assetBLL.GetAssetListSQL(pageQuery);
                 string strQueryField = "*";
                 string strPk = "assetId";
                 string strQueryCondition = "";
@@ -341,8 +341,8 @@ namespace Callemex.Asm.WinForm
             msQuery.rangType = "028001";
             // The status clause only applies when the user has no query of their own. For example,
             // with an empty query and operType "3", queryText becomes "$$status$$ IN ('001002') ".
-            string strClause1 = string.IsNullOrEmpty(strQueryClause) ? strStatusClause : "";
-            msQuery.queryText = strQueryClause + strClause1;
+            string statusClause = string.IsNullOrEmpty(strQueryClause) ? strStatusClause : "";
+            msQuery.queryText = strQueryClause + statusClause;
 
             return msQuery;
         }
@@ -353,21 +353,21 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private string GetSelectedId()
         {
-            string strRetrun = string.Empty;
+            string selectedIds = string.Empty;
             StringBuilder sb = new StringBuilder();
             if (htIds != null && htIds.Count > 0)
             {
-                foreach (DictionaryEntry dr in htIds)
+                foreach (DictionaryEntry entry in htIds)
                 {
                     // This joins keys with commas in Hashtable enumeration order, which is not
                     // insertion order. For example, keys 12 and 15 give "12,15" or "15,12".
-                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? dr.Key.ToString() : "," + dr.Key.ToString());
+                    sb.Append(string.IsNullOrEmpty(sb.ToString()) ? entry.Key.ToString() : "," + entry.Key.ToString());
                 }
 
-                strRetrun = sb.ToString().Trim(Convert.ToChar(","));
+                selectedIds = sb.ToString().Trim(Convert.ToChar(","));
             }
 
-            return strRetrun;
+            return selectedIds;
         }
 
         private void ClearSelection()
@@ -421,15 +421,15 @@ namespace Callemex.Asm.WinForm
                 }
                 if (strAssetId != "")
                 {
-                    string strAssetId1 = ds.Tables[0].Rows[0]["assetId"].ToString();
+                    string assetId = ds.Tables[0].Rows[0]["assetId"].ToString();
                     string strAssetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
-                    string strdic7Name = ds.Tables[0].Rows[0]["dic7"].ToString();
-                    string strdic3 = ds.Tables[0].Rows[0]["dic3"].ToString();
+                    string isZhanyongCode = ds.Tables[0].Rows[0]["dic7"].ToString();
+                    string isFrozenCode = ds.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = ds.Tables[0].Rows[0]["quantity"].ToString();
                     // Scanning an asset that is already selected does not add it again.
-                    if (!htIds.Contains(strAssetId1))
+                    if (!htIds.Contains(assetId))
                     {
-                        htIds.Add(strAssetId1, strAssetId1 + "," + strAssetCode + "," + strdic7Name + "," + strdic3 + "," + quantity);
+                        htIds.Add(assetId, assetId + "," + strAssetCode + "," + isZhanyongCode + "," + isFrozenCode + "," + quantity);
                     }
                     msQuery = GetQueryClause();
                     // After a scan, the grid is narrowed to every asset selected so far, this one
@@ -571,9 +571,9 @@ namespace Callemex.Asm.WinForm
                 // into htIds.
                 if (bChecked)
                 {
-                    AssetBLL BLL = new AssetBLL();
+                    AssetBLL assetBll = new AssetBLL();
                     MsQuery msQuery = GetQueryClause();
-                    DataSet ds = BLL.GetAssetList(msQuery);
+                    DataSet ds = assetBll.GetAssetList(msQuery);
                     if (ds != null && ds.Tables.Count > 0)
                     {
                         string assetId = string.Empty;
