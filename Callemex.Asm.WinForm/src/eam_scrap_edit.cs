@@ -83,8 +83,8 @@ namespace Callemex.Asm.WinForm
                 dataGridView1.Rows[0].Selected = false;
             }
 
-            SetControlStyle obj = new SetControlStyle();
-            obj.SetGridViewStyle(ref dataGridView1);
+            SetControlStyle controlStyle = new SetControlStyle();
+            controlStyle.SetGridViewStyle(ref dataGridView1);
 
             txtacccode.Focus();
 
@@ -130,18 +130,18 @@ namespace Callemex.Asm.WinForm
                 { }
                 if (returnAssetID != "" && (status == "001001" || status == "001002" || status == "001006"))     //资产编号存在，且状态是启用、闲置、待报废时
                 {
-                    string returnid = ds.Tables[0].Rows[0]["assetId"].ToString();
+                    string assetId = ds.Tables[0].Rows[0]["assetId"].ToString();
                     string assetcode = ds.Tables[0].Rows[0]["assetCode"].ToString();
                     string dic7Name = ds.Tables[0].Rows[0]["dic7Name"].ToString();
                     string dic3 = ds.Tables[0].Rows[0]["dic3"].ToString();
                     string quantity = ds.Tables[0].Rows[0]["quantity"].ToString();
 
-                    if (!cjIds.Contains(returnid))
+                    if (!cjIds.Contains(assetId))
                     {
-                        cjIds.Add(returnid, returnid + "," + assetcode + "," + dic7Name + "," + dic3 + "," + quantity + "," + status);
+                        cjIds.Add(assetId, assetId + "," + assetcode + "," + dic7Name + "," + dic3 + "," + quantity + "," + status);
                     }
 
-                    MsQuery msQuery1 = new MsQuery();
+                    MsQuery gridQuery = new MsQuery();
                     if (_beforeassetIds == "")
                     {
                         _assetIds = GetSelectedIdByCj();
@@ -150,10 +150,10 @@ namespace Callemex.Asm.WinForm
                     {
                         _assetIds = GetSelectedIdByCj() + "," + _beforeassetIds;
                     }
-                    msQuery1.queryText += string.Format(" ASM_A1_10 in ({0}) and ASM_A1_120 IN ('001001','001002','001006') and ASM_A1_120 is not null and ASM_A1_90=1", _assetIds);
+                    gridQuery.queryText += string.Format(" ASM_A1_10 in ({0}) and ASM_A1_120 IN ('001001','001002','001006') and ASM_A1_120 is not null and ASM_A1_90=1", _assetIds);
                     dataGridView1.DataSource = null;
                     dataGridView1.Rows.Clear();
-                    BindGridView(msQuery1);
+                    BindGridView(gridQuery);
                 }
             }
         }
@@ -164,17 +164,17 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private string GetSelectedIdByCj()
         {
-            string selecedIds = string.Empty;
-            StringBuilder _sb = new StringBuilder();
+            string selectedIds = string.Empty;
+            StringBuilder builder = new StringBuilder();
             if (cjIds != null && cjIds.Count > 0)
             {
                 foreach (DictionaryEntry de in cjIds)
                 {
-                    _sb.Append(string.IsNullOrEmpty(_sb.ToString()) ? de.Key.ToString() : ("," + de.Key.ToString()));
+                    builder.Append(string.IsNullOrEmpty(builder.ToString()) ? de.Key.ToString() : ("," + de.Key.ToString()));
                 }
-                selecedIds = _sb.ToString().Trim(',');
+                selectedIds = builder.ToString().Trim(',');
             }
-            return selecedIds;
+            return selectedIds;
         }
 
         #region 选择经办人员
@@ -274,8 +274,8 @@ namespace Callemex.Asm.WinForm
                 return;
             }
             //获取工作区大小
-            Rectangle r;
-            r = Screen.GetWorkingArea(this);
+            Rectangle workingArea;
+            workingArea = Screen.GetWorkingArea(this);
             AssetBLL assetBLL = new AssetBLL();
 
             //获得所有列集合
@@ -294,8 +294,8 @@ namespace Callemex.Asm.WinForm
                 assetAsset = new eam_mgtframe_view(assetId);
                 if (null != assetAsset)
                 {
-                    assetAsset.Height = (int)(r.Height * 0.8);
-                    assetAsset.Width = (int)(r.Width * 0.65);
+                    assetAsset.Height = (int)(workingArea.Height * 0.8);
+                    assetAsset.Width = (int)(workingArea.Width * 0.65);
                     assetAsset.ShowDialog();
                     assetAsset.Dispose();
                 }
@@ -358,10 +358,10 @@ namespace Callemex.Asm.WinForm
         {
             this.flowLayoutPanel1.Controls.Clear();
 
-            MsAttach obj = new MsAttach();
-            obj.queryText = "$$attachType$$='" + attachType + "' AND $$actRecId$$=" + assetId;
-            AttachInterface _bll = new AttachInterface();
-            List<MsAttach> listMsAttach = _bll.GetAttaches(obj);
+            MsAttach attachQuery = new MsAttach();
+            attachQuery.queryText = "$$attachType$$='" + attachType + "' AND $$actRecId$$=" + assetId;
+            AttachInterface attachInterface = new AttachInterface();
+            List<MsAttach> listMsAttach = attachInterface.GetAttaches(attachQuery);
             if (listMsAttach != null && listMsAttach.Count > 0)
             {
                 LinkLabel attachLink = null;
@@ -400,9 +400,9 @@ namespace Callemex.Asm.WinForm
                 string newName = fileName.Replace(fileName.Substring(0, fileName.LastIndexOf(".")), msAttach.fileName);
 
                 SaveFileDialog sfd = new SaveFileDialog();
-                string kzm = fileName.Substring(fileName.LastIndexOf(".") + 1);
+                string extension = fileName.Substring(fileName.LastIndexOf(".") + 1);
                 sfd.Title = "保存";
-                sfd.Filter = kzm + "|*." + kzm;
+                sfd.Filter = extension + "|*." + extension;
                 sfd.FileName = newName;
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
@@ -477,19 +477,19 @@ namespace Callemex.Asm.WinForm
                 List<MsScrap> scrapList = bll.GetScrapObject(query);
                 if (scrapList != null && scrapList.Count > 0)
                 {
-                    MsScrap obj = scrapList[0];
-                    _strOrderId = obj.scrapRecId;
-                    txtUserName.Text = obj.scrapUserName;
-                    hid_txtUserId.Text = obj.scrapUserId;
-                    txtDeptName.Text = obj.scrapDeptName;
-                    hid_txtDeptId.Text = obj.scrapDeptId;
-                    if (!string.IsNullOrEmpty(obj.scrapType))
+                    MsScrap scrap = scrapList[0];
+                    _strOrderId = scrap.scrapRecId;
+                    txtUserName.Text = scrap.scrapUserName;
+                    hid_txtUserId.Text = scrap.scrapUserId;
+                    txtDeptName.Text = scrap.scrapDeptName;
+                    hid_txtDeptId.Text = scrap.scrapDeptId;
+                    if (!string.IsNullOrEmpty(scrap.scrapType))
                     {
-                        cmbScrapType.SelectedValue = obj.scrapType;
+                        cmbScrapType.SelectedValue = scrap.scrapType;
                     }
-                    txtReason.Text = obj.scrapReason.Replace("''", "'");
-                    txtMemo.Text = obj.scrapMemo.Replace("''", "'");
-                    txtResult.Text = obj.recordFileName.Replace("''", "'");
+                    txtReason.Text = scrap.scrapReason.Replace("''", "'");
+                    txtMemo.Text = scrap.scrapMemo.Replace("''", "'");
+                    txtResult.Text = scrap.recordFileName.Replace("''", "'");
                     ShowAttach(_strOrderId, _attachType);
                 }
 
@@ -556,19 +556,19 @@ namespace Callemex.Asm.WinForm
                 if (!string.IsNullOrEmpty(_strOrderId))
                 {
                     ScrapBLL bll = new ScrapBLL();
-                    StringBuilder strb = new StringBuilder();
+                    StringBuilder builder = new StringBuilder();
                     DataTable dt = bll.GetRelationInfoByScrapIds(_strOrderId);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
-                            string str = string.IsNullOrEmpty(strb.ToString()) ? dt.Rows[i]["assetsId"].ToString() : ("," + dt.Rows[i]["assetsId"].ToString());
-                            strb.Append(str);
+                            string assetIdPart = string.IsNullOrEmpty(builder.ToString()) ? dt.Rows[i]["assetsId"].ToString() : ("," + dt.Rows[i]["assetsId"].ToString());
+                            builder.Append(assetIdPart);
                         }
-                        this._assetIds = strb.ToString();
+                        this._assetIds = builder.ToString();
                     }
                     bll = null;
-                    strb = null;
+                    builder = null;
                     dt = null;
                 }
 
@@ -746,19 +746,19 @@ namespace Callemex.Asm.WinForm
         protected int BindAccessGrid(string strTableName, string strQueryField, string strPk, string strQueryCondition)
         {
             //实例化数据传输对象
-            PageParams obj = new PageParams();
+            PageParams pageParams = new PageParams();
 
             //设置数据传输对象的属性 每页显示大小，当前页码，表名，字段，条件，主键
-            obj.PageSize = pager1.PageSize;
-            obj.PageIndex = pager1.PageCurrent;
-            obj.TableName = strTableName;
-            obj.QueryFieldName = strQueryField;
-            obj.QueryCondition = strQueryCondition;
-            obj.PrimaryKey = strPk;
+            pageParams.PageSize = pager1.PageSize;
+            pageParams.PageIndex = pager1.PageCurrent;
+            pageParams.TableName = strTableName;
+            pageParams.QueryFieldName = strQueryField;
+            pageParams.QueryCondition = strQueryCondition;
+            pageParams.PrimaryKey = strPk;
 
             //调用获得分页数据方法
             PageDataBLL bll = new PageDataBLL();
-            DataSet ds = bll.QueryDataTable(obj);
+            DataSet ds = bll.QueryDataTable(pageParams);
 
             //将分页数据集绑定到datagridview控件
             DataTable dt = ds.Tables[0];
@@ -766,8 +766,7 @@ namespace Callemex.Asm.WinForm
             pager1.bindingSource.DataSource = dt;
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;
-            int temp = bll.GetTotalCount(obj);
-            return temp;
+            return bll.GetTotalCount(pageParams);
         }
         #endregion
 
@@ -777,17 +776,17 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private string GetSelectedId()
         {
-            string selecedIds = string.Empty;
-            StringBuilder _sb = new StringBuilder();
+            string selectedIds = string.Empty;
+            StringBuilder builder = new StringBuilder();
             if (htIds != null && htIds.Count > 0)
             {
                 foreach (DictionaryEntry de in htIds)
                 {
-                    _sb.Append(string.IsNullOrEmpty(_sb.ToString()) ? de.Key.ToString() : ("," + de.Key.ToString()));
+                    builder.Append(string.IsNullOrEmpty(builder.ToString()) ? de.Key.ToString() : ("," + de.Key.ToString()));
                 }
-                selecedIds = _sb.ToString().Trim(',');
+                selectedIds = builder.ToString().Trim(',');
             }
-            return selecedIds;
+            return selectedIds;
         }
         #endregion
 
@@ -826,31 +825,31 @@ namespace Callemex.Asm.WinForm
         private void delBtn_Click(object sender, EventArgs e)
         {
             //获取选中的id集合
-            string strSelecedIds = GetSelectedId();
+            string selectedIds = GetSelectedId();
 
             //资产id
-            string[] alldelstr = strSelecedIds.Split(',');
-            string[] newStr = _assetIds.Split(',');
-            string[] BeforestrId = _beforeassetIds.Split(',');
+            string[] delIds = selectedIds.Split(',');
+            string[] assetIdArr = _assetIds.Split(',');
+            string[] beforeAssetIdArr = _beforeassetIds.Split(',');
             //插入数/组
-            ArrayList arrList = new ArrayList(newStr);
-            ArrayList arrList1 = new ArrayList(BeforestrId);
+            ArrayList remainingIds = new ArrayList(assetIdArr);
+            ArrayList remainingBeforeIds = new ArrayList(beforeAssetIdArr);
             //遍历资产id
-            for (int i = 0; i < alldelstr.Length; i++)
+            for (int i = 0; i < delIds.Length; i++)
             {
                 //遍历插入数组
-                for (int j = 0; j < newStr.Length; j++)
+                for (int j = 0; j < assetIdArr.Length; j++)
                 {
-                    if (alldelstr[i] == newStr[j])
+                    if (delIds[i] == assetIdArr[j])
                     {
-                        arrList.Remove(alldelstr[i]);
-                        cjIds.Remove(alldelstr[i]);
-                        htIds.Remove(alldelstr[i]);
-                        arrList1.Remove(alldelstr[i]);
+                        remainingIds.Remove(delIds[i]);
+                        cjIds.Remove(delIds[i]);
+                        htIds.Remove(delIds[i]);
+                        remainingBeforeIds.Remove(delIds[i]);
                     }
                 }
             }
-            _beforeassetIds = string.Join(",", (string[])arrList1.ToArray(typeof(string)));
+            _beforeassetIds = string.Join(",", (string[])remainingBeforeIds.ToArray(typeof(string)));
             this._assetIds = (this.GetSelectedIdByCj() + "," + this._beforeassetIds).Trim(',');
             BindGridView();
         }
@@ -860,11 +859,11 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private void btnReport_Click(object sender, EventArgs e)
         {
-            string assetId = _strOrderId;
-            string aid = _assetIds;
-            if (!string.IsNullOrEmpty(assetId) && !string.IsNullOrEmpty(aid))
+            string scrapId = _strOrderId;
+            string assetIds = _assetIds;
+            if (!string.IsNullOrEmpty(scrapId) && !string.IsNullOrEmpty(assetIds))
             {
-                ViewReportScrap(assetId);
+                ViewReportScrap(scrapId);
             }
         }
 
