@@ -282,10 +282,10 @@ namespace Callemex.Asm.WinForm
                     }
                 }
             }
-            string str = sb.ToString().Trim(',');
-            string str2 = "_";
-            string str3 = sbCode.ToString().Trim('、');
-            ids = str + str2 + str3;
+            string assetIds = sb.ToString().Trim(',');
+            string separator = "_";
+            string codes = sbCode.ToString().Trim('、');
+            ids = assetIds + separator + codes;
 
             return ids;
         }
@@ -315,10 +315,10 @@ namespace Callemex.Asm.WinForm
                     }
                 }
             }
-            string str = sb.ToString().Trim(',');
-            string str2 = "_";
-            string str3 = sbCode.ToString().Trim('、');
-            ids = str + str2 + str3;
+            string assetIds = sb.ToString().Trim(',');
+            string separator = "_";
+            string codes = sbCode.ToString().Trim('、');
+            ids = assetIds + separator + codes;
 
             return ids;
         }
@@ -383,14 +383,14 @@ namespace Callemex.Asm.WinForm
             foreach (DictionaryEntry d in htIds)
             {
                 string returnStr = d.Value.ToString().Split(arr)[4].ToString();
-                string kid = d.Value.ToString().Split(arr)[1].ToString();
+                string code = d.Value.ToString().Split(arr)[1].ToString();
                 if (returnStr!="1")
                 {
                     strKey = "";
                 }
                 else
                 {
-                    sb.Append(string.IsNullOrEmpty(kid) ? kid : "," + kid);
+                    sb.Append(string.IsNullOrEmpty(code) ? code : "," + code);
                 }
             }
             return sb.ToString().Trim(arr);
@@ -410,14 +410,14 @@ namespace Callemex.Asm.WinForm
             foreach (DictionaryEntry d in htIds)
             {
                 string returnStr = d.Value.ToString().Split(arr)[4].ToString();
-                string kid = d.Value.ToString().Split(arr)[1].ToString();
+                string code = d.Value.ToString().Split(arr)[1].ToString();
                 if (returnStr != "1")
                 {
                     strKey = "";
                 }
                 else
                 {
-                    sb.Append(string.IsNullOrEmpty(kid) ? kid : "," + kid);
+                    sb.Append(string.IsNullOrEmpty(code) ? code : "," + code);
                 }
             }
             return sb.ToString().Trim(arr);
@@ -596,14 +596,14 @@ namespace Callemex.Asm.WinForm
                 foreach (DictionaryEntry d in htIds)
                 {
                     string returnStr = d.Value.ToString().Split(arr)[6].ToString();
-                    string kid = d.Value.ToString().Split(arr)[1].ToString();
+                    string code = d.Value.ToString().Split(arr)[1].ToString();
                     if (returnStr=="001001"||returnStr=="001002"||returnStr=="001006")
                     {
                         ids = "";
                     }
                     else
                     {
-                        sb.Append(string.IsNullOrEmpty(kid) ? kid : "," + kid);
+                        sb.Append(string.IsNullOrEmpty(code) ? code : "," + code);
                     }
                 }
                 ids = sb.ToString().Trim(arr);
@@ -625,17 +625,17 @@ namespace Callemex.Asm.WinForm
                 if (!string.IsNullOrEmpty(strIds) && string.IsNullOrEmpty(strState) )
                 {
                     //判断资产是否已处置
-                    string assignOper = getScrapKeyIds(strIds);
-                    if (assignOper != "")
+                    string scrappedAssets = getScrapKeyIds(strIds);
+                    if (scrappedAssets != "")
                     {
-                        MessageBox.Show(assignOper + "资产已处置,不允许再处置！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(scrappedAssets + "资产已处置,不允许再处置！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     //判断资产状态
-                    string assignOper1 = GetSelectedStatus();
-                    if (assignOper1 != "")
+                    string blockedAssets = GetSelectedStatus();
+                    if (blockedAssets != "")
                     {
-                        MessageBox.Show(assignOper1 + "资产状态不允许处置", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(blockedAssets + "资产状态不允许处置", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     //只有盘亏资产才能报废
