@@ -84,8 +84,8 @@ namespace Callemex.Asm.WinForm
         /// </summary>		
         public eam_move_deal()
         {            
-            string reportpath11 = Callemex.Utils.Common.SysRootPath() + "bin\\" + @"Localization\Chinese (Simplified).frl";
-            FastReport.Utils.Res.LoadLocale(reportpath11);
+            string localePath = Callemex.Utils.Common.SysRootPath() + "bin\\" + @"Localization\Chinese (Simplified).frl";
+            FastReport.Utils.Res.LoadLocale(localePath);
 
             InitializeComponent();
             this.dtpRegStart.DropDown += dtpRegStart_ValueChanged;
@@ -121,10 +121,10 @@ namespace Callemex.Asm.WinForm
         {
             try
             {                
-                DictionaryInterface sv = new DictionaryInterface();
+                DictionaryInterface dictInterface = new DictionaryInterface();
 
                 #region - 单据状态 -        
-                sv.BindComboBox(ref this.cmbState, "106", true, "--请选择--");
+                dictInterface.BindComboBox(ref this.cmbState, "106", true, "--请选择--");
                 #endregion
 
                 //设置调拔日期二个时间选择器的格式，这样才能正确绑定的数据库的字符串
@@ -147,15 +147,15 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                MoveBLL bv = new MoveBLL();
+                MoveBLL moveBll = new MoveBLL();
 
                 pager1.PageCurrent = 1;
                 pager1.PageSize = 20;
                 pager1.Bind();
 
-                MsQuery mp = GetQueryClause();
+                MsQuery query = GetQueryClause();
 
-                string strTableName = bv.GetMoveInfoListSQL(mp);
+                string strTableName = moveBll.GetMoveInfoListSQL(query);
                 string strQueryField = "*";
                 string strPk = "asm_b4_90";
                 string strQueryCondition = "";
@@ -290,11 +290,11 @@ namespace Callemex.Asm.WinForm
                 //更新关系
                 report.Dictionary.UpdateRelations();
 
-                FastReport.DataBand infoBand1 = report.FindObject("Data1") as FastReport.DataBand;
-                infoBand1.DataSource = report.GetDataSource("move");
+                FastReport.DataBand masterBand = report.FindObject("Data1") as FastReport.DataBand;
+                masterBand.DataSource = report.GetDataSource("move");
 
-                FastReport.DataBand infoBand2 = report.FindObject("Data2") as FastReport.DataBand;
-                infoBand2.DataSource = report.GetDataSource("asset");
+                FastReport.DataBand detailBand = report.FindObject("Data2") as FastReport.DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
 
                 //显示
                 report.Show();
@@ -309,8 +309,8 @@ namespace Callemex.Asm.WinForm
         //用户 
         private void pbSelUser_Click(object sender, EventArgs e)
         {
-            string SelType = "0";
-            sys_range_select frmSel = new sys_range_select(SelType, this.txtUserName.Text, this.hid_txtUserId.Text.Trim());
+            string selType = "0";
+            sys_range_select frmSel = new sys_range_select(selType, this.txtUserName.Text, this.hid_txtUserId.Text.Trim());
             if (frmSel.ShowDialog() == DialogResult.OK)
             {
                 //给文本框赋值
@@ -324,8 +324,8 @@ namespace Callemex.Asm.WinForm
         //部门
         private void pbSelDept_Click(object sender, EventArgs e)
         {
-            string SelType = "1";
-            sys_range_select frmSel = new sys_range_select(SelType, this.txtDeptName.Text, this.hid_txtDeptId.Text.Trim());
+            string selType = "1";
+            sys_range_select frmSel = new sys_range_select(selType, this.txtDeptName.Text, this.hid_txtDeptId.Text.Trim());
             if (frmSel.ShowDialog() == DialogResult.OK)
             {
                 this.hid_txtDeptId.Text = frmSel.SelectIds;
@@ -372,19 +372,19 @@ namespace Callemex.Asm.WinForm
 
                     if (DialogResult.Yes == MessageBox.Show("调拨完毕资产归属关系随之改变，确认是否调拨？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
-                        MoveBLL bv = new MoveBLL();
-                        MsResult mr = new MsResult();
+                        MoveBLL moveBll = new MoveBLL();
+                        MsResult result = new MsResult();
 
-                        DataTable dt = bv.GetRelationInfoByFlitIds(selectIds);
+                        DataTable dt = moveBll.GetRelationInfoByFlitIds(selectIds);
                         if (dt != null && dt.Rows.Count > 0)
                         {
-                            mr = bv.ConfirmFlit(dt);
+                            result = moveBll.ConfirmFlit(dt);
 
-                            if(mr.resultBool)
+                            if(result.resultBool)
                                 btnConfirm.Enabled = false;
                         }
 
-                        MessageBox.Show(mr.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         //重新绑定
                         BindGridView();
@@ -433,15 +433,15 @@ namespace Callemex.Asm.WinForm
                     {
                         dataGridView1.ClearSelection();
 
-                        MoveBLL bv = new MoveBLL();
-                        MsResult mr;
+                        MoveBLL moveBll = new MoveBLL();
+                        MsResult result;
 
                         if (string.IsNullOrEmpty(unCompleteState))
                         {
                             if (DialogResult.Yes == MessageBox.Show("确定要删除所选单据？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                             {
-                                mr = bv.DeleteById(selectIds);
-                                MessageBox.Show(mr.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                result = moveBll.DeleteById(selectIds);
+                                MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                                 //重新绑定
                                 BindGridView();
@@ -479,8 +479,8 @@ namespace Callemex.Asm.WinForm
                 this.dataGridView1.Rows[0].Selected = false;
             }
 
-            SetControlStyle scs = new SetControlStyle();
-            scs.SetGridViewStyle(ref dataGridView1);
+            SetControlStyle controlStyle = new SetControlStyle();
+            controlStyle.SetGridViewStyle(ref dataGridView1);
         }
 
         /// <summary>
@@ -664,15 +664,15 @@ namespace Callemex.Asm.WinForm
         /// <param name="strQueryCondition"></param>
         protected int BindAccessGrid(string strTableName, string strQueryField, string strPk, string strQueryCondition)
         {
-            Callemex.UserControlPager.PageParams pp = new Callemex.UserControlPager.PageParams();
-            pp.PageSize = pager1.PageSize;
-            pp.PageIndex = pager1.PageCurrent;
-            pp.TableName = strTableName;
-            pp.QueryFieldName = strQueryField;
-            pp.QueryCondition = strQueryCondition;
-            pp.PrimaryKey = strPk;
+            Callemex.UserControlPager.PageParams pageParams = new Callemex.UserControlPager.PageParams();
+            pageParams.PageSize = pager1.PageSize;
+            pageParams.PageIndex = pager1.PageCurrent;
+            pageParams.TableName = strTableName;
+            pageParams.QueryFieldName = strQueryField;
+            pageParams.QueryCondition = strQueryCondition;
+            pageParams.PrimaryKey = strPk;
             Callemex.UserControlPager.PageDataBLL pmd = new Callemex.UserControlPager.PageDataBLL();
-            DataSet ds = pmd.QueryDataTable(pp);
+            DataSet ds = pmd.QueryDataTable(pageParams);
             DataTable dt = ds.Tables[0];
             this.dataGridView1.DataSource = null;
             this.pager1.bindingSource.DataSource = dt;
@@ -684,7 +684,7 @@ namespace Callemex.Asm.WinForm
             //和btnRefresh事件没实质联系
             btnRefresh.PerformClick();
 
-            return pmd.GetTotalCount(pp);
+            return pmd.GetTotalCount(pageParams);
         }
 
         /// <summary>
@@ -778,10 +778,10 @@ namespace Callemex.Asm.WinForm
                 //不再需要走存储，这样避免存储里 limit约束条件的影响
                 if (isSelected)
                 {
-                    MoveBLL bv = new MoveBLL();
-                    MsQuery mp = GetQueryClause();
+                    MoveBLL moveBll = new MoveBLL();
+                    MsQuery query = GetQueryClause();
 
-                    List<MsMove> lisMove = bv.GetFlitInfoList(mp);
+                    List<MsMove> lisMove = moveBll.GetFlitInfoList(query);
 
                     if (lisMove != null && lisMove.Count > 0)
                     {
@@ -843,10 +843,10 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private int pager1_EventPaging(Callemex.UserControlPager.EventPagingArg e)
         {
-            MoveBLL bv = new MoveBLL();
-            MsQuery mp = GetQueryClause();
+            MoveBLL moveBll = new MoveBLL();
+            MsQuery query = GetQueryClause();
 
-            string strTableName = bv.GetMoveInfoListSQL(mp);
+            string strTableName = moveBll.GetMoveInfoListSQL(query);
             string strQueryField = "*";
             string strPk = "asm_b4_90";
             string strQueryCondition = "";
@@ -864,7 +864,7 @@ namespace Callemex.Asm.WinForm
 
         private MsQuery GetQueryClause()
         {
-            MsQuery mp = new MsQuery();
+            MsQuery query = new MsQuery();
 
             #region - 赋值 -            
             string receUserId = this.hid_txtUserId.Text.Trim();
@@ -907,12 +907,12 @@ namespace Callemex.Asm.WinForm
                 }
             }
 
-            mp.queryText = whereClause;
+            query.queryText = whereClause;
 
             // 查询类型
-            mp.rangType = "028001";
+            query.rangType = "028001";
 
-            return mp;
+            return query;
         }
 
         #endregion
