@@ -91,35 +91,35 @@ namespace Callemex.Asm.WinForm
             // An empty id opens no report.
             if (!string.IsNullOrEmpty(repairId))
             {
-                FastReport.Report _eamreport = new FastReport.Report();
+                FastReport.Report report = new FastReport.Report();
                 DataSet ds = new DataSet();
                 RepairBLL bll = new RepairBLL();
                 ds = bll.GetRepairReport(repairId);
 
-                string report_path = Callemex.Utils.Common.SysRootPath();
-                string fastreportPath = report_path + @"report\repairReport.frx";
-                _eamreport.Load(fastreportPath);
+                string rootPath = Callemex.Utils.Common.SysRootPath();
+                string fastreportPath = rootPath + @"report\repairReport.frx";
+                report.Load(fastreportPath);
                 // The dataset must contain tables named "repair" and "asset", and the report file
                 // must define bands "Data1" and "Data2". Otherwise the lookups below return null
                 // and the next access throws.
-                _eamreport.RegisterData(ds.Tables["repair"], "repair");
-                _eamreport.RegisterData(ds.Tables["asset"], "asset");
+                report.RegisterData(ds.Tables["repair"], "repair");
+                report.RegisterData(ds.Tables["asset"], "asset");
 
-                _eamreport.GetDataSource("repair").Enabled = true;
-                _eamreport.GetDataSource("asset").Enabled = true;
+                report.GetDataSource("repair").Enabled = true;
+                report.GetDataSource("asset").Enabled = true;
 
                 // Relations are refreshed after both sources are registered and enabled, so the
                 // bands can join repair to asset rows.
-                _eamreport.Dictionary.UpdateRelations();
+                report.Dictionary.UpdateRelations();
 
-                DataBand data1 = _eamreport.FindObject("Data1") as DataBand;
-                data1.DataSource = _eamreport.GetDataSource("repair");
+                DataBand masterBand = report.FindObject("Data1") as DataBand;
+                masterBand.DataSource = report.GetDataSource("repair");
 
-                DataBand data2 = _eamreport.FindObject("Data2") as DataBand;
-                data2.DataSource = _eamreport.GetDataSource("asset");
+                DataBand detailBand = report.FindObject("Data2") as DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
 
-                _eamreport.Show();
-                _eamreport.Dispose();
+                report.Show();
+                report.Dispose();
             }
         }
 
@@ -130,8 +130,8 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                DictionaryInterface DictionaryInterface = new DictionaryInterface();
-                DictionaryInterface.BindComboBox(ref cmbState, "089", true, "--请选择--");
+                DictionaryInterface dictInterface = new DictionaryInterface();
+                dictInterface.BindComboBox(ref cmbState, "089", true, "--请选择--");
 
                 dtpRegStart.Format = DateTimePickerFormat.Custom;
                 // A blank custom format makes the picker show nothing. Its Text is then
@@ -154,7 +154,7 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                RepairBLL RegBLL = new RepairBLL();
+                RepairBLL repairBll = new RepairBLL();
                 // The pager is reset to page 1 before binding, so a new filter always starts from
                 // the first page.
                 this.pager1.PageCurrent = 1;
@@ -163,7 +163,7 @@ namespace Callemex.Asm.WinForm
 
                 MsQuery query = GetQueryClause();
 
-                string tableName = RegBLL.GetRepairRegInfoListSQL(query);
+                string tableName = repairBll.GetRepairRegInfoListSQL(query);
 
                 string queryField = "*";
                 // ASM_B11_100 is the column bound to repairCode, and it is passed as the paging
@@ -210,21 +210,21 @@ namespace Callemex.Asm.WinForm
                 {
                     string idAndCodeAndState = item.Value.ToString();
 
-                    string[] tmp = idAndCodeAndState.Split(',');
+                    string[] parts = idAndCodeAndState.Split(',');
 
                     // Only values with exactly three comma-separated parts (id, code, state) count
                     // here. Values of any other shape add neither an id nor a code.
-                    if (tmp != null && tmp.Length == 3)
+                    if (parts != null && parts.Length == 3)
                     {
                         // Rows in state 089002 or 089004 are left out of the id list. Their codes
                         // are collected instead, so the caller can name them in a warning.
-                        if (tmp[2].Equals("089002") || tmp[2].Equals("089004"))
+                        if (parts[2].Equals("089002") || parts[2].Equals("089004"))
                         {
-                            sbCode.Append(string.IsNullOrEmpty(sbCode.ToString()) ? "[" + tmp[1] + "]" : "、[" + tmp[1] + "]");
+                            sbCode.Append(string.IsNullOrEmpty(sbCode.ToString()) ? "[" + parts[1] + "]" : "、[" + parts[1] + "]");
                         }
                         else
                         {
-                            sbIds.Append(string.IsNullOrEmpty(sbIds.ToString()) ? tmp[0] : "," + tmp[0]); 
+                            sbIds.Append(string.IsNullOrEmpty(sbIds.ToString()) ? parts[0] : "," + parts[0]); 
                         }
                     }
                 }
@@ -429,8 +429,8 @@ namespace Callemex.Asm.WinForm
             }
 
             //设置控件样式
-            SetControlStyle SCS = new SetControlStyle();
-            SCS.SetGridViewStyle(ref this.dataGridView1);
+            SetControlStyle controlStyle = new SetControlStyle();
+            controlStyle.SetGridViewStyle(ref this.dataGridView1);
         }
 
         private void dtpRegStart_ValueChanged(object sender, System.EventArgs e)
@@ -462,7 +462,7 @@ namespace Callemex.Asm.WinForm
                 rect = Screen.GetWorkingArea(this);
 
                 // A null id or code cell throws here. The catch below shows that as a warning.
-                string ID = dataGridView1.Rows[e.RowIndex].Cells["id"].Value.ToString();
+                string repairId = dataGridView1.Rows[e.RowIndex].Cells["id"].Value.ToString();
 
                 string repairCode = dataGridView1.Rows[e.RowIndex].Cells["repairCode"].Value.ToString();
 
@@ -476,39 +476,39 @@ namespace Callemex.Asm.WinForm
                     string columnName = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     if (columnName.Equals("修改"))
                     {
-                        eam_repair_edit DepWin = null;
-                        DepWin = new eam_repair_edit(ID, "", operType);
+                        eam_repair_edit dialog = null;
+                        dialog = new eam_repair_edit(repairId, "", operType);
                         // The edit form can ask for a refresh through rl. The list is also rebound
                         // after the dialog closes.
-                        DepWin.rl += new eam_repair_edit.ReturnListid(this.BindGridView);
-                        if (null != DepWin)
+                        dialog.rl += new eam_repair_edit.ReturnListid(this.BindGridView);
+                        if (null != dialog)
                         {
                             // The dialog gets 80% of the screen's working-area height, for example
                             // 1040 px gives 832 px.
-                            DepWin.Height = (int)(rect.Height * 0.8);
-                            DepWin.ShowDialog();
-                            DepWin.Dispose();
+                            dialog.Height = (int)(rect.Height * 0.8);
+                            dialog.ShowDialog();
+                            dialog.Dispose();
                             this.BindGridView();
                         }
                     }
                     else if (columnName.Equals("查看"))
                     {
-                        attach_info_list DepWin = new attach_info_list(this._attachType, ID);
-                        if (null != DepWin)
+                        attach_info_list dialog = new attach_info_list(this._attachType, repairId);
+                        if (null != dialog)
                         {
-                            DepWin.ShowDialog();
-                            DepWin.Dispose();
+                            dialog.ShowDialog();
+                            dialog.Dispose();
                         }
                     }
                     else if (columnName.Equals("报表"))
                     {
-                        ViewReport(ID);
+                        ViewReport(repairId);
                     }
                     else if (columnName.Equals("维修完成"))
                     {
                         RepairBLL bll = new RepairBLL();
 
-                        MsResult msg = bll.SetRepairComplete(ID);
+                        MsResult msg = bll.SetRepairComplete(repairId);
 
                         MessageBox.Show(msg.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -516,13 +516,13 @@ namespace Callemex.Asm.WinForm
                     }
                     else
                     {
-                        eam_repair_view DepWin = null;
-                        DepWin = new eam_repair_view(ID);
-                        if (null != DepWin)
+                        eam_repair_view dialog = null;
+                        dialog = new eam_repair_view(repairId);
+                        if (null != dialog)
                         {
-                            DepWin.Height = (int)(rect.Height * 0.8);
-                            DepWin.ShowDialog();
-                            DepWin.Dispose();
+                            dialog.Height = (int)(rect.Height * 0.8);
+                            dialog.ShowDialog();
+                            dialog.Dispose();
                         }
                     }
                 }
@@ -535,15 +535,15 @@ namespace Callemex.Asm.WinForm
                     // still holds the state from before the click until the edit is committed.
                     string val = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
 
-                    if (val.Equals("True") && !htIds.Contains(ID))
+                    if (val.Equals("True") && !htIds.Contains(repairId))
                     {
-                        // This stores "ID,code,state", the three-part values GetSelectedIdAndState
+                        // This stores "repairId,code,state", the three-part values GetSelectedIdAndState
                         // reads.
-                        htIds.Add(ID, ID + "," + repairCode + "," + dataGridView1.Rows[e.RowIndex].Cells["stateCode"].Value);
+                        htIds.Add(repairId, repairId + "," + repairCode + "," + dataGridView1.Rows[e.RowIndex].Cells["stateCode"].Value);
                     }
-                    else if (val.Equals("False") && htIds.Contains(ID))
+                    else if (val.Equals("False") && htIds.Contains(repairId))
                     {
-                        htIds.Remove(ID);
+                        htIds.Remove(repairId);
                     }
                 }
             }
@@ -588,11 +588,11 @@ namespace Callemex.Asm.WinForm
         /// <param name="e"></param>
         private int pager1_EventPaging(EventPagingArg e)
         {
-            RepairBLL RegBLL = new RepairBLL();
+            RepairBLL repairBll = new RepairBLL();
 
             MsQuery query = GetQueryClause();
 
-            string tableName = RegBLL.GetRepairRegInfoListSQL(query);
+            string tableName = repairBll.GetRepairRegInfoListSQL(query);
 
             string queryField = "*";
             string primaryKey = "ASM_B11_100";
@@ -613,15 +613,15 @@ namespace Callemex.Asm.WinForm
         /// <param name="strQueryCondition"></param>
         protected int BindAccessGrid(string strTableName, string strQueryField, string strPk, string strQueryCondition)
         {
-            PageParams p = new PageParams();
-            p.PageSize = this.pager1.PageSize;
-            p.PageIndex = this.pager1.PageCurrent;
-            p.TableName = strTableName;
-            p.QueryFieldName = strQueryField;
-            p.QueryCondition = strQueryCondition;
-            p.PrimaryKey = strPk;
-            PageDataBLL ec = new PageDataBLL();
-            DataSet ds = ec.QueryDataTable(p);
+            PageParams pageParams = new PageParams();
+            pageParams.PageSize = this.pager1.PageSize;
+            pageParams.PageIndex = this.pager1.PageCurrent;
+            pageParams.TableName = strTableName;
+            pageParams.QueryFieldName = strQueryField;
+            pageParams.QueryCondition = strQueryCondition;
+            pageParams.PrimaryKey = strPk;
+            PageDataBLL pageDataBll = new PageDataBLL();
+            DataSet ds = pageDataBll.QueryDataTable(pageParams);
             DataTable dt = ds.Tables[0];
             dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = dt;
@@ -631,7 +631,7 @@ namespace Callemex.Asm.WinForm
             // Rows are only ticked here, never unticked.
             SetCheckBoxSelected();
             this.btnRefresh.PerformClick();
-            return ec.GetTotalCount(p);
+            return pageDataBll.GetTotalCount(pageParams);
 
         }
 
@@ -646,9 +646,9 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < gCount; i++)
                 {
                     // Every row must have a non-null id for this lookup to succeed.
-                    string ID = dataGridView1.Rows[i].Cells["id"].Value.ToString();
+                    string repairId = dataGridView1.Rows[i].Cells["id"].Value.ToString();
 
-                    if (htIds.Contains(ID))
+                    if (htIds.Contains(repairId))
                     {
                         cbCell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
                         cbCell.Value = "1";
@@ -738,7 +738,7 @@ namespace Callemex.Asm.WinForm
         {
             MsQuery query = new MsQuery();
 
-            string UserIds = hid_txtUserId.Text.Trim();
+            string userIds = hid_txtUserId.Text.Trim();
 
             String appDeptIds = hid_txtDeptId.Text.Trim();
 
@@ -750,11 +750,11 @@ namespace Callemex.Asm.WinForm
             // into queryText unchanged.
             string query_clause = " 1=1 AND ASM_A1_130 is not null AND ASM_A1_130 <> '' ";
 
-            if (!string.IsNullOrEmpty(UserIds))
+            if (!string.IsNullOrEmpty(userIds))
             {
-                // UserIds is the comma-separated id list from sys_range_select, inserted as is.
+                // userIds is the comma-separated id list from sys_range_select, inserted as is.
                 // For example, "3,7" gives IN (3,7).
-                query_clause += " AND $$repairUserId$$ IN (" + UserIds + ") ";
+                query_clause += " AND $$repairUserId$$ IN (" + userIds + ") ";
             }
             if (!string.IsNullOrEmpty(appDeptIds))
             {
