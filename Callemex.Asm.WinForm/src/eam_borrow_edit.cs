@@ -306,15 +306,15 @@ namespace Callemex.Asm.WinForm
                 msBorrowRel.assetIds = _assetIds;
                 msBorrow.borRel = msBorrowRel;
 
-                MsResult rs = new MsResult();
+                MsResult result = new MsResult();
                 BorrowBLL borrowBll = new BorrowBLL();
-                rs = borrowBll.SaveBorrowInfo(msBorrow);
-                if (rs.inum > 0)
+                result = borrowBll.SaveBorrowInfo(msBorrow);
+                if (result.inum > 0)
                 {
-                    _strOrderId = rs.resultNum;
+                    _strOrderId = result.resultNum;
                 }
-                MessageBox.Show(rs.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                if (rs.resultBool)
+                MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (result.resultBool)
                 {
                     btnReport.Visible = true;
                     addBtn.Visible = false;
@@ -343,33 +343,33 @@ namespace Callemex.Asm.WinForm
                 Callemex.Asm.AssetBLL assetbll = new AssetBLL();
                 MsQuery query = new MsQuery();
                 query.queryText = query.queryText + " ASM_A1_20='" + this.txtacccode.Text.Replace("'", "''") + "' and ASM_A1_90=1 ";
-                System.Data.DataSet dt = assetbll.GetAssetList(query);
-                string asid = "";
+                System.Data.DataSet assetDs = assetbll.GetAssetList(query);
+                string scannedId = "";
                 string status = "";
                 try
                 {
-                    asid = dt.Tables[0].Rows[0]["assetId"].ToString();
-                    status = dt.Tables[0].Rows[0]["status"].ToString();
+                    scannedId = assetDs.Tables[0].Rows[0]["assetId"].ToString();
+                    status = assetDs.Tables[0].Rows[0]["status"].ToString();
                 }
                 catch { }
-                if (asid != "" && status == "001001")
+                if (scannedId != "" && status == "001001")
                 {
 
 
 
-                    string id = dt.Tables[0].Rows[0]["assetId"].ToString();
-                    string code = dt.Tables[0].Rows[0]["assetCode"].ToString();
-                    string a3 = dt.Tables[0].Rows[0]["dic7Name"].ToString();
-                    string a1 = dt.Tables[0].Rows[0]["dic3"].ToString();
-                    string quantity = dt.Tables[0].Rows[0]["quantity"].ToString();
+                    string id = assetDs.Tables[0].Rows[0]["assetId"].ToString();
+                    string code = assetDs.Tables[0].Rows[0]["assetCode"].ToString();
+                    string zhanyongName = assetDs.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string frozenCode = assetDs.Tables[0].Rows[0]["dic3"].ToString();
+                    string quantity = assetDs.Tables[0].Rows[0]["quantity"].ToString();
 
 
                     if (!cjIds.Contains(id))
                     {
-                        cjIds.Add(id, id + "," + code + "," + a3 + "," + a1 + "," + quantity + "," + status);                    
+                        cjIds.Add(id, id + "," + code + "," + zhanyongName + "," + frozenCode + "," + quantity + "," + status);                    
                     }
 
-                    MsQuery msQuery3 = new MsQuery();
+                    MsQuery gridQuery = new MsQuery();
 
                     if (_beforeassetIds == "")
                     {
@@ -379,11 +379,11 @@ namespace Callemex.Asm.WinForm
                         _assetIds = GetSelectedIdByCj() + "," + _beforeassetIds;
 
                     }
-                    msQuery3.queryText = msQuery3.queryText + " ASM_A1_10 in (" + _assetIds + ") and ASM_A1_90=1";
+                    gridQuery.queryText = gridQuery.queryText + " ASM_A1_10 in (" + _assetIds + ") and ASM_A1_90=1";
                     dataGridView1.DataSource = null;
                     dataGridView1.Rows.Clear();
 
-                    BindGridView(msQuery3);
+                    BindGridView(gridQuery);
                 }
             }
         }
@@ -740,15 +740,15 @@ namespace Callemex.Asm.WinForm
                 string strFilePath = getUpLoadPath(msAttach);
                 if (File.Exists(strFilePath))
                 {
-                    int len1 = msAttach.folderPath.LastIndexOf("/") + 1;
-                    int len2 = msAttach.folderPath.Length;
-                    string fileName2 = msAttach.folderPath.Substring(len1, (len2 - len1));
-                    string fileName3 = fileName2.Replace(fileName2.Substring(0, fileName2.LastIndexOf(".")), msAttach.fileName);
+                    int nameStart = msAttach.folderPath.LastIndexOf("/") + 1;
+                    int pathLength = msAttach.folderPath.Length;
+                    string storedName = msAttach.folderPath.Substring(nameStart, (pathLength - nameStart));
+                    string saveName = storedName.Replace(storedName.Substring(0, storedName.LastIndexOf(".")), msAttach.fileName);
                     SaveFileDialog sfd = new SaveFileDialog();
-                    string strFilter = fileName2.Substring(fileName2.LastIndexOf(".") + 1);
+                    string strFilter = storedName.Substring(storedName.LastIndexOf(".") + 1);
                     sfd.Title = "保存";
                     sfd.Filter = strFilter + "|*." + strFilter;
-                    sfd.FileName = fileName3;
+                    sfd.FileName = saveName;
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         try
@@ -781,10 +781,10 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private string getUpLoadPath(MsAttach msAttach)
         {
-            string _rootPath = Callemex.Utils.Common.SysRootPath();
+            string rootPath = Callemex.Utils.Common.SysRootPath();
             string dirPath = msAttach.folderPath;
             string fileName = msAttach.fileName;
-            string strAbsolutePath = _rootPath + dirPath;
+            string strAbsolutePath = rootPath + dirPath;
             return strAbsolutePath;
         }
         private Callemex.UserControlPager.Pager pager1;
@@ -847,17 +847,17 @@ namespace Callemex.Asm.WinForm
         protected int BindAccessGrid(string strTableName, string strQueryField, string strPk, string strQueryCondition)
         {
             //设置分页控件的参数
-            UserControlPager.PageParams _PageParams = new UserControlPager.PageParams();
-            _PageParams.PageSize = pager1.PageSize;
-            _PageParams.PageIndex = pager1.PageCurrent;
-            _PageParams.TableName = strTableName;
-            _PageParams.QueryFieldName = strQueryField;
-            _PageParams.QueryCondition = strQueryCondition;
-            _PageParams.PrimaryKey = strPk;
+            UserControlPager.PageParams pageParams = new UserControlPager.PageParams();
+            pageParams.PageSize = pager1.PageSize;
+            pageParams.PageIndex = pager1.PageCurrent;
+            pageParams.TableName = strTableName;
+            pageParams.QueryFieldName = strQueryField;
+            pageParams.QueryCondition = strQueryCondition;
+            pageParams.PrimaryKey = strPk;
             UserControlPager.PageDataBLL objPage = new UserControlPager.PageDataBLL();
 
             //执行分页
-            DataSet dsRecord = objPage.QueryDataTable(_PageParams);
+            DataSet dsRecord = objPage.QueryDataTable(pageParams);
             //将数据返回控件做数据绑定
             DataTable dtRecord = dsRecord.Tables[0];
             dataGridView1.DataSource = null;
@@ -866,7 +866,7 @@ namespace Callemex.Asm.WinForm
             dataGridView1.DataSource = pager1.bindingSource;
 
             //返回总的页面数量
-            return objPage.GetTotalCount(_PageParams);
+            return objPage.GetTotalCount(pageParams);
         }
         #endregion
 
@@ -916,32 +916,32 @@ namespace Callemex.Asm.WinForm
         {
             string resultIds = this.GetSelectedId();
 
-            string[] checkIds = resultIds.Split(',');
-            string[] checkIds1 = _assetIds.Split(',');
-            string[] checkIds2 = _beforeassetIds.Split(',');
+            string[] delIds = resultIds.Split(',');
+            string[] assetIdArr = _assetIds.Split(',');
+            string[] beforeAssetIdArr = _beforeassetIds.Split(',');
 
-            ArrayList allId = new ArrayList(checkIds1);
-            ArrayList allId2 = new ArrayList(checkIds2);
+            ArrayList remainingIds = new ArrayList(assetIdArr);
+            ArrayList remainingBeforeIds = new ArrayList(beforeAssetIdArr);
 
 
-            for (int i = 0; i < checkIds.Length; i++)
+            for (int i = 0; i < delIds.Length; i++)
             {
 
 
-                for (int j = 0; j < checkIds1.Length; j++)
+                for (int j = 0; j < assetIdArr.Length; j++)
                 {
-                    if (checkIds[i] == checkIds1[j])
+                    if (delIds[i] == assetIdArr[j])
                     {
-                        allId.Remove(checkIds[i]);
-                        cjIds.Remove(checkIds[i]);
-                        htIds.Remove(checkIds[i]);
-                        allId2.Remove(checkIds[i]);
+                        remainingIds.Remove(delIds[i]);
+                        cjIds.Remove(delIds[i]);
+                        htIds.Remove(delIds[i]);
+                        remainingBeforeIds.Remove(delIds[i]);
                     }
                 }
                    
             }
 
-            _beforeassetIds = string.Join(",",(string[])allId2.ToArray(typeof(string)));
+            _beforeassetIds = string.Join(",",(string[])remainingBeforeIds.ToArray(typeof(string)));
             _assetIds = (GetSelectedIdByCj() + "," +_beforeassetIds).Trim(',');
             BindGridView();
         }
@@ -966,8 +966,8 @@ namespace Callemex.Asm.WinForm
                 DataSet dsReport = new DataSet();
                 BorrowBLL borBll = new BorrowBLL();
                 dsReport = borBll.GetBorrowReport(borrowId);
-                string _rootPath = Callemex.Utils.Common.SysRootPath();
-                string reportFile = _rootPath + "report\\borrowReport.frx";
+                string rootPath = Callemex.Utils.Common.SysRootPath();
+                string reportFile = rootPath + "report\\borrowReport.frx";
                 report.Load(reportFile);      
                 report.RegisterData(dsReport.Tables["borrow"], "borrow");                
                 report.RegisterData(dsReport.Tables["asset"], "asset");
