@@ -33,11 +33,11 @@ namespace Callemex.Asm.WinForm
 
         public delegate void ReturnListid();
 
-        ReturnListid _ch;
+        ReturnListid rlHandlers;
         public event ReturnListid rl
         {
-            add { _ch += value; }
-            remove { _ch -= value; }
+            add { rlHandlers += value; }
+            remove { rlHandlers -= value; }
         }
 
         public eam_repair_edit()
@@ -108,14 +108,14 @@ namespace Callemex.Asm.WinForm
                 DataSet ds = abll.GetAssetList(msQuery);
                
                 string assetId = "";
-                string statues="";
+                string assetStatus="";
                 try
                 {
                     assetId = ds.Tables[0].Rows[0]["assetId"].ToString();
-                    statues = ds.Tables[0].Rows[0]["status"].ToString();
+                    assetStatus = ds.Tables[0].Rows[0]["status"].ToString();
                 }
                 catch { }
-                if (assetId != "" && (statues == "001001" || statues == "001002" || statues == "001003"))
+                if (assetId != "" && (assetStatus == "001001" || assetStatus == "001002" || assetStatus == "001003"))
                 {
                     string av_assetId = ds.Tables[0].Rows[0]["assetId"].ToString();
                     string av_assetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
@@ -124,8 +124,8 @@ namespace Callemex.Asm.WinForm
                     string av_quantity = ds.Tables[0].Rows[0]["quantity"].ToString();//数量
 
                     if (!cjIds.Contains(av_assetId))
-                        cjIds.Add(av_assetId, av_assetId + "," + av_assetCode + ","+ av_isZhanyong + "," + av_isFrozen + "," + av_quantity+","+statues);
-                    Callemex.Message.MsQuery msQuery1 = new Callemex.Message.MsQuery();
+                        cjIds.Add(av_assetId, av_assetId + "," + av_assetCode + ","+ av_isZhanyong + "," + av_isFrozen + "," + av_quantity+","+assetStatus);
+                    Callemex.Message.MsQuery gridQuery = new Callemex.Message.MsQuery();
                     if (_beforeassetIds == "")
                     {
                         _assetIds = GetSelectedIdByCj();
@@ -135,11 +135,11 @@ namespace Callemex.Asm.WinForm
                          _assetIds = GetSelectedIdByCj() + "," + _beforeassetIds;
                     }
                     
-                    msQuery1.queryText += " ASM_A1_10 in (" + _assetIds + ") and ASM_A1_120 IN ('001001','001002','001003') and ASM_A1_120 is not null and ASM_A1_90=1";
+                    gridQuery.queryText += " ASM_A1_10 in (" + _assetIds + ") and ASM_A1_120 IN ('001001','001002','001003') and ASM_A1_120 is not null and ASM_A1_90=1";
 
                     dataGridView1.DataSource = null;
                     dataGridView1.Rows.Clear();
-                    this.BindGridView(msQuery1);
+                    this.BindGridView(gridQuery);
                 }
             }
 
@@ -316,8 +316,7 @@ namespace Callemex.Asm.WinForm
                 if (txtCharge.Text.Length > 0)
                 {
                     this.txtCharge.Text = old_chargeText;
-                    int a = txtCharge.Text.Length + 1;
-                    this.txtCharge.SelectionStart = a;
+                    this.txtCharge.SelectionStart = txtCharge.Text.Length + 1;
                 }
             }
         }
@@ -327,11 +326,10 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                string[] name ={ "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0", "Decimal", "OemPeriod" };
-                string keyvalue = e.KeyValue.ToString();
-                string o = e.KeyData.ToString();
+                string[] allowedKeys ={ "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0", "Decimal", "OemPeriod" };
+                string keyName = e.KeyData.ToString();
 
-                if (!name.Contains<string>(o))
+                if (!allowedKeys.Contains<string>(keyName))
                 {
                     bcharge = true;
                     old_chargeText = this.txtCharge.Text.Trim();
@@ -586,9 +584,9 @@ namespace Callemex.Asm.WinForm
                 pager1.PageSize = Convert.ToInt16(10);
                 pager1.Bind();
 
-                Callemex.Message.MsQuery strQuery1 = GetQueryClause();
+                Callemex.Message.MsQuery query = GetQueryClause();
 
-                string strTableName = assetBLL.GetAssetListSQL(strQuery1);
+                string strTableName = assetBLL.GetAssetListSQL(query);
 
                 string strQueryField = "*";
                 string strPk = "assetId";
@@ -598,7 +596,7 @@ namespace Callemex.Asm.WinForm
                 this.BindAccessGrid(strTableName, strQueryField, strPk, strQueryCondition);
 
                 assetBLL = null;
-                strQuery1 = null;
+                query = null;
                 htIds.Clear();
             }
             catch (Exception ee)
@@ -704,7 +702,7 @@ namespace Callemex.Asm.WinForm
                     if (btnType == "2") this.btnConfirm.Enabled = false;
                 }
 
-                if (this._ch != null) this._ch(); //执行委托
+                if (this.rlHandlers != null) this.rlHandlers(); //执行委托
             }
             catch (Exception ee)
             {
@@ -716,9 +714,9 @@ namespace Callemex.Asm.WinForm
         private int pager1_EventPaging(EventPagingArg e)
         {
             AssetBLL assetBLL = new AssetBLL();
-            Callemex.Message.MsQuery strQuery1 = GetQueryClause();
+            Callemex.Message.MsQuery query = GetQueryClause();
 
-            string strTableName = assetBLL.GetAssetListSQL(strQuery1);
+            string strTableName = assetBLL.GetAssetListSQL(query);
 
             string strQueryField = "*";
             string strPk = "assetId";
@@ -823,25 +821,25 @@ namespace Callemex.Asm.WinForm
         private void delBtn_Click(object sender, EventArgs e)
         {
             string delIds = GetSelectedId();
-            string[] delIdsList = delIds.Split(',');
-            string[] arr = _assetIds.Split(',');
-            string[] arr2 = _beforeassetIds.Split(',');
-            ArrayList t = new ArrayList(arr);
-            ArrayList t2 = new ArrayList(arr2);
-            for (int i = 0; i < delIdsList.Length; i++)
+            string[] delIdArr = delIds.Split(',');
+            string[] assetIdArr = _assetIds.Split(',');
+            string[] beforeAssetIdArr = _beforeassetIds.Split(',');
+            ArrayList remainingIds = new ArrayList(assetIdArr);
+            ArrayList remainingBeforeIds = new ArrayList(beforeAssetIdArr);
+            for (int i = 0; i < delIdArr.Length; i++)
             {
-                for (int j = 0; j < arr.Length; j++)
+                for (int j = 0; j < assetIdArr.Length; j++)
                 {
-                    if (delIdsList[i] == arr[j])
+                    if (delIdArr[i] == assetIdArr[j])
                     {
-                        t.Remove(delIdsList[i]);
-                        cjIds.Remove(delIdsList[i]);
-                        htIds.Remove(delIdsList[i]);
-                        t2.Remove(delIdsList[i]);
+                        remainingIds.Remove(delIdArr[i]);
+                        cjIds.Remove(delIdArr[i]);
+                        htIds.Remove(delIdArr[i]);
+                        remainingBeforeIds.Remove(delIdArr[i]);
                     }
                 }
             }
-            this._beforeassetIds = string.Join(",", (string[])t2.ToArray(typeof(string)));
+            this._beforeassetIds = string.Join(",", (string[])remainingBeforeIds.ToArray(typeof(string)));
 
             _assetIds = (GetSelectedIdByCj() + "," + _beforeassetIds).Trim(',');
 
@@ -855,12 +853,12 @@ namespace Callemex.Asm.WinForm
        
         private void btnReport_Click(object sender, EventArgs e)
         {
-            string _assetCheckId = _strOrderId;
-            string _assetIds = this._assetIds;
+            string repairId = _strOrderId;
+            string assetIds = this._assetIds;
 
-            if (!string.IsNullOrEmpty(_assetCheckId) && !string.IsNullOrEmpty(_assetIds))
+            if (!string.IsNullOrEmpty(repairId) && !string.IsNullOrEmpty(assetIds))
             {
-                this.ViewReportRepair(_assetCheckId);
+                this.ViewReportRepair(repairId);
             }
         }
 
@@ -875,8 +873,8 @@ namespace Callemex.Asm.WinForm
                 #region 获取报表原始数据
 
                 //根据传入报表编号获取报表数据
-                RepairBLL ab = new RepairBLL();               
-                ds = ab.GetRepairReport(repairId);
+                RepairBLL repairBll = new RepairBLL();               
+                ds = repairBll.GetRepairReport(repairId);
 
                 #endregion
 
@@ -896,12 +894,12 @@ namespace Callemex.Asm.WinForm
 
                 report.Dictionary.UpdateRelations();//关系型启用
 
-                FastReport.DataBand p1 = report.FindObject("Data1") as FastReport.DataBand;
+                FastReport.DataBand masterBand = report.FindObject("Data1") as FastReport.DataBand;
 
-                p1.DataSource = report.GetDataSource("repair");
-                FastReport.DataBand p2 = report.FindObject("Data2") as FastReport.DataBand;
+                masterBand.DataSource = report.GetDataSource("repair");
+                FastReport.DataBand detailBand = report.FindObject("Data2") as FastReport.DataBand;
 
-                p2.DataSource = report.GetDataSource("asset");
+                detailBand.DataSource = report.GetDataSource("asset");
 
                 #endregion
 
