@@ -53,7 +53,7 @@ namespace Callemex.Asm.WinForm
 
         private void initControl()
         {
-            DictionaryInterface _interface = new DictionaryInterface();
+            DictionaryInterface dictInterface = new DictionaryInterface();
             List<DictLib> dictList = new List<DictLib>();
 
             TransBLL trans = new TransBLL();
@@ -290,20 +290,20 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string SelTempName = ((DictLib)comboBox1.SelectedItem).dictValue;
+            string templateId = ((DictLib)comboBox1.SelectedItem).dictValue;
 
             TransBLL transBLL = new TransBLL();
             DataTable dt = transBLL.GetCheckTempNameDataTable();
             int cellCount = dataGridView1.Rows.Count;
-            string ReturnColumnText = string.Empty;
-            string SelASTDICID = string.Empty;
+            string columnText = string.Empty;
+            string assetDictId = string.Empty;
 
             for (int row = 0; row < cellCount; row++)
             {
                 try
                 {
                     // Cells[0] is the hidden "id" column, which holds assetDictId.
-                    SelASTDICID = dataGridView1.Rows[row].Cells[0].Value.ToString();
+                    assetDictId = dataGridView1.Rows[row].Cells[0].Value.ToString();
                 }
                 catch { }
                
@@ -311,22 +311,22 @@ namespace Callemex.Asm.WinForm
                 combox.Value = "0,0,0,0,0";
                 // Both values go into the filter expression without quotes, so they must be valid
                 // numeric literals for DataTable.Select.
-                DataRow[] dr = dt.Select(" INP_R2_10=" + SelTempName + " AND DIC_B1_10=" + SelASTDICID);
+                DataRow[] dr = dt.Select(" INP_R2_10=" + templateId + " AND DIC_B1_10=" + assetDictId);
 
                 if (dr != null && dr.Length >0)
                 {
-                    ReturnColumnText = dr[0]["INP_R2_30"].ToString();
+                    columnText = dr[0]["INP_R2_30"].ToString();
                 }
-                if (ReturnColumnText != "" && ReturnColumnText != null)
+                if (columnText != "" && columnText != null)
                 {
                     for (int j = 0; j < combox.Items.Count; j++)
                     {
                         string itemText = ((DictLib)combox.Items[j]).dictText;
-                        if (itemText.Equals(ReturnColumnText))
+                        if (itemText.Equals(columnText))
                         {
                             string itemValue = ((DictLib)combox.Items[j]).dictValue;
                             ((DataGridViewComboBoxCell)(dataGridView1.Rows[row].Cells["importDateFieldName"])).Value = itemValue;
-                            ReturnColumnText = string.Empty;
+                            columnText = string.Empty;
                             break;
                         }
                     }
@@ -340,8 +340,7 @@ namespace Callemex.Asm.WinForm
         private string GetTempNameByColumn(string filedId,string templateId)
         {
             TransBLL trans = new TransBLL();
-            string templaeName = trans.GetCheckTempName(filedId, templateId);
-            return templaeName;
+            return trans.GetCheckTempName(filedId, templateId);
         }
 
         private void btnNewImport_Click(object sender, EventArgs e)
@@ -408,30 +407,30 @@ namespace Callemex.Asm.WinForm
                     MessageBox.Show("请给要导入的字段选择对应值！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
-                string[] strArray = tempTable.Split('|');
-                string strTemp = string.Empty;
+                string[] mappings = tempTable.Split('|');
+                string mapping = string.Empty;
                 string tempTableColumnValue = string.Empty;
                 List<MsAssetDict> listDic = new List<MsAssetDict>();
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < mappings.Length; i++)
                 {
-                    strTemp = strArray[i];
-                    string[] strTempTwo = strTemp.Split(',');
+                    mapping = mappings[i];
+                    string[] mappingParts = mapping.Split(',');
                     MsAssetDict dicNew = new MsAssetDict();
-                    dicNew.importChineseName = strTempTwo[0].ToString();
-                    dicNew.columnType = strTempTwo[1].ToString();
-                    dicNew.tempTableColumnName = strTempTwo[2].ToString();
+                    dicNew.importChineseName = mappingParts[0].ToString();
+                    dicNew.columnType = mappingParts[1].ToString();
+                    dicNew.tempTableColumnName = mappingParts[2].ToString();
 
                     // Collects the asset dictionary ids in mapping order, for example "7,9". These
                     // are handed to SaveExcelData through baseMeno10.
-                    tempTableColumnValue += string.IsNullOrEmpty(tempTableColumnValue) ? strTempTwo[3].ToString() : "," + strTempTwo[3].ToString();
+                    tempTableColumnValue += string.IsNullOrEmpty(tempTableColumnValue) ? mappingParts[3].ToString() : "," + mappingParts[3].ToString();
                     listDic.Add(dicNew);
                 }
                 MsResult mess = new MsResult();
                 string assetIds = string.Empty;
-                string _keyTempTable = comKey;
+                string keyTempTable = comKey;
                 _mstrans.baseMeno10 = tempTableColumnValue;
 
-                mess = transBLL.SaveExcelData(_mstrans, dtImportData, listDic, _upFileName, _keyTempTable);
+                mess = transBLL.SaveExcelData(_mstrans, dtImportData, listDic, _upFileName, keyTempTable);
 
                 // Single quotes are removed from the message before it is shown.
                 string msg = mess.resultMsg.Replace("'","");
