@@ -35,14 +35,14 @@ namespace Callemex.Asm.WinForm
                 // before this form is built; an empty id leaves every field blank.
                 if (!string.IsNullOrEmpty(_assetId))
                 {
-                    AssetBLL at = new AssetBLL();
-                    MsAsset msAst = at.GetAssetObject(_assetId, eGetAstOper.ALL);
+                    AssetBLL assetBll = new AssetBLL();
+                    MsAsset msAst = assetBll.GetAssetObject(_assetId, eGetAstOper.ALL);
                     if (null != msAst)
                     {
                         // initControl has already filled the combo boxes, which initEdit needs so
                         // that setting SelectedValue can find a matching item; reordering these
                         // calls would leave the combos unselected.
-                        initEdit(msAst,at);
+                        initEdit(msAst,assetBll);
                     }
                 }
             }
@@ -59,21 +59,21 @@ namespace Callemex.Asm.WinForm
         private void initPageLabelInfo()
         {
             //查询备用Label标题
-            AssetBLL at = new AssetBLL();
+            AssetBLL assetBll = new AssetBLL();
             List<MsAssetDict> list = new List<MsAssetDict>();
-            list = at.GetViewPageLabelInfo();
+            list = assetBll.GetViewPageLabelInfo();
             if (list != null)
             {
-                MsAssetDict _msDict = new MsAssetDict();
+                MsAssetDict dict = new MsAssetDict();
                 for (int j = 0; j < list.Count;j++ )
                 {
                     try
                     {
-                        _msDict = list[j] as MsAssetDict;
+                        dict = list[j];
                         // Captions match labels by name: engName "str10" looks for "lbl_str10".
                         // Only direct children of panel2 are searched, and dictionary entries with
                         // no matching label are skipped.
-                        string strKey = string.Format("lbl_{0}", _msDict.engName);
+                        string strKey = string.Format("lbl_{0}", dict.engName);
                         System.Windows.Forms.Control.ControlCollection ctls = panel2.Controls;
                         for (int i = 0; i < ctls.Count; i++)
                         {
@@ -86,7 +86,7 @@ namespace Callemex.Asm.WinForm
                                     {
                                         // A label with no dictionary entry keeps its designer
                                         // text, such as "lbl_str10".
-                                        lbl.Text = _msDict.chineseName + "：";
+                                        lbl.Text = dict.chineseName + "：";
                                         break;
                                     }
                                 }
@@ -104,13 +104,12 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private void initControl()
         {
-            Callemex.Interface.DictionaryInterface dto = new Callemex.Interface.DictionaryInterface();
+            Callemex.Interface.DictionaryInterface dictInterface = new Callemex.Interface.DictionaryInterface();
 
-            List<DictLib> list = new List<DictLib>();
-            dto.BindComboBox(ref cbAddType, "020", true, "---请选择---");
-            dto.BindComboBox(ref cbAssetType, "003", true, "---请选择---");
-            dto.BindComboBox(ref cbState, "001", true, "---请选择---");
-            dto.BindComboBox(ref cbUnit, "015", true, "---请选择---");
+            dictInterface.BindComboBox(ref cbAddType, "020", true, "---请选择---");
+            dictInterface.BindComboBox(ref cbAssetType, "003", true, "---请选择---");
+            dictInterface.BindComboBox(ref cbState, "001", true, "---请选择---");
+            dictInterface.BindComboBox(ref cbUnit, "015", true, "---请选择---");
         }
         /// <summary>
         /// 初始化编辑
@@ -205,20 +204,20 @@ namespace Callemex.Asm.WinForm
                             {
                                 // If the column is DBNull, the cast throws and the catch below
                                 // swallows it, so the picture box stays empty.
-                                byte[] bt = (byte[])sdr["ASM_A1_40"];
+                                byte[] imageBytes = (byte[])sdr["ASM_A1_40"];
                                 MemoryStream ms = new MemoryStream();
 
                                 // An empty byte array leaves the current picture unchanged.
-                                if (bt.Length > 0)
+                                if (imageBytes.Length > 0)
                                 {
-                                    foreach (byte b in bt)
+                                    foreach (byte b in imageBytes)
                                     {
                                         ms.WriteByte(b);
                                     }
                                     ms.Position = 0;
-                                    Image ig = Image.FromStream(ms);
+                                    Image image = Image.FromStream(ms);
                                     ms.Close();
-                                    pbImg.Image = ig;
+                                    pbImg.Image = image;
                                     pbImg.Refresh();
                                 }
                             }
@@ -253,8 +252,8 @@ namespace Callemex.Asm.WinForm
             MsAttach msAttach = new MsAttach();
             // The attach type is quoted, while the numeric id is placed without quotes.
             msAttach.queryText = "$$attachType$$='" + attachType + "' AND $$actRecId$$=" + assetId;
-            Callemex.Interface.AttachInterface at = new Callemex.Interface.AttachInterface();
-            List<MsAttach> list = at.GetAttaches(msAttach);
+            Callemex.Interface.AttachInterface attachInterface = new Callemex.Interface.AttachInterface();
+            List<MsAttach> list = attachInterface.GetAttaches(msAttach);
             if (null != list && list.Count > 0)
             {
                 LinkLabel attachLink = null;
