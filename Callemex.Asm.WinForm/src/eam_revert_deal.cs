@@ -79,19 +79,16 @@ namespace Callemex.Asm.WinForm
         //************************************************************************
         private void pbSelUser_Click(object sender, EventArgs e)
         {
-            string t = "0";//人员
+            string selectType = "0";//人员
 
-            sys_range_select ransel = new sys_range_select(t, txtUserName.Text, hid_txtUserId.Text.Trim());
-            if (ransel.ShowDialog() == DialogResult.OK)
+            sys_range_select rangeSelect = new sys_range_select(selectType, txtUserName.Text, hid_txtUserId.Text.Trim());
+            if (rangeSelect.ShowDialog() == DialogResult.OK)
             {
-                string[] ids = ransel.SelectIds.Split(',');
-                string[] names = ransel.SelectNames.Split(',');
-
-                hid_txtUserId.Text = ransel.SelectIds;
-                txtUserName.Text = ransel.SelectNames;
+                hid_txtUserId.Text = rangeSelect.SelectIds;
+                txtUserName.Text = rangeSelect.SelectNames;
                 pbSelDept.Focus();
             }
-            ransel.Dispose();
+            rangeSelect.Dispose();
         }
 
         //***********************************************************************
@@ -99,19 +96,16 @@ namespace Callemex.Asm.WinForm
         //************************************************************************
         private void pbSelDept_Click(object sender, EventArgs e)
         {
-            string t = "1";//部门
+            string selectType = "1";//部门
 
-            sys_range_select ransel = new sys_range_select(t, txtDeptName.Text, hid_txtDeptId.Text.Trim());
-            if (ransel.ShowDialog() == DialogResult.OK)
+            sys_range_select rangeSelect = new sys_range_select(selectType, txtDeptName.Text, hid_txtDeptId.Text.Trim());
+            if (rangeSelect.ShowDialog() == DialogResult.OK)
             {
-                string[] ids = ransel.SelectIds.Split(',');
-                string[] names = ransel.SelectNames.Split(',');
-
-                hid_txtDeptId.Text = ransel.SelectIds;
-                txtDeptName.Text = ransel.SelectNames.Trim();
+                hid_txtDeptId.Text = rangeSelect.SelectIds;
+                txtDeptName.Text = rangeSelect.SelectNames.Trim();
                 cmbState.Focus();
             }
-            ransel.Dispose();
+            rangeSelect.Dispose();
         }
 
         private void btnQuery_Click(object sender, EventArgs e)
@@ -294,14 +288,14 @@ namespace Callemex.Asm.WinForm
                 }
                 else if (dgvColumn is DataGridViewCheckBoxColumn)
                 {
-                    string cks = row.Cells[e.ColumnIndex].EditedFormattedValue.ToString();
+                    string checkedText = row.Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                     //如果为选择且哈希表中不存在该单据
-                    if (cks.Equals("True") && !htIds.Contains(retId))
+                    if (checkedText.Equals("True") && !htIds.Contains(retId))
                     {
                         htIds.Add(retId, retId + "," + retCode + "," + retState);  //退库单ID，退库单编码和退库单状态
                     }
                     //复选框不被选中，同时哈希列表存在
-                    else if (cks.Equals("False") && htIds.Contains(retId))
+                    else if (checkedText.Equals("False") && htIds.Contains(retId))
                     {
                         htIds.Remove(retId);
                     }
@@ -341,7 +335,7 @@ namespace Callemex.Asm.WinForm
         private void chkAllPage_CheckedChanged(object sender, EventArgs e)
         {
             int rowCount = dataGridView1.Rows.Count;
-            bool bl = this.chkAllPage.Checked;
+            bool isChecked = this.chkAllPage.Checked;
             string retId = string.Empty;
             string retCode = string.Empty;
             string retState = string.Empty;
@@ -352,7 +346,7 @@ namespace Callemex.Asm.WinForm
                 retId = dataGridView1.Rows[i].Cells["id"].Value.ToString();                     //退库单ID
                 retCode = dataGridView1.Rows[i].Cells["revertCode"].Value.ToString();           //退库单编码
                 retState = dataGridView1.Rows[i].Cells["stateCode"].Value.ToString();           //退库单状态
-                if (bl) //被选免
+                if (isChecked) //被选免
                 {
                     cell.Value = "1";
                     if (!htIds.Contains(retId))
@@ -375,8 +369,8 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                bool bl = this.chkAll.Checked;
-                if (bl) //全选-将所有id添加到哈希表中
+                bool isChecked = this.chkAll.Checked;
+                if (isChecked) //全选-将所有id添加到哈希表中
                 {
                     ApplyBLL apBLL = new ApplyBLL();
                     MsQuery query = GetQueryClause();
@@ -408,7 +402,7 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < rowCount; i++)
                 {
                     cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;  //是否选择列
-                    if (bl)
+                    if (isChecked)
                     {
                         cell.Value = "1";
                     }
@@ -445,10 +439,10 @@ namespace Callemex.Asm.WinForm
                 report.GetDataSource("asset").Enabled = true;   //资产数据
                 report.Dictionary.UpdateRelations();
                 //使用数据
-                DataBand data1 = report.FindObject("Data1") as DataBand;
-                data1.DataSource = report.GetDataSource("revert");
-                DataBand data2 = report.FindObject("Data2") as DataBand;
-                data2.DataSource = report.GetDataSource("asset");
+                DataBand masterBand = report.FindObject("Data1") as DataBand;
+                masterBand.DataSource = report.GetDataSource("revert");
+                DataBand detailBand = report.FindObject("Data2") as DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
                 report.Show();
                 report.Dispose();
             }
@@ -555,8 +549,8 @@ namespace Callemex.Asm.WinForm
             for (int i = 0; i < rowCount; i++)
             {
                 cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;  //是否选择列
-                string cks = dataGridView1.Rows[i].Cells["isSelected"].EditedFormattedValue.ToString();
-                if (cks.Equals("True"))
+                string checkedText = dataGridView1.Rows[i].Cells["isSelected"].EditedFormattedValue.ToString();
+                if (checkedText.Equals("True"))
                 {
                     cell.Value = "0";
                 }
@@ -648,42 +642,42 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private MsQuery GetQueryClause()
         {
-            MsQuery qq = new MsQuery();
+            MsQuery query = new MsQuery();
             string userId = hid_txtUserId.Text.Trim();
             string deptId = hid_txtDeptId.Text.Trim();
             string regStart = dtpRegStart.Text.Trim();     //登记日期-起
             string regEnd = dtpRegEnd.Text.Trim();     //登记日期-止
-            string qstrWhere = " 1=1 ";
+            string whereClause = " 1=1 ";
             if (!string.IsNullOrEmpty(userId))
             {
-                qstrWhere += " AND $$retUserId$$ IN (" + userId + ") ";
+                whereClause += " AND $$retUserId$$ IN (" + userId + ") ";
             }
             if (!string.IsNullOrEmpty(deptId))
             {
-                qstrWhere += " AND $$deptId$$ IN (" + deptId + ") ";
+                whereClause += " AND $$deptId$$ IN (" + deptId + ") ";
             }
             if (!string.IsNullOrEmpty(cmbState.SelectedValue.ToString()))
             {
-                qstrWhere += " AND $$retState$$='" + cmbState.SelectedValue + "' ";
+                whereClause += " AND $$retState$$='" + cmbState.SelectedValue + "' ";
             }
             if (!(string.IsNullOrEmpty(regStart)) && !(string.IsNullOrEmpty(regEnd)))
             {
-                qstrWhere += " AND $$retDt$$>='" + regStart + "' AND $$retDt$$<='" + regEnd + "' ";
+                whereClause += " AND $$retDt$$>='" + regStart + "' AND $$retDt$$<='" + regEnd + "' ";
             }
             else
             {
                 if (!(string.IsNullOrEmpty(regStart)))
                 {
-                    qstrWhere += " AND $$retDt$$>='" + regStart + "' ";
+                    whereClause += " AND $$retDt$$>='" + regStart + "' ";
                 }
                 if ((!string.IsNullOrEmpty(regEnd)))
                 {
-                    qstrWhere += " AND $$retDt$$<='" + regEnd + "' ";
+                    whereClause += " AND $$retDt$$<='" + regEnd + "' ";
                 }
             }
-            qq.queryText = qstrWhere;
-            qq.rangType = "028001";     //经办
-            return qq;
+            query.queryText = whereClause;
+            query.rangType = "028001";     //经办
+            return query;
         }
         #endregion
     }
