@@ -226,13 +226,13 @@ namespace Callemex.Asm.WinForm
                     string sErrorName = upFileName + "_" + sNoType;
                     string errorFileName = upFileName + "_" + sNoType + type;
                     //生成一条待导入的记录
-                    MsTrans tans = new MsTrans();
-                    tans.upFileName = getFileName("FULL");
-                    tans.saveFileName = reName;
-                    tans.errorFileName = sErrorName;
+                    MsTrans trans = new MsTrans();
+                    trans.upFileName = getFileName("FULL");
+                    trans.saveFileName = reName;
+                    trans.errorFileName = sErrorName;
 
                     //检查导入的模板是否符合
-                    asm_trans_import form = new asm_trans_import(tans, sErrorName, strFilePath,getFileName("FULL"),reName);
+                    asm_trans_import form = new asm_trans_import(trans, sErrorName, strFilePath,getFileName("FULL"),reName);
                     if (form != null)
                     {
                         form.ShowDialog();
@@ -363,8 +363,8 @@ namespace Callemex.Asm.WinForm
 
                 TransBLL transASE = new TransBLL();
 
-                MsTrans ms = new MsTrans();
-                ms.importId = id;
+                MsTrans trans = new MsTrans();
+                trans.importId = id;
                 switch (sCellValue)
                 {
                     case "新增数据":
@@ -425,7 +425,7 @@ namespace Callemex.Asm.WinForm
                                     {
                                         try
                                         {
-                                            MsResult result = transASE.DelTransInfo(ms);
+                                            MsResult result = transASE.DelTransInfo(trans);
                                             MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             BindGridView();
                                         }
@@ -448,7 +448,7 @@ namespace Callemex.Asm.WinForm
                             {
                                 try
                                 {
-                                    MsResult result = transASE.UpdateTransState(ms);  
+                                    MsResult result = transASE.UpdateTransState(trans);  
                                     MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     BindGridView();
                                 }
@@ -501,9 +501,9 @@ namespace Callemex.Asm.WinForm
         private string getErrorFilePath(string errorFileName)
         {
             string systemRoot = Callemex.Utils.Common.SysRootPath();
-            string folerName = "inputfile\\";
+            string inputFolder = "inputfile\\";
             string errorFilePath = string.Empty;
-            string uploadFilepath = systemRoot + folerName + errorFileName;
+            string uploadFilepath = systemRoot + inputFolder + errorFileName;
             if (File.Exists(uploadFilepath))
             {
                 errorFilePath = uploadFilepath;
@@ -615,8 +615,8 @@ namespace Callemex.Asm.WinForm
                 SetLinkColor();
             }
 
-            SetControlStyle ss = new SetControlStyle();
-            ss.SetGridViewStyle(ref this.dataGridView1);
+            SetControlStyle controlStyle = new SetControlStyle();
+            controlStyle.SetGridViewStyle(ref this.dataGridView1);
         }
 
         /// <summary>
@@ -707,17 +707,17 @@ namespace Callemex.Asm.WinForm
                 bool bChecked = chkAll.Checked;
                 if (bChecked)
                 {
-                    TransASE ase = new TransASE();
+                    TransASE transAse = new TransASE();
                     // The ids are fetched for every batch, not just this page, so later pages show
                     // as ticked through SetCheckBoxSelected.
-                    List<MsTrans> list = ase.GetTransAstList();
+                    List<MsTrans> list = transAse.GetTransAstList();
                     if (list != null && list.Count > 0)
                     {
                         string strValue = string.Empty;
 
-                        foreach (MsTrans ms in list)
+                        foreach (MsTrans trans in list)
                         {
-                            strValue = ms.importId;
+                            strValue = trans.importId;
                             if (!htIds.Contains(strValue))
                             {
                                 htIds.Add(strValue,strValue);
@@ -781,22 +781,22 @@ namespace Callemex.Asm.WinForm
         }
         public void Download(string URL)
         {
-            WebClient wc = new WebClient();
-            string Feilname = URL.Substring(URL.LastIndexOf("\\") + 1);
-            System.Windows.Forms.SaveFileDialog FileDialog = new System.Windows.Forms.SaveFileDialog();
-            FileDialog.DefaultExt = "xls";
-            FileDialog.Filter = "Excel文件|*.xls";
-            FileDialog.FileName = "资产数据导入模板";
-            if (FileDialog.ShowDialog() != DialogResult.OK)
+            WebClient webClient = new WebClient();
+            string fileName = URL.Substring(URL.LastIndexOf("\\") + 1);
+            System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
+            saveDialog.DefaultExt = "xls";
+            saveDialog.Filter = "Excel文件|*.xls";
+            saveDialog.FileName = "资产数据导入模板";
+            if (saveDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            string PathText = FileDialog.FileName;
+            string savePath = saveDialog.FileName;
             try
             {
                 // URL here is a local file path. WebClient treats it as a file URI and copies the
                 // template to the chosen place.
-                wc.DownloadFile(URL, PathText);
+                webClient.DownloadFile(URL, savePath);
             }
             catch (Exception ex)
             {
