@@ -193,9 +193,9 @@ namespace Callemex.Asm.WinForm
                 pager1.PageSize = 20;
                 pager1.Bind();
 
-                MsQuery msQuery2 = GetQueryClause();
+                MsQuery pageQuery = GetQueryClause();
 
-                string tableNames = assetBll.GetAssetListSQL(msQuery2);
+                string tableNames = assetBll.GetAssetListSQL(pageQuery);
                 string queryFields = "*";
                 string primaryKey = "assetId";
                 string queryCondition = "";
@@ -283,10 +283,10 @@ namespace Callemex.Asm.WinForm
 
                 AsmCustomizeBLL cusBll = new AsmCustomizeBLL();
                 string msg = cusBll.ValidateIsCanOperate(htIds);
-                string[] temp = msg.Split('_');
-                if (string.IsNullOrEmpty(temp[0]))
+                string[] msgParts = msg.Split('_');
+                if (string.IsNullOrEmpty(msgParts[0]))
                 {
-                    if (string.IsNullOrEmpty(temp[1]))
+                    if (string.IsNullOrEmpty(msgParts[1]))
                     {
                         eam_revert_edit revert_edit = null;
                         revert_edit = new eam_revert_edit("", strAssetIds, _operType);
@@ -305,12 +305,12 @@ namespace Callemex.Asm.WinForm
                     }
                     else
                     {
-                        MessageBox.Show("资产" + temp[1] + "数量不为 1，不可退库！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("资产" + msgParts[1] + "数量不为 1，不可退库！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
                 else
                 {
-                    MessageBox.Show("资产" + temp[0] + "被占用或冻结，不可退库！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("资产" + msgParts[0] + "被占用或冻结，不可退库！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
                 ClearSelection();
@@ -399,9 +399,9 @@ namespace Callemex.Asm.WinForm
         {
             AssetBLL assetBll = new AssetBLL();
 
-            MsQuery msQuery2 = GetQueryClause();
+            MsQuery pageQuery = GetQueryClause();
 
-            string tableNames = assetBll.GetAssetListSQL(msQuery2);
+            string tableNames = assetBll.GetAssetListSQL(pageQuery);
             string queryFields = "*";
             string primaryKey = "assetId";
             string queryCondition = "";
@@ -437,7 +437,7 @@ namespace Callemex.Asm.WinForm
         private void chkAllPage_CheckedChanged(object sender, EventArgs e)
         {
             int pageCount = dataGridView1.Rows.Count;
-            bool b22 = chkAllPage.Checked;
+            bool isChecked = chkAllPage.Checked;
             DataGridViewCheckBoxCell cell = null;
 
             string assetId = string.Empty;
@@ -457,7 +457,7 @@ namespace Callemex.Asm.WinForm
                 quantity = dataGridView1.Rows[i].Cells["quantity"].Value.ToString();
 
 
-                if (b22)
+                if (isChecked)
                 {
                     cell.Value = "1";
 
@@ -510,13 +510,13 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                bool b22 = chkAll.Checked;
+                bool isChecked = chkAll.Checked;
                 AssetBLL assetBll;
                 MsQuery msQuery;
                 DataSet dsIds;
                 string id = string.Empty;
 
-                if (b22)
+                if (isChecked)
                 {
                     assetBll = new AssetBLL();
                     msQuery = GetQueryClause();
@@ -558,7 +558,7 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < pageCount; i++)
                 {
                     cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
-                    if (b22)
+                    if (isChecked)
                     {
                         cell.Value = "1";
                     }
@@ -692,14 +692,14 @@ namespace Callemex.Asm.WinForm
 
                 if (assetId != "")
                 {
-                    string assetId2 = dsIds.Tables[0].Rows[0]["assetId"].ToString();
-                    string assetCode2 = dsIds.Tables[0].Rows[0]["assetCode"].ToString();
-                    string isZhanyongcode2 = dsIds.Tables[0].Rows[0]["dic7"].ToString();
-                    string isFrozencode2 = dsIds.Tables[0].Rows[0]["dic3"].ToString();
-                    string quantity2 = dsIds.Tables[0].Rows[0]["quantity"].ToString();
-                    if (!htIds.Contains(assetId2))
+                    string scannedAssetId = dsIds.Tables[0].Rows[0]["assetId"].ToString();
+                    string scannedCode = dsIds.Tables[0].Rows[0]["assetCode"].ToString();
+                    string scannedZhanyongCode = dsIds.Tables[0].Rows[0]["dic7"].ToString();
+                    string scannedFrozenCode = dsIds.Tables[0].Rows[0]["dic3"].ToString();
+                    string scannedQuantity = dsIds.Tables[0].Rows[0]["quantity"].ToString();
+                    if (!htIds.Contains(scannedAssetId))
                     {
-                        htIds.Add(assetId2, assetId2 + "," + assetCode2 + "," + isZhanyongcode2 + "," + isFrozencode2 + "," + quantity2);
+                        htIds.Add(scannedAssetId, scannedAssetId + "," + scannedCode + "," + scannedZhanyongCode + "," + scannedFrozenCode + "," + scannedQuantity);
                     }
 
 
