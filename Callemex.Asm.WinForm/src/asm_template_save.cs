@@ -66,25 +66,25 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private void btnSaveTemplate_Click(object sender, EventArgs e)
         {
-            Callemex.Message.MsResult msgen = new Callemex.Message.MsResult();//ID,result返回值
+            Callemex.Message.MsResult result = new Callemex.Message.MsResult();//ID,result返回值
             TransBLL transbll = new TransBLL();
 
             if (this.txtTemplateTitle.Text.Trim()!="")
             {
-                MsInputTemp _msPinfo = new MsInputTemp();
-                _msPinfo.tempName = this.txtTemplateTitle.Text.Trim();
-                _msPinfo.tempType = _templateType;
-                List<MsInputTempRel> _msinfo = new List<MsInputTempRel>();
-                _msinfo = getDropDownListValue();
-                if (transbll.CheckTemplate(_msPinfo))//数据库中没有相同名称的模板
+                MsInputTemp template = new MsInputTemp();
+                template.tempName = this.txtTemplateTitle.Text.Trim();
+                template.tempType = _templateType;
+                List<MsInputTempRel> fields = new List<MsInputTempRel>();
+                fields = getDropDownListValue();
+                if (transbll.CheckTemplate(template))//数据库中没有相同名称的模板
                 {
-                    msgen = transbll.SaveTemplate(_msPinfo, _msinfo);//保存模板
+                    result = transbll.SaveTemplate(template, fields);//保存模板
                     // The ID is taken before the success check, so a failed save still overwrites
                     // _templateId with whatever resultNum holds.
-                    _templateId = msgen.resultNum;//返回保存的主表记录ID，将该ID赋给成员因素
+                    _templateId = result.resultNum;//返回保存的主表记录ID，将该ID赋给成员因素
 
-                    MessageBox.Show(msgen.resultMsg,"提示",MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    if (Convert.ToInt32(msgen.resultNum) > 0)//保存成功
+                    MessageBox.Show(result.resultMsg,"提示",MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (Convert.ToInt32(result.resultNum) > 0)//保存成功
                     {
                         // Closing a dialog shown with ShowDialog does not dispose it, so the caller reads
                         // _templateId after the dialog closes.
@@ -96,7 +96,7 @@ namespace Callemex.Asm.WinForm
                     TransASE transase = new TransASE();
                     // Holds the existing template's ID so a following update or delete acts on the
                     // template that already has this name.
-                    _templateId = transase.getTempIDByName(_msPinfo).ToString();
+                    _templateId = transase.getTempIDByName(template).ToString();
                     MessageBox.Show("模板名已存在，请更新!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // Switches the dialog to update mode.
                     this.btnUpdateTemplate.Visible = true;//显示更新按钮
@@ -114,42 +114,42 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private List<MsInputTempRel> getDropDownListValue()
         {
-            string str = _strSaveField;
-            List<MsInputTempRel> _info = new List<MsInputTempRel>();
-            if (str != "" && str != null)
+            string saveField = _strSaveField;
+            List<MsInputTempRel> fields = new List<MsInputTempRel>();
+            if (saveField != "" && saveField != null)
             {
-                string[] _splitValue = str.Split('|');
-                string _strValue = string.Empty;
-                for (int i = 0; i < _splitValue.Length; i++)
+                string[] entries = saveField.Split('|');
+                string entry = string.Empty;
+                for (int i = 0; i < entries.Length; i++)
                 {
-                    _strValue = _splitValue[i];
+                    entry = entries[i];
                     // Each '|' entry is a comma list. Item 0 is the column name, item 3 the
                     // dictionary ID, item 4 the template column name, and items 1 and 2 are not
                     // read. For example, "Code,a,b,D01,AssetCode" gives name "Code", ID "D01" and
                     // custom name "AssetCode".
-                    string[] _splitValue2 = _strValue.Split(',');
-                    MsInputTempRel _field = new MsInputTempRel();
+                    string[] parts = entry.Split(',');
+                    MsInputTempRel field = new MsInputTempRel();
 
-                    _field.inputColmnName = _splitValue2[0].ToString();
-                    _field.assetDictId = _splitValue2[3].ToString();
+                    field.inputColmnName = parts[0].ToString();
+                    field.assetDictId = parts[3].ToString();
                     // Item 4 is read only for these two types. Every entry needs at least four
                     // items, or five for these types, or the indexing throws.
                     if (_templateType == "090001" || _templateType == "090002")//字典或资产
                     {
-                        _field.inputColmnCustomName = _splitValue2[4].ToString();//模板中列名
+                        field.inputColmnCustomName = parts[4].ToString();//模板中列名
                     }
-                    _field.baseMeno1 = "ASM_A1";
+                    field.baseMeno1 = "ASM_A1";
 
-                    _info.Add(_field);
+                    fields.Add(field);
                 }
             }
             else
             {
                 // An empty or null field string yields null, not an empty list, and that null is
                 // passed to the save and update calls.
-                _info = null;
+                fields = null;
             }
-            return _info;
+            return fields;
         }
         /// <summary>
         /// 更新模板
@@ -157,19 +157,19 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private void btnUpdateTemplate_Click(object sender, EventArgs e)
         {
-            MsInputTemp _msPinfo = new MsInputTemp();
-            _msPinfo.tempName = this.txtTemplateTitle.Text.Trim();
-            _msPinfo.tempType = _templateType;
+            MsInputTemp template = new MsInputTemp();
+            template.tempName = this.txtTemplateTitle.Text.Trim();
+            template.tempType = _templateType;
 
             TransBLL transbll = new TransBLL();
-            Callemex.Message.MsResult msgen = new Callemex.Message.MsResult();//ID,result返回值
-            List<MsInputTempRel> _msinfo = new List<MsInputTempRel>();
-            _msinfo = getDropDownListValue();
+            Callemex.Message.MsResult result = new Callemex.Message.MsResult();//ID,result返回值
+            List<MsInputTempRel> fields = new List<MsInputTempRel>();
+            fields = getDropDownListValue();
 
             // _templateId comes from the constructor or from the same-name lookup during a save.
-            msgen = transbll.UpdateTemplate(_msPinfo, _msinfo,_templateId);
-            MessageBox.Show(msgen.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            if (Convert.ToInt32(msgen.resultNum) > 0)//保存成功
+            result = transbll.UpdateTemplate(template, fields,_templateId);
+            MessageBox.Show(result.resultMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (Convert.ToInt32(result.resultNum) > 0)//保存成功
             {
                 this.Close();
             }
