@@ -143,8 +143,8 @@ namespace Callemex.Asm.WinForm
         private string strRecord = string.Empty;
 
 
-        private bool flag1 = false;
-        private string strRecord1 = string.Empty;
+        private bool rateFlag = false;
+        private string rateRecord = string.Empty;
 
         private bool sflag = false;
         private string sstrRecord = string.Empty;
@@ -438,10 +438,10 @@ namespace Callemex.Asm.WinForm
                 if (this.txtOrder.Text.Length > 0)
                 {
                     this.txtOrder.Text = this.strRecord;
-                    int CurIndex = this.txtOrder.Text.Length + 1;
+                    int caretIndex = this.txtOrder.Text.Length + 1;
                     // A caret index past the end is clamped, so the caret lands after the last
                     // character.
-                    this.txtOrder.SelectionStart = CurIndex;
+                    this.txtOrder.SelectionStart = caretIndex;
                     return;
                 }
 
@@ -455,10 +455,9 @@ namespace Callemex.Asm.WinForm
                 // Keys are matched on KeyData, which includes modifiers, so Shift+1 reads "D1,
                 // Shift" and is rejected; only plain digits and Backspace pass. Any other key
                 // snapshots the current text so TextChanged can put it back.
-                string[] str = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
-                string keyValue = e.KeyValue.ToString();
+                string[] allowedKeys = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
                 string keyData = e.KeyData.ToString();
-                if (!str.Contains(keyData))
+                if (!allowedKeys.Contains(keyData))
                 {
                     flag = true;
                     strRecord = this.txtOrder.Text.Trim();
@@ -484,18 +483,17 @@ namespace Callemex.Asm.WinForm
             try
             {
                 // Uses the same key list as txtOrder, so a decimal point is rejected here too.
-                string[] str = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
-                string keyValue = e.KeyValue.ToString();
+                string[] allowedKeys = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
                 string keyData = e.KeyData.ToString();
 
-                if (!str.Contains(keyData))
+                if (!allowedKeys.Contains(keyData))
                 {
-                    flag1 = true;
-                    strRecord1 = this.txtNetsalvagevaluerate.Text.Trim();
+                    rateFlag = true;
+                    rateRecord = this.txtNetsalvagevaluerate.Text.Trim();
                 }
                 else
                 {
-                    flag1 = false;
+                    rateFlag = false;
                 }
             }
             catch
@@ -506,14 +504,14 @@ namespace Callemex.Asm.WinForm
 
         private void txtNetsalvagevaluerate_TextChanged(object sender, EventArgs e)
         {
-            if (this.flag1 == true)
+            if (this.rateFlag == true)
             {
-                this.flag1 = false;
+                this.rateFlag = false;
                 if (this.txtNetsalvagevaluerate.Text.Length > 0)
                 {
-                    this.txtNetsalvagevaluerate.Text = this.strRecord1;
-                    int CurIndex = this.txtNetsalvagevaluerate.Text.Length + 1;
-                    this.txtNetsalvagevaluerate.SelectionStart = CurIndex;
+                    this.txtNetsalvagevaluerate.Text = this.rateRecord;
+                    int caretIndex = this.txtNetsalvagevaluerate.Text.Length + 1;
+                    this.txtNetsalvagevaluerate.SelectionStart = caretIndex;
                     return;
                 }
 
@@ -566,8 +564,8 @@ namespace Callemex.Asm.WinForm
                 if (this.txtZhejiuS.Text.Length > 0)
                 {
                     this.txtZhejiuS.Text = this.sstrRecord;
-                    int CurIndex = this.txtZhejiuS.Text.Length + 1;
-                    this.txtZhejiuS.SelectionStart = CurIndex;
+                    int caretIndex = this.txtZhejiuS.Text.Length + 1;
+                    this.txtZhejiuS.SelectionStart = caretIndex;
                     return;
                 }
 
@@ -578,11 +576,10 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                string[] str = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
-                string keyValue = e.KeyValue.ToString();
+                string[] allowedKeys = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
                 string keyData = e.KeyData.ToString();
 
-                if (!str.Contains(keyData))
+                if (!allowedKeys.Contains(keyData))
                 {
                     sflag = true;
                     sstrRecord = this.txtZhejiuS.Text.Trim();
@@ -611,8 +608,8 @@ namespace Callemex.Asm.WinForm
                 if (this.txtZhejiuF.Text.Length > 0)
                 {
                     this.txtZhejiuF.Text = this.fstrRecord;
-                    int CurIndex = this.txtZhejiuF.Text.Length + 1;
-                    this.txtZhejiuF.SelectionStart = CurIndex;
+                    int caretIndex = this.txtZhejiuF.Text.Length + 1;
+                    this.txtZhejiuF.SelectionStart = caretIndex;
                     return;
                 }
 
@@ -623,11 +620,10 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                string[] str = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
-                string keyValue = e.KeyValue.ToString();
+                string[] allowedKeys = { "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0", "Back", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9", "NumPad0" };
                 string keyData = e.KeyData.ToString();
 
-                if (!str.Contains(keyData))
+                if (!allowedKeys.Contains(keyData))
                 {
                     fflag = true;
                     fstrRecord = this.txtZhejiuF.Text.Trim();
