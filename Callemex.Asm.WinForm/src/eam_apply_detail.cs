@@ -121,9 +121,9 @@ namespace Callemex.Asm.WinForm
             {
                 this.dataGridView1.Rows[0].Selected = false;
             }
-            SetControlStyle bestyle = new SetControlStyle();
+            SetControlStyle controlStyle = new SetControlStyle();
             //表格样式
-            bestyle.SetGridViewStyle(ref dataGridView1);
+            controlStyle.SetGridViewStyle(ref dataGridView1);
         }
 
         #region --------------------查询区域--------------
@@ -165,7 +165,7 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                ApplyBLL belogic = new ApplyBLL();
+                ApplyBLL applyBll = new ApplyBLL();
 
                 pager1.PageCurrent = 1;
                 pager1.PageSize = 20;//人为控制分页记录
@@ -173,7 +173,7 @@ namespace Callemex.Asm.WinForm
 
                 MsQuery queryInfo = GetQueryClause();
 
-                string strTableName = belogic.GetApplyDetailSQL(queryInfo);
+                string strTableName = applyBll.GetApplyDetailSQL(queryInfo);
                 string strQueryField = "*";
                 string strPk = "ID";
                 string strQueryCondition = "";
@@ -289,8 +289,8 @@ namespace Callemex.Asm.WinForm
             try
             {
                 //获取选择的资产ID
-                string select = GetSelectedId();
-                string[] results = select.Split('_');
+                string selectedIds = GetSelectedId();
+                string[] results = selectedIds.Split('_');
                 string assetId = results[0].ToString();
                 string applyId = results[1].ToString();
 
@@ -340,19 +340,17 @@ namespace Callemex.Asm.WinForm
         /// <returns></returns>
         private string GetSelectedId()
         {
-            string assetId = string.Empty;
-            string string1 = string.Empty;
-            string string2 = string.Empty;
+            string assetIds = string.Empty;
+            string applyIds = string.Empty;
             string[] results;
             foreach (System.Collections.DictionaryEntry entry in htIds)
             {
                 string value = entry.Value.ToString();
                 results = value.Split('_');
-                string1 += string.IsNullOrEmpty(string1) ? results[0] : "," + results[0];
-                string2 += string.IsNullOrEmpty(string2) ? results[1] : "," + results[1];
+                assetIds += string.IsNullOrEmpty(assetIds) ? results[0] : "," + results[0];
+                applyIds += string.IsNullOrEmpty(applyIds) ? results[1] : "," + results[1];
             }
-            assetId = string1 + "_" + string2;
-            return assetId;
+            return assetIds + "_" + applyIds;
         }
 
         /// <summary>
@@ -382,31 +380,31 @@ namespace Callemex.Asm.WinForm
         private void chkAllPage_CheckedChanged(object sender, EventArgs e)
         {
             int rowCount = dataGridView1.Rows.Count;
-            bool value = chkAllPage.Checked;
+            bool isChecked = chkAllPage.Checked;
             DataGridViewCheckBoxCell cell = null;
             string assetId = string.Empty;
             string applyId = string.Empty;
-            string value1 = string.Empty;
+            string assetIdAndApplyId = string.Empty;
             for (int i = 0; i < rowCount; i++)
             {
                 cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
                 assetId = dataGridView1.Rows[i].Cells["id"].Value.ToString();
                 applyId = dataGridView1.Rows[i].Cells["applyId"].Value.ToString();
-                value1 = assetId + "_" + applyId;
-                if (value)
+                assetIdAndApplyId = assetId + "_" + applyId;
+                if (isChecked)
                 {
                     cell.Value = "1";
-                    if (!htIds.Contains(value1))
+                    if (!htIds.Contains(assetIdAndApplyId))
                     {
-                        htIds.Add(value1, value1);
+                        htIds.Add(assetIdAndApplyId, assetIdAndApplyId);
                     }
                 }
                 else
                 {
                     cell.Value = "0";
-                    if (htIds.Contains(value1))
+                    if (htIds.Contains(assetIdAndApplyId))
                     {
-                        htIds.Remove(value1);
+                        htIds.Remove(assetIdAndApplyId);
                     }
                 }
             }
@@ -419,8 +417,8 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                bool value = chkAll.Checked;
-                if (value)
+                bool isChecked = chkAll.Checked;
+                if (isChecked)
                 {
                     ApplyBLL bll = new ApplyBLL();
                     MsQuery queryInfo = GetQueryClause();
@@ -430,15 +428,15 @@ namespace Callemex.Asm.WinForm
                     {
                         string assetId = string.Empty;
                         string applyId = string.Empty;
-                        string value1 = string.Empty;
+                        string assetIdAndApplyId = string.Empty;
                         foreach (DataRow dr in dtResult.Rows)
                         {
                             assetId = dr["ASSETID"].ToString();
                             applyId = dr["applyId"].ToString();
-                            value1 = assetId + "_" + applyId;
-                            if (!htIds.Contains(value1))
+                            assetIdAndApplyId = assetId + "_" + applyId;
+                            if (!htIds.Contains(assetIdAndApplyId))
                             {
-                                htIds.Add(value1, value1);
+                                htIds.Add(assetIdAndApplyId, assetIdAndApplyId);
                             }
                         }
                     }
@@ -454,7 +452,7 @@ namespace Callemex.Asm.WinForm
                 for (int i = 0; i < rowCount; i++)
                 {
                     cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
-                    if (value)
+                    if (isChecked)
                     {
                         cell.Value = "1";
                     }
@@ -550,10 +548,10 @@ namespace Callemex.Asm.WinForm
         /// </summary>
         private int pager1_EventPaging(EventPagingArg e)
         {
-            ApplyBLL belogic = new ApplyBLL();
+            ApplyBLL applyBll = new ApplyBLL();
             MsQuery queryInfo = GetQueryClause();
 
-            string strTableName = belogic.GetApplyDetailSQL(queryInfo);
+            string strTableName = applyBll.GetApplyDetailSQL(queryInfo);
             string strQueryField = "*";
             string strPk = "ID";
             string strQueryCondition = "";
