@@ -145,7 +145,7 @@ namespace Callemex.Asm.WinForm
                     msRalation = null;
                 }
 
-                AssetBLL bllService1 = new AssetBLL();
+                AssetBLL assetBll = new AssetBLL();
                 // Paging restarts at page 1 with 10 rows per page, replacing the designer's 20.
                 // BindAccessGrid reads both values, so they must be set before it runs.
                 this.pager1.PageCurrent = 1;
@@ -154,14 +154,14 @@ namespace Callemex.Asm.WinForm
 
                 // 查询条件
                 MsQuery msQueryClause = this.GetQueryClause();
-                string strTableName = bllService1.GetAssetListSQL(msQueryClause);
+                string strTableName = assetBll.GetAssetListSQL(msQueryClause);
                 string strQueryField = "*";
                 string keyFieldName = "assetId";
                 string queryCondition = "";
 
                 this.BindAccessGrid(strTableName, strQueryField, keyFieldName, queryCondition);
 
-                bllService1 = null;
+                assetBll = null;
                 msQueryClause = null;
             }
             catch (Exception ex)
@@ -187,15 +187,15 @@ namespace Callemex.Asm.WinForm
             if (attachLst != null && attachLst.Count > 0)
             {
                 LinkLabel newlink = null;
-                foreach (MsAttach msAttahch1 in attachLst)
+                foreach (MsAttach attach in attachLst)
                 {
                     newlink = new LinkLabel();
                     // The record id is appended so two attachments with the same file name still
                     // get distinct control names.
-                    newlink.Name = msAttahch1.fileName + "_" + msAttahch1.recId;
-                    newlink.Text = msAttahch1.fileName;
+                    newlink.Name = attach.fileName + "_" + attach.recId;
+                    newlink.Text = attach.fileName;
                     // The click handler reads the attachment back from Tag.
-                    newlink.Tag = msAttahch1;
+                    newlink.Tag = attach;
                     newlink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.attachLink_LinkClicked);
                     this.flowLayoutPanel1.Controls.Add(newlink);
                     newlink = null;
@@ -218,33 +218,33 @@ namespace Callemex.Asm.WinForm
 
                 if (System.IO.File.Exists(fileSourcePath))
                 {
-                    // Takes the last path segment of folderPath. For "/upload/a1b2.pdf", j is 8,
-                    // so ext is "a1b2.pdf". With no "/", j is 0 and the whole path is used.
-                    int j = msAttach.folderPath.LastIndexOf("/") + 1;
-                    int k = msAttach.folderPath.Length;
-                    string ext = msAttach.folderPath.Substring(j, k - j);
+                    // Takes the last path segment of folderPath. For "/upload/a1b2.pdf", nameStart is 8,
+                    // so storedName is "a1b2.pdf". With no "/", nameStart is 0 and the whole path is used.
+                    int nameStart = msAttach.folderPath.LastIndexOf("/") + 1;
+                    int pathLength = msAttach.folderPath.Length;
+                    string storedName = msAttach.folderPath.Substring(nameStart, pathLength - nameStart);
 
                     // Swaps the stored stem for the display name: "a1b2.pdf" with fileName "合同"
                     // gives "合同.pdf". A segment with no "." makes Substring throw, and the outer
                     // catch reports it.
-                    string defaultFileName = ext.Replace(ext.Substring(0, ext.LastIndexOf(".")), msAttach.fileName);
+                    string defaultFileName = storedName.Replace(storedName.Substring(0, storedName.LastIndexOf(".")), msAttach.fileName);
 
-                    SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+                    SaveFileDialog saveDialog = new SaveFileDialog();
 
                     // With "pdf", the dialog filter becomes "pdf|*.pdf".
-                    string fileExt = ext.Substring(ext.LastIndexOf(".") + 1);
+                    string fileExt = storedName.Substring(storedName.LastIndexOf(".") + 1);
                       
-                    saveFileDialog1.Title = "保存";
-                    saveFileDialog1.Filter = fileExt + "|*." + fileExt;
-                    saveFileDialog1.FileName = defaultFileName;
+                    saveDialog.Title = "保存";
+                    saveDialog.Filter = fileExt + "|*." + fileExt;
+                    saveDialog.FileName = defaultFileName;
 
 
-                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                    if (saveDialog.ShowDialog() == DialogResult.OK)
                     {
                         try
                         {
 
-                            string saveFilePath = saveFileDialog1.FileName;
+                            string saveFilePath = saveDialog.FileName;
 
                             // File.Copy without the overwrite flag throws if the target exists, so
                             // the chosen file is deleted first. The dialog has already asked about
@@ -260,7 +260,7 @@ namespace Callemex.Asm.WinForm
                             System.Windows.Forms.MessageBox.Show(ex1.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
-                    saveFileDialog1.Dispose();
+                    saveDialog.Dispose();
                 }
 
             }
@@ -308,8 +308,8 @@ namespace Callemex.Asm.WinForm
             }
 
             //设置数据表格样式
-            SetControlStyle ctrstyle = new SetControlStyle();
-            ctrstyle.SetGridViewStyle(ref dataGridView1);
+            SetControlStyle controlStyle = new SetControlStyle();
+            controlStyle.SetGridViewStyle(ref dataGridView1);
         }
 
         /// <summary>
@@ -416,9 +416,7 @@ namespace Callemex.Asm.WinForm
             pager1.bindingNavigator.BindingSource = pager1.bindingSource;
             dataGridView1.DataSource = pager1.bindingSource;
             // The total count is a separate query with the same parameters as the page data.
-            int RecordCount = pageDataBLL.GetTotalCount(pParam);
-
-            return RecordCount;
+            return pageDataBLL.GetTotalCount(pParam);
         }
 
         #endregion
