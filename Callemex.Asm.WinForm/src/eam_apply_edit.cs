@@ -182,12 +182,12 @@ namespace Callemex.Asm.WinForm
                 {
                     string cjAssetId = ds.Tables[0].Rows[0]["assetId"].ToString();
                     string cjAssetCode = ds.Tables[0].Rows[0]["assetCode"].ToString();
-                    string cjassetName = ds.Tables[0].Rows[0]["dic7Name"].ToString();
-                    string cjStandard = ds.Tables[0].Rows[0]["dic3"].ToString();
-                    string cjquantity = ds.Tables[0].Rows[0]["quantity"].ToString();
+                    string cjZhanyongName = ds.Tables[0].Rows[0]["dic7Name"].ToString();
+                    string cjFrozenCode = ds.Tables[0].Rows[0]["dic3"].ToString();
+                    string cjQuantity = ds.Tables[0].Rows[0]["quantity"].ToString();
                     if (!cjIds.Contains(cjAssetId))
-                        cjIds.Add(cjAssetId, cjAssetId + "," + cjAssetCode + "," + cjassetName + "," + cjStandard + "," + cjquantity + "," + status);
-                    MsQuery q = new MsQuery();
+                        cjIds.Add(cjAssetId, cjAssetId + "," + cjAssetCode + "," + cjZhanyongName + "," + cjFrozenCode + "," + cjQuantity + "," + status);
+                    MsQuery gridQuery = new MsQuery();
                     if (_strOrderId == "")
                     {
                         if (_beforeassetIds == "")
@@ -203,10 +203,10 @@ namespace Callemex.Asm.WinForm
                     {
                         _assetIds = GetSelectedIdByCj() + "," + _assetIds;
                     }
-                    q.queryText = q.queryText + " ASM_A1_10 in (" + _assetIds + ") and ASM_A1_90=1";
+                    gridQuery.queryText = gridQuery.queryText + " ASM_A1_10 in (" + _assetIds + ") and ASM_A1_90=1";
                     this.dataGridView1.DataSource = null;
                     this.dataGridView1.Rows.Clear();
-                    this.BindGridView(q);
+                    this.BindGridView(gridQuery);
                 }
             }
         }
@@ -378,10 +378,10 @@ namespace Callemex.Asm.WinForm
                 ApplyBLL aBll = new ApplyBLL();
                 MsQuery msQuery = new MsQuery();
                 msQuery.queryText = "$$applyId$$ in (" + this._strOrderId + ")";
-                List<MsDraw> resuleInfo = aBll.GetApplyObject(msQuery);
-                if (resuleInfo != null && resuleInfo.Count > 0)
+                List<MsDraw> applyList = aBll.GetApplyObject(msQuery);
+                if (applyList != null && applyList.Count > 0)
                 {
-                    MsDraw msDraw = resuleInfo[0];
+                    MsDraw msDraw = applyList[0];
                     this._strOrderId = msDraw.drawRecId;
                     this.txtUserName.Text = msDraw.drawUserName;
                     this.hid_txtUserId.Text = msDraw.drawUserId;
@@ -394,7 +394,7 @@ namespace Callemex.Asm.WinForm
                 }
                 aBll = null;
                 msQuery = null;
-                resuleInfo = null;
+                applyList = null;
             }
             catch (Exception ex)
             {
@@ -485,8 +485,8 @@ namespace Callemex.Asm.WinForm
             try
             {
                 MessageBoxButtons messButton = MessageBoxButtons.OKCancel;
-                DialogResult drRusult = MessageBox.Show("是否确认领用?", "提示", messButton);
-                if (drRusult == DialogResult.Cancel)
+                DialogResult confirm = MessageBox.Show("是否确认领用?", "提示", messButton);
+                if (confirm == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -652,26 +652,26 @@ namespace Callemex.Asm.WinForm
 
         private void delBtn_Click(object sender, EventArgs e)
         {
-            string strSelectedids = GetSelectedId();
-            string[] strIdsss = strSelectedids.Split(',');
+            string selectedIds = GetSelectedId();
+            string[] delIds = selectedIds.Split(',');
             string[] strIds = _assetIds.Split(',');
             string[] strBeforeIds = _beforeassetIds.Split(',');
-            ArrayList xIds = new ArrayList(strIds);
-            ArrayList xBeforeIds = new ArrayList(strBeforeIds);
-            for(int i=0;i<strIdsss.Length;i++)
+            ArrayList remainingIds = new ArrayList(strIds);
+            ArrayList remainingBeforeIds = new ArrayList(strBeforeIds);
+            for(int i=0;i<delIds.Length;i++)
             {
                 for (int j = 0; j < strIds.Length; j++)
                 {
-                        if (strIdsss[i] == strIds[j])
+                        if (delIds[i] == strIds[j])
                         {
-                            xIds.Remove(strIdsss[i]);
-                            cjIds.Remove(strIdsss[i]);
-                            htIds.Remove(strIdsss[i]);
-                            xBeforeIds.Remove(strIdsss[i]);
+                            remainingIds.Remove(delIds[i]);
+                            cjIds.Remove(delIds[i]);
+                            htIds.Remove(delIds[i]);
+                            remainingBeforeIds.Remove(delIds[i]);
                         }
                 }
             }
-            _beforeassetIds = string.Join(",", (string[])xBeforeIds.ToArray(typeof(string)));
+            _beforeassetIds = string.Join(",", (string[])remainingBeforeIds.ToArray(typeof(string)));
             this._assetIds =(GetSelectedIdByCj() + "," + _beforeassetIds).Trim(',');
             this.BindGridView();
         }
@@ -702,11 +702,11 @@ namespace Callemex.Asm.WinForm
                 report.GetDataSource("asset").Enabled = true;
                 report.Dictionary.UpdateRelations();
 
-                FastReport.DataBand dtb = report.FindObject("Data1") as FastReport.DataBand;
-                dtb.DataSource = report.GetDataSource("apply");
+                FastReport.DataBand masterBand = report.FindObject("Data1") as FastReport.DataBand;
+                masterBand.DataSource = report.GetDataSource("apply");
 
-                FastReport.DataBand dtb1 = report.FindObject("Data2") as FastReport.DataBand;
-                dtb1.DataSource = report.GetDataSource("asset");
+                FastReport.DataBand detailBand = report.FindObject("Data2") as FastReport.DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
                 report.Show();
                 report.Dispose();
             }
