@@ -79,10 +79,10 @@ namespace Callemex.Asm.WinForm {
                 report.GetDataSource("scrap").Enabled = true;
                 report.GetDataSource("asset").Enabled = true;
                 report.Dictionary.UpdateRelations();
-                DataBand data = report.FindObject("Data1") as DataBand;
-                data.DataSource = report.GetDataSource("scrap");
-                DataBand data2 = report.FindObject("Data2") as DataBand;
-                data2.DataSource = report.GetDataSource("asset");
+                DataBand masterBand = report.FindObject("Data1") as DataBand;
+                masterBand.DataSource = report.GetDataSource("scrap");
+                DataBand detailBand = report.FindObject("Data2") as DataBand;
+                detailBand.DataSource = report.GetDataSource("asset");
                 report.Show();
                 report.Dispose();
             }
@@ -91,8 +91,8 @@ namespace Callemex.Asm.WinForm {
 
         private void InitComboBox() {
             try {
-                DictionaryInterface ms = new DictionaryInterface();
-                ms.BindComboBox(ref cmbState, "109", true, "--请选择--");
+                DictionaryInterface dictInterface = new DictionaryInterface();
+                dictInterface.BindComboBox(ref cmbState, "109", true, "--请选择--");
 
                 dtpRegStart.Format = DateTimePickerFormat.Custom;
                 dtpRegStart.CustomFormat = "  ";
@@ -119,8 +119,8 @@ namespace Callemex.Asm.WinForm {
                 string tableName = dealBll.GetScrapInfoListSQL(query);
                 string primaryKeyName = "asm_b5_70";
                 string queryField = "*";
-                string query1 = "";
-                this.BindAccessGrid(tableName, queryField, primaryKeyName, query1);
+                string queryCondition = "";
+                this.BindAccessGrid(tableName, queryField, primaryKeyName, queryCondition);
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -179,34 +179,30 @@ namespace Callemex.Asm.WinForm {
 
         private void pbSelUser_Click(object sender, EventArgs e) {
             string rangeType = "0";
-            sys_range_select rs =
+            sys_range_select rangeSelect =
                 new sys_range_select(rangeType, txtUserName.Text,
                     hid_txtUserId.Text.Trim());
 
-            if (rs.ShowDialog() == DialogResult.OK) {
-                string[] ids = rs.SelectIds.Split(',');
-                string[] names = rs.SelectNames.Split(',');
-                hid_txtUserId.Text = rs.SelectIds;
-                txtUserName.Text = rs.SelectNames;
+            if (rangeSelect.ShowDialog() == DialogResult.OK) {
+                hid_txtUserId.Text = rangeSelect.SelectIds;
+                txtUserName.Text = rangeSelect.SelectNames;
                 pbSelDept.Focus();
             }
-            rs.Dispose();
+            rangeSelect.Dispose();
         }
 
         private void pbSelDept_Click(object sender, EventArgs e) {
             string rangeType = "1";//0表示员工，1表示部门
-            sys_range_select rs =
+            sys_range_select rangeSelect =
                 new sys_range_select(rangeType, txtDeptName.Text,
                     hid_txtDeptId.Text.Trim());
 
-            if (rs.ShowDialog() == DialogResult.OK) {
-                string[] ids = rs.SelectIds.Split(',');
-                string[] names = rs.SelectNames.Split(',');
-                hid_txtDeptId.Text = rs.SelectIds;
-                txtDeptName.Text = rs.SelectNames.Trim();
+            if (rangeSelect.ShowDialog() == DialogResult.OK) {
+                hid_txtDeptId.Text = rangeSelect.SelectIds;
+                txtDeptName.Text = rangeSelect.SelectNames.Trim();
                 cmbState.Focus();
             }
-            rs.Dispose();
+            rangeSelect.Dispose();
         }
 
         //查询设备处置单	
@@ -330,10 +326,10 @@ namespace Callemex.Asm.WinForm {
                             }
                         }
                     } else if (show.Equals("查看")) {
-                        attach_info_list AInfoList = new attach_info_list(_attachType,scrapId);
-                        if (null != AInfoList) {
-                            AInfoList.ShowDialog();
-                            AInfoList.Dispose();
+                        attach_info_list attachList = new attach_info_list(_attachType,scrapId);
+                        if (null != attachList) {
+                            attachList.ShowDialog();
+                            attachList.Dispose();
                         }
                     } else if (show.Equals("报表")) {
                         ViewReport(scrapId);
