@@ -189,31 +189,31 @@ namespace Callemex.Asm.WinForm
         {
             if (e.RowIndex >= 0)
             {
-                Rectangle r = new Rectangle();
-                r = Screen.GetWorkingArea(this);
+                Rectangle workingArea = new Rectangle();
+                workingArea = Screen.GetWorkingArea(this);
 
-                string flowId = dataGridView1.Rows[e.RowIndex].Cells["id"].Value.ToString();
+                string assetId = dataGridView1.Rows[e.RowIndex].Cells["id"].Value.ToString();
                 string scrapId = dataGridView1.Rows[e.RowIndex].Cells["scrapId"].Value.ToString();
 
                 DataGridViewColumn column = dataGridView1.Columns[e.ColumnIndex];
 
                 if (column is DataGridViewLinkColumn)
                 {
-                    eam_mgtframe_view fr = null;
-                    fr = new eam_mgtframe_view(flowId);
-                    if (null != fr)
+                    eam_mgtframe_view assetView = null;
+                    assetView = new eam_mgtframe_view(assetId);
+                    if (null != assetView)
                     {
-                        fr.Height = (int)(r.Height * 0.8);
-                        fr.Width = (int)(r.Width * 0.65);
-                        fr.ShowDialog();
-                        fr.Dispose();
+                        assetView.Height = (int)(workingArea.Height * 0.8);
+                        assetView.Width = (int)(workingArea.Width * 0.65);
+                        assetView.ShowDialog();
+                        assetView.Dispose();
                     }
                 }
                 else if (column is DataGridViewCheckBoxColumn)
                 {
                     DataGridViewCheckBoxCell cell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
                     string strIsSelected = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
-                    string keyIds = flowId + "_" + scrapId;
+                    string keyIds = assetId + "_" + scrapId;
                     if (strIsSelected.Equals("True") && !htIds.Contains(keyIds))
                     {
                         htIds.Add(keyIds, keyIds);
@@ -231,9 +231,9 @@ namespace Callemex.Asm.WinForm
             try
             {
                 string idsAndScrapIds = GetSelectedId();
-                string[] temp = idsAndScrapIds.Split('_');
-                string ids = temp[0].ToString();
-                string scrapIds = temp[1].ToString();
+                string[] idParts = idsAndScrapIds.Split('_');
+                string ids = idParts[0].ToString();
+                string scrapIds = idParts[1].ToString();
                 if (htIds != null && htIds.Count > 0)
                 {
                     if (!string.IsNullOrEmpty(ids) && !string.IsNullOrEmpty(scrapIds))
@@ -255,7 +255,7 @@ namespace Callemex.Asm.WinForm
 
         public void ViewReport(string assetId, string scrapId)
         {
-            FastReport.Report r = new Report();
+            FastReport.Report report = new Report();
             DataSet reportDataSource = null;
             ScrapBLL bll = new ScrapBLL();
             if (!string.IsNullOrEmpty(assetId) && !string.IsNullOrEmpty(scrapId))
@@ -264,30 +264,27 @@ namespace Callemex.Asm.WinForm
             }
             string strApp = Callemex.Utils.Common.SysRootPath();
             string frxPath = strApp + "report\\scrapDetailReport.frx";
-            r.Load(frxPath);
+            report.Load(frxPath);
 
-            r.RegisterData(reportDataSource);
-            r.Show();
-            r.Dispose();
+            report.RegisterData(reportDataSource);
+            report.Show();
+            report.Dispose();
         }
 
         private string GetSelectedId()
         {
-            string ids = string.Empty;
-            string temp = string.Empty;
-            string temp2 = string.Empty;
+            string assetIds = string.Empty;
+            string scrapIds = string.Empty;
 
             foreach (DictionaryEntry item in htIds)
             {
-                string[] retiredAndConfirmTimes = item.Value.ToString().Split('_');
+                string[] idAndScrapId = item.Value.ToString().Split('_');
 
-                temp += string.IsNullOrEmpty(temp) ? retiredAndConfirmTimes[0] : ("," + retiredAndConfirmTimes[0]);
-                temp2 += string.IsNullOrEmpty(temp2) ? retiredAndConfirmTimes[1] : ("," + retiredAndConfirmTimes[1]);
+                assetIds += string.IsNullOrEmpty(assetIds) ? idAndScrapId[0] : ("," + idAndScrapId[0]);
+                scrapIds += string.IsNullOrEmpty(scrapIds) ? idAndScrapId[1] : ("," + idAndScrapId[1]);
             }
 
-            ids = temp + "_" + temp2;
-
-            return ids;
+            return assetIds + "_" + scrapIds;
         }
 
         private void ClearSelection()
