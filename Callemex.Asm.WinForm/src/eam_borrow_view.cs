@@ -229,21 +229,21 @@ namespace Callemex.Asm.WinForm
                 {
                     // Takes everything after the last "/" of folderPath, or the whole path if it
                     // has no "/".
-                    int s = attach.folderPath.LastIndexOf("/") + 1;
-                    int e1 = attach.folderPath.Length;
+                    int nameStart = attach.folderPath.LastIndexOf("/") + 1;
+                    int pathLength = attach.folderPath.Length;
 
-                    string str11 = attach.folderPath.Substring(s, e1 - s);
+                    string storedName = attach.folderPath.Substring(nameStart, pathLength - nameStart);
                     // Keeps the stored file's extension but swaps its stem for the display name.
-                    // For example, folderPath "/up/a91c.pdf" with fileName "report" gives str11
-                    // "a91c.pdf" and str12 "report.pdf".
-                    string str12 = str11.Replace(str11.Substring(0, str11.LastIndexOf(".")), attach.fileName);
+                    // For example, folderPath "/up/a91c.pdf" with fileName "report" gives storedName
+                    // "a91c.pdf" and saveName "report.pdf".
+                    string saveName = storedName.Replace(storedName.Substring(0, storedName.LastIndexOf(".")), attach.fileName);
 
 
                     SaveFileDialog sfdDialog = new SaveFileDialog();
-                    string strType = str11.Substring(str11.LastIndexOf(".") + 1);
+                    string strType = storedName.Substring(storedName.LastIndexOf(".") + 1);
                     sfdDialog.Title = "保存";
                     sfdDialog.Filter = strType + "|*." + strType;
-                    sfdDialog.FileName = str12;
+                    sfdDialog.FileName = saveName;
 
                     if (sfdDialog.ShowDialog() == DialogResult.OK)
                     {
