@@ -221,11 +221,11 @@ namespace Callemex.Asm.WinForm
 
             //查询数据
             PageDataBLL myBll = new PageDataBLL();
-            DataSet ds1 = myBll.QueryDataTable(myPageParams);
-            DataTable ds = ds1.Tables[0];
+            DataSet dataSet = myBll.QueryDataTable(myPageParams);
+            DataTable dataTable = dataSet.Tables[0];
 
             this.dataGridView1.DataSource = null;
-            pager1.bindingSource.DataSource = ds;
+            pager1.bindingSource.DataSource = dataTable;
           
             this.pager1.bindingNavigator.BindingSource = this.pager1.bindingSource;
             this.dataGridView1.DataSource = this.pager1.bindingSource;
