@@ -218,15 +218,15 @@ namespace Callemex.Asm.WinForm
                 else if (dgc is DataGridViewCheckBoxColumn)//领用页面选择资产并加入HashTable列表供save获取
                 {
                     DataGridViewCheckBoxCell cell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
-                    string obj = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
-                    if (obj.Equals("True"))
+                    string checkedText = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
+                    if (checkedText.Equals("True"))
                     {
                         if (!htIds.Contains(assetId))
                         {
                             htIds.Add(assetId, assetId + "," + assetCode + "," + isZhanyong + "," + isFrozen + "," + quantity);
                         }
                     }
-                    else if (obj.Equals("False"))
+                    else if (checkedText.Equals("False"))
                     {
                         if (htIds.Contains(assetId))
                             htIds.Remove(assetId);
@@ -353,8 +353,8 @@ namespace Callemex.Asm.WinForm
             for (int i = 0; i < count; i++)
             {
                 cell = dataGridView1.Rows[i].Cells["isSelected"] as DataGridViewCheckBoxCell;
-                string obj = dataGridView1.Rows[i].Cells["isSelected"].EditedFormattedValue.ToString();
-                if (obj.Equals("True"))
+                string checkedText = dataGridView1.Rows[i].Cells["isSelected"].EditedFormattedValue.ToString();
+                if (checkedText.Equals("True"))
                 {
                     cell.Value = "0";
                 }
