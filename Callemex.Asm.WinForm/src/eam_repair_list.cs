@@ -156,10 +156,10 @@ namespace Callemex.Asm.WinForm
                     // first part names assets that are occupied or frozen and the second names
                     // assets whose quantity is not 1. Both must be empty before the repair form
                     // opens.
-                    string[] ms = message.Split('_');
-                    if (string.IsNullOrEmpty(ms[0]))
+                    string[] msgParts = message.Split('_');
+                    if (string.IsNullOrEmpty(msgParts[0]))
                     {
-                        if (string.IsNullOrEmpty(ms[1]))
+                        if (string.IsNullOrEmpty(msgParts[1]))
                         {
                             eam_repair_edit frmEdit = null;
                             frmEdit = new eam_repair_edit("", stringId, _operType);
@@ -178,12 +178,12 @@ namespace Callemex.Asm.WinForm
                         }
                         else
                         {
-                            MessageBox.Show("资产" + ms[1] + "数量不为 1，不可维修！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("资产" + msgParts[1] + "数量不为 1，不可维修！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                     else
                     {
-                        MessageBox.Show("资产" + ms[0] + "被占用或冻结，不可维修！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("资产" + msgParts[0] + "被占用或冻结，不可维修！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
                 else
@@ -227,14 +227,14 @@ namespace Callemex.Asm.WinForm
             if (dgvColumn is DataGridViewLinkColumn)
             {
                 newValue = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
-                eam_mgtframe_view ContractEdit = null;
-                ContractEdit = new eam_mgtframe_view(assetId);
+                eam_mgtframe_view assetView = null;
+                assetView = new eam_mgtframe_view(assetId);
 
-                if (null == ContractEdit) return;
-                ContractEdit.Height = Convert.ToInt32(screen.Height * 0.8);
-                ContractEdit.Width = Convert.ToInt32(screen.Width * 0.65);
-                ContractEdit.ShowDialog();
-                ContractEdit.Dispose();
+                if (null == assetView) return;
+                assetView.Height = Convert.ToInt32(screen.Height * 0.8);
+                assetView.Width = Convert.ToInt32(screen.Width * 0.65);
+                assetView.ShowDialog();
+                assetView.Dispose();
             }
             else if (dgvColumn is DataGridViewCheckBoxColumn)
             {
