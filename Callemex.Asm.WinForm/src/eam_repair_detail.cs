@@ -55,9 +55,9 @@ namespace Callemex.Asm.WinForm
             if (uiStyle.ShowDialog() == DialogResult.OK)
             {
                 string accUserId = uiStyle.SelectIds;
-                string[] UserIdArray = accUserId.Split(',');
+                string[] userIds = accUserId.Split(',');
                 string accUserName = uiStyle.SelectNames;
-                string[] UserNameArray = accUserName.Split(',');
+                string[] userNames = accUserName.Split(',');
 
                 hid_txtUserId.Text = uiStyle.SelectIds;
                 txtUserName.Text = uiStyle.SelectNames;
@@ -76,9 +76,9 @@ namespace Callemex.Asm.WinForm
             if (uiStyle.ShowDialog() == DialogResult.OK)
             {
                 string accUserId = uiStyle.SelectIds;
-                string[] UserIdArray = accUserId.Split(',');
+                string[] userIds = accUserId.Split(',');
                 string accUserName = uiStyle.SelectNames;
-                string[] UserNameArray = accUserName.Split(',');
+                string[] userNames = accUserName.Split(',');
 
                 hid_txtDeptId.Text = uiStyle.SelectIds;
                 txtDeptName.Text = uiStyle.SelectNames.Trim();
@@ -258,10 +258,10 @@ namespace Callemex.Asm.WinForm
         {
             try
             {
-                string AssId_repId = GetSelectedId();
-                string[] AssId_repIdList = AssId_repId.Split('_');
-                string assetId = AssId_repIdList[0].ToString();
-                string repairId = AssId_repIdList[1].ToString();
+                string selectedIds = GetSelectedId();
+                string[] idParts = selectedIds.Split('_');
+                string assetId = idParts[0].ToString();
+                string repairId = idParts[1].ToString();
                 if (null != htIds && htIds.Count > 0)
                 {
                     if (!string.IsNullOrEmpty(assetId) && !string.IsNullOrEmpty(repairId))
