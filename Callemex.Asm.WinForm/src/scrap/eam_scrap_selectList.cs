@@ -60,7 +60,7 @@ namespace Callemex.Asm.WinForm.scrap
             DataGridViewColumn column = dataGridView1.Columns[e.ColumnIndex];
             string assetCode = string.Empty;
             string assetId = string.Empty;
-            string assetCode1 = string.Empty;
+            string linkText = string.Empty;
             string isZhanyong = string.Empty;
             string isFrozen = string.Empty;
             string quantity = string.Empty;
@@ -72,7 +72,7 @@ namespace Callemex.Asm.WinForm.scrap
             #region  如果是超链接列则显示卡片窗体
             if (column is DataGridViewLinkColumn)
             {
-                assetCode1 = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                linkText = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 eam_mgtframe_view eam_asset_view = null;
 
                 eam_asset_view = new eam_mgtframe_view(assetId);
@@ -139,8 +139,8 @@ namespace Callemex.Asm.WinForm.scrap
                 pager1.PageCurrent = 1;
                 pager1.PageSize = 20;
                 pager1.Bind();
-                MsQuery MsQuery = this.GetQueryClause();
-                string strSQL = oBLL.GetAssetListSQL(MsQuery);
+                MsQuery query = this.GetQueryClause();
+                string strSQL = oBLL.GetAssetListSQL(query);
                 string strQueryField = "*";
                 string strPk = "assetId";
                 string strQueryCondition = "";
@@ -154,7 +154,7 @@ namespace Callemex.Asm.WinForm.scrap
 
         private MsQuery GetQueryClause()
         {
-            MsQuery lc = new MsQuery();
+            MsQuery query = new MsQuery();
             // ToSqlInList returns "" when every id is blank, so the exclusion branch below is
             // skipped rather than emitting "not in ()".
             string idList = string.IsNullOrEmpty(_assetIds) ? string.Empty : ToSqlInList(_assetIds);
@@ -162,15 +162,15 @@ namespace Callemex.Asm.WinForm.scrap
             {
                 // Both branches share the same status and flag filter, so keep them in step when
                 // editing either one.
-                lc.queryText = " ASM_A1_10 not in (" + idList + ") and ASM_A1_120 IN ('001001','001002','001006') and ASM_A1_120 is not null and ASM_A1_90=1 ";
+                query.queryText = " ASM_A1_10 not in (" + idList + ") and ASM_A1_120 IN ('001001','001002','001006') and ASM_A1_120 is not null and ASM_A1_90=1 ";
             }
             else
             {
-                lc.queryText = " ASM_A1_120 IN ('001001','001002','001006') and ASM_A1_120 is not null and ASM_A1_90=1 ";
+                query.queryText = " ASM_A1_120 IN ('001001','001002','001006') and ASM_A1_120 is not null and ASM_A1_90=1 ";
             }
-            lc.tableName = "ASM_A1";
-            lc.rangType = "028001";
-            return lc;
+            query.tableName = "ASM_A1";
+            query.rangType = "028001";
+            return query;
         }
 
         /// <summary>
@@ -194,15 +194,15 @@ namespace Callemex.Asm.WinForm.scrap
         protected int BindAccessGrid(string strTableName, string strQueryField, string strPk,
             string strQueryCondition)
         {
-            PageParams pp = new PageParams();
-            pp.PageSize = pager1.PageSize;
-            pp.PageIndex = pager1.PageCurrent;
-            pp.TableName = strTableName;
-            pp.QueryFieldName = strQueryField;
-            pp.QueryCondition = strQueryCondition;
-            pp.PrimaryKey = strPk;
-            PageDataBLL ap = new PageDataBLL();
-            DataSet ds = ap.QueryDataTable(pp);
+            PageParams pageParams = new PageParams();
+            pageParams.PageSize = pager1.PageSize;
+            pageParams.PageIndex = pager1.PageCurrent;
+            pageParams.TableName = strTableName;
+            pageParams.QueryFieldName = strQueryField;
+            pageParams.QueryCondition = strQueryCondition;
+            pageParams.PrimaryKey = strPk;
+            PageDataBLL pageDataBll = new PageDataBLL();
+            DataSet ds = pageDataBll.QueryDataTable(pageParams);
             DataTable table = ds.Tables[0];
             dataGridView1.DataSource = null;
             pager1.bindingSource.DataSource = table;
@@ -211,7 +211,7 @@ namespace Callemex.Asm.WinForm.scrap
             // Must run after the grid is rebound, because the new page's rows start unticked.
             // Ticks made on other pages survive only through htIds.
             SetCheckBoxSelected();
-            return ap.GetTotalCount(pp);
+            return pageDataBll.GetTotalCount(pageParams);
         }
 
         /// <summary>
@@ -243,8 +243,8 @@ namespace Callemex.Asm.WinForm.scrap
         int pager1_EventPaging(EventPagingArg e)
         {
             AssetBLL oBLL = new AssetBLL();
-            MsQuery MsQuery = this.GetQueryClause();
-            string strSQL = oBLL.GetAssetListSQL(MsQuery);
+            MsQuery query = this.GetQueryClause();
+            string strSQL = oBLL.GetAssetListSQL(query);
             string strQueryField = "*";
             string strPk = "assetId";
             string strQueryCondition = "";
