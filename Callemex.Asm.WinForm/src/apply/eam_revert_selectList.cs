@@ -57,8 +57,8 @@ namespace Callemex.Asm.WinForm.apply
             {
                 this.dataGridView1.Rows[0].Selected = false;//每次打开模态窗口，清除默认选择的行
             }
-            SetControlStyle c = new SetControlStyle();
-            c.SetGridViewStyle(ref dataGridView1);
+            SetControlStyle controlStyle = new SetControlStyle();
+            controlStyle.SetGridViewStyle(ref dataGridView1);
         }
 
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -70,7 +70,7 @@ namespace Callemex.Asm.WinForm.apply
             scnRect = new Rectangle();
             scnRect = System.Windows.Forms.Screen.GetWorkingArea(this);
 
-            AssetBLL am = new AssetBLL();
+            AssetBLL assetBll = new AssetBLL();
             DataGridViewColumn dc = dataGridView1.Columns[e.ColumnIndex];
 
             string assetName = string.Empty;
@@ -107,7 +107,7 @@ namespace Callemex.Asm.WinForm.apply
             }
             else if (dc is DataGridViewCheckBoxColumn)
             {
-                DataGridViewCheckBoxCell chache = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                DataGridViewCheckBoxCell checkCell = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
                 string boolStr = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                 // EditedFormattedValue reflects the tick just made, because the cell value is not
                 // committed yet when CellContentClick fires. A checkbox's formatted value is a
@@ -137,15 +137,15 @@ namespace Callemex.Asm.WinForm.apply
         private void ClearSelection()
         {
             int grvRowCount = this.dataGridView1.Rows.Count;
-            DataGridViewCheckBoxCell chache = null;
+            DataGridViewCheckBoxCell checkCell = null;
             for (int rowIndex = 0; rowIndex < grvRowCount; rowIndex++)
             {
-                chache = this.dataGridView1.Rows[rowIndex].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                checkCell = this.dataGridView1.Rows[rowIndex].Cells["isSelected"] as DataGridViewCheckBoxCell;
                 string boolStr = dataGridView1.Rows[rowIndex].Cells["isSelected"].EditedFormattedValue.ToString();
                 if (boolStr.Equals("True"))
                 {
                     // "0" must match the FalseValue of the isSelected column.
-                    chache.Value = "0";
+                    checkCell.Value = "0";
                 }
             }
             htIds.Clear();
@@ -238,16 +238,16 @@ namespace Callemex.Asm.WinForm.apply
             if (htIds != null && htIds.Count > 0)
             {
                 int grvRowCount = this.dataGridView1.Rows.Count;
-                DataGridViewCheckBoxCell chache = null;
+                DataGridViewCheckBoxCell checkCell = null;
                 for (int rowIndex = 0; rowIndex < grvRowCount; rowIndex++)
                 {
                     string assetId = dataGridView1.Rows[rowIndex].Cells["assetId"].Value.ToString();
                     if (htIds.Contains(assetId))
                     {
-                        chache = this.dataGridView1.Rows[rowIndex].Cells["isSelected"] as DataGridViewCheckBoxCell;
+                        checkCell = this.dataGridView1.Rows[rowIndex].Cells["isSelected"] as DataGridViewCheckBoxCell;
                         // "1" must match the TrueValue of the isSelected column set in the
                         // designer.
-                        chache.Value = "1";
+                        checkCell.Value = "1";
                     }
                 }
             }
@@ -277,21 +277,21 @@ namespace Callemex.Asm.WinForm.apply
         /// </summary>
         private string GetSelectedId()
         {
-            string selecte = string.Empty;
+            string selectedIds = string.Empty;
 
-            StringBuilder selecId = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
             if (htIds != null && htIds.Count > 0)
             {
-                foreach (System.Collections.DictionaryEntry ht in htIds)
+                foreach (System.Collections.DictionaryEntry entry in htIds)
                 {
                     // Keys are joined with commas in Hashtable enumeration order, not in tick
                     // order. With no ticks the result is an empty string.
-                    selecId.Append(string.IsNullOrEmpty(selecId.ToString()) ? ht.Key.ToString() : "," + ht.Key.ToString());
+                    builder.Append(string.IsNullOrEmpty(builder.ToString()) ? entry.Key.ToString() : "," + entry.Key.ToString());
                 }
-                selecte = selecId.ToString().Trim(',');
+                selectedIds = builder.ToString().Trim(',');
             }
 
-            return selecte;
+            return selectedIds;
         }
 
         #endregion
