@@ -153,11 +153,11 @@ namespace Callemex.Asm.WinForm.borrow
 
                 MsQuery msQuery = GetQueryClause();
                 string strQuerySQL = assetBLL.GetAssetListSQL(msQuery);
-                string _strQueryField = "*";
-                string _strPk = "assetId";
-                string _strQueryCondition = "";
+                string queryField = "*";
+                string primaryKey = "assetId";
+                string queryCondition = "";
 
-                BindAccessGrid(strQuerySQL, _strQueryField, _strPk, _strQueryCondition);
+                BindAccessGrid(strQuerySQL, queryField, primaryKey, queryCondition);
                 #endregion
 
             }
@@ -246,11 +246,11 @@ namespace Callemex.Asm.WinForm.borrow
             AssetBLL assetBLL = new AssetBLL();
             MsQuery msQuery = GetQueryClause();
             string strQuerySQL = assetBLL.GetAssetListSQL(msQuery);
-            string _strQueryField = "*";
-            string _strPk = "assetId";
-            string _strQueryCondition = "";
+            string queryField = "*";
+            string primaryKey = "assetId";
+            string queryCondition = "";
 
-            return BindAccessGrid(strQuerySQL, _strQueryField, _strPk, _strQueryCondition);
+            return BindAccessGrid(strQuerySQL, queryField, primaryKey, queryCondition);
 
         }
 
