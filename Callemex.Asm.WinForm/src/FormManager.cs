@@ -21,8 +21,8 @@ namespace Callemex.Asm.WinForm
 
         // 创建TabPage的右键菜单
         ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
-        ToolStripItem item1 = new ToolStripMenuItem("关闭",Callemex.Asm.WinForm.Properties.Resources.Discard);
-        ToolStripItem item2 = new ToolStripMenuItem("关闭所有",Callemex.Asm.WinForm.Properties.Resources.exit);
+        ToolStripItem closeItem = new ToolStripMenuItem("关闭",Callemex.Asm.WinForm.Properties.Resources.Discard);
+        ToolStripItem closeAllItem = new ToolStripMenuItem("关闭所有",Callemex.Asm.WinForm.Properties.Resources.exit);
 
         /// <summary>
         /// 向TabControl中增加Form
@@ -206,13 +206,13 @@ namespace Callemex.Asm.WinForm
                 {
                     Tabcon.MouseDoubleClick += new MouseEventHandler(Tabcon_MouseDoubleClick);
                     Tabcon.MouseClick += new MouseEventHandler(Tabcon_MouseClick);
-                    item1.Click += this.OnClose;
-                    item2.Click += this.OnCloseAll;
+                    closeItem.Click += this.OnClose;
+                    closeAllItem.Click += this.OnCloseAll;
                     contextMenuStrip.RenderMode = ToolStripRenderMode.System;
                     // 将item增加
                     contextMenuStrip.Items.Clear();
-                    contextMenuStrip.Items.Add(item1);
-                    contextMenuStrip.Items.Add(item2);
+                    contextMenuStrip.Items.Add(closeItem);
+                    contextMenuStrip.Items.Add(closeAllItem);
                 }
                 value.BackColor = Color.White;
                 
@@ -233,8 +233,8 @@ namespace Callemex.Asm.WinForm
                     // the handler attached earlier.
                     Tabcon.MouseDoubleClick -= new MouseEventHandler(Tabcon_MouseDoubleClick);
                     Tabcon.MouseClick -= new MouseEventHandler(Tabcon_MouseClick);
-                    item1.Click -= this.OnClose;
-                    item2.Click -= this.OnCloseAll;
+                    closeItem.Click -= this.OnClose;
+                    closeAllItem.Click -= this.OnCloseAll;
                 }
             }
         }
