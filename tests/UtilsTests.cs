@@ -12,9 +12,9 @@ namespace Callemex.Tests
         public void DateLibFormatsTheCallersFormatNames()
         {
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$", DateLib.GetSysCurDateTime());
-            Assert.Matches(@"^\d{4}-\d\d-\d\d$", DateLib.GetSysCurDateTime(FormatType.LongDate));
-            Assert.Matches(@"^\d{14}$", DateLib.GetSysCurDateTime(FormatType.DateTimeInt));
-            Assert.Matches(@"^\d{17}$", DateLib.GetSysCurDateTime(FormatType.format_17));
+            Assert.Matches(@"^\d{4}-\d\d-\d\d$", DateLib.GetSysCurDateTime(FormatType.date));
+            Assert.Matches(@"^\d{14}$", DateLib.GetSysCurDateTime(FormatType.stamp));
+            Assert.Matches(@"^\d{17}$", DateLib.GetSysCurDateTime(FormatType.millisecond));
             Assert.Equal("2024-03-05", DateLib.FormatDate("2024/3/5 10:20", "yyyy-MM-dd"));
             Assert.Equal("", DateLib.FormatDate("not a date", "yyyy-MM-dd"));
         }

@@ -87,9 +87,9 @@ namespace Callemex.Asm
                         strSql.Append("'").Append(dataReader["assetName"].ToString().Replace("'", "''")).Append("',");
                         strSql.Append("'").Append("2").Append("',");
                         strSql.Append("'").Append("1").Append("',");
-                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYYMMDDHHMMSS)).Append("',");
-                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYYMMDDHHMMSS)).Append("',");
-                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYYMMDDHHMMSS)).Append("',");
+                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.stamp)).Append("',");
+                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.stamp)).Append("',");
+                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.stamp)).Append("',");
                         strSql.Append("'").Append(getSavePlaceIdByName(dataReader["addressName"].ToString())).Append("',");
                         strSql.Append("'").Append(getDeptIdByName(dataReader["useDeptName"].ToString())).Append("',");
                         strSql.Append("'").Append(dataReader["standard"].ToString().Replace("'", "''")).Append("',");
@@ -150,12 +150,12 @@ namespace Callemex.Asm
                         strSql.Append("'").Append(dataReader["assetCode"].ToString().Replace("'", "''")).Append("',");
                         strSql.Append("'").Append(dataReader["assetOriWorth"].ToString().Replace("'", "''")).Append("',");
                         strSql.Append("'").Append("False").Append("',");
-                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYYMMDDHHMMSS)).Append("')");
+                        strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.stamp)).Append("')");
 
                         StringBuilder strSqlLogs = new StringBuilder();
                         strSqlLogs.Append("INSERT INTO GD_AssetOptSeries(BillDate,BillTag,BillRwID,CardID,OptType,OptDescrip,Operater,Remark,OrgID,ZtYear,IsScrap) ");
                         strSqlLogs.Append("values(");
-                        strSqlLogs.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYYMMDDHHMMSS)).Append("',");
+                        strSqlLogs.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.stamp)).Append("',");
                         strSqlLogs.Append("'").Append(getTotalCatelogIdByName(dataReader["categoryName"].ToString())).Append("',");
                         // The log row points at the card through the same maxId, for both BillRwID
                         // and CardID, so the card insert must use this id unchanged.

@@ -708,7 +708,7 @@ namespace Callemex.Asm
             try
             {
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
-                string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
+                string strSysTime = DateLib.GetSysCurDateTime(FormatType.date);
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
                 int revertId = 0;
@@ -840,7 +840,7 @@ namespace Callemex.Asm
             try
             {
                 AssetBLL asmLL = new AssetBLL();
-                string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
+                string strSysTime = DateLib.GetSysCurDateTime(FormatType.date);
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
                 StringBuilder strInsert = new StringBuilder();
                 List<string> listSql = new List<string>();
@@ -1205,7 +1205,7 @@ namespace Callemex.Asm
             {
                 List<string> listSql = new List<string>();
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
-                string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
+                string strSysTime = DateLib.GetSysCurDateTime(FormatType.date);
                 StringBuilder strBarrowUpdate = new StringBuilder();
                 if (null != msDrawInfo)
                 {
@@ -1323,7 +1323,7 @@ namespace Callemex.Asm
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
-            string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
+            string strSysTime = DateLib.GetSysCurDateTime(FormatType.date);
             try
             {
                 if (null != dtApplyRelation && dtApplyRelation.Rows.Count > 0)
@@ -1454,7 +1454,7 @@ namespace Callemex.Asm
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();
             LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
-            string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
+            string strSysTime = DateLib.GetSysCurDateTime(FormatType.date);
             try
             {
                 if (null != dtRevertRelation && dtRevertRelation.Rows.Count > 0)
@@ -1539,7 +1539,7 @@ namespace Callemex.Asm
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
-                string strSysTime = DateLib.GetSysCurDateTime(FormatType.LongDate);
+                string strSysTime = DateLib.GetSysCurDateTime(FormatType.date);
 
                 if (null != msRevert)
                 {

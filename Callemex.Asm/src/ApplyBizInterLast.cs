@@ -59,7 +59,7 @@ namespace Callemex.Asm
             // Requires a logged-in session; a missing session value makes user null and the
             // request update fails.
             LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string curDate = DateLib.GetSysCurDateTime(FormatType.DateTime);
+            string curDate = DateLib.GetSysCurDateTime(FormatType.second);
 
             StringBuilder strBud = new StringBuilder();
             strBud.Append(" SELECT ASM_R2_10,ASM_B2_20,ASM_B2_30,ASM_B2_130,ASM_B2_140,ASM_B2_150,ASM_B2_230 ");

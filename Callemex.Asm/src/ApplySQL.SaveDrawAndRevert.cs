@@ -105,7 +105,7 @@ namespace Callemex.Asm
             try
             {
                 LoginUser luser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string currTime = DateLib.GetSysCurDateTime(FormatType.DateTime);
+                string currTime = DateLib.GetSysCurDateTime(FormatType.second);
                 List<string> sqlList = new List<string>();
                 StringBuilder sb = new StringBuilder();
 
@@ -235,7 +235,7 @@ namespace Callemex.Asm
             try
             {
             
-                string currTime = DateLib.GetSysCurDateTime(FormatType.DateTime);
+                string currTime = DateLib.GetSysCurDateTime(FormatType.second);
                 LoginUser luser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
               
                 StringBuilder sb = new StringBuilder();

@@ -36,7 +36,7 @@ namespace Callemex.Asm
                 LoginUser logiUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 // One timestamp is taken for the call, so every statement in the batch records the
                 // same change time.
-                string createDt = DateLib.GetSysCurDateTime(FormatType.Given);
+                string createDt = DateLib.GetSysCurDateTime(FormatType.second);
 
                 StringBuilder strSql = new StringBuilder();
                 if (msDrawInfo != null)
@@ -197,7 +197,7 @@ namespace Callemex.Asm
             // This is read outside the try, so a missing HTTP context throws to the caller instead
             // of returning -990.
             LoginUser logiUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string createDt = DateLib.GetSysCurDateTime(FormatType.Given);
+            string createDt = DateLib.GetSysCurDateTime(FormatType.second);
             try
             {
                 // A null or empty table runs nothing and returns the default MsResult.
@@ -353,7 +353,7 @@ namespace Callemex.Asm
             List<string> sqlLst = new List<string>();
             StringBuilder strSql = new StringBuilder();
             LoginUser logiUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string createDt = DateLib.GetSysCurDateTime(FormatType.Given);
+            string createDt = DateLib.GetSysCurDateTime(FormatType.second);
             try
             {
               
@@ -454,7 +454,7 @@ namespace Callemex.Asm
 
                 //获取登录用户
                 LoginUser logiUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string createDt = DateLib.GetSysCurDateTime(FormatType.Given);
+                string createDt = DateLib.GetSysCurDateTime(FormatType.second);
 
                 StringBuilder strSql = new StringBuilder();
                 if (msRevert != null)

@@ -425,7 +425,7 @@ namespace Callemex.Asm
                 strBuider.Append("ASM_A1_220='" + SqlText(msAst.serialNo) + "'," ); //序列号
             }
             strBuider.Append("ASM_A1_230=" + login.UserId + ",");//修改人
-            strBuider.Append("ASM_A1_240='" + DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.datetime1) + "',");//修改日期
+            strBuider.Append("ASM_A1_240='" + DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.second) + "',");//修改日期
             if (msAst.measureUnit != "")
             {
                 strBuider.Append("ASM_A1_250='" + SqlText(msAst.measureUnit) + "'," ); //计量单位

@@ -135,11 +135,11 @@ namespace Callemex.Asm
                 sql.Append("'").Append(msAst.addMode.Replace("'", "''")).Append("',");
                 sql.Append("'").Append(msAst.exitMode.Replace("'", "''")).Append("',");
                 sql.Append("'").Append(login.UserId).Append("',");
-                sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.UseTime)).Append("',");
+                sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
                 sql.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
                 sql.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
                 sql.Append("'").Append((msAst.updateUserId ?? "").Replace("'", "''")).Append("',");
-                sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.UseTime)).Append("',");
+                sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
                 sql.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
                 sql.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");
                 sql.Append("'").Append(msAst.assetOriWorth.Replace("'", "''")).Append("',");
@@ -299,7 +299,7 @@ namespace Callemex.Asm
                 sql.Append("ASM_A2_210='"+ msAst.standard.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_220='"+ msAst.serialNo.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_230='"+ login.UserId + "',");
-                sql.Append("ASM_A2_240='"+ DateLib.GetSysCurDateTime(FormatType.UseTime) + "',");
+                sql.Append("ASM_A2_240='"+ DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 sql.Append("ASM_A2_250='"+ msAst.measureUnit.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_260='"+ msAst.addressId.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_270='"+ msAst.assetOriWorth.Replace("'", "''") + "',");

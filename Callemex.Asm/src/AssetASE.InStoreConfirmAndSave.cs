@@ -36,7 +36,7 @@ namespace Callemex.Asm
                 StringBuilder newAssetIds = new StringBuilder();
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
 
-                string sysdate = DateLib.GetSysCurDateTime(FormatType.FormatTypeTDate);
+                string sysdate = DateLib.GetSysCurDateTime(FormatType.second);
                 int confirmedCount = 0;
                 if ((null != changeData) && (changeData.Rows.Count > 0))
                 {
@@ -377,7 +377,7 @@ namespace Callemex.Asm
                     var paramXElement = codeInterface.CreateCode("052021");
                     code = codeInterface.ParseCode(paramXElement);
 
-                    String sysdate = DateLib.GetSysCurDateTime(FormatType.FormatTypeTDate);
+                    String sysdate = DateLib.GetSysCurDateTime(FormatType.second);
 
                     strSql.Append(" INSERT INTO ASM_A3 (ASM_A3_10, ASM_A3_20, ASM_A3_30, ASM_A3_40, ASM_A3_50, ASM_A3_60, ASM_A3_70,");
                     strSql.Append(" ASM_A3_80, ASM_A3_90, ASM_A3_100, ASM_A3_110, ASM_A3_120, ASM_A3_130, ASM_A3_140,ASM_A3_150,");
@@ -466,7 +466,7 @@ namespace Callemex.Asm
             LoginUser user = Callemex.Utils.Common.MsLoginUser;
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();//拼接Sql查询字符串
-            String sysdate = DateLib.GetSysCurDateTime(FormatType.FormatTypeTDate);
+            String sysdate = DateLib.GetSysCurDateTime(FormatType.second);
             try
             {
                 //对象不为空

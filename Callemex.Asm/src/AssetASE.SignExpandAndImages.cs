@@ -64,7 +64,7 @@ namespace Callemex.Asm
                     sWorth = !string.IsNullOrEmpty(sAsset.assetOriWorth) ? sAsset.assetOriWorth : "0";
 
                     mWorth = (double.Parse(mWorth) + double.Parse(sWorth)).ToString(); //原值变动
-                    message = "资产 [" + sAsset.assetName + "/" + sAsset.assetCode + "] 原值为" + sAsset.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "] 成副签资产" + "\r\n";
+                    message = "资产 [" + sAsset.assetName + "/" + sAsset.assetCode + "] 原值为" + sAsset.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.second) + "] 成副签资产" + "\r\n";
                     oriWorthDesc.Append(message);
                     sAsset = null;
                 }
@@ -170,7 +170,7 @@ namespace Callemex.Asm
 
                     mWorth = (double.Parse(mWorth) + double.Parse(sWorth)).ToString(); //原值变动
 
-                    message = "资产 [" + sAsset.assetName + "/" + sAsset.assetCode + "] 原值为" + sAsset.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "] 成扩容资产" + "\r\n";
+                    message = "资产 [" + sAsset.assetName + "/" + sAsset.assetCode + "] 原值为" + sAsset.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.second) + "] 成扩容资产" + "\r\n";
                     oriWorthDesc.Append(message);
                 }
                 System.Collections.Generic.List<string> sqlList = new System.Collections.Generic.List<string>();

@@ -61,11 +61,11 @@ namespace Callemex.Asm
             sql.Append("'").Append(msAst.addMode.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.exitMode.Replace("'", "''")).Append("',");
             sql.Append("'").Append(loginUser.UserId).Append("',"); //insId
-            sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYY_MM_DD_HH_MM_SS)).Append("',"); //insDt
+            sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',"); //insDt
             sql.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
             sql.Append("'").Append((msAst.updateUserId ?? string.Empty).Replace("'", "''")).Append("',"); //updateUserId 更新人
-            sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.YYYY_MM_DD_HH_MM_SS)).Append("',"); //updateTime 更新时间
+            sql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',"); //updateTime 更新时间
             sql.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");
             sql.Append("'").Append(msAst.assetOriWorth.Replace("'", "''")).Append("',");
@@ -241,7 +241,7 @@ namespace Callemex.Asm
                 sql.Append("ASM_A2_210='" + msAst.standard.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_220='" + msAst.serialNo.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_230='" + loginUser.UserId + "',");
-                sql.Append("ASM_A2_240='" + DateLib.GetSysCurDateTime(FormatType.YYYY_MM_DD_HH_MM_SS) + "',");
+                sql.Append("ASM_A2_240='" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 sql.Append("ASM_A2_250='" + msAst.measureUnit.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_260='" + msAst.addressId.Replace("'", "''") + "',");
                 sql.Append("ASM_A2_270='" + msAst.assetOriWorth.Replace("'", "''") + "',");

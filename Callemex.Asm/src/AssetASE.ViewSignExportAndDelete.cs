@@ -633,7 +633,7 @@ namespace Callemex.Asm
                 //添加清除日志表的Sql串
                 System.Collections.Generic.List<Callemex.Message.MsLog> logList = null;
                 Callemex.Message.LoginUser msLogin = Callemex.Utils.Common.MsLoginUser;
-                string curDatetime = Callemex.Utils.DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.DateTime11);
+                string curDatetime = Callemex.Utils.DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.second);
                 if (string.IsNullOrEmpty(assetIds))
                 {
                     return ret;

@@ -644,7 +644,7 @@ namespace Callemex.Asm
         public MsResult Delete(string assetId)
         {
             MsResult msResult = new MsResult();
-            string dateTime = DateLib.GetSysCurDateTime(FormatType.DateTime);
+            string dateTime = DateLib.GetSysCurDateTime(FormatType.second);
             try
             {
                 long assetNo;

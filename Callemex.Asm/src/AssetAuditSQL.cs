@@ -1185,7 +1185,7 @@ namespace Callemex.Asm
         {
             StringBuilder strHtml = new StringBuilder();
             SysRightInterface sri = new SysRightInterface();
-            string sysDate = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.format3);
+            string sysDate = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.second);
             string pageId = "19";
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             string strRoleRight = sri.SysMenuDataRight(loginUser, pageId, "1");

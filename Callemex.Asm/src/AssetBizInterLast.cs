@@ -37,7 +37,7 @@ namespace Callemex.Asm
             System.Text.StringBuilder strIds = new System.Text.StringBuilder();
             //流程实例验收人信息
             Callemex.Message.LoginUser LogUserInfo = (Callemex.Message.LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];          
-            string strTime = Callemex.Utils.DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.DATE_LONGMILL);
+            string strTime = Callemex.Utils.DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.millisecond);
             int icountN = 0;
             if (dtResult != null && dtResult.Rows.Count > 0)
             {

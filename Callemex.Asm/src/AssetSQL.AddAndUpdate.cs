@@ -76,7 +76,7 @@ namespace Callemex.Asm
                     StringBuilder sbOw = new StringBuilder();
                     sbOw.Append(mainAstObj.memo);
 
-                    string expandNote = "资产 [" + msAst.assetName + "/" + msAst.assetCode + "] 原值为" + msAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "] 成扩容资产\r\n";
+                    string expandNote = "资产 [" + msAst.assetName + "/" + msAst.assetCode + "] 原值为" + msAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.second) + "] 成扩容资产\r\n";
 
                     sbOw.Append(expandNote);
 
@@ -112,11 +112,11 @@ namespace Callemex.Asm
             sb.Append("'").Append(msAst.addMode.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.exitMode.Replace("'", "''")).Append("',");
             sb.Append("'").Append(loginUser.UserId).Append("',");
-            sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
+            sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
             sb.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
             sb.Append("'").Append((msAst.updateUserId ?? string.Empty).Replace("'", "''")).Append("',");
-            sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
+            sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
             sb.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");
             sb.Append("'").Append(msAst.assetOriWorth.Replace("'", "''")).Append("',");
@@ -442,7 +442,7 @@ namespace Callemex.Asm
             string astId = msAst.assetId;
             #region 赋值
             string curDeptId = !string.IsNullOrEmpty(loginUser.DeptId) ? loginUser.DeptId : "";
-            string curDate = DateLib.GetSysCurDateTime(FormatType.DateTime);
+            string curDate = DateLib.GetSysCurDateTime(FormatType.second);
 
 
             //修改前的资产对象
@@ -484,7 +484,7 @@ namespace Callemex.Asm
             sb.Append("ASM_A1_210='" + msAst.standard.Replace("'", "''") + "',");
             sb.Append("ASM_A1_220='" + msAst.serialNo.Replace("'", "''") + "',");
             sb.Append("ASM_A1_230='" + loginUser.UserId + "',");
-            sb.Append("ASM_A1_240='" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "',");
+            sb.Append("ASM_A1_240='" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
             sb.Append("ASM_A1_250='" + msAst.measureUnit.Replace("'", "''") + "',");
             sb.Append("ASM_A1_260='" + msAst.addressId.Replace("'", "''") + "',");
             sb.Append("ASM_A1_270='" + msAst.assetOriWorth.Replace("'", "''") + "',");

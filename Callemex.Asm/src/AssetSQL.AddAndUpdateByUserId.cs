@@ -74,7 +74,7 @@ namespace Callemex.Asm
                     //更改原始值
                     StringBuilder memo = new StringBuilder();
                     memo.Append(mainAssetObj.memo);
-                    string memoStr = "资产 [" + msAst.assetName + "/" + msAst.assetCode + "] 原值为" + msAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.Standard) + "] 成扩容资产\r\n";
+                    string memoStr = "资产 [" + msAst.assetName + "/" + msAst.assetCode + "] 原值为" + msAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.standard) + "] 成扩容资产\r\n";
                     memo.Append(memoStr);
                     msAst.oriWorthDesc = memo.ToString();
                 }
@@ -105,11 +105,11 @@ namespace Callemex.Asm
             tempStr.Append("'").Append(msAst.addMode.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.exitMode.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append((userID ?? "").Replace("'", "''")).Append("',");
-            tempStr.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.Standard)).Append("',");
+            tempStr.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.standard)).Append("',");
             tempStr.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append((msAst.updateUserId ?? "").Replace("'", "''")).Append("',");
-            tempStr.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.Standard)).Append("',");
+            tempStr.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.standard)).Append("',");
             tempStr.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");
             tempStr.Append("'").Append(msAst.assetOriWorth.Replace("'", "''")).Append("',");
@@ -327,7 +327,7 @@ namespace Callemex.Asm
 
             string useDeptId = !string.IsNullOrEmpty(DeptId) ? DeptId : "";
 
-            string strDt = DateLib.GetSysCurDateTime(FormatType.Standard);
+            string strDt = DateLib.GetSysCurDateTime(FormatType.standard);
 
             MsAsset assetObj = null;
             if (!string.IsNullOrEmpty(msAst.assetId))
@@ -367,7 +367,7 @@ namespace Callemex.Asm
             tempStr.Append("ASM_A1_210='" + msAst.standard.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_220='" + msAst.serialNo.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_230='" + (userID ?? "").Replace("'", "''") + "',");
-            tempStr.Append("ASM_A1_240='" + DateLib.GetSysCurDateTime(FormatType.Standard) + "',");
+            tempStr.Append("ASM_A1_240='" + DateLib.GetSysCurDateTime(FormatType.standard) + "',");
             tempStr.Append("ASM_A1_250='" + msAst.measureUnit.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_260='" + msAst.addressId.Replace("'", "''") + "',");
             tempStr.Append("ASM_A1_270='" + msAst.assetOriWorth.Replace("'", "''") + "',");

@@ -345,11 +345,11 @@ namespace Callemex.Asm
 
                 stringBuffer.Append("'").Append("").Append("',");//增加方式对应的值
                 stringBuffer.Append("'").Append("0").Append("',");//停用位
-                stringBuffer.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.LongDate)).Append("',");//审核时间--默认系统当前时间
+                stringBuffer.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.date)).Append("',");//审核时间--默认系统当前时间
                 stringBuffer.Append("'").Append(msAsset.standard.Replace("'", "''")).Append("',");//规格型号
                 stringBuffer.Append("'").Append(msAsset.serialNo.Replace("'", "''")).Append("',");
                 stringBuffer.Append("'").Append("0").Append("',");//打印标签标识
-                stringBuffer.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.LongDate)).Append("',");//打印标签时间
+                stringBuffer.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.date)).Append("',");//打印标签时间
 
                 stringBuffer.Append("'").Append(msAsset.measureUnit.Replace("'", "''")).Append("',");//计量单位
                 stringBuffer.Append("'").Append(msAsset.addressId.Replace("'", "''")).Append("',");//存放地点代码

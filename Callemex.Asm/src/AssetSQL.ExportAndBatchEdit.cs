@@ -204,7 +204,7 @@ namespace Callemex.Asm
             try
             {
                 LoginUser loginInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string curDate = DateLib.GetSysCurDateTime(FormatType.ShortDate);
+                string curDate = DateLib.GetSysCurDateTime(FormatType.date);
                 if (string.IsNullOrEmpty(assetIds))
                     return msResult;
                 assetIds = ToIdList(assetIds);

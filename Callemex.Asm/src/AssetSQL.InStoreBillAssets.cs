@@ -73,7 +73,7 @@ namespace Callemex.Asm
             StringBuilder sqlstr = new StringBuilder();
             // Both audit timestamps written below are date-only values, so several edits on the
             // same day all record the same value.
-            string syscurdate = DateLib.GetSysCurDateTime(FormatType.DateOnly);
+            string syscurdate = DateLib.GetSysCurDateTime(FormatType.date);
             try
             {
                 int rowCount = 0;
@@ -445,12 +445,12 @@ namespace Callemex.Asm
                 sqlstr.Append("'" + msAst.exitMode.Replace("'", "''") + "',");
 
                 sqlstr.Append("'" + SqlEscape(user.UserId) + "',");
-                sqlstr.Append("'" + DateLib.GetSysCurDateTime(FormatType.DateOnly) + "',");
+                sqlstr.Append("'" + DateLib.GetSysCurDateTime(FormatType.date) + "',");
 
                 sqlstr.Append("'" + msAst.standard.Replace("'", "''") + "',");
                 sqlstr.Append("'" + msAst.serialNo.Replace("'", "''") + "',");
                 sqlstr.Append("'" + SqlEscape(msAst.updateUserId) + "',");
-                sqlstr.Append("'" + DateLib.GetSysCurDateTime(FormatType.DateOnly) + "',");
+                sqlstr.Append("'" + DateLib.GetSysCurDateTime(FormatType.date) + "',");
                 sqlstr.Append("'" + msAst.measureUnit.Replace("'", "''") + "',");
                 sqlstr.Append("'" + msAst.addressId.Replace("'", "''") + "',");
                 sqlstr.Append("'" + msAst.assetOriWorth.Replace("'", "''") + "',");

@@ -41,7 +41,7 @@ namespace Callemex.Asm
                 // sql集合
                 StringBuilder strSql = new StringBuilder();
                 LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string confirmDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+                string confirmDate = DateLib.GetSysCurDateTime(FormatType.second);
                 List<string> lstSql = new List<string>();
                 StringBuilder newAssetIds = new StringBuilder();
 
@@ -505,7 +505,7 @@ namespace Callemex.Asm
                 string assetStoreCode = string.Empty;
                 XElement element = codeInterface.CreateCode("052021");
                 assetStoreCode = codeInterface.ParseCode(element);
-                string confirmDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+                string confirmDate = DateLib.GetSysCurDateTime(FormatType.second);
                 strSql.Append(" INSERT INTO ASM_A3 (ASM_A3_10, ASM_A3_20, ASM_A3_30, ASM_A3_40, ASM_A3_50, ASM_A3_60, ASM_A3_70,");
                 strSql.Append(" ASM_A3_80, ASM_A3_90, ASM_A3_100, ASM_A3_110, ASM_A3_120, ASM_A3_130, ASM_A3_140,ASM_A3_150,");
                 strSql.Append("  ASM_A3_160, ASM_A3_170, ASM_A3_180, ASM_A3_190, ASM_A3_200,ASM_A3_210,ASM_A3_220,ASM_A3_230,");

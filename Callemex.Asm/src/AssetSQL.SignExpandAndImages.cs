@@ -58,7 +58,7 @@ namespace Callemex.Asm
                     subSignOri = string.IsNullOrEmpty(sAst.assetOriWorth) ? "0" : sAst.assetOriWorth;
                     oriWorth = (double.Parse(oriWorth) + double.Parse(subSignOri)).ToString();
 
-                    descTemp = "资产 [" + sAst.assetName + "/" + sAst.assetCode + "] 原值为" + sAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.Default) + "] 成副签资产\r\n";
+                    descTemp = "资产 [" + sAst.assetName + "/" + sAst.assetCode + "] 原值为" + sAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.second) + "] 成副签资产\r\n";
                     sbScript.Append(descTemp);
                     sAst = null;
                 }
@@ -146,7 +146,7 @@ namespace Callemex.Asm
                     sAst = this.getAssetObject(subExpandId);
                     subExpandOri = string.IsNullOrEmpty(sAst.assetOriWorth) ? "0" : sAst.assetOriWorth;
                     oriWorth = (double.Parse(oriWorth) + double.Parse(subExpandOri)).ToString();
-                    descTemp = "资产 [" + sAst.assetName + "/" + sAst.assetCode + "] 原值为" + sAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.Default) + "] 成扩容资产\r\n";
+                    descTemp = "资产 [" + sAst.assetName + "/" + sAst.assetCode + "] 原值为" + sAst.assetOriWorth + ",在 [" + DateLib.GetSysCurDateTime(FormatType.second) + "] 成扩容资产\r\n";
                     sbScript.Append(descTemp);
                 }
                 List<string> strList = new List<string>();

@@ -70,11 +70,11 @@ namespace Callemex.Asm
             strSQL.Append("'").Append(msAst.addMode.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.exitMode.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(loginUser.UserId).Append("',");
-            strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
+            strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
             strSQL.Append("'").Append(msAst.standard.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.serialNo.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.updateUserId.Replace("'", "''")).Append("',");
-            strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
+            strSQL.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
             strSQL.Append("'").Append(msAst.measureUnit.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.addressId.Replace("'", "''")).Append("',");
             strSQL.Append("'").Append(msAst.assetOriWorth.Replace("'", "''")).Append("',");
@@ -251,7 +251,7 @@ namespace Callemex.Asm
                 strSQL.Append("ASM_A2_210='" + msAst.standard.Replace("'", "''") + "',");
                 strSQL.Append("ASM_A2_220='" + msAst.serialNo.Replace("'", "''") + "',");
                 strSQL.Append("ASM_A2_230='" + loginUser.UserId + "',");
-                strSQL.Append("ASM_A2_240='" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "',");
+                strSQL.Append("ASM_A2_240='" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
                 strSQL.Append("ASM_A2_250='" + msAst.measureUnit.Replace("'", "''") + "',");
                 strSQL.Append("ASM_A2_260='" + msAst.addressId.Replace("'", "''") + "',");
                 strSQL.Append("ASM_A2_270='" + msAst.assetOriWorth.Replace("'", "''") + "',");

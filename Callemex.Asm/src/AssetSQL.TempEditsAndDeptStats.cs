@@ -69,7 +69,7 @@ namespace Callemex.Asm
                 strSql.Append("ASM_A2_210='" + msAst.standard.Replace("'", "''") + "',");
                 strSql.Append("ASM_A2_220='" + msAst.serialNo.Replace("'", "''") + "',");
                 strSql.Append("ASM_A2_230='" + loginUser.UserId + "',");
-                strSql.Append("ASM_A2_240='" + DateLib.GetSysCurDateTime(FormatType.FmtDate) + "',");
+                strSql.Append("ASM_A2_240='" + DateLib.GetSysCurDateTime(FormatType.date) + "',");
                 strSql.Append("ASM_A2_250='" + msAst.measureUnit.Replace("'", "''") + "',");
                 strSql.Append("ASM_A2_260='" + msAst.addressId.Replace("'", "''") + "',");
                 strSql.Append("ASM_A2_270='" + msAst.assetOriWorth.Replace("'", "''") + "',");

@@ -118,7 +118,7 @@ namespace Callemex.Asm
 
             StringBuilder sbCodes = new StringBuilder();
             LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string logDate = DateLib.GetSysCurDateTime(FormatType.DateChineseSimple);
+            string logDate = DateLib.GetSysCurDateTime(FormatType.standard);
 
             int nInsert = 0;
 

@@ -335,7 +335,7 @@ namespace Callemex.Asm
 
                 //得到资产表的系统级字段并赋值
                 string[] sqlArrayForSys = SessionExt.GetSysFieldSQL("ASM_B3");
-                string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.DtStamp);
+                string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.second);
 
                 //借用回归单号
                 Callemex.Interface.CommonCodeInterface asBase = new CommonCodeInterface();
@@ -547,7 +547,7 @@ namespace Callemex.Asm
                 msRet.string150 = new AssetBLL().GetCurrentAccountDate();
                 int retId = 0;
                 string borrowId = msRet.borRecId;
-                string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.DtStamp);
+                string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.second);
 
                 sqlBuilder.Append(" INSERT INTO ASM_B7 (ASM_B7_10,ASM_B7_20,ASM_B7_30,ASM_B7_40,ASM_B7_50,ASM_B7_60,");
                 sqlBuilder.Append(" ASM_B7_70,ASM_B7_80,ASM_B7_90,ASM_B7_100,ASM_B7_110,ASM_B7_120,ASM_B7_130,ASM_B7_140,");
@@ -952,7 +952,7 @@ namespace Callemex.Asm
                 List<string> sqlList = new List<string>();
                 StringBuilder sqlBuilder = new StringBuilder();
                 LoginUser loginUser = Callemex.Utils.Common.MsLoginUser;
-                string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.DtStamp);
+                string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.second);
                 if (null != msBor)
                 {
                     string int190 = string.IsNullOrEmpty(msBor.int190) ? "0" : msBor.int190;
@@ -1153,7 +1153,7 @@ namespace Callemex.Asm
             MsResult returnDT = new MsResult();
             List<string> strSql = new List<string>();
             StringBuilder sqlBuilder = new StringBuilder();
-            string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.DtStamp);
+            string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.second);
             try
             {
                 if (dtBorRelation != null && dtBorRelation.Rows.Count > 0)
@@ -1471,7 +1471,7 @@ namespace Callemex.Asm
             msRet.string150 = new AssetBLL().GetCurrentAccountDate();
             int retId = 0;
             string borrowId = msRet.borRecId;
-            string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.DtStamp);
+            string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.second);
 
             sqlBuilder.Append(" INSERT INTO ASM_B7 (ASM_B7_10,ASM_B7_20,ASM_B7_30,ASM_B7_40,ASM_B7_50,ASM_B7_60,");
             sqlBuilder.Append(" ASM_B7_70,ASM_B7_80,ASM_B7_90,ASM_B7_100,ASM_B7_110,ASM_B7_120,ASM_B7_130,ASM_B7_140,");
@@ -1750,7 +1750,7 @@ namespace Callemex.Asm
             
             int retId = 0;
             string borrowId = msRet.borRecId;
-            string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.DtStamp);
+            string strCurrentDt = DateLib.GetSysCurDateTime(FormatType.second);
 
             sqlBuilder.Append(" INSERT INTO ASM_B7 (ASM_B7_10,ASM_B7_20,ASM_B7_30,ASM_B7_40,ASM_B7_50,ASM_B7_60,");
             sqlBuilder.Append(" ASM_B7_70,ASM_B7_80,ASM_B7_90,ASM_B7_100,ASM_B7_110,ASM_B7_120,ASM_B7_130,ASM_B7_140,");

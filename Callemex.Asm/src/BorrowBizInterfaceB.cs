@@ -46,7 +46,7 @@ namespace Callemex.Asm
                 tmpSb.Append(" UPDATE ASM_B3 SET ");
                 tmpSb.Append(" ASM_B3_100='107002',ASM_B3_210=").Append(lgUserObj.UserId);
                 tmpSb.Append(",ASM_B3_180='");
-                tmpSb.Append(DateLib.GetSysCurDateTime(FormatType.DataFormat5)).Append("'");
+                tmpSb.Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("'");
                 tmpSb.Append(" WHERE ASM_B3_80='").Append(workFlowId.Replace("'", "''")).Append("'");
                 tmpSql.Add(tmpSb.ToString());
                 DataAccessor.ExecuteNonQuery(tmpSql);

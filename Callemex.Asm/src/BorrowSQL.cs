@@ -432,7 +432,7 @@ namespace Callemex.Asm
                     sqlBuilder.Append("null,");
                     sqlBuilder.Append("null,");
                     sqlBuilder.Append("'").Append(loginUser.UserId).Append("',");
-                    sqlBuilder.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
+                    sqlBuilder.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
                 }
                 else if (msBor.isCheck.Equals("1"))
                 {
@@ -440,12 +440,12 @@ namespace Callemex.Asm
                     sqlBuilder.Append("null,");
                     sqlBuilder.Append("null,");
                     sqlBuilder.Append("'").Append(loginUser.UserId).Append("',");
-                    sqlBuilder.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
+                    sqlBuilder.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
                 }
                 else if (msBor.isCheck.Equals("2"))
                 {
                     sqlBuilder.Append("'").Append("107002").Append("',");
-                    sqlBuilder.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("',");
+                    sqlBuilder.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
                     sqlBuilder.Append("'").Append(loginUser.UserId).Append("',");
                     sqlBuilder.Append("null,");
                     sqlBuilder.Append("null,");//审核状态
@@ -659,7 +659,7 @@ namespace Callemex.Asm
 
                 iRecId = 0;
                 string borRecId = msRet.borRecId;
-                string timeNow = DateLib.GetSysCurDateTime(FormatType.DateTime);
+                string timeNow = DateLib.GetSysCurDateTime(FormatType.second);
 
                 //归还单
                 sqlBuilder.Append(" INSERT INTO ASM_B7 (ASM_B7_10,ASM_B7_20,ASM_B7_30,ASM_B7_40,ASM_B7_50,ASM_B7_60,");
@@ -1133,7 +1133,7 @@ namespace Callemex.Asm
                                     + "', ASM_B3_250='" + msBor.category250.Replace("'", "''")
                                     + "',  ASM_B3_210='" + loginUser.UserId + "',");
 
-                        sqlBuilder.Append(" ASM_B3_180='" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "',ASM_B3_100='" + "107002" +
+                        sqlBuilder.Append(" ASM_B3_180='" + DateLib.GetSysCurDateTime(FormatType.second) + "',ASM_B3_100='" + "107002" +
                             "' where ASM_B3_10=" + msBor.borRecId);
 
                         sSqlList.Add(sqlBuilder.ToString());
@@ -1179,7 +1179,7 @@ namespace Callemex.Asm
                                     + "',  ASM_B3_260='" + loginUser.UserId + "',");
 
                         //修改借用审核状态
-                        sqlBuilder.Append("ASM_B3_270='" + DateLib.GetSysCurDateTime(FormatType.DateTime) +
+                        sqlBuilder.Append("ASM_B3_270='" + DateLib.GetSysCurDateTime(FormatType.second) +
                             "',ASM_B3_100='" + "107001" + "' where ASM_B3_10=" + msBor.borRecId);
 
                         sSqlList.Add(sqlBuilder.ToString());
@@ -1212,7 +1212,7 @@ namespace Callemex.Asm
                                     + "',  ASM_B3_260='" + loginUser.UserId + "',");
 
                         //修改借用审核状态
-                        sqlBuilder.Append("ASM_B3_270='" + DateLib.GetSysCurDateTime(FormatType.DateTime) +
+                        sqlBuilder.Append("ASM_B3_270='" + DateLib.GetSysCurDateTime(FormatType.second) +
                             "',ASM_B3_100='" + "107003" + "' where ASM_B3_10=" + msBor.borRecId);
 
                         sSqlList.Add(sqlBuilder.ToString());
@@ -1382,7 +1382,7 @@ namespace Callemex.Asm
 
                         sqlList.Add(builder.ToString());
                         builder.Clear();
-                        builder.Append(" UPDATE ASM_B3 SET ASM_B3_100='" + "107002" + "',ASM_B3_210=" + loginUser.UserId + ",ASM_B3_180='" + DateLib.GetSysCurDateTime(FormatType.DateTime) + "' WHERE ASM_B3_10=" + dtBorRelation.Rows[i]["borRecId"].ToString());
+                        builder.Append(" UPDATE ASM_B3 SET ASM_B3_100='" + "107002" + "',ASM_B3_210=" + loginUser.UserId + ",ASM_B3_180='" + DateLib.GetSysCurDateTime(FormatType.second) + "' WHERE ASM_B3_10=" + dtBorRelation.Rows[i]["borRecId"].ToString());
                         sqlList.Add(builder.ToString());
                         builder.Clear();
                     }
@@ -1713,7 +1713,7 @@ namespace Callemex.Asm
 
             iRecId = 0;
             string borRecId = msRet.borRecId;
-            string timeNow = DateLib.GetSysCurDateTime(FormatType.DateTime);
+            string timeNow = DateLib.GetSysCurDateTime(FormatType.second);
 
             //归还单
             sqlBuilder.Append(" INSERT INTO ASM_B7 (ASM_B7_10,ASM_B7_20,ASM_B7_30,ASM_B7_40,ASM_B7_50,ASM_B7_60,");
@@ -2069,7 +2069,7 @@ namespace Callemex.Asm
 
             int iRecId = 0;
             string borRecId = msRet.borRecId;
-            string timeNow = DateLib.GetSysCurDateTime(FormatType.DateTime);
+            string timeNow = DateLib.GetSysCurDateTime(FormatType.second);
 
             //归还单
             sqlBuilder.Append(" INSERT INTO ASM_B7 (ASM_B7_10,ASM_B7_20,ASM_B7_30,ASM_B7_40,ASM_B7_50,ASM_B7_60,");

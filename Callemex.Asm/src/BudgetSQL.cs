@@ -241,7 +241,7 @@ namespace Callemex.Asm
             }
             //定义变量
             int maxId = 0;
-            string nowTime = DateLib.GetSysCurDateTime(FormatType.Long);
+            string nowTime = DateLib.GetSysCurDateTime(FormatType.second);
             //定义操作队列
             List<string> opeSqlList = new List<string>();
             StringBuilder stbSql = new StringBuilder();
@@ -325,7 +325,7 @@ namespace Callemex.Asm
             List<string> opeSqlList = new List<string>();
             StringBuilder stbSql = new StringBuilder();
             LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string nowDt = DateLib.GetSysCurDateTime(FormatType.Long);
+            string nowDt = DateLib.GetSysCurDateTime(FormatType.second);
             //拼写更新语句
             stbSql.Append(" UPDATE BUY_A1 SET ");
             stbSql.Append(" BUY_A1_20='").Append(msBudget.budgetType.Replace("'", "''")).Append("',");
@@ -547,7 +547,7 @@ namespace Callemex.Asm
 
                 LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 //定义变量
-                string nowTime = DateLib.GetSysCurDateTime(FormatType.Long);
+                string nowTime = DateLib.GetSysCurDateTime(FormatType.second);
                 //通过系统定义函数来构建
                 string[] sessionField = SessionExt.GetSysFieldSQL("BUY_A1");
                 //定义操作队列
@@ -568,7 +568,7 @@ namespace Callemex.Asm
                     "BUY_A1_160,  BUY_A1_170, BUY_A1_180, BUY_A1_190, BUY_A1_200," + sessionField[1] + " from  BUY_A1 where BUY_A1_10='" + budgetId.Replace("'", "''") + "'");
 
                 //获取复制对象时间
-                nowTime = DateLib.GetSysCurDateTime(FormatType.Long);
+                nowTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 int maxCode = DataUtils.GetMaxId("BUY_A2", "BUY_A2_10");
                 string countText = DataAccessor.ExecuteScalar("select count(*) from BUY_A2 where BUY_A2_100='" + budgetId.Replace("'", "''") + "'").ToString();
@@ -854,7 +854,7 @@ namespace Callemex.Asm
 
                 //定义变量
                 int maxId = 0;
-                string nowTime = DateLib.GetSysCurDateTime(FormatType.Long);
+                string nowTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 //定义操作队列
                 List<string> opeSqlList = new List<string>();

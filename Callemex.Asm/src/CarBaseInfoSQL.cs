@@ -1529,7 +1529,7 @@ namespace Callemex.Asm
                 StringBuilder sbInsert = new StringBuilder();
                 List<string> lstSql = new List<string>();
                 LoginUser m_loginUserInfo = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.YearToSecond);
+                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 string[] sysField = SessionExt.GetSysFieldSQL("ASM_J19");
                 //获取ID
@@ -1610,7 +1610,7 @@ namespace Callemex.Asm
                 List<string> lstSql = new List<string>();
 
                 LoginUser m_loginUserInfo = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.YearToSecond);
+                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 sbInsert.Append("update ASM_J19 set ");
                 sbInsert.Append(" ASM_J19_20='").Append(Common.ClearSpecialChar(msdriver.str20, ReplaceType.FrontAndAfter)).Append("',");

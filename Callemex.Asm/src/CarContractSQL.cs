@@ -70,7 +70,7 @@ namespace Callemex.Asm
                 StringBuilder stb_Sql = new StringBuilder();
                 List<string> contractBuilder = new List<string>();
                 LoginUser user = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-                string curDate = DateLib.GetSysCurDateTime(Utils.FormatType.Long);   // 系统当前时间
+                string curDate = DateLib.GetSysCurDateTime(Utils.FormatType.second);   // 系统当前时间
                 //生成合同编号
                 CommonCodeInterface commonInterface = new CommonCodeInterface();
                 string contractCode = string.Empty; //合同编码
@@ -206,7 +206,7 @@ namespace Callemex.Asm
                 // 修改出租合同信息
                 List<string> contractBuilder = new List<string>();
                 LoginUser user = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-                string curDate = DateLib.GetSysCurDateTime(Utils.FormatType.Long);   // 系统当前时间
+                string curDate = DateLib.GetSysCurDateTime(Utils.FormatType.second);   // 系统当前时间
                 stb_Sql.Append("update ASM_J9 set ");
                 stb_Sql.Append(" ASM_J9_30='").Append(msContract.str30).Append("',");
                 stb_Sql.Append(" ASM_J9_40='").Append(msContract.str40).Append("',");
@@ -309,7 +309,7 @@ namespace Callemex.Asm
                 string[] sysFields = SessionExt.GetSysFieldSQL("ASM_J20");
                 int maxId = DataUtils.GetMaxId("ASM_J20", "ASM_J20_10");
                 LoginUser user = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-                string curDate = DateLib.GetSysCurDateTime(Utils.FormatType.Full);   // 系统当前时间
+                string curDate = DateLib.GetSysCurDateTime(Utils.FormatType.second);   // 系统当前时间
                 // 添加合同变更历史表
                 stb_Sql.Append(" insert into ASM_J20 (");
                 stb_Sql.Append(" ASM_J20_10, ASM_J20_20, ASM_J20_30, ASM_J20_40, ASM_J20_50, ASM_J20_60, ");

@@ -216,7 +216,7 @@ namespace Callemex.Asm
             StringBuilder strSQL = new StringBuilder();
             //从Session里获取信息
             LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string dateTime = DateLib.GetSysCurDateTime(FormatType.Time);
+            string dateTime = DateLib.GetSysCurDateTime(FormatType.time);
 
             strSQL.Append("update ASM_J8 set ");
             strSQL.Append(" ASM_J8_30='").Append(SqlText(msDispose.str30)).Append("',");//处置方式
@@ -296,7 +296,7 @@ namespace Callemex.Asm
 
             //从Session里获取信息
             LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string dateTime = DateLib.GetSysCurDateTime(FormatType.Time);
+            string dateTime = DateLib.GetSysCurDateTime(FormatType.time);
             string[] sysField = SessionExt.GetSysFieldSQL("ASM_J8");//用来拼写系统字段的Sql语句
 
             //初始化Code接口

@@ -56,7 +56,7 @@ namespace Callemex.Asm
                 List<string> strSqlList = new List<string>();
                 /////获取登录用户信息
                 LoginUser UserInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.LongFormat);
+                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.second);
                 CommonCodeInterface comcode = new CommonCodeInterface();
                 string maxCode = string.Empty;
                 XElement xel = comcode.CreateCode("052015");
@@ -190,7 +190,7 @@ namespace Callemex.Asm
                
                 /////获取登录用户信息
                 LoginUser UserInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.LongFormat);
+                string currentDateTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 #region 生成SQL脚本
 

@@ -143,7 +143,7 @@ namespace Callemex.Asm
 
             try
             {
-                string dtNow = DateLib.GetSysCurDateTime(FormatType.FormatLong);
+                string dtNow = DateLib.GetSysCurDateTime(FormatType.second);
                 LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 string userId = loginUser.UserId;
                 string strSql = "UPDATE ASM_R9 SET ASM_R9_30='" + "007002"
@@ -218,7 +218,7 @@ namespace Callemex.Asm
                 string strSql = "";
                 LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
                 string userId = loginUser.UserId;
-                string dtNow = DateLib.GetSysCurDateTime(FormatType.FormatLong);
+                string dtNow = DateLib.GetSysCurDateTime(FormatType.second);
                 DictLib dict;
 
                 // 批量更新SQL
@@ -314,7 +314,7 @@ namespace Callemex.Asm
                 List<string> lstSql = new List<string>();
                 string[] arrSysInfo = Callemex.Interface.SessionExt.GetSysFieldSQL("ASM_B9");
                 int maxRecId = 0;
-                string dtNow = DateLib.GetSysCurDateTime(FormatType.FormatLong);
+                string dtNow = DateLib.GetSysCurDateTime(FormatType.second);
 
                 // 新增盘点记录
                 sb.Append("INSERT INTO ASM_B9 (ASM_B9_10,ASM_B9_20,ASM_B9_30,ASM_B9_40,ASM_B9_50,");

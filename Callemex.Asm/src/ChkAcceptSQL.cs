@@ -665,7 +665,7 @@ namespace Callemex.Asm
             strSql.Append("'").Append(msRevert.category180.Replace("'", "''")).Append("',");
             strSql.Append("'").Append(msRevert.category190.Replace("'", "''")).Append("',");
             strSql.Append("'").Append(user.UserId).Append("',");
-            strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.AllDateTime)).Append("',");
+            strSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
             strSql.Append(sysFieldArray[1]).Append(")");
             lstBatchSql.Add(strSql.ToString());
             strSql.Remove(0, strSql.ToString().Length);
@@ -772,7 +772,7 @@ namespace Callemex.Asm
                 sb.Append(" VALUES (  ");
 
                 int ChkAcceptId = DataUtils.GetMaxId("ASM_B21", "ASM_B21_10");
-                string sysDate = DateLib.GetSysCurDateTime(FormatType.AllDateTime);
+                string sysDate = DateLib.GetSysCurDateTime(FormatType.second);
 
                 sb.Append("'").Append(ChkAcceptId.ToString()).Append("',");                                     // 记录编号
                 sb.Append("'").Append(msChkAcceptInfo.chkAcceptDeptId).Append("',");                            // 验收部门
@@ -788,7 +788,7 @@ namespace Callemex.Asm
                     sb.Append("null,");     // 审核人
                     sb.Append("null,");     // 审核日期
                     sb.Append("'").Append(user.UserId).Append("',");     // 修改人
-                    sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.AllDateTime)).Append("',");     // 修改日期
+                    sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");     // 修改日期
                 }
                 else if (msChkAcceptInfo.isCheck.Equals("1"))
                 {
@@ -796,7 +796,7 @@ namespace Callemex.Asm
                     sb.Append("null,");     // 审核人
                     sb.Append("null,");     // 审核日期
                     sb.Append("'").Append(user.UserId).Append("',");     // 修改人
-                    sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.AllDateTime)).Append("',");     // 修改日期
+                    sb.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");     // 修改日期
                 }
                 else if (msChkAcceptInfo.isCheck.Equals("2"))
                 {
@@ -1123,7 +1123,7 @@ namespace Callemex.Asm
                 List<string> lstBatchSql = new List<string>();
                 //修改
                 LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string sysDate = DateLib.GetSysCurDateTime(FormatType.AllDateTime);
+                string sysDate = DateLib.GetSysCurDateTime(FormatType.second);
                 StringBuilder sbUpdateSql = new StringBuilder();
                 if (null != msChkAcceptInfo)
                 {
@@ -1427,7 +1427,7 @@ namespace Callemex.Asm
                         #region 同步更新单据状态
                         sbSql.Append(" UPDATE ASM_B21 SET ASM_B21_80='121002' ,");
                         sbSql.Append(" ASM_B21_270=" + user.UserId + ",");
-                        sbSql.Append(" ASM_B21_280='" + DateLib.GetSysCurDateTime(FormatType.AllDateTime) + "'");
+                        sbSql.Append(" ASM_B21_280='" + DateLib.GetSysCurDateTime(FormatType.second) + "'");
                         sbSql.Append(" WHERE ASM_B21_10=" + dtChkAcceptRelation.Rows[i]["chkAcceptId"].ToString());
 
                         lstSql.Add(sbSql.ToString());

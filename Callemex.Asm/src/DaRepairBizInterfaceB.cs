@@ -38,7 +38,7 @@ namespace Callemex.Asm
             DataTable dt = DataAccessor.ExecuteDataSet(sb.ToString()).Tables[0];
             // Needs a live HTTP session with LogUserInfo set; lu.UserId is read below.
             LoginUser lu = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-            string curSysDateTime = DateLib.GetSysCurDateTime(FormatType.TIME);
+            string curSysDateTime = DateLib.GetSysCurDateTime(FormatType.time);
             
             sb.Clear();
             //添加执行Sql

@@ -1404,7 +1404,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public int AddImportLot(string sExcelPath, string fileName, string strImportType, string desc)
         {
-            string lotDate = Callemex.Utils.DateLib.GetSysCurDateTime(Utils.FormatType.FormatDateTime);
+            string lotDate = Callemex.Utils.DateLib.GetSysCurDateTime(Utils.FormatType.second);
             int maxId = Callemex.Utils.DataUtils.GetMaxId("BAS_B1", "BAS_B1_10");
             try
             {

@@ -1765,7 +1765,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public int AddImportLot(string sExcelPath, string fileName, string strImportType, string desc)
         {
-            string sDate = DateLib.GetSysCurDateTime(FormatType.Long);
+            string sDate = DateLib.GetSysCurDateTime(FormatType.second);
 
             int iMaxImportId = DataUtils.GetMaxId("BAS_B1", "BAS_B1_10");
 

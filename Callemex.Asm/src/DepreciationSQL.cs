@@ -68,7 +68,7 @@ namespace Callemex.Asm
             {
                 List<string> lstSql = new List<string>();
                 StringBuilder sbSql = new StringBuilder();
-                string sysCurDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+                string sysCurDate = DateLib.GetSysCurDateTime(FormatType.second);
                 LoginUser login = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 string safeBeginDate = EscapeSql(beginDate);
                 // Picks active assets whose year difference from the start date to beginDate lies
@@ -135,7 +135,7 @@ namespace Callemex.Asm
                         sbSql.Append("0,0,'").Append(EscapeSql(ds.Tables[0].Rows[i]["asm_a1_500"].ToString())).Append("',");
                         sbSql.Append("'0',").Append(depMoney).Append(",");
                         sbSql.Append("").Append(depMoney).Append(",0,");
-                        sbSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.LongDateTime)).Append("',");
+                        sbSql.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("',");
                         sbSql.Append("0,0,0,0) end ");
                         sbSql.Append(" else begin ");
                         sbSql.Append(" update asm_f1 set asm_f1_80=asm_f1_80+").Append(depMoney).Append(",asm_f1_90=").Append(depMoney).Append(" where asm_f1_10=").Append(ds.Tables[0].Rows[i]["asm_a1_10"].ToString()).Append(" end ");

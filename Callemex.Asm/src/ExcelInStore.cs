@@ -589,7 +589,7 @@ namespace Callemex.Asm
                     msTrans.importWay = "026002";
                 }
                 msTrans.importUserId = string.IsNullOrEmpty(loginUser.UserId) ? "" : loginUser.UserId;
-                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.dateTimeShortA);
+                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.second);
 
 
                 StringBuilder strSQL = new StringBuilder();

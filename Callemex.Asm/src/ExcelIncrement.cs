@@ -1136,7 +1136,7 @@ namespace Callemex.Asm
                     msTrans.importWay = "026002";
                 }
                 msTrans.importUserId = !string.IsNullOrEmpty(userInfo.UserId) ? userInfo.UserId : "";
-                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.StandarTimeFormat);
+                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.second);
                 StringBuilder insertSQL = new StringBuilder();
 
                 //4.组合sql 语句

@@ -1552,7 +1552,7 @@ namespace Callemex.Asm
                     msTrans.importWay = "026002";
                 }
                 msTrans.importUserId = !string.IsNullOrEmpty(user.UserId) ? user.UserId : "";
-                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.SysLongDateTime);
+                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.second);
 
 
                 //做更新前准备

@@ -370,7 +370,7 @@ namespace Callemex.Asm
                         if (!string.IsNullOrEmpty(ast.str110))
                         {
                             dt = new DateLib(ast.str110);
-                            dTime = dt.ToString(FormatType.ymd);
+                            dTime = dt.ToString(FormatType.date);
                             dt = null;
                         }
                         else
@@ -504,7 +504,7 @@ namespace Callemex.Asm
                 string sqlDelete = "";
                 LoginUser lu = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
                 string astUserId = lu.UserId;
-                string nowTime = DateLib.GetSysCurDateTime(FormatType.ymdhm);
+                string nowTime = DateLib.GetSysCurDateTime(FormatType.minute);
                 sbSql.Append("INSERT INTO ASM_D1 (ASM_D1_10,ASM_D1_20,ASM_D1_40,ASM_D1_50,");
                 sbSql.Append(ASM_D1Fields[0]).Append(" )");
                 sbSql.Append(" VALUES (");
@@ -717,7 +717,7 @@ namespace Callemex.Asm
                 List<string> tSqlList = new List<string>();
                 int retValue = 0;
                 string finBn = loginUser.UserId;//盘点人
-                string flitDt = DateLib.GetSysCurDateTime(FormatType.ymdhm);//实际盘点日期
+                string flitDt = DateLib.GetSysCurDateTime(FormatType.minute);//实际盘点日期
                 sbSql.Append("UPDATE ASM_D1 SET ASM_D1_70='"+flitDt+"',ASM_D1_80='"+finBn+"' WHERE ASM_D1_10='" + (msFinance.str10 ?? "").Replace("'", "''")+"'");
                 tSqlList.Add(sbSql.ToString());
                 int rowCount = DataAccessor.ExecuteNonQuery(tSqlList);

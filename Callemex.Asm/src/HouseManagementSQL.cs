@@ -38,7 +38,7 @@ namespace Callemex.Asm
         private MsResult saveHouseMessageInfo(MsHouseMessage mshousemessage)
         {
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.format_17);
+            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.millisecond);
             Callemex.Message.MsResult mr = new Callemex.Message.MsResult();
             List<string> sqlList = new List<string>();
             try
@@ -127,7 +127,7 @@ namespace Callemex.Asm
         /// </summary>
         private MsResult updateHouseMessageInfo(MsHouseMessage mshousemessage)
         {
-            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.format_17);
+            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.millisecond);
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             MsResult mr = new MsResult();
             try
@@ -408,7 +408,7 @@ namespace Callemex.Asm
         private MsResult savelandInfo(MsLandUse MsLandUse)
         {
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.format_17);
+            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.millisecond);
             Callemex.Message.MsResult mr = new Callemex.Message.MsResult();
             List<string> sqlList = new List<string>();
             try
@@ -498,7 +498,7 @@ namespace Callemex.Asm
         /// </summary>
         private MsResult updatelandInfo(MsLandUse MsLandUse)
         {
-            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.format_17);
+            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.millisecond);
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             MsResult mr = new MsResult();
             try
@@ -788,7 +788,7 @@ namespace Callemex.Asm
         private MsResult savepropertyInfo(MsHouseProperty MsHouseProperty)
         {
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.format_17);
+            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.millisecond);
             Callemex.Message.MsResult mr = new Callemex.Message.MsResult();
             List<string> sqlList = new List<string>();
             try
@@ -889,7 +889,7 @@ namespace Callemex.Asm
         /// </summary>
         private MsResult updatepropertyInfo(MsHouseProperty MsHouseProperty)
         {
-            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.format_17);
+            string guid = DateLib.GetSysCurDateTime(Utils.FormatType.millisecond);
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             MsResult mr = new MsResult();
             try

@@ -241,7 +241,7 @@ namespace Callemex.Asm
                 string resultSql = "";
                 int idleIds = 0;
                 string[] sysField = SessionExt.GetSysFieldSQL("ASM_B14");
-                string dtNow = DateLib.GetSysCurDateTime(FormatType.DateLong);
+                string dtNow = DateLib.GetSysCurDateTime(FormatType.date);
                 CommonCodeInterface ccFace = new CommonCodeInterface();
                 string CodeValue = string.Empty;
 				XElement xe = ccFace.CreateCode("052100");
@@ -490,7 +490,7 @@ namespace Callemex.Asm
             List<string> listSql = new List<string>();
             StringBuilder strSql = new StringBuilder();
             LoginUser loginUser = (LoginUser)(HttpContext.Current.Session["LogUserInfo"]);
-            string dtNow = DateLib.GetSysCurDateTime(FormatType.DateLong);
+            string dtNow = DateLib.GetSysCurDateTime(FormatType.date);
             try
             {
                 if (dtIdleRelation != null && dtIdleRelation.Rows.Count > 0)
@@ -636,7 +636,7 @@ namespace Callemex.Asm
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
                 LoginUser loginUser = (LoginUser)(HttpContext.Current.Session["LogUserInfo"]);
-                string dtNow = DateLib.GetSysCurDateTime(FormatType.DateLong);
+                string dtNow = DateLib.GetSysCurDateTime(FormatType.date);
                 if (null != msIdle)
                 {
                     if (msIdle.isCheck.Equals("2"))

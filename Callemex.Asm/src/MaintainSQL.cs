@@ -53,7 +53,7 @@ namespace Callemex.Asm
             {
                 int maxId = 0;
                 string userId = loginUser.UserId;
-                string curDtStr = DateLib.GetSysCurDateTime(FormatType.LONG);
+                string curDtStr = DateLib.GetSysCurDateTime(FormatType.second);
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
                 string[] sysSql = SessionExt.GetSysFieldSQL("ASM_G1");
@@ -133,7 +133,7 @@ namespace Callemex.Asm
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
                 string userId = loginUser.UserId;
-                string curDtStr = DateLib.GetSysCurDateTime(FormatType.LONG);
+                string curDtStr = DateLib.GetSysCurDateTime(FormatType.second);
 
                 //维护计划基础信息
                 strSql.Append("UPDATE ASM_G1 SET ASM_G1_70='").Append(msMaintain.maintainProject.Replace("'", "''")).Append("',");
@@ -464,7 +464,7 @@ namespace Callemex.Asm
             {
                 int maxId = 0;
                 string userId = loginUser.UserId;
-                string curDtStr = DateLib.GetSysCurDateTime(FormatType.LONG);
+                string curDtStr = DateLib.GetSysCurDateTime(FormatType.second);
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
                 string[] sysSql = SessionExt.GetSysFieldSQL("ASM_G3");
@@ -545,7 +545,7 @@ namespace Callemex.Asm
                 List<string> listSql = new List<string>();
                 StringBuilder strSql = new StringBuilder();
                 string userId = loginUser.UserId;
-                string curDtStr = DateLib.GetSysCurDateTime(FormatType.LONG);
+                string curDtStr = DateLib.GetSysCurDateTime(FormatType.second);
 
                 //实际计划基础信息
                 strSql.Append("UPDATE ASM_G3 SET ASM_G3_30='").Append(msMaintain.maintainProject.Replace("'", "''")).Append("',");

@@ -547,7 +547,7 @@ namespace Callemex.Asm
         private MsResult saveFlitInfo(MsMove msmove, string operType)
         {
             LoginUser logUser = Common.MsLoginUser;
-            string strOpertime = DateLib.GetSysCurDateTime(FormatType.YMDHMS);
+            string strOpertime = DateLib.GetSysCurDateTime(FormatType.second);
 
             MsResult rst = new MsResult();
             try
@@ -742,7 +742,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private MsResult updateFlitInfo(MsMove msmove)
         {
-            string strOpertime = DateLib.GetSysCurDateTime(FormatType.YMDHMS);
+            string strOpertime = DateLib.GetSysCurDateTime(FormatType.second);
             LoginUser logUser = Common.MsLoginUser;
             MsResult rst = new MsResult();
             try
@@ -897,7 +897,7 @@ namespace Callemex.Asm
         public MsResult ConfirmFlit(DataTable dtMoveRelation)
         {
             LoginUser logUser = Common.MsLoginUser;
-            string strOpertime = DateLib.GetSysCurDateTime(FormatType.YMDHMS);
+            string strOpertime = DateLib.GetSysCurDateTime(FormatType.second);
             MsResult rst = new MsResult();
             List<string> strSql = new List<string>();
             StringBuilder strB = new StringBuilder();

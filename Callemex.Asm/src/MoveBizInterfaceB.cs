@@ -140,7 +140,7 @@ namespace Callemex.Asm
             // Marks the record audited with approver and time; UndoNode sets it back to "106001".
             strSQL.Append(" UPDATE ASM_B4 SET ASM_B4_100='106002', ");
             strSQL.Append(" ASM_B4_200=").Append(userInfo.UserId).Append(",");
-            strSQL.Append(" ASM_B4_250='").Append(DateLib.GetSysCurDateTime(FormatType.LongDate)).Append("'");
+            strSQL.Append(" ASM_B4_250='").Append(DateLib.GetSysCurDateTime(FormatType.date)).Append("'");
             strSQL.Append(" WHERE ASM_B4_80='").Append(SqlText(workFlowId)).Append("' ");
             sqlList.Add(strSQL.ToString());
             strSQL.Clear();

@@ -90,7 +90,7 @@ namespace Callemex.Asm
             // Needs an active HTTP session holding the logged-in user; outside a request or after
             // the session expires this throws.
             LoginUser userInfo = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string CurDate = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.LongDate);
+            string CurDate = DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.date);
             //更新关联的资产信息
             StringBuilder SQLStr = new StringBuilder();
             SQLStr.Append(" SELECT ASM_R4_10,ASM_B4_20,ASM_B4_30,ASM_B4_40,ASM_B4_50,ASM_B4_130 ");

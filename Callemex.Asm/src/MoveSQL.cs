@@ -620,7 +620,7 @@ namespace Callemex.Asm
         
             LoginUser currUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
 
-            string currentDt = DateLib.GetSysCurDateTime(FormatType.Date);
+            string currentDt = DateLib.GetSysCurDateTime(FormatType.date);
             MsResult result = new MsResult();
 
             try
@@ -813,7 +813,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private MsResult updateFlitInfo(MsMove msFlit)
         {
-            string currentDt = DateLib.GetSysCurDateTime(FormatType.Date);
+            string currentDt = DateLib.GetSysCurDateTime(FormatType.date);
             LoginUser currUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             MsResult result = new MsResult();
             try
@@ -977,7 +977,7 @@ namespace Callemex.Asm
         public MsResult ConfirmFlit(DataTable dtFlitRelation)
         {
             LoginUser loginUserInfo = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-            string currentDt = DateLib.GetSysCurDateTime(FormatType.Date);
+            string currentDt = DateLib.GetSysCurDateTime(FormatType.date);
 
             MsResult result = new MsResult();
 

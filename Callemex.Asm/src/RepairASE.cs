@@ -92,7 +92,7 @@ namespace Callemex.Asm
                 string sqlStr = "";
 
                 //修改维修表的完成时间，将状态修改为已修复
-                string endDt = DateLib.GetSysCurDateTime(FormatType.DATETIME);
+                string endDt = DateLib.GetSysCurDateTime(FormatType.second);
                 sqlStr = "UPDATE ASM_B11 SET ASM_B11_40='" + endDt + "',ASM_B11_150='089002' WHERE ASM_B11_10=" + regRecId;
                 sqlArr.Add(sqlStr);
 
@@ -585,7 +585,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         private MsResult saveRepairRegInfo(MsRepairReg msReapirReg)
         {
-            string createDt = DateLib.GetSysCurDateTime(FormatType.DATETIME);
+            string createDt = DateLib.GetSysCurDateTime(FormatType.second);
             LoginUser userInfo = Common.MsLoginUser;
             MsResult result = new MsResult();
 
@@ -744,7 +744,7 @@ namespace Callemex.Asm
                 List<string> sqlArr = new List<string>();
                 StringBuilder sqlStr = new StringBuilder();
                 LoginUser userInfo = Common.MsLoginUser;
-                String createDt = DateLib.GetSysCurDateTime(FormatType.DATETIME);
+                String createDt = DateLib.GetSysCurDateTime(FormatType.second);
                 string recordid = msRepairReg.regRecId; ;
                 //更新维修登记单编号
                 sqlStr.Append("update ASM_B11 set ");
@@ -995,7 +995,7 @@ namespace Callemex.Asm
 
                         sqlStr.Append(" UPDATE ASM_B11 SET ASM_B11_150='089004',");
                         sqlStr.Append(" ASM_B11_270=" + userinfo.UserId + ",");
-                        sqlStr.Append(" ASM_B11_320='" + DateLib.GetSysCurDateTime(FormatType.DATETIMEFULL) + "' ");
+                        sqlStr.Append(" ASM_B11_320='" + DateLib.GetSysCurDateTime(FormatType.second) + "' ");
                         sqlStr.Append(" WHERE ASM_B11_10=" + dtRepair.Rows[i]["repairIds"].ToString());
                         sqlArr.Add(sqlStr.ToString());
                         sqlStr.Remove(0, sqlStr.Length);
@@ -1085,7 +1085,7 @@ namespace Callemex.Asm
         private MsResult saveNewHeavyRepairInfo(MsHeavyRepair msHeavyRepair)
         {
             LoginUser userInfo = Common.MsLoginUser;
-            string createDt = DateLib.GetSysCurDateTime(FormatType.DATETIME);
+            string createDt = DateLib.GetSysCurDateTime(FormatType.second);
             MsResult result = new MsResult();
             try
             {
@@ -1255,7 +1255,7 @@ namespace Callemex.Asm
                 List<string> sqlArr = new List<string>();
                 StringBuilder sqlStr = new StringBuilder();
                 LoginUser userInfo = Common.MsLoginUser;
-                String createDt = DateLib.GetSysCurDateTime(FormatType.DATETIME);
+                String createDt = DateLib.GetSysCurDateTime(FormatType.second);
                 WorkFlowInterface workInf = new WorkFlowInterface();
                 //获取大修工作流是否开启
                 string WorkFlowTypeDAX = "041014";
@@ -1501,7 +1501,7 @@ namespace Callemex.Asm
                 string sqlStr = "";
 
                 //修改大修表的完成时间，将状态修改为已修复
-                string endDt = DateLib.GetSysCurDateTime(FormatType.DATETIME);
+                string endDt = DateLib.GetSysCurDateTime(FormatType.second);
                 sqlStr = "UPDATE ASM_B19 SET ASM_B19_40='" + endDt + "',ASM_B19_130='112002' WHERE ASM_B19_10='" + regRecId + "'";
                 sqlArr.Add(sqlStr);
 
@@ -1992,7 +1992,7 @@ namespace Callemex.Asm
 
                         sqlStr.Append(" UPDATE ASM_B19 SET ASM_B19_130='112004',");
                         sqlStr.Append("ASM_B19_220='" + userinfo.UserId + "',");
-                        sqlStr.Append("ASM_B19_280='" + DateLib.GetSysCurDateTime(FormatType.DATETIMEFULL) + "' ");
+                        sqlStr.Append("ASM_B19_280='" + DateLib.GetSysCurDateTime(FormatType.second) + "' ");
                         sqlStr.Append("WHERE ASM_B19_10=" + dtRepair.Rows[i]["heavyRepairIds"].ToString());
                         sqlArr.Add(sqlStr.ToString());
                         sqlStr.Remove(0, sqlStr.Length);

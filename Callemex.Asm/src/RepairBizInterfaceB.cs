@@ -66,7 +66,7 @@ namespace Callemex.Asm
             //操作人
             LoginUser user = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
             //当前办理日期
-            string dateTime = DateLib.GetSysCurDateTime(FormatType.HHMMSS);
+            string dateTime = DateLib.GetSysCurDateTime(FormatType.second);
 
             //sql 语句集合
             List<string> list = new List<string>();

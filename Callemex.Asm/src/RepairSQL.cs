@@ -124,7 +124,7 @@ namespace Callemex.Asm
                 string sql = "";
 
 
-                string cDateTime = DateLib.GetSysCurDateTime(FormatType.fmtDateTimeNoSec);
+                string cDateTime = DateLib.GetSysCurDateTime(FormatType.minute);
                 sql = "UPDATE ASM_B11 SET ASM_B11_40='" + cDateTime + "',ASM_B11_150='089002' WHERE ASM_B11_10='" + regRecId + "'";
                 ListStr.Add(sql);
 
@@ -655,7 +655,7 @@ namespace Callemex.Asm
         /// <returns>返回添加结果</returns>
         private MsResult saveRepairRegInfo(MsRepairReg msReapirReg)
         {
-            string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.fmtDateTimeNoSec);//获取服务器当前时间
+            string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.minute);//获取服务器当前时间
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
             AssetBLL assetBLL = new AssetBLL();
             DataSet ds = null;
@@ -861,7 +861,7 @@ namespace Callemex.Asm
                 List<string> strSqlList = new List<string>();
                 StringBuilder strSQL = new StringBuilder();
                 LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-                string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.fmtDateTimeNoSec);//获取服务器当前时间
+                string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.minute);//获取服务器当前时间
                 string strRepairId = msRepairReg.regRecId;
 
                 strSQL.Append("update ASM_B11 set ");
@@ -1161,7 +1161,7 @@ namespace Callemex.Asm
                         sqlList.Add(strSQL.ToString());
                         strSQL.Remove(0, strSQL.Length);
 
-                        strSQL.Append(" UPDATE ASM_B11 SET ASM_B11_150='089004',ASM_B11_270=" + loginUser.UserId + ",ASM_B11_320='" + DateLib.GetSysCurDateTime(FormatType.fmtDateTime) + "' WHERE ASM_B11_10=" + dtRepair.Rows[i]["repairIds"].ToString());
+                        strSQL.Append(" UPDATE ASM_B11 SET ASM_B11_150='089004',ASM_B11_270=" + loginUser.UserId + ",ASM_B11_320='" + DateLib.GetSysCurDateTime(FormatType.second) + "' WHERE ASM_B11_10=" + dtRepair.Rows[i]["repairIds"].ToString());
                         sqlList.Add(strSQL.ToString());
                         strSQL.Remove(0, strSQL.Length);
                     }
@@ -1233,7 +1233,7 @@ namespace Callemex.Asm
         private MsResult saveNewHeavyRepairInfo(MsHeavyRepair msHeavyRepair)
         {
             LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-            string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.fmtDateTimeNoSec);//获取服务器当前时间
+            string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.minute);//获取服务器当前时间
             MsResult result = new MsResult();
             try
             {
@@ -1411,7 +1411,7 @@ namespace Callemex.Asm
                 List<string> strSqlList = new List<string>();
                 StringBuilder strSQL = new StringBuilder();
                 LoginUser loginUser = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-                string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.fmtDateTimeNoSec);//获取服务器当前时间
+                string strSysCurTime = DateLib.GetSysCurDateTime(FormatType.minute);//获取服务器当前时间
                 WorkFlowInterface WFInterface = new WorkFlowInterface();
                 string FromTypeId = "041014";
 
@@ -1677,7 +1677,7 @@ namespace Callemex.Asm
                 string sql = "";
 
 
-                string cDateTime = DateLib.GetSysCurDateTime(FormatType.fmtDateTimeNoSec);
+                string cDateTime = DateLib.GetSysCurDateTime(FormatType.minute);
                 sql = "UPDATE ASM_B19 SET ASM_B19_40='" + cDateTime + "',ASM_B19_130='112002' WHERE ASM_B19_10='" + regRecId + "'";
                 ListStr.Add(sql);
 
@@ -2180,7 +2180,7 @@ namespace Callemex.Asm
                         sqlList.Add(strSQL.ToString());
                         strSQL.Remove(0, strSQL.Length);
 
-                        strSQL.Append(" UPDATE ASM_B19 SET ASM_B19_130='112004',ASM_B19_220='" + loginUser.UserId + "',ASM_B19_280='" + DateLib.GetSysCurDateTime(FormatType.fmtDateTime) + "' WHERE ASM_B19_10=" + dtRepair.Rows[i]["heavyRepairIds"].ToString());
+                        strSQL.Append(" UPDATE ASM_B19 SET ASM_B19_130='112004',ASM_B19_220='" + loginUser.UserId + "',ASM_B19_280='" + DateLib.GetSysCurDateTime(FormatType.second) + "' WHERE ASM_B19_10=" + dtRepair.Rows[i]["heavyRepairIds"].ToString());
                         sqlList.Add(strSQL.ToString());
                         strSQL.Remove(0, strSQL.Length);
                     }

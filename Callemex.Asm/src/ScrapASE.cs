@@ -537,7 +537,7 @@ namespace Callemex.Asm
                 StringBuilder sbSql = new StringBuilder();
                 List<string> sqlList = new List<string>();
                 LoginUser loginUser = Common.MsLoginUser;
-                string curTime = DateLib.GetSysCurDateTime(FormatType.Long);
+                string curTime = DateLib.GetSysCurDateTime(FormatType.second);
                 string userId = loginUser.UserId;
                 string[] fieldSys = SessionExt.GetSysFieldSQL("ASM_B5");  //解决创建人等值的接受问题
 
@@ -806,7 +806,7 @@ namespace Callemex.Asm
                 List<String> listSql = new List<string>();
                 StringBuilder sbSql = new StringBuilder();
                 LoginUser loginUser = Common.MsLoginUser;
-                string curTime = DateLib.GetSysCurDateTime(FormatType.Long);
+                string curTime = DateLib.GetSysCurDateTime(FormatType.second);
                 string userId = msScrap.scrapRecId;
                 sbSql.Append("update ASM_B5 set ");
                 sbSql.Append("ASM_B5_20='" + SqlText(msScrap.scrapReason) + "',");//处置原因
@@ -909,7 +909,7 @@ namespace Callemex.Asm
                 DataTable dtRelation = GetRelationInfoByScrapIds(scrapRecId);
                 List<String> listSql = new List<string>();
                 string sql = "";
-                string curTime = DateLib.GetSysCurDateTime(FormatType.Long);
+                string curTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 if (dtRelation != null && dtRelation.Rows.Count > 0)
                 {
@@ -1115,13 +1115,13 @@ namespace Callemex.Asm
             {
                 if (msScrap.scrapType.Equals("004001"))
                 {
-                    UpdateSql = "UPDATE ASM_A1 SET ASM_A1_370='051000',ASM_A1_120='001006', ASM_A1_180='" + SqlText(msScrap.scrapType) + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.Long) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
+                    UpdateSql = "UPDATE ASM_A1 SET ASM_A1_370='051000',ASM_A1_120='001006', ASM_A1_180='" + SqlText(msScrap.scrapType) + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.second) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
                     sqlList.Add(UpdateSql);
                     UpdateSql.Remove(0, UpdateSql.Length);
                 }
                 else
                 {
-                    UpdateSql = "UPDATE ASM_A1 SET ASM_A1_120='001005',ASM_A1_370='051000',ASM_A1_180='" + SqlText(msScrap.scrapType) + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.Long) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
+                    UpdateSql = "UPDATE ASM_A1 SET ASM_A1_120='001005',ASM_A1_370='051000',ASM_A1_180='" + SqlText(msScrap.scrapType) + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.second) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
                     sqlList.Add(UpdateSql);
                     UpdateSql.Remove(0, UpdateSql.Length);
                 }
@@ -1411,7 +1411,7 @@ namespace Callemex.Asm
             MsResult msresult = new MsResult();
             List<string> sqlList = new List<string>();
             //获取格式化日期
-            string date = DateLib.GetSysCurDateTime(FormatType.Long);
+            string date = DateLib.GetSysCurDateTime(FormatType.second);
             StringBuilder sbSql = new StringBuilder();
             try
             {

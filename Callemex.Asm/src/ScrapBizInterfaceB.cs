@@ -37,7 +37,7 @@ namespace Callemex.Asm
             // Requires a live session holding the logged-in user; a null entry throws when UserId
             // is read.
             LoginUser curUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string curDate = DateLib.GetSysCurDateTime(FormatType.Long);
+            string curDate = DateLib.GetSysCurDateTime(FormatType.second);
 
             StringBuilder sql = new StringBuilder();
             // Approver and approval time go on the document in the same batch as the asset

@@ -58,7 +58,7 @@ namespace Callemex.Asm
             sbSql.Append(" UPDATE ASM_B5 SET ASM_B5_40='");
             // Stamps ASM_B5_40 with the current system time as a quoted string literal in the
             // format that DateLib returns.
-            sbSql.Append(DateLib.GetSysCurDateTime(FormatType.DateTime)).Append("'");
+            sbSql.Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("'");
             sbSql.Append(" WHERE ASM_B5_60=").Append(flowId);
             listSql.Add(sbSql.ToString());
 

@@ -556,7 +556,7 @@ namespace Callemex.Asm
         List<string> sqlList = new List<string>();
 
         LoginUser lu = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-        string times = DateLib.GetSysCurDateTime(FormatType.LongDate);
+        string times = DateLib.GetSysCurDateTime(FormatType.date);
         string userId = lu.UserId;
         //插入全局默认值:系统字段
         string[] fild = SessionExt.GetSysFieldSQL("ASM_B5");
@@ -829,7 +829,7 @@ namespace Callemex.Asm
         List<string> sqlList = new List<string>();
         StringBuilder strSql = new StringBuilder();
         LoginUser lu = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];
-        string times = DateLib.GetSysCurDateTime(FormatType.LongDate);
+        string times = DateLib.GetSysCurDateTime(FormatType.date);
         string id = msScrap.scrapRecId;
 
         #region 修改报废信息
@@ -944,7 +944,7 @@ namespace Callemex.Asm
         DataTable dtRelation = GetRelationInfoByScrapIds(scrapRecId);
         List<string> strSql = new List<string>();
         string sqlTemp = "";
-        string times = DateLib.GetSysCurDateTime(FormatType.LongDate);
+        string times = DateLib.GetSysCurDateTime(FormatType.date);
         if (dtRelation != null && dtRelation.Rows.Count > 0)
         {
           for (int i = 0; i < dtRelation.Rows.Count; i++)
@@ -1147,13 +1147,13 @@ namespace Callemex.Asm
       {
         if (msScrap.scrapType.Equals("004001"))
         {
-          tempStr = "UPDATE ASM_A1 SET ASM_A1_370='051000',ASM_A1_120='001006', ASM_A1_180='" + msScrap.scrapType + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.LongDate) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
+          tempStr = "UPDATE ASM_A1 SET ASM_A1_370='051000',ASM_A1_120='001006', ASM_A1_180='" + msScrap.scrapType + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.date) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
           sqlList.Add(tempStr);
           tempStr.Remove(0, tempStr.Length);
         }
         else
         {
-          tempStr = "UPDATE ASM_A1 SET ASM_A1_120='001005',ASM_A1_370='051000',ASM_A1_180='" + msScrap.scrapType + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.LongDate) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
+          tempStr = "UPDATE ASM_A1 SET ASM_A1_120='001005',ASM_A1_370='051000',ASM_A1_180='" + msScrap.scrapType + "',ASM_A1_400='" + DateLib.GetSysCurDateTime(FormatType.date) + "'   WHERE ASM_A1_10 IN (" + assetIds + ")";
           sqlList.Add(tempStr);
           tempStr.Remove(0, tempStr.Length);
         }
@@ -1440,7 +1440,7 @@ namespace Callemex.Asm
       LoginUser lu = (LoginUser)System.Web.HttpContext.Current.Session["LogUserInfo"];      
       MsResult msr = new MsResult();
       List<string> sql = new List<string>();
-      string times = DateLib.GetSysCurDateTime(FormatType.LongDate);
+      string times = DateLib.GetSysCurDateTime(FormatType.date);
       StringBuilder sb = new StringBuilder();
       try
       {

@@ -99,7 +99,7 @@ namespace Callemex.Asm
                 List<string> sqlArr = new List<string>();
                 int counts = 0;
                 string userId = loginUser.UserId;
-                string sysDate = DateLib.GetSysCurDateTime(FormatType.ShortDateLong);
+                string sysDate = DateLib.GetSysCurDateTime(FormatType.date);
 
                 //批次表更新
                 sb.Append("UPDATE ASM_B8 SET ASM_B8_70='" + escapeSql(sysDate) + "',ASM_B8_80=" + toSqlInteger(userId) + " WHERE ASM_B8_10=" + toSqlInteger(msStock.batchId));
@@ -167,7 +167,7 @@ namespace Callemex.Asm
                 List<string> sqlArr = new List<string>();
                 string batchId = msStock.batchId;
                 string userId = loginUser.UserId;
-                string sysDate = DateLib.GetSysCurDateTime(FormatType.ShortDateLong);
+                string sysDate = DateLib.GetSysCurDateTime(FormatType.date);
 
                 //更新批次明细
                 sb.Append("UPDATE ASM_C3 SET ASM_C3_40='" + msStock.stockMemo.Replace("'", "''") + "' WHERE ASM_C3_10='" + escapeSql(msStock.batchId) + "'");

@@ -49,7 +49,7 @@ namespace Callemex.Asm
                 sb.Append("盘点时间 ");
                 sb.Append("</td>");
                 sb.Append(" <th COLSPAN=10  style='border: 0.25pt solid'>");
-                sb.Append(DateLib.GetSysCurDateTime(FormatType.DateMinute));
+                sb.Append(DateLib.GetSysCurDateTime(FormatType.minute));
                 sb.Append("</th>");
                 sb.Append("</tr>\n");
                 sb.Append("<tr height=19 style='height:14.25pt'>");
@@ -310,7 +310,7 @@ namespace Callemex.Asm
                 int stockId = 0;
 
                 string operUserId = loginUser.UserId;
-                string curDateTime = DateLib.GetSysCurDateTime(FormatType.DateMinute);
+                string curDateTime = DateLib.GetSysCurDateTime(FormatType.minute);
 
                 sb.Append("INSERT INTO ASM_B8 (ASM_B8_10,ASM_B8_30,ASM_B8_40,ASM_B8_50,ASM_B8_60,");
                 sb.Append(fieldNames[0]).Append(" )");
@@ -729,7 +729,7 @@ namespace Callemex.Asm
                 int batchId = 0;
 
                 string operUserId = loginUser.UserId;
-                string curDateTime = DateLib.GetSysCurDateTime(FormatType.Date);  //盘点日期
+                string curDateTime = DateLib.GetSysCurDateTime(FormatType.date);  //盘点日期
 
                 sb.Append("INSERT INTO ASM_C3 (ASM_C3_10,ASM_C3_20,ASM_C3_30,ASM_C3_40,ASM_C3_50, ");
                 sb.Append(fieldNames[0]).Append(" )");

@@ -303,7 +303,7 @@ namespace Callemex.Asm
             try
             {
                 LoginUser userInfo = Common.MsLoginUser;
-                string currDt = DateLib.GetSysCurDateTime(FormatType.Dash);
+                string currDt = DateLib.GetSysCurDateTime(FormatType.second);
                 string resultMemo = currDt + " " + userInfo.UserName + " 进行手工盘点.";
                 //更新盘点表ASM_R8
                 sbSql.Append("UPDATE ASM_R8 SET ASM_R8_30='009002',ASM_R8_40='" + currDt + "',ASM_R8_50='" + resultMemo.Replace("'", "''") + "' WHERE ASM_R8_20=" + batchId + " AND ASM_R8_10 IN (" + assetIds + ")");

@@ -630,7 +630,7 @@ namespace Callemex.Asm
             try
             {
                 LoginUser loginUser = Common.MsLoginUser;
-                string sysTime = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+                string sysTime = DateLib.GetSysCurDateTime(FormatType.second);
                 string assetIdList = toNumericIdList(batAst.assetId);
                 strBuilder.Append("UPDATE ASM_A1 SET ASM_A1_340='034001',ASM_A1_440='" + sysTime + "'" + "  WHERE " + " ASM_A1_10 IN (" + assetIdList + ")");
                 lstSql.Add(strBuilder.ToString());

@@ -59,7 +59,7 @@ namespace Callemex.Asm
                 }
                 LoginUser msLoginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
                 string zxr =msLoginUser.UserId;
-                string zxsj = DateLib.GetSysCurDateTime(FormatType.Date);
+                string zxsj = DateLib.GetSysCurDateTime(FormatType.date);
                 strSql.Append(" UPDATE ASM_B8 SET ASM_B8_70='" + zxsj + "',ASM_B8_80=" +zxr+ ",");
                 strSql.Append(" ASM_B8_140='148004' WHERE ASM_B8_150='" + nWorkFlowId + "'");
                 sqlStringList.Add(strSql.ToString());

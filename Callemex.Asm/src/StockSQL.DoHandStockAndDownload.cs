@@ -102,7 +102,7 @@ namespace Callemex.Asm
             try
             {
                 LoginUser user = Common.MsLoginUser;
-                string currentDate = DateLib.GetSysCurDateTime(FormatType.Long);
+                string currentDate = DateLib.GetSysCurDateTime(FormatType.second);
                 string memo = currentDate + " " + user.UserName + " 进行手工盘点.";
                 //更新ASM_R8(盘点状态、盘点日期、备注)
                 builder.Append("UPDATE ASM_R8 SET ASM_R8_30='009002',ASM_R8_40='" + currentDate + "',ASM_R8_50='" + memo.Replace("'","''") + "' WHERE ASM_R8_20=" + batchId + " AND ASM_R8_10 IN (" + assetIds + ")");

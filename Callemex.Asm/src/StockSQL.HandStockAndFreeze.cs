@@ -57,7 +57,7 @@ namespace Callemex.Asm
             try
             {
                 LoginUser loginUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-                string curDateTime = DateLib.GetSysCurDateTime(FormatType.DateTime);
+                string curDateTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 string assetIdList = toIdList(batAst.assetId);
 
@@ -237,7 +237,7 @@ namespace Callemex.Asm
                  sb.Append("盘点时间 ");
                  sb.Append("</td>");
                  sb.Append(" <th COLSPAN=10  style='border: 0.25pt solid'>");
-                 sb.Append(DateLib.GetSysCurDateTime(FormatType.DateCN));
+                 sb.Append(DateLib.GetSysCurDateTime(FormatType.standard));
                  sb.Append("</th>");
                  sb.Append("</tr>\n");
 
@@ -445,7 +445,7 @@ namespace Callemex.Asm
                 int recId = 0;
 
                 string userId = loginUser.UserId;
-                string curDateTime = DateLib.GetSysCurDateTime(FormatType.DateTime);
+                string curDateTime = DateLib.GetSysCurDateTime(FormatType.second);
 
                 sbSQLs.Append("INSERT INTO ASM_B8 (ASM_B8_10,ASM_B8_30,ASM_B8_40,ASM_B8_50,ASM_B8_60,ASM_B8_140,ASM_B8_150,");
                 sbSQLs.Append(fieldSQL[0]).Append(" )");

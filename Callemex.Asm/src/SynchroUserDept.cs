@@ -317,7 +317,7 @@ namespace Callemex.Asm
         {
             //生成调拨单调入用户时
             LoginUser objUser = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
-            string sysCurDateTime = DateLib.GetSysCurDateTime(FormatType.Time);
+            string sysCurDateTime = DateLib.GetSysCurDateTime(FormatType.time);
             string[] field = SessionExt.GetSysFieldSQL("ASM_B4");
 
             CommonCodeInterface ci = new CommonCodeInterface();

@@ -335,7 +335,7 @@ namespace Callemex.Asm
                     msTrans.importWay = "026002";
                 }
                 msTrans.importUserId = !string.IsNullOrEmpty(loginUser.UserId) ?loginUser.UserId:"";
-                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.DateTimeMinute);
+                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.minute);
                 StringBuilder sb = new StringBuilder();
 
                 string[] sysFS = SessionExt.GetSysFieldSQL("INP_A1");
@@ -1720,7 +1720,7 @@ namespace Callemex.Asm
             string[] sysFS = SessionExt.GetSysFieldSQL("INP_A2");
             int maxId = DataUtils.GetMaxId("INP_A2", "INP_A2_10");
 
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.DateTimeMinute);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.minute);
             sb.Append("INSERT INTO INP_A2");
             sb.Append("(INP_A2_10,INP_A2_20,INP_A2_30,INP_A2_40,INP_A2_50,INP_A2_60, ");
             sb.Append(sysFS[0]).Append(" )");
@@ -1831,7 +1831,7 @@ namespace Callemex.Asm
             StringBuilder sb = new StringBuilder();
 
             string[] sysFS = SessionExt.GetSysFieldSQL("INP_A2");
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.DateTimeMinute);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.minute);
             sb.Append("UPDATE INP_A2 SET INP_A2_20='" + EscapeSqlText(msTemp.tempName) + "',INP_A2_50='"+loginUser.UserId+"',INP_A2_60='"+msTemp.createDate+"' WHERE INP_A2_10=" + tempID);
             lsSql.Add(sb.ToString());
             sb.Remove(0, sb.ToString().Length);

@@ -745,7 +745,7 @@ namespace Callemex.Asm
             StringBuilder sb = new StringBuilder();
             string[] strField = SessionExt.GetSysFieldSQL("INP_A2");
             int tempID = DataUtils.GetMaxId("INP_A2", "INP_A2_10");//新增得到最大的ID
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.second);
 
             sb.Append("INSERT INTO INP_A2");
             sb.Append("(INP_A2_10,INP_A2_20,INP_A2_30,INP_A2_40,INP_A2_50,INP_A2_60, ");
@@ -862,7 +862,7 @@ namespace Callemex.Asm
             LoginUser lgu = (LoginUser)HttpContext.Current.Session["LogUserInfo"];
             StringBuilder sb = new StringBuilder();
             string[] strField = SessionExt.GetSysFieldSQL("INP_A2");
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.second);
             //修改日期
             sb.Append("UPDATE INP_A2 SET INP_A2_50='" + lgu.UserId + "',INP_A2_60='" + msTemp.createDate + "' WHERE INP_A2_10=" + tempID);
             sqlList.Add(sb.ToString());

@@ -49,7 +49,7 @@ namespace Callemex.Asm
            {
                int maxId = 0;
                string userId = loginUser.UserId;
-               string dt = DateLib.GetSysCurDateTime(FormatType.ALL);
+               string dt = DateLib.GetSysCurDateTime(FormatType.second);
                List<string> sqlList = new List<string>();
                StringBuilder sql = new StringBuilder();
 
@@ -143,7 +143,7 @@ namespace Callemex.Asm
 
 
                string userId = loginUser.UserId;
-               string dt = DateLib.GetSysCurDateTime(FormatType.ALL);
+               string dt = DateLib.GetSysCurDateTime(FormatType.second);
 
 
                sql.Append("UPDATE ASM_G4 SET ASM_G4_40='").Append(SqlText(msUsed.usedType)).Append("',");

@@ -128,7 +128,7 @@ namespace Callemex.Lvc
             StringBuilder sql = new StringBuilder();
             string assetId = msAst.assetId;
             string deptId = !string.IsNullOrEmpty(loginUser.DeptId) ? loginUser.DeptId : "";
-            string sysDate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+            string sysDate = DateLib.GetSysCurDateTime(FormatType.second);
 
             MsLvc oldAssetObj = null;
             // 如果是修改操作，则先获取原来的对象，便于后续日志数据的添加
@@ -165,7 +165,7 @@ namespace Callemex.Lvc
             sql.Append("LVC_A1_190='" + msAst.drawDt.Replace("'", "''") + "',");
             sql.Append("LVC_A1_200='" + msAst.insDt.Replace("'", "''") + "',");
             sql.Append("LVC_A1_210='" + loginUser.UserId + "',");
-            sql.Append("LVC_A1_220='" + DateLib.GetSysCurDateTime(FormatType.LongDateTime) + "',");
+            sql.Append("LVC_A1_220='" + DateLib.GetSysCurDateTime(FormatType.second) + "',");
             sql.Append("LVC_A1_300='" + (msAst.string8 ?? "").Replace("'", "''") + "'");
             sql.Append(" where LVC_A1_10=" + SqlInt(msAst.assetId));
             int ret = DataAccessor.ExecuteNonQuery(sql.ToString());

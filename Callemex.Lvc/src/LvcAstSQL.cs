@@ -137,7 +137,7 @@ namespace Callemex.Lvc
             StringBuilder strSql = new StringBuilder();
             string assetId =msAst.assetId;
             string deptId = !string.IsNullOrEmpty(loginUser.DeptId) ? loginUser.DeptId : "";
-            string nowDt = DateLib.GetSysCurDateTime(FormatType.mthWithTime);
+            string nowDt = DateLib.GetSysCurDateTime(FormatType.second);
             MsLvc msLvcOld = null;
             if (!string.IsNullOrEmpty(msAst.assetId))
             {
@@ -169,7 +169,7 @@ namespace Callemex.Lvc
             strSql.Append("LVC_A1_190='" + msAst.drawDt.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_200='" + msAst.insDt.Replace("'", "''") + "',");
             strSql.Append("LVC_A1_210='" + loginUser.UserId + "',");
-            strSql.Append("LVC_A1_220='" + Callemex.Utils.DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.mthWithTime) + "',");
+            strSql.Append("LVC_A1_220='" + Callemex.Utils.DateLib.GetSysCurDateTime(Callemex.Utils.FormatType.second) + "',");
             strSql.Append("LVC_A1_300='" + SqlText(msAst.string8) + "'");
             strSql.Append(" where LVC_A1_10=" + SqlId(msAst.assetId));
             

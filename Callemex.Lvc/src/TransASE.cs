@@ -83,7 +83,7 @@ namespace Callemex.Lvc
             LoginUser MsLoginUser = Callemex.Utils.Common.MsLoginUser;
             StringBuilder build = new StringBuilder();
             string[] strSysField = SessionExt.GetSysFieldSQL("INP_A2");
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.yyyyMMdd);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.compactDate);
 
             //添加输入模版
             build.Append("UPDATE INPLVC_A2 SET INP_A2_20='").Append(SqlText(msTemp.tempName)).Append("',");
@@ -179,7 +179,7 @@ namespace Callemex.Lvc
             // The new key is taken before any insert, so two saves at the same time can pick the
             // same key.
             int tempID = DataUtils.GetMaxId("INPLVC_A2", "INP_A2_10");
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.yyyyMMdd);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.compactDate);
 
             //添加输入模版
             build.Append("INSERT INTO INPLVC_A2");
@@ -406,7 +406,7 @@ namespace Callemex.Lvc
                     msTrans.importWay = "026002";
                 }
                 msTrans.importUserId = (!String.IsNullOrEmpty(MsLoginUser.UserId)) ? MsLoginUser.UserId : "";
-                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.yyyyMMdd);
+                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.compactDate);
                 StringBuilder sb = new StringBuilder();
                 string[] strSysField = SessionExt.GetSysFieldSQL("INP_A1");
                 sb.Append("INSERT INTO INPLVC_A1");

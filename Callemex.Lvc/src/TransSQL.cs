@@ -99,7 +99,7 @@ namespace Callemex.Lvc
             StringBuilder sbSQL = new StringBuilder();
             // The system-field array is fetched here but only the insert path uses it.
             string[] strArr = SessionExt.GetSysFieldSQL("INP_A2");//系统字段(通用)
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.LongTime);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.time);
 
             //INPUT模版
             sbSQL.Append("UPDATE INPLVC_A2 SET INP_A2_50='" + objUser.UserId + "',INP_A2_60='" + msTemp.createDate + "' WHERE INP_A2_10=" + tempID);
@@ -213,7 +213,7 @@ namespace Callemex.Lvc
             // The new template id comes from GetMaxId on the template table and is reused as the
             // key of every mapping row below.
             int tempID = DataUtils.GetMaxId("INPLVC_A2", "INP_A2_10");
-            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.LongTime);
+            msTemp.createDate = DateLib.GetSysCurDateTime(FormatType.time);
             //INPUT模版
             sbSQL.Append("INSERT INTO INPLVC_A2");
             sbSQL.Append("(INP_A2_10,INP_A2_20,INP_A2_30,INP_A2_40,INP_A2_50,INP_A2_60, ");
@@ -470,7 +470,7 @@ namespace Callemex.Lvc
                     msTrans.importWay = "026002";
                 }
                 msTrans.importUserId = !string.IsNullOrEmpty(objUser.UserId) ? objUser.UserId : "";
-                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.LongTime);
+                msTrans.importDate = DateLib.GetSysCurDateTime(FormatType.time);
 
                 StringBuilder sbSQL = new StringBuilder();
                 string[] strArr = SessionExt.GetSysFieldSQL("INP_A1");//系统字段(通用)

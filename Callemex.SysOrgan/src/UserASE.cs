@@ -1211,7 +1211,7 @@ namespace Callemex.SysOrgan
         {
             bool isModifyOK = false;
             String newPwd = EncryptLib.MD5Encrypt(sNewPwd, EncryptLib.KeyMD5);
-            String changedate = DateLib.GetSysCurDateTime(FormatType.LongDateTime);
+            String changedate = DateLib.GetSysCurDateTime(FormatType.second);
 
             String sqlUpdate = "update sys_a1 set sys_a1_30='" + newPwd + "',sys_a1_110='"+changedate+"' where sys_a1_20='" + (loginName ?? "").Replace("'", "''") + "'";
             Int32 intRst = DataAccessor.ExecuteNonQuery(sqlUpdate);

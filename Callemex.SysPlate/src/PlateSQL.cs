@@ -980,7 +980,7 @@ namespace Callemex.SysPlate
                 cmdText.Append("null,");
             else
                 cmdText.Append("'").Append(sqlText(loginUser.UserId)).Append("',");
-            cmdText.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.FullDateTime)).Append("')");
+            cmdText.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("')");
             lstCmdText.Add(cmdText.ToString());
             cmdText.Remove(0, cmdText.ToString().Length);
             //得到插入个人风格时插入的数据
@@ -989,7 +989,7 @@ namespace Callemex.SysPlate
             string posId = sqlText(loginUser.PosId);
             string classId=sqlText(loginUser.ClassId);
             string userId=sqlText(loginUser.UserId);
-            string recordTime = DateLib.GetSysCurDateTime(FormatType.FullDateTime);
+            string recordTime = DateLib.GetSysCurDateTime(FormatType.second);
             // The set rows are left-joined to the panel table, so a set row whose panel no longer
             // exists copies empty title, logo, style and data source strings. The panel's enabled
             // flag is not checked here.
@@ -1282,7 +1282,7 @@ namespace Callemex.SysPlate
                 if (String.IsNullOrEmpty(loginUser.PosId)) cmdText.Append("NULL,"); else cmdText.Append("'").Append(sqlText(loginUser.PosId)).Append("',");
                 if (String.IsNullOrEmpty(loginUser.ClassId)) cmdText.Append("NULL,"); else cmdText.Append("'").Append(sqlText(loginUser.ClassId)).Append("',");
                 if (String.IsNullOrEmpty(loginUser.UserId)) cmdText.Append("NULL,"); else cmdText.Append("'").Append(sqlText(loginUser.UserId)).Append("',");
-                cmdText.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.FullDateTime)).Append("')");
+                cmdText.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("')");
                 lstCmdText.Add(cmdText.ToString());
                 cmdText.Remove(0, cmdText.ToString().Length);
             }
@@ -1413,7 +1413,7 @@ namespace Callemex.SysPlate
                 if (String.IsNullOrEmpty(loginUser.PosId)) cmdText.Append("null,"); else cmdText.Append("'").Append(sqlText(loginUser.PosId)).Append("',");
                 if (String.IsNullOrEmpty(loginUser.ClassId)) cmdText.Append("null,"); else cmdText.Append("'").Append(sqlText(loginUser.ClassId)).Append("',");
                 cmdText.Append("'").Append(sqlText(loginUser.UserId)).Append("',");
-                cmdText.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.FullDateTime)).Append("')");
+                cmdText.Append("'").Append(DateLib.GetSysCurDateTime(FormatType.second)).Append("')");
                 lstCmdText.Add(cmdText.ToString());
                 cmdText.Remove(0, cmdText.ToString().Length);
             }
