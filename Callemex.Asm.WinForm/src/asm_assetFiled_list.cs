@@ -99,11 +99,11 @@ namespace Callemex.Asm.WinForm
 
             if (!string.IsNullOrEmpty(txtTableName.Text.Trim()))
             {
-                qryClause += " and $$tableName$$ like '%" + Callemex.Utils.Common.ClearSpecialChar(txtTableName.Text.Trim(), ReplaceType.SqlLike) + "%' ";
+                qryClause += " and $$tableName$$ like '%" + Callemex.Utils.Common.ClearSpecialChar(txtTableName.Text.Trim(), ReplaceType.special) + "%' ";
             }
             if (!string.IsNullOrEmpty(txtFieldName.Text.Trim()))
             {
-                qryClause += " and $$filedName$$ like '%" + Callemex.Utils.Common.ClearSpecialChar(txtFieldName.Text.Trim(), ReplaceType.SqlLike) + "%' ";
+                qryClause += " and $$filedName$$ like '%" + Callemex.Utils.Common.ClearSpecialChar(txtFieldName.Text.Trim(), ReplaceType.special) + "%' ";
             }
 
             oMs.queryText = qryClause;

@@ -92,11 +92,11 @@ namespace Callemex.Asm
                     strSql.Append("'089001','");
                 } 
                 strSql.Append("-1','");
-                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str70, ReplaceType.CommonSearchReplace)).Append("',");
+                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str70, ReplaceType.special)).Append("',");
                 strSql.Append(string.IsNullOrEmpty(msrepair.str80) ? "null" : msrepair.str80).Append(",'");
-                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str90, ReplaceType.CommonSearchReplace)).Append("','");
-                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str100, ReplaceType.CommonSearchReplace)).Append("','");
-                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str110, ReplaceType.CommonSearchReplace)).Append("','");
+                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str90, ReplaceType.special)).Append("','");
+                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str100, ReplaceType.special)).Append("','");
+                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str110, ReplaceType.special)).Append("','");
                 strSql.Append(msrepair.str120).Append("','");
                 strSql.Append(msrepair.str130).Append("','");
                 strSql.Append(msrepair.str140).Append("','");
@@ -105,8 +105,8 @@ namespace Callemex.Asm
                 strSql.Append(string.IsNullOrEmpty(msrepair.str170) ? "null" : msrepair.str170).Append(",");
                 strSql.Append(string.IsNullOrEmpty(msrepair.str180) ? "null" : msrepair.str180).Append(",");
                 strSql.Append(string.IsNullOrEmpty(msrepair.str190) ? "null" : msrepair.str190).Append(",'");
-                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str200, ReplaceType.CommonSearchReplace)).Append("','");
-                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str210, ReplaceType.CommonSearchReplace)).Append("','");
+                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str200, ReplaceType.special)).Append("','");
+                strSql.Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str210, ReplaceType.special)).Append("','");
                 strSql.Append(UserInfo.UserId).Append("','");
                 strSql.Append(currentDateTime).Append("','");
                 strSql.Append(UserInfo.UserId).Append("','");
@@ -208,19 +208,19 @@ namespace Callemex.Asm
                 }            
                 strSql.Append(" ASM_J6_70='").Append(msrepair.str70).Append("',");
                 strSql.Append(" ASM_J6_80=").Append(string.IsNullOrEmpty(msrepair.str80) ? "null" : msrepair.str80).Append(",");
-                strSql.Append(" ASM_J6_90='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str90, ReplaceType.CommonSearchReplace)).Append("',");
-                strSql.Append(" ASM_J6_100='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str100, ReplaceType.CommonSearchReplace)).Append("',");
-                strSql.Append(" ASM_J6_110='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str110, ReplaceType.CommonSearchReplace)).Append("',");
+                strSql.Append(" ASM_J6_90='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str90, ReplaceType.special)).Append("',");
+                strSql.Append(" ASM_J6_100='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str100, ReplaceType.special)).Append("',");
+                strSql.Append(" ASM_J6_110='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str110, ReplaceType.special)).Append("',");
                 strSql.Append(" ASM_J6_120='").Append(msrepair.str120).Append("',");
                 strSql.Append(" ASM_J6_130='").Append(msrepair.str130).Append("',");
                 strSql.Append(" ASM_J6_140='").Append(msrepair.str140).Append("',"); 
                 strSql.Append(" ASM_J6_150='").Append(msrepair.str150).Append("',");
                 strSql.Append(" ASM_J6_160='").Append(msrepair.str160).Append("',");                
-                strSql.Append(" ASM_J6_170='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str170, ReplaceType.CommonSearchReplace)).Append("',");
+                strSql.Append(" ASM_J6_170='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str170, ReplaceType.special)).Append("',");
                 strSql.Append(" ASM_J6_180=").Append(string.IsNullOrEmpty(msrepair.str180) ? "null" : msrepair.str180).Append(",");
                 strSql.Append(" ASM_J6_190=").Append(string.IsNullOrEmpty(msrepair.str190) ? "null" : msrepair.str190).Append(",");
-                strSql.Append(" ASM_J6_200='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str200, ReplaceType.CommonSearchReplace)).Append("',");
-                strSql.Append(" ASM_J6_210='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str210, ReplaceType.CommonSearchReplace)).Append("',");
+                strSql.Append(" ASM_J6_200='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str200, ReplaceType.special)).Append("',");
+                strSql.Append(" ASM_J6_210='").Append(Callemex.Utils.Common.ClearSpecialChar(msrepair.str210, ReplaceType.special)).Append("',");
                 strSql.Append(" ASM_J6_240='").Append(UserInfo.UserId).Append("',");
                 strSql.Append(" ASM_J6_250='").Append(currentDateTime).Append("',");
                 strSql.Append(" ASM_J6_260=").Append(string.IsNullOrEmpty(msrepair.str260) ? "null" : msrepair.str260).Append(",");

@@ -404,13 +404,13 @@ namespace Callemex.Asm
                     string TreeCode = "";
 
                     string cfbh = SqlValue(dr["资产分类编号"].ToString().Trim());
-                    string zwmc = Utils.Common.ClearSpecialChar(dr["中文名称"].ToString().Trim(), ReplaceType.AllEnum);//将所有可能存在的特殊字符进行过滤
-                    string ywmc = Utils.Common.ClearSpecialChar(dr["英文名称"].ToString().Trim(), ReplaceType.AllEnum);
-                    string xssx = SqlNumber(Utils.Common.ClearSpecialChar(dr["显示顺序"].ToString().Trim(), ReplaceType.AllEnum));
-                    string ssnxs = SqlNumber(Utils.Common.ClearSpecialChar(dr["折旧年限(上市)"].ToString().Trim(), ReplaceType.AllEnum));
-                    string szssnxs = SqlNumber(Utils.Common.ClearSpecialChar(dr["折旧年限(非上市)"].ToString().Trim(), ReplaceType.AllEnum));
-                    string bz = Utils.Common.ClearSpecialChar(dr["备注"].ToString().Trim(), ReplaceType.AllEnum);
-                    string jldw = Utils.Common.ClearSpecialChar(dr["计量单位"].ToString().Trim(), ReplaceType.AllEnum);
+                    string zwmc = Utils.Common.ClearSpecialChar(dr["中文名称"].ToString().Trim(), ReplaceType.replaceAll);//将所有可能存在的特殊字符进行过滤
+                    string ywmc = Utils.Common.ClearSpecialChar(dr["英文名称"].ToString().Trim(), ReplaceType.replaceAll);
+                    string xssx = SqlNumber(Utils.Common.ClearSpecialChar(dr["显示顺序"].ToString().Trim(), ReplaceType.replaceAll));
+                    string ssnxs = SqlNumber(Utils.Common.ClearSpecialChar(dr["折旧年限(上市)"].ToString().Trim(), ReplaceType.replaceAll));
+                    string szssnxs = SqlNumber(Utils.Common.ClearSpecialChar(dr["折旧年限(非上市)"].ToString().Trim(), ReplaceType.replaceAll));
+                    string bz = Utils.Common.ClearSpecialChar(dr["备注"].ToString().Trim(), ReplaceType.replaceAll);
+                    string jldw = Utils.Common.ClearSpecialChar(dr["计量单位"].ToString().Trim(), ReplaceType.replaceAll);
 
                     if (temp < dr["资产分类编号"].ToString().Trim().Length && temp != 0)
                     {
@@ -810,15 +810,15 @@ namespace Callemex.Asm
                     string strInsert1 = "";
                     string TreeCode = "";
 
-                    string qymc = Utils.Common.ClearSpecialChar(dr["区域名称"].ToString().Trim(), ReplaceType.AllEnum);
-                    string ywmc = Utils.Common.ClearSpecialChar(dr["英文名称"].ToString().Trim(), ReplaceType.AllEnum);
-                    string qybh = Utils.Common.ClearSpecialChar(dr["区域编号"].ToString().Trim(), ReplaceType.AllEnum);
-                    string cjbh = Utils.Common.ClearSpecialChar(dr["区域层级编号"].ToString().Trim(), ReplaceType.AllEnum);
-                    string xssx = Utils.Common.ClearSpecialChar(dr["显示顺序"].ToString().Trim(), ReplaceType.AllEnum);
-                    string bz1 = Utils.Common.ClearSpecialChar(dr["备用1"].ToString().Trim(), ReplaceType.AllEnum);
-                    string bz2 = Utils.Common.ClearSpecialChar(dr["备用2"].ToString().Trim(), ReplaceType.AllEnum);
-                    string bz3 = Utils.Common.ClearSpecialChar(dr["备用3"].ToString().Trim(), ReplaceType.AllEnum);
-                    string bz4 = Utils.Common.ClearSpecialChar(dr["备用4"].ToString().Trim(), ReplaceType.AllEnum);
+                    string qymc = Utils.Common.ClearSpecialChar(dr["区域名称"].ToString().Trim(), ReplaceType.replaceAll);
+                    string ywmc = Utils.Common.ClearSpecialChar(dr["英文名称"].ToString().Trim(), ReplaceType.replaceAll);
+                    string qybh = Utils.Common.ClearSpecialChar(dr["区域编号"].ToString().Trim(), ReplaceType.replaceAll);
+                    string cjbh = Utils.Common.ClearSpecialChar(dr["区域层级编号"].ToString().Trim(), ReplaceType.replaceAll);
+                    string xssx = Utils.Common.ClearSpecialChar(dr["显示顺序"].ToString().Trim(), ReplaceType.replaceAll);
+                    string bz1 = Utils.Common.ClearSpecialChar(dr["备用1"].ToString().Trim(), ReplaceType.replaceAll);
+                    string bz2 = Utils.Common.ClearSpecialChar(dr["备用2"].ToString().Trim(), ReplaceType.replaceAll);
+                    string bz3 = Utils.Common.ClearSpecialChar(dr["备用3"].ToString().Trim(), ReplaceType.replaceAll);
+                    string bz4 = Utils.Common.ClearSpecialChar(dr["备用4"].ToString().Trim(), ReplaceType.replaceAll);
 
                     //分类码1,取得租用店铺预估科目编码
                     string szyktdm1 = string.Empty;
@@ -1026,15 +1026,15 @@ namespace Callemex.Asm
 
                 foreach (System.Data.DataRow dr in dt.Rows)
                 {
-                    string bmmc = Utils.Common.ClearSpecialChar(dr["部门名称"].ToString(), ReplaceType.AllEnum);
-                    string bmms = Utils.Common.ClearSpecialChar(dr["部门描述"].ToString().Trim(), ReplaceType.AllEnum);
-                    string bmjc = Utils.Common.ClearSpecialChar(dr["部门简称"].ToString().Trim(), ReplaceType.AllEnum);
+                    string bmmc = Utils.Common.ClearSpecialChar(dr["部门名称"].ToString(), ReplaceType.replaceAll);
+                    string bmms = Utils.Common.ClearSpecialChar(dr["部门描述"].ToString().Trim(), ReplaceType.replaceAll);
+                    string bmjc = Utils.Common.ClearSpecialChar(dr["部门简称"].ToString().Trim(), ReplaceType.replaceAll);
                     string shx = SqlValue(dr["顺序号"].ToString().Trim());
                     string bmbm = SqlValue(dr["部门编码"].ToString().Trim());
-                    string bz1 = Utils.Common.ClearSpecialChar(dr["备用1"].ToString(), ReplaceType.AllEnum);
-                    string bz2 = Utils.Common.ClearSpecialChar(dr["备用2"].ToString(), ReplaceType.AllEnum);
-                    string bz3 = Utils.Common.ClearSpecialChar(dr["备用3"].ToString(), ReplaceType.AllEnum);
-                    string bz4 = Utils.Common.ClearSpecialChar(dr["备用4"].ToString(), ReplaceType.AllEnum);
+                    string bz1 = Utils.Common.ClearSpecialChar(dr["备用1"].ToString(), ReplaceType.replaceAll);
+                    string bz2 = Utils.Common.ClearSpecialChar(dr["备用2"].ToString(), ReplaceType.replaceAll);
+                    string bz3 = Utils.Common.ClearSpecialChar(dr["备用3"].ToString(), ReplaceType.replaceAll);
+                    string bz4 = Utils.Common.ClearSpecialChar(dr["备用4"].ToString(), ReplaceType.replaceAll);
 
                     //分类码1,取得内部交易科目编码
                     string attribute = string.Empty;

@@ -62,15 +62,15 @@ namespace Callemex.Asm
                 SortedList<int, int> sl = new SortedList<int, int>();
                 foreach (DataRow row in dtFromExcelData.Rows)
                 {
-                    string sDepartmentName = Common.ClearSpecialChar(row["部门名称"].ToString(), ReplaceType.NotToSql);
-                    string sDepartmentDec = Common.ClearSpecialChar(row["部门描述"].ToString().Trim(), ReplaceType.NotToSql);
-                    string sDepartmentAb = Common.ClearSpecialChar(row["部门简称"].ToString().Trim(), ReplaceType.NotToSql);
+                    string sDepartmentName = Common.ClearSpecialChar(row["部门名称"].ToString(), ReplaceType.special);
+                    string sDepartmentDec = Common.ClearSpecialChar(row["部门描述"].ToString().Trim(), ReplaceType.special);
+                    string sDepartmentAb = Common.ClearSpecialChar(row["部门简称"].ToString().Trim(), ReplaceType.special);
                     string sOrderId = EscapeSqlText(row["顺序号"].ToString().Trim());
                     string sDepartmentCode = EscapeSqlText(row["部门编码"].ToString().Trim());
-                    string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString(), ReplaceType.NotToSql);
-                    string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString(), ReplaceType.NotToSql);
-                    string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString(), ReplaceType.NotToSql);
-                    string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString(), ReplaceType.NotToSql);
+                    string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString(), ReplaceType.special);
+                    string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString(), ReplaceType.special);
+                    string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString(), ReplaceType.special);
+                    string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString(), ReplaceType.special);
                     string sKind1 = string.Empty;
                     if (!string.IsNullOrEmpty(row["分类码1"].ToString().Trim()))
                     {
@@ -243,12 +243,12 @@ namespace Callemex.Asm
                     {
                         string sSaveCode = EscapeSqlText(row["保存地编号"].ToString().Trim());
                         string sLayer = row["保存地层级编号"].ToString().Trim();
-                        string sCodeName = Common.ClearSpecialChar(row["名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sCodeName = Common.ClearSpecialChar(row["名称"].ToString().Trim(), ReplaceType.special);
+                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.special);
+                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.special);
+                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.special);
+                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.special);
+                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.special);
                         string sKind1 = string.Empty;
                         if (!string.IsNullOrEmpty(row["分类码1"].ToString().Trim()))
                         {
@@ -424,13 +424,13 @@ namespace Callemex.Asm
                     {
                         string sAssetCode = EscapeSqlText(row["资产分类编号"].ToString().Trim());
                         string sLayer = row["资产分类层级编号"].ToString().Trim();
-                        string sCodeName = Common.ClearSpecialChar(row["中文名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sCodeNameEn = Common.ClearSpecialChar(row["英文名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sOrder = Common.ClearSpecialChar(row["显示顺序"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sCodeName = Common.ClearSpecialChar(row["中文名称"].ToString().Trim(), ReplaceType.special);
+                        string sCodeNameEn = Common.ClearSpecialChar(row["英文名称"].ToString().Trim(), ReplaceType.special);
+                        string sOrder = Common.ClearSpecialChar(row["显示顺序"].ToString().Trim(), ReplaceType.special);
                         sOrder = string.IsNullOrEmpty(sOrder) ? "null" : ToSqlNumber(sOrder);
-                        string sDepreciationLife = Common.ClearSpecialChar(row["折旧年限"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sDepreciationLife = Common.ClearSpecialChar(row["折旧年限"].ToString().Trim(), ReplaceType.special);
                         sDepreciationLife = string.IsNullOrEmpty(sDepreciationLife) ? "null" : ToSqlNumber(sDepreciationLife);
-                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.special);
                         string sUnit = "null";
                         string sDepreciationMethod = row["净残值率"].ToString().Trim();
                         if (!string.IsNullOrEmpty(row["净残值率"].ToString().Trim()))
@@ -456,14 +456,14 @@ namespace Callemex.Asm
                         {
                             sDepreciationRate = string.Empty;
                         }
-                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve5 = Common.ClearSpecialChar(row["备用5"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.special);
+                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.special);
+                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.special);
+                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.special);
+                        string sReserve5 = Common.ClearSpecialChar(row["备用5"].ToString().Trim(), ReplaceType.special);
 
                         string sMeasurementUnit = string.Empty;
-                        if (!string.IsNullOrEmpty(Common.ClearSpecialChar(row["计量单位"].ToString().Trim(), ReplaceType.NotToSql)))
+                        if (!string.IsNullOrEmpty(Common.ClearSpecialChar(row["计量单位"].ToString().Trim(), ReplaceType.special)))
                         {
                             DataRow[] row1 = dtdict.Select(" bas_a1_40='" + row["计量单位"].ToString().Trim() + "'");
                             sMeasurementUnit = row1.Length > 0 ? row1[0]["bas_a1_30"].ToString() : "";
@@ -648,17 +648,17 @@ namespace Callemex.Asm
                     else
                     {
                         string sAssetCode = EscapeSqlText(row["资产分类编号"].ToString().Trim());
-                        string sCodeName = Common.ClearSpecialChar(row["中文名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sCodeNameEn = Common.ClearSpecialChar(row["英文名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sOrder = Common.ClearSpecialChar(row["显示顺序"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sDepreciationLife1 = Common.ClearSpecialChar(row["折旧年限(上市)"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sDepreciationLife2 = Common.ClearSpecialChar(row["折旧年限(非上市)"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sCodeName = Common.ClearSpecialChar(row["中文名称"].ToString().Trim(), ReplaceType.special);
+                        string sCodeNameEn = Common.ClearSpecialChar(row["英文名称"].ToString().Trim(), ReplaceType.special);
+                        string sOrder = Common.ClearSpecialChar(row["显示顺序"].ToString().Trim(), ReplaceType.special);
+                        string sDepreciationLife1 = Common.ClearSpecialChar(row["折旧年限(上市)"].ToString().Trim(), ReplaceType.special);
+                        string sDepreciationLife2 = Common.ClearSpecialChar(row["折旧年限(非上市)"].ToString().Trim(), ReplaceType.special);
                         sOrder = ToSqlNumber(sOrder);
                         sDepreciationLife1 = ToSqlNumber(sDepreciationLife1);
                         sDepreciationLife2 = ToSqlNumber(sDepreciationLife2);
 
-                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sMeasurementUnit = Common.ClearSpecialChar(row["计量单位"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.special);
+                        string sMeasurementUnit = Common.ClearSpecialChar(row["计量单位"].ToString().Trim(), ReplaceType.special);
 
                         string sql = "";
                         string maxInfoBefore = "";
@@ -782,15 +782,15 @@ namespace Callemex.Asm
                     }
                     else
                     {
-                        string sAreaName = Common.ClearSpecialChar(row["区域名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sAreaNameEn = Common.ClearSpecialChar(row["英文名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sCode = Common.ClearSpecialChar(row["区域编号"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sLayer = Common.ClearSpecialChar(row["区域层级编号"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sOrder = Common.ClearSpecialChar(row["显示顺序"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sAreaName = Common.ClearSpecialChar(row["区域名称"].ToString().Trim(), ReplaceType.special);
+                        string sAreaNameEn = Common.ClearSpecialChar(row["英文名称"].ToString().Trim(), ReplaceType.special);
+                        string sCode = Common.ClearSpecialChar(row["区域编号"].ToString().Trim(), ReplaceType.special);
+                        string sLayer = Common.ClearSpecialChar(row["区域层级编号"].ToString().Trim(), ReplaceType.special);
+                        string sOrder = Common.ClearSpecialChar(row["显示顺序"].ToString().Trim(), ReplaceType.special);
+                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.special);
+                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.special);
+                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.special);
+                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.special);
                         string sKind1 = string.Empty;
                         if (!string.IsNullOrEmpty(row["分类码1"].ToString().Trim()))
                         {
@@ -938,21 +938,21 @@ namespace Callemex.Asm
                     else
                     {
 
-                        string sSupplyName = Common.ClearSpecialChar(row["供应商名称"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sSupplyName = Common.ClearSpecialChar(row["供应商名称"].ToString().Trim(), ReplaceType.special);
                         string sSupplyType = EscapeSqlText(row["供应商类型"].ToString().Trim());
-                        string sSupplyLegal = Common.ClearSpecialChar(row["法定代表人"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sSupplyAddress = Common.ClearSpecialChar(row["地址"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sSupplyPost = Common.ClearSpecialChar(row["邮编"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sSupplyLinkMan = Common.ClearSpecialChar(row["项目联系人"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sSupplyTel = Common.ClearSpecialChar(row["电话"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sSupplyFax = Common.ClearSpecialChar(row["传真"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sBank = Common.ClearSpecialChar(row["开户银行"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sBankAccount = Common.ClearSpecialChar(row["开户银行账号"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sSupplyLegal = Common.ClearSpecialChar(row["法定代表人"].ToString().Trim(), ReplaceType.special);
+                        string sSupplyAddress = Common.ClearSpecialChar(row["地址"].ToString().Trim(), ReplaceType.special);
+                        string sSupplyPost = Common.ClearSpecialChar(row["邮编"].ToString().Trim(), ReplaceType.special);
+                        string sSupplyLinkMan = Common.ClearSpecialChar(row["项目联系人"].ToString().Trim(), ReplaceType.special);
+                        string sSupplyTel = Common.ClearSpecialChar(row["电话"].ToString().Trim(), ReplaceType.special);
+                        string sSupplyFax = Common.ClearSpecialChar(row["传真"].ToString().Trim(), ReplaceType.special);
+                        string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.special);
+                        string sBank = Common.ClearSpecialChar(row["开户银行"].ToString().Trim(), ReplaceType.special);
+                        string sBankAccount = Common.ClearSpecialChar(row["开户银行账号"].ToString().Trim(), ReplaceType.special);
+                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.special);
+                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.special);
+                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.special);
+                        string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString().Trim(), ReplaceType.special);
                         string sArea = string.Empty;
                         if (!string.IsNullOrEmpty(row["所属区域"].ToString().Trim()))
                         {
@@ -1051,15 +1051,15 @@ namespace Callemex.Asm
                 SortedList<int, int> sl = new SortedList<int, int>();
                 foreach (DataRow row in dtFromExcelData.Rows)
                 {
-                    string sDepartmentName = Common.ClearSpecialChar(row["部门名称"].ToString(), ReplaceType.NotToSql);
-                    string sDepartmentDec = Common.ClearSpecialChar(row["部门描述"].ToString().Trim(), ReplaceType.NotToSql);
-                    string sDepartmentAb = Common.ClearSpecialChar(row["部门简称"].ToString().Trim(), ReplaceType.NotToSql);
+                    string sDepartmentName = Common.ClearSpecialChar(row["部门名称"].ToString(), ReplaceType.special);
+                    string sDepartmentDec = Common.ClearSpecialChar(row["部门描述"].ToString().Trim(), ReplaceType.special);
+                    string sDepartmentAb = Common.ClearSpecialChar(row["部门简称"].ToString().Trim(), ReplaceType.special);
                     string sOrderId = EscapeSqlText(row["顺序号"].ToString().Trim());
                     string sDepartmentCode = EscapeSqlText(row["部门编码"].ToString().Trim());
-                    string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString(), ReplaceType.NotToSql);
-                    string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString(), ReplaceType.NotToSql);
-                    string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString(), ReplaceType.NotToSql);
-                    string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString(), ReplaceType.NotToSql);
+                    string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString(), ReplaceType.special);
+                    string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString(), ReplaceType.special);
+                    string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString(), ReplaceType.special);
+                    string sReserve4 = Common.ClearSpecialChar(row["备用4"].ToString(), ReplaceType.special);
                     string sKind1 = string.Empty;
                     if (!string.IsNullOrEmpty(row["分类码1"].ToString().Trim()))
                     {
@@ -1261,12 +1261,12 @@ namespace Callemex.Asm
                     else
                     {
 
-                        string sName = Common.ClearSpecialChar(row["职位名称"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sCode = Common.ClearSpecialChar(row["职位编号"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sDesc = Common.ClearSpecialChar(row["职位描述"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.NotToSql);
-                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.NotToSql);
+                        string sName = Common.ClearSpecialChar(row["职位名称"].ToString().Trim(), ReplaceType.special);
+                        string sCode = Common.ClearSpecialChar(row["职位编号"].ToString().Trim(), ReplaceType.special);
+                        string sDesc = Common.ClearSpecialChar(row["职位描述"].ToString().Trim(), ReplaceType.special);
+                        string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.special);
+                        string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.special);
+                        string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.special);
                         string sKind1 = string.Empty;
                         if (!string.IsNullOrEmpty(row["分类码1"].ToString().Trim()))
                         {
@@ -1382,12 +1382,12 @@ namespace Callemex.Asm
                         }
                         else
                         {
-                            string sCode = Common.ClearSpecialChar(row["编码"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sLoginName = Common.ClearSpecialChar(row["登录名"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sName = Common.ClearSpecialChar(row["姓名"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sOrderId = Common.ClearSpecialChar(row["顺序号"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sDepartment = Common.ClearSpecialChar(row["部门"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sPosition = Common.ClearSpecialChar(row["职位"].ToString().Trim(), ReplaceType.NotToSql);
+                            string sCode = Common.ClearSpecialChar(row["编码"].ToString().Trim(), ReplaceType.special);
+                            string sLoginName = Common.ClearSpecialChar(row["登录名"].ToString().Trim(), ReplaceType.special);
+                            string sName = Common.ClearSpecialChar(row["姓名"].ToString().Trim(), ReplaceType.special);
+                            string sOrderId = Common.ClearSpecialChar(row["顺序号"].ToString().Trim(), ReplaceType.special);
+                            string sDepartment = Common.ClearSpecialChar(row["部门"].ToString().Trim(), ReplaceType.special);
+                            string sPosition = Common.ClearSpecialChar(row["职位"].ToString().Trim(), ReplaceType.special);
                             //启用方式
                             string sQyKind = string.Empty;
                             if (!string.IsNullOrEmpty(row["启用方式"].ToString().Trim()))
@@ -1430,13 +1430,13 @@ namespace Callemex.Asm
 
                                 }
                             }
-                            string sBGTel = Common.ClearSpecialChar(row["办公电话"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sTel = Common.ClearSpecialChar(row["手机"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sEmail = Common.ClearSpecialChar(row["电子邮箱"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.NotToSql);
-                            string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.NotToSql);
+                            string sBGTel = Common.ClearSpecialChar(row["办公电话"].ToString().Trim(), ReplaceType.special);
+                            string sTel = Common.ClearSpecialChar(row["手机"].ToString().Trim(), ReplaceType.special);
+                            string sEmail = Common.ClearSpecialChar(row["电子邮箱"].ToString().Trim(), ReplaceType.special);
+                            string sRemark = Common.ClearSpecialChar(row["备注"].ToString().Trim(), ReplaceType.special);
+                            string sReserve1 = Common.ClearSpecialChar(row["备用1"].ToString().Trim(), ReplaceType.special);
+                            string sReserve2 = Common.ClearSpecialChar(row["备用2"].ToString().Trim(), ReplaceType.special);
+                            string sReserve3 = Common.ClearSpecialChar(row["备用3"].ToString().Trim(), ReplaceType.special);
                             string sKind1 = string.Empty;
                             if (!string.IsNullOrEmpty(row["语言"].ToString().Trim()))
                             {

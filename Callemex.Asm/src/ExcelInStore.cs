@@ -168,8 +168,8 @@ namespace Callemex.Asm
                             #region 调入人调出人处理(支持判断同一部门下同名user记录)
                             if (!string.IsNullOrEmpty(atcpurownerdept) && !string.IsNullOrEmpty(strowner))
                             {
-                                string deptName = Callemex.Utils.Common.ClearSpecialChar(dr[strowner].ToString().Trim(), ReplaceType.century);
-                                string strownerCode = Callemex.Utils.Common.ClearSpecialChar(dr[atcpurownerdept].ToString().Trim(), ReplaceType.century);
+                                string deptName = Callemex.Utils.Common.ClearSpecialChar(dr[strowner].ToString().Trim(), ReplaceType.special);
+                                string strownerCode = Callemex.Utils.Common.ClearSpecialChar(dr[atcpurownerdept].ToString().Trim(), ReplaceType.special);
                                 
                                 string ownerId = FindUserIdByDeptForRepeatName(deptName, strownerCode);
                                 dr[atcpurownerdept] = ownerId.ToString();
@@ -178,7 +178,7 @@ namespace Callemex.Asm
                             {
                                 //没有部门名称时，只根据用户名获取用户
                                 string deptName = string.Empty;
-                                string strownerCode = Callemex.Utils.Common.ClearSpecialChar(dr[atcpurownerdept].ToString().Trim(), ReplaceType.century);
+                                string strownerCode = Callemex.Utils.Common.ClearSpecialChar(dr[atcpurownerdept].ToString().Trim(), ReplaceType.special);
 
                                 string ownerId = FindUserIdByDeptForRepeatName(deptName, strownerCode);
                                 dr[atcpurownerdept] = ownerId.ToString();
@@ -382,11 +382,11 @@ namespace Callemex.Asm
                                     {
                                         sqlReplen += "null,"; continue;
                                     }
-                                    sqlReplen = sqlReplen + "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), Callemex.Utils.ReplaceType.number) + "',";
+                                    sqlReplen = sqlReplen + "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), Callemex.Utils.ReplaceType.special) + "',";
                                 }
                                 else
                                 {
-                                    sqlReplen = sqlReplen + "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), Callemex.Utils.ReplaceType.century) + "',";
+                                    sqlReplen = sqlReplen + "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), Callemex.Utils.ReplaceType.special) + "',";
                                 }
                         }
 

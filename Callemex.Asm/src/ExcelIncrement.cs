@@ -162,15 +162,15 @@ namespace Callemex.Asm
                         #region
                         if (!string.IsNullOrEmpty(userIdType) && !string.IsNullOrEmpty(useDeptType))
                         {
-                            string deptName = Callemex.Utils.Common.ClearSpecialChar(dr[useDeptType].ToString().Trim(), ReplaceType.ClearBlank);
-                            string userName = Callemex.Utils.Common.ClearSpecialChar(dr[userIdType].ToString().Trim(), ReplaceType.ClearBlank);
+                            string deptName = Callemex.Utils.Common.ClearSpecialChar(dr[useDeptType].ToString().Trim(), ReplaceType.special);
+                            string userName = Callemex.Utils.Common.ClearSpecialChar(dr[userIdType].ToString().Trim(), ReplaceType.special);
                             string useUserId = FindUserIdByDeptForRepeatName(deptName, userName);
                             dr[userIdType] = useUserId.ToString();
                         }
                         else if (!string.IsNullOrEmpty(userIdType) && string.IsNullOrEmpty(useDeptType))
                         {
                             string deptName = string.Empty;
-                            string userName = Callemex.Utils.Common.ClearSpecialChar(dr[userIdType].ToString().Trim(), ReplaceType.ClearBlank);
+                            string userName = Callemex.Utils.Common.ClearSpecialChar(dr[userIdType].ToString().Trim(), ReplaceType.special);
                             string useUserId = FindUserIdByDeptForRepeatName(deptName, userName);
                             dr[userIdType] = useUserId.ToString();
                         }
@@ -362,12 +362,12 @@ namespace Callemex.Asm
                                 }
                                 else
                                 {
-                                    strValue += "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.IsNumberOnly) + "',";
+                                    strValue += "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.special) + "',";
                                 }
                             }
                             else
                             {
-                                strValue += "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.ClearSqlChar) + "',";
+                                strValue += "'" + Callemex.Utils.Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.special) + "',";
                             }
                         }
                         if (!HasExistField20(msDictList))

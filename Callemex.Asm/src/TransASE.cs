@@ -624,12 +624,12 @@ namespace Callemex.Asm
                             }
                             else
                             {
-                                strFieldsValues += "'" + (Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.AllType)) + "',";
+                                strFieldsValues += "'" + (Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.replaceAll)) + "',";
                             }
                         }
                         else
                         {
-                            strFieldsValues += "'" + (Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.IsChar)) + "',";
+                            strFieldsValues += "'" + (Common.ClearSpecialChar(objDT.Rows[i][msDictList[j].importChineseName].ToString(), ReplaceType.special)) + "',";
                         }
                     }
                     //判断第20字段是否存在
