@@ -310,7 +310,7 @@ namespace Callemex.Asm
             msd = dictInf.GetDictObject(msAst.measureUnit);//计量单位
             msAst.measureUnitDesc = msd == null ? "" : msd.dicName;
 
-            msAst.useUserName = SysCommonInterface.GetNameStrByIdStr(msAst.useUserId, Callemex.Utils.NameType.QC_ASSET_USE, "");//使用人名称
+            msAst.useUserName = SysCommonInterface.GetNameStrByIdStr(msAst.useUserId, Callemex.Utils.NameType.USER, "");//使用人名称
         }
 
         /// <summary>

@@ -400,7 +400,7 @@ namespace Callemex.Asm
             dictObj = dictItf.GetDictObject(msAst.measureUnit);
             msAst.measureUnitDesc = null != dictObj ? dictObj.dicName : "";
 
-            msAst.useUserName = Callemex.Interface.SysCommonInterface.GetNameStrByIdStr(msAst.useUserId, NameType.User, "");
+            msAst.useUserName = Callemex.Interface.SysCommonInterface.GetNameStrByIdStr(msAst.useUserId, NameType.USER, "");
         }
     }
 }

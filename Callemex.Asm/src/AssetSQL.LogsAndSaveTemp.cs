@@ -88,7 +88,7 @@ namespace Callemex.Asm
                 List<MsUser> msUserList = new List<MsUser>();
                 // Only users of type deptManager in the collected departments are returned. If
                 // msUserList is null, the loop throws.
-                msUserList = sysCommonInterface.GetUserInfoByTypeId(NameType.deptManager, subDeptIds);
+                msUserList = sysCommonInterface.GetUserInfoByTypeId(NameType.DEPT, subDeptIds);
                 foreach (MsUser msUser in msUserList)
                 {
                     users += msUser.userId + ",";

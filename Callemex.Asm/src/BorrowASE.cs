@@ -825,8 +825,8 @@ namespace Callemex.Asm
                     newRow["borRecId"] = borRecId;
                     retSign = sourceRow["ASM_B3_70"].ToString();
                     newRow["retSign"] = retSign;
-                    newRow["borDeptName"] = SysCommonInterface.GetNameStrByIdStr(sourceRow["ASM_B3_20"].ToString(), NameType.Dept, "");
-                    newRow["borUserName"] = SysCommonInterface.GetNameStrByIdStr(sourceRow["ASM_B3_30"].ToString(), NameType.User, "");
+                    newRow["borDeptName"] = SysCommonInterface.GetNameStrByIdStr(sourceRow["ASM_B3_20"].ToString(), NameType.DEPT, "");
+                    newRow["borUserName"] = SysCommonInterface.GetNameStrByIdStr(sourceRow["ASM_B3_30"].ToString(), NameType.USER, "");
                     newRow["borDt"] = sourceRow["ASM_B3_40"].ToString();
                     newRow["borReason"] = sourceRow["ASM_B3_50"].ToString();
                     newRow["borMemo"] = sourceRow["ASM_B3_60"].ToString();
@@ -918,7 +918,7 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> users = ws.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> users = ws.GetUserInfoByTypeId(NameType.DEPT, deptIds);
                 foreach (MsUser user in users)
                 {
                     retVal = retVal + user.userId + ",";

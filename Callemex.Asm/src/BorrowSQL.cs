@@ -124,8 +124,8 @@ namespace Callemex.Asm
 
                     retDtRow["borDeptId"] = dRow["ASM_B3_20"].ToString();
                     retDtRow["borUserId"] = dRow["ASM_B3_30"].ToString();
-                    retDtRow["borDeptName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_20"].ToString(),NameType.Dept, "");
-                    retDtRow["borUserName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_30"].ToString(), NameType.User, ""); ;
+                    retDtRow["borDeptName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_20"].ToString(),NameType.DEPT, "");
+                    retDtRow["borUserName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_30"].ToString(), NameType.USER, ""); ;
                     retDtRow["borDt"] = dRow["ASM_B3_40"].ToString();
                     retDtRow["borReason"] = dRow["ASM_B3_50"].ToString();
                     retDtRow["borMemo"] = dRow["ASM_B3_60"].ToString();
@@ -262,7 +262,7 @@ namespace Callemex.Asm
                     msRet.retMemo = dr["ASM_B7_50"].ToString();
                     msRet.retCode = dr["ASM_B7_70"].ToString();
 
-                    msRet.retUserName = SysCommonInterface.GetNameStrByIdStr(msRet.retUserId, NameType.User, "");
+                    msRet.retUserName = SysCommonInterface.GetNameStrByIdStr(msRet.retUserId, NameType.USER, "");
                     msRetList.Add(msRet);
 
                     msRet = null;
@@ -956,8 +956,8 @@ namespace Callemex.Asm
                     signTemp = dRow["ASM_B3_70"].ToString();
                     retDtRow["retSign"] = signTemp;
 
-                    retDtRow["borDeptName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_20"].ToString(), NameType.Dept, "");
-                    retDtRow["borUserName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_30"].ToString(), NameType.User, "");
+                    retDtRow["borDeptName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_20"].ToString(), NameType.DEPT, "");
+                    retDtRow["borUserName"] = SysCommonInterface.GetNameStrByIdStr(dRow["ASM_B3_30"].ToString(), NameType.USER, "");
                     retDtRow["borDt"] = dRow["ASM_B3_40"].ToString();
                     retDtRow["borReason"] = dRow["ASM_B3_50"].ToString();
                     retDtRow["borMemo"] = dRow["ASM_B3_60"].ToString();
@@ -1056,7 +1056,7 @@ namespace Callemex.Asm
             }
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> subUsers = mySysCommon.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> subUsers = mySysCommon.GetUserInfoByTypeId(NameType.DEPT, deptIds);
                 foreach (MsUser mu in subUsers)
                 {
                     isDeptUser = isDeptUser + mu.userId + ",";

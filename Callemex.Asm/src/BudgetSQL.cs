@@ -95,7 +95,7 @@ namespace Callemex.Asm
                         msBudget.typeCode3 = dr["BUY_A1_180"].ToString();
                         msBudget.typeCode4 = dr["BUY_A1_190"].ToString();
                         msBudget.typeCode5 = dr["BUY_A1_200"].ToString();
-                        msBudget.madeUserName=SysCommonInterface.GetNameStrByIdStr(msBudget.madeUser, NameType.User, "");
+                        msBudget.madeUserName=SysCommonInterface.GetNameStrByIdStr(msBudget.madeUser, NameType.USER, "");
                         msBudget.budgetStateName=new DictionaryBLL().GetNameByCode(msBudget.budgetState);
                         msBudget.baseMeno1=dr["detailCount"].ToString();
                         //业务流节点相关信息加载                        
@@ -188,7 +188,7 @@ namespace Callemex.Asm
                         msBudget.typeCode3 = dr["BUY_A1_180"].ToString();
                         msBudget.typeCode4 = dr["BUY_A1_190"].ToString();
                         msBudget.typeCode5 = dr["BUY_A1_200"].ToString();
-                        msBudget.madeUserName= SysCommonInterface.GetNameStrByIdStr(msBudget.madeUser, NameType.User, "");
+                        msBudget.madeUserName= SysCommonInterface.GetNameStrByIdStr(msBudget.madeUser, NameType.USER, "");
                         msBudget.budgetStateName=new DictionaryBLL().GetNameByCode(msBudget.budgetState);
                     }
                 }
@@ -709,7 +709,7 @@ namespace Callemex.Asm
                         msBudgetDetail.typeCode4 = dr["BUY_A2_210"].ToString();
                         msBudgetDetail.typeCode5 = dr["BUY_A2_220"].ToString();
                         msBudgetDetail.baseMeno1 = dr["BUY_A1_50"].ToString();
-                        msBudgetDetail.bdDeptName= SysCommonInterface.GetNameStrByIdStr(msBudgetDetail.bdDept, NameType.Dept, "");
+                        msBudgetDetail.bdDeptName= SysCommonInterface.GetNameStrByIdStr(msBudgetDetail.bdDept, NameType.DEPT, "");
                         try
                         {
                             msBudgetDetail.bdAssetTypeName = string.IsNullOrEmpty(msBudgetDetail.bdAssetType) ? "" : new AstTypeSQL().GetAstTypeObject(msBudgetDetail.bdAssetType, false).chineseName;
@@ -785,7 +785,7 @@ namespace Callemex.Asm
                         msBudgetDetail.typeCode3 = dr["BUY_A2_200"].ToString();
                         msBudgetDetail.typeCode4 = dr["BUY_A2_210"].ToString();
                         msBudgetDetail.typeCode5 = dr["BUY_A2_220"].ToString();
-                        msBudgetDetail.bdDeptName = SysCommonInterface.GetNameStrByIdStr(msBudgetDetail.bdDept, NameType.Dept, "");
+                        msBudgetDetail.bdDeptName = SysCommonInterface.GetNameStrByIdStr(msBudgetDetail.bdDept, NameType.DEPT, "");
                         DictionaryBLL dicBLL = new DictionaryBLL();
                         try
                         {
@@ -1279,7 +1279,7 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> users = sysComInterface.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> users = sysComInterface.GetUserInfoByTypeId(NameType.DEPT, deptIds);
                 foreach (MsUser user in users)
                 {
                     userIds = userIds + user.userId + ",";

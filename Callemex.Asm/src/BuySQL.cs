@@ -545,8 +545,8 @@ namespace Callemex.Asm
                         msBuy.baseMeno2 = dr["providerCount"].ToString();
 
 
-                        msBuy.str40Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str40, NameType.UserName, "");//提出人
-                        msBuy.str30Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str30, NameType.DeptName, "");//提出部门
+                        msBuy.str40Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str40, NameType.USER, "");//提出人
+                        msBuy.str30Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str30, NameType.DEPT, "");//提出部门
 
                         Callemex.SysDictionary.DictionaryBLL dictionaryBll = new SysDictionary.DictionaryBLL();
 
@@ -554,9 +554,9 @@ namespace Callemex.Asm
                         msBuy.str75Name = string.IsNullOrEmpty(msBuy.str75) ? "" : dictionaryBll.GetNameByCode(msBuy.str75);//采购类型
                         msBuy.str80Name = string.IsNullOrEmpty(msBuy.str80) ? "" : dictionaryBll.GetNameByCode(msBuy.str80);//采购状态
 
-                        msBuy.str90Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str90, NameType.UserName, "");//录入人
-                        msBuy.str100Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str100, NameType.DeptName, "");//录入部门
-                        msBuy.str110Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str110, NameType.UserName, "");//询价人
+                        msBuy.str90Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str90, NameType.USER, "");//录入人
+                        msBuy.str100Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str100, NameType.DEPT, "");//录入部门
+                        msBuy.str110Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str110, NameType.USER, "");//询价人
 
                         if (isflow.Equals("2"))//审核采购计划
                         {
@@ -677,17 +677,17 @@ namespace Callemex.Asm
                         msBuy.baseMeno2 = dr["providerCount"].ToString();
 
 
-                        msBuy.str40Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str40, NameType.UserName, "");//提出人
-                        msBuy.str30Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str30, NameType.DeptName, "");//提出部门
+                        msBuy.str40Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str40, NameType.USER, "");//提出人
+                        msBuy.str30Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str30, NameType.DEPT, "");//提出部门
 
                         Callemex.SysDictionary.DictionaryBLL dictionaryBll = new SysDictionary.DictionaryBLL();
                         msBuy.str70Name = string.IsNullOrEmpty(msBuy.str70) ? "" : dictionaryBll.GetNameByCode(msBuy.str70);//采购类别
                         msBuy.str75Name = string.IsNullOrEmpty(msBuy.str75) ? "" : dictionaryBll.GetNameByCode(msBuy.str75);//采购类型
                         msBuy.str80Name = string.IsNullOrEmpty(msBuy.str80) ? "" : dictionaryBll.GetNameByCode(msBuy.str80);//采购状态
 
-                        msBuy.str90Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str90, NameType.UserName, "");//录入人
-                        msBuy.str100Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str100, NameType.DeptName, "");//录入部门
-                        msBuy.str110Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str110, NameType.UserName, "");//询价人
+                        msBuy.str90Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str90, NameType.USER, "");//录入人
+                        msBuy.str100Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str100, NameType.DEPT, "");//录入部门
+                        msBuy.str110Name = SysCommonInterface.GetNameStrByIdStr(msBuy.str110, NameType.USER, "");//询价人
 
                         listMsBuy.Add(msBuy);
                     }

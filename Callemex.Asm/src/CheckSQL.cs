@@ -388,7 +388,7 @@ namespace Callemex.Asm
             string checkRecId = msCheck.checkRecId;
             // 设置用户姓名
             msCheck.raiseUserName = SysCommonInterface.GetNameStrByIdStr(msCheck.raiseUserId,
-               NameType.ISysUser, "");
+               NameType.USER, "");
 
             // 设置盘点资产列表
             string assetIds = getCheckAstIds(checkRecId);
@@ -631,7 +631,7 @@ namespace Callemex.Asm
 
             if (!string.IsNullOrEmpty(allDept))
             {
-                List<MsUser> lstSubUsers = syscomm.GetUserInfoByTypeId(NameType.IDept, allDept);
+                List<MsUser> lstSubUsers = syscomm.GetUserInfoByTypeId(NameType.DEPT, allDept);
                 foreach (MsUser userInfo in lstSubUsers)
                 {
                     users = users + userInfo.userId + ",";

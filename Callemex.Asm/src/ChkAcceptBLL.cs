@@ -144,8 +144,8 @@ namespace Callemex.Asm
 
                     // Ids are turned into display names in place, so the returned objects are the
                     // same ones the processor gave back.
-                    msChkAccept.chkAcceptUserName = SysCommonInterface.GetNameStrByIdStr(msChkAccept.chkAcceptUserId, NameType.EmpName, "");
-                    msChkAccept.chkAcceptDeptName = SysCommonInterface.GetNameStrByIdStr(msChkAccept.chkAcceptDeptId, NameType.DeptName, "");
+                    msChkAccept.chkAcceptUserName = SysCommonInterface.GetNameStrByIdStr(msChkAccept.chkAcceptUserId, NameType.USER, "");
+                    msChkAccept.chkAcceptDeptName = SysCommonInterface.GetNameStrByIdStr(msChkAccept.chkAcceptDeptId, NameType.DEPT, "");
                 }
             }
             return msChkAcceptList;
@@ -171,8 +171,8 @@ namespace Callemex.Asm
                     msRev = msRevList[i];
 
                     // Fills the return user and department names in place from their ids.
-                    msRev.retUserName = SysCommonInterface.GetNameStrByIdStr(msRev.retUserId, NameType.EmpName, "");
-                    msRev.retDeptName = SysCommonInterface.GetNameStrByIdStr(msRev.retDeptId, NameType.DeptName, "");
+                    msRev.retUserName = SysCommonInterface.GetNameStrByIdStr(msRev.retUserId, NameType.USER, "");
+                    msRev.retDeptName = SysCommonInterface.GetNameStrByIdStr(msRev.retDeptId, NameType.DEPT, "");
                 }
             }
             return msRevList;

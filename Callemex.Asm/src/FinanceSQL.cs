@@ -674,7 +674,7 @@ namespace Callemex.Asm
             }
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> users = commonInterface.GetUserInfoByTypeId(NameType.deptId, deptIds);
+                List<MsUser> users = commonInterface.GetUserInfoByTypeId(NameType.DEPT, deptIds);
                 foreach (MsUser user in users)
                 {
                     subUserIds += user.userId + ",";

@@ -769,8 +769,8 @@ namespace Callemex.Asm
                     idle.alternate1 = dataReader["ASM_B14_130"].ToString();
                     idle.alternate2 = dataReader["ASM_B14_140"].ToString();
                     idle.alternate3 = dataReader["ASM_B14_150"].ToString();
-                    idle.idleUserName = SysCommonInterface.GetNameStrByIdStr(idle.idleUserId, NameType.User, "");
-                    idle.idleDeptName = SysCommonInterface.GetNameStrByIdStr(idle.idleDeptId, NameType.Dept, "");
+                    idle.idleUserName = SysCommonInterface.GetNameStrByIdStr(idle.idleUserId, NameType.USER, "");
+                    idle.idleDeptName = SysCommonInterface.GetNameStrByIdStr(idle.idleDeptId, NameType.DEPT, "");
                     listData.Add(idle);
                 }
             }

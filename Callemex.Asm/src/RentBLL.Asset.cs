@@ -78,10 +78,10 @@ namespace Callemex.Asm
                     rentInfo = rentInfoList[i];
 
                     //借用人
-                    rentInfo.rentUserName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentUserId, NameType.User, "");
+                    rentInfo.rentUserName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentUserId, NameType.USER, "");
 
                     //借用部门
-                    rentInfo.rentDeptName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentDeptID, NameType.Department, "");
+                    rentInfo.rentDeptName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentDeptID, NameType.DEPT, "");
                 }
             }
 
@@ -107,10 +107,10 @@ namespace Callemex.Asm
                     rentInfo = rentInfoList[i];
 
                     //借用人
-                    rentInfo.rentUserName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentUserId, NameType.User, "");
+                    rentInfo.rentUserName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentUserId, NameType.USER, "");
 
                     //借用部门
-                    rentInfo.rentDeptName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentDeptID, NameType.Department, "");
+                    rentInfo.rentDeptName = SysCommonInterface.GetNameStrByIdStr(rentInfo.rentDeptID, NameType.DEPT, "");
                 }
             }
             return rentInfoList;

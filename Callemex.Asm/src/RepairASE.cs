@@ -529,7 +529,7 @@ namespace Callemex.Asm
             }
             if (!string.IsNullOrEmpty(deptIds))
             {
-                List<MsUser> userList = commonF.GetUserInfoByTypeId(NameType.DEPART, deptIds);
+                List<MsUser> userList = commonF.GetUserInfoByTypeId(NameType.DEPT, deptIds);
                 foreach (MsUser ms in userList)
                 {
                     result = result + ms.userId + ",";

@@ -590,7 +590,7 @@ namespace Callemex.Asm
             if (!string.IsNullOrEmpty(deptIds))
             {
                 //下面的所有部门里面的人员
-                List<MsUser> user = common.GetUserInfoByTypeId(NameType.Dept, deptIds);
+                List<MsUser> user = common.GetUserInfoByTypeId(NameType.DEPT, deptIds);
                 foreach (MsUser msuser in user)
                 {
                     result += msuser.userId + ",";

@@ -65,7 +65,7 @@ namespace Callemex.Asm
                 for (int i = 0; i < iTotal; i++)
                 {
                     MsScrap tmpObj = ret[i];
-                    tmpObj.scrapUserName = SysCommonInterface.GetNameStrByIdStr(tmpObj.scrapUserId, NameType.UserID, "");
+                    tmpObj.scrapUserName = SysCommonInterface.GetNameStrByIdStr(tmpObj.scrapUserId, NameType.USER, "");
                 }
             }
             return ret;
@@ -124,7 +124,7 @@ namespace Callemex.Asm
             {
                 if (objList != null && string.IsNullOrEmpty(objList[0].scrapUserName))
                 {
-                    objList[0].scrapUserName = SysCommonInterface.GetNameStrByIdStr(objList[0].scrapUserId, NameType.UserID, "");
+                    objList[0].scrapUserName = SysCommonInterface.GetNameStrByIdStr(objList[0].scrapUserId, NameType.USER, "");
                 }
             }
             catch { }

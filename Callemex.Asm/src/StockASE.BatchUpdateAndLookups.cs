@@ -204,9 +204,9 @@ namespace Callemex.Asm
         private void setStockObjExpAttr(ref MsStock msStock)
         {
             string recId = msStock.recId;
-            msStock.buildUserName = SysCommonInterface.GetNameStrByIdStr(msStock.buildUserId, NameType.UserName, "");
-            msStock.stockUserName = SysCommonInterface.GetNameStrByIdStr(msStock.stockUserId, NameType.UserName, "");
-            msStock.upLoadUserName = SysCommonInterface.GetNameStrByIdStr(msStock.upLoadUserId, NameType.UserName, "");
+            msStock.buildUserName = SysCommonInterface.GetNameStrByIdStr(msStock.buildUserId, NameType.USER, "");
+            msStock.stockUserName = SysCommonInterface.GetNameStrByIdStr(msStock.stockUserId, NameType.USER, "");
+            msStock.upLoadUserName = SysCommonInterface.GetNameStrByIdStr(msStock.upLoadUserId, NameType.USER, "");
             msStock.assetIds = getStockAstIds(recId);
             string batchId = msStock.batchId;
             msStock.stockCount = getStockCount(batchId);

@@ -577,7 +577,7 @@ namespace Callemex.Asm
 
             Callemex.Interface.SysCommonInterface sysCommon = new Callemex.Interface.SysCommonInterface();
             List<MsUser> lUsers = new List<MsUser>();
-            lUsers = sysCommon.GetUserInfoByTypeId(NameType.RightDeptToUser, deptId);
+            lUsers = sysCommon.GetUserInfoByTypeId(NameType.DEPT, deptId);
 
             foreach (var item in lUsers)
             {

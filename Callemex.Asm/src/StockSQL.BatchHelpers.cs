@@ -355,9 +355,9 @@ namespace Callemex.Asm
         private void setStockObjExpAttr(ref MsStock msStock)
         {
             string recId = msStock.recId;
-            msStock.buildUserName = SysCommonInterface.GetNameStrByIdStr(msStock.buildUserId, NameType.USERNAME, "");
-            msStock.stockUserName = SysCommonInterface.GetNameStrByIdStr(msStock.stockUserId, NameType.USERNAME, "");
-            msStock.upLoadUserName = SysCommonInterface.GetNameStrByIdStr(msStock.upLoadUserId, NameType.USERNAME, "");
+            msStock.buildUserName = SysCommonInterface.GetNameStrByIdStr(msStock.buildUserId, NameType.USER, "");
+            msStock.stockUserName = SysCommonInterface.GetNameStrByIdStr(msStock.stockUserId, NameType.USER, "");
+            msStock.upLoadUserName = SysCommonInterface.GetNameStrByIdStr(msStock.upLoadUserId, NameType.USER, "");
 
             msStock.assetIds = getStockAstIds(recId);
 

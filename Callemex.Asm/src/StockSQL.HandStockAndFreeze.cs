@@ -697,7 +697,7 @@ namespace Callemex.Asm
             if (string.IsNullOrEmpty(deptId)) return string.Empty;
             SysCommonInterface commInst = new SysCommonInterface();
             List<MsUser> listUsers = new List<MsUser>();
-            listUsers = commInst.GetUserInfoByTypeId(NameType.DeptId, deptId);
+            listUsers = commInst.GetUserInfoByTypeId(NameType.DEPT, deptId);
             foreach (MsUser item in listUsers)
             {
                 deptUsers = deptUsers + item.userId + ",";

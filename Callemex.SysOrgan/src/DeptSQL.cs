@@ -1703,7 +1703,7 @@ namespace Callemex.SysOrgan
 
             List<MsUser> tmplstAnne=new List<MsUser>();
             SysOrganInterface organDB= new SysOrganInterface();
-            tmplstAnne = organDB.GetUserInfoByTypeId(NameType.Dept, deptIdStr);
+            tmplstAnne = organDB.GetUserInfoByTypeId(NameType.DEPT, deptIdStr);
            
             if (tmplstAnne!=null)
             {

@@ -44,19 +44,19 @@ namespace Callemex.SysOrgan
 			// is still sent to ExecuteDataSet.
 			switch (eNameType)
 			{
-				case NameType.User:
+				case NameType.USER:
 					sbSql.Append(" SELECT SYS_A1_40 AS NAMES FROM SYS_A1 WHERE SYS_A1_10 IN (").Append(sIdstr).Append(")");
 					break;
-				case NameType.Organ:
+				case NameType.ORGAN:
 					sbSql.Append(" SELECT SYS_A4_20 AS NAMES FROM SYS_A4 WHERE SYS_A4_10 IN (").Append(sIdstr).Append(")");
 					break;
-				case NameType.Dept:
+				case NameType.DEPT:
 					sbSql.Append(" SELECT SYS_A2_20 AS NAMES FROM SYS_A2 WHERE SYS_A2_10 IN (").Append(sIdstr).Append(")");
 					break;
-				case NameType.Post:
+				case NameType.POS:
 					sbSql.Append(" SELECT SYS_A3_20 AS NAMES FROM SYS_A3 WHERE SYS_A3_10 IN (").Append(sIdstr).Append(")");
 					break;
-				case NameType.Class:
+				case NameType.CLASS:
 					sbSql.Append(" SELECT SYS_A5_20 AS NAMES FROM SYS_A5 WHERE SYS_A5_10 IN (").Append(sIdstr).Append(")");
 					break;
 			}
@@ -103,16 +103,16 @@ namespace Callemex.SysOrgan
 			switch (sType)
 			{
 				case "0":
-					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.User, separator);
+					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.USER, separator);
 					break;
 				case "1":
-					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.Dept, separator);
+					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.DEPT, separator);
 					break;
 				case "2":
-					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.Post, separator);
+					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.POS, separator);
 					break;
 				case "3":
-					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.Class, separator);
+					sName = SysOrganInterface.GetNameStrByIdStr(sIdstr, NameType.CLASS, separator);
 					break;
 				case "9":
 					sName = "全部人员";
@@ -279,19 +279,19 @@ namespace Callemex.SysOrgan
 
 			switch (nameType)
 			{
-				case NameType.Post:
+				case NameType.POS:
 					queryResult = VagueQueryDataByName(queryName, eSysType.Post, mt);
 					break;
-				case NameType.Dept:
+				case NameType.DEPT:
 					queryResult = VagueQueryDataByName(queryName, eSysType.Dept, mt);
 					break;
-				case NameType.Class:
+				case NameType.CLASS:
 					queryResult = VagueQueryDataByName(queryName, eSysType.Class, mt);
 					break;
-				case NameType.Organ:
+				case NameType.ORGAN:
 					queryResult = VagueQueryDataByName(queryName, eSysType.Organises, mt);
 					break;
-				case NameType.User:
+				case NameType.USER:
 					queryResult = VagueQueryDataByName(queryName, eSysType.User, mt);
 					// Only user searches get the extra detail nodes. Every other type returns the
 					// BLL's XML unchanged.
@@ -519,7 +519,7 @@ namespace Callemex.SysOrgan
 			{
 				switch (eNameType)
 				{
-					case NameType.Organ:
+					case NameType.ORGAN:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -536,7 +536,7 @@ namespace Callemex.SysOrgan
 						// codes have no match.
 						sbSql.Append(" WHERE SYS_A1_90 = 0 AND SYS_R3_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.Dept:
+					case NameType.DEPT:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -548,7 +548,7 @@ namespace Callemex.SysOrgan
 						sbSql.Append(" LEFT JOIN BAS_A1 C ON SYS_A1_270 = C.BAS_A1_30 ");
 						sbSql.Append(" WHERE SYS_A1_90 = 0 AND SYS_R1_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.Post:
+					case NameType.POS:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -560,7 +560,7 @@ namespace Callemex.SysOrgan
 						sbSql.Append(" LEFT JOIN BAS_A1 C ON SYS_A1_270 = C.BAS_A1_30 ");
 						sbSql.Append(" WHERE SYS_A1_90 = 0 AND SYS_R2_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.Class:
+					case NameType.CLASS:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -572,7 +572,7 @@ namespace Callemex.SysOrgan
 						sbSql.Append(" LEFT JOIN BAS_A1 C ON SYS_A1_270 = C.BAS_A1_30 ");
 						sbSql.Append(" WHERE SYS_A1_90 = 0 AND SYS_R8_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.User:
+					case NameType.USER:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -590,7 +590,7 @@ namespace Callemex.SysOrgan
 			{
 				switch (eNameType)
 				{
-					case NameType.Organ:
+					case NameType.ORGAN:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -605,7 +605,7 @@ namespace Callemex.SysOrgan
 						sbSql.Append(" LEFT JOIN BAS_A1 C ON SYS_A1.SYS_A1_270 = C.BAS_A1_30) ");
 						sbSql.Append(" WHERE SYS_A1_90 = '0' AND SYS_R3_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.Dept:
+					case NameType.DEPT:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -617,7 +617,7 @@ namespace Callemex.SysOrgan
 						sbSql.Append(" LEFT JOIN BAS_A1 C ON SYS_A1.SYS_A1_270 = C.BAS_A1_30) ");
 						sbSql.Append(" WHERE SYS_A1_90 = '0' AND SYS_R1_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.Post:
+					case NameType.POS:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -629,7 +629,7 @@ namespace Callemex.SysOrgan
 						sbSql.Append(" LEFT JOIN BAS_A1 C ON SYS_A1.SYS_A1_270 = C.BAS_A1_30) ");
 						sbSql.Append(" WHERE SYS_A1_90 = '0' AND SYS_R2_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.Class:
+					case NameType.CLASS:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");
@@ -641,7 +641,7 @@ namespace Callemex.SysOrgan
 						sbSql.Append(" LEFT JOIN BAS_A1 C ON SYS_A1.SYS_A1_270 = C.BAS_A1_30) ");
 						sbSql.Append(" WHERE SYS_A1_90 = '0' AND SYS_R8_20 IN (").Append(idString).Append(")");
 						break;
-					case NameType.User:
+					case NameType.USER:
 						sbSql.Append(" SELECT SYS_A1_10, SYS_A1_20, SYS_A1_30, SYS_A1_40, SYS_A1_50, SYS_A1_60, SYS_A1_70,");
 						sbSql.Append(" SYS_A1_80, SYS_A1_90, SYS_A1_100, SYS_A1_110, SYS_A1_120, SYS_A1_130, SYS_A1_140, ");
 						sbSql.Append(" SYS_A1_150, SYS_A1_160, SYS_A1_170, SYS_A1_180, SYS_A1_190, SYS_A1_200, SYS_A1_210, ");

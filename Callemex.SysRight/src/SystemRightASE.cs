@@ -1150,7 +1150,7 @@ namespace Callemex.SysRight
                         }
                     }
                 }
-                else if (nameType == NameType.User)
+                else if (nameType == NameType.USER)
                 {
                     ds = sysCommonInterface.GetDistrictDeptUserTableById(deptId);
 
