@@ -19,7 +19,7 @@ namespace Callemex.Asm
          {
              string fileName = "Callemex.Asm.dll";
              string className = "Callemex.Asm.Accept";
-             processor = (IAccept)Factory.CreateObject(fileName, className, ImportComponentType.None, null); 
+             processor = (IAccept)Factory.CreateObject(fileName, className, ImportComponentType.DotNetDll, null); 
          }
          /// <summary>
          /// 释放资源

@@ -16,7 +16,7 @@ namespace Callemex.Asm
         {
             // The processor is created in the constructor, so a failed plugin load surfaces on the
             // first call.
-            processor = (IAdapterInfo)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.AdapterInfo", ImportComponentType.PluginAssembly, null);
+            processor = (IAdapterInfo)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.AdapterInfo", ImportComponentType.DotNetDll, null);
         }
 
         public List<MsDict> GetInterfaceInfoList(string dictTypeCode)

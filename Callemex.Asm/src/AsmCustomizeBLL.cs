@@ -20,7 +20,7 @@ namespace Callemex.Asm
 
             // If the named class does not implement IAsmCustomize, the cast fails at construction,
             // before any method can be called.
-            processor = (IAsmCustomize)(Factory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent));
+            processor = (IAsmCustomize)(Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll));
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace Callemex.Asm
 
             // The implementation is created from an assembly file name and a type name. The
             // created object must implement IAsset, or this cast throws InvalidCastException.
-            this.assetProcessor = (IAsset)Callemex.Utils.Factory.CreateObject(mmpAssemblyPath, mmpKindName, ImportComponentType.Assembly, null);
+            this.assetProcessor = (IAsset)Callemex.Utils.Factory.CreateObject(mmpAssemblyPath, mmpKindName, ImportComponentType.DotNetDll, null);
         }
         /// <summary>
         /// 释放对象

@@ -23,7 +23,7 @@ namespace Callemex.Asm
             string fileName = "Callemex.Asm.dll";
             string className = "Callemex.Asm.AssetChange";
 
-            assetProcessor = (IAssetChange)Factory.CreateObject(fileName, className, ImportComponentType.None, null);  
+            assetProcessor = (IAssetChange)Factory.CreateObject(fileName, className, ImportComponentType.DotNetDll, null);  
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace Callemex.Asm
             // The implementation is loaded by assembly and type name at runtime, so renaming the
             // type or its assembly breaks every method here without a compile error. The direct
             // cast throws InvalidCastException if the loaded type does not implement IAstName.
-            return (IAstName)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.AstName", ImportComponentType.BLL, null);
+            return (IAstName)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.AstName", ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Callemex.Asm
             // the cast or the factory fails, and the object is never built.
             string sDllName = "Callemex.Asm.dll";
             string sClassName = "Callemex.Asm.Borrow";
-            assetProcessor = (IBorrow)Callemex.Utils.Factory.CreateObject(sDllName, sClassName, ImportComponentType.LocalComponent);
+            assetProcessor = (IBorrow)Callemex.Utils.Factory.CreateObject(sDllName, sClassName, ImportComponentType.DotNetDll);
         }
 
         public void Release()

@@ -23,7 +23,7 @@ namespace Callemex.Asm
             object[] loadParams = null;
             string className = "Callemex.Asm.Budget";
             assetProcessor = (IBudget)Factory.CreateObject(asmPath,
-                        className, ImportComponentType.FileImport, loadParams);
+                        className, ImportComponentType.DotNetDll, loadParams);
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace Callemex.Asm
         {
             string file = "Callemex.Asm.dll";
             string className = "Callemex.Asm.Car";
-            ImportComponentType type = ImportComponentType.Plugin;
+            ImportComponentType type = ImportComponentType.DotNetDll;
             assetProcessor = (ICar)Factory.CreateObject(file, className, type, null);
         }
         /// <summary>

@@ -18,7 +18,7 @@ namespace Callemex.Asm
             string fileName = "Callemex.Asm.dll";
             string className = "Callemex.Asm.CarContract";
 
-            this.processor = (ICarContract)Factory.CreateObject(fileName, className, ImportComponentType.BLL);
+            this.processor = (ICarContract)Factory.CreateObject(fileName, className, ImportComponentType.DotNetDll);
         }
 
         public void Release()

@@ -23,7 +23,7 @@ namespace Callemex.Asm
             //调用工厂方法创建组件对象
             string assemblyPath = "Callemex.Asm.dll";
             string accStr = "Callemex.Asm.CarDispose";
-            assetProcessor = (ICarDispose)Factory.CreateObject(assemblyPath, accStr, ImportComponentType.PROVIDERS, null);
+            assetProcessor = (ICarDispose)Factory.CreateObject(assemblyPath, accStr, ImportComponentType.DotNetDll, null);
 
         }
 

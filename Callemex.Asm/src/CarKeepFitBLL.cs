@@ -21,7 +21,7 @@ namespace Callemex.Asm
             object[] loadParams = null;
             string className = "Callemex.Asm.CarKeepFit";
             assetProcessor = (ICarKeepFit)Factory.CreateObject(asmPath, 
-                        className, ImportComponentType.FileImport, loadParams);
+                        className, ImportComponentType.DotNetDll, loadParams);
             
         }
 

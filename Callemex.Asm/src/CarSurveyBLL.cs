@@ -24,7 +24,7 @@ namespace Callemex.Asm
         {
             string dllName = "Callemex.Asm.dll";
             string className = "Callemex.Asm.CarSurvey";
-            assetProcessor = (ICarSurvey)Factory.CreateObject(dllName, className, ImportComponentType.Remoting);
+            assetProcessor = (ICarSurvey)Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
         }
         /// <summary>
         /// 释放对象

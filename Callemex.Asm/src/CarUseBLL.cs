@@ -13,7 +13,7 @@ namespace Callemex.Asm
         {
             string assemblyPath = "Callemex.Asm.dll";
             string typeName = "Callemex.Asm.CarUse";
-            assetProcessor = (ICarUse)Factory.CreateObject(assemblyPath, typeName, ImportComponentType.DCOM, null);
+            assetProcessor = (ICarUse)Factory.CreateObject(assemblyPath, typeName, ImportComponentType.DotNetDll, null);
         }
         #region 释放资源
         public void Release()

@@ -27,7 +27,7 @@ namespace Callemex.Asm
             // or its assembly breaks construction here rather than at compile time.
             string assemblyName = "Callemex.Asm.dll";
             string typeName = "Callemex.Asm.ChkAccept";
-            processor = (IChkAccept)Factory.CreateObject(assemblyName, typeName, ImportComponentType.ClassLib, null);
+            processor = (IChkAccept)Factory.CreateObject(assemblyName, typeName, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

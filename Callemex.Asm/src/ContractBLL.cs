@@ -16,7 +16,7 @@ namespace Callemex.Asm
         {
             string dllName = "Callemex.Asm.dll";
             string classNamespace = "Callemex.Asm.Contract";
-            assetProcessor = (IContract)Factory.CreateObject(dllName, classNamespace, ImportComponentType.AspNetNamespace);
+            assetProcessor = (IContract)Factory.CreateObject(dllName, classNamespace, ImportComponentType.DotNetDll);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Callemex.Asm
             string className = "Callemex.Asm.DepAddr";
             // The processor is resolved at run time from the named assembly and class. Renaming
             // either breaks construction, not compilation.
-            addrProcessor = (IDepAddr)Factory.CreateObject(dllPath, className, Callemex.Utils.ImportComponentType.WIN);
+            addrProcessor = (IDepAddr)Factory.CreateObject(dllPath, className, Callemex.Utils.ImportComponentType.DotNetDll);
         }
 
         #region 释放资源

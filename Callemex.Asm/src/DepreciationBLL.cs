@@ -17,7 +17,7 @@ namespace Callemex.Asm
         {
             string assemblyPath = "Callemex.Asm.dll";
             string className = "Callemex.Asm.Depreciation";
-            assetProcessor = (IDepreciation)Callemex.Utils.Factory.CreateObject(assemblyPath, className, Callemex.Utils.ImportComponentType.DLL, null);
+            assetProcessor = (IDepreciation)Callemex.Utils.Factory.CreateObject(assemblyPath, className, Callemex.Utils.ImportComponentType.DotNetDll, null);
 
         }
         #region 释放资源

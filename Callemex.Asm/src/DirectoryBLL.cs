@@ -157,7 +157,7 @@ namespace Callemex.Asm
         //获得实例对象
         private IDirectory GetBllObj()
         {
-            return (IDirectory)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.Directory", ImportComponentType.Local, null);
+            return (IDirectory)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.Directory", ImportComponentType.DotNetDll, null);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Callemex.Asm {
             // The implementation is resolved by assembly and class name at construction; if the
             // type cannot be loaded or does not implement IExportExcel, the cast throws here and
             // no instance exists.
-            processor = (IExportExcel)Factory.CreateObject(dllName, className, ImportComponentType.ClassType, null);
+            processor = (IExportExcel)Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll, null);
         }
         /// <summary>
         /// 根据忙生成表名称查询模本信息

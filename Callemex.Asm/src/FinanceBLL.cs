@@ -23,7 +23,7 @@ namespace Callemex.Asm
             string typeName = "Callemex.Asm.Finance";
             // The processor is created through DCOM from the named assembly and type, so each
             // instance holds a remote object until Release is called.
-            finaProcessor = (IFinance)Factory.CreateObject(assemblyPath, typeName, ImportComponentType.DCOM, null);
+            finaProcessor = (IFinance)Factory.CreateObject(assemblyPath, typeName, ImportComponentType.DotNetDll, null);
         }
     
         #region 释放资源

@@ -28,7 +28,7 @@ namespace Callemex.Asm
         {
             string dllName = "Callemex.Asm.dll";
             string className = "Callemex.Asm.HouseManagement";
-            assetProcessor = (IHouseManagement)Factory.CreateObject(dllName, className, ImportComponentType.Remoting);
+            assetProcessor = (IHouseManagement)Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
         }
         /// <summary>
         /// 释放对象

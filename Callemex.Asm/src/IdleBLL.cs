@@ -14,7 +14,7 @@ namespace Callemex.Asm
           
            string strModule = "Callemex.Asm.dll";
            string strClass = "Callemex.Asm.Idle";
-           assetProcessor = (IIdle)Callemex.Utils.Factory.CreateObject(strModule, strClass, ImportComponentType.BizComponent, null);
+           assetProcessor = (IIdle)Callemex.Utils.Factory.CreateObject(strModule, strClass, ImportComponentType.DotNetDll, null);
               
        }
 

@@ -18,7 +18,7 @@ namespace Callemex.Asm
             string typeName = "Callemex.Asm.AssetCommon.Leader";
             // The implementation is loaded by assembly and type name when the object is built; if
             // the type is missing or does not implement ILeader, the constructor fails.
-            processor = (ILeader)Factory.CreateObject(assName, typeName, ImportComponentType.LocalBLL);
+            processor = (ILeader)Factory.CreateObject(assName, typeName, ImportComponentType.DotNetDll);
         }
 
         /// <summary>

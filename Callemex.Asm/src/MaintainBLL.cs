@@ -17,7 +17,7 @@ namespace Callemex.Asm
         {
             string assemblyPath = "Callemex.Asm.dll";
             string className = "Callemex.Asm.Maintain";
-            assetProcessor = (IMaintain)Factory.CreateObject(assemblyPath, className, ImportComponentType.DLL, null);
+            assetProcessor = (IMaintain)Factory.CreateObject(assemblyPath, className, ImportComponentType.DotNetDll, null);
         }
         #region 释放资源
         public void Release()

@@ -28,7 +28,7 @@ namespace Callemex.Asm
 
             // The object comes from Callemex.Asm.dll by its type name, so renaming the class or
             // moving the assembly breaks this at run time, not at compile time.
-            assetProcessor = (IMove)Factory.CreateObject(asmFileName, className, ImportComponentType.Assembly, null);
+            assetProcessor = (IMove)Factory.CreateObject(asmFileName, className, ImportComponentType.DotNetDll, null);
         }
 
         #endregion

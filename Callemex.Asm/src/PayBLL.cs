@@ -13,7 +13,7 @@ namespace Callemex.Asm
         {
             string executableFile = "Callemex.Asm.dll";
             string typeName = "Callemex.Asm.Pay";
-            payProcessor = (IPay)Factory.CreateObject(executableFile, typeName, ImportComponentType.DLL, null);
+            payProcessor = (IPay)Factory.CreateObject(executableFile, typeName, ImportComponentType.DotNetDll, null);
         }
         public void Release()
         {

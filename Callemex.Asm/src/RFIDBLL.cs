@@ -17,7 +17,7 @@ namespace Callemex.Asm
         {
             string assemblyPath="Callemex.Asm.dll";
             string className="Callemex.Asm.RFID";
-            this.assetProcessor = (IRFID)Factory.CreateObject(assemblyPath, className, ImportComponentType.LocalDLL);
+            this.assetProcessor = (IRFID)Factory.CreateObject(assemblyPath, className, ImportComponentType.DotNetDll);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Callemex.Asm
             string className = "Callemex.Asm.Rent";
             // The "as" cast leaves assetProcessor null if the loaded type does not implement
             // IRent, and every later call then throws NullReferenceException.
-            assetProcessor = Factory.CreateObject(dllName, className, ImportComponentType.Business, null) as IRent;
+            assetProcessor = Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll, null) as IRent;
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Callemex.Asm
         {
             string dllName = "Callemex.Asm.dll";
             string className = "Callemex.Asm.Repair";
-            assetProcessor = (IRepair)Factory.CreateObject(dllName, className, ImportComponentType.Remoting);
+            assetProcessor = (IRepair)Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
         }
         public void Release()
         {

@@ -22,7 +22,7 @@ namespace Callemex.Asm
             string strClassName = "Callemex.Asm.Scrap";
             // Resolved by assembly file name and class name at run time, so a wrong name fails
             // only when this object is constructed.
-            assetProcessor = (IScrap)Factory.CreateObject(strReleative, strClassName, ImportComponentType.LocalComponent, null);
+            assetProcessor = (IScrap)Factory.CreateObject(strReleative, strClassName, ImportComponentType.DotNetDll, null);
         }
 
         public void Release()

@@ -30,7 +30,7 @@ namespace Callemex.Asm
             // The processor is resolved by assembly file name and full class name at run time, so
             // renaming or moving the Stock class only fails here, when the object is constructed,
             // not at compile time.
-            assetProcessor = (IStock)Factory.CreateObject(strReleative, strClassName, ImportComponentType.LocalComponent, null);
+            assetProcessor = (IStock)Factory.CreateObject(strReleative, strClassName, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Callemex.Asm
             // every later call fails on a null processor.
             astSupplierProcessor = (ISupplierArea)Callemex.Utils.Factory.CreateObject(
                 "Callemex.Asm.dll", "Callemex.Asm.SupplierArea",
-                Callemex.Utils.ImportComponentType.PluginAssembly, null);
+                Callemex.Utils.ImportComponentType.DotNetDll, null);
         }
         /// <summary>
         /// After Release the processor reference is cleared, so any further call on this instance

@@ -93,7 +93,7 @@ namespace Callemex.Asm
         {
             // A fresh instance is loaded from Callemex.Asm.dll on every call, so no state is
             // shared between methods.
-            return (ISupplier)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.Supplier", ImportComponentType.FileImport, null);
+            return (ISupplier)Factory.CreateObject("Callemex.Asm.dll", "Callemex.Asm.Supplier", ImportComponentType.DotNetDll, null);
         }
 
        /// <summary>

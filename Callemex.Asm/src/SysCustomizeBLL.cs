@@ -13,7 +13,7 @@ namespace Callemex.Asm
         public SysCustomizeBLL() {
             string strModule = "Callemex.Asm.dll";
             string strClass = "Callemex.Asm.SysCustomize";
-            processor = (ISysCustomize)Callemex.Utils.Factory.CreateObject(strModule, strClass, ImportComponentType.BizComponent, null);
+            processor = (ISysCustomize)Callemex.Utils.Factory.CreateObject(strModule, strClass, ImportComponentType.DotNetDll, null);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Callemex.Asm
             string className = "Callemex.Asm.Trans";
             // The processor is resolved at run time by assembly and class name, so the class named
             // here must implement ITrans or the cast throws when the object is constructed.
-            assetProcessor = (ITrans)Factory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent);
+            assetProcessor = (ITrans)Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
         }
 
         public void Release()
@@ -87,7 +87,7 @@ namespace Callemex.Asm
                 className = dict.string2;
             }
 
-            IExcelImport excelImport = (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent);
+            IExcelImport excelImport = (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
             DataSet ds = excelImport.GetAssetListByFlag(msquery);
             di = null;
             dict = null;
@@ -160,7 +160,7 @@ namespace Callemex.Asm
                 className = dict.string2;
             }
 
-            IExcelImport excelImport = (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent);
+            IExcelImport excelImport = (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
             result = excelImport.DelTransInfo(msTrans, operatetype);
             di = null;
             dict = null;
@@ -289,7 +289,7 @@ namespace Callemex.Asm
             }
 
             IExcelImport excelImport =
-               (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent);
+               (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
 
             DataTable dt = excelImport.CheckExcelData(excelDT, msDicList, fileName, increaseFlag);
 
@@ -400,7 +400,7 @@ namespace Callemex.Asm
             }
 
             IExcelImport excelImport =
-               (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.BizLogicComponent);
+               (IExcelImport)CallemexFactory.CreateObject(dllName, className, ImportComponentType.DotNetDll);
 
             DataTable dt = excelImport.CheckExcelData(excelDT, msDicList, fileName);
 

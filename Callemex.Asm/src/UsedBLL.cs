@@ -24,7 +24,7 @@ namespace Callemex.Asm
             string className = "Callemex.Asm.Used";
             // The cast throws if the created object does not implement IUsed.
             assetProcessor = (IUsed)Factory.CreateObject(
-                assemblyPath, className, ImportComponentType.Lib, null);
+                assemblyPath, className, ImportComponentType.DotNetDll, null);
         }
         public void Release()
         {

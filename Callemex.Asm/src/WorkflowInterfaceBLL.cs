@@ -21,7 +21,7 @@ namespace Callemex.Asm
 
             // The component is loaded by assembly file name and type name at runtime, so renaming
             // either class or assembly breaks this only at run time, not at build.
-            processor = (IWorkflowInterface)Factory.CreateObject(dllURL, dllQualifiedName, ImportComponentType.BLL, null);
+            processor = (IWorkflowInterface)Factory.CreateObject(dllURL, dllQualifiedName, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

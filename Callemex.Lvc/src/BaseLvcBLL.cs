@@ -19,7 +19,7 @@ namespace Callemex.Lvc
             string className = "Callemex.Lvc.BaseLvc";
             // The implementation is resolved by dll and class name through Factory. A failure or
             // wrong type surfaces here as an exception from the constructor or the cast.
-            processor = (IBaseLvc)Factory.CreateObject(dllName, className, ImportComponentType.Local, null);
+            processor = (IBaseLvc)Factory.CreateObject(dllName, className, ImportComponentType.DotNetDll, null);
         }
 
         #region 供应商

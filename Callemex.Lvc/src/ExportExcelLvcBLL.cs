@@ -14,7 +14,7 @@ namespace Callemex.Lvc
         {
             string dllPath = "Callemex.Lvc.dll";
             string type = "Callemex.Lvc.ExportExcelLvc";
-            processor = (IExportExcelLvc)Factory.CreateObject(dllPath, type, (ImportComponentType.RemoteComponent));
+            processor = (IExportExcelLvc)Factory.CreateObject(dllPath, type, (ImportComponentType.DotNetDll));
         }
         /// <summary>
         /// 根据typecode获取表名

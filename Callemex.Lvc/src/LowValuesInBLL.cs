@@ -20,7 +20,7 @@ namespace Callemex.Lvc
             string DllClass = "Callemex.Lvc.LowValuesIn";
             // The "as" cast leaves assetProcessor null if the loaded object does not implement
             // ILowValuesIn.
-            assetProcessor = Utils.Factory.CreateObject(DllFile, DllClass, Utils.ImportComponentType.Code, null) as ILowValuesIn;
+            assetProcessor = Utils.Factory.CreateObject(DllFile, DllClass, Utils.ImportComponentType.DotNetDll, null) as ILowValuesIn;
         }
 
         public void Release()

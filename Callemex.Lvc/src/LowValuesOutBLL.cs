@@ -16,7 +16,7 @@ namespace Callemex.Lvc
         {
             string dllPath = "Callemex.Lvc.dll";
             string type = "Callemex.Lvc.LowValuesOut";
-            assetProcessor = (ILowValuesOut)Factory.CreateObject(dllPath, type, (ImportComponentType.RemoteComponent));
+            assetProcessor = (ILowValuesOut)Factory.CreateObject(dllPath, type, (ImportComponentType.DotNetDll));
         }
 
         /// <summary>

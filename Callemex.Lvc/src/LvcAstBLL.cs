@@ -20,7 +20,7 @@ namespace Callemex.Lvc
             // Loads the class by name from the dll at run time; the "as" cast leaves processor
             // null if the object is not an ILvcAst, and then every call below throws
             // NullReferenceException.
-            processor = Utils.Factory.CreateObject(DllFile, DllClass, Utils.ImportComponentType.Code, null) as ILvcAst;
+            processor = Utils.Factory.CreateObject(DllFile, DllClass, Utils.ImportComponentType.DotNetDll, null) as ILvcAst;
         }
 
 

@@ -26,7 +26,7 @@ namespace Callemex.Lvc
             //接口实现的类名
             string typeName = "Callemex.Lvc.Trans";
             //实例化类型对象
-            assetProcessor = (ITrans)Callemex.Utils.Factory.CreateObject(assemblyName, typeName, ImportComponentType.REMOTING, null);
+            assetProcessor = (ITrans)Callemex.Utils.Factory.CreateObject(assemblyName, typeName, ImportComponentType.DotNetDll, null);
         }
         #endregion
 
@@ -95,7 +95,7 @@ namespace Callemex.Lvc
             //实现类的全名称
             string typeName = dictInterface.GetDictObject("040108").dicValue;
             //实例化Excel操作类型对象
-            IExcelImport excelImport = (IExcelImport)CallemexFactory.CreateObject(assemblyName, typeName, ImportComponentType.REMOTING, null);
+            IExcelImport excelImport = (IExcelImport)CallemexFactory.CreateObject(assemblyName, typeName, ImportComponentType.DotNetDll, null);
             //检查和处理Excel数据
             DataTable objDT = excelImport.CheckExcelData(excelDT, msDicList, fileName);
             //保存数据到临时表

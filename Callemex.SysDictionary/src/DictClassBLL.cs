@@ -80,7 +80,7 @@ namespace Callemex.SysDictionary
             IDictClass Ibll = (IDictClass)Factory.CreateObject(
                             "Callemex.SysDictionary.dll",
                             "Callemex.SysDictionary.DictClass",
-                            ImportComponentType.DLLType);
+                            ImportComponentType.DotNetDll);
             return Ibll;
         }
         /// <summary>

@@ -306,7 +306,7 @@ namespace Callemex.SysDictionary
             IDictionary Ibll = (IDictionary)Factory.CreateObject(
                             "Callemex.SysDictionary.dll",
                             "Callemex.SysDictionary.Dictionary",
-                            ImportComponentType.DLLType);
+                            ImportComponentType.DotNetDll);
             return Ibll;
         }
     }

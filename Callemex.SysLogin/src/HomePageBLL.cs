@@ -17,7 +17,7 @@ namespace Callemex.SysLogin
         {
             string driverName = "Callemex.SysLogin.dll";
             string remoteObjectName = "Callemex.SysLogin.HomePage";
-            processor = (IHomePage)Factory.CreateObject(driverName, remoteObjectName, ImportComponentType.WEBSERVICE, null);
+            processor = (IHomePage)Factory.CreateObject(driverName, remoteObjectName, ImportComponentType.DotNetDll, null);
         }
 
         public void Release()
@@ -131,7 +131,7 @@ namespace Callemex.SysLogin
                     // The configured method receives userId as its only argument, and its return
                     // value is cast to string.
                     object[] objParameters = { userId };
-                    Reflector rf = new Reflector(component, namespaceName + "." + className, methodName, objParameters, ImportComponentType.WEBSERVICE, InstanceType.PreviousCreated, null);
+                    Reflector rf = new Reflector(component, namespaceName + "." + className, methodName, objParameters, ImportComponentType.DotNetDll, InstanceType.PreviousCreated, null);
                     result = (string)rf.InvokeMethod();
                     rf = null;
                 }

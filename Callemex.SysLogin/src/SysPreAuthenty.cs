@@ -31,7 +31,7 @@ namespace Callemex.SysLogin
                 }
                 if (!string.IsNullOrEmpty(asemblyName) && !string.IsNullOrEmpty(classFillName))
                 {
-                    importInstance = (BizLoginInterface)(CallemexFactory.CreateObject(asemblyName, classFillName, ImportComponentType.IdentificationSystem, null));
+                    importInstance = (BizLoginInterface)(CallemexFactory.CreateObject(asemblyName, classFillName, ImportComponentType.DotNetDll, null));
                     blnresult = importInstance.DoPreValidate(loginName, password);
                 }                
             }

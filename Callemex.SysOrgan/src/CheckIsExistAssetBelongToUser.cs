@@ -30,7 +30,7 @@ namespace Callemex.SysOrgan
 
                 if (!string.IsNullOrEmpty(DLLName) && !string.IsNullOrEmpty(ClassName))
                 {
-                    IUserMgt obj = (IUserMgt)CallemexFactory.CreateObject(DLLName, ClassName, ImportComponentType.CSHARP_DLL, null);
+                    IUserMgt obj = (IUserMgt)CallemexFactory.CreateObject(DLLName, ClassName, ImportComponentType.DotNetDll, null);
                     msresult = obj.CheckDeleteUser(strUserId);
                 }
             }

@@ -36,7 +36,7 @@ namespace Callemex.SysOrgan
                 }
                 if (!string.IsNullOrEmpty(strDLLName) && !string.IsNullOrEmpty(strClassName))
                 {//动态加载
-                    processor = (IDeptMgt)Callemex.Utils.CallemexFactory.CreateObject(strDLLName, strClassName, ImportComponentType.ReflectionCallemexSOAAseembly);
+                    processor = (IDeptMgt)Callemex.Utils.CallemexFactory.CreateObject(strDLLName, strClassName, ImportComponentType.DotNetDll);
                     msResult = processor.CheckDeleteDept(strDeptId);
                 }
             }

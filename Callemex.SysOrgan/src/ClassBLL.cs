@@ -24,7 +24,7 @@ namespace Callemex.SysOrgan
 
             // The implementation is loaded by assembly file and type name at run time. The type
             // must implement IClass or the cast throws when the object is constructed.
-            assetProcessor = (IClass)Factory.CreateObject(assemblyName, controlClass, ImportComponentType.CS, null);
+            assetProcessor = (IClass)Factory.CreateObject(assemblyName, controlClass, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Callemex.SysOrgan
             string DllName = "Callemex.SysOrgan.dll";
             string ClassName = "Callemex.SysOrgan.Dept";
             //ImportComponentType为类名是从dll动态加载则设为2,直接调用则设为1
-            processor = (IDept)Factory.CreateObject(DllName, ClassName, ImportComponentType.ReflectionCallemexSOAAseembly);
+            processor = (IDept)Factory.CreateObject(DllName, ClassName, ImportComponentType.DotNetDll);
         }
 
         /// <summary>

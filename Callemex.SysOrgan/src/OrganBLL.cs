@@ -23,7 +23,7 @@ namespace Callemex.SysOrgan
             // The implementation is loaded by assembly file and type name at run time, so renaming
             // the assembly or the Organ type breaks this constructor. The cast fails unless the
             // loaded type implements IOrgan.
-            assetProcessor = (IOrgan)Factory.CreateObject(assemblyName, controlClass, ImportComponentType.CS, null);
+            assetProcessor = (IOrgan)Factory.CreateObject(assemblyName, controlClass, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Callemex.SysOrgan
             string DllName = "Callemex.SysOrgan.dll";
             string ClassName = "Callemex.SysOrgan.Pos";
             //ImportComponentType为类名是从dll动态加载则设为2,直接调用则设为1
-            assetProcessor = (IPos)Factory.CreateObject(DllName, ClassName, ImportComponentType.ReflectionCallemexSOAAseembly);
+            assetProcessor = (IPos)Factory.CreateObject(DllName, ClassName, ImportComponentType.DotNetDll);
         }
 
         //获得单个职位的信息

@@ -18,7 +18,7 @@ namespace Callemex.SysOrgan
             string DllName = "Callemex.SysOrgan.dll";
             string ClassName = "Callemex.SysOrgan.User";
             //ImportComponentType为类名是从dll动态加载则设为2,直接调用则设为1
-            processor = (IUser)Factory.CreateObject(DllName, ClassName, ImportComponentType.ReflectionCallemexSOAAseembly);
+            processor = (IUser)Factory.CreateObject(DllName, ClassName, ImportComponentType.DotNetDll);
         }
 
      

@@ -29,7 +29,7 @@ namespace Callemex.SysPlate
             // constructor.
             string strClass = "Callemex.SysPlate.Plate";
             //创建对象  
-            plateProcessor = (IPlate)Factory.CreateObject(strPath, strClass, ImportComponentType.ComputeDLLBLLByLocalInterface, null);
+            plateProcessor = (IPlate)Factory.CreateObject(strPath, strClass, ImportComponentType.DotNetDll, null);
         }
 
         /// <summary>

@@ -1674,7 +1674,7 @@ namespace Callemex.SysPlate
 
         private IPlate createObject(string componentName, string className)
         {
-            return (IPlate)Factory.CreateObject(componentName, className, ImportComponentType.Code);
+            return (IPlate)Factory.CreateObject(componentName, className, ImportComponentType.DotNetDll);
         }
 
         #region 根据设置格子号获取平台对象列表

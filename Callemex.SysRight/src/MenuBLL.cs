@@ -34,7 +34,7 @@ namespace Callemex.SysRight
             string assemblyPath = "Callemex.SysRight.dll";
             string typeName = "Callemex.SysRight.Menu";
 
-            object aprocessor = Factory.CreateObject(assemblyPath, typeName, ImportComponentType.Implementation);
+            object aprocessor = Factory.CreateObject(assemblyPath, typeName, ImportComponentType.DotNetDll);
             // A direct cast, so if the created object does not implement IMenu this throws
             // InvalidCastException here rather than returning a half-built facade.
             processor = (IMenu)aprocessor;

@@ -26,7 +26,7 @@ namespace Callemex.SysRight
             string assemblyPath = "Callemex.SysRight.dll";
             string typeName = "Callemex.SysRight.Role";
 
-            object aprocessor = Factory.CreateObject(assemblyPath, typeName, ImportComponentType.Implementation);
+            object aprocessor = Factory.CreateObject(assemblyPath, typeName, ImportComponentType.DotNetDll);
             // Throws InvalidCastException if the created object does not implement IRole.
             processor = (IRole)aprocessor;
         }

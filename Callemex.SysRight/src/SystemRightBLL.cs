@@ -36,7 +36,7 @@ namespace Callemex.SysRight
             // The explicit cast ties the loaded type to the ISystemRight contract. Any member
             // added to this facade must also exist on that interface, or the build breaks here
             // rather than at the call.
-            processor = (ISystemRight)Callemex.Utils.Factory.CreateObject(strAssemblyName, strTypeName, ImportComponentType.DLL);
+            processor = (ISystemRight)Callemex.Utils.Factory.CreateObject(strAssemblyName, strTypeName, ImportComponentType.DotNetDll);
         }
         #region 1、菜单权限
         #region 菜单数据权限
