@@ -131,7 +131,7 @@ namespace Callemex.SysLogin
                     // The configured method receives userId as its only argument, and its return
                     // value is cast to string.
                     object[] objParameters = { userId };
-                    Reflector rf = new Reflector(component, namespaceName + "." + className, methodName, objParameters, ImportComponentType.DotNetDll, InstanceType.PreviousCreated, null);
+                    Reflector rf = new Reflector(component, namespaceName + "." + className, methodName, objParameters, ImportComponentType.DotNetDll, InstanceType.STATIC, null);
                     result = (string)rf.InvokeMethod();
                     rf = null;
                 }

@@ -1206,7 +1206,7 @@ namespace Callemex.SysOrgan
             Callemex.Message.MsResult msResult = new Callemex.Message.MsResult();
             Object[] objParam = { strParamsXML };
             Reflector reflector = new Reflector("Callemex.SysOrgan.dll", "Callemex.SysOrgan.CheckIsExistAssetInDept", "isHasAssetInDept", objParam,
-                ImportComponentType.DotNetDll, InstanceType.ObjectType, objParam);
+                ImportComponentType.DotNetDll, InstanceType.STATIC, objParam);
             msResult = (Callemex.Message.MsResult)reflector.InvokeMethod();
             reflector = null;
             #endregion

@@ -1726,7 +1726,7 @@ namespace Callemex.SysOrgan
         {
             MsResult result = new MsResult();
             object[] param = new object[] { strParamsXML };
-            Reflector invoker = new Reflector("Callemex.SysOrgan.dll", "Callemex.SysOrgan.CheckIsExistAssetInDept", "isHasAssetInDept", param, ImportComponentType.DotNetDll, InstanceType.New, param);
+            Reflector invoker = new Reflector("Callemex.SysOrgan.dll", "Callemex.SysOrgan.CheckIsExistAssetInDept", "isHasAssetInDept", param, ImportComponentType.DotNetDll, InstanceType.STATIC, param);
             result = (MsResult)invoker.InvokeMethod();
             invoker = null;
             return result;

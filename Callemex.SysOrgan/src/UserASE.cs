@@ -682,7 +682,7 @@ namespace Callemex.SysOrgan
         {
             MsResult result = new MsResult();
             object[] reParam = new object[] { strParamsXML };
-            Reflector reflector = new Reflector("Callemex.SysOrgan.dll", "Callemex.SysOrgan.CheckIsExistAssetBelongToUser", "isHasAssetBelongToUser", reParam, ImportComponentType.DotNetDll, InstanceType.CreateNewObject, reParam);
+            Reflector reflector = new Reflector("Callemex.SysOrgan.dll", "Callemex.SysOrgan.CheckIsExistAssetBelongToUser", "isHasAssetBelongToUser", reParam, ImportComponentType.DotNetDll, InstanceType.STATIC, reParam);
             result = (MsResult)reflector.InvokeMethod();
             reflector = null;
             return result;
