@@ -440,7 +440,7 @@ namespace Callemex.Asm
                 int result;
                 //保存二进制图片
                 strSql = "UPDATE ASM_A2 SET ASM_A2_40=@pContent WHERE ASM_A2_10 in (" + QuoteIdList(assetId) + ") ";
-                IDataParameter pContent = DataAccessor.GetDataParameter("pContent", DataType.BINARY);
+                IDataParameter pContent = DataAccessor.GetDataParameter("pContent", DataType.Binary);
                 pContent.Value = content;
                 IDataParameter[] param = { pContent };
                 result = DataAccessor.ExecuteNonQuery(strSql, param);

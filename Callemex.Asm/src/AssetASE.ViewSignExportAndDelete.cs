@@ -403,7 +403,7 @@ namespace Callemex.Asm
                             StringBuilder sbUpDate = new StringBuilder();
                             sbUpDate.Append(" UPDATE ASM_A1 SET ASM_A1_40=@sContent ");
                             sbUpDate.Append(" WHERE ASM_A1_10=" + msResult.resultNum);
-                            IDataParameter paraContentImage = Callemex.Utils.DataAccessor.GetDataParameter("sContent", DataType.DbType_BLOB);
+                            IDataParameter paraContentImage = Callemex.Utils.DataAccessor.GetDataParameter("sContent", DataType.Binary);
                             paraContentImage.Value = imageBytes;
                             IDataParameter[] iParaContentImages = new IDataParameter[] { paraContentImage };
                             Callemex.Utils.DataAccessor.ExecuteNonQuery(sbUpDate.ToString(), iParaContentImages);

@@ -609,7 +609,7 @@ namespace Callemex.Asm
                 string sLen = guidParts[1];
                 byte[] content = this.getImgContent(sGuid, sLen);
                 string sSql = "UPDATE ASM_A1 SET ASM_A1_40=@pContent WHERE ASM_A1_10='" + SqlText(assetId) + "'";
-                IDataParameter contentParam = DataAccessor.GetDataParameter("pContent", DataType.Image);
+                IDataParameter contentParam = DataAccessor.GetDataParameter("pContent", DataType.Binary);
                 contentParam.Value = content;
                 IDataParameter[] parameters = new IDataParameter[] { contentParam };
                 int iRet = DataAccessor.ExecuteNonQuery(sSql, parameters);

@@ -446,7 +446,7 @@ namespace Callemex.Asm
                 string fileLength = guidParts[1];
                 byte[] byteContent = this.getImgContent(attId,fileLength);
                 string strSql = "UPDATE ASM_A2 SET ASM_A2_40=@pContent WHERE ASM_A2_10 in (" + toQuotedIdList(assetId) + ") ";
-                IDataParameter contentParam = DataAccessor.GetDataParameter("pContent", DataType.ClobType);
+                IDataParameter contentParam = DataAccessor.GetDataParameter("pContent", DataType.Binary);
                 contentParam.Value = byteContent;
                 IDataParameter[] parameters = { contentParam };
                 int rowCount = DataAccessor.ExecuteNonQuery(strSql, parameters);

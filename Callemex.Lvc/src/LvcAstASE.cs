@@ -682,7 +682,7 @@ namespace Callemex.Lvc
                 byte[] content = getImgContent(sGuid, sFileLen);
                 // 图片保存
                 string sSQL = "UPDATE LVC_A1 SET LVC_A1_40=@pContent WHERE LVC_A1_10=" + SqlInt(assetId);
-                IDataParameter pContent = DataAccessor.GetDataParameter("pContent", DataType.Image);
+                IDataParameter pContent = DataAccessor.GetDataParameter("pContent", DataType.Binary);
                 pContent.Value = content;
                 IDataParameter[] arrID = { pContent };
                 int n = DataAccessor.ExecuteNonQuery(sSQL, arrID);

@@ -591,7 +591,7 @@ namespace Callemex.Lvc
                 byte[] imgContent = getImgContent(sGuid, sFileLen);
 
                 string strSql = "UPDATE LVC_A1 SET LVC_A1_40=@pContent WHERE LVC_A1_10='" + SqlText(assetId) + "'";
-                IDataParameter pImg = DataAccessor.GetDataParameter("pContent", DataType.OleObject);
+                IDataParameter pImg = DataAccessor.GetDataParameter("pContent", DataType.Binary);
                 pImg.Value = imgContent;
                 IDataParameter[] pms = { pImg };
                 int retImgValue = DataAccessor.ExecuteNonQuery(strSql, pms);
