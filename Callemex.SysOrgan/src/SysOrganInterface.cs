@@ -280,19 +280,19 @@ namespace Callemex.SysOrgan
 			switch (nameType)
 			{
 				case NameType.POS:
-					queryResult = VagueQueryDataByName(queryName, eSysType.Post, mt);
+					queryResult = VagueQueryDataByName(queryName, eSysType.BPOS, mt);
 					break;
 				case NameType.DEPT:
-					queryResult = VagueQueryDataByName(queryName, eSysType.Dept, mt);
+					queryResult = VagueQueryDataByName(queryName, eSysType.BDEPT, mt);
 					break;
 				case NameType.CLASS:
-					queryResult = VagueQueryDataByName(queryName, eSysType.Class, mt);
+					queryResult = VagueQueryDataByName(queryName, eSysType.BCLASS, mt);
 					break;
 				case NameType.ORGAN:
-					queryResult = VagueQueryDataByName(queryName, eSysType.Organises, mt);
+					queryResult = VagueQueryDataByName(queryName, eSysType.BORGAN, mt);
 					break;
 				case NameType.USER:
-					queryResult = VagueQueryDataByName(queryName, eSysType.User, mt);
+					queryResult = VagueQueryDataByName(queryName, eSysType.BUSER, mt);
 					// Only user searches get the extra detail nodes. Every other type returns the
 					// BLL's XML unchanged.
 					queryResult = buildUserDetailXML(queryResult, detailSign);
@@ -454,23 +454,23 @@ namespace Callemex.SysOrgan
 
 			switch (sysType)
 			{
-				case eSysType.Organises:
+				case eSysType.BORGAN:
 					OrganBLL organBll = new OrganBLL();
 					queryResult = organBll.GetOrganXMLByName(queryName, mt);
 					break;
-				case eSysType.Dept:
+				case eSysType.BDEPT:
 					DeptBLL deptBll = new DeptBLL();
 					queryResult = deptBll.GetDeptXMLByName(queryName, mt);
 					break;
-				case eSysType.User:
+				case eSysType.BUSER:
 					UserBLL userBll = new UserBLL();
 					queryResult = userBll.GetUserXMLByName(queryName, mt);
 					break;
-				case eSysType.Post:
+				case eSysType.BPOS:
 					PosBLL posBll = new PosBLL();
 					queryResult = posBll.GetPosXMLByName(queryName, mt);
 					break;
-				case eSysType.Class:
+				case eSysType.BCLASS:
 					ClassBLL classBll = new ClassBLL();
 					queryResult = classBll.GetClassXMLByName(queryName, mt);
 					break;
