@@ -29,10 +29,7 @@ namespace Callemex.Utils
         /// <summary>
         /// 业务用户
         /// </summary>
-        BUSER = 5,
-
-        //调用处使用的其他写法
-        Organises = BORGAN, Dept = BDEPT, Post = BPOS, Class = BCLASS, User = BUSER
+        BUSER = 5
     }
 
 

@@ -91,12 +91,7 @@ namespace Callemex.Utils
         /// <summary>
         /// 二进制类型
         /// </summary>
-        Binary = 18,
-
-        /// <summary>
-        /// 二进制类型的其他写法
-        /// </summary>
-        Image = Binary, OleObject = Binary, DbType_BLOB = Binary, ClobType = Binary, BINARY = Binary
+        Binary = 18
     }
 
 
@@ -117,15 +112,7 @@ namespace Callemex.Utils
         /// <summary>
         /// 调用处使用的其他写法：除COM+外都按.NETDLL加载
         /// </summary>
-        DLL = DotNetDll, BizLogicComponent = DotNetDll, ReflectionCallemexSOAAseembly = DotNetDll,
-        WEBSERVICE = DotNetDll, Remoting = DotNetDll, REMOTING = DotNetDll, LocalComponent = DotNetDll, Local = DotNetDll,
-        RemoteComponent = DotNetDll, FileImport = DotNetDll, Code = DotNetDll, BLL = DotNetDll, Assembly = DotNetDll,
-        SQL = DotNetDll, PluginAssembly = DotNetDll, Plugin = DotNetDll, None = DotNetDll, Implementation = DotNetDll,
-        DLLType = DotNetDll, DCOM = DotNetDll, CS = DotNetDll, BizComponent = DotNetDll, WIN = DotNetDll,
-        PROVIDERS = DotNetDll, LocalDLL = DotNetDll, LocalBLL = DotNetDll, Lib = DotNetDll,
-        JS = DotNetDll, IdentificationSystem = DotNetDll, DllName = DotNetDll,
-        ComputeDLLBLLByLocalInterface = DotNetDll, ClassType = DotNetDll, ClassLib = DotNetDll, CSHARP_DLL = DotNetDll,
-        Business = DotNetDll, AspNetNamespace = DotNetDll
+        DLL = DotNetDll, SQL = DotNetDll
     };
 
 
@@ -147,6 +134,6 @@ namespace Callemex.Utils
         /// <summary>
         /// 调用处使用的其他写法：被调用的方法都是静态方法，按无参构造创建
         /// </summary>
-        Class = STATIC, PreviousCreated = STATIC, ObjectType = STATIC, New = STATIC, CreateNewObject = STATIC
+        Class = STATIC
     }
 }

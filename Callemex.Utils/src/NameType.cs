@@ -30,11 +30,6 @@ namespace Callemex.Utils
         /// </summary>
         USER=5,
 
-        //调用处使用的其他写法
-        Organ = ORGAN, Dept = DEPT, DEPART = DEPT, Department = DEPT, DeptName = DEPT, DeptId = DEPT, deptId = DEPT, IDept = DEPT,
-        RightDeptToUser = DEPT, deptManager = DEPT, Post = POS, Class = CLASS,
-        User = USER, UserName = USER, USERNAME = USER, UserID = USER, EmpName = USER, ISysUser = USER, QC_ASSET_USE = USER,
-
         //区域数据权限
         Address = 6,
         DistrictDeptType = 7,

@@ -29,19 +29,7 @@ namespace Callemex.Utils
         compactDate = 8,
 
         //调用处使用的其他写法
-        Date = date, LongDate = date, DateOnly = date, ShortDate = date, ShortDateLong = date, DateLong = date, FmtDate = date, ymd = date,
-        Standard = standard, DateCN = standard, DateChineseSimple = standard,
-        DateTime = second, LongDateTime = second, DATETIME = second, AllDateTime = second, FullDateTime = second,
-        YYYY_MM_DD_HH_MM_SS = second, YMDHMS = second, YearToSecond = second, DATETIMEFULL = second, ALL = second,
-        Long = second, LONG = second, Given = second, UseTime = second, FormatLong = second, LongFormat = second, Default = second,
-        Full = second, FormatDateTime = second, DateTime11 = second, datetime1 = second, dateTimeShortA = second, StandarTimeFormat = second,
-        SecondType = second, format3 = second, mthWithTime = second, DataFormat5 = second, Dash = second, fmtDateTime = second,
-        FormatTypeTDate = second, HHMMSS = second, SysLongDateTime = second, DtStamp = second,
-        fmtDateTimeNoSec = minute, DateTimeMinute = minute, ymdhm = minute, DateMinute = minute,
-        Time = time, LongTime = time, TIME = time,
-        YYYYMMDDHHMMSS = stamp, DateTimeInt = stamp,
-        format_17 = millisecond, DATE_LONGMILL = millisecond,
-        yyyyMMdd = compactDate
+        SecondType = second
     }
     /// <summary>
     /// 匹配方式
@@ -88,12 +76,7 @@ namespace Callemex.Utils
         /// <summary>
         /// 把换行替换为</br>
         /// </summary>
-        replaceAll = 6,
-
-        //调用处使用的其他写法：拼入SQL文本前的清理
-        NotToSql = special, FrontAndAfter = special, SQL = point, E_To_C = special, CommonSearchReplace = special,
-        century = special, ClearBlank = special, SqlLike = special, IsNumberOnly = special, IsChar = special,
-        ClearSqlChar = special, number = special, AllEnum = replaceAll, AllType = replaceAll
+        replaceAll = 6
      }
 
     /// <summary>
