@@ -443,9 +443,9 @@ namespace Callemex.SysRight
         /// <summary>
         /// 通过组合权控ID获取对应的数据权控对象
         /// </summary>
-        /// <param name="combinationId">组合权限Id</param>
+        /// <param name="combinatioinId">组合权限Id</param>
         /// <returns>数据权控列表</returns>
-        List<DictLib> GetMsDataRightByCombineId(string combinationId);
+        List<DictLib> GetMsDataRightByCombineId(string combinatioinId);
 
         /// <summary>
         /// 获取指定pageUrl的功能对象的数据权控

@@ -4119,19 +4119,19 @@ namespace Callemex.SysRight
         /// <summary>
         /// 列表展现 选择权限（by菜单ID）
         /// </summary>
-        /// <param name="combinationId">组合权限</param>
+        /// <param name="combinatioinId">组合权限</param>
         /// <returns>返回一个选择权限LIST</returns>
-        public List<DictLib> GetMsDataRightByCombineId(string combinationId)
+        public List<DictLib> GetMsDataRightByCombineId(string combinatioinId)
         {
             List<DictLib> lstDictLibs = new List<DictLib>();
 
-            if (string.IsNullOrEmpty(combinationId)) return lstDictLibs;
+            if (string.IsNullOrEmpty(combinatioinId)) return lstDictLibs;
             StringBuilder strSql = new StringBuilder();
 
             strSql.Append(" SELECT distinct ORG_C5_20,B1.BAS_A1_40 as dataRightCodeName ");
             strSql.Append(" FROM ORG_C5 LEFT JOIN BAS_A1 B1 ON ORG_C5_20 = B1.BAS_A1_30 ");
             strSql.Append(" WHERE ORG_C5_70 = '051001' AND ORG_C5_60 IN (SELECT ORG_C1_40 FROM ORG_C1 ");
-            strSql.Append(" WHERE ORG_C1_10=").Append(combinationId).Append(") ");
+            strSql.Append(" WHERE ORG_C1_10=").Append(combinatioinId).Append(") ");
 
             DictLib dictLib = null;
             using (IDataReader orderReader = DataAccessor.ExecuteReader(strSql.ToString()))

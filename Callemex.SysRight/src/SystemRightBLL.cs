@@ -600,9 +600,9 @@ namespace Callemex.SysRight
         /// Returns the data rights belonging to one combination right as dictionary entries. The
         /// parameter name is spelled as shown.
         /// </summary>
-        public List<DictLib> GetMsDataRightByCombineId(string combinationId)
+        public List<DictLib> GetMsDataRightByCombineId(string combinatioinId)
         {
-            return processor.GetMsDataRightByCombineId(combinationId);
+            return processor.GetMsDataRightByCombineId(combinatioinId);
         }
 
         /// <summary>

@@ -4035,20 +4035,20 @@ namespace Callemex.SysRight
         /// <summary>
         /// 按权限组合Id获取选中的所有数据权限类型信息
         /// </summary>
-        /// <param name="combinationId">权限组合Id</param>
+        /// <param name="combinatioinId">权限组合Id</param>
         /// <returns></returns>
-        public List<DictLib> GetMsDataRightByCombineId(string combinationId)
+        public List<DictLib> GetMsDataRightByCombineId(string combinatioinId)
         {
             List<DictLib> dataRightType = new List<DictLib>();
 
-            if (string.IsNullOrEmpty(combinationId))
+            if (string.IsNullOrEmpty(combinatioinId))
                 return dataRightType;
 
             StringBuilder sqlStr = new StringBuilder();
             sqlStr.Append(" SELECT distinct ORG_C5_20,B1.BAS_A1_40 as dataRightCodeName ");
             sqlStr.Append(" FROM ORG_C5 LEFT JOIN BAS_A1 B1 ON ORG_C5_20 = B1.BAS_A1_30 ");
             sqlStr.Append(" WHERE ORG_C5_70 = '051001' AND ORG_C5_60 IN (SELECT ORG_C1_40 FROM ORG_C1 ");
-            sqlStr.Append(" WHERE ORG_C1_10=").Append(combinationId).Append(") ");
+            sqlStr.Append(" WHERE ORG_C1_10=").Append(combinatioinId).Append(") ");
 
             DictLib dict = null;
             using (IDataReader idrResult = DataAccessor.ExecuteReader(sqlStr.ToString()))
