@@ -384,7 +384,7 @@ namespace Callemex.Interface
             if (string.IsNullOrEmpty(dictCodeStr))
                 return null;
 
-            string sqlStr = "select BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40 from BAS_A1 where BAS_A1_100 in (" + dictCodeStr + ")";
+            string sqlStr = "select BAS_A1_10,BAS_A1_20,BAS_A1_30,BAS_A1_40 from BAS_A1 where BAS_A1_100 in ('" + EscapeSqlList(dictCodeStr) + "')";
             //排序
             sqlStr += " "
               + " order by BAS_A1_70 ";
