@@ -623,7 +623,7 @@ LEFT JOIN BAS_A1 S ON S.BAS_A1_30=BUY_C1_80
             {
                 if (!string.IsNullOrEmpty(msquery.queryText))
                 {
-                    string strSql = "SELECT BUY_D1_40 FROM BUY_D1 WHERE BUY_D1_50 in (" + msquery.queryText + ")";
+                    string strSql = "SELECT BUY_D1_40 FROM BUY_D1 WHERE BUY_D1_50 in ('" + msquery.queryText.Replace("'", "''").Replace(",", "','") + "')";
                     DataTable assetTable = DataAccessor.ExecuteDataSet(strSql).Tables[0];
                     if (null != assetTable && assetTable.Rows.Count > 0)
                     {
