@@ -67,6 +67,9 @@ namespace Callemex.Tests
             a.assetName = "台式电脑";
             Assert.Equal("1", bll.SaveAsset(a, "").resultNum);
             Assert.Equal("台式电脑", bll.GetAssetObject(id, eGetAstOper.TABLE).assetName);
+            a.assetName = "台式电脑 O'Neil"; a.memo = "it's";   // an edit with quotes in its text
+            Assert.Equal("1", bll.SaveAsset(a, "").resultNum);
+            Assert.Equal("台式电脑 O'Neil", bll.GetAssetObject(id, eGetAstOper.TABLE).assetName);
 
             Assert.Equal("-999", bll.SaveAsset(NewAsset("ZC0001", "1"), "").resultNum);   // the code is taken
             Assert.Equal("1", bll.DeleteAsset(id).resultNum);

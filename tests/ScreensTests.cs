@@ -109,6 +109,18 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void AssetAddedAndEditedKeepsTheQuoteInItsName()
+        {
+            AddAsset("ZC-E-3", "O'Neil 笔记本");
+            Assert.Equal("O'Neil 笔记本", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-3'"));
+            using (eam_mgt_list list = Register("ZC-E-3"))
+            {
+                ClickCell(list, "edit", f => Click(f, "btnSave_Click"));
+            }
+            Assert.Equal("O'Neil 笔记本", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-3'"));
+        }
+
+        [Fact]
         public void AssetEditKeepsItsEntriesWhenSaveAndAddIsRefusedAndStepsAnEmptyQuantity()
         {
             using (var form = Open(() => new eam_mgt_edit("", "", "")))

@@ -705,20 +705,20 @@ namespace Callemex.Asm.WinForm
             MsAsset msAst = new MsAsset();
             msAst.assetId = strAssetId;
             msAst.assetCode = txtAssetCode.Text.Trim();
-            msAst.assetOriCode = txtOldAstCode.Text.Trim().Replace("'", "''");
-            msAst.assetName = txtAssetName.Text.Trim().Replace("'", "''");
-            msAst.insDt = dtpBuyDate.Text.Trim().Replace("'", "''");
+            msAst.assetOriCode = txtOldAstCode.Text.Trim();
+            msAst.assetName = txtAssetName.Text.Trim();
+            msAst.insDt = dtpBuyDate.Text.Trim();
             msAst.assetTypeNum = cbAssetType.SelectedValue.ToString();
             msAst.category = string.IsNullOrEmpty(strCategory) ? "0" : strCategory;
-            msAst.standard = txtStandard.Text.Trim().Replace("'", "''");
-            msAst.brand = txtBrand.Text.Trim().Replace("'", "''");
+            msAst.standard = txtStandard.Text.Trim();
+            msAst.brand = txtBrand.Text.Trim();
             msAst.assetOriWorth = string.IsNullOrEmpty(txtOriginalValue.Text.Trim().Replace("'", "''")) ? "0" : txtOriginalValue.Text.Trim();                  
             msAst.addMode =  cbAddType.SelectedValue.ToString();
             msAst.quantity = string.IsNullOrEmpty(txtQuantity.Text.Trim().Replace("'", "''")) ? "0" : txtQuantity.Text.Trim();
             msAst.measureUnit =  cbUnit.SelectedValue.ToString();
             msAst.useUserId = string.IsNullOrEmpty(strUserId) ? "0" : strUserId;
             msAst.useDeptId = string.IsNullOrEmpty(strDeptId) ? "0" : strDeptId;
-            msAst.str8 = txtAddress.Text.Trim().Replace("'", "''");  
+            msAst.str8 = txtAddress.Text.Trim();  
             if (string.IsNullOrEmpty(strUserId) && string.IsNullOrEmpty(strDeptId) ||(strUserId.Equals("0") && strDeptId.Equals("0")))
             {
                 msAst.status = "001001";
@@ -727,24 +727,24 @@ namespace Callemex.Asm.WinForm
             {
                 msAst.status = "001002";
             }
-            msAst.memo = txtMeno.Text.Trim().Replace("'", "''");
-            msAst.purchaseDt = txtUseMonth.Text.Trim().Replace("'", "''");
-            msAst.assetPurpose = txtYongtu.Text.Trim().Replace("'", "''");
-            msAst.providerName = txtProvider.Text.Trim().Replace("'", "''");
-            msAst.str9 = txtXuliehao.Text.Trim().Replace("'", "''"); ;
-            msAst.factoryName = txtFactory.Text.Trim().Replace("'", "''");
-            msAst.adminDeptName = txtMDeptName.Text.Trim().Replace("'", "''"); ;
+            msAst.memo = txtMeno.Text.Trim();
+            msAst.purchaseDt = txtUseMonth.Text.Trim();
+            msAst.assetPurpose = txtYongtu.Text.Trim();
+            msAst.providerName = txtProvider.Text.Trim();
+            msAst.str9 = txtXuliehao.Text.Trim(); ;
+            msAst.factoryName = txtFactory.Text.Trim();
+            msAst.adminDeptName = txtMDeptName.Text.Trim(); ;
             msAst.adminDeptId = strMDeptId;
-            msAst.str10 = txtRemark1.Text.Trim().Replace("'", "''");
-            msAst.str11 = txtRemark2.Text.Trim().Replace("'", "''");
-            msAst.str12 = txtRemark3.Text.Trim().Replace("'", "''");
-            msAst.str13 = txtRemark4.Text.Trim().Replace("'", "''");
-            msAst.str14 = txtRemark5.Text.Trim().Replace("'", "''");
-            msAst.str15 = txtRemark6.Text.Trim().Replace("'", "''");
-            msAst.str16 = txtRemark7.Text.Trim().Replace("'", "''");
-            msAst.str17 = txtRemark8.Text.Trim().Replace("'", "''") ;
-            msAst.str18 = txtRemark9.Text.Trim().Replace("'", "''");
-            msAst.str19 = txtRemark10.Text.Trim().Replace("'", "''") ;
+            msAst.str10 = txtRemark1.Text.Trim();
+            msAst.str11 = txtRemark2.Text.Trim();
+            msAst.str12 = txtRemark3.Text.Trim();
+            msAst.str13 = txtRemark4.Text.Trim();
+            msAst.str14 = txtRemark5.Text.Trim();
+            msAst.str15 = txtRemark6.Text.Trim();
+            msAst.str16 = txtRemark7.Text.Trim();
+            msAst.str17 = txtRemark8.Text.Trim() ;
+            msAst.str18 = txtRemark9.Text.Trim();
+            msAst.str19 = txtRemark10.Text.Trim() ;
             msAst.rangType = btnType;
             if (!string.IsNullOrEmpty(strImgGuid) && !string.IsNullOrEmpty(strImgLength))
             {
