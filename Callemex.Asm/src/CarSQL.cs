@@ -571,7 +571,7 @@ namespace Callemex.Asm
                 if (!string.IsNullOrEmpty(carIds))
                 {
                     List<string> mylist = new List<string>();
-                    string sqlSelete = "DELETE FROM ASM_J1 WHERE ASM_J1_10 IN (" + carIds + ")";
+                    string sqlSelete = "DELETE FROM ASM_J1 WHERE ASM_J1_10 IN (" + string.Join(",", Array.ConvertAll(carIds.Split(','), long.Parse)) + ")";
                     mylist.Add(sqlSelete);
                     int iRow = DataAccessor.ExecuteNonQuery(mylist);
                     mylist = null;
