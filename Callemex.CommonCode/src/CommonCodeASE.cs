@@ -222,7 +222,7 @@ namespace Callemex.CommonCode
              string returnValue = string.Empty;
              StringBuilder strSql = new StringBuilder();
              strSql.Append(" select DIC_D2.* from DIC_D1 INNER JOIN DIC_D2 ON DIC_D1_10=DIC_D2_20 ");
-             strSql.Append(" WHERE DIC_D2_30='054002' AND DIC_D2_20=").Append(codeId);
+             strSql.Append(" WHERE DIC_D2_30='054002' AND DIC_D2_20=").Append(long.Parse(codeId));
              DataSet ds = DataAccessor.ExecuteDataSet(strSql.ToString());
              if (ds != null && ds.Tables[0].Rows.Count > 0)
              {
