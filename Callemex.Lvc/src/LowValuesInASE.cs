@@ -57,6 +57,7 @@ namespace Callemex.Lvc
             MsResult result = new MsResult();
             StringBuilder sbSql = new StringBuilder();
             List<string> cmds = new List<string>();
+            strInputIds = LowValuesInSQL.SafeIdList(strInputIds);
             if (string.IsNullOrEmpty(strInputIds))
             {
                 strInputIds = "0";
@@ -224,6 +225,7 @@ namespace Callemex.Lvc
             MsResult result = new MsResult();
             StringBuilder sbSql = new StringBuilder();
             List<string> cmds = new List<string>();
+            strInputIds = LowValuesInSQL.SafeIdList(strInputIds);
             if (string.IsNullOrEmpty(strInputIds))
             {
                 strInputIds = "0";
@@ -559,7 +561,7 @@ namespace Callemex.Lvc
                 sbSql.Append(" left join sys_a1 C on C.sys_a1_10=L.lvc_b2_140) ");
                 sbSql.Append(" left join lvc_a2 D on D.lvc_a2_10=L.lvc_b2_90) ");
                 sbSql.Append(" left join lvc_a5 E on E.lvc_a5_10=L.lvc_b2_230 ");
-                sbSql.Append("  where L.lvc_b2_10="+mid);
+                sbSql.Append("  where L.lvc_b2_10="+LowValuesInSQL.SafeIdList(mid));
                 using (IDataReader reader = DataAccessor.ExecuteReader(sbSql.ToString()))
                 {
                     msInput = new Callemex.Lvc.Message.MsInput();
@@ -650,7 +652,7 @@ namespace Callemex.Lvc
                 sbSql.Append(" left join sys_a2 A on A.sys_a2_10=L.lvc_b2_30) ");
                 sbSql.Append(" left join lvc_a2 D on D.lvc_a2_10=L.lvc_b2_90) ");
                 sbSql.Append(" left join lvc_a5 E on E.lvc_a5_10=L.lvc_b2_230 ");
-                sbSql.Append("  where L.lvc_b2_10=" + mid);
+                sbSql.Append("  where L.lvc_b2_10=" + LowValuesInSQL.SafeIdList(mid));
                 DataTable dt = DataAccessor.ExecuteDataSet(sbSql.ToString()).Tables[0];
                 //得到入库单数量和金额的合计
                 string strSqlSum = string.Format(@"select sum(LVC_R2_30) as 入库数量合计,sum(LVC_R2_270) as 入库金额合计 from LVC_R2 where LVC_R2_20={0}", mid);                

@@ -453,7 +453,7 @@ namespace Callemex.Lvc
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
-        private static string SafeIdList(string ids)
+        internal static string SafeIdList(string ids)
         {
             if (string.IsNullOrEmpty(ids))
             {
