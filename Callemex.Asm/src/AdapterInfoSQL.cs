@@ -237,7 +237,7 @@ namespace Callemex.Asm
 
         private System.Data.SqlClient.SqlConnection getOpenConn()
         {
-            string sqlStr = "SERVER=192.168.2.101;DATABASE=UFDATA_003_2011;USER ID=sa;PASSWORD=<PASSWORD>";
+            string sqlStr = new ConnectionInfo().GetInterfaceConnectionString();
             System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(sqlStr);
             if (sqlConnection.State == ConnectionState.Closed)
             {
