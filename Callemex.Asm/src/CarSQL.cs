@@ -440,7 +440,7 @@ namespace Callemex.Asm
             sbSql.Append(" LEFT JOIN ASM_J13 J13 ON J13.ASM_J13_10=J16.ASM_J16_20");
             sbSql.Append(" LEFT JOIN ASM_J14 J14 ON J14.ASM_J14_10=J16.ASM_J16_30");
 
-            sbSql.Append(" where ASM_J1_10 in (").Append(carstr10).Append(")");
+            sbSql.Append(" where ASM_J1_10 in (").Append(string.Join(",", Array.ConvertAll(carstr10.Split(','), long.Parse))).Append(")");
             list.Add(sbSql.ToString());
             sbSql.Remove(0, sbSql.ToString().Length);
             try
