@@ -757,14 +757,14 @@ namespace Callemex.CommonCode
                          tempSql.Append(" FROM (").Append(dr["DIC_D3_30"].ToString()).Append(" INNER JOIN ").Append(dr["DIC_D3_70"].ToString());
                          tempSql.Append(" ON ").Append(dr["DIC_D3_30"].ToString()).Append(".").Append(dr["DIC_D3_50"].ToString());
                          tempSql.Append("=").Append(dr["DIC_D3_70"].ToString()).Append(".").Append(dr["DIC_D3_80"].ToString()).Append(") ");
-                         tempSql.Append(" WHERE  ").Append(dr["DIC_D3_40"].ToString()).Append("=").Append(id);
+                         tempSql.Append(" WHERE  ").Append(dr["DIC_D3_40"].ToString()).Append("=").Append(long.Parse(id));
                      }
                      else
                      {
                          tempSql.Append(" SELECT ").Append(dr["DIC_D3_50"].ToString());
                          tempSql.Append(" FROM ").Append(dr["DIC_D3_30"].ToString());
                          tempSql.Append(" WHERE ");
-                         tempSql.Append(dr["DIC_D3_40"].ToString()).Append("=").Append(id);
+                         tempSql.Append(dr["DIC_D3_40"].ToString()).Append("=").Append(long.Parse(id));
                      }
                      sqlList.Add(tempSql.ToString());
                  }
