@@ -1242,7 +1242,7 @@ namespace Callemex.Asm
                                   .Append(msChkAcceptInfo.chkAcceptTime.Replace("'", "''"))
                                   .Append("', ");
                         sbUpdateSql.Append(" ASM_B21_50='" + msChkAcceptInfo.chkAcceptMeno.Replace("'", "''") + "',ASM_B21_80='121001' ,");
-                        sbUpdateSql.Append(" ASM_B21_100='" + msChkAcceptInfo.approvedByUser + "',");
+                        sbUpdateSql.Append(" ASM_B21_110='" + msChkAcceptInfo.approvedByUser.Replace("'", "''") + "',");
                         sbUpdateSql.Append(" ASM_B21_120='" + msChkAcceptInfo.approvalDate.Replace("'", "''") + "',");
                         sbUpdateSql.Append(" ASM_B21_130='" + msChkAcceptInfo.useOfAssets.Replace("'", "''") + "',");
                         sbUpdateSql.Append(" ASM_B21_140='" + msChkAcceptInfo.saveAddressId + "',");
@@ -1302,7 +1302,7 @@ namespace Callemex.Asm
                                    .Append(msChkAcceptInfo.chkAcceptTime.Replace("'", "''"))
                                    .Append("', ");
                         sbUpdateSql.Append(" ASM_B21_50='" + msChkAcceptInfo.chkAcceptMeno.Replace("'", "''") + "',ASM_B21_80='121003' ,");
-                        sbUpdateSql.Append(" ASM_B21_100='" + msChkAcceptInfo.approvedByUser + "',");
+                        sbUpdateSql.Append(" ASM_B21_110='" + msChkAcceptInfo.approvedByUser.Replace("'", "''") + "',");
                         sbUpdateSql.Append(" ASM_B21_120='" + msChkAcceptInfo.approvalDate + "',");
                         sbUpdateSql.Append(" ASM_B21_130='" + msChkAcceptInfo.useOfAssets.Replace("'", "''") + "',");
                         sbUpdateSql.Append(" ASM_B21_140='" + msChkAcceptInfo.saveAddressId + "',");
