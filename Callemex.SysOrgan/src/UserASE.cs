@@ -210,9 +210,9 @@ namespace Callemex.SysOrgan
                 if (Convert.ToInt32(msRst.resultNum) > 0 && !(msRst.resultNum.Equals("-5")))
                 {
                     List<String> arrSql = new List<String>();
-                    String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10 in (" + sUserId + ")";
+                    String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10 in (" + toIdList(sUserId) + ")";
                     arrSql.Add(sqlDelete);
-                    sqlDelete = "update sys_a2 set sys_a2_50='0' where sys_a2_50 in (" + sUserId + ")";
+                    sqlDelete = "update sys_a2 set sys_a2_50='0' where sys_a2_50 in (" + toIdList(sUserId) + ")";
                     arrSql.Add(sqlDelete);
                     Int32 intRst = DataAccessor.ExecuteNonQuery(arrSql);
                     if (intRst > 0)
@@ -295,7 +295,7 @@ namespace Callemex.SysOrgan
 
 
                 List<String> arrSql = new List<String>();
-                String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10=" + sUserId;
+                String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10=" + long.Parse(sUserId);
                 arrSql.Add(sqlDelete);
                 Int32 intRst = DataAccessor.ExecuteNonQuery(arrSql);
                 sqlDelete = null;
@@ -475,7 +475,7 @@ namespace Callemex.SysOrgan
             msRst.resultBool = false;
             try
             {
-                String sqlUpdate = "update sys_a1 set sys_a1_90='0' where sys_a1_10=" + sUserId;
+                String sqlUpdate = "update sys_a1 set sys_a1_90='0' where sys_a1_10=" + long.Parse(sUserId);
                 Int32 intRst = DataAccessor.ExecuteNonQuery(sqlUpdate);
                 if (intRst > 0)
                 {
@@ -511,7 +511,7 @@ namespace Callemex.SysOrgan
             try
             {
                 List<String> arrSql = new List<String>();
-                String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10 in (" + sUserIds + ")";
+                String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10 in (" + toIdList(sUserIds) + ")";
                 arrSql.Add(sqlDelete);
                 Int32 intRst = DataAccessor.ExecuteNonQuery(arrSql);
                 if (intRst > 0)
@@ -551,17 +551,17 @@ namespace Callemex.SysOrgan
                 {
                     List<String> arrSql = new List<String>();
                     StringBuilder sb = new StringBuilder();
-                    string[] ids = msUser.userIds.Split(',');
+                    string[] ids = toIdList(msUser.userIds).Split(',');
                     if (!String.IsNullOrEmpty(msUser.validateType))
                     {
-                        sb.Append(" UPDATE SYS_A1 SET SYS_A1_120='" + msUser.validateType.Replace("'", "''") + "' WHERE SYS_A1_10 IN (" + msUser.userIds + ")");
+                        sb.Append(" UPDATE SYS_A1 SET SYS_A1_120='" + msUser.validateType.Replace("'", "''") + "' WHERE SYS_A1_10 IN (" + String.Join(",", ids) + ")");
                         arrSql.Add(sb.ToString());
 
                         sb.Clear();
                     }
                     if (!String.IsNullOrEmpty(msUser.relDeptId))
                     {
-                        sb.Append(" DELETE FROM SYS_R1 WHERE SYS_R1_10 IN (" + msUser.userIds + ")");
+                        sb.Append(" DELETE FROM SYS_R1 WHERE SYS_R1_10 IN (" + String.Join(",", ids) + ")");
                         arrSql.Add(sb.ToString());
                         sb.Clear();
 
@@ -584,7 +584,7 @@ namespace Callemex.SysOrgan
                     }
                     if (!String.IsNullOrEmpty(msUser.relPosId))
                     {
-                        sb.Append(" DELETE FROM SYS_R2 WHERE SYS_R2_10 IN (" + msUser.userIds + ")");
+                        sb.Append(" DELETE FROM SYS_R2 WHERE SYS_R2_10 IN (" + String.Join(",", ids) + ")");
                         arrSql.Add(sb.ToString());
                         sb.Clear();
 
@@ -650,7 +650,7 @@ namespace Callemex.SysOrgan
                 }
 
                 List<String> arrSql = new List<String>();
-                String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10 in (" + sUserIds + ")";
+                String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10 in (" + toIdList(sUserIds) + ")";
                 arrSql.Add(sqlDelete);
                 Int32 intRst = DataAccessor.ExecuteNonQuery(arrSql);
                 if (intRst > 0)
@@ -687,6 +687,17 @@ namespace Callemex.SysOrgan
             reflector = null;
             return result;
         }
+
+        /// <summary>
+        /// 将用户ID列表（逗号分隔）转换为数值形式的SQL文字列表，非数值的ID抛出FormatException；
+        /// 空列表原样返回（与转换前一样成为 in ()）
+        /// </summary>
+        /// <param name="ids">用户ID列表（逗号分隔）</param>
+        /// <returns></returns>
+        private static String toIdList(String ids)
+        {
+            return String.IsNullOrEmpty(ids) ? ids : String.Join(",", Array.ConvertAll(ids.Split(','), long.Parse));
+        }
         #endregion
 
 
@@ -706,7 +717,7 @@ namespace Callemex.SysOrgan
                 //判断用户Id是否存在
                 if (!String.IsNullOrEmpty(sUserId))
                 {
-                    sqlSelect = sqlSelect + " and sys_a1_10<>" + sUserId;
+                    sqlSelect = sqlSelect + " and sys_a1_10<>" + long.Parse(sUserId);
                 }
                 if (!String.IsNullOrEmpty(sULgName))
                 {
@@ -876,35 +887,36 @@ namespace Callemex.SysOrgan
                 if (!String.IsNullOrEmpty(oUser.userId))
                 {
                     List<String> arrSql = new List<String>();
+                    String UserId = long.Parse(oUser.userId).ToString();
                     String sqlUpdate = "update sys_a1 set sys_a1_20='" + oUser.userLgName.Replace("'", "''")
                         + "', sys_a1_40='" + oUser.userName.Replace("'", "''")
                         + "', sys_a1_50='" + oUser.userCode.Replace("'", "''")
                         + "', sys_a1_60='" + oUser.userKeyEffect.Replace("'", "''")
-                        + "', sys_a1_70='" + oUser.userKeyCode.Replace("'", "''") + "' where sys_a1_10=" + oUser.userId;
+                        + "', sys_a1_70='" + oUser.userKeyCode.Replace("'", "''") + "' where sys_a1_10=" + UserId;
                     arrSql.Add(sqlUpdate);
 
                     String DeptId = String.IsNullOrEmpty(oUser.relDeptId) ? "0" : oUser.relDeptId;
-                    sqlUpdate = "delete from sys_r1 where sys_r1_10=" + oUser.userId;
+                    sqlUpdate = "delete from sys_r1 where sys_r1_10=" + UserId;
                     arrSql.Add(sqlUpdate);
-                    sqlUpdate = "insert into sys_r1(sys_r1_10,sys_r1_20,sys_r1_30) values(" + oUser.userId + "," + DeptId + ",'0')";
+                    sqlUpdate = "insert into sys_r1(sys_r1_10,sys_r1_20,sys_r1_30) values(" + UserId + "," + DeptId + ",'0')";
                     arrSql.Add(sqlUpdate);
 
                     String PosId = String.IsNullOrEmpty(oUser.relPosId) ? "0" : oUser.relPosId;
-                    sqlUpdate = "delete from sys_r2 where sys_r2_10=" + oUser.userId;
+                    sqlUpdate = "delete from sys_r2 where sys_r2_10=" + UserId;
                     arrSql.Add(sqlUpdate);
-                    sqlUpdate = "insert into sys_r2(sys_r2_10,sys_r2_20,sys_r2_30) values(" + oUser.userId + "," + PosId + ",'0')";
+                    sqlUpdate = "insert into sys_r2(sys_r2_10,sys_r2_20,sys_r2_30) values(" + UserId + "," + PosId + ",'0')";
                     arrSql.Add(sqlUpdate);
 
                     String OrganId = String.IsNullOrEmpty(oUser.relOrganId) ? "0" : oUser.relOrganId;
-                    sqlUpdate = "delete from sys_r3 where sys_r3_10=" + oUser.userId;
+                    sqlUpdate = "delete from sys_r3 where sys_r3_10=" + UserId;
                     arrSql.Add(sqlUpdate);
-                    sqlUpdate = "insert into sys_r3(sys_r3_10,sys_r3_20) values(" + oUser.userId + "," + OrganId + ")";
+                    sqlUpdate = "insert into sys_r3(sys_r3_10,sys_r3_20) values(" + UserId + "," + OrganId + ")";
                     arrSql.Add(sqlUpdate);
 
                     String ClassId = String.IsNullOrEmpty(oUser.relClassId) ? "0" : oUser.relClassId;
-                    sqlUpdate = "delete from sys_r8 where sys_r8_10=" + oUser.userId;
+                    sqlUpdate = "delete from sys_r8 where sys_r8_10=" + UserId;
                     arrSql.Add(sqlUpdate);
-                    sqlUpdate = "insert into sys_r8(sys_r8_10,sys_r8_20) values(" + oUser.userId + "," + ClassId + ")";
+                    sqlUpdate = "insert into sys_r8(sys_r8_10,sys_r8_20) values(" + UserId + "," + ClassId + ")";
                     arrSql.Add(sqlUpdate);
 
                     Int32 intRst = DataAccessor.ExecuteNonQuery(arrSql);
@@ -951,7 +963,7 @@ namespace Callemex.SysOrgan
                     defPwd = msDict.dicValue;
                 }
                 String initPwd = EncryptLib.MD5Encrypt(defPwd,EncryptLib.KeyMD5);
-                String sqlUpdate = "update sys_a1 set sys_a1_30='" + initPwd + "' where sys_a1_10 in (" + sUserIds + ")";
+                String sqlUpdate = "update sys_a1 set sys_a1_30='" + initPwd + "' where sys_a1_10 in (" + toIdList(sUserIds) + ")";
                 Int32 intRst = DataAccessor.ExecuteNonQuery(sqlUpdate);
                 if (intRst > 0)
                 {
@@ -991,11 +1003,11 @@ namespace Callemex.SysOrgan
             String sqlSelect = "";
             if (sUserType == "0")
             {
-                sqlSelect = "select sys_a1_30 from sys_a1 where sys_a1_10=" + sUserId;
+                sqlSelect = "select sys_a1_30 from sys_a1 where sys_a1_10=" + long.Parse(sUserId);
             }
             else if (sUserType == "1")
             {
-                sqlSelect = "select sys_a6_30 from sys_a6 where sys_a6_10=" + sUserId;
+                sqlSelect = "select sys_a6_30 from sys_a6 where sys_a6_10=" + long.Parse(sUserId);
             }
            
             using (IDataReader dr = DataAccessor.ExecuteReader(sqlSelect))
@@ -1035,7 +1047,7 @@ namespace Callemex.SysOrgan
             bool isModifyOK = false;
             String newPwd = EncryptLib.MD5Encrypt(sNewPwd, EncryptLib.KeyMD5);
 
-            String sqlUpdate = "update sys_a1 set sys_a1_30='" + newPwd + "' where sys_a1_10=" + sUserId;
+            String sqlUpdate = "update sys_a1 set sys_a1_30='" + newPwd + "' where sys_a1_10=" + long.Parse(sUserId);
             Int32 intRst = DataAccessor.ExecuteNonQuery(sqlUpdate);
             if (intRst > 0)
             {
@@ -1059,7 +1071,7 @@ namespace Callemex.SysOrgan
             bool isModifyOK = false;
             String newPwd = EncryptLib.MD5Encrypt(sNewPwd, EncryptLib.KeyMD5);
 
-            String sqlUpdate = "update sys_a6 set sys_a6_30='" + newPwd + "' where sys_a6_10=" + sUserId;
+            String sqlUpdate = "update sys_a6 set sys_a6_30='" + newPwd + "' where sys_a6_10=" + long.Parse(sUserId);
             Int32 intRst = DataAccessor.ExecuteNonQuery(sqlUpdate);
             if (intRst > 0)
             {
@@ -1084,7 +1096,7 @@ namespace Callemex.SysOrgan
             List<String> arrSql = new List<String>();
             Int32 userOrder = 0;
             String toOrderId = "";
-            String sqlSelect = "select * from sys_a1  where sys_a1_10=" + sUserId;
+            String sqlSelect = "select * from sys_a1  where sys_a1_10=" + long.Parse(sUserId);
             using (IDataReader dr = DataAccessor.ExecuteReader(sqlSelect))
             {
                 if (dr.Read())
@@ -1105,7 +1117,7 @@ namespace Callemex.SysOrgan
             {
                 sqlSelect = "update sys_a1 set sys_a1_80=" + userOrder + " where sys_a1_10=" + toOrderId;
                 arrSql.Add(sqlSelect);
-                sqlSelect = "update sys_a1 set sys_a1_80=" + (userOrder - 1) + " where sys_a1_10=" + sUserId;
+                sqlSelect = "update sys_a1 set sys_a1_80=" + (userOrder - 1) + " where sys_a1_10=" + long.Parse(sUserId);
                 arrSql.Add(sqlSelect);
                 Int32 intRst = DataAccessor.ExecuteNonQuery(arrSql);
                 if (intRst > 0)
@@ -1133,7 +1145,7 @@ namespace Callemex.SysOrgan
             List<String> arrSql = new List<String>();
             Int32 userOrder = 0;
             String toOrderId = "";
-            String sqlSelect = "select * from sys_a1  where sys_a1_10=" + sUserId;
+            String sqlSelect = "select * from sys_a1  where sys_a1_10=" + long.Parse(sUserId);
             using (IDataReader dr = DataAccessor.ExecuteReader(sqlSelect))
             {
                 if (dr.Read())
@@ -1154,7 +1166,7 @@ namespace Callemex.SysOrgan
             {
                 sqlSelect = "update sys_a1 set sys_a1_80=" + userOrder + " where sys_a1_10=" + toOrderId;
                 arrSql.Add(sqlSelect);
-                sqlSelect = "update sys_a1 set sys_a1_80=" + (userOrder + 1) + " where sys_a1_10=" + sUserId;
+                sqlSelect = "update sys_a1 set sys_a1_80=" + (userOrder + 1) + " where sys_a1_10=" + long.Parse(sUserId);
                 arrSql.Add(sqlSelect);
                 Int32 intRst = DataAccessor.ExecuteNonQuery(arrSql);
                 if (intRst > 0)
@@ -1469,7 +1481,7 @@ namespace Callemex.SysOrgan
             String tempId = "";
             String tempName = "";
 
-            String sqlSelect = "select sys_a1_10,sys_a1_40 from sys_a1 where sys_a1_10 in (" + sUserIds + ")";
+            String sqlSelect = "select sys_a1_10,sys_a1_40 from sys_a1 where sys_a1_10 in (" + toIdList(sUserIds) + ")";
             using (IDataReader dr = DataAccessor.ExecuteReader(sqlSelect))
             {
                 while (dr.Read())
@@ -2061,7 +2073,7 @@ namespace Callemex.SysOrgan
             if (sUserType == "1")
             {
                 sbSQL.Append(" SELECT A.SYS_A6_10 AS USERID,B.SYS_A4_10 AS ORGANID,B.SYS_A4_20 AS ORGANNAME FROM SYS_A6 A  ");
-                sbSQL.Append(" LEFT JOIN SYS_A4 B ON A.SYS_A6_40=B.SYS_A4_10 WHERE A.SYS_A6_10=").Append(sUserId);
+                sbSQL.Append(" LEFT JOIN SYS_A4 B ON A.SYS_A6_40=B.SYS_A4_10 WHERE A.SYS_A6_10=").Append(long.Parse(sUserId));
             }
             else
             {
@@ -2077,7 +2089,7 @@ namespace Callemex.SysOrgan
                 sbSQL.Append(" LEFT JOIN SYS_A5 ON SYS_A5.SYS_A5_10=SYS_R8.SYS_R8_20) ");
                 sbSQL.Append(" LEFT JOIN SYS_R3 ON SYS_A1.SYS_A1_10=SYS_R3.SYS_R3_10) ");
                 sbSQL.Append(" LEFT JOIN SYS_A4 ON SYS_A4.SYS_A4_10=SYS_R3.SYS_R3_20 ");
-                sbSQL.Append(" WHERE SYS_A1_10 =").Append(sUserId);
+                sbSQL.Append(" WHERE SYS_A1_10 =").Append(long.Parse(sUserId));
             }
 
             string organId = "";
@@ -2121,7 +2133,7 @@ namespace Callemex.SysOrgan
                     sbSQL.Append(" PSN_A1_220, PSN_A1_230, PSN_A1_240, PSN_A1_250, PSN_A1_260, PSN_A1_270, PSN_A1_280 ");
                     sbSQL.Append(" FROM PSN_A1 ");
                     sbSQL.Append(" LEFT JOIN SYS_A6 ON SYS_A6.SYS_A6_10=PSN_A1.PSN_A1_30 ");
-                    sbSQL.Append(" WHERE PSN_A1_30=").Append(sUserId).Append(" AND PSN_A1_35='").Append(sUserType).Append("' ");
+                    sbSQL.Append(" WHERE PSN_A1_30=").Append(long.Parse(sUserId)).Append(" AND PSN_A1_35='").Append(sUserType).Append("' ");
                     sbSQL.Append(" ORDER BY PSN_A1_90 ASC");
                 }
                 else
@@ -2132,7 +2144,7 @@ namespace Callemex.SysOrgan
                     sbSQL.Append(" PSN_A1_220, PSN_A1_230, PSN_A1_240, PSN_A1_250, PSN_A1_260, PSN_A1_270, PSN_A1_280 ");
                     sbSQL.Append(" FROM PSN_A1");
                     sbSQL.Append(" LEFT JOIN SYS_A1 ON SYS_A1.SYS_A1_10=PSN_A1.PSN_A1_30 ");
-                    sbSQL.Append(" WHERE PSN_A1_30=").Append(sUserId).Append(" AND PSN_A1_35='").Append(sUserType).Append("' ");
+                    sbSQL.Append(" WHERE PSN_A1_30=").Append(long.Parse(sUserId)).Append(" AND PSN_A1_35='").Append(sUserType).Append("' ");
                     sbSQL.Append(" ORDER BY PSN_A1_90 ASC");
                 }
                 DataSet ds = DataAccessor.ExecuteDataSet(sbSQL.ToString());
