@@ -118,6 +118,8 @@ namespace Callemex.Tests
                 ClickCell(list, "edit", f => Click(f, "btnSave_Click"));
             }
             Assert.Equal("O'Neil 笔记本", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-3'"));
+            // The use status, which the form doesn't show, is kept by the edit.
+            Assert.Equal("116001", Scalar("SELECT ASM_A1_360 FROM ASM_A1 WHERE ASM_A1_20='ZC-E-3'"));
         }
 
         [Fact]

@@ -702,7 +702,9 @@ namespace Callemex.Asm.WinForm
             }
             //保存资产
             AssetBLL assetBLL = new AssetBLL();
-            MsAsset msAst = new MsAsset();
+            //修改时从库中的资产开始，界面上没有的字段（使用状态、盘点状态、扩容说明等）保存后不被清空
+            MsAsset msAst = assetBLL.GetAssetObject(strAssetId, eGetAstOper.ALL) ?? new MsAsset();
+            msAst.imgGuid = "";
             msAst.assetId = strAssetId;
             msAst.assetCode = txtAssetCode.Text.Trim();
             msAst.assetOriCode = txtOldAstCode.Text.Trim();
