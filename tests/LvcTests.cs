@@ -153,6 +153,9 @@ namespace Callemex.Tests
                 line.string11 = "5";
                 line.string12 = "2";
                 line.string13 = "10";
+                // A remark and a line memo with an apostrophe are stored as typed.
+                Get<RichTextBox>(form, "txtRemark").Text = "O'Neil's order";
+                line.string14 = "it's boxed";
                 Click(form, "btnSave_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 // Closed, so its menu opens a new receipt (hidden, it left an empty tab).
@@ -161,6 +164,7 @@ namespace Callemex.Tests
             // The receipt is numbered by code rule 052108, with the supplier picked first in name order.
             mid = Scalar("SELECT LVC_B2_10 FROM LVC_B2 WHERE LVC_B2_80='407001' AND LVC_B2_230=1 AND LVC_B2_60='RK0001' AND LVC_B2_90=2");
             Assert.Equal("5", Scalar("SELECT LVC_R2_30 FROM LVC_R2 WHERE LVC_R2_10=7 AND LVC_R2_20=" + mid));
+            Assert.Equal("it's boxed", Scalar("SELECT LVC_R2_130 FROM LVC_R2 WHERE LVC_R2_20=" + mid));
 
             using (var form = new lowvaluesin_edit(mid, ""))
             {
@@ -171,7 +175,7 @@ namespace Callemex.Tests
                 Get<TextBox>(form, "txtDeptId").Text = "1";
                 Click(form, "btnConfirm_Click");
             }
-            Assert.Equal("407002", Scalar("SELECT LVC_B2_80 FROM LVC_B2 WHERE LVC_B2_10=" + mid));
+            Assert.Equal("407002 O'Neil's order", Scalar("SELECT LVC_B2_80 || ' ' || LVC_B2_50 FROM LVC_B2 WHERE LVC_B2_10=" + mid));
             Assert.Equal("5", new Callemex.Lvc.LvcAstBLL().GetStore("1", "7").Tables[0].Rows[0]["instock"].ToString());
         }
 

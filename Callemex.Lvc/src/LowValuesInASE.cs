@@ -162,7 +162,7 @@ namespace Callemex.Lvc
         {
             string strSqlS = "SELECT LVC_B2_10 as InputId,LVC_B2_60 as InputCode,LVC_B2_80 as InputStatus "+
                 " from LVC_B2 " +
-                " where LVC_B2_10 IN (" + strInputIds + ")";
+                " where LVC_B2_10 IN (" + LowValuesInSQL.SafeIdList(strInputIds) + ")";
             StringBuilder strSb = new StringBuilder();
             string inputCode = string.Empty;
             DataTable dt = DataAccessor.ExecuteDataSet(strSqlS).Tables[0];
@@ -187,7 +187,7 @@ namespace Callemex.Lvc
         {
             string strSqlS = "select lvc_b2_10 ,lvc_b2_60,IIf(IsNull(lvc_r2_20),'',lvc_r2_20) as lvcr220 " +
                 " from LVC_B2 A left join lvc_r2 B on A.lvc_b2_10=B.lvc_r2_20 " +
-                "where LVC_B2_10 IN (" + strInputIds + ") group by lvc_b2_10 ,lvc_b2_60,lvc_r2_20";
+                "where LVC_B2_10 IN (" + LowValuesInSQL.SafeIdList(strInputIds) + ") group by lvc_b2_10 ,lvc_b2_60,lvc_r2_20";
             StringBuilder strSb = new StringBuilder();
             string inputCode = string.Empty;
             DataTable dt = DataAccessor.ExecuteDataSet(strSqlS).Tables[0];
@@ -311,40 +311,40 @@ namespace Callemex.Lvc
             sbSql.Append(maxId.ToString()).Append(",");
             sbSql.Append(msInput.str20).Append(",");
             sbSql.Append(msInput.str30).Append(",'");
-            sbSql.Append(msInput.str40).Append("','");
-            sbSql.Append(msInput.str50).Append("','");
+            sbSql.Append(EscapeSql(msInput.str40)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str50)).Append("','");
             sbSql.Append(code).Append("','");//入库单编号
             sbSql.Append(msInput.str70).Append("',");
             sbSql.Append("'407001'").Append(",");//状态:新建
             sbSql.Append(!string.IsNullOrEmpty(msInput.str90) ? msInput.str90 : "0").Append(",");
             sbSql.Append(!string.IsNullOrEmpty(msInput.str100) ? msInput.str100 : "0").Append(",'");
-            sbSql.Append(msInput.str110).Append("',");
+            sbSql.Append(EscapeSql(msInput.str110)).Append("',");
             sbSql.Append(!string.IsNullOrEmpty(msInput.str120) ? msInput.str120 : "0").Append(",'");
-            sbSql.Append(msInput.str130).Append("',");
+            sbSql.Append(EscapeSql(msInput.str130)).Append("',");
             sbSql.Append(!string.IsNullOrEmpty(msInput.str140) ? msInput.str140 : "0").Append(",'");
-            sbSql.Append(msInput.str150).Append("','");
-            sbSql.Append(msInput.str160).Append("','");
-            sbSql.Append(msInput.str170).Append("','");
-            sbSql.Append(msInput.str180).Append("','");
-            sbSql.Append(msInput.str190).Append("','");
-            sbSql.Append(msInput.str200).Append("','");
-            sbSql.Append(msInput.str210).Append("','");
-            sbSql.Append(msInput.str220).Append("','");
-            sbSql.Append(!string.IsNullOrEmpty(msInput.str230) ? msInput.str230 : "0").Append("','");
-            sbSql.Append(!string.IsNullOrEmpty(msInput.str240) ? msInput.str240 : "0").Append("','");
-            sbSql.Append(!string.IsNullOrEmpty(msInput.str250) ? msInput.str250 : "0").Append("','");
-            sbSql.Append(!string.IsNullOrEmpty(msInput.str260) ? msInput.str260 : "0").Append("','");
-            sbSql.Append(!string.IsNullOrEmpty(msInput.str270) ? msInput.str270 : "0").Append("','");
-            sbSql.Append(msInput.str280).Append("','");
-            sbSql.Append(msInput.str290).Append("','");
-            sbSql.Append(msInput.str300).Append("','");
-            sbSql.Append(msInput.str310).Append("','");
-            sbSql.Append(msInput.str320).Append("','");
-            sbSql.Append(msInput.str330).Append("','");
-            sbSql.Append(msInput.str340).Append("','");
-            sbSql.Append(msInput.str350).Append("','");
-            sbSql.Append(msInput.str360).Append("','");
-            sbSql.Append(msInput.str370).Append("',");
+            sbSql.Append(EscapeSql(msInput.str150)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str160)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str170)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str180)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str190)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str200)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str210)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str220)).Append("','");
+            sbSql.Append(EscapeSql(!string.IsNullOrEmpty(msInput.str230) ? msInput.str230 : "0")).Append("','");
+            sbSql.Append(EscapeSql(!string.IsNullOrEmpty(msInput.str240) ? msInput.str240 : "0")).Append("','");
+            sbSql.Append(EscapeSql(!string.IsNullOrEmpty(msInput.str250) ? msInput.str250 : "0")).Append("','");
+            sbSql.Append(EscapeSql(!string.IsNullOrEmpty(msInput.str260) ? msInput.str260 : "0")).Append("','");
+            sbSql.Append(EscapeSql(!string.IsNullOrEmpty(msInput.str270) ? msInput.str270 : "0")).Append("','");
+            sbSql.Append(EscapeSql(msInput.str280)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str290)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str300)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str310)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str320)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str330)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str340)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str350)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str360)).Append("','");
+            sbSql.Append(EscapeSql(msInput.str370)).Append("',");
             sbSql.Append(sysFieldValues[1]).Append(")");
             cmds.Add(sbSql.ToString());
             sbSql.Remove(0, sbSql.ToString().Length);
@@ -375,9 +375,9 @@ namespace Callemex.Lvc
                         sbSql.Append(maxRelId + i).Append(",");
                         sbSql.Append(bookingKey).Append(",'");
                         sbSql.Append(maxId.ToString()).Append("','");
-                        sbSql.Append(quantity).Append("','");
-                        sbSql.Append(price).Append("','");
-                        sbSql.Append(meno).Append("',");
+                        sbSql.Append(EscapeSql(quantity)).Append("','");
+                        sbSql.Append(EscapeSql(price)).Append("','");
+                        sbSql.Append(EscapeSql(meno)).Append("',");
                         sbSql.Append(amount).Append(",");
                         sbSql.Append(sysFieldRel[1]).Append(")");
                         cmds.Add(sbSql.ToString());
@@ -433,43 +433,43 @@ namespace Callemex.Lvc
             sbSql.Append(" update lvc_b2 set ");
             sbSql.Append(" LVC_B2_20=").Append(msInput.str20).Append(",");
             sbSql.Append(" LVC_B2_30=").Append(msInput.str30).Append(",");
-            sbSql.Append(" LVC_B2_40='").Append(msInput.str40).Append("',");
-            sbSql.Append(" LVC_B2_50='").Append(msInput.str50).Append("',");
-            sbSql.Append(" LVC_B2_70='").Append(msInput.str70).Append("',");
+            sbSql.Append(" LVC_B2_40='").Append(EscapeSql(msInput.str40)).Append("',");
+            sbSql.Append(" LVC_B2_50='").Append(EscapeSql(msInput.str50)).Append("',");
+            sbSql.Append(" LVC_B2_70='").Append(EscapeSql(msInput.str70)).Append("',");
             sbSql.Append(" LVC_B2_90=").Append(!string.IsNullOrEmpty(msInput.str90) ? msInput.str90 : "0").Append(",");
             sbSql.Append(" LVC_B2_100=").Append(!string.IsNullOrEmpty(msInput.str100) ? msInput.str100 : "0").Append(",");
-            sbSql.Append(" LVC_B2_110='").Append(msInput.str110).Append("',");
+            sbSql.Append(" LVC_B2_110='").Append(EscapeSql(msInput.str110)).Append("',");
             sbSql.Append(" LVC_B2_120=").Append(!string.IsNullOrEmpty(msInput.str120) ? msInput.str120 : "0").Append(",");
-            sbSql.Append(" LVC_B2_130='").Append(msInput.str130).Append("',");
+            sbSql.Append(" LVC_B2_130='").Append(EscapeSql(msInput.str130)).Append("',");
             sbSql.Append(" LVC_B2_140=").Append(!string.IsNullOrEmpty(msInput.str140) ? msInput.str140 : "0").Append(",");
-            sbSql.Append(" LVC_B2_150='").Append(msInput.str150).Append("',");
-            sbSql.Append(" LVC_B2_160='").Append(msInput.str160).Append("',");
-            sbSql.Append(" LVC_B2_170='").Append(msInput.str170).Append("',");
-            sbSql.Append(" LVC_B2_180='").Append(msInput.str180).Append("',");
-            sbSql.Append(" LVC_B2_190='").Append(msInput.str190).Append("',");
-            sbSql.Append(" LVC_B2_200='").Append(msInput.str200).Append("',");
-            sbSql.Append(" LVC_B2_210='").Append(msInput.str210).Append("',");
-            sbSql.Append(" LVC_B2_220='").Append(msInput.str220).Append("',");
-            sbSql.Append(" LVC_B2_230='").Append(!string.IsNullOrEmpty(msInput.str230)? msInput.str230 : "0").Append("',");
-            sbSql.Append(" LVC_B2_240='").Append(!string.IsNullOrEmpty(msInput.str240) ? msInput.str240 : "0").Append("',");
-            sbSql.Append(" LVC_B2_250='").Append(!string.IsNullOrEmpty(msInput.str250) ? msInput.str250 : "0").Append("',");
-            sbSql.Append(" LVC_B2_260='").Append(!string.IsNullOrEmpty(msInput.str260) ? msInput.str260 : "0").Append("',");
-            sbSql.Append(" LVC_B2_270='").Append(!string.IsNullOrEmpty(msInput.str270) ? msInput.str270 : "0").Append("',");
-            sbSql.Append(" LVC_B2_280='").Append(msInput.str280).Append("',");
-            sbSql.Append(" LVC_B2_290='").Append(msInput.str290).Append("',");
-            sbSql.Append(" LVC_B2_300='").Append(msInput.str300).Append("',");
-            sbSql.Append(" LVC_B2_310='").Append(msInput.str310).Append("',");
-            sbSql.Append(" LVC_B2_320='").Append(msInput.str320).Append("',");
-            sbSql.Append(" LVC_B2_330='").Append(msInput.str330).Append("',");
-            sbSql.Append(" LVC_B2_340='").Append(msInput.str340).Append("',");
-            sbSql.Append(" LVC_B2_350='").Append(msInput.str350).Append("',");
-            sbSql.Append(" LVC_B2_360='").Append(msInput.str360).Append("',");
-            sbSql.Append(" LVC_B2_370='").Append(msInput.str370).Append("'");
-            sbSql.Append(" where lvc_b2_10=").Append(msInput.str10);
+            sbSql.Append(" LVC_B2_150='").Append(EscapeSql(msInput.str150)).Append("',");
+            sbSql.Append(" LVC_B2_160='").Append(EscapeSql(msInput.str160)).Append("',");
+            sbSql.Append(" LVC_B2_170='").Append(EscapeSql(msInput.str170)).Append("',");
+            sbSql.Append(" LVC_B2_180='").Append(EscapeSql(msInput.str180)).Append("',");
+            sbSql.Append(" LVC_B2_190='").Append(EscapeSql(msInput.str190)).Append("',");
+            sbSql.Append(" LVC_B2_200='").Append(EscapeSql(msInput.str200)).Append("',");
+            sbSql.Append(" LVC_B2_210='").Append(EscapeSql(msInput.str210)).Append("',");
+            sbSql.Append(" LVC_B2_220='").Append(EscapeSql(msInput.str220)).Append("',");
+            sbSql.Append(" LVC_B2_230='").Append(EscapeSql(!string.IsNullOrEmpty(msInput.str230)? msInput.str230 : "0")).Append("',");
+            sbSql.Append(" LVC_B2_240='").Append(EscapeSql(!string.IsNullOrEmpty(msInput.str240) ? msInput.str240 : "0")).Append("',");
+            sbSql.Append(" LVC_B2_250='").Append(EscapeSql(!string.IsNullOrEmpty(msInput.str250) ? msInput.str250 : "0")).Append("',");
+            sbSql.Append(" LVC_B2_260='").Append(EscapeSql(!string.IsNullOrEmpty(msInput.str260) ? msInput.str260 : "0")).Append("',");
+            sbSql.Append(" LVC_B2_270='").Append(EscapeSql(!string.IsNullOrEmpty(msInput.str270) ? msInput.str270 : "0")).Append("',");
+            sbSql.Append(" LVC_B2_280='").Append(EscapeSql(msInput.str280)).Append("',");
+            sbSql.Append(" LVC_B2_290='").Append(EscapeSql(msInput.str290)).Append("',");
+            sbSql.Append(" LVC_B2_300='").Append(EscapeSql(msInput.str300)).Append("',");
+            sbSql.Append(" LVC_B2_310='").Append(EscapeSql(msInput.str310)).Append("',");
+            sbSql.Append(" LVC_B2_320='").Append(EscapeSql(msInput.str320)).Append("',");
+            sbSql.Append(" LVC_B2_330='").Append(EscapeSql(msInput.str330)).Append("',");
+            sbSql.Append(" LVC_B2_340='").Append(EscapeSql(msInput.str340)).Append("',");
+            sbSql.Append(" LVC_B2_350='").Append(EscapeSql(msInput.str350)).Append("',");
+            sbSql.Append(" LVC_B2_360='").Append(EscapeSql(msInput.str360)).Append("',");
+            sbSql.Append(" LVC_B2_370='").Append(EscapeSql(msInput.str370)).Append("'");
+            sbSql.Append(" where lvc_b2_10=").Append(LowValuesInSQL.SafeIdList(msInput.str10));
             cmds.Add(sbSql.ToString());
             sbSql.Remove(0, sbSql.ToString().Length);
             /*****删除入库单明细表*/
-            sbSql.Append(" delete from LVC_R2 where lvc_r2_20=" + msInput.str10);
+            sbSql.Append(" delete from LVC_R2 where lvc_r2_20=" + LowValuesInSQL.SafeIdList(msInput.str10));
             cmds.Add(sbSql.ToString());
             sbSql.Clear();
             string assetId = string.Empty;//物品主键Id
@@ -499,10 +499,10 @@ namespace Callemex.Lvc
                         sbSql.Append("values ( ");
                         sbSql.Append(maxRelId + i).Append(",");
                         sbSql.Append(bookingKey).Append(",'");
-                        sbSql.Append(msInput.str10).Append("','");
-                        sbSql.Append(quantity).Append("','");
-                        sbSql.Append(price).Append("','");
-                        sbSql.Append(meno).Append("',");
+                        sbSql.Append(EscapeSql(msInput.str10)).Append("','");
+                        sbSql.Append(EscapeSql(quantity)).Append("','");
+                        sbSql.Append(EscapeSql(price)).Append("','");
+                        sbSql.Append(EscapeSql(meno)).Append("',");
                         sbSql.Append(amount).Append(",");
                         sbSql.Append(sysFieldRel[1]).Append(")");
                         cmds.Add(sbSql.ToString());
@@ -515,7 +515,7 @@ namespace Callemex.Lvc
                 /***更新入库单状态 LVC_B2_80-407002==已审核 ***/
                 sbSql.Append("update lvc_b2 set lvc_b2_80='407002',");
                 sbSql.Append("lvc_b2_130='").Append(todayDate).Append("', lvc_b2_140='").Append(account.UserId).Append("'");
-                sbSql.Append(" where lvc_b2_10 in (").Append(msInput.str10);
+                sbSql.Append(" where lvc_b2_10 in (").Append(LowValuesInSQL.SafeIdList(msInput.str10));
                 sbSql.Append(")");
                 cmds.Add(sbSql.ToString());
                 sbSql.Remove(0, sbSql.ToString().Length);
@@ -683,6 +683,16 @@ namespace Callemex.Lvc
 
             }
             return set;
+        }
+
+        /// <summary>
+        /// 转义SQL文本中的单引号
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
     }
 }
