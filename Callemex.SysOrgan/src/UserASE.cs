@@ -333,7 +333,7 @@ namespace Callemex.SysOrgan
 
             if (!String.IsNullOrEmpty(organId))
             {
-                whereClause = whereClause + " and a4.sys_a4_10=" + organId;
+                whereClause = whereClause + " and a4.sys_a4_10=" + long.Parse(organId);
             }
             //判断是否启用
             if (!String.IsNullOrEmpty(effect))
@@ -1274,7 +1274,7 @@ namespace Callemex.SysOrgan
 
             if (!String.IsNullOrEmpty(organId))
             {
-                whereClause = whereClause + " and a4.sys_a4_10=" + organId;
+                whereClause = whereClause + " and a4.sys_a4_10=" + long.Parse(organId);
             }
             //判断是否启用
             if (!String.IsNullOrEmpty(effect))
@@ -1363,7 +1363,7 @@ namespace Callemex.SysOrgan
 
             if (!String.IsNullOrEmpty(organId))
             {
-                whereClause = whereClause + " and a4.sys_a4_10=" + organId;
+                whereClause = whereClause + " and a4.sys_a4_10=" + long.Parse(organId);
             }
             //判断是否启用
             if (!String.IsNullOrEmpty(effect))
