@@ -382,7 +382,7 @@ namespace Callemex.Asm
                      + "FROM ASM_J6  "
                      + "left join ASM_J17 on ASM_J6.ASM_J6_170 = ASM_J17.ASM_J17_10  "
                      + "WHERE  "
-                     + "ASM_J6_10 IN (" + repairId + ")";
+                     + "ASM_J6_10 IN (" + string.Join(",", Array.ConvertAll(repairId.Split(','), long.Parse)) + ")";
 
                     DataTable dt = DataAccessor.ExecuteDataSet(strSql).Tables[0];
                     if (dt != null && dt.Rows.Count > 0)
