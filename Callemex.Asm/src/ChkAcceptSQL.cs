@@ -1005,7 +1005,7 @@ namespace Callemex.Asm
             DataTable dt = null;
             if (!string.IsNullOrEmpty(ChkAcceptId))
             {
-                string strSql = " SELECT ASM_R21_10 AS assetsId,ASM_R21_20 AS chkAcceptId,  ASM_B21_20 as acceptUseDeptId ,ASM_B21_30 as acceptUserId,ASM_B21_130,ASM_B21_140,ASM_B21_150,ASM_B21_180  from ASM_B21 LEFT JOIN ASM_R21 ON ASM_R21_20=ASM_B21_10  where ASM_B21_10 IN (" + ChkAcceptId + ")";
+                string strSql = " SELECT ASM_R21_10 AS assetsId,ASM_R21_20 AS chkAcceptId,  ASM_B21_20 as acceptUseDeptId ,ASM_B21_30 as acceptUserId,ASM_B21_130,ASM_B21_140,ASM_B21_150,ASM_B21_180  from ASM_B21 LEFT JOIN ASM_R21 ON ASM_R21_20=ASM_B21_10  where ASM_B21_10 IN (" + string.Join(",", Array.ConvertAll(ChkAcceptId.Split(','), long.Parse)) + ")";
                 dt = DataAccessor.ExecuteDataSet(strSql).Tables[0];
             }
             return dt;
@@ -1020,7 +1020,7 @@ namespace Callemex.Asm
         {
             List<MsChkAccept> lstChkAccept = new List<MsChkAccept>();
             #region sql
-            string sbSelectSql = @"  select ASM_B21_10, ASM_B21_20, ASM_B21_30,C.SYS_A2_20 AS acceptDeptName,   A.SYS_A1_40 AS acceptUserName, ASM_B21_40, ASM_B21_50, ASM_B21_60,    ASM_B21_70, ASM_B21_80, ASM_B21_90, ASM_B21_100, ASM_B21_110,   ASM_B21_110 AS pizhunren, ASM_B21_120 AS pizhunDate,ASM_B21_130 AS zcyongtu,  ASM_B21_140 AS saveAddressId,D.DIC_A5_40 AS saveAddress, ASM_B21_150 AS manageDeptId,   M.SYS_A2_20 AS manageDeptName,B1.BAS_A1_40  AS chkAcceptStateName , ASM_B21_160, ASM_B21_170, ASM_B21_180, ASM_B21_190, ASM_B21_200,  ASM_B21_210, ASM_B21_220, ASM_B21_230, ASM_B21_240, ASM_B21_250, ASM_B21_260, ASM_B21_270, ASM_B21_280, ASM_B21_290, ASM_B21_300, ASM_B21_310, ASM_B21_320,  ASM_B21_330, ASM_B21_340, ASM_B21_350, ASM_B21_360,  MD.SYS_A1_40 AS modifyPerson,CR.SYS_A1_40 AS confirmPerson   from ASM_B21 B left join SYS_A1 A ON A.SYS_A1_10=B.ASM_B21_30   LEFT JOIN SYS_A2 C ON C.SYS_A2_10=B.ASM_B21_20   LEFT JOIN DIC_A5 D ON D.DIC_A5_10=B.ASM_B21_140  LEFT JOIN SYS_A2 M ON M.SYS_A2_10=B.ASM_B21_150  LEFT JOIN BAS_A1 B1 ON B1.BAS_A1_30=ASM_B21_80  left join SYS_A1 MD ON MD.SYS_A1_10=B.ASM_B21_350  left join SYS_A1 CR ON CR.SYS_A1_10=B.ASM_B21_270   WHERE ASM_B21_10 in (" + ChkAcceptId + ")";
+            string sbSelectSql = @"  select ASM_B21_10, ASM_B21_20, ASM_B21_30,C.SYS_A2_20 AS acceptDeptName,   A.SYS_A1_40 AS acceptUserName, ASM_B21_40, ASM_B21_50, ASM_B21_60,    ASM_B21_70, ASM_B21_80, ASM_B21_90, ASM_B21_100, ASM_B21_110,   ASM_B21_110 AS pizhunren, ASM_B21_120 AS pizhunDate,ASM_B21_130 AS zcyongtu,  ASM_B21_140 AS saveAddressId,D.DIC_A5_40 AS saveAddress, ASM_B21_150 AS manageDeptId,   M.SYS_A2_20 AS manageDeptName,B1.BAS_A1_40  AS chkAcceptStateName , ASM_B21_160, ASM_B21_170, ASM_B21_180, ASM_B21_190, ASM_B21_200,  ASM_B21_210, ASM_B21_220, ASM_B21_230, ASM_B21_240, ASM_B21_250, ASM_B21_260, ASM_B21_270, ASM_B21_280, ASM_B21_290, ASM_B21_300, ASM_B21_310, ASM_B21_320,  ASM_B21_330, ASM_B21_340, ASM_B21_350, ASM_B21_360,  MD.SYS_A1_40 AS modifyPerson,CR.SYS_A1_40 AS confirmPerson   from ASM_B21 B left join SYS_A1 A ON A.SYS_A1_10=B.ASM_B21_30   LEFT JOIN SYS_A2 C ON C.SYS_A2_10=B.ASM_B21_20   LEFT JOIN DIC_A5 D ON D.DIC_A5_10=B.ASM_B21_140  LEFT JOIN SYS_A2 M ON M.SYS_A2_10=B.ASM_B21_150  LEFT JOIN BAS_A1 B1 ON B1.BAS_A1_30=ASM_B21_80  left join SYS_A1 MD ON MD.SYS_A1_10=B.ASM_B21_350  left join SYS_A1 CR ON CR.SYS_A1_10=B.ASM_B21_270   WHERE ASM_B21_10 in (" + string.Join(",", Array.ConvertAll(ChkAcceptId.Split(','), long.Parse)) + ")";
             #endregion
 
             using (IDataReader dataReader = DataAccessor.ExecuteReader(sbSelectSql.ToString()))
@@ -1466,7 +1466,7 @@ namespace Callemex.Asm
         /// <returns></returns>
         public string ValidateChkAcceptStatus(string chkAcceptIds)
         {
-            string strSql = " SELECT ASM_B21_10 AS chkAcceptId,ASM_B21_60 AS chkAcceptCode,ASM_B21_80 as chkAcceptState  from ASM_B21  where ASM_B21_10 IN (" + chkAcceptIds + ")";
+            string strSql = " SELECT ASM_B21_10 AS chkAcceptId,ASM_B21_60 AS chkAcceptCode,ASM_B21_80 as chkAcceptState  from ASM_B21  where ASM_B21_10 IN (" + string.Join(",", Array.ConvertAll(chkAcceptIds.Split(','), long.Parse)) + ")";
             StringBuilder sb = new StringBuilder();
             string strResult = string.Empty;
             DataTable dt = DataAccessor.ExecuteDataSet(strSql).Tables[0];
