@@ -349,7 +349,7 @@ namespace Callemex.Asm
             sbSql.Append(" LEFT JOIN BAS_A1 B4 ON B4.BAS_A1_30=ASM_J1_200 ");
             sbSql.Append(" LEFT JOIN BAS_A1 B5 ON B5.BAS_A1_30=ASM_J1_390 ");
             sbSql.Append(" LEFT JOIN ASM_A1 ON ASM_A1_10=ASM_J1_20 ");
-            sbSql.Append(" WHERE  ").Append(queryText).Append("");
+            sbSql.Append(" WHERE  ").Append(queryText).Append(" AND ").Append(menuDataRight);
             sbSql.Append(" ORDER BY ASM_J1_9995 DESC");
             DataSet RDataSet = new DataSet();
             try
