@@ -299,7 +299,7 @@ namespace Callemex.Asm
                         strSqlList.Add(strSql.ToString());
                         strSql.Clear();
 
-                        strSql.Append(" if exists (select ASM_J1_580 from ASM_J1 where (ASM_J1_580 is not null or ASM_J1_580<>'') and");
+                        strSql.Append(" if exists (select ASM_J1_580 from ASM_J1 where (ASM_J1_580 is not null and ASM_J1_580<>'') and");
                         strSql.Append(" ASM_J1_10='" + repair.str15 + "' )");
                         strSql.Append(" update ASM_J1 set ASM_J1_90=ASM_J1_580,asm_J1_580='' where ASM_J1_10='" + repair.str15 + "'");
                         strSqlList.Add(strSql.ToString());
@@ -525,11 +525,11 @@ namespace Callemex.Asm
             {
                 if (!string.IsNullOrEmpty(msrepair.str10))
                 {
-                    strSql.Append("update ASM_J6 set ASM_J6_50='089002',ASM_J6_150='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where ASM_J6_15 = '" + msrepair.str15 + "'"); 
+                    strSql.Append("update ASM_J6 set ASM_J6_50='089002',ASM_J6_150='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where ASM_J6_10 = " + msrepair.str10); 
                     strSqlList.Add(strSql.ToString());
                     strSql.Clear();
 
-                    strSql.Append(" if exists (select ASM_J1_580 from ASM_J1 where (ASM_J1_580 is not null or ASM_J1_580<>'') and");
+                    strSql.Append(" if exists (select ASM_J1_580 from ASM_J1 where (ASM_J1_580 is not null and ASM_J1_580<>'') and");
                     strSql.Append(" ASM_J1_10='" + msrepair.str15 + "' )");
                     strSql.Append(" update ASM_J1 set ASM_J1_90=ASM_J1_580,asm_J1_580='' where ASM_J1_10='" + msrepair.str15 + "'");
                     strSqlList.Add(strSql.ToString());
