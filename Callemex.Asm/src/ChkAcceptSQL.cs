@@ -1129,11 +1129,11 @@ namespace Callemex.Asm
                 {
                     if (msChkAcceptInfo.isCheck.Equals("2"))
                     {
-                        sbUpdateSql.Append(" UPDATE ASM_B21 SET ASM_B21_20=")
-                                   .Append(msChkAcceptInfo.chkAcceptDeptId)
-                                   .Append(",ASM_B21_30=")
-                                   .Append(msChkAcceptInfo.chkAcceptUserId)
-                                   .Append(", ");
+                        sbUpdateSql.Append(" UPDATE ASM_B21 SET ASM_B21_20='")
+                                   .Append(msChkAcceptInfo.chkAcceptDeptId.Replace("'", "''"))
+                                   .Append("',ASM_B21_30='")
+                                   .Append(msChkAcceptInfo.chkAcceptUserId.Replace("'", "''"))
+                                   .Append("', ");
                         sbUpdateSql.Append(" ASM_B21_40='")
                                    .Append(msChkAcceptInfo.chkAcceptTime.Replace("'", "''"))
                                    .Append("',ASM_B21_50='")
@@ -1234,11 +1234,11 @@ namespace Callemex.Asm
                     }
                     else if (msChkAcceptInfo.isCheck.Equals("0"))
                     {
-                        sbUpdateSql.Append(" UPDATE ASM_B21 SET ASM_B21_20=")
-                                  .Append(msChkAcceptInfo.chkAcceptDeptId)
-                                  .Append(",ASM_B21_30=")
-                                  .Append(msChkAcceptInfo.chkAcceptUserId)
-                                  .Append(",ASM_B21_40='")
+                        sbUpdateSql.Append(" UPDATE ASM_B21 SET ASM_B21_20='")
+                                  .Append(msChkAcceptInfo.chkAcceptDeptId.Replace("'", "''"))
+                                  .Append("',ASM_B21_30='")
+                                  .Append(msChkAcceptInfo.chkAcceptUserId.Replace("'", "''"))
+                                  .Append("',ASM_B21_40='")
                                   .Append(msChkAcceptInfo.chkAcceptTime.Replace("'", "''"))
                                   .Append("', ");
                         sbUpdateSql.Append(" ASM_B21_50='" + msChkAcceptInfo.chkAcceptMeno.Replace("'", "''") + "',ASM_B21_80='121001' ,");
@@ -1294,11 +1294,11 @@ namespace Callemex.Asm
                     }
                     else if (msChkAcceptInfo.isCheck.Equals("1"))
                     {
-                        sbUpdateSql.Append(" UPDATE ASM_B21 SET ASM_B21_20=")
-                                   .Append(msChkAcceptInfo.chkAcceptDeptId)
-                                   .Append(",ASM_B21_30=")
-                                   .Append(msChkAcceptInfo.chkAcceptUserId)
-                                   .Append(",ASM_B21_40='")
+                        sbUpdateSql.Append(" UPDATE ASM_B21 SET ASM_B21_20='")
+                                   .Append(msChkAcceptInfo.chkAcceptDeptId.Replace("'", "''"))
+                                   .Append("',ASM_B21_30='")
+                                   .Append(msChkAcceptInfo.chkAcceptUserId.Replace("'", "''"))
+                                   .Append("',ASM_B21_40='")
                                    .Append(msChkAcceptInfo.chkAcceptTime.Replace("'", "''"))
                                    .Append("', ");
                         sbUpdateSql.Append(" ASM_B21_50='" + msChkAcceptInfo.chkAcceptMeno.Replace("'", "''") + "',ASM_B21_80='121003' ,");
