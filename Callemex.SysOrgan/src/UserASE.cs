@@ -292,7 +292,10 @@ namespace Callemex.SysOrgan
                 }
                 diaceClient = null;
                 msDict = null;
-
+                if (Convert.ToInt32(msRst.resultNum) <= 0)
+                {
+                    return msRst;
+                }
 
                 List<String> arrSql = new List<String>();
                 String sqlDelete = "update sys_a1 set sys_a1_90='1' where sys_a1_10=" + long.Parse(sUserId);
