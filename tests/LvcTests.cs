@@ -292,6 +292,27 @@ namespace Callemex.Tests
             Assert.Equal("文件夹 07001 20 015001", Scalar("SELECT LVC_A1_30 || ' ' || LVC_A1_80 || ' ' || LVC_A1_100 || ' ' || LVC_A1_300 FROM LVC_A1 WHERE LVC_A1_80='07001' AND LVC_A1_130='0'"));
             Assert.Equal("3", Scalar("SELECT COUNT(*) FROM INPLVC_R1"));
             Assert.Equal("4", Scalar("SELECT COUNT(*) FROM INPLVC_R2 WHERE INP_R2_10=(SELECT INP_A2_10 FROM INPLVC_A2 WHERE INP_A2_20='物品模板')"));
+
+            // The sheet again as an incremental import keyed on the first field: its failing row goes to the error file
+            // that the new batch names, which the batch's 出错数据 link opens.
+            using (var form = new lvc_transindex_list())
+            {
+                form.Show();
+                Get<TextBox>(form, "txtUploadPath").Text = sheet;
+                Get<OpenFileDialog>(form, "ofd").FileName = sheet;
+                Click(form, "btnUpload_Click", dialog =>
+                {
+                    foreach (DataGridViewRow row in Get<DataGridView>(dialog, "dataGridView1").Rows)
+                        if (rows[0].Contains((string)row.Cells["assetOldFiledName"].Value))
+                            FormDriver.Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
+                    dialog.GetType().GetMethod("dataGridView1_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog,
+                        new object[] { null, new DataGridViewCellEventArgs(Get<DataGridView>(dialog, "dataGridView1").Columns["keyWord"].Index, 0) });
+                    Call(dialog, "btnAddImport_Click");
+                    dialog.Close();
+                });
+            }
+            string errorName = Scalar("SELECT INP_A1_40 FROM INPLVC_A1 ORDER BY INP_A1_10 DESC LIMIT 1");
+            Assert.True(File.Exists(Callemex.Utils.Common.SysRootPath() + "inputfile\\" + errorName + "_error.xls"), errorName);
         }
     }
 }

@@ -336,6 +336,27 @@ namespace Callemex.Tests
             Assert.Equal(new[] { "导入资产字段核对", "保存成功！", "保存模板", "全部导入成功，共1条资产！" }, shown);
             Assert.Equal("导入桌", Scalar("SELECT ASM_A1_50 FROM ASM_A1 WHERE ASM_A1_20='DR001'"));
             Assert.Equal("办公设备", Scalar("SELECT DIC_A4_40 FROM ASM_A1, DIC_A4 WHERE ASM_A1_80=DIC_A4_10 AND ASM_A1_20='DR001'"));
+
+            // An incremental import keyed on the first field, with a category the database doesn't hold: the failing row
+            // goes to the error file that the new batch names, which the batch's 出错数据 link opens.
+            sheet.Rows[0][3] = "无此分类";
+            NPOIHelper.ExportDataTableToExcel(sheet, file, file, "Sheet1", "1");
+            using (var form = Open(() => new asm_transindex_list()))
+            {
+                Get<OpenFileDialog>(form, "ofd").FileName = file;
+                Get<TextBox>(form, "txtUploadPath").Text = file;
+                Click(form, "btnUpload_Click", null, f =>
+                {
+                    foreach (DataGridViewRow row in Get<DataGridView>(f, "dataGridView1").Rows)
+                        if (sheet.Columns.Contains((string)row.Cells["assetOldFiledName"].Value))
+                            Pick(row.Cells["importDateFieldName"], (string)row.Cells["assetOldFiledName"].Value);
+                    Click(f, "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(Get<DataGridView>(f, "dataGridView1").Columns["keyWord"].Index, 0));
+                    Click(f, "btnAddImport_Click");
+                });
+            }
+            File.Delete(file);
+            string errorName = Scalar("SELECT INP_A1_40 FROM INP_A1 ORDER BY INP_A1_10 DESC LIMIT 1");
+            Assert.True(File.Exists(Callemex.Utils.Common.SysRootPath() + "inputfile\\" + errorName + "_error.xls"), errorName);
         }
 
         [Fact]

@@ -430,7 +430,7 @@ namespace Callemex.Asm.WinForm
                 string keyTempTable = comKey;
                 _mstrans.baseMeno10 = tempTableColumnValue;
 
-                mess = transBLL.SaveExcelData(_mstrans, dtImportData, listDic, _upFileName, keyTempTable);
+                mess = transBLL.SaveExcelData(_mstrans, dtImportData, listDic, _errorExcelName, keyTempTable);
 
                 // Single quotes are removed from the message before it is shown.
                 string msg = mess.resultMsg.Replace("'","");

@@ -499,9 +499,7 @@ namespace Callemex.Lvc.WinForm
                 string retStr = string.Empty;
                 string colKey = this.comKey;
                 this._mstrans.baseMeno10 = fixedFieldName;
-                // Unlike btnNewImport_Click, this passes _upFileName where the error file name
-                // goes.
-                _result = _translb.SaveExcelData(this._mstrans, this.dtImportData, dictSelected, this._upFileName, colKey);
+                _result = _translb.SaveExcelData(this._mstrans, this.dtImportData, dictSelected, this._errorExcelName, colKey);
                 // Single quotes are removed from the result text before it is shown.
                 string tip = _result.Replace("'", "");
                 MessageBox.Show(tip, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information)
