@@ -84,10 +84,22 @@ namespace Callemex.Tests
             {
                 Assert.Equal(new[] { "是否确认领用?", "请选择领用部门！" }, Click(form, "btnConfirm_Click"));
                 Get<TextBox>(form, "hid_txtDeptId").Text = "1";
+                // Address, use and memo with an apostrophe, saved as typed; the order is saved first, then reopened and
+                // confirmed.
+                Get<TextBox>(form, "txtAddress").Text = "O'Neil's room";
+                Get<TextBox>(form, "txtYongtu").Text = "O'Neil's use";
+                Get<TextBox>(form, "txtMeno").Text = "it's new";
+                Click(form, "btnSave_Click");
+            }
+            const string typed = "O'Neil's room O'Neil's use it's new";
+            Assert.Equal(typed, Scalar("SELECT ASM_B2_230 || ' ' || ASM_B2_130 || ' ' || ASM_B2_50 FROM ASM_B2"));
+            using (var form = Open(() => new eam_apply_edit(Scalar("SELECT ASM_B2_10 FROM ASM_B2"), "", "1")))
+            {
                 Assert.Equal(new[] { "是否确认领用?", "保存成功！" }, Click(form, "btnConfirm_Click"));
                 Assert.Contains("ZC-O-01", Report(form, "btnReport_Click"));
             }
-            Assert.Equal("1", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            Assert.Equal(typed, Scalar("SELECT ASM_B2_230 || ' ' || ASM_B2_130 || ' ' || ASM_B2_50 FROM ASM_B2"));
+            Assert.Equal("1 O'Neil's room O'Neil's use", Scalar("SELECT ASM_A1_100 || ' ' || ASM_A1_580 || ' ' || ASM_A1_510 FROM ASM_A1 WHERE ASM_A1_10=" + id));
         }
     
         [Fact]
@@ -118,10 +130,13 @@ namespace Callemex.Tests
             }
             using (var form = Open(() => new eam_revert_edit("", id, "1")))
             {
+                Get<TextBox>(form, "txtAddress").Text = "O'Neil's store";
+                Get<TextBox>(form, "txtMeno").Text = "it's back";
                 Assert.Equal(new[] { "是否确认退库?", "退库成功！" }, Confirm(form, "hid_txtDeptId"));
                 Assert.Contains("ZC-O-02", Report(form, "btnReport_Click"));
             }
             Assert.Equal("", Scalar("SELECT ASM_A1_100 FROM ASM_A1 WHERE ASM_A1_10=" + id));
+            Assert.Equal("O'Neil's store it's back O'Neil's store", Scalar("SELECT ASM_B10_260 || ' ' || ASM_B10_40 || ' ' || ASM_A1_580 FROM ASM_B10, ASM_A1 WHERE ASM_A1_10=" + id));
             using (var deal = Open(() => new eam_revert_deal()))
             {
                 Cell(deal, "isSelected");

@@ -507,9 +507,9 @@ namespace Callemex.Asm.WinForm
                 msDraw.drawUserId = string.IsNullOrEmpty(this.hid_txtUserId.Text.Trim()) ? "0" : this.hid_txtUserId.Text.Trim();
                 msDraw.drawDeptId = this.hid_txtDeptId.Text.Trim();
                 msDraw.drawDt = System.DateTime.Now.ToString();
-                msDraw.string230 = this.txtAddress.Text.Trim().Replace("'", "''");
-                msDraw.string130 = this.txtYongtu.Text.Trim().Replace("'", "''");
-                msDraw.drawMemo = this.txtMeno.Text.Trim().Replace("'", "''");
+                msDraw.string230 = this.txtAddress.Text.Trim();
+                msDraw.string130 = this.txtYongtu.Text.Trim();
+                msDraw.drawMemo = this.txtMeno.Text.Trim();
                 msDraw.isCheck = btnType;
                 MsDrawRel msDrawRel = new MsDrawRel();
                 msDrawRel.assetIds = this._assetIds;

@@ -294,12 +294,12 @@ namespace  Callemex.Asm.WinForm
                 msRevert.retDeptId = hid_txtDeptId.Text;
                 msRevert.retDt = DateTime.Now.ToString();
                 msRevert.int130 = hid_txtRevertDept.Text;
-                msRevert.retMemo = txtMeno.Text.Trim().Replace("'","''");
+                msRevert.retMemo = txtMeno.Text.Trim();
                 msRevert.isCheck = btnType;
                 msRevert.assetIds = _assetIds;
                 msRevert.modifyDate = DateTime.Now.ToString();
                 msRevert.string120 = DateTime.Now.ToString();
-                msRevert.str260 = txtAddress.Text.Replace("'", "''");
+                msRevert.str260 = txtAddress.Text;
 
                 MsResult msResult = new MsResult();
                 ApplyBLL applyBLL = new ApplyBLL();

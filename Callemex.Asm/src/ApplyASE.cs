@@ -749,7 +749,7 @@ namespace Callemex.Asm
                 strSql.Append("'").Append(msRevert.category190.Replace("'", "''")).Append("',");
                 strSql.Append(loginUser.UserId).Append(",");
                 strSql.Append("'").Append(strSysTime).Append("',");
-                strSql.Append("'" + msRevert.str260 +"',");
+                strSql.Append("'" + EscapeSqlText(msRevert.str260) +"',");
                 strSql.Append(strField[1]).Append(")");
                 listSql.Add(strSql.ToString());
                 strSql.Remove(0, strSql.ToString().Length);
@@ -795,7 +795,7 @@ namespace Callemex.Asm
                     }
                     else
                     {
-                        re_Sql = "UPDATE ASM_A1 SET  ASM_A1_120='001001',ASM_A1_130='', ASM_A1_100=NULL,ASM_A1_110=NULL,ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='051000',ASM_A1_580='" + msRevert.str260 + "' WHERE ASM_A1_10 IN (" + assetIds + ")";
+                        re_Sql = "UPDATE ASM_A1 SET  ASM_A1_120='001001',ASM_A1_130='', ASM_A1_100=NULL,ASM_A1_110=NULL,ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='051000',ASM_A1_580='" + EscapeSqlText(msRevert.str260) + "' WHERE ASM_A1_10 IN (" + assetIds + ")";
                     }
                 }
                 else if (msRevert.isCheck.Equals("1"))    //创建单据未提交
@@ -1215,10 +1215,10 @@ namespace Callemex.Asm
                         //修改领用单
 
                         strBarrowUpdate.Append(" UPDATE ASM_B2 SET ASM_B2_20="+msDrawInfo.drawDeptId+",ASM_B2_30="+msDrawInfo.drawUserId+", ");
-                        strBarrowUpdate.Append(" ASM_B2_40='"+msDrawInfo.drawDt+"',ASM_B2_50='"+msDrawInfo.drawMemo.Replace("'", "''")+"',ASM_B2_80='0' ,");
+                        strBarrowUpdate.Append(" ASM_B2_40='"+EscapeSqlText(msDrawInfo.drawDt)+"',ASM_B2_50='"+msDrawInfo.drawMemo.Replace("'", "''")+"',ASM_B2_80='0' ,");
                         strBarrowUpdate.Append(" ASM_B2_90='"+msDrawInfo.string90.Replace("'", "''")+"',ASM_B2_120='"+msDrawInfo.string120.Replace("'", "''") + "',");
-                        strBarrowUpdate.Append(" ASM_B2_130='" + msDrawInfo.string130 + "',");
-                        strBarrowUpdate.Append(" ASM_B2_190='" + msDrawInfo.category190.Replace("'", "''") + "',ASM_B2_200='" + msDrawInfo.category200 + "',");
+                        strBarrowUpdate.Append(" ASM_B2_130='" + EscapeSqlText(msDrawInfo.string130) + "',");
+                        strBarrowUpdate.Append(" ASM_B2_190='" + msDrawInfo.category190.Replace("'", "''") + "',ASM_B2_200='" + EscapeSqlText(msDrawInfo.category200) + "',");
                         strBarrowUpdate.Append(" ASM_B2_250="+loginUser.UserId+",ASM_B2_260='"+strSysTime+"',");
 
                         string int240Value = string.IsNullOrEmpty(msDrawInfo.int240) ? "null" : msDrawInfo.int240;
@@ -1264,7 +1264,7 @@ namespace Callemex.Asm
                     {
                         //保存状态，修改领用单
                         strBarrowUpdate.Append(" UPDATE ASM_B2 SET ASM_B2_20=" + msDrawInfo.drawDeptId + ",ASM_B2_30=" + msDrawInfo.drawUserId + ",");
-                        strBarrowUpdate.Append("ASM_B2_40='" + msDrawInfo.drawDt + "', ");
+                        strBarrowUpdate.Append("ASM_B2_40='" + EscapeSqlText(msDrawInfo.drawDt) + "', ");
                         strBarrowUpdate.Append(" ASM_B2_50='" + msDrawInfo.drawMemo.Replace("'", "''") + "',ASM_B2_80='104001' ,");
                         strBarrowUpdate.Append(" ASM_B2_90='" + msDrawInfo.string90.Replace("'", "''") + "',");
                         strBarrowUpdate.Append(" ASM_B2_120='" + msDrawInfo.string120.Replace("'", "''") + "',");
@@ -1559,7 +1559,7 @@ namespace Callemex.Asm
                         {
                             strSql.Append(" UPDATE ASM_A1 SET ASM_A1_120='001001', ASM_A1_130='', ");
                             strSql.Append(" ASM_A1_100=NULL, ");
-                            strSql.Append(" ASM_A1_110=NULL,ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='051000',ASM_A1_580='" + msRevert.str260 + "' ");
+                            strSql.Append(" ASM_A1_110=NULL,ASM_A1_380=NULL,ASM_A1_390=NULL,ASM_A1_370='051000',ASM_A1_580='" + EscapeSqlText(msRevert.str260) + "' ");
                             strSql.Append(" WHERE ASM_A1_10 in (" + msRevert.assetIds + ") ");
                             listSql.Add(strSql.ToString());
                             strSql.Clear();
@@ -1585,7 +1585,7 @@ namespace Callemex.Asm
                         strSql.Append(" ASM_B10_190='" + msRevert.category190.Replace("'", "''") + "',");
                         strSql.Append(" ASM_B10_140=" + loginUser.UserId + ",");
                         strSql.Append(" ASM_B10_120='" + strSysTime + "', ");
-                        strSql.Append(" ASM_B10_260='" + msRevert.str260 + "' ");
+                        strSql.Append(" ASM_B10_260='" + EscapeSqlText(msRevert.str260) + "' ");
                         strSql.Append(" WHERE ASM_B10_10=" + msRevert.retRecId);
                         listSql.Add(strSql.ToString());
                         strSql.Clear();
