@@ -607,6 +607,16 @@ namespace Callemex.Asm
         }
 
         /// <summary>
+        /// 资产编号串逐个读作数字；空串原样返回
+        /// </summary>
+        /// <param name="ids"></param>
+        /// <returns></returns>
+        private static string ToIdList(string ids)
+        {
+            return string.IsNullOrEmpty(ids) ? ids : string.Join(",", Array.ConvertAll(ids.Split(','), long.Parse));
+        }
+
+        /// <summary>
         /// 保存通用退库记录
         /// </summary>
         /// <param name="msRevert"></param>
@@ -775,8 +785,8 @@ namespace Callemex.Asm
                 string sysDate = DateLib.GetSysCurDateTime(FormatType.second);
 
                 sb.Append("'").Append(ChkAcceptId.ToString()).Append("',");                                     // 记录编号
-                sb.Append("'").Append(msChkAcceptInfo.chkAcceptDeptId).Append("',");                            // 验收部门
-                sb.Append("'").Append(msChkAcceptInfo.chkAcceptUserId).Append("',");                            // 验收人
+                sb.Append("'").Append(EscapeSql(msChkAcceptInfo.chkAcceptDeptId)).Append("',");                            // 验收部门
+                sb.Append("'").Append(EscapeSql(msChkAcceptInfo.chkAcceptUserId)).Append("',");                            // 验收人
                 sb.Append("'").Append(msChkAcceptInfo.chkAcceptTime.Replace("'", "''")).Append("',");           // 验收日期
                 sb.Append("'").Append(msChkAcceptInfo.chkAcceptMeno.Replace("'", "''")).Append("',");           // 备注
                 sb.Append("'").Append(strRetCode).Append("',");                                                 // 验收单编号
@@ -837,7 +847,7 @@ namespace Callemex.Asm
                 #endregion
 
                 MsChkAcceptRel relation = msChkAcceptInfo.msChkRel;
-                string assetIds = relation != null ? relation.assetIds : "";//取到关联的资产编号
+                string assetIds = relation != null ? ToIdList(relation.assetIds) : "";//取到关联的资产编号
                 DataSet ds = new AssetBLL().GetAssetDeptUserById(assetIds);
 
                 string[] assetIdArray = assetIds.Split(',');//把资产编号串分成一条条的节点
@@ -888,12 +898,12 @@ namespace Callemex.Asm
                             //如果不为0，则认为是有值的
                             if (!string.IsNullOrEmpty(acceptUseDeptid) && !acceptUseDeptid.Equals("0"))
                             {
-                                sb.Append(" ASM_A1_100='" + acceptUseDeptid + "',");
+                                sb.Append(" ASM_A1_100='" + EscapeSql(acceptUseDeptid) + "',");
                             }
                             //如果不为0，则认为是有值的
                             if (!string.IsNullOrEmpty(acceptUserid) && !acceptUserid.Equals("0"))
                             {
-                                sb.Append(" ASM_A1_110='" + acceptUserid + "',");
+                                sb.Append(" ASM_A1_110='" + EscapeSql(acceptUserid) + "',");
                             }
                             //如果不为0，则认为是有值的
                             if (!string.IsNullOrEmpty(msChkAcceptInfo.useOfAssets) && !msChkAcceptInfo.useOfAssets.Equals("0"))
@@ -902,7 +912,7 @@ namespace Callemex.Asm
                             }
                             if (!string.IsNullOrEmpty(msChkAcceptInfo.saveAddressId) && !msChkAcceptInfo.saveAddressId.Equals("0"))
                             {
-                                sb.Append(" ASM_A1_260='" + msChkAcceptInfo.saveAddressId + "' ,");
+                                sb.Append(" ASM_A1_260='" + EscapeSql(msChkAcceptInfo.saveAddressId) + "' ,");
                             }
                             if (!string.IsNullOrEmpty(msChkAcceptInfo.string180))
                             {
@@ -910,7 +920,7 @@ namespace Callemex.Asm
                             }
                             if (!string.IsNullOrEmpty(msChkAcceptInfo.manageDeptId) && !msChkAcceptInfo.manageDeptId.Equals("0"))
                             {
-                                sb.Append(" ASM_A1_160='" + msChkAcceptInfo.manageDeptId + "', ");
+                                sb.Append(" ASM_A1_160='" + EscapeSql(msChkAcceptInfo.manageDeptId) + "', ");
                             }
                             sb.Append(" ASM_A1_370='051000',ASM_A1_380=NULL WHERE ASM_A1_10 IN (" + assetIds + ")");
                             lstSql.Add(sb.ToString());
@@ -1149,13 +1159,13 @@ namespace Callemex.Asm
                         sbUpdateSql.Append(" ASM_B21_130='")
                                    .Append(msChkAcceptInfo.useOfAssets.Replace("'", "''"))
                                    .Append("',ASM_B21_140='")
-                                   .Append(msChkAcceptInfo.saveAddressId)
+                                   .Append(EscapeSql(msChkAcceptInfo.saveAddressId))
                                    .Append("',ASM_B21_150='")
                                    .Append(msChkAcceptInfo.manageDeptId.Replace("'", "''"))
                                    .Append("',");
 
                         sbUpdateSql.Append(" ASM_B21_160='")
-                                   .Append(msChkAcceptInfo.handlingUserId)
+                                   .Append(EscapeSql(msChkAcceptInfo.handlingUserId))
                                    .Append("',ASM_B21_170='")
                                    .Append(msChkAcceptInfo.handlingDeptId.Replace("'", "''"))
                                    .Append("',");
@@ -1198,7 +1208,7 @@ namespace Callemex.Asm
                                    .Append(msChkAcceptInfo.categoryCode330.Replace("'", "''"))
                                    .Append("',");
                         sbUpdateSql.Append(" ASM_B21_340='" + msChkAcceptInfo.categoryCode340.Replace("'", "''") + "' ");
-                        sbUpdateSql.Append("  where ASM_B21_10=" + msChkAcceptInfo.chkAcceptId);
+                        sbUpdateSql.Append("  where ASM_B21_10=" + long.Parse(msChkAcceptInfo.chkAcceptId));
 
                         lstBatchSql.Add(sbUpdateSql.ToString());
                         sbUpdateSql.Clear();//更改验收基本信息的SQl
@@ -1206,11 +1216,11 @@ namespace Callemex.Asm
                         sbUpdateSql.Append(" UPDATE ASM_A1 SET ASM_A1_120='001002' ,");
                         if (!string.IsNullOrEmpty(msChkAcceptInfo.chkAcceptDeptId) && !msChkAcceptInfo.chkAcceptDeptId.Equals("0"))
                         {
-                            sbUpdateSql.Append(" ASM_A1_100='" + msChkAcceptInfo.chkAcceptDeptId + "', ");
+                            sbUpdateSql.Append(" ASM_A1_100='" + EscapeSql(msChkAcceptInfo.chkAcceptDeptId) + "', ");
                         }
                         if (!string.IsNullOrEmpty(msChkAcceptInfo.chkAcceptUserId) && !msChkAcceptInfo.chkAcceptUserId.Equals("0"))
                         {
-                            sbUpdateSql.Append(" ASM_A1_110='" + msChkAcceptInfo.chkAcceptUserId + "', ");
+                            sbUpdateSql.Append(" ASM_A1_110='" + EscapeSql(msChkAcceptInfo.chkAcceptUserId) + "', ");
                         }
                         if (!string.IsNullOrEmpty(msChkAcceptInfo.useOfAssets) && !msChkAcceptInfo.useOfAssets.Equals("0"))
                         {
@@ -1218,7 +1228,7 @@ namespace Callemex.Asm
                         }
                         if (!string.IsNullOrEmpty(msChkAcceptInfo.saveAddressId) && !msChkAcceptInfo.saveAddressId.Equals("0"))
                         {
-                            sbUpdateSql.Append(" ASM_A1_260='" + msChkAcceptInfo.saveAddressId + "',");
+                            sbUpdateSql.Append(" ASM_A1_260='" + EscapeSql(msChkAcceptInfo.saveAddressId) + "',");
                         }
                         if (!string.IsNullOrEmpty(msChkAcceptInfo.string180))
                         {
@@ -1226,9 +1236,9 @@ namespace Callemex.Asm
                         }
                         if (!string.IsNullOrEmpty(msChkAcceptInfo.manageDeptId) && !msChkAcceptInfo.manageDeptId.Equals("0"))
                         {
-                            sbUpdateSql.Append("  ASM_A1_160='" + msChkAcceptInfo.manageDeptId + "', ");
+                            sbUpdateSql.Append("  ASM_A1_160='" + EscapeSql(msChkAcceptInfo.manageDeptId) + "', ");
                         }
-                        sbUpdateSql.Append(" ASM_A1_370='051000' ,ASM_A1_380=NULL WHERE ASM_A1_10 in (" + msChkAcceptInfo.msChkRel.assetIds + ") ");
+                        sbUpdateSql.Append(" ASM_A1_370='051000' ,ASM_A1_380=NULL WHERE ASM_A1_10 in (" + ToIdList(msChkAcceptInfo.msChkRel.assetIds) + ") ");
                         lstBatchSql.Add(sbUpdateSql.ToString());
                         sbUpdateSql.Clear();//更改资产的SQl
                     }
@@ -1245,10 +1255,10 @@ namespace Callemex.Asm
                         sbUpdateSql.Append(" ASM_B21_110='" + msChkAcceptInfo.approvedByUser.Replace("'", "''") + "',");
                         sbUpdateSql.Append(" ASM_B21_120='" + msChkAcceptInfo.approvalDate.Replace("'", "''") + "',");
                         sbUpdateSql.Append(" ASM_B21_130='" + msChkAcceptInfo.useOfAssets.Replace("'", "''") + "',");
-                        sbUpdateSql.Append(" ASM_B21_140='" + msChkAcceptInfo.saveAddressId + "',");
-                        sbUpdateSql.Append(" ASM_B21_150='" + msChkAcceptInfo.manageDeptId + "', ");
-                        sbUpdateSql.Append(" ASM_B21_160='" + msChkAcceptInfo.handlingUserId + "',");
-                        sbUpdateSql.Append(" ASM_B21_170='" + msChkAcceptInfo.handlingDeptId + "', ");
+                        sbUpdateSql.Append(" ASM_B21_140='" + EscapeSql(msChkAcceptInfo.saveAddressId) + "',");
+                        sbUpdateSql.Append(" ASM_B21_150='" + EscapeSql(msChkAcceptInfo.manageDeptId) + "', ");
+                        sbUpdateSql.Append(" ASM_B21_160='" + EscapeSql(msChkAcceptInfo.handlingUserId) + "',");
+                        sbUpdateSql.Append(" ASM_B21_170='" + EscapeSql(msChkAcceptInfo.handlingDeptId) + "', ");
 
                         sbUpdateSql.Append(" ASM_B21_180='")
                                    .Append(msChkAcceptInfo.string180.Replace("'", "''"))
@@ -1286,7 +1296,7 @@ namespace Callemex.Asm
                         sbUpdateSql.Append(" ASM_B21_350='" + user.UserId + "', ");
                         sbUpdateSql.Append(" ASM_B21_360='" + sysDate + "' ");
 
-                        sbUpdateSql.Append(" where ASM_B21_10=" + msChkAcceptInfo.chkAcceptId);
+                        sbUpdateSql.Append(" where ASM_B21_10=" + long.Parse(msChkAcceptInfo.chkAcceptId));
 
                         lstBatchSql.Add(sbUpdateSql.ToString());
                         sbUpdateSql.Clear();//更改验收基本信息的SQl
@@ -1303,12 +1313,12 @@ namespace Callemex.Asm
                                    .Append("', ");
                         sbUpdateSql.Append(" ASM_B21_50='" + msChkAcceptInfo.chkAcceptMeno.Replace("'", "''") + "',ASM_B21_80='121003' ,");
                         sbUpdateSql.Append(" ASM_B21_110='" + msChkAcceptInfo.approvedByUser.Replace("'", "''") + "',");
-                        sbUpdateSql.Append(" ASM_B21_120='" + msChkAcceptInfo.approvalDate + "',");
+                        sbUpdateSql.Append(" ASM_B21_120='" + EscapeSql(msChkAcceptInfo.approvalDate) + "',");
                         sbUpdateSql.Append(" ASM_B21_130='" + msChkAcceptInfo.useOfAssets.Replace("'", "''") + "',");
-                        sbUpdateSql.Append(" ASM_B21_140='" + msChkAcceptInfo.saveAddressId + "',");
-                        sbUpdateSql.Append(" ASM_B21_150='" + msChkAcceptInfo.manageDeptId + "', ");
-                        sbUpdateSql.Append(" ASM_B21_160='" + msChkAcceptInfo.handlingUserId + "',");
-                        sbUpdateSql.Append(" ASM_B21_170='" + msChkAcceptInfo.handlingDeptId + "', ");
+                        sbUpdateSql.Append(" ASM_B21_140='" + EscapeSql(msChkAcceptInfo.saveAddressId) + "',");
+                        sbUpdateSql.Append(" ASM_B21_150='" + EscapeSql(msChkAcceptInfo.manageDeptId) + "', ");
+                        sbUpdateSql.Append(" ASM_B21_160='" + EscapeSql(msChkAcceptInfo.handlingUserId) + "',");
+                        sbUpdateSql.Append(" ASM_B21_170='" + EscapeSql(msChkAcceptInfo.handlingDeptId) + "', ");
 
                         sbUpdateSql.Append(" ASM_B21_180='")
                                    .Append(msChkAcceptInfo.string180.Replace("'", "''"))
@@ -1346,7 +1356,7 @@ namespace Callemex.Asm
                         sbUpdateSql.Append(" ASM_B21_350='" + user.UserId + "', ");
                         sbUpdateSql.Append(" ASM_B21_360='" + sysDate + "' ");
 
-                        sbUpdateSql.Append(" where ASM_B21_10=" + msChkAcceptInfo.chkAcceptId);
+                        sbUpdateSql.Append(" where ASM_B21_10=" + long.Parse(msChkAcceptInfo.chkAcceptId));
 
                         lstBatchSql.Add(sbUpdateSql.ToString());
                         sbUpdateSql.Clear();//更改验收基本信息的SQl
