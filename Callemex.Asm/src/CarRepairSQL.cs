@@ -658,11 +658,11 @@ namespace Callemex.Asm
             {
                 List<string> list = new List<string>();
                 StringBuilder strSql = new StringBuilder();
-                strSql.Append(" DELETE FROM LVC_R1 WHERE LVC_R1_05=").Append(outdetailId);
+                strSql.Append(" DELETE FROM LVC_R1 WHERE LVC_R1_05=").Append(long.Parse(outdetailId));
                 list.Add(strSql.ToString());
                 strSql.Clear();
-                strSql.Append(" if not exists (SELECT LVC_R1_20 FROM LVC_R1 WHERE LVC_R1_20=").Append(outId).Append(")");
-                strSql.Append(" DELETE FROM LVC_B1 WHERE LVC_B1_10=").Append(outId);
+                strSql.Append(" if not exists (SELECT LVC_R1_20 FROM LVC_R1 WHERE LVC_R1_20=").Append(long.Parse(outId)).Append(")");
+                strSql.Append(" DELETE FROM LVC_B1 WHERE LVC_B1_10=").Append(long.Parse(outId));
                 list.Add(strSql.ToString());
                 strSql.Clear();
                 int returnnum = DataAccessor.ExecuteNonQuery(list);
