@@ -560,6 +560,7 @@ namespace Callemex.Asm
             MsResult result = new MsResult();
             try
             {
+                HDDept = string.Join(",", Array.ConvertAll(HDDept.Split(','), long.Parse));
                 List<string> tSqlList = new List<string>();               
                 System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
                 sbSql.Append("INSERT INTO ASM_D3 (ASM_D3_10,ASM_D3_15,ASM_D3_20,ASM_D3_25,ASM_D3_30,ASM_D3_40,ASM_D3_50,ASM_D3_60,ASM_D3_70,ASM_D3_90,ASM_D3_100, ");
