@@ -1004,7 +1004,7 @@ namespace Callemex.CommonCode
             if (string.IsNullOrEmpty(codeType)) return null;
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT DIC_D3_10,DIC_D3_110 FROM DIC_D3 WHERE DIC_D3_120='051001' ");
-            strSql.Append(" AND  DIC_D3_20 in ('").Append(codeType).Append("') ");
+            strSql.Append(" AND  DIC_D3_20 in ('").Append(EscapeSql(codeType)).Append("') ");
             strSql.Append(" ORDER BY DIC_D3_10 ");
             List<DictLib> dictLibList = new List<DictLib>();
             using (IDataReader idr = DataAccessor.ExecuteReader(strSql.ToString()))
