@@ -23,8 +23,6 @@ namespace Callemex.Asm
             Callemex.Message.MsResult msResult = new Callemex.Message.MsResult();
             try
             {
-                // The key list is only checked for presence; the query below does not filter by
-                // it.
                 if (string.IsNullOrEmpty(keyIdArray))
                 {
                     msResult.resultNum = "-999";
@@ -33,8 +31,9 @@ namespace Callemex.Asm
                 }
 
                 List<string> lstCmdText = new List<string>();
-                // Only assets whose ASM_A1_70 is '0' are exported.
-                string sql = "SELECT ASM_A1_20,ASM_A1_50,ASM_A1_210,ASM_A1_250 FROM ASM_A1 WHERE ASM_A1_70 = '0'";
+                // Only the listed assets whose ASM_A1_70 is '0' are exported.
+                string sql = "SELECT ASM_A1_20,ASM_A1_50,ASM_A1_210,ASM_A1_250 FROM ASM_A1 WHERE ASM_A1_70 = '0' AND ASM_A1_10 IN ("
+                    + string.Join(",", Array.ConvertAll(keyIdArray.Split(','), long.Parse)) + ")";
                 DataSet ds = DataAccessor.ExecuteDataSet(sql);
                 if (ds != null && ds.Tables.Count > 0)
                 {
