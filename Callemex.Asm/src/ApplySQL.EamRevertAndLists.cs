@@ -88,6 +88,15 @@ namespace Callemex.Asm
                         break;
                     }
                     assetId = s;
+                    if (ds != null && ds.Tables.Count > 0)
+                    {
+                        DataRow[] dr = ds.Tables[0].Select(" ASM_A1_10=" + assetId);
+                        if (dr.Length > 0)
+                        {
+                            assetDeptId = dr[0]["ASM_A1_100"].ToString();
+                            assetUserId = dr[0]["ASM_A1_110"].ToString();
+                        }
+                    }
 
                     oSB.Append("INSERT INTO ASM_R10 (ASM_R10_10,ASM_R10_20,ASM_R10_30,ASM_R10_40) VALUES (");
                     oSB.Append("'" + assetId + "',");
