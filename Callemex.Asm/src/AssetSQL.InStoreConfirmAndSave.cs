@@ -123,8 +123,8 @@ namespace Callemex.Asm
                                 lstSql.Clear();
                             }
                         }
-                        // 判断是否全部成功执行
-                        if (insertedCount == totalQuantity)
+                        // 最后一行处理后，判断是否全部成功执行
+                        if (j == dtAllRecord.Rows.Count - 1 && insertedCount == totalQuantity)
                         {
                             MsQuery msquery = new MsQuery();
                             msquery.queryText = " AND ASM_A1_10 IN (" + newAssetIds.ToString().TrimEnd(',') + ")";
