@@ -84,20 +84,18 @@ namespace Callemex.Tests
             {
                 Assert.Equal(new[] { "是否确认领用?", "请选择领用部门！" }, Click(form, "btnConfirm_Click"));
                 Get<TextBox>(form, "hid_txtDeptId").Text = "1";
-                // Address, use and memo with an apostrophe, saved as typed; the order is saved first, then reopened and
-                // confirmed.
+                // Address, use and memo with an apostrophe are saved as typed, and again when the order is reopened (领用处理,
+                // 修改) and confirmed.
                 Get<TextBox>(form, "txtAddress").Text = "O'Neil's room";
                 Get<TextBox>(form, "txtYongtu").Text = "O'Neil's use";
                 Get<TextBox>(form, "txtMeno").Text = "it's new";
-                Click(form, "btnSave_Click");
+                Assert.Equal(new[] { "是否确认领用?", "保存成功！" }, Click(form, "btnConfirm_Click"));
+                Assert.Contains("ZC-O-01", Report(form, "btnReport_Click"));
             }
             const string typed = "O'Neil's room O'Neil's use it's new";
             Assert.Equal(typed, Scalar("SELECT ASM_B2_230 || ' ' || ASM_B2_130 || ' ' || ASM_B2_50 FROM ASM_B2"));
             using (var form = Open(() => new eam_apply_edit(Scalar("SELECT ASM_B2_10 FROM ASM_B2"), "", "1")))
-            {
                 Assert.Equal(new[] { "是否确认领用?", "保存成功！" }, Click(form, "btnConfirm_Click"));
-                Assert.Contains("ZC-O-01", Report(form, "btnReport_Click"));
-            }
             Assert.Equal(typed, Scalar("SELECT ASM_B2_230 || ' ' || ASM_B2_130 || ' ' || ASM_B2_50 FROM ASM_B2"));
             Assert.Equal("1 O'Neil's room O'Neil's use", Scalar("SELECT ASM_A1_100 || ' ' || ASM_A1_580 || ' ' || ASM_A1_510 FROM ASM_A1 WHERE ASM_A1_10=" + id));
         }
